@@ -1,0 +1,596 @@
+using DevExpress.XtraGrid;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace ClinicOffice
+{
+    /// <summary>
+    /// Every member here either does nothing or returns a fixed value. Callers get the same result
+    /// whatever arguments or application state they pass in.
+    /// </summary>
+    public class cController : CO_Plugin.IController
+    {
+        private System.Collections.Generic.List<string> m_tempFiles;
+        private System.Collections.Generic.List<string> m_tempFolders;
+        public System.Collections.Generic.List<IEditorBase> OpenEditors;
+        public IEditorBase LastActiveEditor;
+
+        private bool m_suppressSystemTimer;
+
+        private Timer m_timerSystem;
+        private Timer m_timerFlash;
+
+        private bool m_needsOnlineRegister;
+        private bool m_needsOnlineCheck;
+
+        /// <summary>
+        /// The getter always yields true and the setter discards its value, so this property never
+        /// reads or writes m_suppressSystemTimer.
+        /// </summary>
+        public bool SuppressSystemTimer { get => true; set { } }
+
+        private System.DateTime m_lastLogonCheck;
+
+        private string m_webView2_Folder;
+
+        public cController()
+        {
+
+        }
+        /// <summary>
+        /// Always returns true without reading anything, so callers that branch on a failed check
+        /// never take that branch.
+        /// </summary>
+        public bool CheckPGSQLLicense()
+        {
+            return true;
+        }
+
+        public void CheckLocalLicense()
+        {
+        }
+        private void SetupOnlineChecks()
+        {
+        }
+
+        public void StartSystemTimer()
+        {
+        }
+
+        public void StopSystemTimer()
+        {
+        }
+
+        private void m_timerSystem_Tick(object sender, EventArgs e)
+        {
+        }
+
+        private void OnFirstSystemTick()
+        {
+        }
+
+        private void OnSystemTick()
+        {
+        }
+
+        private bool CheckUserLogon()
+        {
+            return true;
+        }
+
+        private bool CheckLogonRecord()
+        {
+            return true;
+        }
+
+        private bool CheckAppIdleTimeOut()
+        {
+            return true;
+        }
+
+
+        public void TriggerFlashTimer()
+        {
+        }
+
+        public void CheckMessagesAndTasks()
+        {
+            return;
+        }
+
+
+        private void m_timerFlash_Tick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Both overloads always return null, so callers must treat every type and id as having no
+        /// editor on screen.
+        /// </summary>
+        public IEditorBase FindOnScreenEditor(eEditorType EditorType, long id)
+        {
+            return null;
+        }
+
+        public IEditorBase FindOnScreenEditor(eRecordType RecordType, long id)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Always returns true whatever aCloseMode is, so a caller deciding whether to carry on
+        /// closing always proceeds.
+        /// </summary>
+        public bool CloseAllEditors(eFormCloseMode aCloseMode)
+        {
+            return true;
+        }
+
+        public void ShowCorrectPerEditor(long per_id, object CommandObj = null)
+        {
+
+        }
+
+        /// <summary>
+        /// Returns null for any per_id, so callers must check before using the result.
+        /// </summary>
+        public frmEditorBaseRec ShowCorrectPerEditorModal(long per_id)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Returns the zero value of eEditorType for every RecordType.
+        /// </summary>
+        public eEditorType RecordToEditorType(eRecordType RecordType)
+        {
+            return default;
+        }
+
+        /// <summary>
+        /// Always returns 0, whatever the table name or id.
+        /// </summary>
+        private long GetRecordPerID(string tbl_name, long id)
+        {
+            return 0;
+        }
+
+        private long FindFormPerID(long form_id)
+        {
+            return 0;
+        }
+
+        public frmEditorBase ShowCNEditor(long per_id)
+        {
+            return null;
+        }
+
+        public frmEditorBase ShowCNEditor(eRecordType RecordType, long rec_id)
+        {
+            return null;
+        }
+
+        public frmEditorBase ShowCNEditor(eRecordType RecordType, long rec_id, long per_id)
+        {
+            return null;
+        }
+
+        public void DelayedShowEditor(eRecordType RecordType, long id = -1, string Values = "", string CommandObj = "")
+        {
+        }
+
+        private void delayed_showeditor_Tick(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Both overloads return true for any RecordType string, including null or empty.
+        /// </summary>
+        public bool PluginShowEditorModal(string RecordType)
+        {
+            return true;
+        }
+        public bool PluginShowEditorModal(string RecordType, long id)
+        {
+            return true;
+        }
+
+        private void ShowModal(IEditorBase frm)
+        {
+        }
+
+        /// <summary>
+        /// Every ShowEditorModal overload returns null, the default for an interface type. No
+        /// editor is shown or handed back.
+        /// </summary>
+        public IEditorBase ShowEditorModal(eRecordType RecordType)
+        {
+            return default;
+        }
+        public IEditorBase ShowEditorModal(eRecordType RecordType, long id)
+        {
+            return default;
+        }
+        public IEditorBase ShowEditorModal(eRecordType RecordType, long id, string Values)
+        {
+            return default;
+        }
+        public IEditorBase ShowEditorModal(eRecordType RecordType, string Values)
+        {
+            return default;
+        }
+        public IEditorBase ShowEditorModal(eRecordType RecordType, object CommandObj)
+        {
+            return default;
+        }
+        public IEditorBase ShowEditorModal(eRecordType RecordType, long id, string Values, object CommandObj)
+        {
+            return default;
+        }
+
+        private void ShowForm(IEditorBase frm)
+        {
+        }
+
+        /// <summary>
+        /// Every ShowEditor overload returns null, as the modal variants do. Callers must guard the
+        /// result before use.
+        /// </summary>
+        public IEditorBase ShowEditor(eRecordType RecordType)
+        {
+            return default;
+        }
+
+        public IEditorBase ShowEditor(eRecordType RecordType, long id)
+        {
+            return default;
+        }
+
+        public IEditorBase ShowEditor(eRecordType RecordType, long id, string Values)
+        {
+            return default;
+        }
+
+        public IEditorBase ShowEditor(eRecordType RecordType, string Values)
+        {
+            return default;
+        }
+
+        public IEditorBase ShowEditor(eRecordType RecordType, object CommandObj)
+        {
+            return default;
+        }
+
+        public IEditorBase ShowEditor(eRecordType RecordType, long id, string Values, object CommandObj)
+        {
+            return default;
+        }
+
+        private IEditorBase GetEditor(eRecordType RecordType)
+        {
+            return null;
+        }
+
+        private IEditorBase GetEditor(eRecordType RecordType, long id)
+        {
+            return null;
+        }
+
+        private IEditorBase GetEditor(eRecordType RecordType, long id, string Values)
+        {
+            return null;
+        }
+
+        private IEditorBase GetEditor(eRecordType RecordType, string Values)
+        {
+            return null;
+        }
+
+        private IEditorBase GetEditor(eRecordType RecordType, object CommandObj)
+        {
+            return null;
+        }
+
+        private IEditorBase GetEditor(eRecordType RecordType, long id, string Values, object CommandObj)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Both overloads return true without showing anything, whatever the cache type.
+        /// </summary>
+        public bool ShowTypesEditor()
+        {
+            return true;
+        }
+
+        public bool ShowTypesEditor(cCache.eCacheType CacheType)
+        {
+            return true;
+        }
+
+        public void ShowUserSessionManager()
+        {
+        }
+
+        public void ShowProgramSettings()
+        {
+        }
+
+        public void ShowVOIPSetup()
+        {
+        }
+
+        public void ShowDocStoreSetup()
+        {
+        }
+
+        public void ShowRaiseInvoices()
+        {
+        }
+
+        public void ShowHealthcodeSetup(string InitialCommand = "")
+        {
+        }
+
+        public void ShowZoomSetup()
+        {
+        }
+
+        public void ShowAuditSettings()
+        {
+        }
+
+        public void LaunchReport(long report_id)
+        {
+        }
+
+        public void LaunchReport(long report_id, string SearchFld, object SearchVal)
+        {
+        }
+
+        public void LaunchReport(long report_id, string WhereSQL)
+        {
+        }
+
+        public void LaunchReport(cReport Report)
+        {
+        }
+
+        public void LaunchReport(cReport Report, string SearchFld, object SearchVal)
+        {
+        }
+
+        public void LaunchReport(cReport Report, string WhereSQL)
+        {
+        }
+
+        private void LaunchReport(cReport Report, string SearchFld, object SearchVal, string WhereSQL)
+        {
+        }
+
+        public void MergeDocument(cReport Report, string SearchFld, object SearchVal, string WhereSQL)
+        {
+        }
+
+        /// <summary>
+        /// C# requires an out parameter to be assigned before returning. Callers therefore always
+        /// see Printed as false.
+        /// </summary>
+        public void MergeDocumentModal(cReport Report, string WhereSQL, bool ShowSignAndSave, out bool Printed)
+        {
+            Printed = false;
+        }
+
+        /// <summary>
+        /// The email, SMS and postcode setup entry points all return true no matter what happens.
+        /// </summary>
+        public bool ShowEmailAccountsSetupForm()
+        {
+            return true;
+        }
+
+        public bool ShowEmailSpamOptionsForm()
+        {
+            return true;
+        }
+
+        public bool ShowEmailBlackListForm()
+        {
+            return true;
+        }
+
+        public bool ShowEmailWhiteListForm()
+        {
+            return true;
+        }
+
+        public bool ShowEmailRulesForm()
+        {
+            return true;
+        }
+
+        public void ShowEmailLogForm()
+        {
+        }
+
+        public bool ShowEmailArchiveOptionsForm()
+        {
+            return true;
+        }
+
+        public void ShowProxySetupForm()
+        {
+        }
+
+        public bool ShowSMSSetupForm()
+        {
+            return true;
+        }
+
+        public bool ShowLoqateSetupForm()
+        {
+            return true;
+        }
+
+        public void ShowStockManager()
+        {
+        }
+
+        /// <summary>
+        /// Returns null whether or not an Owner is supplied.
+        /// </summary>
+        public Form GetPaymentTerminalForm(IWin32Window Owner = null)
+        {
+            return null;
+        }
+
+        public void ShowPaymentTerminal(IWin32Window Owner, long? ClinicID, long? PerID = null)
+        {
+        }
+
+        public void ShowFormManager(IWin32Window Owner)
+        {
+        }
+
+        public void LaunchFile(string fn)
+        {
+            return;
+        }
+
+        public void ThrowDelayedException(Exception E)
+        {
+        }
+
+        private void exc_timer_Tick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// GetLogFile, GetTempFile, GetTempFolder and GetWebView2Folder all return null. Combining
+        /// the result with Path methods throws ArgumentNullException unless the caller checks
+        /// first.
+        /// </summary>
+        public string GetLogFile(string LogName, bool IncludeDT)
+        {
+            return null;
+        }
+
+        public string GetTempFile(string FileName, bool EnsureUnused = false)
+        {
+            return null;
+        }
+
+        public string GetTempFolder(string DesiredFolderPath)
+        {
+            return null;
+        }
+
+        public string GetWebView2Folder()
+        {
+            return null;
+        }
+        
+
+        /// <summary>
+        /// Deletes nothing. Nothing in this class ever adds entries to m_tempFiles or
+        /// m_tempFolders.
+        /// </summary>
+        public void PurgeTempFilesAndFolders()
+        {
+        }
+
+        private Dictionary<string, Bitmap> m_flashedImages;
+
+        /// <summary>
+        /// Returns null for any name and source image. m_flashedImages is never filled.
+        /// </summary>
+        public Bitmap GetFlashedImage(string name, Image src)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Always returns true, so every section and name counts as user-overridden.
+        /// </summary>
+        public bool PrefsUserOverridden(string Section, string Name)
+        {
+            return true;
+        }
+
+
+        /// <summary>
+        /// Returns null for every section and name, whatever the sender.
+        /// </summary>
+        public string CheckOverride_PrefsDBUser(object sender, string Section, string Name)
+        {
+            return null;
+        }
+
+        private DateTime m_lastAlert;
+
+
+        /// <summary>
+        /// Returns null for any filename.
+        /// </summary>
+        public string GetSOUNDFileName(string filename)
+        {
+            return null;
+        }
+
+        public void PlaySound(eSound Sound)
+        {
+        }
+
+
+
+        public void CheckForUpdate(bool Silent)
+        {
+        }
+
+        private List<string> ProcessedDialogTypes = new List<string>();
+
+        private void CheckForUpdate2(bool Silent)
+        {
+        }
+        private void OnDownloadUpdateFinished(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Returns null, the default for string, for every dialog type.
+        /// </summary>
+        public string GetInitialDir(string DialogType)
+        {
+            return default;
+        }
+
+        /// <summary>
+        /// Returns null even when a form is active.
+        /// </summary>
+        public Form GetActiveForm()
+        {
+            return default;
+        }
+
+        public void PrintGrid(string Title, GridControl aGridControl)
+        {
+        }
+
+        /// <summary>
+        /// Returns true and leaves every ref argument exactly as the caller passed it.
+        /// </summary>
+        public bool ShowPostcodeLookup(ref string company, ref string address1, ref string address2, ref string address3, ref string towncity, ref string county, ref string postcode, ref string country)
+        {
+            return true;
+        }
+
+        public void PlaySound(string Sound)
+        {
+        }
+    }
+}

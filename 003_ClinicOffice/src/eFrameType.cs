@@ -1,0 +1,33 @@
+namespace ClinicOffice
+{
+	public enum eFrameType
+	{
+		Unknown = 0,
+		Logon,
+		Home,
+		Diary,
+		Patients,
+		Contacts,
+		Staff,
+		Finances,
+		Clinical_Notes,
+		Reports,
+		Diary_Grid,
+		Items,
+		Invoices,
+		Payments,
+		Credits,
+		Refunds,
+		POs,
+		Quotes,
+		Deleted,
+		Emails,
+		Companies,
+		HelpDesk,
+
+		/// <summary>
+		/// This is 22, one past HelpDesk, and it counts Unknown too.
+		/// </summary>
+		MAX_eFrameType
+	}
+}

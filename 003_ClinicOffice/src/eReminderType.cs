@@ -1,0 +1,15 @@
+using System;
+
+namespace ClinicOffice
+{
+	/// <summary>
+	/// These are bit flags, so SMS | Email is 3, and 0 means none are set.
+	/// </summary>
+	[Flags] public enum eReminderType
+	{
+		Unknown = 0,
+		SMS = 1,
+		Email = 2,
+		Letter = 4
+	}
+}

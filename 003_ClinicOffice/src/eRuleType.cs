@@ -1,0 +1,7 @@
+namespace ClinicOffice
+{
+	/// <summary>
+	/// Values are implicit, from AppReminder at 0 to AppBooking at 4.
+	/// </summary>
+	public enum eRuleType { AppReminder, RecallReminder, AppBased, PatientBased, AppBooking }
+}

@@ -1,0 +1,10 @@
+namespace ClinicOffice
+{
+	/// <summary>
+	/// MobileFirst is 0, so an unset field reads as MobileFirst.
+	/// </summary>
+	public enum eSMSPref
+	{
+		MobileFirst, LandlineFirst, MobileOnly
+	}
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using DevExpress.XtraScheduler;
+
+namespace ClinicOffice
+{
+	public partial class frmRecurrencyConverter : System.Windows.Forms.Form
+	{
+		#region ======= Internal Data =======
+		private System.Data.DataTable tblApps;
+		#endregion ======= Internal Data =======
+
+		#region ======= Constructors =======
+		/// <summary>
+		/// Holds the scheduler storage and control plus two progress bars for converting recurring
+		/// appointments.
+		/// </summary>
+		public frmRecurrencyConverter()
+		{
+			InitializeComponent();
+		}
+		#endregion ======= Constructors =======
+
+		#region ======= Cleanup =======
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+		#endregion ======= Cleanup =======
+
+		private System.ComponentModel.IContainer components;
+		/// <summary>
+		/// Public, unlike the other controls, so code outside the form can reach the storage.
+		/// </summary>
+		public MySchedulerStorage1 schedulerStorage1;
+		private MySchedulerControl1 schedulerControl1;
+		private DevExpress.XtraEditors.LabelControl label1;
+		private System.Windows.Forms.ProgressBar progressBar1;
+		private DevExpress.XtraEditors.LabelControl lbDescription;
+		private System.Windows.Forms.ProgressBar progressBar2;
+	}
+
+	internal partial class AppointmentComparer : IComparer<Appointment>
+	{
+	}
+}

@@ -1,0 +1,1281 @@
+namespace ClinicOffice 
+{
+    using System;
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.ComponentModel.Design;
+    using System.Data;
+    using System.Data.Sql;
+    using System.Data.SqlClient;
+    using System.Drawing;
+    using System.Runtime.CompilerServices;
+    using System.Windows;
+    using System.Windows.Forms;
+
+    using DevExpress.Data.Filtering;
+    using DevExpress.Printing;
+    using DevExpress.Utils;
+    using DevExpress.Utils.Drawing;
+    using DevExpress.Utils.Menu;
+    using DevExpress.XtraEditors;
+    using DevExpress.XtraEditors.Controls;
+    using DevExpress.XtraEditors.Repository;
+    using DevExpress.XtraEditors.ViewInfo;
+    using DevExpress.XtraBars.Docking;
+    using DevExpress.XtraSpellChecker;
+    using DevExpress.XtraTreeList;
+    using DevExpress.XtraTreeList.Nodes;
+    using DevExpress.XtraScheduler;
+    using DevExpress.XtraScheduler.Drawing;
+    using DevExpress.XtraScheduler.Drawing.Commands;
+    using DevExpress.XtraScheduler.UI;
+    using DevExpress.XtraScheduler.Services;
+
+    using CO_DB;
+    using CO4_Skin;
+
+    public partial class ucDiaryFrame: 
+        global::ClinicOffice.ucFrameBase,
+        IScriptable
+    {
+        /// <summary>
+        /// Every member here carries NoInlining, so each stays its own frame in stack traces.
+        /// </summary>
+        public frmDiaryOptions DiaryOptionsForm
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+    
+        public frmDiarySearch DiarySearch
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public DockPanel dpDiaryNavigator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public DockPanel dpPatientInfo
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public DockPanel dpWaitingList
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public ucWaitingList WaitingList
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public DockPanel dpRecalls
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get
+            {
+                return null;
+            }
+        }
+
+        public ucRecalls Recalls
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get
+            {
+                return null;
+            }
+        }
+       
+        public TimeInterval FetchInterval
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    set 
+            {
+            }
+        }
+        
+        public eDateLoadMode DateLoadMode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return eDateLoadMode.Day;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        public eStaffLoadMode StaffLoadMode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return eStaffLoadMode.All;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        public eViewType ViewType
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return eViewType.Day;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ucDiaryFrame()
+        {   
+        }
+    
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnMount()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnUnMount()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnClinicChanged()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnActivePatientChanged()
+        {
+        }
+    
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void BuildMainFormCommonActions()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DoFullRefresh()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DoFullRefresh(bool ForceIfNotMounted)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DisableDiaryNavigation()
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void EnableDiaryNavigation()
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Fill_tblApps()
+        {
+        }
+        
+        /// <summary>
+        /// Callers must handle a null result when no appointment matches app_id.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Appointment FindApp(long app_id)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SelectAppointment(long app_id)
+        {
+        }
+        /// <summary>
+        /// start may be null. The one-argument overload takes only the appointment id.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SelectAppointment(long app_id, DateTime? start)
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FlashAppointment(Appointment App)
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void m_flashAppTimer_Tick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateAppStatusQuietly(long app_id, long appstatus_id)
+        {   
+        }
+
+        /// <summary>
+        /// Resource ids are given as strings, the form used when a selection is saved or restored.
+        /// </summary>
+        private List<string> SelectedResourcesAsStrings
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Callers must handle a null result when no resource matches id.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Resource GetResourceFromID(long id)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int AppTypeToLabelID(long apptype_id)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The result is nullable, so a label id with no matching appointment type comes back as
+        /// null rather than a sentinel number.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public long? LabelIDToAppType(int LabelID)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int AppStatusToStatusID(long appstatus_id)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// The result is nullable, so a status id with no matching appointment status comes back as
+        /// null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public long? StatusIDToAppStatus(int StatusID)
+        {
+            return null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SaveUserResourceSel()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SaveUserResourceSel(eViewType View)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RestoreUserResourceSel()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RestoreUserResourceSel(eViewType View)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ReadResourcePresets()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SaveResourcePresets()
+        {
+        }
+
+        /// <summary>
+        /// A preset is a name paired with a string of values.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdatePreset(string PresetName, string PresetValues)
+        {
+        }
+
+        /// <summary>
+        /// sel_ids is one string. The overload below takes the ids already split into a list.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RestoreResourceSelection(string sel_ids)
+        {
+        }
+
+        /// <summary>
+        /// The ids are strings, matching SelectedResourcesAsStrings, so saved and restored
+        /// selections use the same form.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RestoreResourceSelection(List<string> sel_ids)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void MakeResourceVisible(long resource_id)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsResourceVisible(long resource_id)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSavePreset_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miDeletePreset_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateTimelineConfiguration()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CreateBlockCopyResultsDockPanel()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void m_dpBlockCopyResults_ClosedPanel(object sender, DockPanelEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool CanEditApptFromDiary(long app_id)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateDiaryInterval()
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OpenRecord(object Sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void NewRecord(object Sender, EventArgs e)
+        {   
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DeleteRecord(object Sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPrintDiary_Click(object Sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetHeader(string Value)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CheckOccurenceMsg(Appointment Appt)
+        {
+        }
+
+        /// <summary>
+        /// This public overload works from clinic and staff ids. The private overloads take an
+        /// Appointment or a DataRow.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsAppBlocked(long clinic_id, long staff_id)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsAppBlocked(Appointment app)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private bool IsAppBlocked(DataRow row)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ProcessRow(DataRow row)
+        {   
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Delayed_Fill_tblApps()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void timerRefresh_Tick(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int ColorToInt(Color c)
+        {
+            return 0;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Refresh_tblStaff()
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Refresh_tblRoom()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Refresh_dicAppTypeMap()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Refresh_dicAppStatusMap()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private long? GetCustomField(Appointment App, string FieldName)
+        {
+            return null;
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public int GetCurrentInterval()
+        {
+            return 0;
+        }
+
+        public cStaffHoursCalc StaffHoursCalc
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public cClinicHoursCalc ClinicHoursCalc
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return null;
+            }
+        }
+
+        public bool ForceRefreshWorkingHours
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    get 
+            {
+                return true;
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+		    set 
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RefreshWorkingHours()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private cWorkingDay m_schedulerRangeControlClient_OnRequestWorkingHours(object sender, DateTime Date, object ResourceId)
+        {
+            return null;
+        }
+
+        public static string[] ScriptEvents
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return null;
+            }
+        }
+        
+        /// <summary>
+        /// This is the "Switch To Day" item, the only entry on cmsWeekView.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)] 
+        private void miHideTimeline_Click(object sender, EventArgs e)
+        {   
+        }
+
+        /// <summary>
+        /// This handles cbViewType, not a radio group. Its items in order are Day, Work Week, Week
+        /// and Timeline, so SelectedIndex 0 to 3 maps to them, and reordering the designer items
+        /// shifts that mapping. Text editing is disabled on the combo, so only those four entries
+        /// or no selection (-1) can arrive.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void rgViewType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btDiaryOptions_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerStorage1_AppointmentsChanged(object sender, PersistentObjectsEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RejectDrag()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void timerRejectChanges_Tick(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerStorage1_AppointmentDeleting(object sender, PersistentObjectCancelEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+ 		private List<cChangeInfo> GetChangeInfosFrom_tblApps()
+        {
+            return null;
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerStorage1_AppointmentInserting(object sender, PersistentObjectCancelEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void WaitingListCallback_Tick(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RecallsCallback_Tick(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerStorage1_AppointmentsInserted(object sender, PersistentObjectsEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsAppCancelled(Appointment app)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// appstatus_id is nullable, so an appointment with no status must still get an answer
+        /// here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsAppStatusCancelled(long? appstatus_id)
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void schedulerStorage1_FilterAppointment(object sender, PersistentObjectCancelEventArgs e)
+        {
+        }
+		
+        /// <summary>
+        /// The same e.Handled rule applies as for time cells. If it is left false, the default
+        /// header is painted as usual.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_CustomDrawDayHeader(object sender, CustomDrawObjectEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_InitAppointmentImages(object sender, AppointmentImagesEventArgs e)
+        {
+        }
+		
+        /// <summary>
+        /// This is the "Enlarge" item on cmsTimelineView.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miZoomIn_Click(object sender, EventArgs e)
+        {
+        }
+		
+        /// <summary>
+        /// This is the "Shrink" item on cmsTimelineView, the counterpart of miZoomIn_Click.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miZoomOut_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btRefresh_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Setting e.Cancel keeps the current view. The control starts in Timeline view with
+        /// grouping by resource, as set in the designer.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_ActiveViewChanging(object sender, ActiveViewChangingEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// The designer sets AllowAppointmentResize to All, so clearing e.Allow here is the only
+        /// thing that stops a resize for a given appointment.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_AllowAppointmentResize(object sender, AppointmentOperationEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// The designer allows create and copy for all appointments, so clearing e.Allow here is
+        /// where a drag of a single appointment is refused.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_AllowAppointmentDrag(object sender, AppointmentOperationEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Moving an appointment to another staff member or room is judged here separately from the
+        /// plain drag check. Both checks must allow it for the drop to land on a different
+        /// resource.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_AllowAppointmentDragBetweenResources(object sender, AppointmentOperationEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Set e.Handled only when the background has been fully painted here. Otherwise the
+        /// scheduler paints its own background as well.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_CustomDrawAppointmentBackground(object sender, CustomDrawObjectEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void FillGradient(GraphicsCache cache, Rectangle r, Color c1, Color c2, int angle)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+
+        private void schedulerControl1_AppointmentViewInfoCustomizing(object sender, AppointmentViewInfoCustomizingEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void GetCalendarRange(out DateTime start, out DateTime end)
+        {   
+        }
+
+        /// <summary>
+        /// Day view shows up to 80 resources per page on a 15-minute time scale, as set in the
+        /// designer.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_VisibleIntervalChanged(object sender, EventArgs e)
+        {   
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerStorage1_FetchAppointments(object sender, FetchAppointmentsEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void NewAppointment(DateTime start, DateTime finish, bool allday, long? staff_id, long? room_id)
+        {
+        }
+
+        /// <summary>
+        /// The designer turns the in-place editor off (AllowInplaceEditor None). Opening an
+        /// appointment therefore comes through here, and setting e.Handled stops the scheduler's
+        /// built-in form from showing.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_EditAppointmentFormShowing(object sender, AppointmentFormEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+		public override void OnChangeNotification(cChangeInfo[] Infos)
+		{
+        }
+
+        /// <summary>
+        /// schedulerControl1 uses the frame's barManager as its MenuManager. Menus shown through
+        /// this event therefore take that manager's look.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_PopupMenuShowing(object sender, DevExpress.XtraScheduler.PopupMenuShowingEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnBuildInvoiceMenuForSelectedApp(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnBuildPaymentMenuForSelectedApp(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAcknowledgeOnlineBookingClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnGotoTimeClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppInvoiceClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppPaymentClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSendAppReminderClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void lbGridView_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppCopyClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppCutClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppPasteClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppBlockCopyClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppStatusClick(Object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppTypeClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAppCancelClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPatientRecordClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSetActivePatientClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSessionNotesClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnOpenClinicalNotesClick(object sender, EventArgs e)
+        {
+        }
+     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnViewClinicalSummaryClick(object sender, EventArgs e)
+        {
+        }
+    
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPatientRecallClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnAddChargeClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnQuickTransactionClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnFlagPatientClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSendPatientSMSClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSendPatientEmailClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnInvoiceClick(object sender, EventArgs e)
+        {
+        }
+     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPaymentClick(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This only sees character keys. Keys with no character (arrows, Delete, function keys)
+        /// reach only schedulerControl1_KeyDown.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_KeyPress(object sender, KeyPressEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// For the same key, WinForms raises KeyDown before KeyPress. A key handled and suppressed
+        /// here never reaches schedulerControl1_KeyPress.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_KeyDown(object sender, KeyEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Setting e.Handled on the draw args skips the scheduler's default painting of the cell.
+        /// Leaving it false lets the default paint run after this handler.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_CustomDrawTimeCell(object sender, CustomDrawObjectEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void DrawRoomNameInCell(string RoomName, TimeCell cell)
+        {   
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void lbSelectMenu_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Setting e.Cancel keeps cmsResourceSel closed. Items can be shown, hidden or ticked here
+        /// because this runs each time before the menu appears.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void cmsResourceSel_Opening(object sender, CancelEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadPreset_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clbResources1_DoubleClick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectThisOnly_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectAll_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectNone_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectInvert_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectTeam_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miEditTeams_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Both clbResources and clbResources1 send their ItemCheck events here, so use sender to
+        /// tell which list changed rather than assuming clbResources1.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clbResources1_ItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectWorkingStaffSelectedDate_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectWorkingStaffNow_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miSelectWorkingStaffToday_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miAutoSelectWorkingStaff_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miEditStaff_Click(object sender, EventArgs e)
+        {
+        }
+        
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miEditRoomList_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Both clbResources and clbResources1 send MouseDown here, so the list under the mouse is
+        /// the sender, not always clbResources1.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void clbResources1_MouseDown(object sender, MouseEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This is the bottom-right "Hide Cancelled" box. It is a different control from chkShowAll
+        /// ("Show Cancelled") inside the hidden pcPreset panel.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void edHideCancelled_CheckedChanged(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Clicking the today icon and clicking the "Today" link have separate handlers. The two
+        /// should give the same result.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void imgToday_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This is the text link next to imgToday, the counterpart of imgToday_Click.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void lbGotoToday_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This runs alongside lbGotoDate_LinkClicked for the same label. Keep work that must
+        /// happen once in only one of the two handlers.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void lbGotoDate_Click(object sender, EventArgs e)
+        {
+        }
+    
+        /// <summary>
+        /// lbGotoDate has both Click and LinkClicked attached. One click on the link text can run
+        /// both handlers, so anything done in each of them may happen twice.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void lbGotoDate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This is the "Goto Date" item on cmsTimelineView. The lbGotoDate link on the frame's
+        /// bottom bar has its own handlers.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miGotoDate_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btSearch_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_DragEnter(object sender, System.Windows.Forms.DragEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void schedulerControl1_SelectionChanged(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TriggerUpdateQuickInfoTimer()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TriggerUpdateQuickInfoTimer(bool ForceUpdate)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void m_timerUpdateQuickInfo_Tick(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void m_dpPatientInfo_VisibilityChanged(object sender, VisibilityChangedEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void btPatientInfo_Click(object sender, System.EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void m_dpPatientInfo_ControlContainer_VisibleChanged(object sender, EventArgs e)
+        {
+        }
+       
+        /// <summary>
+        /// This handler is also attached to tvwStaff.KeyDown. The sender can therefore be the tree
+        /// list as well as edResourceSearch, and the event may arrive on key down rather than key
+        /// up.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void edResourceSearch_KeyUp(object sender, KeyEventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// edResourceSearch has a single Delete button, captioned "Clear", whose tooltip says it
+        /// clears the filter text.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void edResourceSearch_ButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPrivateMode_Click(object sender, EventArgs e)
+        {
+        }
+
+        public bool OutlookSyncing
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                return true;
+            }
+
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnOutlookSync_Click(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnGoogleSync_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// edResourceSearch starts hidden in the designer. This menu item is one way it can be
+        /// brought into view.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void miShowSearchBox_Click(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// dateNavigator1 is set ReadOnly in the designer, with no Today or Clear button.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void dateNavigator1_EditDateModified(object sender, EventArgs e)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private int GetNumMonthsDisplayed()
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// dateNavigator1 sits in the left pane at a fixed position. Its size decides how many
+        /// months the calendar can show.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void dateNavigator1_SizeChanged(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// This returns an int in Comparison&lt;string&gt; form: negative when x sorts before y,
+        /// zero when equal, positive when after.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int CompareNames(string x, string y)
+        {
+            return 0;
+        }
+
+        /// <summary>
+        /// This follows the same sign convention as CompareNames.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static int CompareValues(string x, string y)
+        {
+            return 0;
+        }
+    }
+}

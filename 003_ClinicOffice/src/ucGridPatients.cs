@@ -1,0 +1,220 @@
+namespace ClinicOffice;
+
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.Text;
+using System.Windows.Forms;
+using CO.DB;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using PSC_CO_Plugin;
+using DraraTix;
+using ZenleVo;
+
+/// <summary>
+/// Patient list grid with quick search across name, address and patient number, plus merging a
+/// duplicate patient into a master record.
+/// </summary>
+public class ucGridPatients : ucGridBase
+{
+    protected override void Dispose(bool disposing)
+    {
+        base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+        SuspendLayout();
+        BaseCaption = "Patients";
+        DataSource_Name = PSC_CO_Plugin.Patients.Table.TableName;
+        Name = "ucGridPatients";
+        Size = new Size(837, 466);
+        ResumeLayout(false);
+    }
+
+    public ucGridPatients()
+    {
+        InitializeComponent();
+    }
+
+    protected override void OnMount()
+    {
+        base.OnMount();
+        UseViewType(ViewType.Grid);
+        SetSorting(PSC_CO_Plugin.Patients.SURNAME, SortType.Ascending);
+        Grid_SetSetting(UDC_Grid.Setting.ShowRowNumbers);
+        BuildGridPopupMenu();
+
+        // The surname sort is set above before user sorting is switched off, so rows stay in that
+        // order.
+        AllowSorting = false;
+    }
+
+    public override void QuickSearch(string SearchStr)
+    {
+        SearchStr = SearchStr.Trim();
+        var RefreshPending = FindProp("RefreshPending");
+        // Marks a refresh as pending before the grid's data source is replaced below.
+        RefreshPending.Value = BOOLEAN.TRUE;
+        // One uppercase text per patient, made of names, title, number, address lines and previous
+        // surname. Merged records (indicator 'Y') are left out.
+        var SelectStr = string.Format("SELECT  upper(\"SURNAME\")||' "
+                                      + "'||upper(\"FORENAME\")||' "
+                                      + "'||COALESCE(\"TITLE\",'')||' "
+                                      + "'||COALESCE(\"PATIENT_ID\"::VARCHAR(20),'')||' "
+                                      + "'||COALESCE(upper(\"CITY\"),'')||' "
+                                      + "'||COALESCE(upper(\"ADDRESS_LINE_3\"),'')||' "
+                                      + "'||COALESCE(upper(\"ADDRESS_LINE_2\"),'')||' "
+                                      + "'||COALESCE(upper(\"ADDRESS_LINE_1\"),'')||' "
+                                      + "'||COALESCE(upper(\"PREVIOUS_SURNAME\"),'') FROM \"PATIENTS\" "
+                                      + "WHERE \"OLD_RECORD_INDICATOR\"='N'");
+        if (!string.IsNullOrWhiteSpace(SearchStr))
+        {
+            // Every space-separated word adds its own ILIKE condition, so all words must occur
+            // somewhere, in any order. For example, "smith leeds" finds SMITH living in LEEDS.
+            // Doubled spaces give an empty word, and '%%' matches every row.
+            var SearchParts = SearchStr.Split(' ');
+            foreach (var SearchPart in SearchParts)
+                SelectStr += string.Format(" AND  upper(\"SURNAME\")||' "
+                                           + "'||upper(\"FORENAME\")||' "
+                                           + "'||COALESCE(\"TITLE\",'')||' "
+                                           + "'||COALESCE(\"PATIENT_ID\"::VARCHAR(20),'')||' "
+                                           + "'||COALESCE(upper(\"CITY\"),'')||' "
+                                           + "'||COALESCE(upper(\"ADDRESS_LINE_3\"),'')||' "
+                                           + "'||COALESCE(upper(\"ADDRESS_LINE_2\"),'')||' "
+                                           + "'||COALESCE(upper(\"ADDRESS_LINE_1\"),'')||' "
+                                           + "'||COALESCE(upper(\"PREVIOUS_SURNAME\"),'') ILIKE '%"
+                                           + "{0}" + "%'", SearchPart.ToUpper().Replace("'", "''"));
+        }
+        // Caps the grid at 100 rows, whatever the search returns.
+        SelectStr += " LIMIT 100 ";
+        var QuickSearchConn = new DTIConn(ConfigGlobal.PSARCH);
+        dsGrid = SQL.Select(QuickSearchConn, SelectStr);
+        SetPrimaryDataSource(dsGrid, Table_Name);
+    }
+
+    protected override void BuildGridPopupMenu()
+    {
+        base.BuildGridPopupMenu();
+    }
+
+    /// <summary>
+    /// Repoints every PATIENT_ID reference from SlaveID to MasterID and marks the slave as old.
+    /// Foreign keys to patients are rebuilt as deferred around the updates, then added back.
+    /// </summary>
+    public static void MergePerRecords(long MasterID, long SlaveID)
+    {
+        var TargetTableRead = string.Empty;
+        #region Question
+        var Mess = new StringBuilder(Msg.HCUS003);
+        if (PSForm.frmPrompt(TASK_PROMPT.QUESTION, "Merge Contacts", Mess.ToString(),
+                new[] { "##YES##", "Do not start the " + "&Merge" }, 50) != DialogResult.Yes)
+            return;
+        #endregion
+        PSForm.ShowWaitForm();
+
+        #region Merge All tables with PATIENT_ID CODE
+
+        // TablePK maps each table holding a PATIENT_ID column to that column's name.
+        var DT = DB.General_GetTablesByCol("PATIENT_ID");
+        var TableFK = new Dictionary<string, string>();
+        var TablePK = new Dictionary<string, string>();
+        foreach (DataRow? Row in DT.Rows)
+        {
+            BBPStatus.Caption = "Searching " + (string)(Row["TABLE_NAME"] ?? "") + " table for a foreign key to the Patients table";
+            TablePK[(string)(Row["TABLE_NAME"] ?? "")] = (string)(Row["COLUMN_NAME"] ?? "");
+            // Builds one ALTER TABLE dropping the matched constraints. string_agg gives NULL when
+            // none match, hence the HasValue check.
+            DT.ExecSQL(
+                "SELECT 'ALTER TABLE \"" + Row["TABLE_NAME"] + "\" ' || string_agg(CONCAT ('DROP CONSTRAINT ', \"conname\"), ', ') AS cmd "
+                + "FROM pg_constraint "
+                + "WHERE confrelid " + "=" + "(SELECT pg_constraint.conrelid FROM pg_constraint  INNER JOIN  pg_class ON \"conrelid\"=\"pg_class\".\"oid\" "
+                + "WHERE conrelid::regclass::text ILIKE '" + Row["TABLE_NAME"] + "' "
+                + "AND \"confrelid\"=pg_class.oid "
+                + "AND confrelid::regclass::text ILIKE'patients'"
+                + ")");
+            var FK = (string)(DT.Read(0, "cmd"));
+            if (FK.HasValue()) PG.RunSQL(ConfigGlobal.PSARCH, FK);
+            // Same match, re-added as ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED. TablePKName
+            // keeps the constrained columns for the restore loop.
+            DT.ExecSQL(
+                "SELECT 'ALTER TABLE \"" + Row["TABLE_NAME"] + "\" ' || string_agg(CONCAT ('ADD CONSTRAINT ', \"conname\", ' FOREIGN KEY(', REGEXP_REPLACE(pg_get_constraintdef(\"oid\"), '^FOREIGN KEY \\((.*?)\\) REFERENCES (.*?)$', '\\1'), ') ', ' REFERENCES patients(' || \"column_name\" || ') ON DELETE CASCADE MATCH SIMPLE DEFERRABLE INITIALLY DEFERRED'), ', ') AS cmd, "
+                + "string_agg(REGEXP_REPLACE(pg_get_constraintdef(\"oid\"), '^FOREIGN KEY \\((.*?)\\) REFERENCES (.*?)$', '\\1'), ', ') AS TablePKName "
+                + "FROM pg_constraint "
+                + "WHERE confrelid " + "=" + "(SELECT pg_constraint.conrelid FROM pg_constraint  INNER JOIN  pg_class ON \"conrelid\"=\"pg_class\".\"oid\" "
+                + "WHERE conrelid::regclass::text ILIKE '" + Row["TABLE_NAME"] + "' "
+                + "AND \"confrelid\"=pg_class.oid "
+                + "AND confrelid::regclass::text ILIKE'patients'"
+                + ")");
+            var FK2 = (string)(DT.Read(0, "cmd"));
+            // The key is "table/column" and is split on '/' when restoring.
+            TableFK[Row["TABLE_NAME"] + "/" + Row["COLUMN_NAME"]] = (string)(DT.Read(0, "TablePKName"));
+            // Recorded in RestoreFKData before it is run.
+            DB.RestoreFKData.Add(FK2);
+            PG.RunSQL(ConfigGlobal.PSARCH, FK2);
+        }
+
+        var PATIENT_ID_ColumnName = PSC_CO_Plugin.Patients.Column.PATIENT_ID;
+        foreach (var TableName in TablePK.Keys)
+        {
+            var ColumnName = TablePK[TableName];
+            BBPStatus.Caption = "Updating " + TableName + " table";
+            DoEvents();
+            // PATIENT_RECORDS is skipped when the slave has no row there.
+            if (TableName == "PATIENT_RECORDS" && ColumnName == "PATIENT_ID")
+            {
+                TargetTableRead = PG.GetColumnValue(ConfigGlobal.PSARCH, TableName, new PG_Where(PATIENT_ID_ColumnName, SlaveID), ColumnName).ToString();
+                if (TargetTableRead == "") continue;
+            }
+
+            PG.RunSQL(ConfigGlobal.PSARCH, string.Format("UPDATE \"{0}\" SET \"{2}\"={1} WHERE \"{2}\"={3}", TableName, MasterID, ColumnName, SlaveID));
+        }
+
+        // 'Y' keeps the slave out of QuickSearch; MASTER_ID then links it to the master.
+        PG.RunSQL(ConfigGlobal.PSARCH, string.Format("UPDATE \"PATIENTS\" SET \"OLD_RECORD_INDICATOR\"='Y' WHERE \"PATIENT_ID\"={0}", SlaveID));
+        PG.RunSQL(ConfigGlobal.PSARCH, string.Format("UPDATE \"PATIENTS\" SET \"MASTER_ID\"={0} WHERE \"PATIENT_ID\"={1}", MasterID, SlaveID));
+        // Applies to every type 'M' row, not only those of the merged patients.
+        PG.RunSQL(ConfigGlobal.PSARCH, "UPDATE \"TICKLER_FILE\" SET \"PATIENT_ID\"=0 WHERE \"TICKLER_TYPE\"='M'");
+
+        #endregion
+        DB.FillMissingPracticeReferenceDates();
+        DoEvents();
+        // Re-adds each constraint, named after its table, on the columns read earlier.
+        foreach (var Key in TableFK.Keys)
+        {
+            var aKeys = Key.Split('/');
+            BBPStatus.Caption = "Restoring " + aKeys[0] + " table";
+            PG.RunSQL(ConfigGlobal.PSARCH, string.Format(
+                "ALTER TABLE \"{1}\" ADD CONSTRAINT {0} FOREIGN KEY (\"{2}\") REFERENCES patients (\"{3}\") ON DELETE CASCADE MATCH SIMPLE DEFERRABLE INITIALLY DEFERRED",
+                aKeys[0], aKeys[0], aKeys[1], TableFK[Key]));
+            DoEvents();
+        }
+
+        // Only reached after a confirmed merge; declining returns before the wait form opens.
+        PSForm.CloseWaitForm();
+    }
+
+    void OnPatientMergeClick(object? Sender, System.EventArgs e)
+    {
+        var HistIndex = grdViewHist.GetFocusedRowCellValue("PATIENT_ID");
+        var PerIndex = grdView.GetFocusedRowCellValue("PATIENT_ID");
+        if (HistIndex == null || PerIndex == null)
+        {
+            PSTaskDialog.cTaskDialog.MsgBox("Patient Merge", "Error Selecting Records",
+                "Please select two Contacts from the Grid!", "",
+                "", "", "", "Close"
+                , PSTaskDialog.eTDCallbackType.None, 0, PSTaskDialog.eTDFlags.ALLOW_DIALOG_CANCELLATION, PSTaskDialog.eTDButton.None,
+                PSTaskDialog.eTDIcon.Error, PSTaskDialog.eTDIcon.Question);
+            return;
+        }
+
+        // The history view's focused patient is the master, the main view's is the slave.
+        MergePerRecords(Convert.ToInt64(HistIndex), Convert.ToInt64(PerIndex));
+        // Reloads the grid so the slave, now marked old, drops out.
+        Grid_DataSource_Refresh(true);
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Data;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.BandedGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraScheduler;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+
+using CO_DB;
+
+namespace ClinicOffice
+{
+	public class ucGridPayments : ucGridBase
+	{
+		public ucGridPayments()
+		{
+			//Required by the Windows Form Designer
+			InitializeComponent();
+
+			//Put user code to initialize the page here
+			repositoryItem_luMedicalCode.Items.Add( constUnKnown );
+			repositoryItem_luMedicalCode.Items.Add( strMedicalEntry = Get.InstanceNamePrefix + " Medical Info" );
+
+			luMedicalCode.ReadOnly = !Get.MdiParentForm.MenuRequires( ReadOnly.Medical );
+		}
+		
+		protected override void OnMount()
+		{
+			// Closing the editor first saves any pending cell edit before the grid is remounted.
+			if( theGrid.MainView != null )
+			   ((ColumnView)theGrid.MainView).CloseEditor();
+			base.OnMount();
+			scDateFilter.SelectPeriod( Search.DateRange.UserRange );
+		}
+		
+		//External front end usage, from the various Patient rows
+		public override void QuickSearch( string SearchStr )
+		{
+			scDateFilter.Visible = false;
+			lbDate_Filter.Visible = false;
+			ColumnView cv = (ColumnView)theGrid.MainView;
+			cv.Columns.ColumnByFieldName("Ex_Tx_ID").SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
+			// Single quotes are doubled so the search text stays inside the SQL string literal. A
+			// null search becomes an empty string.
+			bandedGridViewEvents1.InitialConstraint = " (System_Generated = '" + ( SearchStr ?? "" ).Replace( "'", "''" ) + "') \r\n";
+		}
+
+		protected override void DeleteRecord()
+		{
+			DataRow[] rows = this.getDataRowSelectedActualRows();
+			if( rows.Length == 0 ) {
+				MessageBox.Show( "No record selected" );
+				return;
+			}
+			// Button2 makes No the default, so pressing Enter does not confirm the deletion.
+			if( MessageBox.Show( "Are you sure?", "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question ,MessageBoxDefaultButton.Button2) == DialogResult.Yes ) {
+				foreach( DataRow row in rows ) {
+					// Only PAYMENT rows have a receivable summary to remove before the grid row
+					// goes.
+					if( row[ "Ca_Category" ].ToString() == "PAYMENT" ) {
+						CO_DB.Data_Payment_ReceivableSummary hist = new CO_DB.Data_Payment_ReceivableSummary();
+						string error = null;
+						if( !hist.DeleteDataRow( Common.GridSortName.Caladium.ToString(),
+							 row[ "Unique_ID" ].ToString(), out error ) ) {
+							DialogResult Choice = MessageBox.Show( error, "Problem deleting status history", MessageBoxButtons.OKCancel, MessageBoxIcon.Error );
+							// Cancel stops removing summaries for the remaining rows, but the grid
+							// deletion below still runs.
+							if( Choice != DialogResult.OK )
+								break;
+						}
+					}
+				}
+			}
+			else
+				return;
+
+			// Reached only after the user answers Yes.
+			base.DeleteRecord();
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			base.Dispose( disposing );
+		}
+
+		//Required by the Windows Form Designer
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+		}
+	}
+}

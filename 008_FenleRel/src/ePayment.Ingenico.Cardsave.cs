@@ -1,0 +1,32 @@
+using System.Windows.Forms;
+using ThePaymentGateway;
+using Newtonsoft.Json;
+using System.Dynamic;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Converters;
+using Microsoft.CSharp.RuntimeBinder;
+using SDKGateway = ThePaymentGateway.PaymentSystem;
+using ZenleVo;
+
+
+namespace FenleRel {
+    /// <summary>
+    /// Card-payment variant that only supplies this processor's gateway list. All other payment
+    /// behaviour comes from cIngenium.
+    /// </summary>
+    public class cIngenium_Cardsave : cIngenium {
+        /// <summary>
+        /// Builds a fresh list of three entry points on each call, so payments can fail over
+        /// between servers.
+        /// </summary>
+        protected override ThePaymentGateway.PaymentSystem.RequestGatewayEntryPointList GetGatewayEntryPointList() {
+            SDKGateway.RequestGatewayEntryPointList rc = new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPointList();
+            // Second argument is the priority and third the retry count. Priorities 100, 200 and
+            // 300 keep the servers in a fixed order, two retries each.
+            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint("https://gw1.cardsaveonlinepayments.com:4430", 100, 2));
+            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint("https://gw2.cardsaveonlinepayments.com:4430", 200, 2));
+            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint("https://gw3.cardsaveonlinepayments.com:4430", 300, 2));
+            return rc;
+        }
+    }
+}
