@@ -80,7 +80,7 @@ namespace JalteLix {
             switches.Add("-dNOPAUSE");
             switches.Add("-sDEVICE=png16m");
             // "%d" makes Ghostscript write one file per page, numbered from 1.
-            switches.Add("-sOutputFile=" + outputFolder + "\\%d.png");
+            switches.Add("-sOutputFile=" + Path.Combine(outputFolder, "%d.png"));
             switches.Add("-dUseCIEColor");
             switches.Add("-dTextAlphaBits=4");
             switches.Add("-dGraphicsAlphaBits=4");

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Core;
@@ -18,7 +19,8 @@ namespace LannoTec {
 		public static void Zip(string ZipFile, string FileToZip, string Password = "") {
 			FastZip fZip = new FastZip();
 			fZip.Password = Password;
-			fZip.CreateZip(ZipFile, Path.GetDirectoryName(FileToZip), false, Path.GetFileName(FileToZip));
+			// The filter is a regular expression on the full path, so the name is escaped and anchored.
+			fZip.CreateZip(ZipFile, Path.GetDirectoryName(FileToZip), false, @"[\\/]" + Regex.Escape(Path.GetFileName(FileToZip)) + "$");
 		}
 
 		public static void Zip(string ZipFile, string SrcDir, bool Recurse, string Filter, string Password = "") {
@@ -30,7 +32,7 @@ namespace LannoTec {
 				Filter = "";
 			}
 			if( Filter.StartsWith("*.") ) {
-				Filter = Filter.Remove(1,1);
+				Filter = Filter.Remove(0,1);
 			}
 			fZip.CreateZip(ZipFile, SrcDir, Recurse, Filter);
 		}
