@@ -148,11 +148,10 @@ namespace AlneMex
             if (this.start.Date != this.finish.Date)
             {
                 str += "-" + this.finish.Date.ToShortDateString();
-                if (this.allday == false) str += this.finish.ToShortTimeString();
-                else str += " All Day";
+                if (this.allday == false) str += " " + this.finish.ToShortTimeString();
             }
-            if (this.allday == false) str += "-" + this.finish.ToShortTimeString();
-            else str += " All Day";
+            else if (this.allday == false) str += "-" + this.finish.ToShortTimeString();
+            if (this.allday == true) str += " All Day";
 
             str += ": " + this.description;
 
@@ -228,7 +227,7 @@ namespace AlneMex
                 this.start = cDateTime.FromUniDateString(event_entry.Start.Date);
                 this.finish = cDateTime.FromUniDateString(event_entry.End.Date);
             }
-            this.location = event_entry.Location;
+            this.location = cDBFuncs.ToString(event_entry.Location);
             // This is the server's last-change time, which the sync compares against the local
             // updatedon.
             this.updatedon = (DateTime)event_entry.Updated;

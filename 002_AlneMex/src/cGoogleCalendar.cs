@@ -31,6 +31,11 @@ namespace AlneMex
         public string AppName { get; set; }
         public string TokenFileFolder { get; set; }
 
+        /// <summary>
+        /// Base address of the Google services (e.g. "http://127.0.0.1:8080/"). Null uses Google's own.
+        /// </summary>
+        public static string ServiceBaseUri { get; set; }
+
         public string AccountName { get { return m_accountName; } }
         public string AccountEmail { get { return m_accountEmail; } }
 
@@ -143,7 +148,8 @@ namespace AlneMex
             var inti_params = new BaseClientService.Initializer()
             {
                 ApplicationName = this.AppName,
-                HttpClientInitializer = credential
+                HttpClientInitializer = credential,
+                BaseUri = ServiceBaseUri
             };
 
             // Get the credentials "Made for" email address

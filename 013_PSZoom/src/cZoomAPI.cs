@@ -13,10 +13,10 @@ namespace PSZoom
 	public class cZoomAPI
 	{
 		// The base URL for the Zoom API v2 
-		private const string ZOOM_V2_API_URL = "https://api.zoom.us/v2";
+		public static string ZOOM_V2_API_URL { get; set; } = "https://api.zoom.us/v2";
 		
 		// The URL for the Zoom OAUTH Login and Token processing
-		private const string ZOOM_OAUTH_URL = "https://zoom.us/oauth";
+		public static string ZOOM_OAUTH_URL { get; set; } = "https://zoom.us/oauth";
 		
 		// Application OAuth Client values- these must match the Zoom App
 		// Marketplace exactly.	 Required for the OAuth protocol to be
@@ -598,7 +598,7 @@ namespace PSZoom
 		{
 			// redirect_uri must be identical to the one sent in GetAccessToken. Both use
 			// REDIRECT_URL, so change them together.
-			return string.Format("https://zoom.us/oauth/authorize?response_type={0}&client_id={1}&redirect_uri={2}", "code", CLIENT_ID, REDIRECT_URL);
+			return string.Format(ZOOM_OAUTH_URL + "/authorize?response_type={0}&client_id={1}&redirect_uri={2}", "code", CLIENT_ID, REDIRECT_URL);
 		}
 
 		// Return the Zoom client credentials in Base64
