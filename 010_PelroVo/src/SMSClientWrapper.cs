@@ -17,7 +17,9 @@ namespace PelroVo
 
         internal SMSClientWrapper(System.Net.IWebProxy aProxy)
         {
-            m_client = new SMSServerClient();
+            m_client = String.IsNullOrEmpty(cMySMSService.ServerAddress) ? new SMSServerClient()
+                : new SMSServerClient(new System.ServiceModel.BasicHttpBinding(cMySMSService.ServerAddress.StartsWith("https:") ? System.ServiceModel.BasicHttpSecurityMode.Transport : System.ServiceModel.BasicHttpSecurityMode.None),
+                                      new System.ServiceModel.EndpointAddress(cMySMSService.ServerAddress));
             // The old proxy is captured before the swap; Dispose puts it back.
             this.m_proxyBackup = System.Net.WebRequest.DefaultWebProxy;
             System.Net.WebRequest.DefaultWebProxy = aProxy;

@@ -30,6 +30,11 @@ namespace PelroVo
 
         public System.Net.IWebProxy Proxy { get; set; }
 
+        /// <summary>
+        /// The SMS server's address. Empty uses the "SMSServer.ISMSServer" endpoint of the program's app.config.
+        /// </summary>
+        public static string ServerAddress { get; set; }
+
         public int LastResultCode { get { return (int)m_lastResultCode; } }
 
         public string LastResult { get { return m_lastResult; } }

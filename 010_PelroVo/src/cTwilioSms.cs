@@ -35,13 +35,9 @@ namespace PelroVo
         }
 
         /// <summary>
-        /// Proxy is unsupported; even reading it throws.
+        /// Proxy is kept but not applied: Twilio's requests go through its own client.
         /// </summary>
-        public System.Net.IWebProxy Proxy
-        {
-            get { throw new NotImplementedException(); }
-            set { throw new NotImplementedException(); }
-        }
+        public System.Net.IWebProxy Proxy { get; set; }
 
         public string LastResult { get { return m_lastResult; } }
         public int LastResultCode { get { return m_lastResultCode; } }

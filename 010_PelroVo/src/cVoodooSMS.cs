@@ -9,7 +9,7 @@ namespace PelroVo
 {
 	public class cVoodooSMS : ISMSService
 	{
-		private static string VOODOO_URL = "https://www.voodooSMS.com";
+		public static string VOODOO_URL = "https://www.voodooSMS.com";
 
 		//Interface Properties
 		public string Username { get; set; }
@@ -57,7 +57,7 @@ namespace PelroVo
 			Originator = "NOREPLY";
 		}
 
-		private dynamic ParseResponse(RestResponse aResponse)
+		private dynamic ParseResponse(IRestResponse aResponse)
 		{
 			// A null or empty body returns null and leaves LastResult and LastResultCode as they
 			// were from the previous call.

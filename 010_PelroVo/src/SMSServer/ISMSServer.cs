@@ -3,6 +3,7 @@ namespace PelroVo.SMSServer {
     using System;
     
     
+#if false // repeat of ISMSServer in the full proxy, 003_ClinicOffice/src/SMSServer/Reference.cs, which is built here
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="SMSServer.ISMSServer")]
     public interface ISMSServer {
@@ -61,6 +62,7 @@ namespace PelroVo.SMSServer {
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ISMSServer/GetDeliveryStatus", ReplyAction="http://tempuri.org/ISMSServer/GetDeliveryStatusResponse")]
         System.Threading.Tasks.Task<GetDeliveryStatusResponse> GetDeliveryStatusAsync(GetDeliveryStatusRequest request);
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="eSMSResult", Namespace="http://schemas.datacontract.org/2004/07/")]
