@@ -221,3 +221,50 @@ namespace ZalvaDor
         };
     }
 }
+
+namespace ZalvaDor
+{
+    // The claim message enums. Their member names are written into the XML as they are (ToString),
+    // so only the members the code uses are here.
+
+    /// <summary>PMIClaimMsg Status attribute.</summary>
+    public enum eLiveTestAttr
+    {
+        Live,
+        Test
+    }
+
+    /// <summary>Claim currency attribute.</summary>
+    public enum eCurrency
+    {
+        GBP
+    }
+
+    /// <summary>Cuid IdScope attribute: the claim's Cuid is scoped to the sender, a line's to the claim.</summary>
+    public enum eCuidScopeAttr
+    {
+        Sender,
+        Claim
+    }
+
+    /// <summary>Diagnosis Scheme attribute.</summary>
+    public enum eDiagnosisScheme
+    {
+        ICD9
+    }
+
+    /// <summary>Address_u AddrType attribute; the code sets no member.</summary>
+    public enum eAddrType
+    {
+    }
+
+    /// <summary>Telecom AddrType attribute; the code sets no member.</summary>
+    public enum eTelecomAddrType
+    {
+    }
+
+    /// <summary>Telecom TelecomType attribute; the code sets no member.</summary>
+    public enum eTelecomType
+    {
+    }
+}

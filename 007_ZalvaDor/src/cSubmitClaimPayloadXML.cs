@@ -529,6 +529,7 @@ namespace ZalvaDor
 									((this.IN_AuthCode != null) ? "<AuthCode>" + XmlEscape(this.IN_AuthCode) + "</AuthCode>" : "") +
 									((this.IN_GrossTotal.HasValue) ? "<GrossTotal>" + this.IN_GrossTotal.ToString() + "</GrossTotal>" : "") +
 									((this.IN_DiscountTotal.HasValue) ? "<DiscountTotal>" + this.IN_DiscountTotal.ToString() + "</DiscountTotal>" : "") +
+									((this.IN_VATTotal.HasValue) ? "<VATtotal>" + this.IN_VATTotal.ToString() + "</VATtotal>" : "") +
 									((this.IN_CoPaid.HasValue) ? "<CoPaid>" + this.IN_CoPaid.ToString() + "</CoPaid>" : "") +
 									((this.IN_ExcessPaid.HasValue) ? "<ExcessPaid>" + this.IN_ExcessPaid.ToString() + "</ExcessPaid>" : "") +
 									"</InvoiceDetail>";

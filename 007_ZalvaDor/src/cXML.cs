@@ -86,7 +86,7 @@ namespace ZalvaDor
         {
             return cUtils.BeautifyXML(
                  "<HCWSRequest>" +
-                   "<ServiceName " + ServiceVersion.ToString() + ">" + ServiceName.ToString() + "</ServiceName>" +
+                   "<ServiceName" + (ServiceVersion.HasValue ? " Version='" + ServiceVersion.ToString() + "'" : "") + ">" + ServiceName.ToString() + "</ServiceName>" +
                    "<RequestDate>" + cUtils.ConvertDTToXML(RequestDate) + "</RequestDate>" +
                    "<SiteId>" + SiteID + "</SiteId>" +
                    "<UserName>" + UserName + "</UserName>" +
@@ -122,6 +122,9 @@ namespace ZalvaDor
         public cSubmitClaimPayloadXML SubmitClaimPayload { get; set; }
     }
 
+    // The older copy of cSubmitClaimPayloadXML, left out of the build: the class is built from
+    // cSubmitClaimPayloadXML.cs, which cHCRequest and cHCWSRequestXML use.
+#if OLD_SUBMITCLAIMPAYLOAD
     /// <summary>
     /// Source defaults to Consultant (0). Destinations defaults to 0, which is not a defined
     /// member, so ConvertDestinationToXML gives "" until it is set.
@@ -210,6 +213,7 @@ namespace ZalvaDor
 
         }
     }
+#endif
 
     [Serializable]
     public class cServiceProviderInfoXML
