@@ -94,13 +94,17 @@ namespace FenleRel
         /// </summary>
         public int CurrencyCode { get { return cCountryUtils.LookupCurrencyNumber(Currency); } }
 
+        /// <summary>Connect-E base addresses (settings), live and test.</summary>
+        public static string CONNECT_E_LIVE_URL { get; set; } = "https://e.connect.paymentsense.cloud";
+        public static string CONNECT_E_TEST_URL { get; set; } = "https://e.test.connect.paymentsense.cloud";
+
         private string CONNECT_E_URL
         {
             get
             {
                 // UseTESTGateway is read on every request, so changing it switches later calls
                 // between the test and live hosts.
-                return UseTESTGateway ? "https://e.test.connect.paymentsense.cloud" : "https://e.connect.paymentsense.cloud";
+                return UseTESTGateway ? CONNECT_E_TEST_URL : CONNECT_E_LIVE_URL;
             }
         }
 

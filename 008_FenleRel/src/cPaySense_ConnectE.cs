@@ -131,7 +131,7 @@ namespace FenleRel
          {
             // Chosen per request, so UseTESTGateway can be changed between calls on the same
             // instance.
-            return UseTESTGateway ? "https://e.test.connect.paymentsense.cloud" : "https://e.connect.paymentsense.cloud";
+            return UseTESTGateway ? cPS_ConnectE.CONNECT_E_TEST_URL : cPS_ConnectE.CONNECT_E_LIVE_URL;
          }
       }
 

@@ -21,7 +21,7 @@ public partial class cPaydoo_v1
 
 		// This is the lowest level function that makes the actual API call to the Paydoo Gateway.	
 		// First build the rest request
-		RestRequest myRequest = new RestRequest("/payments", Method.Post);
+		RestRequest myRequest = new RestRequest("/payments", Method.POST);
 		myRequest.AddHeader("Accept", "application/json");
 
 		var paymentRequest = new _paydooRequest();
@@ -80,7 +80,7 @@ public partial class cPaydoo_v1
 		// Here we set the url and execute
 		var client = new RestClient(TestMode ? PAYDOO_TEST_URL : PAYDOO_URL);
 		client.Authenticator = new HttpBasicAuthenticator(Username, Password);
-		m_lastResponse = client.Execute(myRequest);
+		m_lastResponse = (RestResponse)client.Execute(myRequest);
 
 		var reply = ParseLastResponse();
 		// Both 200 and 201 count as success; any other status, including a failed connection, is

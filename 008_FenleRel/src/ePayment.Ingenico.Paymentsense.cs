@@ -14,6 +14,9 @@ namespace FenleRel {
     /// behaviour comes from cIngenium.
     /// </summary>
     public class cIngenium_Paymentsense : cIngenium {
+        /// <summary>The gateway's entry points (a setting); {0} is the server number 1, 2 or 3.</summary>
+        public static string GatewayURLFormat { get; set; } = "https://gw{0}.paymentsensegateway.com:4430";
+
         /// <summary>
         /// Builds a fresh list of three entry points on each call, so payments can fail over
         /// between servers.
@@ -22,9 +25,9 @@ namespace FenleRel {
             SDKGateway.RequestGatewayEntryPointList rc = new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPointList();
             // Second argument is the priority and third the retry count. Priorities 100, 200 and
             // 300 keep the servers in a fixed order, two retries each.
-            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint("https://gw1.paymentsensegateway.com:4430", 100, 2));
-            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint("https://gw2.paymentsensegateway.com:4430", 200, 2));
-            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint("https://gw3.paymentsensegateway.com:4430", 300, 2));
+            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint(string.Format(GatewayURLFormat, 1), 100, 2));
+            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint(string.Format(GatewayURLFormat, 2), 200, 2));
+            rc.Add(new ThePaymentGateway.PaymentSystem.RequestGatewayEntryPoint(string.Format(GatewayURLFormat, 3), 300, 2));
             return rc;
         }
     }
