@@ -76,8 +76,8 @@ namespace ClinicOffice
             // Cleared again so that nothing done while opening the form counts as a user edit.
             m_dataModified = false;
 
-            helpPanel1.HelpText = "Enter your Healthcode series 4 username/password and SiteID to enable healthcode pro datamatrix support within "+GlobalSettings.ApplicationTitle;
-            helpPanel2.HelpText = "In order to support chargeable service codes through healthcode it is necessary to map internal code names to comply with PSRS (Patient Service Reimbursement Service) catergories. Typically these are codes like NASD (NHS Ambulance Service Dispatch fee), GP33 (GP Referral Letter) and only once the service is provided. (ie once an invoice is raised for a patient)";
+            helpPanel1.TextMain = "Enter your Healthcode series 4 username/password and SiteID to enable healthcode pro datamatrix support within "+GlobalSettings.ApplicationTitle;
+            helpPanel2.TextMain = "In order to support chargeable service codes through healthcode it is necessary to map internal code names to comply with PSRS (Patient Service Reimbursement Service) catergories. Typically these are codes like NASD (NHS Ambulance Service Dispatch fee), GP33 (GP Referral Letter) and only once the service is provided. (ie once an invoice is raised for a patient)";
         }
 
         private void frmHealthcodeSetup_FormClosing(object sender, FormClosingEventArgs e)

@@ -147,11 +147,11 @@ public class frmMembership : XtraForm
     {
         get
         {
-            return helpPanel1.InfoText;
+            return helpPanel1.TextMain;
         }
         set
         {
-            helpPanel1.InfoText = value;
+            helpPanel1.TextMain = value;
         }
     }
 
@@ -1142,7 +1142,7 @@ public class frmMembership : XtraForm
     private System.Windows.Forms.ToolStripMenuItem miRenameGroup;
     private System.Windows.Forms.Panel pnlRadioButtons;
     private DevExpress.XtraEditors.RadioGroup radioGroup1;
-    private ZenleVo.HelpPanel helpPanel1;
+    private DraraTix.HelpPanel helpPanel1;
 
     protected override void Dispose(bool disposing)
     {
@@ -1157,7 +1157,7 @@ public class frmMembership : XtraForm
     {
         this.components = new System.ComponentModel.Container();
         this.captionBar1 = new DraraTix.CaptionBar();
-        this.helpPanel1 = new ZenleVo.HelpPanel();
+        this.helpPanel1 = new DraraTix.HelpPanel();
         this.pnlRadioButtons = new System.Windows.Forms.Panel();
         this.radioGroup1 = new DevExpress.XtraEditors.RadioGroup();
         this.splitContainerControl1 = new DevExpress.XtraEditors.SplitContainerControl();

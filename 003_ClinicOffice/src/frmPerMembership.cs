@@ -262,11 +262,11 @@ namespace ClinicOffice
 		{
 			set
 			{
-				helpPanel1.HelpText = value;
+				helpPanel1.TextMain = value;
 			}
 			get
 			{
-				return helpPanel1.HelpText;
+				return helpPanel1.TextMain;
 			}
 		}
 		
@@ -1004,7 +1004,7 @@ namespace ClinicOffice
 			btOK.Enabled = radioGroup1.SelectedIndex != -1;
 			cmsMembers.Enabled = CanEditGroupMembership;
 
-			helpPanel1.Visible = (m_readOnlyMode != eReadOnlyMode.NotReadOnly) && (!string.IsNullOrEmpty(helpPanel1.HelpText));
+			helpPanel1.Visible = (m_readOnlyMode != eReadOnlyMode.NotReadOnly) && (!string.IsNullOrEmpty(helpPanel1.TextMain));
 
 			// The blank placeholder is added at most once, and only when no init handler supplies
 			// options, so there is always an option 0 to test.

@@ -25,7 +25,7 @@ namespace ClinicOffice
 		private System.Windows.Forms.ToolStripMenuItem miSelectAll;
 		private System.Windows.Forms.ToolStripMenuItem miSelectNone;
 		private DraraTix.CaptionBar captionBar1;
-		private ZenleVo.HelpPanel helpPanel1;
+		private DraraTix.HelpPanel helpPanel1;
 		private System.Windows.Forms.Panel panel2;
 
 		public frmQuickCheckListBoxSelector()
@@ -91,23 +91,23 @@ namespace ClinicOffice
 		{
 			get
 			{
-				return helpPanel1.Description;
+				return helpPanel1.TextMain;
 
 			}
 			set
 			{
-				helpPanel1.Description = value;
+				helpPanel1.TextMain = value;
 			}
 		}
 		public Image HeaderImage
 		{
 			get
 			{
-				return helpPanel1.HeaderImage;
+				return helpPanel1.CustomImage;
 			}
 			set
 			{
-				helpPanel1.HeaderImage = value;
+				helpPanel1.CustomImage = value;
 			}
 		}
 		/// <summary>
@@ -262,7 +262,7 @@ namespace ClinicOffice
 			this.miSelectAll = new System.Windows.Forms.ToolStripMenuItem();
 			this.miSelectNone = new System.Windows.Forms.ToolStripMenuItem();
 			this.captionBar1 = new DraraTix.CaptionBar();
-			this.helpPanel1 = new ZenleVo.HelpPanel();
+			this.helpPanel1 = new DraraTix.HelpPanel();
 			this.panel2 = new System.Windows.Forms.Panel();
 			this.panel1.SuspendLayout();
 			this.panel2.SuspendLayout();

@@ -80,7 +80,7 @@ namespace ClinicOffice
             int nID = m_dashbrd.LoadDashboard();
             if (nID <= 0)
             {
-                SetError("Cannot find default dashboard", InfoPanel.eSystemImage.Info);
+                SetError("Cannot find default dashboard", InfoPanel.eSystemImage.Information);
                 return;
             }
             // @ID is set before the viewer loads, so handlers fired during loading already see the
@@ -684,8 +684,8 @@ namespace ClinicOffice
         private void SetError(string Msg, InfoPanel.eSystemImage ImageType = InfoPanel.eSystemImage.Exclamation)
         {
             pnlError.MessageType = InfoPanel.eMessageType.SystemImage;
-            pnlError.Message = Msg;
-            pnlError.Image = null;
+            pnlError.InfoText = Msg;
+            pnlError.InfoImage = null;
             pnlError.SystemImage = ImageType;
             pnlError.LinkText = "Report this error";
             pnlError.Visible = true;
@@ -700,8 +700,8 @@ namespace ClinicOffice
         private void ClearError()
         {
             pnlError.MessageType = InfoPanel.eMessageType.SystemImage;
-            pnlError.Message = "Operation Ended";
-            pnlError.Image = null;
+            pnlError.InfoText = "Operation Ended";
+            pnlError.InfoImage = null;
             pnlError.SystemImage = InfoPanel.eSystemImage.Information;
             pnlError.LinkText = null;
             pnlError.Visible = false;
@@ -711,7 +711,7 @@ namespace ClinicOffice
 
         private void pnlError_OnLinkClicked(object sender, string LinkText)
         {
-            cErrorReporting.EmailSupportTicket("Dashboard", pnlError.Message, "General", cSchedule.BLD_YEAR);
+            cErrorReporting.EmailSupportTicket("Dashboard", pnlError.InfoText, "General", cSchedule.BLD_YEAR);
         }
 
         /// <summary>

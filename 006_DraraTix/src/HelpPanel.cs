@@ -266,6 +266,19 @@ namespace DraraTix
         [Browsable(true)]
         public bool HideOnCollapse { get; set; } = false;
 
+        private readonly System.Collections.Generic.List<string> m_history = new System.Collections.Generic.List<string>();
+
+        /// <summary>Records a visited place; GetHistory lists the places newest first.</summary>
+        public void AddHistory(string item)
+        {
+            m_history.Insert(0, item);
+        }
+
+        public System.Collections.Generic.List<string> GetHistory()
+        {
+            return new System.Collections.Generic.List<string>(m_history);
+        }
+
         [Browsable(true)]
         public event EventHandler OnStateChanged;
 

@@ -196,7 +196,7 @@ namespace TalleZa
                     {
                     PenPoint pt1 = m_signPoints[(int)x - 1];
                     PenPoint pt2 = m_signPoints[(int)x];
-                    if ((int)pt1.Pressure > 0 || (int)pt2.Pressure > 0)
+                    if ((int)pt1.Pressure > 0)
                         {
                         // pen width is a function of pressure. 3 is the thickest pen. Pressure is out of MaxPress
                         int wd = (int)Math.Round(3f / m_wacom.capabilities.MaxPress * pt1.Pressure);
@@ -283,7 +283,7 @@ namespace TalleZa
                 {
                 PenPoint pt1 = m_signPoints[(int)i - 1];
                 PenPoint pt2 = m_signPoints[(int)i];
-                if ((int)pt1.Pressure > 0 || (int)pt2.Pressure > 0)
+                if ((int)pt1.Pressure > 0)
                     {
                     // pen width is a function of pressure. 3 is the thickest pen. Pressure is out of MaxPress
                     int wd = (int)Math.Round(3f / m_wacom.capabilities.MaxPress * pt1.Pressure);
@@ -296,27 +296,25 @@ namespace TalleZa
 
         private void wacom_PenPressed(PenPoint args)
             {
-            // Only pressure transitions toggle m_penIsDown, so the first and last sample of each
-            // stroke go to OnPenDown/OnPenUp and are never added to m_signPoints.
+            // Only pressure transitions toggle m_penIsDown; the first and last sample of each
+            // stroke also go to OnPenDown/OnPenUp and are then stored like the others.
             if ((int)args.Pressure > 0 && !m_penIsDown)
                 {
                 m_penIsDown = true;
                 OnPenDown(args);
-                return;
                 }
             if ((int)args.Pressure == 0 && m_penIsDown)
                 {
                 m_penIsDown = false;
                 OnPenUp(args);
-                return;
                 }
             // Samples are recorded only while the stroke did not start on a button zone, so
             // pressing OK on the pad leaves no ink on the signature.
             if (m_penDownOnButton == null)
                 {
                 // Zero-pressure samples are kept as stroke separators, since the draw loops skip
-                // segments whose two ends both have no pressure; only a pressed sample clears the
-                // blank flag.
+                // segments that start with no pressure; only a pressed sample clears the blank
+                // flag.
                 if ((int)args.Pressure > 0) m_isBlank = false;
                 m_signPoints.Add(args);
                 }

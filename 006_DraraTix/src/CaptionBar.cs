@@ -1,0 +1,67 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DraraTix
+{
+    /// <summary>
+    /// A title strip: an optional image, the caption in bold (Text when no Caption is set) and a
+    /// description after it.
+    /// </summary>
+    public class CaptionBar : Panel
+    {
+        private string m_caption, m_description;
+        private Image m_image;
+        private Point m_imageLocation = new Point(8, 4);
+        private bool m_showImage = true;
+        private int m_textIndent = 8, m_rightIndent;
+        private Font m_captionFont;
+
+        public CaptionBar()
+        {
+            this.SetStyle(ControlStyles.ResizeRedraw | ControlStyles.OptimizedDoubleBuffer, true);
+            this.Height = 40;
+        }
+
+        public string Caption { get { return m_caption; } set { m_caption = value; Invalidate(); } }
+        public string Description { get { return m_description; } set { m_description = value; Invalidate(); } }
+        public Image Image { get { return m_image; } set { m_image = value; Invalidate(); } }
+        public Point ImageLocation { get { return m_imageLocation; } set { m_imageLocation = value; Invalidate(); } }
+        public bool ShowImage { get { return m_showImage; } set { m_showImage = value; Invalidate(); } }
+        /// <summary>The gap before the caption, after the image when one is shown.</summary>
+        public int TextIndent { get { return m_textIndent; } set { m_textIndent = value; Invalidate(); } }
+        /// <summary>The space kept free at the right edge.</summary>
+        public int RightIndent { get { return m_rightIndent; } set { m_rightIndent = value; Invalidate(); } }
+        public Font CaptionFont { get { return m_captionFont; } set { m_captionFont = value; Invalidate(); } }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            int x = m_textIndent;
+            if (m_showImage && m_image != null)
+            {
+                e.Graphics.DrawImage(m_image, m_imageLocation.X, m_imageLocation.Y, m_image.Width, m_image.Height);
+                x += m_imageLocation.X + m_image.Width;
+            }
+            string caption = string.IsNullOrEmpty(m_caption) ? Text : m_caption;
+            const TextFormatFlags FLAGS = TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPadding;
+            using (Font bold = new Font(this.Font, FontStyle.Bold))
+            {
+                Font font = m_captionFont ?? bold;
+                Rectangle area = new Rectangle(x, 0, ClientSize.Width - x - m_rightIndent, ClientSize.Height);
+                TextRenderer.DrawText(e.Graphics, caption, font, area, ForeColor, FLAGS);
+                if (!string.IsNullOrEmpty(m_description))
+                {
+                    int w = TextRenderer.MeasureText(caption ?? "", font, Size.Empty, FLAGS).Width + 6;
+                    area = new Rectangle(x + w, 0, area.Width - w, area.Height);
+                    TextRenderer.DrawText(e.Graphics, m_description, this.Font, area, ForeColor, FLAGS);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,55 @@
+// Stand-in for DevExpress.Utils.AppearanceObject (DevExpress WinForms suite, not served here):
+// the colours, font and text options a control draws with. Setting a value raises Changed, and the
+// owning control applies it to its WinForms properties.
+using System;
+using System.Drawing;
+
+namespace DevExpress.Utils
+{
+    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum WordWrap { Default, Wrap, NoWrap }
+
+    public class AppearanceObject
+    {
+        private Color m_foreColor = Color.Empty, m_backColor = Color.Empty;
+        private Font m_font;
+
+        public event EventHandler Changed;
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+        public TextOptions TextOptions { get; }
+
+        public AppearanceObject() { TextOptions = new TextOptions(this); }
+
+        public Color ForeColor { get { return m_foreColor; } set { m_foreColor = value; Options.UseForeColor = true; OnChanged(); } }
+        public Color BackColor { get { return m_backColor; } set { m_backColor = value; Options.UseBackColor = true; OnChanged(); } }
+        public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
+
+        internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseForeColor { get; set; }
+        public bool UseBackColor { get; set; }
+        public bool UseFont { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        private readonly AppearanceObject m_owner;
+        private HorzAlignment m_hAlignment;
+        private VertAlignment m_vAlignment;
+        private Trimming m_trimming;
+        private WordWrap m_wordWrap;
+
+        public TextOptions(AppearanceObject owner) { m_owner = owner; }
+
+        public HorzAlignment HAlignment { get { return m_hAlignment; } set { m_hAlignment = value; m_owner.OnChanged(); } }
+        public VertAlignment VAlignment { get { return m_vAlignment; } set { m_vAlignment = value; m_owner.OnChanged(); } }
+        public Trimming Trimming { get { return m_trimming; } set { m_trimming = value; m_owner.OnChanged(); } }
+        public WordWrap WordWrap { get { return m_wordWrap; } set { m_wordWrap = value; m_owner.OnChanged(); } }
+    }
+}
