@@ -41,6 +41,17 @@ namespace ClinicOffice
         {
             if (m_isExiting)
                 return;
+            frmSplash.CloseSplash(true);
+            MessageBox.Show(e.GetType().ToString() + "\r\n" + e.Message, cErrors.CO_ERROR_DIALOG_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Once the program is closing, later exceptions are dropped.
+        /// </summary>
+        public void Application_ApplicationExit(object sender, EventArgs e)
+        {
+            m_isExiting = true;
+            cGlobals.BOOL_IS_EXITING = true;
         }
 
         public void LogException(Exception E, string FileNameStub)

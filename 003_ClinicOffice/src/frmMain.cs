@@ -39,7 +39,7 @@ namespace ClinicOffice {
 		/// While unassigned, this holds the enum default 0, which is Patients.
 		/// </summary>
 		private eQuickSearchMode m_quickSearchMode;
-		private PSMail.ucSearchPanel m_searchPanel;
+		private ucSearchPanel m_searchPanel;
 
 		/// <summary>
 		/// Stack&lt;int&gt; pops the most recently pushed frame first. Pop or Peek on an empty
@@ -71,19 +71,26 @@ namespace ClinicOffice {
 		/////////////////////////////////////////////////////
 		#region New DockManager Window Host Model
 		/////////////////////////////////////////////////////
+		private List<HostedFrame> m_frames = new List<HostedFrame>();
 		public List<HostedFrame> Frames {
-			get { return null; }
+			get { return m_frames; }
 		}
 
+		/// <summary>
+		/// The frame on the selected tab page of the frame area.
+		/// </summary>
 		public HostedFrame CurrentFrame {
-			get { return null; }
+			get {
+				DevExpress.XtraTab.XtraTabPage page = xtraTabControl1.SelectedTabPage;
+				return page != null && page.Controls.Count > 0 ? page.Controls[0] as HostedFrame : null;
+			}
 		}
 		#endregion
 		/////////////////////////////////////////////////////
 
 		#region Dockable Window Support
 		public cDockHostHelper DockHostHelper {
-			get { return null; }
+			get { return m_dockHostHelper; }
 		}
 		#endregion
 
@@ -109,6 +116,14 @@ namespace ClinicOffice {
 		/// Runs once, before the form is first displayed.
 		/// </summary>
 		private void frmMain_Load(object sender, System.EventArgs e) {
+			m_frame_history = new Stack<int>();
+			MAX_CACHED_FRAMES = 8;
+			m_lstClinicIDs = new List<long>();
+			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
+			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
+			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
+			m_mainFormInitialized = true;
 		}
 
 		private void ShowInsufficientAccessMsg(string Folder, Exception E) {
@@ -119,6 +134,9 @@ namespace ClinicOffice {
 		/// to be visible belongs here rather than in Load.
 		/// </summary>
 		private void frmMain_Shown(object sender, System.EventArgs e) {
+			frmSplash.CloseSplash();
+			Activate();
+			MountFrame(eFrameType.Logon);
 		}
 
 		#region Plugins
@@ -153,7 +171,7 @@ namespace ClinicOffice {
 		/// <param name="PageCaption">Caption name of the page</param>
 		/// <returns>null if no page found</returns>
 		public DevExpress.XtraBars.Ribbon.RibbonPage FindRibbonPage(string PageCaption) {
-			return null;
+			return ribbonControl1.Pages.FirstOrDefault(p => p.Text == PageCaption);
 		}
 
 		/// <summary>
@@ -161,6 +179,9 @@ namespace ClinicOffice {
 		/// </summary>
 		/// <param name="PageCaption"></param>
 		public void HideRibbonPage(string PageCaption) {
+			DevExpress.XtraBars.Ribbon.RibbonPage page = FindRibbonPage(PageCaption);
+			if (page != null)
+				page.Visible = false;
 		}
 		
 		/// <summary>
@@ -168,7 +189,7 @@ namespace ClinicOffice {
 		/// </summary>
 		/// <param name="PageCaption"></param>
 		public DevExpress.XtraBars.Ribbon.RibbonPage GetRibbonPage(string PageCaption) {
-			return null;
+			return FindRibbonPage(PageCaption);
 		}
 
 		/// <summary>
@@ -178,7 +199,7 @@ namespace ClinicOffice {
 		/// <param name="ParentPage">Ribbon page the group belongs to</param>
 		/// <param name="GroupName">Name of the group to search for</param>
 		public DevExpress.XtraBars.Ribbon.RibbonPageGroup FindRibbonPageGroup(DevExpress.XtraBars.Ribbon.RibbonPage ParentPage, string GroupName) {
-			return null;
+			return ParentPage == null ? null : ParentPage.Groups.FirstOrDefault(g => g.Name == GroupName);
 		}
 
 		/// <summary>
@@ -188,6 +209,9 @@ namespace ClinicOffice {
 		/// <param name="ParentPage">Ribbon page the group belongs to</param>
 		/// <param name="GroupName">Name of the group to search for</param>
 		public void HideRibbonPageGroup(DevExpress.XtraBars.Ribbon.RibbonPage ParentPage, string GroupName) {
+			DevExpress.XtraBars.Ribbon.RibbonPageGroup group = FindRibbonPageGroup(ParentPage, GroupName);
+			if (group != null)
+				group.Visible = false;
 		}
 
 		/// <summary>
@@ -197,7 +221,7 @@ namespace ClinicOffice {
 		/// <param name="ParentPage">Ribbon page the group belongs to</param>
 		/// <param name="GroupName">Name of the group to search for</param>
 		public DevExpress.XtraBars.Ribbon.RibbonPageGroup GetRibbonPageGroup(DevExpress.XtraBars.Ribbon.RibbonPage ParentPage, string GroupName) {
-			return null;
+			return FindRibbonPageGroup(ParentPage, GroupName);
 		}
 
 		/// <summary>
@@ -205,7 +229,7 @@ namespace ClinicOffice {
 		/// </summary>
 		/// <param name="DesignTimeName">Item's MCSDesignTimeName property</param>
 		public DevExpress.XtraBars.BarItem FindRibbonItem(string DesignTimeName) {
-			return null;
+			return ribbonControl1.Items.FirstOrDefault(i => i.Name == DesignTimeName);
 		}
 
 		/// <summary>
@@ -213,6 +237,9 @@ namespace ClinicOffice {
 		/// </summary>
 		/// <param name="DesignTimeName">Item's MCSDesignTimeName property</param>
 		public void HideRibbonItem(string DesignTimeName) {
+			DevExpress.XtraBars.BarItem item = FindRibbonItem(DesignTimeName);
+			if (item != null)
+				item.Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
 		}
 
 		/// <summary>
@@ -238,6 +265,7 @@ namespace ClinicOffice {
 		/// Select the home page
 		/// </summary>
 		public void SelectRibbonHomePage() {
+			ribbonControl1.SelectedPage = ribbonPage1;
 		}
 
 		/// <summary>
@@ -301,24 +329,40 @@ namespace ClinicOffice {
 		public void ReadClinics() {
 		}
 
+		/// <summary>
+		/// Setting another clinic shows it in the clinic list and the status bar, then raises
+		/// OnClinicChanged unless SuppressClinicChanged is set.
+		/// </summary>
 		public long SelectedClinicID {
-			get { return 0L; }
-			set { }
+			get { return m_clinicID; }
+			set {
+				if (m_clinicID == value)
+					return;
+				m_clinicID = value;
+				cbClinics.EditValue = GetClinicName(value);
+				SetClinicStatusBarLabel(SelectedClinicName);
+				if (!m_suppressClinicChanged)
+					TriggerClinicChanged();
+			}
 		}
 
 		public string SelectedClinicName {
-			get { return null; }
+			get { return GetClinicName(m_clinicID); }
 		}
 
 		public int ClinicCount {
-			get { return 0; }
+			get { return m_lstClinicIDs.Count; }
 		}
 
 		public void SaveClinic() {
 		}
 
+		/// <summary>
+		/// The clinic list holds the names in the order of m_lstClinicIDs.
+		/// </summary>
 		public string GetClinicName(long id) {
-			return null;
+			int idx = m_lstClinicIDs.IndexOf(id);
+			return idx >= 0 && idx < ri_cbClinics.Items.Count ? ri_cbClinics.Items[idx] as string : null;
 		}
 		#endregion //Clinics
 
@@ -345,14 +389,14 @@ namespace ClinicOffice {
 		/// which may be slower.  If not, we attempt to find it and return null if none found
 		/// </summary>
 		public ucDiaryFrame GetDiaryFrame() {
-			return null;
+			return CurrentFrame as ucDiaryFrame ?? FindDiaryFrame();
 		}
 
 		/// <summary>
 		/// Always search for the existing diary frame irrespective of the current frame
 		/// </summary>
 		public ucDiaryFrame FindDiaryFrame() {
-			return null;
+			return FindFrame(eFrameType.Diary) as ucDiaryFrame;
 		}
 		#endregion
 
@@ -364,7 +408,21 @@ namespace ClinicOffice {
 		/// <param name="FrameType">Frame type</param>
 		/// <returns>HostedFrame</returns>
 		public HostedFrame GetFrame(eFrameType FrameType) {
-			return null;
+			HostedFrame frame = FindFrame(FrameType);
+			if (frame != null)
+				return frame;
+			// One case a frame type; a type whose frame is not built yet gets no frame.
+			switch (FrameType) {
+				case eFrameType.Logon:
+					frame = new ucLogonFrame_PGSQL();
+					break;
+			}
+			if (frame == null)
+				return null;
+			frame.FrameID = (int)FrameType;
+			m_frames.Add(frame);
+			frame.OnInitialize();
+			return frame;
 		}
 
 		/// <summary>
@@ -375,20 +433,41 @@ namespace ClinicOffice {
 		/// <param name="FrameID"></param>
 		/// <returns>HostedFrame</returns>
 		public HostedFrame GetFrame(int FrameID) {
-			return null;
+			HostedFrame frame = FindFrame(FrameID);
+			if (frame == null && FrameID > 0 && FrameID < (int)eFrameType.MAX_eFrameType)
+				frame = GetFrame((eFrameType)FrameID);
+			return frame;
 		}
 
+		/// <summary>
+		/// The least recently used frame other than the current one
+		/// </summary>
 		public HostedFrame GetOldestFrame() {
-			return null;
+			HostedFrame current = CurrentFrame;
+			return m_frames.Where(f => f != current).OrderBy(f => f.LastUsed).FirstOrDefault();
 		}
 
 		void DestroyFrameAndTabPage(HostedFrame aFrame) {
+			m_frames.Remove(aFrame);
+			aFrame.OnDestroy();
+			Control page = aFrame.Parent;
+			aFrame.Dispose();
+			if (page is DevExpress.XtraTab.XtraTabPage) {
+				xtraTabControl1.TabPages.Remove((DevExpress.XtraTab.XtraTabPage)page);
+				page.Dispose();
+			}
 		}
 
 		/// <summary>
 		/// Purge frames that are older if we've already reached our quota of MAX_FRAMES
 		/// </summary>
 		private void PurgeOldestFrames() {
+			while (m_frames.Count > MAX_CACHED_FRAMES) {
+				HostedFrame oldest = GetOldestFrame();
+				if (oldest == null)
+					break;
+				DestroyFrameAndTabPage(oldest);
+			}
 		}
 
 		/// <summary>
@@ -404,7 +483,7 @@ namespace ClinicOffice {
 		/// <param name="FrameType">Type of frame to search for</param>
 		/// <returns>HostedFrame</returns>
 		public HostedFrame FindFrame(eFrameType FrameType) {
-			return null;
+			return FindFrame((int)FrameType);
 		}
 
 		/// <summary>
@@ -413,7 +492,7 @@ namespace ClinicOffice {
 		/// <param name="FrameID">Frame ID</param>
 		/// <returns>HostedFrame</returns>
 		public HostedFrame FindFrame(int FrameID) {
-			return null;
+			return m_frames.FirstOrDefault(f => f.FrameID == FrameID);
 		}
 
 		/// <summary>
@@ -421,6 +500,7 @@ namespace ClinicOffice {
 		/// </summary>
 		/// <param name="NewFrameID">Frame ID to use</param>
 		public void MountFrame(int NewFrameID) {
+			MountFrame(NewFrameID, "", false);
 		}
 
 		/// <summary>
@@ -429,6 +509,7 @@ namespace ClinicOffice {
 		/// <param name="NewFrameID">Frame ID to use</param>
 		/// <param name="CommandStr">Custom OnShowFrame command string</param>
 		public void MountFrame(int NewFrameID, String CommandStr) {
+			MountFrame(NewFrameID, CommandStr, false);
 		}
 
 		/// <summary>
@@ -438,6 +519,7 @@ namespace ClinicOffice {
 		/// <param name="CommandStr">Custom OnShowFrame command string</param>
 		/// <param name="IgnoreHistory">True if this shouldn't record history</param>
 		public void MountFrame(eFrameType NewFrameType, String CommandStr = "", bool IgnoreHistory = false) {
+			MountFrame((int)NewFrameType, CommandStr, IgnoreHistory);
 		}
 
 		/// <summary>
@@ -447,6 +529,39 @@ namespace ClinicOffice {
 		/// <param name="CommandStr">Custom OnShowFrame command string</param>
 		/// <param name="IgnoreHistory">True if this shouldn't record history</param>
 		public void MountFrame(int NewFrameID, String CommandStr = "", bool IgnoreHistory = false) {
+			if (m_isMountingFrame)
+				return;
+			m_isMountingFrame = true;
+			try {
+				HostedFrame frame = GetFrame(NewFrameID);
+				if (frame == null)
+					return;
+				HostedFrame current = CurrentFrame;
+				if (frame != current) {
+					// Each frame sits on its own tab page of the frame area
+					DevExpress.XtraTab.XtraTabPage page = frame.Parent as DevExpress.XtraTab.XtraTabPage;
+					if (page == null) {
+						page = new DevExpress.XtraTab.XtraTabPage();
+						frame.Dock = DockStyle.Fill;
+						page.Controls.Add(frame);
+						xtraTabControl1.TabPages.Add(page);
+					}
+					if (!m_frames.Contains(frame))
+						m_frames.Add(frame);
+					xtraTabControl1.SelectedTabPage = page;
+					if (CurrentFrame != frame)
+						return;
+					if (!IgnoreHistory && current != null)
+						m_frame_history.Push(current.FrameID);
+				}
+				frame.LastUsed = DateTime.Now;
+				if (!String.IsNullOrEmpty(CommandStr))
+					frame.DoCommand(CommandStr);
+				PurgeOldestFrames();
+			}
+			finally {
+				m_isMountingFrame = false;
+			}
 		}
 
 		/// <summary>
@@ -462,9 +577,17 @@ namespace ClinicOffice {
 		/// raised.
 		/// </summary>
 		private void xtraTabControl1_SelectedPageChanging(object sender, DevExpress.XtraTab.TabPageChangingEventArgs e) {
+			HostedFrame prev = e.PrevPage != null && e.PrevPage.Controls.Count > 0 ? e.PrevPage.Controls[0] as HostedFrame : null;
+			if (prev == null || prev.IsDisposed)
+				return;
+			if (!prev.CanDeactiveate())
+				e.Cancel = true;
+			else
+				prev.OnDeactivated();
 		}
 
 		private void xtraTabControl1_SelectedPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs e) {
+			TriggerOnActivatedForCurrentFrame();
 		}
 
 		/// <summary>
@@ -475,6 +598,11 @@ namespace ClinicOffice {
 		}
 
 		private void TriggerOnActivatedForCurrentFrame() {
+			HostedFrame frame = CurrentFrame;
+			if (frame != null) {
+				frame.LastUsed = DateTime.Now;
+				frame.OnActivated();
+			}
 		}
 		#endregion
 
@@ -552,8 +680,8 @@ namespace ClinicOffice {
 		/// because they may need to do a few things once a clinic selection has been changed 
 		/// </summary>
 		public bool SuppressClinicChanged {
-			get { return true; }
-			set { }
+			get { return m_suppressClinicChanged; }
+			set { m_suppressClinicChanged = value; }
 		}
 
 		/// <summary>
@@ -569,9 +697,15 @@ namespace ClinicOffice {
 		/// have occurred
 		/// </summary>
 		public void TriggerClinicChanged() {
+			OnClinicChanged?.Invoke(this, EventArgs.Empty);
+			foreach (HostedFrame frame in m_frames.ToList())
+				frame.OnClinicChanged();
 		}
 
 		private void ri_cbClinics_EditValueChanged(object sender, System.EventArgs e) {
+			int idx = ri_cbClinics.Items.IndexOf(cbClinics.EditValue);
+			if (idx >= 0 && idx < m_lstClinicIDs.Count)
+				SelectedClinicID = m_lstClinicIDs[idx];
 		}
 		#endregion
 
@@ -583,6 +717,7 @@ namespace ClinicOffice {
 
 		#region Status Bar
 		public void SetClinicStatusBarLabel(string Value) {
+			barStaticItem2.Caption = Value;
 		}
 		#endregion
 
@@ -713,7 +848,14 @@ namespace ClinicOffice {
 		/// and closing.
 		/// </summary>
 		protected override void WndProc(ref Message m) {
+			if (m.Msg == WM_WTSSESSION_CHANGE && m.WParam.ToInt32() == WTS_REMOTE_CONNECT)
+				ShowRDSReconnectPrompt();
+			base.WndProc(ref m);
 		}
+
+		private const int WM_WTSSESSION_CHANGE = 0x02B1;
+		private const int WTS_REMOTE_CONNECT = 0x3;
+		private const int NOTIFY_FOR_THIS_SESSION = 0;
 
 		/// <summary>
 		/// The session notification registration belongs to the window handle, not to the form
@@ -722,6 +864,9 @@ namespace ClinicOffice {
 		/// still has to run so that HandleDestroyed subscribers are notified.
 		/// </summary>
 		protected override void OnHandleDestroyed(EventArgs e) {
+			if (m_mainFormInitialized && Environment.OSVersion.Platform == PlatformID.Win32NT)
+				WTSUnRegisterSessionNotification(Handle);
+			base.OnHandleDestroyed(e);
 		}
 
 		private bool m_ignoreShowRDSReconnectPrompt = false;
@@ -845,7 +990,12 @@ namespace ClinicOffice {
 		/// </summary>
 		private SizeF currentScaleFactor = new SizeF(1, 1);
 
+		/// <summary>
+		/// The navigation buttons carry the frame type they mount in their Tag.
+		/// </summary>
 		private void bbiNavigation_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (e.Item.Tag is eFrameType)
+				MountFrame((eFrameType)e.Item.Tag);
 		}
 
 		private void bbiLogOff_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -858,9 +1008,12 @@ namespace ClinicOffice {
 		}
 
 		private void bbiExit_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			Close();
 		}
 
 		private void bbiNavBack_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (m_frame_history.Count > 0)
+				MountFrame(m_frame_history.Pop(), "", true);
 		}
 
 		private void bbiNewTask_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1342,6 +1495,361 @@ namespace ClinicOffice {
 		/// overwritten.
 		/// </summary>
 		private void InitializeComponent() {
+			this.components = new System.ComponentModel.Container();
+			this.ribbonControl1 = new DevExpress.XtraBars.Ribbon.RibbonControl();
+			this.applicationMenu1 = new DevExpress.XtraBars.Ribbon.ApplicationMenu(this.components);
+			this.ribbonStatusBar1 = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
+			this.dockManager1 = new DevExpress.XtraBars.Docking.DockManager(this.components);
+			this.xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl();
+			this.ri_edQuickSearch = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+			this.ri_edSearchForum = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+			this.ri_cbClinics = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+			this.ri_mProgressBar1 = new DevExpress.XtraEditors.Repository.RepositoryItemMarqueeProgressBar();
+			this.popupQuickSearch = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupFinances = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupMessages = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupTasks = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupLogOff = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupVOIP = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupActivePatients = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.popupPatients = new DevExpress.XtraBars.PopupMenu(this.components);
+			this.SuspendLayout();
+			// 
+			// bar items: caption, design-time name and click handler
+			// 
+			int id = 0;
+			DevExpress.XtraBars.BarButtonItem Button(ref DevExpress.XtraBars.BarButtonItem item, string name, string caption, DevExpress.XtraBars.ItemClickEventHandler click, object tag = null) {
+				item = new DevExpress.XtraBars.BarButtonItem { Caption = caption, Name = name, Id = ++id, Tag = tag };
+				if (click != null)
+					item.ItemClick += click;
+				this.ribbonControl1.Items.Add(item);
+				return item;
+			}
+			DevExpress.XtraBars.BarStaticItem Static(ref DevExpress.XtraBars.BarStaticItem item, string name, string caption) {
+				item = new DevExpress.XtraBars.BarStaticItem { Caption = caption, Name = name, Id = ++id };
+				this.ribbonControl1.Items.Add(item);
+				return item;
+			}
+			DevExpress.XtraBars.BarEditItem Edit(ref DevExpress.XtraBars.BarEditItem item, string name, DevExpress.XtraEditors.Repository.RepositoryItem edit, int width) {
+				item = new DevExpress.XtraBars.BarEditItem { Name = name, Id = ++id, Edit = edit, EditWidth = width };
+				this.ribbonControl1.Items.Add(item);
+				return item;
+			}
+			DevExpress.XtraBars.ItemClickEventHandler nav = this.bbiNavigation_Click;
+			// navigation
+			Button(ref bbiNavBack, "bbiNavBack", "Back", bbiNavBack_ItemClick);
+			Button(ref bbiNavHome, "bbiNavHome", "Home", nav, eFrameType.Home);
+			Button(ref bbiNavDiary, "bbiNavDiary", "Diary", nav, eFrameType.Diary);
+			Button(ref bbiNavPatients, "bbiNavPatients", "Patients", nav, eFrameType.Patients);
+			Button(ref bbiNavPatients2, "bbiNavPatients2", "Patients", nav, eFrameType.Patients);
+			Button(ref bbiNavContacts, "bbiNavContacts", "Contacts", nav, eFrameType.Contacts);
+			Button(ref bbiNavCompanies, "bbiNavCompanies", "Companies", nav, eFrameType.Companies);
+			Button(ref bbiNavStaff, "bbiNavStaff", "Staff", nav, eFrameType.Staff);
+			Button(ref bbiNavFinances, "bbiNavFinances", "Finances", nav, eFrameType.Finances);
+			Button(ref bbiNavFinances2, "bbiNavFinances2", "All Finances", nav, eFrameType.Finances);
+			Button(ref bbiNavInvoices, "bbiNavInvoices", "Invoices", nav, eFrameType.Invoices);
+			Button(ref bbiNavPayments, "bbiNavPayments", "Payments", nav, eFrameType.Payments);
+			Button(ref bbiNavCredits, "bbiNavCredits", "Credit Notes", nav, eFrameType.Credits);
+			Button(ref bbiNavRefunds, "bbiNavRefunds", "Refunds", nav, eFrameType.Refunds);
+			Button(ref bbiNavPurchaseOrders, "bbiNavPurchaseOrders", "Purchase Orders", nav, eFrameType.POs);
+			Button(ref bbiNavQuotes, "bbiNavQuotes", "Quotes", nav, eFrameType.Quotes);
+			Button(ref bbiNavClinicalNotes, "bbiNavClinicalNotes", "Clinical Notes", nav, eFrameType.Clinical_Notes);
+			Button(ref bbiNavItems, "bbiNavItems", "Items", nav, eFrameType.Items);
+			Button(ref bbiNavReports, "bbiNavReports", "Reports", nav, eFrameType.Reports);
+			Button(ref bbiNavEmails, "bbiNavEmails", "Emails", bbiNavEmails_ItemClick);
+			Button(ref bbiNavTicketTracker, "bbiNavTicketTracker", "Ticket Tracker", nav, eFrameType.HelpDesk);
+			Button(ref bbiNavActivityLog, "bbiNavActivityLog", "Activity Log", nav);
+			Button(ref bbiNavRecycleBin, "bbiNavRecycleBin", "Recycle Bin", bbiNavRecycleBin_ItemClick);
+			Button(ref bbiNavPCC, "bbiNavPCC", "Patient Care Centre", bbiNavPCC_ItemClick);
+			Button(ref bbiNavConsentManager, "bbiNavConsentManager", "Consent Manager", bbiNavConsentManager_ItemClick);
+			Button(ref bbiNavSMSMsgCentre, "bbiNavSMSMsgCentre", "SMS Message Centre", bbiNavSMSMsgCentre_ItemClick);
+			Button(ref bbiNavEDocsManager, "bbiNavEDocsManager", "eDocs Manager", bbiNavEDocsManager_ItemClick);
+			bbiNavFinances.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+			bbiNavFinances.DropDownControl = popupFinances;
+			popupFinances.ItemLinks.Add(bbiNavFinances2);
+			popupFinances.ItemLinks.Add(bbiNavInvoices, true);
+			popupFinances.ItemLinks.Add(bbiNavPayments);
+			popupFinances.ItemLinks.Add(bbiNavCredits);
+			popupFinances.ItemLinks.Add(bbiNavRefunds);
+			popupFinances.ItemLinks.Add(bbiNavPurchaseOrders);
+			popupFinances.ItemLinks.Add(bbiNavQuotes);
+			bbiNavPatients.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+			bbiNavPatients.DropDownControl = popupPatients;
+			popupPatients.ItemLinks.Add(bbiNavPatients2);
+			popupPatients.ItemLinks.Add(bbiNavPCC);
+			popupPatients.ItemLinks.Add(bbiNavConsentManager);
+			// new
+			bsiNew = new DevExpress.XtraBars.BarSubItem { Caption = "New", Name = "bsiNew", Id = ++id };
+			ribbonControl1.Items.Add(bsiNew);
+			bsiNew.AddItem(Button(ref bbiNewPatient, "bbiNewPatient", "Patient", bbiNewPatient_ItemClick));
+			bsiNew.AddItem(Button(ref bbiNewContact, "bbiNewContact", "Contact", bbiNewContact_ItemClick));
+			bsiNew.AddItem(Button(ref bbiNewStaff, "bbiNewStaff", "Staff", bbiNewStaff_ItemClick));
+			bsiNew.ItemLinks.Add(Button(ref bbiNewInvoice, "bbiNewInvoice", "Invoice", bbiNewInvoice_ItemClick), true);
+			bsiNew.AddItem(Button(ref bbiNewQuote, "bbiNewQuote", "Quote", bbiNewQuote_ItemClick));
+			bsiNew.AddItem(Button(ref bbiNewPayment, "bbiNewPayment", "Payment", bbiNewPayment_ItemClick));
+			bsiNew.AddItem(Button(ref bbiNewCredit, "bbiNewCredit", "Credit Note", bbiNewCredit_ItemClick));
+			bsiNew.AddItem(Button(ref bbiNewQuickTransaction, "bbiNewQuickTransaction", "Quick Transaction", bbiNewQuickInv_ItemClick));
+			bsiNew.ItemLinks.Add(Button(ref bbiNewItem, "bbiNewItem", "Item", bbiNewItem_ItemClick), true);
+			// search
+			bsiSearch = new DevExpress.XtraBars.BarSubItem { Caption = "Search", Name = "bsiSearch", Id = ++id };
+			ribbonControl1.Items.Add(bsiSearch);
+			bsiSearch.AddItem(Button(ref bbiSearchPatients, "bbiSearchPatients", "Patients", bbiSearchPatients_ItemClick));
+			bsiSearch.AddItem(Button(ref bbiSearchContacts, "bbiSearchContacts", "Contacts", bbiSearchContacts_ItemClick));
+			bsiSearch.AddItem(Button(ref bbiSearchStaff, "bbiSearchStaff", "Staff", bbiSearchStaff_ItemClick));
+			bsiSearch.AddItem(Button(ref bbiSearchFinances, "bbiSearchFinances", "Finances", bbiSearchFinances_ItemClick));
+			bsiSearch.AddItem(Button(ref bbiSearchClinicalNotes, "bbiSearchClinicalNotes", "Clinical Notes", bbiSearchClinicalNotes_ItemClick));
+			bsiSearch.AddItem(Button(ref bbiSearchItems, "bbiSearchItems", "Items", bbiSearchItems_ItemClick));
+			Button(ref bbiSearch, "bbiSearch", "Find", bbiSearch_ItemClick);
+			// quick search and its mode menu
+			Edit(ref edQuickSearch, "edQuickSearch", ri_edQuickSearch, 160);
+			ri_edQuickSearch.ButtonClick += frmMain_edQuickSearchButtonClick;
+			ri_edQuickSearch.KeyDown += frmMain_edQuickSearchKeyDown;
+			ri_edQuickSearch.KeyUp += frmMain_edQuickSearchKeyUp;
+			DevExpress.XtraBars.ItemClickEventHandler qs = this.bbiQSPopup_ItemClick;
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSPatients, "bbiQSPatients", "Patients", qs, eQuickSearchMode.Patients));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSContacts, "bbiQSContacts", "Contacts", qs, eQuickSearchMode.Contacts));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSStaff, "bbiQSStaff", "Staff", qs, eQuickSearchMode.Staff));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSFinances, "bbiQSFinances", "Finances", qs, eQuickSearchMode.Finances));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSInvoices, "bbiQSInvoices", "Invoices", qs, eQuickSearchMode.Invoices));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSPayments, "bbiQSPayments", "Payments", qs, eQuickSearchMode.Payments));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSCreditNotes, "bbiQSCreditNotes", "Credit Notes", qs, eQuickSearchMode.CreditNotes));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSRefunds, "bbiQSRefunds", "Refunds", qs, eQuickSearchMode.Refunds));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSPOs, "bbiQSPOs", "Purchase Orders", qs, eQuickSearchMode.POs));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSQuotes, "bbiQSQuotes", "Quotes", qs, eQuickSearchMode.Quotes));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSItems, "bbiQSItems", "Items", qs, eQuickSearchMode.Items));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSClinicalNotes, "bbiQSClinicalNotes", "Clinical Notes", qs, eQuickSearchMode.ClinicalNotes));
+			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSTickets, "bbiQSTickets", "Tickets", qs, eQuickSearchMode.Tickets));
+			// clinic list
+			Edit(ref cbClinics, "cbClinics", ri_cbClinics, 160);
+			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Repository.TextEditStyles.DisableTextEditor;
+			ri_cbClinics.EditValueChanged += ri_cbClinics_EditValueChanged;
+			// messages and tasks
+			Button(ref bbiMessagesDropDown, "bbiMessagesDropDown", "Messages", null).ActAsDropDown = true;
+			bbiMessagesDropDown.DropDownControl = popupMessages;
+			popupMessages.ItemLinks.Add(Button(ref bbiSendMessage, "bbiSendMessage", "Send Message", bbiSendMsg_ItemClick));
+			popupMessages.ItemLinks.Add(Button(ref bbiCheckMessages, "bbiCheckMessages", "Check Messages", bbiCheckMessages_ItemClick));
+			popupMessages.ItemLinks.Add(Button(ref bbiShowMyMessages, "bbiShowMyMessages", "My Messages", bbiShowMyMessages_ItemClick));
+			Button(ref bbiTasksDropDown, "bbiTasksDropDown", "Tasks", null).ActAsDropDown = true;
+			bbiTasksDropDown.DropDownControl = popupTasks;
+			popupTasks.ItemLinks.Add(Button(ref bbiNewTask, "bbiNewTask", "New Task", bbiNewTask_ItemClick));
+			popupTasks.ItemLinks.Add(Button(ref bbiShowMyTasks, "bbiShowMyTasks", "My Tasks", bbiShowMyTasks_ItemClick));
+			// pins
+			bsiPins = new DevExpress.XtraBars.BarSubItem { Caption = "Pins", Name = "bsiPins", Id = ++id };
+			ribbonControl1.Items.Add(bsiPins);
+			bsiPins.Popup += bsiPins_Popup;
+			Static(ref lbNoPins, "lbNoPins", "No pins");
+			bsiPins.AddItem(lbNoPins);
+			bsiPins.ItemLinks.Add(Button(ref bbiPinsRemoveAll, "bbiPinsRemoveAll", "Remove All Pins", bbiPinsRemoveAll_ItemClick), true);
+			this.cmsPins = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.miPinOpen = new System.Windows.Forms.ToolStripMenuItem("Open", null, miPinOpen_Click);
+			this.miPinRemove = new System.Windows.Forms.ToolStripMenuItem("Remove", null, miPinRemove_Click);
+			this.cmsPins.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { miPinOpen, miPinRemove });
+			// active patient
+			bbgActivePatient = new DevExpress.XtraBars.BarButtonGroup { Name = "bbgActivePatient", Id = ++id };
+			ribbonControl1.Items.Add(bbgActivePatient);
+			Button(ref bbiActivePatient, "bbiActivePatient", STR_ACTIVEPATIENT_NAME, bbiActivePatient_ItemClick).ItemDoubleClick += bbiActivePatient_ItemDoubleClick;
+			bbiActivePatient.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+			bbiActivePatient.DropDownControl = popupActivePatients;
+			bbgActivePatient.ItemLinks.Add(bbiActivePatient);
+			popupActivePatients.ItemLinks.Add(Button(ref bbiSelectActivePatient, "bbiSelectActivePatient", "Select Active Patient...", SelectActivePatient_ItemClick));
+			popupActivePatients.ItemLinks.Add(Button(ref bbiClearActivePatient, "bbiClearActivePatient", "No Active Patient", SetNoActivePatient_ItemClick));
+			popupActivePatients.ItemLinks.Add(Button(ref bbiToggleActivePatientFeature, "bbiToggleActivePatientFeature", "Use Active Patient", ToggleActivePatientFeature_ItemClick), true);
+			// finances
+			Button(ref bbiProcessPayment, "bbiProcessPayment", "Process Payment", bbiProcessPayment_ItemClick);
+			Button(ref bbiAssociateFees, "bbiAssociateFees", "Associate Fees", bbiAssociateFees_ItemClick);
+			Button(ref bbiViewRaiseInvoices, "bbiViewRaiseInvoices", "Raise Invoices", bbiRaiseInvoices_ItemClick);
+			Button(ref bbiHealthcodeManager, "bbiHealthcodeManager", "Healthcode", bbiHealthcodeManager_ItemClick);
+			// VOIP
+			Button(ref bbiVOIPDropDown, "bbiVOIPDropDown", "VOIP", null).ActAsDropDown = true;
+			bbiVOIPDropDown.DropDownControl = popupVOIP;
+			popupVOIP.BeforePopup += popupVOIP_BeforePopup;
+			popupVOIP.ItemLinks.Add(Button(ref bbiVOIPMakeCall, "bbiVOIPMakeCall", "Make Call", bbiVOIPMakeCall_ItemClick));
+			popupVOIP.ItemLinks.Add(Button(ref bbiVOIPShowLog, "bbiVOIPShowLog", "Call Log", bbiVOIPShowLog_ItemClick));
+			popupVOIP.ItemLinks.Add(Button(ref bbiVOIPSelectExt, "bbiVOIPSelectExt", "Select Extension", bbiVOIPSelectExt_ItemClick));
+			popupVOIP.ItemLinks.Add(Button(ref bbiVOIPSetup, "bbiVOIPSetup", "VOIP Settings", bbiVOIPSettings_ItemClick), true);
+			// view
+			Button(ref bbiTypesAndCats, "bbiTypesAndCats", "Types && Categories", bbiTypesAndCats_ItemClick);
+			Button(ref bbiFormManager, "bbiFormManager", "Form Manager", bbiFormManager_ItemClick);
+			Button(ref bbiVisNoteTemplateManager, "bbiVisNoteTemplateManager", "Visual Note Templates", bbiVisNoteTemplateManager_ItemClick);
+			Button(ref bbiViewAccessGroups, "bbiViewAccessGroups", "Access Groups", bbiViewAccessGroups_ItemClick);
+			Button(ref bbiViewTeamMembership, "bbiViewTeamMembership", "Teams", bbiViewTeamMembership_ItemClick);
+			Button(ref bbiViewUserSessionManager, "bbiViewUserSessionManager", "User Sessions", bbiViewUserSessionManager_ItemClick);
+			Button(ref bbiAccessCodeGen, "bbiAccessCodeGen", "Access Codes", bbiAccessCodeGen_ItemClick);
+			Button(ref bbiViewStockManager, "bbiViewStockManager", "Stock Manager", bbiViewStockManager_ItemClick);
+			Button(ref bbiViewSettings, "bbiViewSettings", "Program Settings", bbiViewProgramSettings_ItemClick);
+			biSkins = new DevExpress.XtraBars.SkinDropDownButtonItem { Caption = "Skins", Name = "biSkins", Id = ++id };
+			ribbonControl1.Items.Add(biSkins);
+			Button(ref biSkinPalettes, "biSkinPalettes", "Palettes", null);
+			// tools
+			Button(ref bbiToolsBackup, "bbiToolsBackup", "Backup", bbiToolsBackup_ItemClick);
+			Button(ref bbiToolsRestore, "bbiToolsRestore", "Restore", bbiToolsRestore_ItemClick);
+			Button(ref bbiToolsCheckDB, "bbiToolsCheckDB", "Check Database", bbiToolsCheckDB_ItemClick);
+			Button(ref bbiToolsAdvDB, "bbiToolsAdvDB", "Advanced", bbiToolsAdvDB_ItemClick);
+			Button(ref bbiToolsImport, "bbiToolsImport", "Import", bbiToolsImport_ItemClick);
+			Button(ref bbiToolsChangePassword, "bbiToolsChangePassword", "Change Password", bbiToolsChangePassword_ItemClick);
+			Button(ref bbiToolsAuditTrail, "bbiToolsAuditTrail", "Audit Trail", bbiToolsAuditTrail_ItemClick);
+			Button(ref bbiToolsScriptEditor, "bbiToolsScriptEditor", "Script Editor", bbiToolsScriptEditor_ItemClick);
+			Button(ref bbiToolsAbbrEditor, "bbiToolsAbbrEditor", "Abbreviations", bbiToolsAbbrEditor_ItemClick);
+			Button(ref bbiDevFunction, "bbiDevFunction", "Developer", bbiDevFunction_ItemClick);
+			Button(ref bbiToolsCheckUpdate, "bbiToolsCheckUpdate", "Check for Updates", bbiToolsCheckUpdate_ItemClick);
+			// help
+			Button(ref bbiHelpUserGuide, "bbiHelpUserGuide", "User Guide", bbiHelpUserGuide_ItemClick);
+			Button(ref bbiHelpTutorial, "bbiHelpTutorial", "Tutorials", bbiHelpTutorial_ItemClick);
+			Button(ref bbiHelpSupportForum, "bbiHelpSupportForum", "Support Forum", null);
+			Button(ref bbiHelpSearchForum, "bbiHelpSearchForum", "Search Forum", null);
+			Static(ref blbHelpSearch2, "blbHelpSearch2", "Search:");
+			Edit(ref edSearchForum, "edSearchForum", ri_edSearchForum, 140);
+			ri_edSearchForum.ButtonClick += frmMain_edSearchForumButtonClick;
+			ri_edSearchForum.KeyDown += frmMain_edSearchForumKeyDown;
+			Button(ref bbiHelpEmailSupport, "bbiHelpEmailSupport", "Email Support", bbiHelpEmailSupport_ItemClick);
+			Button(ref bbiHelpRemote, "bbiHelpRemote", "Remote Support", bbiHelpRemote_ItemClick);
+			Button(ref bbiSupportPlan, "bbiSupportPlan", "Support Plan", bbiSupportPlan_ItemClick);
+			Button(ref bbiHelpPSWebsite, "bbiHelpPSWebsite", "Website", null);
+			Button(ref bbiHelpAbout, "bbiHelpAbout", "About", bbiHelpAbout_ItemClick);
+			Button(ref bbiHelpLicenseInfo, "bbiHelpLicenseInfo", "Licence", bbiHelpLicenseInfo_ItemClick);
+			// application menu: log off and exit
+			Button(ref bbiLogOffSplit, "bbiLogOffSplit", "Log Off", bbiLogOff_ItemClick);
+			bbiLogOffSplit.ButtonStyle = DevExpress.XtraBars.BarButtonStyle.DropDown;
+			bbiLogOffSplit.DropDownControl = popupLogOff;
+			popupLogOff.ItemLinks.Add(Button(ref bbiLogOff, "bbiLogOff", "Log Off", bbiLogOff_ItemClick));
+			popupLogOff.ItemLinks.Add(Button(ref bbiSwitchUser, "bbiSwitchUser", "Switch User", bbiSwitchUser_ItemClick));
+			Button(ref bbiExit, "bbiExit", "Exit", bbiExit_Click);
+			applicationMenu1.ItemLinks.Add(bbiLogOff);
+			applicationMenu1.ItemLinks.Add(bbiSwitchUser);
+			applicationMenu1.ItemLinks.Add(bbiExit, true);
+			// status bar
+			Static(ref lbStatus, "lbStatus", "");
+			Static(ref barStaticItem2, "barStaticItem2", "");
+			Static(ref lbTimer, "lbTimer", "");
+			Static(ref blbQuickHelp, "blbQuickHelp", "");
+			Edit(ref progressBarContainer1, "progressBarContainer1", ri_mProgressBar1, 100).Visibility = DevExpress.XtraBars.BarItemVisibility.Never;
+			// 
+			// ribbonPage1: Home
+			// 
+			this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Navigation") { Name = "ribbonPageGroup1" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiNavBack, bbiNavHome, bbiNavDiary, bbiNavPatients, bbiNavContacts, bbiNavCompanies, bbiNavStaff, bbiNavFinances, bbiNavClinicalNotes, bbiNavItems, bbiNavReports, bbiNavEmails })
+				this.ribbonPageGroup1.ItemLinks.Add(item);
+			this.ribbonPageGroup2 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Create") { Name = "ribbonPageGroup2" };
+			this.ribbonPageGroup2.ItemLinks.Add(bsiNew);
+			this.ribbonPageGroup2.ItemLinks.Add(bsiSearch);
+			this.ribbonPageGroup2.ItemLinks.Add(bbiSearch);
+			this.ribbonPageGroup3 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Communicate") { Name = "ribbonPageGroup3" };
+			this.ribbonPageGroup3.ItemLinks.Add(bbiMessagesDropDown);
+			this.ribbonPageGroup3.ItemLinks.Add(bbiTasksDropDown);
+			this.ribbonPageGroup3.ItemLinks.Add(bsiPins);
+			this.ribbonPageGroup5 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Patient") { Name = "ribbonPageGroup5" };
+			this.ribbonPageGroup5.ItemLinks.Add(bbgActivePatient);
+			this.ribbonPageGroup6 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Finances") { Name = "ribbonPageGroup6" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiProcessPayment, bbiAssociateFees, bbiViewRaiseInvoices, bbiHealthcodeManager })
+				this.ribbonPageGroup6.ItemLinks.Add(item);
+			this.ribbonPageGroup14 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("VOIP") { Name = "ribbonPageGroup14" };
+			this.ribbonPageGroup14.ItemLinks.Add(bbiVOIPDropDown);
+			this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage("Home") { Name = "ribbonPage1" };
+			this.ribbonPage1.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] { ribbonPageGroup1, ribbonPageGroup2, ribbonPageGroup3, ribbonPageGroup5, ribbonPageGroup6, ribbonPageGroup14 });
+			// 
+			// ribbonPage2: View
+			// 
+			this.ribbonPageGroup7 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Manage") { Name = "ribbonPageGroup7" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiTypesAndCats, bbiFormManager, bbiVisNoteTemplateManager, bbiNavEDocsManager, bbiNavConsentManager, bbiNavSMSMsgCentre, bbiNavPCC })
+				this.ribbonPageGroup7.ItemLinks.Add(item);
+			this.ribbonPageGroup8 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Staff") { Name = "ribbonPageGroup8" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiViewAccessGroups, bbiViewTeamMembership, bbiViewUserSessionManager, bbiAccessCodeGen })
+				this.ribbonPageGroup8.ItemLinks.Add(item);
+			this.ribbonPageGroup9 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Records") { Name = "ribbonPageGroup9" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiNavRecycleBin, bbiNavActivityLog, bbiNavTicketTracker, bbiViewStockManager })
+				this.ribbonPageGroup9.ItemLinks.Add(item);
+			this.ribbonPageGroup10 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Appearance") { Name = "ribbonPageGroup10" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { biSkins, biSkinPalettes, bbiViewSettings })
+				this.ribbonPageGroup10.ItemLinks.Add(item);
+			this.ribbonPage2 = new DevExpress.XtraBars.Ribbon.RibbonPage("View") { Name = "ribbonPage2" };
+			this.ribbonPage2.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] { ribbonPageGroup7, ribbonPageGroup8, ribbonPageGroup9, ribbonPageGroup10 });
+			// 
+			// ribbonPage3: Tools
+			// 
+			this.ribbonPageGroup12 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Database") { Name = "ribbonPageGroup12" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiToolsBackup, bbiToolsRestore, bbiToolsCheckDB, bbiToolsAdvDB, bbiToolsImport })
+				this.ribbonPageGroup12.ItemLinks.Add(item);
+			this.ribbonPageGroup13 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Security") { Name = "ribbonPageGroup13" };
+			this.ribbonPageGroup13.ItemLinks.Add(bbiToolsChangePassword);
+			this.ribbonPageGroup13.ItemLinks.Add(bbiToolsAuditTrail);
+			this.ribbonPageGroup15 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Extensions") { Name = "ribbonPageGroup15" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiToolsScriptEditor, bbiToolsAbbrEditor, bbiDevFunction })
+				this.ribbonPageGroup15.ItemLinks.Add(item);
+			this.ribbonPageGroup16 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Updates") { Name = "ribbonPageGroup16" };
+			this.ribbonPageGroup16.ItemLinks.Add(bbiToolsCheckUpdate);
+			this.ribbonPage3 = new DevExpress.XtraBars.Ribbon.RibbonPage("Tools") { Name = "ribbonPage3" };
+			this.ribbonPage3.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] { ribbonPageGroup12, ribbonPageGroup13, ribbonPageGroup15, ribbonPageGroup16 });
+			// 
+			// ribbonPage4: Help
+			// 
+			this.ribbonPageGroup4 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Help") { Name = "ribbonPageGroup4" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiHelpUserGuide, bbiHelpTutorial, bbiHelpSupportForum, blbHelpSearch2, edSearchForum, bbiHelpSearchForum })
+				this.ribbonPageGroup4.ItemLinks.Add(item);
+			this.ribbonPageGroup17 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Support") { Name = "ribbonPageGroup17" };
+			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiHelpEmailSupport, bbiHelpRemote, bbiSupportPlan, bbiHelpPSWebsite })
+				this.ribbonPageGroup17.ItemLinks.Add(item);
+			this.ribbonPageGroup11 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("About") { Name = "ribbonPageGroup11" };
+			this.ribbonPageGroup11.ItemLinks.Add(bbiHelpAbout);
+			this.ribbonPageGroup11.ItemLinks.Add(bbiHelpLicenseInfo);
+			this.ribbonPage4 = new DevExpress.XtraBars.Ribbon.RibbonPage("Help") { Name = "ribbonPage4" };
+			this.ribbonPage4.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] { ribbonPageGroup4, ribbonPageGroup17, ribbonPageGroup11 });
+			// 
+			// ribbonControl1
+			// 
+			this.ribbonControl1.Name = "ribbonControl1";
+			this.ribbonControl1.ApplicationButtonText = cGlobals.PROP_APP_PRODUCT_NAME;
+			this.ribbonControl1.ApplicationButtonDropDownControl = this.applicationMenu1;
+			this.ribbonControl1.MaxItemId = id + 1;
+			this.ribbonControl1.StatusBar = this.ribbonStatusBar1;
+			this.ribbonControl1.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] { ribbonPage1, ribbonPage2, ribbonPage3, ribbonPage4 });
+			this.ribbonControl1.PageHeaderItemLinks.Add(cbClinics);
+			this.ribbonControl1.PageHeaderItemLinks.Add(edQuickSearch);
+			this.ribbonControl1.SelectedPageChanged += new System.EventHandler(this.ribbonControl1_SelectedPageChanged);
+			this.ribbonControl1.ApplicationButtonDoubleClick += new System.EventHandler(this.ribbonControl1_ApplicationButtonDoubleClick);
+			this.ribbonControl1.ShowCustomizationMenu += new DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventHandler(this.ribbonControl1_ShowCustomizationMenu);
+			// 
+			// ribbonStatusBar1
+			// 
+			this.ribbonStatusBar1.Name = "ribbonStatusBar1";
+			this.ribbonStatusBar1.Ribbon = this.ribbonControl1;
+			this.ribbonStatusBar1.ItemLinks.Add(lbStatus);
+			this.ribbonStatusBar1.ItemLinks.Add(progressBarContainer1);
+			this.ribbonStatusBar1.ItemLinks.Add(barStaticItem2, true);
+			this.ribbonStatusBar1.ItemLinks.Add(lbTimer, true);
+			this.ribbonStatusBar1.ItemLinks.Add(blbQuickHelp, true);
+			// 
+			// xtraTabControl1: the area where frames are mounted, one tab page a frame
+			// 
+			this.xtraTabControl1.Name = "xtraTabControl1";
+			this.xtraTabControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.xtraTabControl1.ShowTabHeader = DevExpress.Utils.DefaultBoolean.False;
+			this.xtraTabControl1.SelectedPageChanging += new DevExpress.XtraTab.TabPageChangingEventHandler(this.xtraTabControl1_SelectedPageChanging);
+			this.xtraTabControl1.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.xtraTabControl1_SelectedPageChanged);
+			// 
+			// dockManager1
+			// 
+			this.dockManager1.Form = this;
+			// 
+			// frmMain
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(1180, 760);
+			this.Controls.Add(this.xtraTabControl1);
+			this.Controls.Add(this.ribbonStatusBar1);
+			this.Controls.Add(this.ribbonControl1);
+			this.Name = "frmMain";
+			this.Ribbon = this.ribbonControl1;
+			this.StatusBar = this.ribbonStatusBar1;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = cGlobals.PROP_APP_PRODUCT_NAME;
+			this.Load += new System.EventHandler(this.frmMain_Load);
+			this.Shown += new System.EventHandler(this.frmMain_Shown);
+			this.Activated += new System.EventHandler(this.frmMain_Activated);
+			this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmMain_FormClosing);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmMain_FormClosed);
+			this.Layout += new System.Windows.Forms.LayoutEventHandler(this.frmMain_Layout);
+			this.ResumeLayout(false);
 		}
 		#endregion
 	}

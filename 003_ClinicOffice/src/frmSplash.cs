@@ -14,7 +14,6 @@ namespace ClinicOffice
 		{ 
 			get 
 			{
-				// Returns m_frm, which no method here assigns, so callers get null.
 				return m_frm;
 			}
 		}
@@ -24,12 +23,11 @@ namespace ClinicOffice
 		{ 
 			get 
 			{
-				// Always true, whatever was assigned; the setter discards its value, so code that
-				// checks this treats the splash as switched off.
-				return true;
+				return m_suppressSplash;
 			}
 			set 
 			{
+				m_suppressSplash = value;
 			}
 		}
 
@@ -38,12 +36,11 @@ namespace ClinicOffice
 		{ 
 			get 
 			{
-				// Always reports the splash as on screen, although ShowSplash displays nothing;
-				// assignments are ignored.
-				return true;
+				return m_splashIsOnScreen;
 			}
 			set 
 			{
+				m_splashIsOnScreen = value;
 			}
 		}
 
@@ -64,15 +61,35 @@ namespace ClinicOffice
 			Out
 		}
 
+		/// <summary>
+		/// Shows the splash on the starting thread; it stays up while the main form is built and
+		/// is closed once the main form is shown.
+		/// </summary>
 		public static void ShowSplash()
 		{
+			if (m_suppressSplash || m_frm != null)
+				return;
+			m_frm = new frmSplash();
+			m_frm.Show();
+			Application.DoEvents();
+			SplashIsOnScreen = true;
 		}
 
 		/// <summary>
-		/// Has no effect for either value of ImmediateClose.
+		/// Fades the splash out, or closes it at once when ImmediateClose is set.
 		/// </summary>
 		public static void CloseSplash(bool ImmediateClose = false)
 		{
+			if (m_frm == null)
+				return;
+			m_immediateClose = ImmediateClose;
+			if (ImmediateClose || !m_frm.DoFading)
+				m_frm.MyClose();
+			else
+			{
+				m_frm.m_fadeOp = eFadeOp.Out;
+				m_frm.timerFade.Start();
+			}
 		}
 
 		private static void t_Tick(object sender, EventArgs e)
@@ -82,6 +99,10 @@ namespace ClinicOffice
 
 		public static void SetMessage(string Msg)
 		{
+			if (m_frm == null)
+				return;
+			m_frm.lbMsg.Text = Msg;
+			m_frm.lbMsg.Refresh();
 		}
 
 
@@ -110,31 +131,55 @@ namespace ClinicOffice
 
 		private void frmSplash_Shown(object sender, EventArgs e)
 		{
+			if (DoFading && !m_immediateClose)
+			{
+				m_fadeOp = eFadeOp.In;
+				timerFade.Start();
+			}
 		} // frmSplash_Shown
 
 
 		private void frmSplash_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			m_frm = null;
+			SplashIsOnScreen = false;
 		}
 
 
-		/// <summary>
-		/// Handlers of the Load event are not run, since base.OnLoad is not called.
-		/// </summary>
 		protected override void OnLoad(EventArgs e)
 		{
+			lbCopyright.Text = "Version " + Application.ProductVersion;
+			Opacity = DoFading ? 0.2 : 1;
+			base.OnLoad(e);
 		} // OnLoad
 
 		private void timerFade_Tick(object sender, EventArgs e)
 		{
+			if (m_fadeOp == eFadeOp.In)
+			{
+				Opacity = Math.Min(1, Opacity + 0.2);
+				if (Opacity >= 1)
+					timerFade.Stop();
+			}
+			else
+			{
+				Opacity -= 0.2;
+				if (Opacity <= 0.01)
+					MyClose();
+			}
 		} // timerFade_Tick
 
 		internal void MyClose()
 		{
+			timerFade.Stop();
+			Close();
 		} // MyClose
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && components != null)
+				components.Dispose();
+			base.Dispose(disposing);
 		} // Dispose
 
 		#region Windows Form Designer generated code
@@ -144,6 +189,70 @@ namespace ClinicOffice
 		/// </summary>
 		private void InitializeComponent()
 		{
+			this.components = new System.ComponentModel.Container();
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.imgWorking = new System.Windows.Forms.PictureBox();
+			this.lbMsg = new DevExpress.XtraEditors.LabelControl();
+			this.lbCopyright = new DevExpress.XtraEditors.LabelControl();
+			this.timerFade = new System.Windows.Forms.Timer(this.components);
+			this.panel1.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// panel1
+			// 
+			this.panel1.BackColor = System.Drawing.Color.White;
+			this.panel1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.panel1.Controls.Add(this.pictureBox1);
+			this.panel1.Controls.Add(this.imgWorking);
+			this.panel1.Controls.Add(this.lbMsg);
+			this.panel1.Controls.Add(this.lbCopyright);
+			this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.panel1.Name = "panel1";
+			// 
+			// pictureBox1: the product's name
+			// 
+			this.pictureBox1.Location = new System.Drawing.Point(20, 30);
+			this.pictureBox1.Name = "pictureBox1";
+			this.pictureBox1.Size = new System.Drawing.Size(400, 90);
+			this.pictureBox1.Paint += (s, e) => System.Windows.Forms.TextRenderer.DrawText(e.Graphics, cGlobals.PROP_APP_PRODUCT_NAME, new System.Drawing.Font("Arial", 36F, System.Drawing.FontStyle.Bold), System.Drawing.Point.Empty, System.Drawing.Color.SteelBlue);
+			// 
+			// imgWorking
+			// 
+			this.imgWorking.Location = new System.Drawing.Point(20, 176);
+			this.imgWorking.Name = "imgWorking";
+			this.imgWorking.Size = new System.Drawing.Size(16, 16);
+			// 
+			// lbMsg
+			// 
+			this.lbMsg.Location = new System.Drawing.Point(44, 178);
+			this.lbMsg.Name = "lbMsg";
+			this.lbMsg.Text = "Starting...";
+			// 
+			// lbCopyright
+			// 
+			this.lbCopyright.Location = new System.Drawing.Point(24, 130);
+			this.lbCopyright.Name = "lbCopyright";
+			// 
+			// timerFade
+			// 
+			this.timerFade.Interval = 40;
+			this.timerFade.Tick += new System.EventHandler(this.timerFade_Tick);
+			// 
+			// frmSplash
+			// 
+			this.ClientSize = new System.Drawing.Size(440, 210);
+			this.Controls.Add(this.panel1);
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+			this.Name = "frmSplash";
+			this.ShowInTaskbar = false;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = cGlobals.WINDOW_SPLASH;
+			this.TopMost = true;
+			this.Shown += new System.EventHandler(this.frmSplash_Shown);
+			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmSplash_FormClosed);
+			this.panel1.ResumeLayout(false);
+			this.ResumeLayout(false);
 		} // InitializeComponent
 		#endregion
 	} // frmSplash

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using CO_Plugin;
 using PleaseWait;
-using zenlevo;
+using ZenleVo;
 
 namespace ClinicOffice
 {
@@ -19,6 +19,14 @@ namespace ClinicOffice
                 return FrameType_;
             }
         }
+        /// <summary>
+        /// A frame's type is the ID the host mounted it under.
+        /// </summary>
+        private eFrameType FrameType_
+        {
+            get { return (eFrameType)FrameID; }
+        }
+
         /// <summary>
         /// Null when the parent is not an IDockableHost, and also when there is no parent.
         /// </summary>

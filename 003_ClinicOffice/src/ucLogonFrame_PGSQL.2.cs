@@ -18,7 +18,10 @@ using DevExpress.XtraLayout;
 using COv4_Skin;
 using PleaseWait;
 using CO_Plugin;
-using zenlevo;
+using ZenleVo;
+using System.Text;
+using Devart.Data.PostgreSql;
+using PostgreSQLDB;
 
 namespace ClinicOffice
 {
@@ -435,15 +438,8 @@ namespace ClinicOffice
             this.PerformLayout();
         }
 
-        public string SelectedDatabase { get { return null; } }
-        private bool IsFixedServer { get { return true; } }
-        private bool IsFixedDatabase { get { return true; } }
         private static bool FirstTime = true;
 
-        public ucLogonFrame_PGSQL()
-        {
-            InitializeComponent();
-        }
 
         /// <summary>
         /// Layout fires repeatedly, so every position is reset on each pass; values here override
@@ -577,8 +573,155 @@ namespace ClinicOffice
         {
         }
 
+        /// <summary>
+        /// A wrong user name or password is told to the user and the frame stays for another try.
+        /// </summary>
         private void btLogon_Click(object sender, EventArgs e)
         {
+            switch (LogOn())
+            {
+                case eLogonResult.BadUsername:
+                    MessageBox.Show(this, Program_Settings_v4.Loc.s("Logon_BadUsername"), btLogon.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    STAFF_USERNAME.Focus();
+                    break;
+                case eLogonResult.BadPassword:
+                    MessageBox.Show(this, Program_Settings_v4.Loc.s("Logon_BadPassword"), btLogon.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    STAFF_LAST_PASSWORD.SelectAll();
+                    STAFF_LAST_PASSWORD.Focus();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Checks the user name and password against the staff table. On success the staff member and
+        /// the clinic are logged on, and the main form shows them in its status bar and mounts the home frame.
+        /// </summary>
+        private eLogonResult LogOn()
+        {
+            long id = 0;
+            string stored = null;
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = new PgSqlCommand("SELECT id, last_password FROM staff WHERE upper(username) = upper(@username)", conn))
+            {
+                cmd.Parameters.AddWithValue("@username", STAFF_USERNAME.Text.Trim());
+                conn.Open();
+                using (var rdr = cmd.ExecuteReader())
+                {
+                    if (rdr.Read())
+                    {
+                        id = rdr.GetInt64(0);
+                        stored = rdr.GetString(1);
+                    }
+                }
+            }
+            if (stored == null)
+                return eLogonResult.BadUsername;
+
+            string hash;
+            using (SHA256 sha = SHA256.Create())
+                hash = BitConverter.ToString(sha.ComputeHash(Encoding.UTF8.GetBytes(STAFF_LAST_PASSWORD.Text))).Replace("-", "").ToLowerInvariant();
+            if (hash != stored)
+                return eLogonResult.BadPassword;
+
+            COLib.Staff staff = new COLib.Staff();
+            staff.Load(id);
+            CO_DB.cDBBaseRec clinic = new CO_DB.cDBBaseRec("clinic");
+            clinic.Load(staff.ClinicID);
+            COLib.Staff.Current = staff;
+            COLib.CO.ClinicID = staff.ClinicID;
+            COLib.CO.LoggedOn = true;
+            cMisc.LastLoggedOnStaffID = id;
+
+            cGlobals.MainForm.SetClinicStatusBarLabel(staff.Name + " - " + clinic["name"]);
+            cGlobals.MainForm.OnLogOn();
+            cGlobals.MainForm.MountFrame(eFrameType.Home);
+            return eLogonResult.Success;
+        }
+
+        /// <summary>
+        /// The typed password is not kept in the frame after a log-on attempt.
+        /// </summary>
+        private void LegaliseRememberedPassword()
+        {
+            STAFF_LAST_PASSWORD.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// The admin password that opens the database manager: the AdminPassword option.
+        /// </summary>
+        private string PASSWORD
+        {
+            get { return COLib.CO.RunStoredProc("CO_GetOption", "@ReturnValue('varchar(100)') output", COLib.CO.GetOptionsID("AdminPassword")); }
+        }
+
+        /// <summary>
+        /// The fixed database the frame logs on to.
+        /// </summary>
+        private string PASSWORD_PROTECTED_ID
+        {
+            get { return cGlobals.DBName; }
+        }
+
+        /// <summary>
+        /// Shows the locked staff log-on picture when a password-protected staff member is set.
+        /// </summary>
+        private void SelectImage()
+        {
+            imgStaff.Visible = cMisc.PasswordProtectedStaff != 0;
+        }
+
+        private void STAFF_TextChanged(object sender, EventArgs e)
+        {
+            UpdateEnabledControls();
+        }
+
+        private void STAFF_USERNAME_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                e.Handled = true;
+                STAFF_LAST_PASSWORD.Focus();
+            }
+        }
+
+        private void STAFF_LAST_PASSWORD_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (e.KeyChar == (char)Keys.Enter)
+            {
+                e.Handled = true;
+                btLogon_Click(sender, e);
+            }
+        }
+
+        private void lbOptions_Click(object sender, EventArgs e)
+        {
+            COLib.CO.LoadDialogOnce("sys_options");
+        }
+
+        private void DebugPictureBox_DoubleClick(object sender, EventArgs e)
+        {
+            cMisc.IsDebugMode = !cMisc.IsDebugMode;
+        }
+
+        private void tReconnect_Tick(object sender, EventArgs e)
+        {
+            tReconnect.Enabled = false;
+            ToggleConnection(true);
+        }
+
+        private string Str(int ID)
+        {
+            return Program_Settings_v4.Loc.s(ID);
+        }
+
+        private void ShowComponentDialog(bool Sizable, bool CenterParent, bool Modal, Form Dialog, object Arg1, object Arg2)
+        {
+            Dialog.FormBorderStyle = Sizable ? FormBorderStyle.Sizable : FormBorderStyle.FixedDialog;
+            Dialog.StartPosition = CenterParent ? FormStartPosition.CenterParent : FormStartPosition.CenterScreen;
+            if (Modal)
+                Dialog.ShowDialog(this);
+            else
+                Dialog.Show(this);
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -671,16 +814,42 @@ namespace ClinicOffice
                                         "BU_Bac1_Hea",
                                         //BackupStarted_InformationIcon_Main
                                         "BU_Bac1_Mai");
+
+                string BackupFile = Path.Combine(f.SelectedPath, cGlobals.DBName + ".backup");
+                cPgBackup.Backup(BackupFile);
+                if (ZipFile != null)
+                {
+                    using (var zip = System.IO.Compression.ZipFile.Open(ZipFile, System.IO.Compression.ZipArchiveMode.Create))
+                        System.IO.Compression.ZipFileExtensions.CreateEntryFromFile(zip, BackupFile, Path.GetFileName(BackupFile));
+                    File.Delete(BackupFile);
+                }
             }
         }
 
+        /// <summary>
+        /// Replaces the database's data with a backup that DoBackup wrote (a .backup file, or a zip holding one).
+        /// </summary>
         public void DoRestore(object sender, EventArgs e)
         {
+            OpenFileDialog f = new OpenFileDialog();
+            f.Filter = "Backups (*.backup;*.zip)|*.backup;*.zip";
+            f.InitialDirectory = Globals.VCBackupFolderPgsql;
+            if (f.ShowDialog(this) != DialogResult.OK)
+                return;
+            if (MessageBox.Show(this, "Replace the data in " + cGlobals.DBName + " with this backup?", "Restore", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+
+            string BackupFile = f.FileName;
+            if (Path.GetExtension(BackupFile).ToLowerInvariant() == ".zip")
+            {
+                BackupFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".backup");
+                using (var zip = System.IO.Compression.ZipFile.OpenRead(f.FileName))
+                    System.IO.Compression.ZipFileExtensions.ExtractToFile(zip.Entries[0], BackupFile);
+            }
+            cPgBackup.Restore(BackupFile);
+            MessageBox.Show(this, "The backup has been restored.", "Restore", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        public void DoCheck(object sender, EventArgs e)
-        {
-        }
 
         /// <summary>
         /// Switches to the password-protected staff member: both fields are unlocked and emptied

@@ -59,13 +59,7 @@ namespace ClinicOffice
         public void ConnectToSelectedDB()
         {
         }
-        private void ucLogonFrame_Layout(object sender, LayoutEventArgs e)
-        {
-        }
         public override void OnInitialize()
-        {
-        }
-        private void t_Tick(object sender, EventArgs e)
         {
         }
         public override void OnActivated()
@@ -77,50 +71,17 @@ namespace ClinicOffice
         public override void OnDestroy()
         {
         }
-        private void btConnect_Click(object sender, EventArgs e)
-        {
-        }
-        private void ToggleConnection(bool SuppressErrors)
-        {
-        }
         private void UpdateEnabledControls()
-        {
-        }
-        private void RefreshDatabaseList()
-        {
-        }
-        private void RefreshDatabaseList(string SelectDB)
         {
         }
         private void _LoadDatabaseList(List<String> dbs, string SelectDB)
         {
         }
-        private void btLogon_Click(object sender, EventArgs e)
-        {
-        }
-        private void timer1_Tick(object sender, EventArgs e)
-        {
-        }
-        private void lbManage_Click(object sender, EventArgs e)
-        {
-        }
 
-        /// <summary>
-        /// Execute a command.
-        /// </summary>
-        public override void DoCommand(string CommandStr)
-        {
-        }
         public void DoBackup()
         {
         }
 
-        private void DoBackup(object sender, System.EventArgs e)
-        {
-        }
-        public void DoRestore(object sender, System.EventArgs e)
-        {
-        }
         /// <summary>
         /// Check the application.
         /// </summary>
@@ -182,18 +143,31 @@ namespace ClinicOffice
         #endregion
 
         #region Designer
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null)) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-        }
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.LinkLabel lbManage;
+        private DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox repositoryImageComboBox2;
+        private System.Windows.Forms.ImageList ImageList;
+        private System.Windows.Forms.PictureBox DebugPictureBox;
+        private System.Windows.Forms.Timer tClose;
+        private System.Windows.Forms.PictureBox SplashScreen;
+        private System.Windows.Forms.Label Description;
+        private System.Windows.Forms.TextBox STAFF_USERNAME;
+        private System.Windows.Forms.TextBox STAFF_LAST_PASSWORD;
+        private System.Windows.Forms.PictureBox Logo;
+        private COv4_Skin.XPBGButton btLogon;
+        private COv4_Skin.XPBGButton btConnect;
+        private System.Windows.Forms.LinkLabel lbOptions;
+        private System.Windows.Forms.ComboBox DATABASE_NAME;
+        private System.Windows.Forms.Label Status;
+        private System.Windows.Forms.TextBox HOST_NAME;
+        private System.Windows.Forms.Label Version;
+        private System.Windows.Forms.Timer tReconnect;
+        private System.Windows.Forms.ImageList imglstView;
+        private System.Windows.Forms.ImageList PleaseWaitImageList;
+        private System.Windows.Forms.PictureBox imgChanger;
+        private System.Windows.Forms.PictureBox imgStaff;
+        private System.Windows.Forms.ToolTip toolTip1;
+        private System.Windows.Forms.Timer t;
         #endregion
     }
 }

@@ -6,6 +6,26 @@ namespace ZenleVo
     /// <summary>File and folder helpers.</summary>
     public static class cMisc
     {
+        /// <summary>True while the tests run the code; set by them.</summary>
+        public static bool IsUnitTesting;
+        /// <summary>True when the program was started only to report its version (-version).</summary>
+        public static bool IsVersionChecking = Environment.CommandLine.Contains(" -version");
+        /// <summary>True under a debugger or when started with -debug.</summary>
+        public static bool IsDebugMode = System.Diagnostics.Debugger.IsAttached || Environment.CommandLine.Contains(" -debug");
+        public static long LastLoggedOnStaffID;
+        /// <summary>The staff member the locked log-on picture logs on; 0 for none.</summary>
+        public static long PasswordProtectedStaff;
+        public static string AppFolder;
+
+        /// <summary>
+        /// Opens the database manager. The PostgreSQL build has none of its own: the databases are managed on the server.
+        /// </summary>
+        public static System.Windows.Forms.DialogResult ShowComponentEDBManager()
+        {
+            System.Windows.Forms.MessageBox.Show("Databases are managed on the PostgreSQL server with its own tools.");
+            return System.Windows.Forms.DialogResult.Cancel;
+        }
+
         /// <summary>Returns FileName, or "name (n).ext" beside it where FileName is taken.</summary>
         public static string GetUnusedFileName(string FileName)
         {

@@ -11,6 +11,16 @@ namespace CO_Plugin
 {
     public partial class HostedFrame : DevExpress.XtraEditors.XtraUserControl
     {
+        /// <summary>
+        /// When the host last showed this frame; the host's frame cache drops the oldest first.
+        /// </summary>
+        public DateTime LastUsed;
+
+        /// <summary>
+        /// The ID the host mounts this frame under.
+        /// </summary>
+        public int FrameID { get; set; }
+
         public HostedFrame()
             : base()
         {

@@ -1,0 +1,38 @@
+-- ClinicOffice database: the tables and functions the program reads and writes on its log-on and home path.
+CREATE TABLE clinic (
+    id      bigserial PRIMARY KEY,
+    name    varchar(100) NOT NULL,
+    email   varchar(200) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE staff (
+    id            bigserial PRIMARY KEY,
+    clinic_id     bigint NOT NULL REFERENCES clinic(id),
+    username      varchar(3) NOT NULL UNIQUE,
+    name          varchar(100) NOT NULL,
+    -- SHA-256 of the password, lower-case hex.
+    last_password varchar(64) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE options (
+    id    serial PRIMARY KEY,
+    name  varchar(100) NOT NULL UNIQUE,
+    value text NOT NULL DEFAULT ''
+);
+
+-- The clinic's own words for terms the screens show (CO.LookupWord); a word without a row shows as itself.
+CREATE TABLE words (
+    word varchar(100) PRIMARY KEY,
+    text varchar(200) NOT NULL
+);
+
+CREATE FUNCTION CO_GetOption(option_id integer) RETURNS text
+    LANGUAGE sql STABLE
+    AS $$ SELECT coalesce((SELECT value FROM options WHERE id = option_id), '') $$;
+
+CREATE TABLE staff_setting (
+    staff_id bigint NOT NULL REFERENCES staff(id),
+    name     varchar(100) NOT NULL,
+    value    text,
+    PRIMARY KEY (staff_id, name)
+);

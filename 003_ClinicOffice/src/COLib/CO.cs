@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+using Devart.Data.PostgreSql;
+using PostgreSQLDB;
+
+namespace COLib
+{
+    /// <summary>
+    /// The program's core calls into the database: options, stored functions, the clinic's words and e-mail.
+    /// </summary>
+    public static class CO
+    {
+        /// <summary>
+        /// True from a successful log-on; the clinic is the logged-on staff member's.
+        /// </summary>
+        public static bool LoggedOn;
+        public static long ClinicID;
+
+        public delegate void cInitializeFacilities();
+        public static event cInitializeFacilities OnInitializeFacilities;
+
+        /// <summary>
+        /// Dialogs that LoadDialogOnce opens by name.
+        /// </summary>
+        public static Dictionary<string, Func<Form>> Dialogs = new Dictionary<string, Func<Form>>();
+        private static Dictionary<string, Form> m_openDialogs = new Dictionary<string, Form>();
+
+        public static void Log(string Msg)
+        {
+            Trace.WriteLine(Msg);
+        }
+
+        public static void InitializeFacilities()
+        {
+            OnInitializeFacilities?.Invoke();
+        }
+
+        /// <summary>
+        /// Calls a stored function with the given arguments; ReturnDecl names its result type in quotes,
+        /// e.g. "@ReturnValue('varchar(200)') output". The result comes back as a string, empty for null.
+        /// </summary>
+        public static string RunStoredProc(string ProcName, string ReturnDecl, params object[] Args)
+        {
+            int q = ReturnDecl.IndexOf('\'');
+            string type = ReturnDecl.Substring(q + 1, ReturnDecl.IndexOf('\'', q + 1) - q - 1);
+            string[] names = new string[Args.Length];
+            for (int i = 0; i < Args.Length; i++)
+                names[i] = "@p" + i;
+
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = new PgSqlCommand("SELECT CAST(" + ProcName + "(" + string.Join(",", names) + ") AS " + type + ")", conn))
+            {
+                for (int i = 0; i < Args.Length; i++)
+                    cmd.Parameters.AddWithValue(names[i], Args[i]);
+                conn.Open();
+                object rv = cmd.ExecuteScalar();
+                return rv == null || rv is DBNull ? string.Empty : rv.ToString();
+            }
+        }
+
+        private static object Scalar(string Sql, string Param, object Value)
+        {
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = new PgSqlCommand(Sql, conn))
+            {
+                cmd.Parameters.AddWithValue(Param, Value);
+                conn.Open();
+                return cmd.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// The id of the named option, -1 when there is none.
+        /// </summary>
+        public static int GetOptionsID(string Name)
+        {
+            object id = Scalar("SELECT id FROM options WHERE name = @name", "@name", Name);
+            return id == null ? -1 : Convert.ToInt32(id);
+        }
+
+        /// <summary>
+        /// The clinic's own word for Word, or Word itself where the clinic has none.
+        /// </summary>
+        public static string LookupWord(string Word)
+        {
+            return Scalar("SELECT text FROM words WHERE word = @word", "@word", Word) as string ?? Word;
+        }
+
+        /// <summary>
+        /// The current clinic's e-mail address; WithName gives it as "Clinic Name &lt;address&gt;".
+        /// </summary>
+        public static string GetClinicEmail(bool WithName)
+        {
+            string email = Scalar("SELECT email FROM clinic WHERE id = @id", "@id", ClinicID) as string ?? string.Empty;
+            if (!WithName || email.Length == 0)
+                return email;
+            return Scalar("SELECT name FROM clinic WHERE id = @id", "@id", ClinicID) + " <" + email + ">";
+        }
+
+        /// <summary>
+        /// Opens the dialog registered under Name, or brings it to the front when it is open already.
+        /// </summary>
+        public static void LoadDialogOnce(string Name)
+        {
+            Form f;
+            if (m_openDialogs.TryGetValue(Name, out f) && !f.IsDisposed)
+            {
+                f.BringToFront();
+                return;
+            }
+            Func<Form> create;
+            if (!Dialogs.TryGetValue(Name, out create))
+                return;
+            f = create();
+            m_openDialogs[Name] = f;
+            f.Show();
+        }
+
+        public static void SelectMessageBox(string Msg)
+        {
+            MessageBox.Show(Msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+    }
+}

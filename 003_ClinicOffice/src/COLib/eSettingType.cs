@@ -1,0 +1,4 @@
+namespace COLib
+{
+    public enum eSettingType { ST_STRING }
+}

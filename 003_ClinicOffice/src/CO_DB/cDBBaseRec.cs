@@ -1,0 +1,39 @@
+using System;
+using System.Data;
+using Devart.Data.PostgreSql;
+using PostgreSQLDB;
+
+namespace CO_DB
+{
+    /// <summary>
+    /// A record of one table row, read by its id.
+    /// </summary>
+    public class cDBBaseRec
+    {
+        public string TableName;
+        public long ID;
+        public DataRow Row;
+
+        public cDBBaseRec() { }
+        public cDBBaseRec(string TableName) { this.TableName = TableName; }
+
+        public object this[string Field] { get { return Row[Field]; } }
+
+        /// <summary>
+        /// Reads the row with the given id; false when there is none.
+        /// </summary>
+        public bool Load(long ID)
+        {
+            DataTable tbl = new DataTable();
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = new PgSqlCommand("SELECT * FROM " + TableName + " WHERE id = @id", conn))
+            {
+                cmd.Parameters.AddWithValue("@id", ID);
+                new PgSqlDataAdapter(cmd).Fill(tbl);
+            }
+            this.ID = ID;
+            Row = tbl.Rows.Count > 0 ? tbl.Rows[0] : null;
+            return Row != null;
+        }
+    }
+}

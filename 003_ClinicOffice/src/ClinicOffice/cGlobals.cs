@@ -1,0 +1,70 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace ClinicOffice
+{
+	/// <summary>
+	/// Process-wide names, paths and state of the program.
+	/// </summary>
+	public static class cGlobals
+	{
+		public const string PROP_APP_PRODUCT_NAME = "clinicOffice";
+
+		/// <summary>
+		/// Command-line switches. The multi-instance switch is the one the older Program (Program.2.cs) checked.
+		/// </summary>
+		public const string EXE_COMMANDLINE_MULTIINSTANCE = " -new_db";
+		public const string EXE_COMMANDLINE_SUPPRESS_SPLASH = " -nosplash";
+
+		/// <summary>
+		/// The splash window's title; a copy still starting up shows it. The force marker in a title
+		/// marks a splash that may be replaced.
+		/// </summary>
+		public const string WINDOW_SPLASH = PROP_APP_PRODUCT_NAME + " starting";
+		public const string WINDOW_SPLASH_FORCE = "[force]";
+
+		public const string ERROR_RUNNING_MULT_INSTANCE = "Another copy of " + PROP_APP_PRODUCT_NAME + " is running and could not be closed.";
+
+		public static bool BOOL_LOW_GRAPHICS = false;
+		public static bool BOOL_IS_EXITING = false;
+
+		/// <summary>
+		/// The program's data folder and the folder that takes mailto requests for the running copy.
+		/// </summary>
+		public static string STR_PATH_DATA;
+		public static string STR_PATH_MAILTO;
+
+		public static frmMain MainForm;
+
+		/// <summary>
+		/// The PostgreSQL database the program works on. Each defaults to the environment variable
+		/// named beside it (the names sql/setup-db.sh reads), else to the local server's clinicoffice database.
+		/// </summary>
+		public static string DBHost = Environment.GetEnvironmentVariable("CO_DB_HOST") ?? "localhost";
+		public static int DBPort = int.Parse(Environment.GetEnvironmentVariable("CO_DB_PORT") ?? "5432");
+		public static string DBName = Environment.GetEnvironmentVariable("CO_DB_NAME") ?? "clinicoffice";
+		public static string DBUser = Environment.GetEnvironmentVariable("CO_DB_USER") ?? "clinicoffice";
+		public static string DBPassword = Environment.GetEnvironmentVariable("CO_DB_PASSWORD") ?? "clinicoffice";
+
+		public static void Initialize()
+		{
+			STR_PATH_DATA = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), PROP_APP_PRODUCT_NAME) + Path.DirectorySeparatorChar;
+			STR_PATH_MAILTO = Path.Combine(STR_PATH_DATA, "MailTo") + Path.DirectorySeparatorChar;
+			Directory.CreateDirectory(STR_PATH_MAILTO);
+			BOOL_LOW_GRAPHICS = System.Windows.Forms.SystemInformation.TerminalServerSession;
+		}
+
+		/// <summary>
+		/// Runs while the splash is up. The database is opened by the log-on frame.
+		/// </summary>
+		public static void InitializeDB()
+		{
+		}
+
+		public static void DebugStartup(string Msg)
+		{
+			Debug.WriteLine("[" + DateTime.Now.ToString("HH:mm:ss.fff") + "] " + Msg);
+		}
+	}
+}

@@ -1,0 +1,18 @@
+using System.Drawing;
+using System.Resources;
+
+namespace ClinicOffice.Properties
+{
+    /// <summary>
+    /// The program's shared pictures (Resources.resx).
+    /// </summary>
+    internal class Resources
+    {
+        private static ResourceManager m_resourceManager = new ResourceManager("ClinicOffice.Properties.Resources", typeof(Resources).Assembly);
+
+        internal static Bitmap layout
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("layout"); }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZenleVo
+{
+    /// <summary>
+    /// The user's preferences, which the main form hands to the screens.
+    /// </summary>
+    public class cPrefs
+    {
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in for DevExpress.LookAndFeel.UserLookAndFeel (DevExpress WinForms suite, not served
+// here): the chosen skin; choosing one raises StyleChanged.
+using System;
+
+namespace DevExpress.LookAndFeel
+{
+    public class SkinStyle
+    {
+        public static readonly SkinStyle Basic = new SkinStyle("Basic");
+        public SkinStyle(string skinName) { SkinName = skinName; }
+        public string SkinName { get; }
+        public override string ToString() { return SkinName; }
+    }
+
+    public class UserLookAndFeel
+    {
+        public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
+        public event EventHandler StyleChanged;
+        public string SkinName { get; private set; } = "";
+
+        public void SetSkinStyle(SkinStyle style) { SetSkinStyle(style.SkinName); }
+        public void SetSkinStyle(string skinName)
+        {
+            SkinName = skinName;
+            StyleChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}

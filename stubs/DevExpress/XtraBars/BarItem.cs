@@ -1,0 +1,235 @@
+// Stand-in for the DevExpress.XtraBars bar items (DevExpress WinForms suite, not served here):
+// a bar item is a command with a caption; each place that shows it (ribbon group, status bar,
+// menu) gets its own WinForms control or menu item, and a click there raises the item's ItemClick.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraBars
+{
+    public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+
+    public class ItemClickEventArgs : EventArgs
+    {
+        public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
+        public BarItem Item { get; }
+        public BarItemLink Link { get; }
+    }
+
+    public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
+    public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    public enum MenuDrawMode { Default, LargeImagesText, SmallImagesText, LargeImagesTextDescription }
+
+    public class BarItemLink
+    {
+        public BarItemLink(BarItem item) { Item = item; }
+        public BarItem Item { get; }
+        public bool BeginGroup { get; set; }
+    }
+
+    public class BarItemLinkCollection : Collection<BarItemLink>
+    {
+        public event EventHandler Changed;
+        public BarItemLink Add(BarItem item) { return Add(item, false); }
+        public BarItemLink Add(BarItem item, bool beginGroup)
+        {
+            var link = new BarItemLink(item) { BeginGroup = beginGroup };
+            Add(link);
+            return link;
+        }
+        protected override void InsertItem(int index, BarItemLink item) { base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Changed?.Invoke(this, EventArgs.Empty); }
+        protected override void ClearItems() { base.ClearItems(); Changed?.Invoke(this, EventArgs.Empty); }
+
+        /// <summary>Fills a WinForms menu with one entry per link.</summary>
+        internal void FillMenu(ToolStripItemCollection menu)
+        {
+            menu.Clear();
+            foreach (BarItemLink link in this)
+            {
+                if (link.Item.Visibility == BarItemVisibility.Never) continue;
+                if (link.BeginGroup && menu.Count > 0) menu.Add(new ToolStripSeparator());
+                menu.Add(link.Item.CreateMenuItem(link));
+            }
+        }
+    }
+
+    public class BarItem : Component
+    {
+        private string m_caption;
+        private bool m_enabled = true;
+        private BarItemVisibility m_visibility = BarItemVisibility.Always;
+        private readonly List<Control> m_linkControls = new List<Control>();
+
+        public event ItemClickEventHandler ItemClick;
+        public event ItemClickEventHandler ItemDoubleClick;
+
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public string Hint { get; set; }
+        public string Description { get; set; }
+        public object Tag { get; set; }
+        public int ImageIndex { get; set; } = -1;
+        public int LargeImageIndex { get; set; } = -1;
+        public RibbonItemStyles RibbonStyle { get; set; }
+
+        public string Caption { get { return m_caption; } set { m_caption = value; foreach (Control c in m_linkControls) UpdateLinkControl(c); } }
+        public bool Enabled { get { return m_enabled; } set { m_enabled = value; foreach (Control c in m_linkControls) c.Enabled = value; } }
+        public BarItemVisibility Visibility
+        {
+            get { return m_visibility; }
+            set { m_visibility = value; foreach (Control c in m_linkControls) c.Visible = value != BarItemVisibility.Never; }
+        }
+
+        /// <summary>The controls that show this item, one per link.</summary>
+        public IList<Control> LinkControls { get { return m_linkControls.AsReadOnly(); } }
+
+        public void PerformClick() { OnClick(null); }
+        protected bool HasItemClickHandlers { get { return ItemClick != null; } }
+
+        protected virtual void OnClick(BarItemLink link) { ItemClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
+        protected void OnDoubleClick(BarItemLink link) { ItemDoubleClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
+
+        /// <summary>Creates the control that shows this item in a ribbon group or status bar.</summary>
+        internal Control CreateLinkControl(BarItemLink link)
+        {
+            Control c = CreateControl(link);
+            c.Enabled = m_enabled;
+            c.Visible = m_visibility != BarItemVisibility.Never;
+            c.Disposed += (s, e) => m_linkControls.Remove(c);
+            m_linkControls.Add(c);
+            UpdateLinkControl(c);
+            return c;
+        }
+
+        protected virtual Control CreateControl(BarItemLink link)
+        {
+            var b = new Button { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, FlatStyle = FlatStyle.Flat, Height = 24, Margin = new Padding(1) };
+            b.FlatAppearance.BorderSize = 0;
+            b.Click += (s, e) => OnClick(link);
+            b.DoubleClick += (s, e) => OnDoubleClick(link);
+            return b;
+        }
+
+        protected virtual void UpdateLinkControl(Control c) { c.Text = m_caption; }
+
+        internal virtual ToolStripItem CreateMenuItem(BarItemLink link)
+        {
+            var mi = new ToolStripMenuItem(m_caption) { Enabled = m_enabled };
+            mi.Click += (s, e) => OnClick(link);
+            return mi;
+        }
+    }
+
+    public class BarButtonItem : BarItem
+    {
+        public BarButtonStyle ButtonStyle { get; set; }
+        public bool ActAsDropDown { get; set; }
+        public PopupMenu DropDownControl { get; set; }
+
+        /// <summary>A drop-down button opens its menu when nothing handles the click itself.</summary>
+        protected override Control CreateControl(BarItemLink link)
+        {
+            Control b = base.CreateControl(link);
+            b.Click += (s, e) =>
+            {
+                if (DropDownControl != null && (ActAsDropDown || ButtonStyle == BarButtonStyle.DropDown && !HasItemClickHandlers))
+                    DropDownControl.ShowPopup(b.PointToScreen(new Point(0, b.Height)));
+            };
+            return b;
+        }
+
+    }
+
+    public class SkinDropDownButtonItem : BarButtonItem { }
+
+    public class BarStaticItem : BarItem
+    {
+        protected override Control CreateControl(BarItemLink link)
+        {
+            return new Label { AutoSize = true, Margin = new Padding(4, 5, 4, 0) };
+        }
+    }
+
+    public class BarSubItem : BarItem
+    {
+        public event EventHandler Popup;
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public MenuDrawMode MenuDrawMode { get; set; }
+
+        public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
+
+        protected override Control CreateControl(BarItemLink link)
+        {
+            Control b = base.CreateControl(link);
+            b.Click += (s, e) =>
+            {
+                var menu = new ContextMenuStrip();
+                Popup?.Invoke(this, EventArgs.Empty);
+                ItemLinks.FillMenu(menu.Items);
+                menu.Show(b, new Point(0, b.Height));
+            };
+            return b;
+        }
+
+        internal override ToolStripItem CreateMenuItem(BarItemLink link)
+        {
+            var mi = (ToolStripMenuItem)base.CreateMenuItem(link);
+            ItemLinks.FillMenu(mi.DropDownItems);
+            return mi;
+        }
+    }
+
+    public class BarButtonGroup : BarItem
+    {
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+
+        protected override Control CreateControl(BarItemLink link)
+        {
+            var p = new FlowLayoutPanel { AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false, Margin = new Padding(1) };
+            foreach (BarItemLink l in ItemLinks) p.Controls.Add(l.Item.CreateLinkControl(l));
+            return p;
+        }
+
+        protected override void UpdateLinkControl(Control c) { }
+    }
+
+    /// <summary>An item that shows an editor made by its repository item; EditValue is the editor's value.</summary>
+    public class BarEditItem : BarItem
+    {
+        private object m_editValue;
+
+        public event EventHandler EditValueChanged;
+        public RepositoryItem Edit { get; set; }
+        public int EditWidth { get; set; } = 120;
+
+        public object EditValue
+        {
+            get { return m_editValue; }
+            set
+            {
+                if (Equals(m_editValue, value)) return;
+                m_editValue = value;
+                foreach (Control c in LinkControls) Edit?.SetEditorValue(c, value);
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        protected override Control CreateControl(BarItemLink link)
+        {
+            Control editor = Edit != null ? Edit.CreateEditor() : new TextBox();
+            editor.Width = EditWidth;
+            editor.Margin = new Padding(2);
+            Edit?.SetEditorValue(editor, m_editValue);
+            Edit?.EditorValueChanged(editor, v => EditValue = v);
+            return editor;
+        }
+
+        protected override void UpdateLinkControl(Control c) { }
+    }
+}

@@ -1,0 +1,42 @@
+// Stand-in for DevExpress.XtraBars.Docking (DevExpress WinForms suite, not served here): a dock
+// manager that adds panels docked to the sides of its form; each panel holds a ControlContainer.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars.Docking
+{
+    public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
+
+    public class DockManager : Component
+    {
+        public DockManager() { }
+        public DockManager(IContainer container) { container?.Add(this); }
+
+        public ContainerControl Form { get; set; }
+        public List<DockPanel> Panels { get; } = new List<DockPanel>();
+        public BarAndDockingController Controller { get; set; }
+
+        public DockPanel AddPanel(DockingStyle dock)
+        {
+            var panel = new DockPanel { Dock = dock == DockingStyle.Float ? DockStyle.None : (DockStyle)dock };
+            Panels.Add(panel);
+            Form?.Controls.Add(panel);
+            return panel;
+        }
+    }
+
+    public class ControlContainer : Panel
+    {
+        public ControlContainer() { Dock = DockStyle.Fill; }
+    }
+
+    public class DockPanel : Panel
+    {
+        public DockPanel() { ControlContainer = new ControlContainer(); Controls.Add(ControlContainer); }
+        public ControlContainer ControlContainer { get; }
+        public System.Guid ID { get; set; }
+    }
+
+    public class AutoHideContainer : Panel { }
+}

@@ -1,0 +1,43 @@
+// Stand-in for DevExpress.XtraBars.PopupMenu and its kin (DevExpress WinForms suite, not served
+// here): a menu of bar item links, shown as a WinForms ContextMenuStrip.
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+
+namespace DevExpress.XtraBars
+{
+    public class PopupMenu : Component
+    {
+        public PopupMenu() { }
+        public PopupMenu(IContainer container) { container?.Add(this); }
+
+        public event CancelEventHandler BeforePopup;
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public RibbonControl Ribbon { get; set; }
+        public string Name { get; set; }
+
+        public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
+
+        public void ShowPopup(Point screenPoint)
+        {
+            var e = new CancelEventArgs();
+            BeforePopup?.Invoke(this, e);
+            if (e.Cancel) return;
+            var menu = new ContextMenuStrip();
+            ItemLinks.FillMenu(menu.Items);
+            menu.Show(screenPoint);
+        }
+    }
+
+    public class PopupControlContainer : Panel
+    {
+        public RibbonControl Ribbon { get; set; }
+    }
+
+    public class BarAndDockingController : Component
+    {
+        public BarAndDockingController() { }
+        public BarAndDockingController(IContainer container) { container?.Add(this); }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.XtraEditors.XtraForm (DevExpress WinForms suite, not served here): a
+// WinForms Form.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class XtraForm : Form
+    {
+    }
+}
