@@ -26,13 +26,14 @@ namespace Tests
                 Thread.Sleep(100);
             frmMain form = cGlobals.MainForm;
             Assert.NotNull(form);
-            Thread.Sleep(500);
+            while (frmSplash.SplashForm != null && DateTime.Now < until)
+                Thread.Sleep(100);
 
             form.Invoke((Action)(() =>
             {
                 Assert.True(form.ribbonControl1.Visible);
                 Assert.Equal(new[] { "Home", "View", "Tools", "Help" }, form.ribbonControl1.Pages.Select(p => p.Text));
-                Assert.False(frmSplash.SplashIsOnScreen && frmSplash.SplashForm != null && frmSplash.SplashForm.Visible && frmSplash.SplashForm.Opacity >= 1);
+                Assert.Null(frmSplash.SplashForm);   // closed once the main form is shown
 
                 // A frame of the Home type is mounted by its ribbon button; Back returns to the one before.
                 HostedFrame before = form.CurrentFrame;
@@ -47,7 +48,7 @@ namespace Tests
                 form.HideRibbonPage("Tools");
                 Assert.False(form.FindRibbonPage("Tools").Visible);
 
-                ((Button)form.FindRibbonItem("bbiExit").LinkControls[0]).PerformClick();
+                form.FindRibbonItem("bbiExit").PerformClick();   // in the application menu
             }));
             Assert.True(ui.Join(10000));
         }
