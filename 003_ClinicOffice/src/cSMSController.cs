@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using PelroVo;
 using CO_DB;
+using CO_Plugin;
 using eShared = CO_Plugin.eShared;
 using ZenleVo;
 using PSImages;

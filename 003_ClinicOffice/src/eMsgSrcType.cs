@@ -1,12 +1,18 @@
 namespace ClinicOffice
 {
 	/// <summary>
-	/// Values are explicit from 0 to 2, with Patient at 0 as the default.
+	/// Patient is 0, the default. The SMS controller's record kinds follow Recall.
 	/// </summary>
 	public enum eMsgSrcType
 	{
 		Patient = 0,
 		Appointment = 1,
-		Recall = 2
+		Recall = 2,
+		simpleMsg,
+		patientAppt,
+		recallInvoke,
+		intakeQForm,
+		patReview,
+		installment
 	}
 }

@@ -23,6 +23,10 @@ namespace PelroVo
         /// </summary>
         IWebProxy Proxy { get; set; }
         /// <summary>
+        /// The account's settings that callers read, such as LocaleSt.
+        /// </summary>
+        cSMSConfig Config { get; }
+        /// <summary>
         /// The general result code from the last operation
         /// </summary>
         int LastResultCode { get; }

@@ -29,6 +29,7 @@ namespace PelroVo
         public string Originator { get; set; }
 
         public System.Net.IWebProxy Proxy { get; set; }
+        public cSMSConfig Config { get; } = new cSMSConfig();
 
         /// <summary>
         /// The SMS server's address. Empty uses the "SMSServer.ISMSServer" endpoint of the program's app.config.

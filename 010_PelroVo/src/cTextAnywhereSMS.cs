@@ -34,6 +34,7 @@ namespace PelroVo
         public string Originator { get; set; }
 
         public IWebProxy Proxy { get; set; }
+        public cSMSConfig Config { get; } = new cSMSConfig();
 
         public string LastResult { get { return m_lastResult; } }
         public int LastResultCode { get { return m_lastResultCode; } }

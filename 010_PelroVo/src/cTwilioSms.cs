@@ -38,6 +38,7 @@ namespace PelroVo
         /// Proxy is kept but not applied: Twilio's requests go through its own client.
         /// </summary>
         public System.Net.IWebProxy Proxy { get; set; }
+        public cSMSConfig Config { get; } = new cSMSConfig();
 
         public string LastResult { get { return m_lastResult; } }
         public int LastResultCode { get { return m_lastResultCode; } }

@@ -21,6 +21,7 @@ namespace PelroVo
 		public string Originator { get; set; }
 
 		public IWebProxy Proxy { get; set; }
+		public cSMSConfig Config { get; } = new cSMSConfig();
 
 		public string LastResult
 		{

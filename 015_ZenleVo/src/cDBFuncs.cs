@@ -36,6 +36,11 @@ namespace ZenleVo
             return null;
         }
 
+        public static int? ToNullableInt(this object value)
+        {
+            return (int?)ToNullableLong(value);
+        }
+
         public static double ToDouble(object value)
         {
             if (IsEmpty(value)) return 0;

@@ -1,0 +1,18 @@
+using System;
+
+namespace ZenleVo
+{
+    /// <summary>
+    /// Small value checks shared by the screens.
+    /// </summary>
+    public static class eshared
+    {
+        /// <summary>
+        /// True when the value, null and DBNull counting as empty, holds text other than blanks.
+        /// </summary>
+        public static bool ContainsString(object value)
+        {
+            return !String.IsNullOrWhiteSpace(Convert.ToString(value));
+        }
+    }
+}
