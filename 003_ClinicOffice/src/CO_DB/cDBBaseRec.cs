@@ -16,6 +16,7 @@ namespace CO_DB
 
         public cDBBaseRec() { }
         public cDBBaseRec(string TableName) { this.TableName = TableName; }
+        public cDBBaseRec(DataRow r) { Row = r; ID = Convert.ToInt64(r["id"]); }
 
         public object this[string Field] { get { return Row[Field]; } }
 
