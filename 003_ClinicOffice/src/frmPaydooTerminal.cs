@@ -185,7 +185,7 @@ namespace ClinicOffice
         {
         }
 
-        private cPaydoo_v2 GetPaydoo() => default;
+        private cPaydoo_v1 GetPaydoo() => default;
 
         private bool ProcessSale() => true;
 
@@ -201,7 +201,7 @@ namespace ClinicOffice
         /// RefPrevPaylogID is nullable, so the logging must accept a transaction that points to no
         /// earlier paylog entry.
         /// </summary>
-        private void LogTransactionToDB(eCardTransactionType TransType, decimal Amount, cPaydoo_v2 paydoo, long? RefPrevPaylogID)
+        private void LogTransactionToDB(eCardTransactionType TransType, decimal Amount, cPaydoo_v1 paydoo, long? RefPrevPaylogID)
         {
         }
 
@@ -338,7 +338,7 @@ namespace ClinicOffice
 
         #region Emailing Receipts
 
-        private void EmailReceipt(string Subject, string TransactionDesc, cPaydoo_v2 aPaydoo)
+        private void EmailReceipt(string Subject, string TransactionDesc, cPaydoo_v1 aPaydoo)
         {
         }
 

@@ -15,3 +15,8 @@ namespace DevExpress.XtraGrid.Columns { }
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
 namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
+namespace PSTaskDialogLib { }
+namespace DevExpress.XtraCharts { }
+namespace DevExpress.XtraEditors.Spelling { }
+namespace DevExpress.XtraScheduler { }
+namespace Microsoft.Web.WebView2.Core { }

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider (DevExpress WinForms
+// suite, not served here): a component.
+using System.ComponentModel;
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    public class DXValidationProvider : Component
+    {
+    }
+}
