@@ -1,7 +1,9 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ClinicOffice;
 using DraraTix;
 using STUTablet;
 using STUTablet.DataObject;
@@ -89,6 +91,55 @@ namespace Tests
                     .Invoke(label, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 3, 0) });
                 Assert.False(info.Visible);
                 Assert.True(uc.OKButton.Visible);
+            }
+        }
+
+        // 003's frmSignatureCapture: the capture control comes up when the form is shown; OK on the
+        // pad closes the dialog with the signature image.
+        [Fact]
+        public void SignatureCaptureForm_PadStrokesAndOk_ReturnSignatureImage()
+        {
+            STUTabletControl.ConnectedModel = "STU-300";
+            using (var form = new frmSignatureCapture())
+            {
+                int ok = 0;
+                form.OnOKClicked += (s, e) => ok++;
+                form.Shown += (s, e) =>
+                {
+                    for (int x = 20; x <= 100; x += 20) Pen(x, 50, PRESS);
+                    Pen(100, 50, 0);
+                    Pen(350, 15, PRESS);
+                    Pen(350, 15, 0);
+                };
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.Equal(1, ok);
+                Assert.Equal(new Size(400, 100), form.SignatureImage.Size);
+                Assert.True(Inked(form.SignatureImage, 50, 50));
+                Assert.NotNull(STUTabletControl.Screen);   // the pad is ready for the next signature
+            }
+        }
+
+        [Fact]
+        public void SignatureCaptureForm_NoPad_ShowsErrorAndCancels()
+        {
+            STUTabletControl.ConnectedModel = null;
+            using (var form = new frmSignatureCapture())
+            {
+                int cancel = 0;
+                bool error = false, okShown = true;
+                form.OnCancelClicked += (s, e) => cancel++;
+                form.Shown += (s, e) =>
+                {
+                    var uc = form.Controls.OfType<ucCaptureSignature>().Single();
+                    error = uc.Controls.OfType<InfoPanel>().Single().Visible;
+                    okShown = uc.OKButton.Visible;
+                    uc.CancelButton.PerformClick();
+                };
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+                Assert.True(error);
+                Assert.False(okShown);
+                Assert.Equal(1, cancel);
+                Assert.Null(form.SignatureImage);
             }
         }
     }

@@ -17,6 +17,10 @@ namespace ClinicOffice
 	public partial class frmSignatureCapture : DevExpress.XtraEditors.XtraForm
 	{
 		private System.ComponentModel.IContainer components;
+		private ucCaptureSignature wacomSignature;
+		private Bitmap signature;
+
+		public string RegistryName { get; set; }
 
 		public frmSignatureCapture()
 		{
@@ -40,13 +44,18 @@ namespace ClinicOffice
 			// Does nothing until wacomSignature exists.
 			if ( wacomSignature != null )
 			{
-				wacomSignature.ResetSignpad2();
+				wacomSignature.ResetForInput();
 			}
 			return;
 		}
 		
 		private void frmSignatureCapture_Shown(object sender, System.EventArgs e)
 		{
+			wacomSignature = new ucCaptureSignature();
+			wacomSignature.OnOKClicked += OK_Clicked;
+			wacomSignature.OnCancelClicked += Cancel_Clicked;
+			this.Controls.Add(wacomSignature);
+			wacomSignature.Initialize();
 			return;
 		}
 
@@ -56,18 +65,18 @@ namespace ClinicOffice
 		{
 			// Capture stops before the empty check. An empty pad shows a prompt, resumes capture
 			// and leaves the dialog open.
-			wacomSignature.StopWIntabWithResetForNextAction();
+			wacomSignature.ClearScreen();
 
-			if ( wacomSignature.CheckForEmptySignature() )
+			if ( wacomSignature.IsBlank )
 			{
 				PSRes.mboxprompt(this, PSRes.SYS_OOPSCLICKDONEBEFORESIGNING, PSRes.GUI_SIGN);
-				wacomSignature.ContinueWIntabAfterForSignature();
+				wacomSignature.ResetForInput();
 				return;
 			}
 
 			// The cropped image is kept for SignatureImage, and the pad starts capturing again.
-			signature = wacomSignature.GetCroppedSignatureImage();
-			wacomSignature.StartWIntab();
+			signature = wacomSignature.SignatureImage;
+			wacomSignature.ResetForInput();
 
 			// DialogResult is set before the handler runs, so a modal dialog closes only after the
 			// handler returns.
@@ -90,6 +99,12 @@ namespace ClinicOffice
 				SaveFrmBounds(this.Bounds);
 			}
 			return;
+		}
+
+		private void SaveFrmBounds(Rectangle bounds)
+		{
+			using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\" + Application.ProductName + @"\" + RegistryName))
+				key.SetValue("Bounds", bounds.X + "," + bounds.Y + "," + bounds.Width + "," + bounds.Height);
 		}
 
 		/// <summary> 

@@ -105,7 +105,7 @@ namespace TalleZa
             m_isConnected = false;
             }
 
-        private void ClearScreen()
+        public void ClearScreen()
             {
             if (!m_isConnected) return;
             try
