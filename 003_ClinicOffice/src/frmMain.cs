@@ -416,6 +416,9 @@ namespace ClinicOffice {
 				case eFrameType.Logon:
 					frame = new ucLogonFrame_PGSQL();
 					break;
+				case eFrameType.Home:
+					frame = new ucHomeFrame();
+					break;
 			}
 			if (frame == null)
 				return null;

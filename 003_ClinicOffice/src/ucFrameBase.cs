@@ -40,6 +40,11 @@ namespace ClinicOffice
             } 
         }
 
+        /// <summary>
+        /// The help page for this frame.
+        /// </summary>
+        public string CurrentHelpURL { get; set; }
+
         public ucFrameBase()
         {
             InitializeComponent();

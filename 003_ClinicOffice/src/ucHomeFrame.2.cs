@@ -7,11 +7,6 @@ namespace ClinicOffice
     /// </summary>
     public partial class ucHomeFrame : ucFrameBase
     {
-        public ucHomeFrame()
-        {
-            InitializeComponent();
-        }
-
         protected override void OnMount()
         {
             base.OnMount();
@@ -79,17 +74,17 @@ function mOut  (src) { src.style.top = ""0px""; src.style.left = ""0px""; src.st
             SetMainActionText(text);
         }
 
-        /// <summary> 
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
+        private void SetMainActionText(string Html)
         {
-            if( disposing )
-            {
-                if(components != null)
-                    components.Dispose();
-            }
-            base.Dispose( disposing );
+            webBrowser1.DocumentText = Html;
+        }
+
+        /// <summary>
+        /// Ends the pending navigation: the navigation timer stops, or starts again when Restart is set.
+        /// </summary>
+        private void ExecuteActionFinish(bool Restart)
+        {
+            NavTimer.Enabled = Restart;
         }
 
         #region Component Designer generated code
@@ -97,21 +92,6 @@ function mOut  (src) { src.style.top = ""0px""; src.style.left = ""0px""; src.st
         /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
-
-        /// <summary>
-        /// Required method for Designer support - do not modify 
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent()
-        {
-            this.SuspendLayout();
-            // 
-            // ucHomeFrame
-            // 
-            this.Name = "ucHomeFrame";
-            this.ResumeLayout(false);
-
-        }
         #endregion
     }
 }

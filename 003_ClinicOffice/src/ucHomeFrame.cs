@@ -217,6 +217,28 @@ namespace ClinicOffice
                 FormCustomizeDashboard.CreateNewPanel(ctl.RowIndex);
             }
         }
+        /// <summary>
+        /// The staff member's home page layout, kept as the homepage_layout user setting.
+        /// </summary>
+        private string HomeLayoutXml
+        {
+            get { return COLib.Staff.Current.GetUserSetting("homepage_layout"); }
+            set { COLib.Staff.Current.SetUserSetting("homepage_layout", value, COLib.eSettingType.ST_STRING); }
+        }
+        private bool HomeMinimizeLogo
+        {
+            get { return COLib.Staff.Current.GetUserSetting("homepage_minimize_logo") == bool.TrueString; }
+            set { COLib.Staff.Current.SetUserSetting("homepage_minimize_logo", value.ToString(), COLib.eSettingType.ST_STRING); }
+        }
+        private void DeleteEmptyGroups(HR_Panel Panel)
+        {
+            foreach (HR_Control ctl in Panel.Controls.OfType<HR_Control>().Where(c => c.Controls.Count == 0).ToList())
+                ctl.Dispose();
+        }
+        private void OnInitializeFacilities_Dashboard()
+        {
+            CO.Log("ucHomeFrame.OnInitializeFacilities_Dashboard");
+        }
         #endregion
 
         #region Designer
@@ -507,6 +529,39 @@ namespace ClinicOffice
             }
             base.Dispose(disposing);
         }
+        private DevExpress.XtraBars.BarManager barManager1;
+        private DevExpress.XtraBars.Bar bar1;
+        private DevExpress.XtraBars.BarButtonItem bbRefresh;
+        private DevExpress.XtraBars.BarStaticItem barStaticItem2;
+        private DevExpress.XtraBars.BarDockControl barDockControlTop;
+        private DevExpress.XtraBars.BarDockControl barDockControlBottom;
+        private DevExpress.XtraBars.BarDockControl barDockControlLeft;
+        private DevExpress.XtraBars.BarDockControl barDockControlRight;
+        private DevExpress.XtraBars.BarButtonItem bbEnterDesignMode;
+        private DevExpress.XtraBars.BarStaticItem barStaticItem1;
+        private DevExpress.XtraBars.BarStaticItem barStaticItem3;
+        private DevExpress.XtraBars.BarButtonItem bbExitDesignMode;
+        private DevExpress.XtraBars.PopupMenu cmsDarkDesignMode;
+        private DevExpress.XtraBars.PopupMenu cmsLightDesignMode;
+        private DevExpress.XtraBars.BarButtonItem bbSelectWidgets;
+        private DevExpress.XtraBars.BarButtonItem bbNewDashboardWidget;
+        private DevExpress.XtraBars.BarButtonItem bbHelpUrl;
+        private DevExpress.XtraBars.BarButtonItem bbCopyToStaff;
+        private DevExpress.XtraBars.BarButtonItem bbUndoChanges;
+        private DevExpress.XtraBars.Ribbon.RibbonControl ribbon1;
+        private DevExpress.XtraBars.Ribbon.RibbonGalleryBarItem bbMinimizeLogo;
+        private DevExpress.Utils.SuperToolTip superToolTip2;
+        private DevExpress.Utils.ToolTipItem toolTipItem2;
+        private DevExpress.XtraBars.BarMdiChildrenListItem barMdiChildrenListItem1;
+        private DevExpress.XtraBars.PopupMenu popupMenu1;
+        private System.Windows.Forms.Timer refreshTimer;
+        // The designer code never creates the panels below; the constructor needs the top panel.
+        private HR_Panel pnlTop = new HR_Panel();
+        private System.Windows.Forms.ListView colPin;
+        private System.Windows.Forms.Panel pnlDesign;
+        private System.Windows.Forms.Timer AfterMountTimer;
+        private System.Windows.Forms.Timer NavTimer;
+        private System.Windows.Forms.WebBrowser webBrowser1;
         #endregion
     }
 }

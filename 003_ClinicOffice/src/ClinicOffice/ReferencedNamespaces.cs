@@ -15,3 +15,9 @@ namespace DevExpress.XtraGrid.Columns { }
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
 namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
+namespace DevExpress.XtraSpellChecker { }
+namespace DevExpress.XtraSpellChecker.Native { }
+namespace DevExpress.XtraScheduler { }
+namespace DevExpress.XtraGauges.Win { }
+namespace DevExpress.XtraGauges.Core.Model { }
+namespace ClinicOffice.Plugin { }

@@ -77,6 +77,10 @@ namespace DevExpress.XtraBars
         public int ImageIndex { get; set; } = -1;
         public int LargeImageIndex { get; set; } = -1;
         public RibbonItemStyles RibbonStyle { get; set; }
+        public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
+        public BarShortcut ItemShortcut { get; set; }
+        public string ItemShortcutDisplayText { get; set; }
+        public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 
         public string Caption { get { return m_caption; } set { m_caption = value; foreach (Control c in m_linkControls) UpdateLinkControl(c); } }
         public bool Enabled { get { return m_enabled; } set { m_enabled = value; foreach (Control c in m_linkControls) c.Enabled = value; } }
@@ -148,8 +152,13 @@ namespace DevExpress.XtraBars
 
     public class SkinDropDownButtonItem : BarButtonItem { }
 
+    public enum BarStaticItemSize { None, Content, Spring }
+
     public class BarStaticItem : BarItem
     {
+        public BarStaticItemSize AutoSize { get; set; }
+        public StringAlignment TextAlignment { get; set; }
+
         protected override Control CreateControl(BarItemLink link)
         {
             return new Label { AutoSize = true, Margin = new Padding(4, 5, 4, 0) };

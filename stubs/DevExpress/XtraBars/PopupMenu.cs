@@ -7,8 +7,12 @@ using DevExpress.XtraBars.Ribbon;
 
 namespace DevExpress.XtraBars
 {
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
 

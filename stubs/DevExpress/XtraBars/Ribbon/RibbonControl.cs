@@ -28,6 +28,7 @@ namespace DevExpress.XtraBars.Ribbon
     public class RibbonBarItems : Collection<BarItem>
     {
         public void AddRange(BarItem[] items) { foreach (BarItem i in items) Add(i); }
+        public BarItem this[string name] { get { return this.FirstOrDefault(i => i.Name == name); } }
     }
 
     public class RibbonPageCollection : Collection<RibbonPage>
@@ -48,7 +49,14 @@ namespace DevExpress.XtraBars.Ribbon
         protected override void RemoveItem(int index) { base.RemoveItem(index); m_owner.SyncGroups(); }
     }
 
-    public class RibbonControl : UserControl
+    public enum RibbonFormCaptionDisplayMode { Default, IconAndCaption }
+
+    public class RibbonOptionsFormCaption
+    {
+        public RibbonFormCaptionDisplayMode DisplayMode { get; set; }
+    }
+
+    public class RibbonControl : UserControl, System.ComponentModel.ISupportInitialize
     {
         private readonly TabControl m_tabs = new TabControl { Dock = DockStyle.Fill };
         private readonly Button m_appButton = new Button { Dock = DockStyle.Left, Width = 64, FlatStyle = FlatStyle.Flat };
@@ -87,6 +95,16 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonStatusBar StatusBar { get; set; }
         public object Images { get; set; }
         public object LargeImages { get; set; }
+        public DevExpress.XtraEditors.TextAlignment Alignment { get; set; }
+        public bool AutoHideEmptyItems { get; set; }
+        public BarButtonItem ExpandCollapseItem { get; } = new BarButtonItem();
+        public RibbonOptionsFormCaption OptionsFormCaption { get; } = new RibbonOptionsFormCaption();
+        public int OptionsMenuMinWidth { get; set; }
+        public bool ShowItemCaptionsLikeOffice2007 { get; set; }
+        public bool ShowToolbarCustomizeItem { get; set; }
+        public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
 
         public RibbonPage SelectedPage
         {
