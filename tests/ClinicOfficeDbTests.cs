@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ClinicOffice;
@@ -14,36 +16,61 @@ namespace Tests
     /// </summary>
     public class ClinicOfficeDbTests
     {
-        private static object Call(object o, string Method)
+        private static object Field(object o, string Name)
         {
-            try { return o.GetType().GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, null); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            return o.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        private static void Type(Control frame, string Field, string Text)
+        /// <summary>
+        /// Runs Action and answers each message box it shows, in order; gives back the boxes' texts
+        /// (Mono's message box keeps its text in msgbox_text).
+        /// </summary>
+        private static List<string> AnswerBoxes(Action Action, params DialogResult[] Answers)
         {
-            ((TextBox)frame.GetType().GetField(Field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frame)).Text = Text;
+            var texts = new List<string>();
+            var answers = new Queue<DialogResult>(Answers);
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None);
+                    if (box == null)
+                        return;
+                    texts.Add((string)Field(box, "msgbox_text"));
+                    box.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
+                };
+                timer.Start();
+                Action();
+            }
+            return texts;
         }
 
         [Fact]
-        public void LogOnAsSeededStaffMountsHomeAndWrongPasswordStays()
+        public void LogOnAsSeededStaffMountsHomeAndBadEntriesStay()
         {
             using (var main = new frmMain())
             {
                 cGlobals.MainForm = main;
+                main.Show();
                 main.MountFrame(eFrameType.Logon);
                 var logon = (ucLogonFrame_PGSQL)main.CurrentFrame;
+                var user = (TextBox)Field(logon, "STAFF_USERNAME");
+                var password = (TextBox)Field(logon, "STAFF_LAST_PASSWORD");
+                var btLogon = (Button)Field(logon, "btLogon");
 
-                Type(logon, "STAFF_USERNAME", "adm");
-                Type(logon, "STAFF_LAST_PASSWORD", "wrong");
-                Assert.Equal(eLogonResult.BadPassword, Call(logon, "LogOn"));
+                user.Text = "";
+                Assert.Equal(new[] { Program_Settings_v4.Loc.s("Logon_BadUsername") }, AnswerBoxes(btLogon.PerformClick, DialogResult.OK));
+                user.Text = "adm";
+                password.Text = "wrong";
+                Assert.Equal(new[] { Program_Settings_v4.Loc.s("Logon_BadPassword") }, AnswerBoxes(btLogon.PerformClick, DialogResult.OK));
                 Assert.Same(logon, main.CurrentFrame);
                 Assert.False(COLib.CO.LoggedOn);
 
-                Type(logon, "STAFF_LAST_PASSWORD", "admin");
-                Assert.Equal(eLogonResult.Success, Call(logon, "LogOn"));
-                Assert.True(COLib.CO.LoggedOn);
+                password.Text = "admin";
+                Assert.Empty(AnswerBoxes(btLogon.PerformClick));
+                Assert.IsType<ucHomeFrame>(main.CurrentFrame);
                 Assert.Equal("Administrator", COLib.Staff.Current.Name);
+                Assert.Equal("Administrator - Main Clinic", ((DevExpress.XtraBars.BarItem)Field(main, "barStaticItem2")).Caption);
             }
         }
 
@@ -57,13 +84,25 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// The frame's backup (run as the File menu's command; it works in debug mode only) and a restore of it.
+        /// DoRestore picks its file in an OpenFileDialog, which a test cannot fill in: the restore runs through cPgBackup.
+        /// </summary>
         [Fact]
-        public void BackupAndRestoreRoundTrip()
+        public void BackupFromTheFrameAndRestoreRoundTrip()
         {
-            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".backup");
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            string debugFolder = Globals.VCBackupFolderPgsql;
+            bool debug = ZenleVo.cMisc.IsDebugMode;
             try
             {
-                cPgBackup.Backup(file);
+                Globals.VCBackupFolderPgsql = folder;
+                ZenleVo.cMisc.IsDebugMode = true;
+                using (var logon = new ucLogonFrame_PGSQL())
+                    Assert.Equal(3, AnswerBoxes(() => logon.DoCommand(cMenuFileAdmin.Cmd.Backup), DialogResult.Yes, DialogResult.No, DialogResult.OK).Count);
+                string file = Path.Combine(folder, "v4", cGlobals.DBName + ".backup");
+                Assert.True(File.Exists(file));
+
                 Scalar("INSERT INTO options (name, value) VALUES ('AfterBackup', 'x')");
                 Assert.True(COLib.CO.GetOptionsID("AfterBackup") > 0);
                 cPgBackup.Restore(file);
@@ -72,7 +111,10 @@ namespace Tests
             }
             finally
             {
-                File.Delete(file);
+                Globals.VCBackupFolderPgsql = debugFolder;
+                ZenleVo.cMisc.IsDebugMode = debug;
+                if (Directory.Exists(folder))
+                    Directory.Delete(folder, true);
             }
         }
     }

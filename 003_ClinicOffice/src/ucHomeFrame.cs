@@ -522,9 +522,9 @@ namespace ClinicOffice
         {
             if (disposing && (components != null)) {
                 RibbonGalleryBarItem rgbi = ribbon1.Items["bbMinimizeLogo"] as RibbonGalleryBarItem;
-                // Expects the Minimize Logo gallery to have at least one group. Its items are
-                // cleared before the components are disposed.
-                rgbi.Gallery.Groups[0].Items.Clear();
+                // The Minimize Logo gallery's items are cleared before the components are disposed.
+                foreach (GalleryItemGroup group in rgbi.Gallery.Groups)
+                    group.Items.Clear();
                 components.Dispose();
             }
             base.Dispose(disposing);
