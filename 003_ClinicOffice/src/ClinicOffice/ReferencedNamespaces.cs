@@ -20,3 +20,8 @@ namespace DevExpress.XtraCharts { }
 namespace DevExpress.XtraEditors.Spelling { }
 namespace DevExpress.XtraScheduler { }
 namespace Microsoft.Web.WebView2.Core { }
+namespace DevExpress.XtraSpellChecker { }
+namespace DevExpress.XtraSpellChecker.Native { }
+namespace DevExpress.XtraGauges.Win { }
+namespace DevExpress.XtraGauges.Core.Model { }
+namespace ClinicOffice.Plugin { }
