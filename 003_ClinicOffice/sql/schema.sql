@@ -36,3 +36,31 @@ CREATE TABLE staff_setting (
     value    text,
     PRIMARY KEY (staff_id, name)
 );
+
+-- Zoom accounts (frmZoomAccounts, cZoomHelper): the token is stored encrypted (CO_DB.SQL.Encrypt).
+CREATE TABLE tblZoomAccounts (
+    zoomacc_id           bigserial PRIMARY KEY,
+    acctname             varchar(200) NOT NULL DEFAULT '',
+    email                varchar(200) NOT NULL DEFAULT '',
+    zoomuserid           varchar(100),
+    staff_id             bigint REFERENCES staff(id),
+    zoomacc_public       varchar(32),
+    zoomacc_refreshtoken text,
+    metadata             text
+);
+
+CREATE TABLE tblZoomUsers (
+    zoomuser_zoomacc_id bigint NOT NULL REFERENCES tblZoomAccounts(zoomacc_id),
+    zoomuser_id         varchar(100) NOT NULL,
+    name                varchar(200) NOT NULL DEFAULT '',
+    email               varchar(200) NOT NULL DEFAULT '',
+    role_name           varchar(50) NOT NULL DEFAULT '',
+    status              varchar(50) NOT NULL DEFAULT '',
+    PRIMARY KEY (zoomuser_zoomacc_id, zoomuser_id)
+);
+
+CREATE TABLE tblZoomMeetingUsers (
+    zoommu_id         bigserial PRIMARY KEY,
+    zoommu_zoomacc_id bigint NOT NULL REFERENCES tblZoomAccounts(zoomacc_id),
+    zoommu_zoomuser_id varchar(100) NOT NULL
+);

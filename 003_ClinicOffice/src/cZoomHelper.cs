@@ -39,19 +39,24 @@ namespace ClinicOffice
             var Zoom = Plugins.Existing("Video") as PSZoom.cZoomAPI;
             if (Zoom == null) return null;
 
-            // Callbacks are wired before Start so tokens issued while starting are handled.
-            Zoom.OnGetAuthCodeFromLoginForm = Zoom_OnGetAuthCodeFromLoginForm;
-            Zoom.OnGotAccessToken = Zoom_OnGotAccessToken;
-            Zoom.OnInvalidAccessToken = Zoom_OnInvalidAccessToken;
+            // Callbacks are wired before the stored token is set.
+            Zoom.OnGetAuthCodeFromLoginForm += Zoom_OnGetAuthCodeFromLoginForm;
+            Zoom.OnGotAccessToken += Zoom_OnGotAccessToken;
+            Zoom.OnInvalidAccessToken += Zoom_OnInvalidAccessToken;
 
-            Zoom.Start(m_accessToken);
+            Zoom.SetAccessTokenFromString(m_accessToken);
 
             return Zoom;
         }
 
 		private string Zoom_OnGetAuthCodeFromLoginForm(string URL)
 		{
-            return null;
+            if (m_suppressUI) return null;
+            using (var frm = new frmZoomLogin(URL))
+            {
+                frm.ShowDialog();
+                return frm.AuthCode;
+            }
 		}
 		
         private void Zoom_OnGotAccessToken(string Token)

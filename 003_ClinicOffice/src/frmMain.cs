@@ -120,6 +120,7 @@ namespace ClinicOffice {
 			MAX_CACHED_FRAMES = 8;
 			m_lstClinicIDs = new List<long>();
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
+			InitializePlugins();
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
@@ -145,6 +146,7 @@ namespace ClinicOffice {
 		}
 
 		private void InitializePlugins() {
+			CO_Plugin.Plugins.Install("Video", () => new PSZoom.cZoomAPI());
 		}
 		#endregion
 
@@ -1163,6 +1165,11 @@ namespace ClinicOffice {
 		private void bbiViewProgramSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 		}
 
+		private void bbiZoomAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (var frm = new frmZoomAccounts())
+				frm.ShowDialog(this);
+		}
+
 		#region Support Plan
 		/// <summary>
 		/// Like m_timerAPFlash, this raises Tick on the UI thread.
@@ -1475,6 +1482,7 @@ namespace ClinicOffice {
 		private DevExpress.XtraBars.BarButtonItem bbiNavConsentManager;
 		private DevExpress.XtraBars.SkinDropDownButtonItem biSkins;
 		private DevExpress.XtraBars.BarButtonItem biSkinPalettes;
+		private DevExpress.XtraBars.BarButtonItem bbiZoomAccounts;
 
 		/// <summary>
 		/// disposing is true only when this is called through Dispose(). From the finalizer it is
@@ -1677,6 +1685,7 @@ namespace ClinicOffice {
 			Button(ref bbiAccessCodeGen, "bbiAccessCodeGen", "Access Codes", bbiAccessCodeGen_ItemClick);
 			Button(ref bbiViewStockManager, "bbiViewStockManager", "Stock Manager", bbiViewStockManager_ItemClick);
 			Button(ref bbiViewSettings, "bbiViewSettings", "Program Settings", bbiViewProgramSettings_ItemClick);
+			Button(ref bbiZoomAccounts, "bbiZoomAccounts", "Zoom Accounts", bbiZoomAccounts_ItemClick);
 			biSkins = new DevExpress.XtraBars.SkinDropDownButtonItem { Caption = "Skins", Name = "biSkins", Id = ++id };
 			ribbonControl1.Items.Add(biSkins);
 			Button(ref biSkinPalettes, "biSkinPalettes", "Palettes", null);
@@ -1752,6 +1761,7 @@ namespace ClinicOffice {
 			this.ribbonPageGroup7 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Manage") { Name = "ribbonPageGroup7" };
 			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiTypesAndCats, bbiFormManager, bbiVisNoteTemplateManager, bbiNavEDocsManager, bbiNavConsentManager, bbiNavSMSMsgCentre, bbiNavPCC })
 				this.ribbonPageGroup7.ItemLinks.Add(item);
+			this.ribbonPageGroup7.ItemLinks.Add(bbiZoomAccounts);
 			this.ribbonPageGroup8 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Staff") { Name = "ribbonPageGroup8" };
 			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiViewAccessGroups, bbiViewTeamMembership, bbiViewUserSessionManager, bbiAccessCodeGen })
 				this.ribbonPageGroup8.ItemLinks.Add(item);

@@ -13,7 +13,6 @@ using DevExpress.XtraTreeList.Nodes;
 using ZenleVo;
 using ZenleVo.Zoom;
 using PSZoom;
-using static ClinicOffice.cApptImportExport;
 using DevExpress.XtraEditors;
 namespace ClinicOffice
 {
@@ -72,7 +71,7 @@ namespace ClinicOffice
 				// returns null. ZoomTask is not awaited here.
 				for (; ; )
 				{
-					ICollection<cZoomUser> Zoomusers = cZoomAccount.cZoomAccount_StaticMethods.ReadZoomusersForAcc(cDBConn.DB(), Acc.ZOOMACC_ID.Value, out Task<ZenleVo.Zoom.cZoomAPI.GetUsersResponse> ZoomTask);
+					ICollection<cZoomUser> Zoomusers = cZoomAccount.cZoomAccount_StaticMethods.ReadZoomusersForAcc(cDBConn.DB(), Acc.ZOOMACC_ID.Value, out Task<PSZoom.cZoomAPI.GetUsersResponse> ZoomTask);
 					if (Zoomusers != null)
 					{
 						foreach (cZoomUser zoomuser in Zoomusers)
@@ -130,7 +129,7 @@ namespace ClinicOffice
 			ICollection<cZoomUser> DBUsers = cZoomAccount.cZoomAccount_StaticMethods.ReadZoomusersForAcc(cDBConn.DB(), zoomacc_id, out _);
 
 			// For each user from zoom that exists on DB
-			foreach (Users users in res.users)
+			foreach (cZoomAPI.User users in res.users)
 			{
 				cZoomUser User = DBUsers.FirstOrDefault(x => x.ZOOMUSER_ID == users.id);
 				if (User != null)
@@ -165,7 +164,7 @@ namespace ClinicOffice
 		private void AddOrUpdateAccountFromZoomResponse(PSZoom.cZoomAPI.GetUsersResponse res, string AccessToken, out bool Added)
 		{
 			Added = false;
-			foreach (Users u in res.users)
+			foreach (cZoomAPI.User u in res.users)
 			{
 				Added = false;
 
@@ -183,6 +182,14 @@ namespace ClinicOffice
 
 				Acc.Save();
 			}
+		}
+		/// <summary>Shows the message on the account's node and in its tool tip.</summary>
+		private void SetMsg(cZoomAccount Acc, string Msg)
+		{
+			TreeListNode node = treeList1.Nodes.FirstOrDefault(n => n.Tag == Acc);
+			if (node == null) return;
+			m_accountMsgs[node.Id] = Msg;
+			node.SetValue(col_msg, Msg);
 		}
 		#endregion ======= Dialog UI <--> DB Layer =======
 

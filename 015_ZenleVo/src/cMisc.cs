@@ -62,5 +62,11 @@ namespace ZenleVo
             }
             Directory.Delete(FolderName, true);
         }
+
+        /// <summary>The character with this code (VB's Chr).</summary>
+        public static string Chr(int code)
+        {
+            return ((char)code).ToString();
+        }
     }
 }

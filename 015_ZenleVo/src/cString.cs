@@ -72,5 +72,11 @@ namespace ZenleVo
         {
             return Convert.ToBase64String(Encoding.UTF8.GetBytes(value ?? ""));
         }
+
+        /// <summary>Equal ignoring case.</summary>
+        public static bool csEqualsI(this string value, string other)
+        {
+            return string.Equals(value, other, StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -1,0 +1,93 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using Devart.Data.PostgreSql;
+using PostgreSQLDB;
+
+namespace CO_DB
+{
+    /// <summary>
+    /// Runs SQL on the program's database, and encrypts values the program stores (tokens).
+    /// </summary>
+    public static class SQL
+    {
+        private static readonly byte[] m_key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("ClinicOffice.SQL.Encrypt"));
+
+        private static PgSqlCommand Command(PgSqlConnection conn, string Sql, CommandFlags Flags, object[] Values)
+        {
+            var cmd = new PgSqlCommand(Sql, conn);
+            if (Flags == CommandFlags.Parameters)
+                for (int i = 0; i < Values.Length; i++)
+                {
+                    cmd.CommandText = cmd.CommandText.Replace("{" + i + "}", "@p" + i);
+                    cmd.Parameters.AddWithValue("@p" + i, Values[i] ?? DBNull.Value);
+                }
+            return cmd;
+        }
+
+        public static DataTable Table(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)
+        {
+            var tbl = new DataTable();
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = Command(conn, Sql, Flags, Values))
+                new PgSqlDataAdapter(cmd).Fill(tbl);
+            return tbl;
+        }
+
+        /// <summary>The first column of the first row as text; "" when there is none or it is null.</summary>
+        public static string Str(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)
+        {
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = Command(conn, Sql, Flags, Values))
+            {
+                conn.Open();
+                return Convert.ToString(cmd.ExecuteScalar());
+            }
+        }
+
+        public static int Execute(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)
+        {
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            using (var cmd = Command(conn, Sql, Flags, Values))
+            {
+                conn.Open();
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>AES; the result is Base64 of the IV followed by the cipher text. "" stays "".</summary>
+        public static string Encrypt(string Value)
+        {
+            if (string.IsNullOrEmpty(Value)) return "";
+            using (var aes = Aes.Create())
+            {
+                aes.Key = m_key;
+                var ms = new MemoryStream();
+                ms.Write(aes.IV, 0, aes.IV.Length);
+                using (var cs = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
+                {
+                    byte[] b = Encoding.UTF8.GetBytes(Value);
+                    cs.Write(b, 0, b.Length);
+                }
+                return Convert.ToBase64String(ms.ToArray());
+            }
+        }
+
+        public static string Decrypt(string Value)
+        {
+            if (string.IsNullOrEmpty(Value)) return "";
+            byte[] all = Convert.FromBase64String(Value);
+            using (var aes = Aes.Create())
+            {
+                aes.Key = m_key;
+                aes.IV = all.Take(16).ToArray();
+                using (var cs = new CryptoStream(new MemoryStream(all, 16, all.Length - 16), aes.CreateDecryptor(), CryptoStreamMode.Read))
+                using (var sr = new StreamReader(cs, Encoding.UTF8))
+                    return sr.ReadToEnd();
+            }
+        }
+    }
+}

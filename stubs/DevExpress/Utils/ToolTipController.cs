@@ -1,0 +1,48 @@
+// Stand-in for DevExpress.Utils.ToolTipController (DevExpress WinForms suite, not served here):
+// when the mouse moves over an attached control it asks GetActiveObjectInfo for the tip and shows
+// the tip's text in a WinForms ToolTip.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum ToolTipType { Default, Standard, SuperTip }
+
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo(object obj, string text, bool showTitle) { Object = obj; Text = text; }
+        public object Object { get; }
+        public string Text { get; }
+        public ToolTipType ToolTipType { get; set; }
+    }
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public Control SelectedControl { get; internal set; }
+        public ToolTipControlInfo Info { get; set; }
+    }
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    public class ToolTipController : Component
+    {
+        private readonly ToolTip m_tip = new ToolTip();
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        public ToolTipController() { }
+        public ToolTipController(IContainer container) { container?.Add(this); }
+
+        internal void Attach(Control control)
+        {
+            control.MouseMove += (s, e) =>
+            {
+                var args = new ToolTipControllerGetActiveObjectInfoEventArgs { SelectedControl = control };
+                GetActiveObjectInfo?.Invoke(this, args);
+                string text = args.Info?.Text ?? "";
+                if (m_tip.GetToolTip(control) != text) m_tip.SetToolTip(control, text);
+            };
+        }
+
+        protected override void Dispose(bool disposing) { if (disposing) m_tip.Dispose(); base.Dispose(disposing); }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for DevExpress.XtraTreeList.Columns.TreeListColumn (DevExpress WinForms suite, not
+// served here): one column of a TreeList; a node keeps one value per column.
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraTreeList.Columns
+{
+    public class TreeListColumn
+    {
+        public string Name { get; set; }
+        public string FieldName { get; set; }
+        public string Caption { get; set; }
+        public bool Visible { get; set; } = true;
+        public int Width { get; set; }
+        public RepositoryItem ColumnEdit { get; set; }
+    }
+}
