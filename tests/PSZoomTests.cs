@@ -6,6 +6,11 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Reflection;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using DevExpress.XtraTreeList;
 using Newtonsoft.Json.Linq;
 using PSZoom;
 using Xunit;
@@ -160,6 +165,43 @@ namespace Tests
                 Assert.Equal(1, invalid);
                 Assert.Equal("null", api.GetAccessTokenAsString());
                 Assert.Equal("dr@example.com", api.GetMe().email);
+            }
+        }
+
+        /// <summary>
+        /// frmZoomAccounts, as the View ribbon opens it: each stored account reaches Zoom through
+        /// cZoomHelper with its saved token (the seam past the browser sign-in), a 401 refreshes and
+        /// stores the new token, the users are synced, and an account Zoom refuses gets a message.
+        /// </summary>
+        [Fact]
+        public void ZoomAccountsFormSyncsUsersThroughCZoomHelper()
+        {
+            using (var zoom = new ZoomStandIn())
+            using (var main = new frmMain())
+            {
+                typeof(frmMain).GetMethod("InitializePlugins", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                zoom.Refresh = "ref0";
+                string Token(string refresh) => SQL.Encrypt(new JObject { ["access_token"] = "stale", ["refresh_token"] = refresh }.ToString());
+                long a = long.Parse(SQL.Str("INSERT INTO tblZoomAccounts (acctname, zoomacc_refreshtoken) VALUES ({0}, {1}) RETURNING zoomacc_id", CommandFlags.Parameters, "A clinic", Token("ref0")));
+                long b = long.Parse(SQL.Str("INSERT INTO tblZoomAccounts (acctname, zoomacc_refreshtoken) VALUES ({0}, {1}) RETURNING zoomacc_id", CommandFlags.Parameters, "B clinic", Token("revoked")));
+                SQL.Execute("INSERT INTO tblZoomUsers (zoomuser_zoomacc_id, zoomuser_id) VALUES ({0}, 'gone')", CommandFlags.Parameters, a);
+                try
+                {
+                    using (var frm = new frmZoomAccounts())
+                    {
+                        frm.Show();
+                        for (int i = 0; i < 50 && zoom.Refreshes == 0; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                        Assert.Equal("u1|dr@example.com", SQL.Str("SELECT string_agg(zoomuser_id || '|' || email, ',') FROM tblZoomUsers WHERE zoomuser_zoomacc_id = {0}", CommandFlags.Parameters, a));
+                        Assert.Equal(zoom.Access, JObject.Parse(SQL.Decrypt(SQL.Str("SELECT zoomacc_refreshtoken FROM tblZoomAccounts WHERE zoomacc_id = " + a)))["access_token"].ToString());
+                        var nodes = ((TreeList)typeof(frmZoomAccounts).GetField("treeList1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm)).Nodes.ToList();
+                        Assert.Equal("Bad Zoom connection", nodes.Single(n => (long?)n.GetValue("zoomacc_id") == b).GetValue("msg"));
+                    }
+                }
+                finally
+                {
+                    SQL.Execute("DELETE FROM tblZoomUsers WHERE zoomuser_zoomacc_id IN ({0}, {1})", CommandFlags.Parameters, a, b);
+                    SQL.Execute("DELETE FROM tblZoomAccounts WHERE zoomacc_id IN ({0}, {1})", CommandFlags.Parameters, a, b);
+                }
             }
         }
     }
