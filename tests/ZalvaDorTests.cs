@@ -89,7 +89,7 @@ namespace Tests
         }
 
         /// <summary>A SOAP 1.1 stand-in for the Healthcode service on 127.0.0.1: answers every call with Reply.</summary>
-        sealed class SoapStandIn : IDisposable
+        internal sealed class SoapStandIn : IDisposable
         {
             readonly HttpListener http = new HttpListener();
             public string Reply, Action, Body;

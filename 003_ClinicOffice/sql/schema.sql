@@ -10,6 +10,10 @@ CREATE TABLE staff (
     clinic_id     bigint NOT NULL REFERENCES clinic(id),
     username      varchar(3) NOT NULL UNIQUE,
     name          varchar(100) NOT NULL,
+    -- Read by frmHealthcodeSetup (Program.CO.GetStaff): doctors are Healthcode providers.
+    firstname     varchar(50) NOT NULL DEFAULT '',
+    lastname      varchar(50) NOT NULL DEFAULT '',
+    doctor        boolean NOT NULL DEFAULT false,
     -- SHA-256 of the password, lower-case hex.
     last_password varchar(64) NOT NULL DEFAULT ''
 );
@@ -35,4 +39,14 @@ CREATE TABLE staff_setting (
     name     varchar(100) NOT NULL,
     value    text,
     PRIMARY KEY (staff_id, name)
+);
+
+-- Healthcode service codes (frmHealthcodeSetup, ZalvaDor.HealthcodeProvider): the code, its
+-- description and category, and the clinic's own GP and central codes mapped to it.
+CREATE TABLE healthcode_service_code (
+    healthcode_id varchar(20) PRIMARY KEY,
+    "desc"        varchar(200) NOT NULL DEFAULT '',
+    category      varchar(50) NOT NULL DEFAULT '',
+    gp_code       varchar(50) NOT NULL DEFAULT '',
+    central_code  varchar(50) NOT NULL DEFAULT ''
 );

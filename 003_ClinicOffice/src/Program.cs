@@ -27,6 +27,8 @@ namespace ClinicOffice
 		public static bool DesignMode = true;
 		public static cThreadExceptionHandler ExceptionHandler = null;
 		public static Mutex LocalMutex = null;
+		public static CO_PluginClient CO = new CO_PluginClient();
+		public static long ClinicID { get { return COLib.CO.ClinicID; } }
 
 		[STAThread]
 		static void Main()

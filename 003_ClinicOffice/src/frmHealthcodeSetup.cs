@@ -231,7 +231,7 @@ namespace ClinicOffice
                     var dsProviders = new DataSet();
                     dsProviders.ReadXml(reader, XmlReadMode.Auto);
 
-                    foreach (DataRow row in dsProviders.Tables[0].Rows)
+                    foreach (DataRow row in dsProviders.Tables["row"].Rows)
                     {
                         // "data" is "clinic_id;staff_id;name". For example, "123;456;Fred Bloggs"
                         // gives clinic 123 and staff 456. Fewer parts or non-numeric ids throw,

@@ -1212,6 +1212,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHealthcodeManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmHealthcodeSetup frm = new frmHealthcodeSetup())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiToolsAbbrEditor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -15,3 +15,6 @@ namespace DevExpress.XtraGrid.Columns { }
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
 namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
+namespace PSMail { }
+namespace DevExpress.XtraPrinting { }
+namespace DevExpress.XtraReports.Parameters { }

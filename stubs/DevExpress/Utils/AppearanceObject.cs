@@ -26,6 +26,9 @@ namespace DevExpress.Utils
         public Color BackColor { get { return m_backColor; } set { m_backColor = value; Options.UseBackColor = true; OnChanged(); } }
         public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
 
+        public int FontHeight { get { return (m_font ?? System.Windows.Forms.Control.DefaultFont).Height; } }
+        public Brush GetBackBrush(Drawing.GraphicsCache cache) { return new SolidBrush(m_backColor.IsEmpty ? SystemColors.Window : m_backColor); }
+
         internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
     }
 

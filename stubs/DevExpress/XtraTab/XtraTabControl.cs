@@ -31,8 +31,11 @@ namespace DevExpress.XtraTab
         public XtraTabPage(string text) : base(text) { }
     }
 
-    public class XtraTabControl : TabControl
+    public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(); }
+
         private XtraTabPage m_prev;
         private DefaultBoolean m_showTabHeader = DefaultBoolean.Default;
 

@@ -1,0 +1,41 @@
+// Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress WinForms suite, not served here): a
+// WinForms TextBox whose EditValue is its text; Properties.UseSystemPasswordChar masks it.
+using System;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class TextEdit : TextBox
+    {
+        public event EventHandler EditValueChanged;
+
+        public TextEdit() { Properties = new Repository.RepositoryItemTextEdit(this); }
+
+        public Repository.RepositoryItemTextEdit Properties { get; }
+
+        public object EditValue { get { return Text; } set { Text = value?.ToString() ?? ""; } }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        private readonly TextBox m_owner;
+
+        public RepositoryItemTextEdit() { }
+        internal RepositoryItemTextEdit(TextBox Owner) { m_owner = Owner; }
+
+        public bool UseSystemPasswordChar
+        {
+            get { return m_owner != null && m_owner.UseSystemPasswordChar; }
+            set { if (m_owner != null) m_owner.UseSystemPasswordChar = value; }
+        }
+    }
+}

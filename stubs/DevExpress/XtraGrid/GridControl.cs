@@ -1,0 +1,52 @@
+// Stand-in for DevExpress.XtraGrid.GridControl (DevExpress WinForms suite, not served here): a
+// WinForms DataGridView that shows its MainView's rows; DataSource is a DataTable (or DataView),
+// whose rows and columns the view presents.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid
+{
+    public class ViewRepositoryCollection : List<BaseView>
+    {
+    }
+
+    public class GridControl : DataGridView
+    {
+        private object m_dataSource;
+        private ToolTipController m_toolTipController;
+
+        public GridControl()
+        {
+            AutoGenerateColumns = false;
+            AllowUserToAddRows = false;
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+        }
+
+        public BaseView MainView { get; set; }
+        public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+
+        public new object DataSource
+        {
+            get { return m_dataSource; }
+            set { m_dataSource = value; MainView?.Bind(); }
+        }
+
+        public ToolTipController ToolTipController
+        {
+            get { return m_toolTipController; }
+            set { m_toolTipController = value; value?.Attach(this); }
+        }
+
+        public void BeginInit() { ((ISupportInitialize)this).BeginInit(); }
+        public void EndInit() { ((ISupportInitialize)this).EndInit(); }
+
+        /// <summary>Makes the view's columns from the data source now.</summary>
+        public void ForceInitialize() { MainView?.Bind(); }
+
+        public BaseView GetViewAt(Point pt) { return ClientRectangle.Contains(pt) ? MainView : null; }
+    }
+}

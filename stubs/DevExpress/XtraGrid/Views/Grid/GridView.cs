@@ -1,0 +1,179 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid.GridView (DevExpress WinForms suite, not served here):
+// the rows of the grid's DataTable in the DataGridView. A row handle is the row's place in the
+// table's DefaultView, which the DataGridView shows and sorts; the view makes a column for each
+// table column when it has none. Rows are not grouped.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
+    }
+
+    public class GridOptionsView
+    {
+        public bool ShowIndicator { get; set; } = true;
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool ShowGroupPanel { get; set; } = true;
+    }
+
+    public class GridViewAppearances
+    {
+        public AppearanceObject Row { get; } = new AppearanceObject();
+    }
+
+    public class ViewFilter
+    {
+        private readonly GridView m_view;
+        internal ViewFilter(GridView view) { m_view = view; }
+
+        /// <summary>Criteria text over the rows, e.g. [healthcode_id] = 'GP33'.</summary>
+        public string NonColumnFilter
+        {
+            get { return m_view.Rows?.RowFilter ?? ""; }
+            set { if (m_view.Rows != null) m_view.Rows.RowFilter = value; }
+        }
+    }
+
+    public class GridView : BaseView
+    {
+        private GridControl m_grid;
+        private GridColumnCollection m_columns;
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event CellValueChangedEventHandler CellValueChanged;
+        public event RowAllowEventHandler GroupRowCollapsing;
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+        public event MouseEventHandler MouseUp;
+
+        public GridView() { ActiveFilter = new ViewFilter(this); }
+
+        public new GridControl GridControl
+        {
+            get { return m_grid; }
+            set
+            {
+                m_grid = value;
+                base.GridControl = value;
+                m_columns = new GridColumnCollection(value);
+                int prevRow = -1;
+                value.CurrentCellChanged += (s, e) =>
+                {
+                    if (FocusedRowHandle != prevRow) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevRow, FocusedRowHandle));
+                    prevRow = FocusedRowHandle;
+                };
+                value.CellValueChanged += (s, e) =>
+                {
+                    if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], GetRowCellValue(e.RowIndex, m_columns[e.ColumnIndex])));
+                };
+                value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+            }
+        }
+
+        internal DataView Rows { get; private set; }
+
+        public GridColumnCollection Columns { get { return m_columns; } }
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public ViewFilter ActiveFilter { get; }
+        public List<GridColumn> GroupedColumns { get; } = new List<GridColumn>();
+
+        public GridViewAppearances PaintAppearance
+        {
+            get { var a = new GridViewAppearances(); a.Row.Font = m_grid?.Font ?? Control.DefaultFont; return a; }
+        }
+
+        internal override void Bind()
+        {
+            object src = m_grid.DataSource;
+            Rows = src as DataView ?? (src as DataTable)?.DefaultView;
+            if (Rows != null && m_columns.Count == 0)
+            {
+                m_grid.Columns.Clear();
+                foreach (DataColumn dc in Rows.Table.Columns)
+                {
+                    DataGridViewColumn cell = dc.DataType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                    var col = new GridColumn(dc.ColumnName, m_columns.Count, cell);
+                    m_columns.Add(col);
+                    m_grid.Columns.Add(cell);
+                }
+            }
+            m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
+            m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
+            ((DataGridView)m_grid).DataSource = Rows;
+            foreach (GridColumn c in m_columns) c.ApplyFormat();
+        }
+
+        public int FocusedRowHandle
+        {
+            get { return m_grid.CurrentCell?.RowIndex ?? -1; }
+            set { if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()]; }
+        }
+
+        public GridColumn FocusedColumn
+        {
+            get { return m_grid.CurrentCell == null ? null : m_columns.Find(c => c.Cell.Index == m_grid.CurrentCell.ColumnIndex); }
+            set { if (value != null && FocusedRowHandle >= 0) m_grid.CurrentCell = m_grid.Rows[FocusedRowHandle].Cells[value.Cell.Index]; }
+        }
+
+        private int FirstVisibleCell() { GridColumn c = m_columns.Find(x => x.Visible); return c == null ? 0 : c.Cell.Index; }
+
+        public void ShowEditor() { m_grid.BeginEdit(true); }
+
+        /// <summary>Ends the edit in the focused cell, writing its value to the row.</summary>
+        public void PostEditor() { m_grid.EndEdit(); }
+
+        public void UpdateCurrentRow()
+        {
+            m_grid.EndEdit();
+            if (FocusedRowHandle >= 0) Rows[FocusedRowHandle].EndEdit();
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            if (Rows == null || rowHandle < 0 || rowHandle >= Rows.Count) return null;
+            return Rows[rowHandle][fieldName];
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
+
+        public void SetRowCellValue(int rowHandle, string fieldName, object value)
+        {
+            if (Rows == null || rowHandle < 0 || rowHandle >= Rows.Count) return;
+            Rows[rowHandle][fieldName] = value ?? DBNull.Value;
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, m_columns[fieldName], value));
+        }
+
+        /// <summary>The handle of the table's row at dataSourceIndex, or -1 where the view does not show it.</summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            DataRow row = Rows.Table.Rows[dataSourceIndex];
+            for (int i = 0; i < Rows.Count; i++)
+                if (Rows[i].Row == row) return i;
+            return -1;
+        }
+
+        /// <summary>Rows are not grouped, so no row has child rows.</summary>
+        public int GetChildRowCount(int rowHandle) { return 0; }
+
+        public GridHitInfo CalcHitInfo(Point pt)
+        {
+            DataGridView.HitTestInfo hit = m_grid.HitTest(pt.X, pt.Y);
+            var info = new GridHitInfo();
+            if (hit.ColumnIndex >= 0) info.Column = m_columns.Find(c => c.Cell.Index == hit.ColumnIndex);
+            if (hit.Type == DataGridViewHitTestType.Cell) info.RowHandle = hit.RowIndex;
+            return info;
+        }
+    }
+}
