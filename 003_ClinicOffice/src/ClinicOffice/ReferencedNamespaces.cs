@@ -25,3 +25,6 @@ namespace DevExpress.XtraSpellChecker.Native { }
 namespace DevExpress.XtraGauges.Win { }
 namespace DevExpress.XtraGauges.Core.Model { }
 namespace ClinicOffice.Plugin { }
+namespace PSMail { }
+namespace DevExpress.XtraPrinting { }
+namespace DevExpress.XtraReports.Parameters { }

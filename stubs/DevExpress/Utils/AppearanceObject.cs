@@ -27,6 +27,9 @@ namespace DevExpress.Utils
         public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
         public int ImageIndex { get; set; } = -1;
 
+        public int FontHeight { get { return (m_font ?? System.Windows.Forms.Control.DefaultFont).Height; } }
+        public Brush GetBackBrush(Drawing.GraphicsCache cache) { return new SolidBrush(m_backColor.IsEmpty ? SystemColors.Window : m_backColor); }
+
         internal void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
     }
 

@@ -3,6 +3,7 @@
 // the tip's text in a WinForms ToolTip.
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.Utils
@@ -11,7 +12,8 @@ namespace DevExpress.Utils
 
     public class ToolTipControlInfo
     {
-        public ToolTipControlInfo(object obj, string text, bool showTitle) { Object = obj; Text = text; }
+        public ToolTipControlInfo(object obj, string text) { Object = obj; Text = text; }
+        public ToolTipControlInfo(object obj, string text, bool showTitle) : this(obj, text) { }
         public object Object { get; }
         public string Text { get; }
         public ToolTipType ToolTipType { get; set; }
@@ -19,7 +21,10 @@ namespace DevExpress.Utils
 
     public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
     {
+        public ToolTipControllerGetActiveObjectInfoEventArgs() { }
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control control, Point position) { SelectedControl = control; ControlMousePosition = position; }
         public Control SelectedControl { get; internal set; }
+        public Point ControlMousePosition { get; internal set; }
         public ToolTipControlInfo Info { get; set; }
     }
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
@@ -32,11 +37,12 @@ namespace DevExpress.Utils
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
 
-        internal void Attach(Control control)
+        /// <summary>Asks for and shows the tip of a control the mouse is over.</summary>
+        public void Attach(Control control)
         {
             control.MouseMove += (s, e) =>
             {
-                var args = new ToolTipControllerGetActiveObjectInfoEventArgs { SelectedControl = control };
+                var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, e.Location);
                 GetActiveObjectInfo?.Invoke(this, args);
                 string text = args.Info?.Text ?? "";
                 if (m_tip.GetToolTip(control) != text) m_tip.SetToolTip(control, text);
