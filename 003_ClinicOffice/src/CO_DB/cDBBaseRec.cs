@@ -16,6 +16,8 @@ namespace CO_DB
 
         public cDBBaseRec() { }
         public cDBBaseRec(string TableName) { this.TableName = TableName; }
+        /// <summary>A record built on a row already read; its id column gives ID.</summary>
+        public cDBBaseRec(DataRow Row) { this.Row = Row; ID = Convert.ToInt64(Row["id"]); }
 
         public object this[string Field] { get { return Row[Field]; } }
 
