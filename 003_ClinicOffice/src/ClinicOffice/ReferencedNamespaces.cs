@@ -25,3 +25,4 @@ namespace DevExpress.XtraSpellChecker.Native { }
 namespace DevExpress.XtraGauges.Win { }
 namespace DevExpress.XtraGauges.Core.Model { }
 namespace ClinicOffice.Plugin { }
+namespace ZenleVo.Internet { }

@@ -1,0 +1,5 @@
+namespace EDocs
+{
+    /// <summary>The kind of input an exported form field is shown as.</summary>
+    public enum eControlType { String, Integer, Decimal, Date, DateTime, List, Hidden }
+}
