@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DevExpress.XtraSpellChecker;
 using System.Data;
 using System.Data.Common;
+using CO_DB;
 namespace ClinicOffice
 {
 	/// <summary>

@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.XtraLayout.LayoutControl (DevExpress WinForms suite, not served here): a
+// panel that holds the screen's controls.
+using System.Windows.Forms;
+
+namespace DevExpress.XtraLayout
+{
+    public class LayoutControl : Panel
+    {
+    }
+}
