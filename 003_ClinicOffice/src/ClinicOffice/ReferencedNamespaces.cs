@@ -28,3 +28,4 @@ namespace ClinicOffice.Plugin { }
 namespace PSMail { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.XtraReports.Parameters { }
+namespace ZenleVo.Internet { }

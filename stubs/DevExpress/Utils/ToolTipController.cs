@@ -37,6 +37,10 @@ namespace DevExpress.Utils
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
 
+        public bool Rounded { get; set; }
+        public bool ShowBeak { get; set; }
+        public DefaultBoolean CloseOnClick { get; set; } = DefaultBoolean.Default;
+
         /// <summary>Asks for and shows the tip of a control the mouse is over.</summary>
         public void Attach(Control control)
         {
