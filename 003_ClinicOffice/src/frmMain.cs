@@ -1624,7 +1624,7 @@ namespace ClinicOffice {
 			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSTickets, "bbiQSTickets", "Tickets", qs, eQuickSearchMode.Tickets));
 			// clinic list
 			Edit(ref cbClinics, "cbClinics", ri_cbClinics, 160);
-			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Repository.TextEditStyles.DisableTextEditor;
+			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			ri_cbClinics.EditValueChanged += ri_cbClinics_EditValueChanged;
 			// messages and tasks
 			Button(ref bbiMessagesDropDown, "bbiMessagesDropDown", "Messages", null).ActAsDropDown = true;

@@ -24,6 +24,8 @@ namespace DraraTix
 
         public string Caption { get { return m_caption; } set { m_caption = value; Invalidate(); } }
         public string Description { get { return m_description; } set { m_description = value; Invalidate(); } }
+        public string CaptionText { get { return Caption; } set { Caption = value; } }
+        public string SubCaptionText { get { return Description; } set { Description = value; } }
         public Image Image { get { return m_image; } set { m_image = value; Invalidate(); } }
         public Point ImageLocation { get { return m_imageLocation; } set { m_imageLocation = value; Invalidate(); } }
         public bool ShowImage { get { return m_showImage; } set { m_showImage = value; Invalidate(); } }

@@ -16,6 +16,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
 namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
 namespace PSTaskDialogLib { }
+namespace PSTaskDialog { }
 namespace DevExpress.XtraCharts { }
 namespace DevExpress.XtraEditors.Spelling { }
 namespace DevExpress.XtraScheduler { }

@@ -1,10 +1,37 @@
 // Stand-in for DevExpress.XtraEditors.ComboBoxEdit (DevExpress WinForms suite, not served here):
-// a WinForms ComboBox.
+// a WinForms ComboBox; its Properties act on the combo box itself.
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
+using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
 {
     public class ComboBoxEdit : ComboBox
     {
+        public ComboBoxEdit() { Properties = new ComboBoxEditProperties(this); }
+
+        public ComboBoxEditProperties Properties { get; }
+    }
+
+    public class ComboBoxEditProperties : ISupportInitialize
+    {
+        private readonly ComboBox combo;
+
+        internal ComboBoxEditProperties(ComboBox combo) { this.combo = combo; }
+
+        public ComboBox.ObjectCollection Items => combo.Items;
+
+        /// <summary>The buttons the editor shows beside its text; the combo box draws its own drop-down button.</summary>
+        public List<EditorButton> Buttons { get; } = new List<EditorButton>();
+
+        public TextEditStyles TextEditStyle
+        {
+            get { return combo.DropDownStyle == ComboBoxStyle.DropDownList ? TextEditStyles.DisableTextEditor : TextEditStyles.Standard; }
+            set { combo.DropDownStyle = value == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

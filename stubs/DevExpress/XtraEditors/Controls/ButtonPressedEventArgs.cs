@@ -8,6 +8,12 @@ namespace DevExpress.XtraEditors.Controls
     {
         public EditorButton() { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, System.Drawing.Image image, DevExpress.Utils.KeyShortcut shortcut, DevExpress.Utils.AppearanceObject appearance,
+            object tag, string toolTip, object superTip, object imageOptions, DevExpress.Utils.ToolTipAnchor toolTipAnchor)
+        {
+            Kind = kind; Caption = caption; Tag = tag;
+        }
         public ButtonPredefines Kind { get; set; }
         public object Tag { get; set; }
         public string Caption { get; set; }

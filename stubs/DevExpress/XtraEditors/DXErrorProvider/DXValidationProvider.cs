@@ -6,5 +6,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 {
     public class DXValidationProvider : Component
     {
+        public DXValidationProvider() { }
+        public DXValidationProvider(IContainer container) { container.Add(this); }
     }
 }

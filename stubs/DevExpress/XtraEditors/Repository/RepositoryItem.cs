@@ -89,8 +89,6 @@ namespace DevExpress.XtraEditors.Repository
         }
     }
 
-    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
-
     /// <summary>A progress bar that runs while it is shown.</summary>
     public class RepositoryItemMarqueeProgressBar : RepositoryItem
     {
