@@ -1008,6 +1008,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSwitchUser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmSwitchUser().ShowDialog(this);
 		}
 
 		private void bbiExit_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1062,6 +1063,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHelpAbout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmAbout().ShowDialog(this);
 		}
 
 		private void bbiHelpLicenseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -17,6 +17,8 @@ namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
 namespace PSTaskDialogLib { }
 namespace PSTaskDialog { }
+namespace PSBias { }
+namespace PSRuleSet { }
 namespace DevExpress.XtraCharts { }
 namespace DevExpress.XtraEditors.Spelling { }
 namespace DevExpress.XtraScheduler { }

@@ -1,0 +1,36 @@
+// Stand-in for DevExpress.XtraEditors.SpinEdit (DevExpress WinForms suite, not served here):
+// a WinForms NumericUpDown; EditValue is its value and Properties act on it.
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class SpinEdit : NumericUpDown
+    {
+        public SpinEdit() { Properties = new SpinEditProperties(this); }
+
+        public SpinEditProperties Properties { get; }
+
+        public object EditValue
+        {
+            get { return Value; }
+            set { Value = Math.Min(Maximum, Math.Max(Minimum, Convert.ToDecimal(value))); }
+        }
+    }
+
+    public class SpinEditProperties : ISupportInitialize
+    {
+        private readonly NumericUpDown spin;
+
+        internal SpinEditProperties(NumericUpDown spin) { this.spin = spin; }
+
+        /// <summary>False allows whole numbers only.</summary>
+        public bool IsFloatValue { get { return spin.DecimalPlaces > 0; } set { spin.DecimalPlaces = value ? 2 : 0; } }
+        public decimal MinValue { get { return spin.Minimum; } set { spin.Minimum = value; } }
+        public decimal MaxValue { get { return spin.Maximum; } set { spin.Maximum = value; } }
+
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+}
