@@ -1010,6 +1010,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSwitchUser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmSwitchUser().ShowDialog(this);
 		}
 
 		private void bbiExit_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1064,6 +1065,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHelpAbout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmAbout().ShowDialog(this);
 		}
 
 		private void bbiHelpLicenseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1634,7 +1636,7 @@ namespace ClinicOffice {
 			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSTickets, "bbiQSTickets", "Tickets", qs, eQuickSearchMode.Tickets));
 			// clinic list
 			Edit(ref cbClinics, "cbClinics", ri_cbClinics, 160);
-			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Repository.TextEditStyles.DisableTextEditor;
+			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			ri_cbClinics.EditValueChanged += ri_cbClinics_EditValueChanged;
 			// messages and tasks
 			Button(ref bbiMessagesDropDown, "bbiMessagesDropDown", "Messages", null).ActAsDropDown = true;

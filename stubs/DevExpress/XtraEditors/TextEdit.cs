@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress WinForms suite, not served here): a
-// WinForms TextBox whose EditValue is its text; Properties.UseSystemPasswordChar masks it.
+// WinForms TextBox whose EditValue is its text; Properties.UseSystemPasswordChar or PasswordChar masks it.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -25,7 +26,7 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemTextEdit : RepositoryItem
+    public class RepositoryItemTextEdit : RepositoryItem, ISupportInitialize
     {
         private readonly TextBox m_owner;
 
@@ -37,5 +38,14 @@ namespace DevExpress.XtraEditors.Repository
             get { return m_owner != null && m_owner.UseSystemPasswordChar; }
             set { if (m_owner != null) m_owner.UseSystemPasswordChar = value; }
         }
+
+        public char PasswordChar
+        {
+            get { return m_owner != null ? m_owner.PasswordChar : '\0'; }
+            set { if (m_owner != null) m_owner.PasswordChar = value; }
+        }
+
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
