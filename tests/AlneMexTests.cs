@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using AlneMex;
 using Google.Apis.Auth.OAuth2.Responses;
@@ -26,32 +23,12 @@ namespace Tests
             {
                 AccessToken = "tok1", RefreshToken = "ref1", ExpiresInSeconds = 3600, IssuedUtc = DateTime.UtcNow
             });
-            var listener = new HttpListener();
-            int port;
-            { var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop(); }
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    while (true)
-                    {
-                        HttpListenerContext ctx = listener.GetContext();
-                        bool ok = ctx.Request.Url.AbsolutePath == "/oauth2/v2/userinfo" && ctx.Request.Headers["Authorization"] == "Bearer tok1";
-                        byte[] body = Encoding.UTF8.GetBytes(ok ? "{\"name\":\"Ann Smith\",\"email\":\"ann@example.com\"}" : "{}");
-                        ctx.Response.StatusCode = ok ? 200 : 401;
-                        ctx.Response.ContentType = "application/json";
-                        ctx.Response.OutputStream.Write(body, 0, body.Length);
-                        ctx.Response.Close();
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true };
-            server.Start();
+            var host = new LocalHttpHost(r => r.Path == "/oauth2/v2/userinfo" && r.Headers["Authorization"] == "Bearer tok1"
+                ? (200, "application/json", "{\"name\":\"Ann Smith\",\"email\":\"ann@example.com\"}")
+                : (401, "application/json", "{}"));
             try
             {
-                cGoogleCalendar.ServiceBaseUri = "http://127.0.0.1:" + port + "/";
+                cGoogleCalendar.ServiceBaseUri = host.Url + "/";
                 var cal = new cGoogleCalendar("AlneMexTests") { TokenFileFolder = dir };
                 cal.Connect();
                 Assert.Equal("Ann Smith", cal.AccountName);
@@ -96,7 +73,7 @@ namespace Tests
             finally
             {
                 cGoogleCalendar.ServiceBaseUri = null;
-                listener.Stop();
+                host.Dispose();
                 Directory.Delete(dir, true);
             }
         }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using System.Reflection;
@@ -27,26 +25,22 @@ namespace Tests
         /// <summary>A small Zoom stand-in on 127.0.0.1: OAuth tokens, users and meetings.</summary>
         sealed class ZoomStandIn : IDisposable
         {
-            readonly HttpListener m_listener = new HttpListener();
             readonly Dictionary<long, JObject> m_meetings = new Dictionary<long, JObject>();
+            readonly LocalHttpHost m_host;
             int m_issued;
             public string Access, Refresh;
             public int Refreshes;
 
             public ZoomStandIn()
             {
-                var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-                m_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                m_listener.Start();
-                cZoomAPI.ZOOM_OAUTH_URL = "http://127.0.0.1:" + port + "/oauth";
-                cZoomAPI.ZOOM_V2_API_URL = "http://127.0.0.1:" + port + "/v2";
-                new Thread(() => { try { while (true) Serve(m_listener.GetContext()); } catch (Exception) { } }) { IsBackground = true }.Start();
+                m_host = new LocalHttpHost(Serve);
+                cZoomAPI.ZOOM_OAUTH_URL = m_host.Url + "/oauth";
+                cZoomAPI.ZOOM_V2_API_URL = m_host.Url + "/v2";
             }
 
-            void Serve(HttpListenerContext ctx)
+            (int, string, string) Serve(LocalHttpHost.Request req)
             {
-                HttpListenerRequest req = ctx.Request;
-                string body = new StreamReader(req.InputStream).ReadToEnd(), path = req.Url.AbsolutePath;
+                string body = req.Body, path = req.Path;
                 var form = body.Split('&').Select(p => p.Split('=')).Where(p => p.Length == 2).ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
                 int status = 200;
                 object reply = null;
@@ -66,7 +60,7 @@ namespace Tests
                 else if (req.Headers["Authorization"] != "Bearer " + Access) { status = 401; reply = new { code = 124, message = "Invalid access token." }; }
                 else if (path == "/v2/users/me") reply = new { id = "u1", email = "dr@example.com", first_name = "Ann" };
                 else if (path == "/v2/users") reply = new { page_count = 1, total_records = 1, users = new[] { new { id = "u1", email = "dr@example.com" } } };
-                else if (path == "/v2/users/me/meetings" && req.HttpMethod == "POST")
+                else if (path == "/v2/users/me/meetings" && req.Method == "POST")
                 {
                     JObject m = JObject.Parse(body);
                     m["id"] = 1000 + m_meetings.Count;
@@ -78,26 +72,19 @@ namespace Tests
                 else if (path.StartsWith("/v2/meetings/") && m_meetings.ContainsKey(long.Parse(key = path.Substring(13))))
                 {
                     long id = long.Parse(key);
-                    if (req.HttpMethod == "GET") reply = m_meetings[id];
+                    if (req.Method == "GET") reply = m_meetings[id];
                     else
                     {
-                        if (req.HttpMethod == "PATCH") m_meetings[id]["topic"] = JObject.Parse(body)["topic"];
+                        if (req.Method == "PATCH") m_meetings[id]["topic"] = JObject.Parse(body)["topic"];
                         else m_meetings.Remove(id);
                         status = 204;
                     }
                 }
                 else status = 404;
-                ctx.Response.StatusCode = status;
-                if (reply != null)
-                {
-                    byte[] bytes = Encoding.UTF8.GetBytes(JToken.FromObject(reply).ToString());
-                    ctx.Response.ContentType = "application/json";
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                }
-                ctx.Response.Close();
+                return reply == null ? (status, null, null) : (status, "application/json", JToken.FromObject(reply).ToString());
             }
 
-            public void Dispose() { m_listener.Stop(); }
+            public void Dispose() { m_host.Dispose(); }
         }
 
         [Fact]

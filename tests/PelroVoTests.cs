@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
-using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using PelroVo;
@@ -14,41 +10,16 @@ namespace Tests
 {
     public class PelroVoTests
     {
-        // A small stand-in of an SMS host on 127.0.0.1: reply(path+query and SOAPAction, body) gives the answer.
-        sealed class Stand : IDisposable
+        // A stand-in of an SMS host: reply(path+query and SOAPAction, body) gives the answer; Hit(stand, i) is "key body" of request i.
+        static LocalHttpHost Stand(Func<string, string, string> reply) => new LocalHttpHost(r =>
         {
-            readonly HttpListener m_listener = new HttpListener();
-            public readonly string Url;
-            public readonly List<string> Hits = new List<string>();
+            string answer = reply(Key(r), r.Body);
+            return (200, answer.StartsWith("<") ? "text/xml; charset=utf-8" : "application/json", answer);
+        });
 
-            public Stand(Func<string, string, string> reply)
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-                probe.Stop();
-                m_listener.Prefixes.Add(Url);
-                m_listener.Start();
-                Task.Run(() =>
-                {
-                    while (true)
-                    {
-                        HttpListenerContext c;
-                        try { c = m_listener.GetContext(); } catch { return; }
-                        string body = new StreamReader(c.Request.InputStream).ReadToEnd();
-                        string key = c.Request.Url.PathAndQuery + " " + c.Request.Headers["SOAPAction"];
-                        lock (Hits) Hits.Add(key + " " + body);
-                        string answer = reply(key, body);
-                        byte[] bytes = Encoding.UTF8.GetBytes(answer);
-                        c.Response.ContentType = answer.StartsWith("<") ? "text/xml; charset=utf-8" : "application/json";
-                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        c.Response.Close();
-                    }
-                });
-            }
+        static string Key(LocalHttpHost.Request r) => r.Path + r.Query + " " + r.Headers["SOAPAction"];
 
-            public void Dispose() { m_listener.Close(); }
-        }
+        static string Hit(LocalHttpHost stand, int i) => Key(stand.Requests[i]) + " " + stand.Requests[i].Body;
 
         static string Soap(string ns, string op, string inner)
         {
@@ -78,31 +49,31 @@ namespace Tests
         [Fact]
         public void OwnServer_SendsAndReadsCredits()
         {
-            using (var stand = new Stand((key, body) =>
+            using (var stand = Stand((key, body) =>
                 key.EndsWith("/SendSMS\"") ? Soap("http://tempuri.org/", "SendSMS", "<SendSMSResult>Success</SendSMSResult><ResultText>MSG-77</ResultText>")
                 : Soap("http://tempuri.org/", "GetCredits", "<GetCreditsResult>Success</GetCreditsResult><Credits>42.5</Credits>")))
             {
-                cMySMSService.ServerAddress = stand.Url;
+                cMySMSService.ServerAddress = stand.Url + "/";
                 ISMSService sms = new cMySMSService { Username = "12", Password = "web", CountryCode = "GB", Originator = "CLINIC" };
 
                 Assert.Equal("MSG-77", sms.SendSMS("07700 900456", "Hello"));
-                Assert.Contains("<Destination>+447700900456</Destination>", stand.Hits[0]);
+                Assert.Contains("<Destination>+447700900456</Destination>", Hit(stand, 0));
                 Assert.Equal(42.5, sms.GetCredits());
-                Assert.Contains("<client_id>12</client_id>", stand.Hits[1]);
+                Assert.Contains("<client_id>12</client_id>", Hit(stand, 1));
             }
         }
 
         [Fact]
         public void TextAnywhere_SendsWithShortenedOriginator()
         {
-            using (var stand = new Stand((key, body) => Soap("http://www.textapp.net/", "SendSMS", "<SendSMSResult>#1# OK</SendSMSResult>")))
+            using (var stand = Stand((key, body) => Soap("http://www.textapp.net/", "SendSMS", "<SendSMSResult>#1# OK</SendSMSResult>")))
             {
-                PelroVo.net.textapp.www.Service.DefaultUrl = stand.Url;
+                PelroVo.net.textapp.www.Service.DefaultUrl = stand.Url + "/";
                 var sms = new cTextAnywhereSMS { Username = "u", Password = "p", Originator = "TICKETOFFICE" };
 
                 Assert.Equal("SUCCESS", sms.SendSMS("07700900456", "Hello", "REF1"));
                 Assert.Equal("#1: Transaction OK", sms.LastResult);
-                Assert.Contains("<originator>TICKETOFFIC</originator>", stand.Hits[0]);
+                Assert.Contains("<originator>TICKETOFFIC</originator>", Hit(stand, 0));
             }
         }
 
@@ -127,14 +98,14 @@ namespace Tests
         [Fact]
         public void Voodoo_SendsAndReadsCredits()
         {
-            using (var stand = new Stand(Voodoo))
+            using (var stand = Stand(Voodoo))
             {
-                cVoodooSMS.VOODOO_URL = stand.Url;
+                cVoodooSMS.VOODOO_URL = stand.Url + "/";
                 var sms = new cVoodooSMS { Username = "u", Password = "p" };
 
                 Assert.Equal("vd-991", sms.SendSMS("07700900456", "Hello", "R1"));
-                Assert.Contains("dest=%2b447700900456", stand.Hits[0].ToLowerInvariant());
-                Assert.Contains("eref=R1", stand.Hits[0]);
+                Assert.Contains("dest=%2b447700900456", Hit(stand, 0).ToLowerInvariant());
+                Assert.Contains("eref=R1", Hit(stand, 0));
                 Assert.Equal(200, sms.LastResultCode);
                 Assert.Equal(17, sms.GetCredits());
             }
@@ -143,16 +114,16 @@ namespace Tests
         [Fact]
         public void Voodoo_DeliveryStatusAndInbox()
         {
-            using (var stand = new Stand(Voodoo))
+            using (var stand = Stand(Voodoo))
             {
-                cVoodooSMS.VOODOO_URL = stand.Url;
+                cVoodooSMS.VOODOO_URL = stand.Url + "/";
                 var sms = new cVoodooSMS { Username = "u", Password = "p" };
 
                 Assert.Equal("DELIVERED [" + new DateTime(2020, 1, 2, 10, 0, 0) + "]", sms.GetDeliveryStatus("vd-991"));
-                Assert.Contains("reference_id=vd-991", stand.Hits[0]);
+                Assert.Contains("reference_id=vd-991", Hit(stand, 0));
 
                 var inbox = sms.GetInboxSMS(new DateTime(2020, 1, 1));
-                Assert.Contains("from=2020-01-01", stand.Hits[1]);
+                Assert.Contains("from=2020-01-01", Hit(stand, 1));
                 Assert.Equal(2, inbox.Rows.Count);
                 Assert.Equal("Yes please", inbox.Rows[0]["message"]);
                 Assert.Equal(new DateTime(2020, 1, 2, 10, 5, 0), inbox.Rows[0]["timestamp"]);
@@ -163,35 +134,35 @@ namespace Tests
         [Fact]
         public void Twilio_SendsFromAccountNumber()
         {
-            using (var stand = new Stand((key, body) => key.Contains("/IncomingPhoneNumbers/Local.json")
+            using (var stand = Stand((key, body) => key.Contains("/IncomingPhoneNumbers/Local.json")
                 ? "{\"incoming_phone_numbers\":[{\"sid\":\"PN1\",\"phone_number\":\"+441632960123\"}],\"next_page_uri\":null}"
                 : "{\"sid\":\"SM555\",\"status\":\"queued\",\"error_code\":null}"))
             {
-                PointTwilioAt(stand.Url);
+                PointTwilioAt(stand.Url + "/");
                 ISMSService sms = new cTwilioSMS { Username = "AC1", Password = "tok", Proxy = null };
 
                 Assert.Null(sms.Proxy);
                 Assert.Equal("SM555", sms.SendSMS("07700900456", "Hello"));
                 Assert.Equal(new List<string> { "+441632960123" }, ((cTwilioSMS)sms).TwilioPhoneNumbers);
-                Assert.Contains("From=%2B441632960123", stand.Hits[1]);
-                Assert.Contains("To=%2B447700900456", stand.Hits[1]);
+                Assert.Contains("From=%2B441632960123", Hit(stand, 1));
+                Assert.Contains("To=%2B447700900456", Hit(stand, 1));
             }
         }
 
         [Fact]
         public void InvalidNumber_RefusedBeforeAnyCall()
         {
-            using (var stand = new Stand((key, body) => ""))
+            using (var stand = Stand((key, body) => ""))
             {
-                cMySMSService.ServerAddress = PelroVo.net.textapp.www.Service.DefaultUrl = cVoodooSMS.VOODOO_URL = stand.Url;
-                PointTwilioAt(stand.Url);
+                cMySMSService.ServerAddress = PelroVo.net.textapp.www.Service.DefaultUrl = cVoodooSMS.VOODOO_URL = stand.Url + "/";
+                PointTwilioAt(stand.Url + "/");
                 foreach (ISMSService sms in new ISMSService[] { new cMySMSService(), new cTextAnywhereSMS(), new cVoodooSMS(), new cTwilioSMS() })
                 {
                     sms.CountryCode = "GB";
                     Assert.Equal("ERROR", sms.SendSMS("0770", "Hello"));
                     Assert.StartsWith("Invalid SMS destination", sms.LastResult);
                 }
-                Assert.Empty(stand.Hits);
+                Assert.Empty(stand.Requests);
             }
         }
     }

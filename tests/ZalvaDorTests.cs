@@ -1,9 +1,6 @@
 using System;
-using System.IO;
-using System.Net;
-using System.Net.Sockets;
+using System.Linq;
 using System.Security;
-using System.Threading.Tasks;
 using Xunit;
 using ZalvaDor;
 
@@ -88,43 +85,26 @@ namespace Tests
             }
         }
 
-        /// <summary>A SOAP 1.1 stand-in for the Healthcode service on 127.0.0.1: answers every call with Reply.</summary>
+        /// <summary>A SOAP 1.1 stand-in for the Healthcode service on 127.0.0.1: answers every call with Reply; Action and Body are the last call's.</summary>
         internal sealed class SoapStandIn : IDisposable
         {
-            readonly HttpListener http = new HttpListener();
-            public string Reply, Action, Body;
+            readonly LocalHttpHost http;
+            public string Reply;
+            public string Action => http.Requests.LastOrDefault()?.Headers["SOAPAction"];
+            public string Body => http.Requests.LastOrDefault()?.Body;
 
             public SoapStandIn()
             {
-                var l = new TcpListener(IPAddress.Loopback, 0);
-                l.Start();
-                int port = ((IPEndPoint)l.LocalEndpoint).Port;
-                l.Stop();
-                string url = "http://127.0.0.1:" + port + "/HCWebServices.asmx";
-                http.Prefixes.Add(url.Replace("HCWebServices.asmx", ""));
-                http.Start();
-                ZalvaDor.Properties.Settings.Default["ZalvaDor_uk_co_healthcode_HCWebServices"] = url;
-                Task.Run(() => Serve());
-            }
-
-            void Serve()
-            {
-                while (http.IsListening)
+                http = new LocalHttpHost(r =>
                 {
-                    HttpListenerContext ctx;
-                    try { ctx = http.GetContext(); } catch { return; }
-                    Action = ctx.Request.Headers["SOAPAction"];
-                    Body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                    string op = Action.Trim('"').Substring(Action.Trim('"').LastIndexOf('/') + 1);
-                    byte[] b = System.Text.Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" + op +
+                    string action = r.Headers["SOAPAction"].Trim('"'), op = action.Substring(action.LastIndexOf('/') + 1);
+                    return (200, "text/xml; charset=utf-8", "<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><" + op +
                         "Response xmlns=\"" + ZalvaDor.uk.co.healthcode.HCWebServices.Ns + "\"><" + op + "Result>" + SecurityElement.Escape(Reply) + "</" + op + "Result></" + op + "Response></soap:Body></soap:Envelope>");
-                    ctx.Response.ContentType = "text/xml; charset=utf-8";
-                    ctx.Response.OutputStream.Write(b, 0, b.Length);
-                    ctx.Response.Close();
-                }
+                });
+                ZalvaDor.Properties.Settings.Default["ZalvaDor_uk_co_healthcode_HCWebServices"] = http.Url + "/HCWebServices.asmx";
             }
 
-            public void Dispose() { http.Close(); }
+            public void Dispose() { http.Dispose(); }
         }
     }
 }
