@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using System.Reflection;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using DevExpress.XtraTreeList;
 using Newtonsoft.Json.Linq;
 using PSZoom;
 using Xunit;
@@ -22,26 +25,22 @@ namespace Tests
         /// <summary>A small Zoom stand-in on 127.0.0.1: OAuth tokens, users and meetings.</summary>
         sealed class ZoomStandIn : IDisposable
         {
-            readonly HttpListener m_listener = new HttpListener();
             readonly Dictionary<long, JObject> m_meetings = new Dictionary<long, JObject>();
+            readonly LocalHttpHost m_host;
             int m_issued;
             public string Access, Refresh;
             public int Refreshes;
 
             public ZoomStandIn()
             {
-                var l = new TcpListener(IPAddress.Loopback, 0); l.Start(); int port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-                m_listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                m_listener.Start();
-                cZoomAPI.ZOOM_OAUTH_URL = "http://127.0.0.1:" + port + "/oauth";
-                cZoomAPI.ZOOM_V2_API_URL = "http://127.0.0.1:" + port + "/v2";
-                new Thread(() => { try { while (true) Serve(m_listener.GetContext()); } catch (Exception) { } }) { IsBackground = true }.Start();
+                m_host = new LocalHttpHost(Serve);
+                cZoomAPI.ZOOM_OAUTH_URL = m_host.Url + "/oauth";
+                cZoomAPI.ZOOM_V2_API_URL = m_host.Url + "/v2";
             }
 
-            void Serve(HttpListenerContext ctx)
+            (int, string, string) Serve(LocalHttpHost.Request req)
             {
-                HttpListenerRequest req = ctx.Request;
-                string body = new StreamReader(req.InputStream).ReadToEnd(), path = req.Url.AbsolutePath;
+                string body = req.Body, path = req.Path;
                 var form = body.Split('&').Select(p => p.Split('=')).Where(p => p.Length == 2).ToDictionary(p => p[0], p => Uri.UnescapeDataString(p[1]));
                 int status = 200;
                 object reply = null;
@@ -61,7 +60,7 @@ namespace Tests
                 else if (req.Headers["Authorization"] != "Bearer " + Access) { status = 401; reply = new { code = 124, message = "Invalid access token." }; }
                 else if (path == "/v2/users/me") reply = new { id = "u1", email = "dr@example.com", first_name = "Ann" };
                 else if (path == "/v2/users") reply = new { page_count = 1, total_records = 1, users = new[] { new { id = "u1", email = "dr@example.com" } } };
-                else if (path == "/v2/users/me/meetings" && req.HttpMethod == "POST")
+                else if (path == "/v2/users/me/meetings" && req.Method == "POST")
                 {
                     JObject m = JObject.Parse(body);
                     m["id"] = 1000 + m_meetings.Count;
@@ -73,26 +72,19 @@ namespace Tests
                 else if (path.StartsWith("/v2/meetings/") && m_meetings.ContainsKey(long.Parse(key = path.Substring(13))))
                 {
                     long id = long.Parse(key);
-                    if (req.HttpMethod == "GET") reply = m_meetings[id];
+                    if (req.Method == "GET") reply = m_meetings[id];
                     else
                     {
-                        if (req.HttpMethod == "PATCH") m_meetings[id]["topic"] = JObject.Parse(body)["topic"];
+                        if (req.Method == "PATCH") m_meetings[id]["topic"] = JObject.Parse(body)["topic"];
                         else m_meetings.Remove(id);
                         status = 204;
                     }
                 }
                 else status = 404;
-                ctx.Response.StatusCode = status;
-                if (reply != null)
-                {
-                    byte[] bytes = Encoding.UTF8.GetBytes(JToken.FromObject(reply).ToString());
-                    ctx.Response.ContentType = "application/json";
-                    ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                }
-                ctx.Response.Close();
+                return reply == null ? (status, null, null) : (status, "application/json", JToken.FromObject(reply).ToString());
             }
 
-            public void Dispose() { m_listener.Stop(); }
+            public void Dispose() { m_host.Dispose(); }
         }
 
         [Fact]
@@ -160,6 +152,43 @@ namespace Tests
                 Assert.Equal(1, invalid);
                 Assert.Equal("null", api.GetAccessTokenAsString());
                 Assert.Equal("dr@example.com", api.GetMe().email);
+            }
+        }
+
+        /// <summary>
+        /// frmZoomAccounts, as the View ribbon opens it: each stored account reaches Zoom through
+        /// cZoomHelper with its saved token (the seam past the browser sign-in), a 401 refreshes and
+        /// stores the new token, the users are synced, and an account Zoom refuses gets a message.
+        /// </summary>
+        [Fact]
+        public void ZoomAccountsFormSyncsUsersThroughCZoomHelper()
+        {
+            using (var zoom = new ZoomStandIn())
+            using (var main = new frmMain())
+            {
+                typeof(frmMain).GetMethod("InitializePlugins", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+                zoom.Refresh = "ref0";
+                string Token(string refresh) => SQL.Encrypt(new JObject { ["access_token"] = "stale", ["refresh_token"] = refresh }.ToString());
+                long a = long.Parse(SQL.Str("INSERT INTO tblZoomAccounts (acctname, zoomacc_refreshtoken) VALUES ({0}, {1}) RETURNING zoomacc_id", CommandFlags.Parameters, "A clinic", Token("ref0")));
+                long b = long.Parse(SQL.Str("INSERT INTO tblZoomAccounts (acctname, zoomacc_refreshtoken) VALUES ({0}, {1}) RETURNING zoomacc_id", CommandFlags.Parameters, "B clinic", Token("revoked")));
+                SQL.Execute("INSERT INTO tblZoomUsers (zoomuser_zoomacc_id, zoomuser_id) VALUES ({0}, 'gone')", CommandFlags.Parameters, a);
+                try
+                {
+                    using (var frm = new frmZoomAccounts())
+                    {
+                        frm.Show();
+                        for (int i = 0; i < 50 && zoom.Refreshes == 0; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                        Assert.Equal("u1|dr@example.com", SQL.Str("SELECT string_agg(zoomuser_id || '|' || email, ',') FROM tblZoomUsers WHERE zoomuser_zoomacc_id = {0}", CommandFlags.Parameters, a));
+                        Assert.Equal(zoom.Access, JObject.Parse(SQL.Decrypt(SQL.Str("SELECT zoomacc_refreshtoken FROM tblZoomAccounts WHERE zoomacc_id = " + a)))["access_token"].ToString());
+                        var nodes = ((TreeList)typeof(frmZoomAccounts).GetField("treeList1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm)).Nodes.ToList();
+                        Assert.Equal("Bad Zoom connection", nodes.Single(n => (long?)n.GetValue("zoomacc_id") == b).GetValue("msg"));
+                    }
+                }
+                finally
+                {
+                    SQL.Execute("DELETE FROM tblZoomUsers WHERE zoomuser_zoomacc_id IN ({0}, {1})", CommandFlags.Parameters, a, b);
+                    SQL.Execute("DELETE FROM tblZoomAccounts WHERE zoomacc_id IN ({0}, {1})", CommandFlags.Parameters, a, b);
+                }
             }
         }
     }

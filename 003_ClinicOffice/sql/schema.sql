@@ -10,6 +10,10 @@ CREATE TABLE staff (
     clinic_id     bigint NOT NULL REFERENCES clinic(id),
     username      varchar(3) NOT NULL UNIQUE,
     name          varchar(100) NOT NULL,
+    -- Read by frmHealthcodeSetup (Program.CO.GetStaff): doctors are Healthcode providers.
+    firstname     varchar(50) NOT NULL DEFAULT '',
+    lastname      varchar(50) NOT NULL DEFAULT '',
+    doctor        boolean NOT NULL DEFAULT false,
     -- SHA-256 of the password, lower-case hex.
     last_password varchar(64) NOT NULL DEFAULT ''
 );
@@ -35,4 +39,42 @@ CREATE TABLE staff_setting (
     name     varchar(100) NOT NULL,
     value    text,
     PRIMARY KEY (staff_id, name)
+);
+
+-- Zoom accounts (frmZoomAccounts, cZoomHelper): the token is stored encrypted (CO_DB.SQL.Encrypt).
+CREATE TABLE tblZoomAccounts (
+    zoomacc_id           bigserial PRIMARY KEY,
+    acctname             varchar(200) NOT NULL DEFAULT '',
+    email                varchar(200) NOT NULL DEFAULT '',
+    zoomuserid           varchar(100),
+    staff_id             bigint REFERENCES staff(id),
+    zoomacc_public       varchar(32),
+    zoomacc_refreshtoken text,
+    metadata             text
+);
+
+CREATE TABLE tblZoomUsers (
+    zoomuser_zoomacc_id bigint NOT NULL REFERENCES tblZoomAccounts(zoomacc_id),
+    zoomuser_id         varchar(100) NOT NULL,
+    name                varchar(200) NOT NULL DEFAULT '',
+    email               varchar(200) NOT NULL DEFAULT '',
+    role_name           varchar(50) NOT NULL DEFAULT '',
+    status              varchar(50) NOT NULL DEFAULT '',
+    PRIMARY KEY (zoomuser_zoomacc_id, zoomuser_id)
+);
+
+CREATE TABLE tblZoomMeetingUsers (
+    zoommu_id         bigserial PRIMARY KEY,
+    zoommu_zoomacc_id bigint NOT NULL REFERENCES tblZoomAccounts(zoomacc_id),
+    zoommu_zoomuser_id varchar(100) NOT NULL
+);
+
+-- Healthcode service codes (frmHealthcodeSetup, ZalvaDor.HealthcodeProvider): the code, its
+-- description and category, and the clinic's own GP and central codes mapped to it.
+CREATE TABLE healthcode_service_code (
+    healthcode_id varchar(20) PRIMARY KEY,
+    "desc"        varchar(200) NOT NULL DEFAULT '',
+    category      varchar(50) NOT NULL DEFAULT '',
+    gp_code       varchar(50) NOT NULL DEFAULT '',
+    central_code  varchar(50) NOT NULL DEFAULT ''
 );

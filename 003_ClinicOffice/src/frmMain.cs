@@ -120,6 +120,7 @@ namespace ClinicOffice {
 			MAX_CACHED_FRAMES = 8;
 			m_lstClinicIDs = new List<long>();
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
+			InitializePlugins();
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
@@ -145,6 +146,7 @@ namespace ClinicOffice {
 		}
 
 		private void InitializePlugins() {
+			CO_Plugin.Plugins.Install("Video", () => new PSZoom.cZoomAPI());
 		}
 		#endregion
 
@@ -415,6 +417,9 @@ namespace ClinicOffice {
 			switch (FrameType) {
 				case eFrameType.Logon:
 					frame = new ucLogonFrame_PGSQL();
+					break;
+				case eFrameType.Home:
+					frame = new ucHomeFrame();
 					break;
 			}
 			if (frame == null)
@@ -1005,6 +1010,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSwitchUser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmSwitchUser().ShowDialog(this);
 		}
 
 		private void bbiExit_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1059,6 +1065,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHelpAbout_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmAbout().ShowDialog(this);
 		}
 
 		private void bbiHelpLicenseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1163,6 +1170,11 @@ namespace ClinicOffice {
 		private void bbiViewProgramSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 		}
 
+		private void bbiZoomAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (var frm = new frmZoomAccounts())
+				frm.ShowDialog(this);
+		}
+
 		#region Support Plan
 		/// <summary>
 		/// Like m_timerAPFlash, this raises Tick on the UI thread.
@@ -1212,6 +1224,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHealthcodeManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmHealthcodeSetup frm = new frmHealthcodeSetup())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiToolsAbbrEditor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1475,6 +1489,7 @@ namespace ClinicOffice {
 		private DevExpress.XtraBars.BarButtonItem bbiNavConsentManager;
 		private DevExpress.XtraBars.SkinDropDownButtonItem biSkins;
 		private DevExpress.XtraBars.BarButtonItem biSkinPalettes;
+		private DevExpress.XtraBars.BarButtonItem bbiZoomAccounts;
 
 		/// <summary>
 		/// disposing is true only when this is called through Dispose(). From the finalizer it is
@@ -1621,7 +1636,7 @@ namespace ClinicOffice {
 			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSTickets, "bbiQSTickets", "Tickets", qs, eQuickSearchMode.Tickets));
 			// clinic list
 			Edit(ref cbClinics, "cbClinics", ri_cbClinics, 160);
-			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Repository.TextEditStyles.DisableTextEditor;
+			ri_cbClinics.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			ri_cbClinics.EditValueChanged += ri_cbClinics_EditValueChanged;
 			// messages and tasks
 			Button(ref bbiMessagesDropDown, "bbiMessagesDropDown", "Messages", null).ActAsDropDown = true;
@@ -1677,6 +1692,7 @@ namespace ClinicOffice {
 			Button(ref bbiAccessCodeGen, "bbiAccessCodeGen", "Access Codes", bbiAccessCodeGen_ItemClick);
 			Button(ref bbiViewStockManager, "bbiViewStockManager", "Stock Manager", bbiViewStockManager_ItemClick);
 			Button(ref bbiViewSettings, "bbiViewSettings", "Program Settings", bbiViewProgramSettings_ItemClick);
+			Button(ref bbiZoomAccounts, "bbiZoomAccounts", "Zoom Accounts", bbiZoomAccounts_ItemClick);
 			biSkins = new DevExpress.XtraBars.SkinDropDownButtonItem { Caption = "Skins", Name = "biSkins", Id = ++id };
 			ribbonControl1.Items.Add(biSkins);
 			Button(ref biSkinPalettes, "biSkinPalettes", "Palettes", null);
@@ -1752,6 +1768,7 @@ namespace ClinicOffice {
 			this.ribbonPageGroup7 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Manage") { Name = "ribbonPageGroup7" };
 			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiTypesAndCats, bbiFormManager, bbiVisNoteTemplateManager, bbiNavEDocsManager, bbiNavConsentManager, bbiNavSMSMsgCentre, bbiNavPCC })
 				this.ribbonPageGroup7.ItemLinks.Add(item);
+			this.ribbonPageGroup7.ItemLinks.Add(bbiZoomAccounts);
 			this.ribbonPageGroup8 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Staff") { Name = "ribbonPageGroup8" };
 			foreach (DevExpress.XtraBars.BarItem item in new DevExpress.XtraBars.BarItem[] { bbiViewAccessGroups, bbiViewTeamMembership, bbiViewUserSessionManager, bbiAccessCodeGen })
 				this.ribbonPageGroup8.ItemLinks.Add(item);

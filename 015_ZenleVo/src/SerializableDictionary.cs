@@ -5,30 +5,34 @@ using System.Xml.Serialization;
 
 namespace ZenleVo
 {
-    /// <summary>
-    /// A dictionary that XmlSerializer can write and read, as item elements holding a key and a value.
-    /// </summary>
+    /// <summary>A Dictionary that XmlSerializer can write and read: one item element per entry, holding key and value.</summary>
     public class SerializableDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IXmlSerializable
     {
-        public XmlSchema GetSchema() { return null; }
+        public XmlSchema GetSchema()
+        {
+            return null;
+        }
 
         public void ReadXml(XmlReader reader)
         {
-            XmlSerializer keys = new XmlSerializer(typeof(TKey)), values = new XmlSerializer(typeof(TValue));
+            XmlSerializer keySer = new XmlSerializer(typeof(TKey));
+            XmlSerializer valueSer = new XmlSerializer(typeof(TValue));
             bool empty = reader.IsEmptyElement;
             reader.Read();
-            if (empty) return;
+            if (empty)
+                return;
+            reader.MoveToContent();
             while (reader.NodeType != XmlNodeType.EndElement)
             {
                 reader.ReadStartElement("item");
                 reader.ReadStartElement("key");
-                TKey key = (TKey)keys.Deserialize(reader);
+                TKey key = (TKey)keySer.Deserialize(reader);
                 reader.ReadEndElement();
                 reader.ReadStartElement("value");
-                TValue value = (TValue)values.Deserialize(reader);
+                TValue value = (TValue)valueSer.Deserialize(reader);
                 reader.ReadEndElement();
-                Add(key, value);
                 reader.ReadEndElement();
+                this[key] = value;
                 reader.MoveToContent();
             }
             reader.ReadEndElement();
@@ -36,15 +40,16 @@ namespace ZenleVo
 
         public void WriteXml(XmlWriter writer)
         {
-            XmlSerializer keys = new XmlSerializer(typeof(TKey)), values = new XmlSerializer(typeof(TValue));
+            XmlSerializer keySer = new XmlSerializer(typeof(TKey));
+            XmlSerializer valueSer = new XmlSerializer(typeof(TValue));
             foreach (KeyValuePair<TKey, TValue> pair in this)
             {
                 writer.WriteStartElement("item");
                 writer.WriteStartElement("key");
-                keys.Serialize(writer, pair.Key);
+                keySer.Serialize(writer, pair.Key);
                 writer.WriteEndElement();
                 writer.WriteStartElement("value");
-                values.Serialize(writer, pair.Value);
+                valueSer.Serialize(writer, pair.Value);
                 writer.WriteEndElement();
                 writer.WriteEndElement();
             }

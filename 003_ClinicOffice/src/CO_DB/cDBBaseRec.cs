@@ -16,7 +16,8 @@ namespace CO_DB
 
         public cDBBaseRec() { }
         public cDBBaseRec(string TableName) { this.TableName = TableName; }
-        public cDBBaseRec(DataRow r) { Row = r; ID = Convert.ToInt64(r["id"]); }
+        /// <summary>A record built on a row already read; its id column gives ID.</summary>
+        public cDBBaseRec(DataRow Row) { this.Row = Row; ID = Convert.ToInt64(Row["id"]); }
 
         public object this[string Field] { get { return Row[Field]; } }
 
