@@ -2,6 +2,8 @@
 // them lets those directives resolve.
 namespace PleaseWait { }
 namespace COCommon { }
+namespace COCommon.Methods { }
+namespace NordeZa.Common.Browsing { }
 namespace COVar { }
 namespace CDBNet30 { }
 namespace CDBNet30.CDBMSSQL { }

@@ -23,6 +23,18 @@ namespace NordeZa.Common.Classes
 		}
 
 		/// <summary>
+		/// The whole time from From to To, each count on its own: Days in days, Months in full
+		/// months and Years in full years (so 1 year 3 months gives Months 15).
+		/// </summary>
+		public static void DateDifference(DateTime From, DateTime To, out int Days, out int Months, out int Years)
+		{
+			Days = (int)(To.Date - From.Date).TotalDays;
+			Months = (To.Year - From.Year) * 12 + To.Month - From.Month;
+			if (From.Date.AddMonths(Months) > To.Date) Months--;
+			Years = Months / 12;
+		}
+
+		/// <summary>
 		/// Writes FileName gzip-compressed into Folder, as its name plus .gz.
 		/// </summary>
 		public static void BinaryCompressFile(string Folder, string FileName)
