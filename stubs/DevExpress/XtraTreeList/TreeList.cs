@@ -55,6 +55,7 @@ namespace DevExpress.XtraTreeList
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
 
         public new IEnumerable<TreeListNode> Nodes { get { return base.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList(); } }
+        public DevExpress.XtraTreeList.Nodes.Operations.TreeListNodesIterator NodesIterator { get { return new DevExpress.XtraTreeList.Nodes.Operations.TreeListNodesIterator(this); } }
         public TreeListNode FocusedNode { get { return (TreeListNode)SelectedNode?.Tag; } set { SelectedNode = value?.TreeNode; } }
         public ToolTipController ToolTipController { get { return m_toolTips; } set { m_toolTips = value; value?.Attach(this); } }
 
@@ -108,7 +109,9 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Id { get; }
         public object Tag { get; set; }
         public int ImageIndex { get { return TreeNode.ImageIndex; } set { TreeNode.ImageIndex = value; } }
-        public IEnumerable<TreeListNode> Nodes { get { return TreeNode.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList(); } }
+        public List<TreeListNode> Nodes { get { return TreeNode.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList(); } }
+        public TreeListNode ParentNode { get { return (TreeListNode)TreeNode.Parent?.Tag; } }
+        public int Level { get { return TreeNode.Level; } }
 
         public TreeListNode AppendNode(object nodeData) { return m_owner.AppendNode(nodeData, this); }
 

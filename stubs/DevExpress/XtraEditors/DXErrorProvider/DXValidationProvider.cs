@@ -1,12 +1,41 @@
 // Stand-in for DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider (DevExpress WinForms
-// suite, not served here): a component.
+// suite, not served here): a component that checks each control with the rule set for it and
+// shows the rule's ErrorText beside a control that fails.
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
     public class DXValidationProvider : Component
     {
+        private readonly Dictionary<Control, ValidationRule> rules = new Dictionary<Control, ValidationRule>();
+        private readonly ErrorProvider errors = new ErrorProvider();
+
         public DXValidationProvider() { }
         public DXValidationProvider(IContainer container) { container.Add(this); }
+
+        public void SetValidationRule(Control control, ValidationRule rule)
+        {
+            if (rule == null) rules.Remove(control); else rules[control] = rule;
+        }
+
+        public bool Validate()
+        {
+            bool valid = true;
+            foreach (Control control in rules.Keys)
+                valid &= Validate(control);
+            return valid;
+        }
+
+        public bool Validate(Control control)
+        {
+            if (!rules.TryGetValue(control, out ValidationRule rule)) return true;
+            // a DevExpress editor is checked on its EditValue, any other control on its Text
+            object value = control.GetType().GetProperty("EditValue")?.GetValue(control) ?? control.Text;
+            bool valid = rule.Validate(control, value);
+            errors.SetError(control, valid ? "" : rule.ErrorText ?? "");
+            return valid;
+        }
     }
 }
