@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using ClinicOffice;
 using Devart.Data.PostgreSql;
@@ -12,7 +15,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Log-on and backup against the test database that 003_ClinicOffice/sql/setup-db.sh creates.
+    /// Log-on, backup and check against the test database that 003_ClinicOffice/sql/setup-db.sh creates.
     /// </summary>
     public class ClinicOfficeDbTests
     {
@@ -74,11 +77,13 @@ namespace Tests
             }
         }
 
-        private static object Scalar(string Sql)
+        private static object Scalar(string Sql, params object[] Values)
         {
             using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
             using (var cmd = new PgSqlCommand(Sql, conn))
             {
+                for (int i = 0; i < Values.Length; i++)
+                    cmd.Parameters.AddWithValue("@p" + i, Values[i]);
                 conn.Open();
                 return cmd.ExecuteScalar();
             }
@@ -115,6 +120,60 @@ namespace Tests
                 ZenleVo.cMisc.IsDebugMode = debug;
                 if (Directory.Exists(folder))
                     Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// The File menu's check, run from the frame: with DataNoticeEmail blank (as seeded) the check goes by mail to the
+        /// clinic's address, through the SMTP server that the EmailSettings option names, here a stand-in on 127.0.0.1.
+        /// </summary>
+        [Fact]
+        public void CheckFromTheFrameMailsTheClinic()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var mail = new StringBuilder();
+            var server = new System.Threading.Thread(() =>
+            {
+                using (var client = listener.AcceptTcpClient())
+                {
+                    var reader = new StreamReader(client.GetStream());
+                    var writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                    writer.WriteLine("220 localhost");
+                    bool data = false;
+                    for (string line; (line = reader.ReadLine()) != null && !line.StartsWith("QUIT");)
+                    {
+                        mail.AppendLine(line);
+                        if (data && line != ".")
+                            continue;
+                        data = line.StartsWith("DATA");
+                        writer.WriteLine(data ? "354 go on" : "250 OK");
+                    }
+                    writer.WriteLine("221 bye");
+                }
+            });
+            server.Start();
+            string emailSettings = (string)Scalar("SELECT value FROM options WHERE name = 'EmailSettings'");
+            long clinicID = COLib.CO.ClinicID;
+            try
+            {
+                Scalar("UPDATE options SET value = @p0 WHERE name = 'EmailSettings'", "127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port);
+                COLib.CO.ClinicID = Convert.ToInt64(Scalar("SELECT id FROM clinic WHERE name = 'Main Clinic'"));
+                List<string> boxes;
+                using (var logon = new ucLogonFrame_PGSQL())
+                    boxes = AnswerBoxes(() => logon.DoCommand(cMenuFileAdmin.Cmd.Check), DialogResult.OK, DialogResult.OK);
+                Assert.True(server.Join(5000));
+                Assert.Equal(2, boxes.Count);
+                Assert.Contains("Database: " + cGlobals.DBName, boxes[1]);
+                Assert.Contains("RCPT TO:<clinic@localhost>", mail.ToString());
+                Assert.Contains("Subject: " + Program_Settings_v4.Loc.s(201), mail.ToString());
+                Assert.Contains(boxes[1], mail.ToString());
+            }
+            finally
+            {
+                Scalar("UPDATE options SET value = @p0 WHERE name = 'EmailSettings'", emailSettings);
+                COLib.CO.ClinicID = clinicID;
+                listener.Stop();
             }
         }
     }
