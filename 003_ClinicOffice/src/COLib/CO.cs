@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Devart.Data.PostgreSql;
-using PostgreSQLDB;
+using CO_DB;
 
 namespace COLib
 {
@@ -47,28 +46,8 @@ namespace COLib
             string type = ReturnDecl.Substring(q + 1, ReturnDecl.IndexOf('\'', q + 1) - q - 1);
             string[] names = new string[Args.Length];
             for (int i = 0; i < Args.Length; i++)
-                names[i] = "@p" + i;
-
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand("SELECT CAST(" + ProcName + "(" + string.Join(",", names) + ") AS " + type + ")", conn))
-            {
-                for (int i = 0; i < Args.Length; i++)
-                    cmd.Parameters.AddWithValue(names[i], Args[i]);
-                conn.Open();
-                object rv = cmd.ExecuteScalar();
-                return rv == null || rv is DBNull ? string.Empty : rv.ToString();
-            }
-        }
-
-        private static object Scalar(string Sql, string Param, object Value)
-        {
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand(Sql, conn))
-            {
-                cmd.Parameters.AddWithValue(Param, Value);
-                conn.Open();
-                return cmd.ExecuteScalar();
-            }
+                names[i] = "{" + i + "}";
+            return SQL.Str("SELECT CAST(" + ProcName + "(" + string.Join(",", names) + ") AS " + type + ")", CommandFlags.Parameters, Args);
         }
 
         /// <summary>
@@ -76,7 +55,7 @@ namespace COLib
         /// </summary>
         public static int GetOptionsID(string Name)
         {
-            object id = Scalar("SELECT id FROM options WHERE name = @name", "@name", Name);
+            object id = SQL.Scalar("SELECT id FROM options WHERE name = {0}", CommandFlags.Parameters, Name);
             return id == null ? -1 : Convert.ToInt32(id);
         }
 
@@ -85,7 +64,7 @@ namespace COLib
         /// </summary>
         public static string LookupWord(string Word)
         {
-            return Scalar("SELECT text FROM words WHERE word = @word", "@word", Word) as string ?? Word;
+            return SQL.Scalar("SELECT text FROM words WHERE word = {0}", CommandFlags.Parameters, Word) as string ?? Word;
         }
 
         /// <summary>
@@ -93,10 +72,10 @@ namespace COLib
         /// </summary>
         public static string GetClinicEmail(bool WithName)
         {
-            string email = Scalar("SELECT email FROM clinic WHERE id = @id", "@id", ClinicID) as string ?? string.Empty;
+            string email = SQL.Scalar("SELECT email FROM clinic WHERE id = {0}", CommandFlags.Parameters, ClinicID) as string ?? string.Empty;
             if (!WithName || email.Length == 0)
                 return email;
-            return Scalar("SELECT name FROM clinic WHERE id = @id", "@id", ClinicID) + " <" + email + ">";
+            return SQL.Scalar("SELECT name FROM clinic WHERE id = {0}", CommandFlags.Parameters, ClinicID) + " <" + email + ">";
         }
 
         /// <summary>

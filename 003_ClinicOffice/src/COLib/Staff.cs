@@ -1,6 +1,4 @@
 using System;
-using Devart.Data.PostgreSql;
-using PostgreSQLDB;
 using CO_DB;
 
 namespace COLib
@@ -17,28 +15,9 @@ namespace COLib
         public string Name { get { return (string)this["name"]; } }
         public long ClinicID { get { return Convert.ToInt64(this["clinic_id"]); } }
 
-        private static int Execute(string Sql, params object[] NamesAndValues)
-        {
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand(Sql, conn))
-            {
-                for (int i = 0; i < NamesAndValues.Length; i += 2)
-                    cmd.Parameters.AddWithValue((string)NamesAndValues[i], NamesAndValues[i + 1]);
-                conn.Open();
-                return cmd.ExecuteNonQuery();
-            }
-        }
-
         public string GetUserSetting(string Name)
         {
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand("SELECT value FROM staff_setting WHERE staff_id = @id AND name = @name", conn))
-            {
-                cmd.Parameters.AddWithValue("@id", ID);
-                cmd.Parameters.AddWithValue("@name", Name);
-                conn.Open();
-                return cmd.ExecuteScalar() as string;
-            }
+            return SQL.Scalar("SELECT value FROM staff_setting WHERE staff_id = {0} AND name = {1}", CommandFlags.Parameters, ID, Name) as string;
         }
 
         /// <summary>
@@ -47,10 +26,10 @@ namespace COLib
         public void SetUserSetting(string Name, string Value, eSettingType Type)
         {
             if (Value == null)
-                Execute("DELETE FROM staff_setting WHERE staff_id = @id AND name = @name", "@id", ID, "@name", Name);
+                SQL.Execute("DELETE FROM staff_setting WHERE staff_id = {0} AND name = {1}", CommandFlags.Parameters, ID, Name);
             else
-                Execute("INSERT INTO staff_setting (staff_id, name, value) VALUES (@id, @name, @value) " +
-                        "ON CONFLICT (staff_id, name) DO UPDATE SET value = EXCLUDED.value", "@id", ID, "@name", Name, "@value", Value);
+                SQL.Execute("INSERT INTO staff_setting (staff_id, name, value) VALUES ({0}, {1}, {2}) " +
+                        "ON CONFLICT (staff_id, name) DO UPDATE SET value = EXCLUDED.value", CommandFlags.Parameters, ID, Name, Value);
         }
 
         /// <summary>
@@ -58,9 +37,9 @@ namespace COLib
         /// </summary>
         public static void CopyHomePageToStaff()
         {
-            Execute("INSERT INTO staff_setting (staff_id, name, value) SELECT s.id, c.name, c.value FROM staff s, staff_setting c " +
-                    "WHERE c.staff_id = @id AND c.name = 'homepage_layout' AND s.id <> @id " +
-                    "ON CONFLICT (staff_id, name) DO UPDATE SET value = EXCLUDED.value", "@id", Current.ID);
+            SQL.Execute("INSERT INTO staff_setting (staff_id, name, value) SELECT s.id, c.name, c.value FROM staff s, staff_setting c " +
+                    "WHERE c.staff_id = {0} AND c.name = 'homepage_layout' AND s.id <> {0} " +
+                    "ON CONFLICT (staff_id, name) DO UPDATE SET value = EXCLUDED.value", CommandFlags.Parameters, Current.ID);
         }
     }
 }

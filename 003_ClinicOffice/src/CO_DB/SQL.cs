@@ -37,15 +37,21 @@ namespace CO_DB
             return tbl;
         }
 
-        /// <summary>The first column of the first row as text; "" when there is none or it is null.</summary>
-        public static string Str(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)
+        /// <summary>The first column of the first row; null when there is no row.</summary>
+        public static object Scalar(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)
         {
             using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
             using (var cmd = Command(conn, Sql, Flags, Values))
             {
                 conn.Open();
-                return Convert.ToString(cmd.ExecuteScalar());
+                return cmd.ExecuteScalar();
             }
+        }
+
+        /// <summary>The first column of the first row as text; "" when there is none or it is null.</summary>
+        public static string Str(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)
+        {
+            return Convert.ToString(Scalar(Sql, Flags, Values));
         }
 
         public static int Execute(string Sql, CommandFlags Flags = CommandFlags.None, params object[] Values)

@@ -1,7 +1,5 @@
 using System;
 using System.Data;
-using Devart.Data.PostgreSql;
-using PostgreSQLDB;
 
 namespace CO_DB
 {
@@ -26,13 +24,7 @@ namespace CO_DB
         /// </summary>
         public bool Load(long ID)
         {
-            DataTable tbl = new DataTable();
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand("SELECT * FROM " + TableName + " WHERE id = @id", conn))
-            {
-                cmd.Parameters.AddWithValue("@id", ID);
-                new PgSqlDataAdapter(cmd).Fill(tbl);
-            }
+            DataTable tbl = SQL.Table("SELECT * FROM " + TableName + " WHERE id = {0}", CommandFlags.Parameters, ID);
             this.ID = ID;
             Row = tbl.Rows.Count > 0 ? tbl.Rows[0] : null;
             return Row != null;

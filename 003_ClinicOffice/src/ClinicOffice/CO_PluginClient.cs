@@ -1,6 +1,5 @@
 using System.Data;
-using Devart.Data.PostgreSql;
-using PostgreSQLDB;
+using CO_DB;
 
 namespace ClinicOffice
 {
@@ -18,19 +17,13 @@ namespace ClinicOffice
             if (ClinicID == null && !AllClinics)
                 ClinicID = COLib.CO.ClinicID;
             string where = "";
-            var args = new System.Collections.Generic.Dictionary<string, object>();
-            if (ClinicID != null) { where += " AND clinic_id = @clinic_id"; args["@clinic_id"] = ClinicID.Value; }
-            if (StaffID != null) { where += " AND id = @staff_id"; args["@staff_id"] = StaffID.Value; }
-            if (Username != null) { where += " AND username = @username"; args["@username"] = Username; }
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand("SELECT id AS staff_id, firstname, lastname, doctor FROM staff WHERE true" + where + " ORDER BY id", conn))
-            {
-                foreach (var arg in args)
-                    cmd.Parameters.AddWithValue(arg.Key, arg.Value);
-                var table = new DataTable("staff");
-                new PgSqlDataAdapter(cmd).Fill(table);
-                return table;
-            }
+            var args = new System.Collections.Generic.List<object>();
+            if (ClinicID != null) { where += " AND clinic_id = {" + args.Count + "}"; args.Add(ClinicID.Value); }
+            if (StaffID != null) { where += " AND id = {" + args.Count + "}"; args.Add(StaffID.Value); }
+            if (Username != null) { where += " AND username = {" + args.Count + "}"; args.Add(Username); }
+            var table = SQL.Table("SELECT id AS staff_id, firstname, lastname, doctor FROM staff WHERE true" + where + " ORDER BY id", CommandFlags.Parameters, args.ToArray());
+            table.TableName = "staff";
+            return table;
         }
     }
 }

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using CO_DB;
 using System.IO;
-using Devart.Data.PostgreSql;
-using PostgreSQLDB;
 
 namespace ZalvaDor
 {
@@ -41,19 +40,7 @@ namespace ZalvaDor
 
         internal static void SetOption(string Name, string Value)
         {
-            Execute("INSERT INTO options (name, value) VALUES (@p0, @p1) ON CONFLICT (name) DO UPDATE SET value = @p1", Name, Value ?? "");
-        }
-
-        private static int Execute(string Sql, params object[] Args)
-        {
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-            using (var cmd = new PgSqlCommand(Sql, conn))
-            {
-                for (int i = 0; i < Args.Length; i++)
-                    cmd.Parameters.AddWithValue("@p" + i, Args[i]);
-                conn.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            SQL.Execute("INSERT INTO options (name, value) VALUES ({0}, {1}) ON CONFLICT (name) DO UPDATE SET value = {1}", CommandFlags.Parameters, Name, Value ?? "");
         }
 
         /// <summary>
@@ -63,9 +50,8 @@ namespace ZalvaDor
         public static DataTable GetServiceCodes()
         {
             if (ServiceCodes != null) return ServiceCodes;
-            var table = new DataTable("healthcode_service_code");
-            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
-                new PgSqlDataAdapter("SELECT healthcode_id, \"desc\", category, gp_code, central_code FROM healthcode_service_code ORDER BY healthcode_id", conn).Fill(table);
+            var table = SQL.Table("SELECT healthcode_id, \"desc\", category, gp_code, central_code FROM healthcode_service_code ORDER BY healthcode_id");
+            table.TableName = "healthcode_service_code";
             string[] headers = { "Healthcode ID", "Description", "Category", "GP Code", "Central Code" };
             for (int i = 0; i < headers.Length; i++)
                 table.Columns[i].ExtendedProperties["header"] = headers[i];
@@ -106,7 +92,7 @@ namespace ZalvaDor
                     int c = pair.IndexOf(':');
                     if (c > 0) values[pair.Substring(0, c)] = pair.Substring(c + 1);
                 }
-                matched += Execute("UPDATE healthcode_service_code SET gp_code = @p1, central_code = @p2 WHERE healthcode_id = @p0",
+                matched += SQL.Execute("UPDATE healthcode_service_code SET gp_code = {1}, central_code = {2} WHERE healthcode_id = {0}", CommandFlags.Parameters,
                     values["healthcode_id"], values["gp_code"], values["central_code"]);
             }
             ServiceCodes = null;
