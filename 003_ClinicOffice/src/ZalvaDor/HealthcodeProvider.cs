@@ -26,7 +26,7 @@ namespace ZalvaDor
         /// <summary>
         /// The provider roster file: &lt;root&gt;&lt;rows&gt;&lt;row data="clinic_id;staff_id;name" /&gt;...
         /// </summary>
-        public static string ProviderCacheFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "clinicOffice", "HealthcodeProviders.xml");
+        public static string ProviderCacheFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), ClinicOffice.cGlobals.PROP_APP_PRODUCT_NAME, "HealthcodeProviders.xml");
 
         /// <summary>
         /// The service codes as last read; set to null to read them again.
