@@ -78,3 +78,172 @@ CREATE TABLE healthcode_service_code (
     gp_code       varchar(50) NOT NULL DEFAULT '',
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
+
+-- Records and editors (issue 14): people (patients and contacts in one table, per), companies,
+-- appointments, invoices, payments, the record locks of open editors, and the flags, tasks and
+-- messages written against a record. Other names the code uses for these are views.
+CREATE TABLE company (
+    id            bigserial PRIMARY KEY,
+    clinic_id     bigint REFERENCES clinic(id),
+    name          varchar(200) NOT NULL DEFAULT '',
+    address1      varchar(100) NOT NULL DEFAULT '',
+    address2      varchar(100) NOT NULL DEFAULT '',
+    address3      varchar(100) NOT NULL DEFAULT '',
+    towncity      varchar(100) NOT NULL DEFAULT '',
+    county        varchar(100) NOT NULL DEFAULT '',
+    postcode      varchar(20) NOT NULL DEFAULT '',
+    country       varchar(100) NOT NULL DEFAULT '',
+    telephone     varchar(50) NOT NULL DEFAULT '',
+    fax           varchar(50) NOT NULL DEFAULT '',
+    email         varchar(200) NOT NULL DEFAULT '',
+    webpage       varchar(200) NOT NULL DEFAULT '',
+    notes         text NOT NULL DEFAULT '',
+    deleted       boolean NOT NULL DEFAULT false
+);
+
+-- kind: P patient, C contact.
+CREATE TABLE per (
+    id                bigserial PRIMARY KEY,
+    kind              char(1) NOT NULL DEFAULT 'P',
+    clinic_id         bigint REFERENCES clinic(id),
+    code              varchar(30) NOT NULL DEFAULT '',
+    title             varchar(30) NOT NULL DEFAULT '',
+    firstname         varchar(50) NOT NULL DEFAULT '',
+    middlename        varchar(50) NOT NULL DEFAULT '',
+    lastname          varchar(50) NOT NULL DEFAULT '',
+    previous_surname  varchar(50) NOT NULL DEFAULT '',
+    knownas           varchar(50) NOT NULL DEFAULT '',
+    company_id        bigint REFERENCES company(id),
+    address1          varchar(100) NOT NULL DEFAULT '',
+    address2          varchar(100) NOT NULL DEFAULT '',
+    address3          varchar(100) NOT NULL DEFAULT '',
+    towncity          varchar(100) NOT NULL DEFAULT '',
+    county            varchar(100) NOT NULL DEFAULT '',
+    postcode          varchar(20) NOT NULL DEFAULT '',
+    country           varchar(100) NOT NULL DEFAULT '',
+    telephone         varchar(50) NOT NULL DEFAULT '',
+    worktel           varchar(50) NOT NULL DEFAULT '',
+    mobile            varchar(50) NOT NULL DEFAULT '',
+    fax               varchar(50) NOT NULL DEFAULT '',
+    email             varchar(200) NOT NULL DEFAULT '',
+    webpage           varchar(200) NOT NULL DEFAULT '',
+    sex               char(1) NOT NULL DEFAULT '',
+    dob               date,
+    registration_date date DEFAULT current_date,
+    category_id       bigint,
+    status_id         bigint,
+    occupation_id     bigint,
+    maritalstatus_id  bigint,
+    referredby_id     bigint,
+    staff_id          bigint REFERENCES staff(id),
+    gp_id             bigint,
+    familyhead_id     bigint,
+    refby_per_id      bigint,
+    invrecipient_id   bigint,
+    insurer_id        bigint,
+    respparty_id      bigint,
+    insurance_ref     varchar(50) NOT NULL DEFAULT '',
+    weight            numeric(8,2),
+    height            numeric(8,2),
+    discount_percent  numeric(5,2) NOT NULL DEFAULT 0,
+    inv_due_days      integer,
+    is_contact        boolean NOT NULL DEFAULT false,
+    consent           boolean NOT NULL DEFAULT false,
+    password          varchar(64) NOT NULL DEFAULT '',
+    portrait          bytea,
+    notes             text NOT NULL DEFAULT '',
+    merged            char(1) NOT NULL DEFAULT 'N',
+    master_id         bigint,
+    created_by        varchar(3),
+    modified_by       varchar(3),
+    deleted           boolean NOT NULL DEFAULT false
+);
+CREATE VIEW patients AS SELECT * FROM per WHERE kind = 'P';
+CREATE VIEW patient AS SELECT * FROM patients;
+CREATE VIEW contacts AS SELECT * FROM per WHERE kind = 'C';
+CREATE VIEW contact AS SELECT * FROM contacts;
+-- The patients list's names for the same rows.
+CREATE VIEW "PATIENTS" AS SELECT id AS "PATIENT_ID", title AS "TITLE", firstname AS "FORENAME", lastname AS "SURNAME",
+    previous_surname AS "PREVIOUS_SURNAME", address1 AS "ADDRESS_LINE_1", address2 AS "ADDRESS_LINE_2",
+    address3 AS "ADDRESS_LINE_3", towncity AS "CITY", postcode AS "POSTCODE", dob AS "DATE_OF_BIRTH",
+    merged AS "OLD_RECORD_INDICATOR", master_id AS "MASTER_ID", clinic_id AS "CLINIC_ID"
+    FROM per WHERE kind = 'P';
+
+CREATE TABLE appointment (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    staff_id    bigint REFERENCES staff(id),
+    clinic_id   bigint REFERENCES clinic(id),
+    start       timestamp NOT NULL,
+    finish      timestamp NOT NULL,
+    apptype_id  bigint,
+    status_id   bigint,
+    room_id     bigint,
+    notes       text NOT NULL DEFAULT '',
+    deleted     boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE invoice (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    clinic_id   bigint REFERENCES clinic(id),
+    number      varchar(30) NOT NULL DEFAULT '',
+    date        date NOT NULL DEFAULT current_date,
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    paid        numeric(12,2) NOT NULL DEFAULT 0,
+    notes       text NOT NULL DEFAULT '',
+    deleted     boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE payment (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    invoice_id  bigint REFERENCES invoice(id),
+    clinic_id   bigint REFERENCES clinic(id),
+    date        date NOT NULL DEFAULT current_date,
+    amount      numeric(12,2) NOT NULL DEFAULT 0,
+    method      varchar(30) NOT NULL DEFAULT '',
+    reference   varchar(100) NOT NULL DEFAULT '',
+    notes       text NOT NULL DEFAULT '',
+    deleted     boolean NOT NULL DEFAULT false
+);
+
+-- One row a record open in an editor; holder is the editor that holds it.
+CREATE TABLE rec_lock (
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    holder      varchar(32) NOT NULL,
+    staff       varchar(100) NOT NULL DEFAULT '',
+    ip          varchar(100) NOT NULL DEFAULT '',
+    description text NOT NULL DEFAULT '',
+    locked_at   timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (record_type, record_id)
+);
+
+-- Flags, tasks and messages written against a record (record_type is the program's eRecordType).
+CREATE TABLE flag (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    alert_type  integer NOT NULL DEFAULT 0,
+    properties  integer NOT NULL DEFAULT 0,
+    removed     boolean NOT NULL DEFAULT false,
+    staff       varchar(3) NOT NULL DEFAULT ''
+);
+CREATE TABLE task (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    done        boolean NOT NULL DEFAULT false,
+    staff       varchar(3) NOT NULL DEFAULT ''
+);
+CREATE TABLE msg (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    staff       varchar(3) NOT NULL DEFAULT ''
+);

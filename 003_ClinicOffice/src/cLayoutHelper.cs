@@ -13,7 +13,7 @@ namespace ClinicOffice
 	/// in-memory stream for layout backups; IDisposable lets the owning form release it with the
 	/// form.
 	/// </summary>
-	public class cLayoutHelper : IDisposable
+	public partial class cLayoutHelper : IDisposable
 	{
 		private Control m_parent;
 		private LayoutControl m_layoutControl;

@@ -26,6 +26,8 @@ namespace ClinicOffice
 		Task,
 		Consent,
 
-		MAX_eEditorType
+		MAX_eEditorType,
+
+		Unassigned = Unknown
 	}
 }

@@ -7,6 +7,7 @@ namespace ClinicOffice
 	{
 		General = 0,
 		Admin = 1,
-		Clinical = 2
+		Clinical = 2,
+		atLow = 3
 	}
 }

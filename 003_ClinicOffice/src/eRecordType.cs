@@ -48,6 +48,29 @@ namespace ClinicOffice
         /// <summary>
         /// This is implicitly 39, one past EDocs, and it counts Unknown too.
         /// </summary>
-        MAX_eRecordType
+        MAX_eRecordType,
+
+        // The names that the record editors use for the same types.
+        None = Unknown,
+        irUnknown = Unknown,
+        irAppointment = Appointment,
+        irPatient = Patient,
+        irUser = Staff,
+        User = Staff,
+        irTask = Task,
+        irFlag = Flag,
+        irMessage = Msg,
+        // Types the editors name that the program has no table of.
+        irScribble = 100,
+        irLetterMerge = 101,
+        irMail = 102,
+        Vehicle = 103,
+        Doctor = 104,
+        MedicamentTemplate = 105,
+        LetterTemplate = 106,
+        Referral = 107,
+        Referral_Template = 108,
+        MedialMixer = 109,
+        Receipt = 110
     }
 }

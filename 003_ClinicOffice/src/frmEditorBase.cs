@@ -80,7 +80,20 @@ namespace ClinicOffice
             m_editorType=eEditorType.Unassigned;
             m_forceClose=false;
             m_canRecycle=false;
+            Load += frmEditorBase_Load;
+            Shown += frmEditorBase_Shown;
+            FormClosing += frmEditorBase_FormClosing;
+            FormClosed += frmEditorBase_FormClosed;
         }
+
+        /// <summary>AlwaysSave saves before closing; AlwaysCancel closes without saving.</summary>
+        public virtual void MyClose(eFormCloseMode aFormCloseMode)
+            {
+            if (aFormCloseMode == eFormCloseMode.AlwaysSave)
+                SaveRecord();
+            if (!IsDisposed)
+                Close();
+            }
         protected virtual void MyOnFormLoad()
             {
             // Cleared at load and set only after the Shown event has run MyOnFormShown, so

@@ -17,7 +17,7 @@ namespace ClinicOffice
     /// custom-field record. m_records[0] is always treated as the primary record, so most members
     /// throw if the list is empty.
     /// </summary>
-    public class frmEditorBaseRec : frmEditorBase, IScriptable, IClinicContext, IChangeObserver
+    public partial class frmEditorBaseRec : frmEditorBase, IScriptable, IClinicContext, IChangeObserver
     {
         /// <summary>
         /// Index 0 is the primary record; any further entries are child records loaded with the
@@ -149,6 +149,199 @@ namespace ClinicOffice
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.images16 = new ImageList(this.components);
+            this.images32 = new ImageList(this.components);
+            this.ribbonControl1 = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            this.applicationMenu1 = new DevExpress.XtraBars.Ribbon.ApplicationMenu(this.components);
+            this.ribbonPageCategory1 = new DevExpress.XtraBars.Ribbon.RibbonPageCategory();
+            this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage("Record");
+            this.ribbonPage2 = new DevExpress.XtraBars.Ribbon.RibbonPage("Design");
+            this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Record");
+            this.ribbonPageGroup2 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Actions");
+            this.ribbonPageGroup3 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Layout");
+            this.ribbonPageGroup4 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Linked records");
+            this.ribbonStatusBar1 = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
+            this.popupControlContainer1 = new DevExpress.XtraBars.PopupControlContainer();
+            this.navBarMRU = new DevExpress.XtraNavBar.NavBarControl();
+            this.navBarGroup1 = new DevExpress.XtraNavBar.NavBarGroup { Caption = "Recent" };
+            this.popupSaveDesign = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.m_popupLayoutBackups = new DevExpress.XtraBars.PopupMenu(this.components);
+            DevExpress.XtraBars.BarManager manager = this.ribbonControl1.Manager;
+            this.bbiSave = new BarButtonItem(manager, "Save");
+            this.bbiSaveAndClose = new BarButtonItem(manager, "Save && Close");
+            this.bbiCancel = new BarButtonItem(manager, "Close");
+            this.bbiNew = new BarButtonItem(manager, "New");
+            this.bbiDelete = new BarButtonItem(manager, "Delete");
+            this.bbiUndelete = new BarButtonItem(manager, "Undelete");
+            this.bbiUndo = new BarButtonItem(manager, "Undo changes");
+            this.bbiPinRecord = new BarButtonItem(manager, "Pin") { ButtonStyle = BarButtonStyle.Check };
+            this.bsiPrint = new BarSubItem(manager, "Print");
+            this.bsiExport = new BarSubItem(manager, "Export");
+            BarButtonItem bbiPrint = new BarButtonItem(manager, "Print...");
+            this.bbiPrintScreen = new BarButtonItem(manager, "Print screen");
+            this.m_bbiBackupLayoutNow = new BarButtonItem(manager, "Back up layout now");
+            this.m_bbiRestoreOriginalLayout = new BarButtonItem(manager, "Restore original layout");
+            this.bsiTasksMenu = new BarSubItem(manager, "Tasks");
+            this.bbiNewTask = new BarButtonItem(manager, "New task...");
+            this.bbiSendMessage = new BarButtonItem(manager, "Send message...");
+            this.bsiFlagsMenu = new BarSubItem(manager, "Flags");
+            this.bbiNewFlag = new BarButtonItem(manager, "New flag...");
+            this.bbiFlagsRemoveAll = new BarButtonItem(manager, "Remove all flags");
+            this.bbiDesignMode = new BarButtonItem(manager, "Design mode") { ButtonStyle = BarButtonStyle.Check };
+            this.bbiDesignSave = new BarButtonItem(manager, "Save design");
+            this.bbiDesignCustomListEditor = new BarButtonItem(manager, "Custom lists...");
+            this.bsiAddField = new BarSubItem(manager, "Add field");
+            this.bbiAddTextField = new BarButtonItem(manager, "Text");
+            this.bbiAddCheckboxField = new BarButtonItem(manager, "Check box");
+            this.bbiAddMemoField = new BarButtonItem(manager, "Memo");
+            this.bbiAddListField = new BarButtonItem(manager, "List");
+            this.bbiAddDateField = new BarButtonItem(manager, "Date");
+            this.bbiAddNumberField = new BarButtonItem(manager, "Number");
+            this.bbiAddDecimalField = new BarButtonItem(manager, "Decimal");
+            this.bbiAddPatientLookupField = new BarButtonItem(manager, "Patient look-up");
+            this.bbiAddStaticImage = new BarButtonItem(manager, "Static image");
+            this.bbiScriptEditor = new BarButtonItem(manager, "Scripts...");
+            this.lbStatus = new BarStaticItem();
+            this.lbRecordName = new VerticalLabel();
+            this.cmsPictureEdit = new ContextMenuStrip(this.components);
+            this.miPicEditOpen = new ToolStripMenuItem("Open...");
+            this.miPicEditAcquire = new ToolStripMenuItem("Acquire...");
+            this.miPicEditCopy = new ToolStripMenuItem("Copy");
+            this.miPicEditDelete = new ToolStripMenuItem("Delete");
+            this.toolStripMenuItem1 = new ToolStripSeparator();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.pnlLocked = new System.Windows.Forms.Panel();
+            this.imgLocked = new System.Windows.Forms.PictureBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.lbLockDescription = new DevExpress.XtraEditors.LabelControl();
+            this.lbLockOverride = new System.Windows.Forms.LinkLabel();
+            this.lbLockRetest = new System.Windows.Forms.LinkLabel();
+            this.lbLockStillLocked = new System.Windows.Forms.Label();
+            this.timerHideLabel = new Timer(this.components) { Interval = 3000 };
+            // ribbon
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiSaveAndClose);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiSave);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiCancel);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiNew, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiDelete);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiUndo);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bsiPrint, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bsiFlagsMenu, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bsiTasksMenu);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiPinRecord);
+            this.bsiPrint.ItemLinks.Add(bbiPrint);
+            this.bsiPrint.ItemLinks.Add(this.bbiPrintScreen);
+            this.bsiFlagsMenu.ItemLinks.Add(this.bbiNewFlag);
+            this.bsiFlagsMenu.ItemLinks.Add(this.bbiFlagsRemoveAll);
+            this.bsiTasksMenu.ItemLinks.Add(this.bbiNewTask);
+            this.bsiTasksMenu.ItemLinks.Add(this.bbiSendMessage);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddTextField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddCheckboxField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddMemoField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddListField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddDateField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddNumberField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddDecimalField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddPatientLookupField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddStaticImage);
+            DevExpress.XtraBars.Ribbon.RibbonPageGroup designGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Design");
+            designGroup.ItemLinks.Add(this.bbiDesignMode);
+            designGroup.ItemLinks.Add(this.bbiDesignSave);
+            designGroup.ItemLinks.Add(this.bbiDesignCustomListEditor);
+            designGroup.ItemLinks.Add(this.bsiAddField);
+            designGroup.ItemLinks.Add(this.bbiScriptEditor);
+            this.popupSaveDesign.ItemLinks.Add(this.bbiDesignSave);
+            this.m_popupLayoutBackups.ItemLinks.Add(this.m_bbiBackupLayoutNow);
+            this.m_popupLayoutBackups.ItemLinks.Add(this.m_bbiRestoreOriginalLayout);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup1);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup2);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup3);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup4);
+            this.ribbonPage2.Groups.Add(designGroup);
+            this.ribbonPageCategory1.Pages.Add(this.ribbonPage2);
+            this.ribbonControl1.Pages.Add(this.ribbonPage1);
+            this.ribbonControl1.Pages.Add(this.ribbonPage2);
+            this.ribbonControl1.ApplicationButtonDropDownControl = this.applicationMenu1;
+            this.ribbonControl1.StatusBar = this.ribbonStatusBar1;
+            this.ribbonStatusBar1.Ribbon = this.ribbonControl1;
+            this.ribbonStatusBar1.ItemLinks.Add(this.lbStatus);
+            this.navBarMRU.Groups.Add(this.navBarGroup1);
+            // record name down the left edge
+            this.lbRecordName.Dock = DockStyle.Left;
+            this.lbRecordName.Width = 28;
+            // the locked panel: who holds the record, and the links to take it over or test again
+            this.lbLockDescription.Dock = DockStyle.Fill;
+            this.lbLockOverride.Text = "Release the lock";
+            this.lbLockOverride.Dock = DockStyle.Right;
+            this.lbLockRetest.Text = "Test again";
+            this.lbLockRetest.Dock = DockStyle.Right;
+            this.lbLockStillLocked.Text = "Still locked.";
+            this.lbLockStillLocked.Dock = DockStyle.Right;
+            this.lbLockStillLocked.Visible = false;
+            this.imgLocked.Dock = DockStyle.Left;
+            this.imgLocked.Width = 32;
+            this.pnlLocked.Dock = DockStyle.Top;
+            this.pnlLocked.Height = 40;
+            this.pnlLocked.Visible = false;
+            this.pnlLocked.Controls.Add(this.lbLockDescription);
+            this.pnlLocked.Controls.Add(this.lbLockStillLocked);
+            this.pnlLocked.Controls.Add(this.lbLockRetest);
+            this.pnlLocked.Controls.Add(this.lbLockOverride);
+            this.pnlLocked.Controls.Add(this.imgLocked);
+            this.cmsPictureEdit.Items.AddRange(new ToolStripItem[] { this.miPicEditOpen, this.miPicEditAcquire, this.toolStripMenuItem1, this.miPicEditCopy, this.miPicEditDelete });
+            // events
+            this.Load += frmBaseRecEditor_Load;
+            this.bbiSave.ItemClick += bbiSave_ItemClick;
+            this.bbiSaveAndClose.ItemClick += bbiSaveAndClose_ItemClick;
+            this.bbiCancel.ItemClick += bbiCancel_ItemClick;
+            this.bbiNew.ItemClick += bbiNew_ItemClick;
+            this.bbiDelete.ItemClick += bbiDelete_ItemClick;
+            this.bbiUndelete.ItemClick += bbiUndelete_ItemClick;
+            this.bbiUndo.ItemClick += bbiUndo_ItemClick;
+            this.bbiPinRecord.ItemClick += bbiPinRecord_ItemClick;
+            this.bbiPinRecord.DownChanged += bbiPinRecord_DownChanged;
+            this.bsiPrint.Popup += bsiPrint_Popup;
+            bbiPrint.ItemClick += bbiPrint_ItemClick;
+            this.bbiPrintScreen.ItemClick += bbiPrintScreen_ItemClick;
+            this.m_bbiBackupLayoutNow.ItemClick += bbiBackupLayoutNow_ItemClick;
+            this.m_bbiRestoreOriginalLayout.ItemClick += bbiRestoreOriginalLayout_ItemClick;
+            this.bbiNewTask.ItemClick += bbiNewTask_ItemClick;
+            this.bbiSendMessage.ItemClick += bbiSendMessage_ItemClick;
+            this.bbiNewFlag.ItemClick += bbiNewFlag_ItemClick;
+            this.bbiFlagsRemoveAll.ItemClick += bbiFlagsRemoveAll_ItemClick;
+            this.bbiDesignMode.ItemClick += bbiDesignMode_ItemClick;
+            this.bbiDesignSave.ItemClick += bbiDesignSave_ItemClick;
+            this.bbiDesignCustomListEditor.ItemClick += bbiDesignCustomListEditor_ItemClick;
+            this.bbiAddTextField.ItemClick += bbiAddTextField_ItemClick;
+            this.bbiAddCheckboxField.ItemClick += bbiAddCheckboxField_ItemClick;
+            this.bbiAddMemoField.ItemClick += bbiAddMemoField_ItemClick;
+            this.bbiAddListField.ItemClick += bbiAddListField_ItemClick;
+            this.bbiAddDateField.ItemClick += bbiAddDateField_ItemClick;
+            this.bbiAddNumberField.ItemClick += bbiAddNumberField_ItemClick;
+            this.bbiAddDecimalField.ItemClick += bbiAddDecimalField_ItemClick;
+            this.bbiAddPatientLookupField.ItemClick += bbiAddPatientLookupField_ItemClick;
+            this.bbiAddStaticImage.ItemClick += bbiAddStaticImage_ItemClick;
+            this.bbiScriptEditor.ItemClick += bbiScriptEditor_ItemClick;
+            this.ribbonControl1.SelectedPageChanging += ribbonControl1_SelectedPageChanging;
+            this.ribbonControl1.ApplicationButtonDoubleClick += ribbonControl1_ApplicationButtonDoubleClick;
+            this.cmsPictureEdit.Opening += cmsPictureEdit_Opening;
+            this.miPicEditOpen.Click += miPicEditOpen_Click;
+            this.miPicEditAcquire.Click += miPicEditAcquire_Click;
+            this.miPicEditCopy.Click += miPicEditCopy_Click;
+            this.miPicEditDelete.Click += miPicEditDelete_Click;
+            this.lbLockOverride.LinkClicked += lbLockOverride_LinkClicked;
+            this.lbLockRetest.LinkClicked += lbLockRetest_LinkClicked;
+            this.timerHideLabel.Tick += timerHideLabel_Tick;
+            // form
+            this.ClientSize = new System.Drawing.Size(900, 640);
+            this.Controls.Add(this.pnlLocked);
+            this.Controls.Add(this.lbRecordName);
+            this.Controls.Add(this.ribbonStatusBar1);
+            this.Controls.Add(this.ribbonControl1);
+            this.Ribbon = this.ribbonControl1;
+            this.StatusBar = this.ribbonStatusBar1;
+            this.StartPosition = FormStartPosition.CenterScreen;
         }
         #endregion
 
@@ -179,6 +372,7 @@ namespace ClinicOffice
         public frmEditorBaseRec()
         {
             InitializeComponent();
+            m_recLock = new cRecLock(this);
         }
 
         private void frmBaseRecEditor_Load(object sender, EventArgs e)
@@ -720,7 +914,7 @@ namespace ClinicOffice
                 foreach (cChangeInfo Info in Infos)
                     if (Info.RecordType == rec.RecordType
                         && Info.RecordID == rec.PKFieldValue
-                        && Info.ChangeType == cChangeInfo.ChangeType.ctChanged)
+                        && Info.Change == cChangeInfo.ChangeType.ctChanged)
                     {
                         // A saved record (id above zero) is reloaded and relocked; an unsaved one
                         // is reset to a new record instead.
@@ -1468,14 +1662,8 @@ namespace ClinicOffice
 
         private void bbiPrint_ItemClick(object sender, ItemClickEventArgs e)
         {
-            cPrintPreview PrevForm = new cPrintPreview(this.ribbonControl1.Manager);
-            // Falls back to "Patient Card" when there is no layout helper or no loaded preview
-            // layout.
-            PrevForm.LoadReport(LayoutHelper != null ? (LayoutHelper.LoadedPreviewLayout != null ? LayoutHelper.LoadedPreviewLayout.XMLRawFileNameOrString : "Patient Card") : "Patient Card",
-                frmPatientCards.PreparePatientCard(m_records[0], m_clinic),
-                LayoutHelper != null ? LayoutHelper.LoadedPreviewLayout : null);
-            PrevForm.Reparent(eDockDesignation.None);
-            PrevForm.Show();
+            LayoutHelper.ShowPrintPreview = true;
+            LayoutHelper.ShowPreview(LayoutHelper.LoadedPreviewLayout != null ? LayoutHelper.LoadedPreviewLayout.XMLRawFileNameOrString : "Patient Card", false);
         }
 
         private void bbiPrintScreen_ItemClick(object sender, ItemClickEventArgs e)

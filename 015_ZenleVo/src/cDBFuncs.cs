@@ -16,12 +16,12 @@ namespace ZenleVo
             return IsEmpty(value) ? "" : value.ToString();
         }
 
-        public static int ToInt(object value)
+        public static int ToInt(this object value)
         {
             return (int)ToLong(value);
         }
 
-        public static long ToLong(object value)
+        public static long ToLong(this object value)
         {
             long? result = ToNullableLong(value);
             return result ?? 0;

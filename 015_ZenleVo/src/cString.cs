@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -77,6 +78,12 @@ namespace ZenleVo
         public static bool csEqualsI(this string value, string other)
         {
             return string.Equals(value, other, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The non-empty name parts joined by single spaces.</summary>
+        public static string ConcatNames(params string[] Parts)
+        {
+            return string.Join(" ", Array.FindAll(Parts, p => !string.IsNullOrWhiteSpace(p)).Select(p => p.Trim()));
         }
     }
 }

@@ -37,6 +37,11 @@ namespace ClinicOffice
 
 		public static frmMain MainForm;
 
+		/// <summary>The colours the editors and grids mark staff, patients and companies with.</summary>
+		public static System.Drawing.Color UserThemeColor = System.Drawing.Color.FromArgb(91, 155, 213);
+		public static System.Drawing.Color PatientThemeColor = System.Drawing.Color.FromArgb(112, 173, 71);
+		public static System.Drawing.Color CompanyThemeColor = System.Drawing.Color.FromArgb(237, 125, 49);
+
 		/// <summary>
 		/// The PostgreSQL database the program works on. Each defaults to the environment variable
 		/// named beside it (the names sql/setup-db.sh reads), else to the local server's clinicoffice database.

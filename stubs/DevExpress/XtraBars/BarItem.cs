@@ -23,6 +23,7 @@ namespace DevExpress.XtraBars
 
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
     public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
+    public enum BarItemPaintStyle { Standard, Caption, CaptionInMenu, CaptionGlyph }
     public enum MenuDrawMode { Default, LargeImagesText, SmallImagesText, LargeImagesTextDescription }
 
     public class BarItemLink
@@ -40,6 +41,12 @@ namespace DevExpress.XtraBars
         {
             var link = new BarItemLink(item) { BeginGroup = beginGroup };
             Add(link);
+            return link;
+        }
+        public BarItemLink Insert(int index, BarItem item)
+        {
+            var link = new BarItemLink(item);
+            Insert(index, link);
             return link;
         }
         protected override void InsertItem(int index, BarItemLink item) { base.InsertItem(index, item); Changed?.Invoke(this, EventArgs.Empty); }
@@ -68,6 +75,10 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
         public event ItemClickEventHandler ItemDoubleClick;
+
+        public BarItem() { }
+        /// <summary>An item of the manager's items, with its caption.</summary>
+        public BarItem(BarManager manager, string caption) { m_caption = caption; manager?.Items.Add(this); }
 
         public int Id { get; set; }
         public string Name { get; set; }
@@ -132,9 +143,25 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
+        private bool m_down;
+
+        public BarButtonItem() { }
+        public BarButtonItem(BarManager manager, string caption) : base(manager, caption) { }
+        public BarButtonItem(BarManager manager, string caption, int imageIndex) : base(manager, caption) { ImageIndex = imageIndex; }
+
+        public event ItemClickEventHandler DownChanged;
         public BarButtonStyle ButtonStyle { get; set; }
         public bool ActAsDropDown { get; set; }
         public PopupMenu DropDownControl { get; set; }
+        public BarItemPaintStyle PaintStyle { get; set; }
+        /// <summary>Check buttons of one group index (above 0) are pressed one at a time.</summary>
+        public int GroupIndex { get; set; }
+        /// <summary>Whether a check button is pressed; a change raises DownChanged.</summary>
+        public bool Down
+        {
+            get { return m_down; }
+            set { if (m_down != value) { m_down = value; DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
+        }
 
         /// <summary>A drop-down button opens its menu when nothing handles the click itself.</summary>
         protected override Control CreateControl(BarItemLink link)
@@ -167,6 +194,8 @@ namespace DevExpress.XtraBars
 
     public class BarSubItem : BarItem
     {
+        public BarSubItem() { }
+        public BarSubItem(BarManager manager, string caption) : base(manager, caption) { }
         public event EventHandler Popup;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public MenuDrawMode MenuDrawMode { get; set; }

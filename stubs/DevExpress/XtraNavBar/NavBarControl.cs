@@ -6,7 +6,10 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraNavBar
 {
-    public class NavBarControl : Panel { }
+    public class NavBarControl : Panel
+    {
+        public System.Collections.Generic.List<NavBarGroup> Groups { get; } = new System.Collections.Generic.List<NavBarGroup>();
+    }
 
     public class NavBarGroup : Component
     {
@@ -16,7 +19,13 @@ namespace DevExpress.XtraNavBar
     public class NavBarItem : Component
     {
         public string Caption { get; set; }
+        public object Tag { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 
-    public class NavBarLinkEventArgs : EventArgs { }
+    public class NavBarLinkEventArgs : EventArgs
+    {
+        public NavBarLinkEventArgs(NavBarItemLink link) { Link = link; }
+        public NavBarItemLink Link { get; }
+    }
 }

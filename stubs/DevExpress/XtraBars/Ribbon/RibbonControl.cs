@@ -25,6 +25,12 @@ namespace DevExpress.XtraBars.Ribbon
         public ApplicationMenu(System.ComponentModel.IContainer container) : base(container) { }
     }
 
+    public class RibbonQuickAccessToolbar
+    {
+        public bool ShowCustomizeItem { get; set; } = true;
+        public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+    }
+
     public class RibbonBarItems : Collection<BarItem>
     {
         public void AddRange(BarItem[] items) { foreach (BarItem i in items) Add(i); }
@@ -64,6 +70,7 @@ namespace DevExpress.XtraBars.Ribbon
         private bool m_syncing;
 
         public event EventHandler SelectedPageChanged;
+        public event RibbonPageChangingEventHandler SelectedPageChanging;
         public event EventHandler ApplicationButtonDoubleClick;
         public event RibbonCustomizationMenuEventHandler ShowCustomizationMenu;
 
@@ -78,6 +85,13 @@ namespace DevExpress.XtraBars.Ribbon
             m_appButton.Click += (s, e) => ApplicationButtonDropDownControl?.ShowPopup(m_appButton.PointToScreen(new Point(0, m_appButton.Height)));
             m_appButton.DoubleClick += (s, e) => ApplicationButtonDoubleClick?.Invoke(this, EventArgs.Empty);
             m_tabs.SelectedIndexChanged += (s, e) => { if (!m_syncing) SelectedPageChanged?.Invoke(this, EventArgs.Empty); };
+            m_tabs.Selecting += (s, e) =>
+            {
+                if (m_syncing || SelectedPageChanging == null) return;
+                var args = new RibbonPageChangingEventArgs(e.TabPage as RibbonPage);
+                SelectedPageChanging(this, args);
+                e.Cancel = args.Cancel;
+            };
             PageHeaderItemLinks.Changed += (s, e) =>
             {
                 m_header.Controls.Clear();
@@ -87,6 +101,10 @@ namespace DevExpress.XtraBars.Ribbon
         }
 
         public RibbonBarItems Items { get; } = new RibbonBarItems();
+        /// <summary>The manager of the ribbon's items: an item made with it is one of Items.</summary>
+        public BarManager Manager { get { if (m_manager == null) { m_manager = new BarManager(); m_manager.Form = this; } return m_manager; } }
+        private BarManager m_manager;
+        public RibbonQuickAccessToolbar Toolbar { get; } = new RibbonQuickAccessToolbar();
         public RibbonPageCollection Pages { get; }
         public BarItemLinkCollection PageHeaderItemLinks { get; } = new BarItemLinkCollection();
         public PopupMenu ApplicationButtonDropDownControl { get; set; }

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using CO_DB;
+using DevExpress.XtraBars;
+using DevExpress.XtraNavBar;
+
+namespace ClinicOffice
+{
+    /// <summary>
+    /// The members of the record editor base that its own file uses and does not hold: the
+    /// database and clinic it works with, the recent-records bar, the title, and the state of a
+    /// recycled or recent-record editor.
+    /// </summary>
+    public partial class frmEditorBaseRec
+    {
+        protected cDBase m_dbase = cDBase.Default;
+        /// <summary>Opens a record in its editor; the controller sets it.</summary>
+        public static Action<eRecordType, long> OpenRecord;
+        protected cClinic m_clinic = cClinic.Current;
+        /// <summary>Set once the editor has been shown and set up; a recycled editor is shown again.</summary>
+        protected bool m_isInitialized;
+        protected bool m_isRecycled;
+        /// <summary>Minstrel databases keep a revision on each record; this one does not.</summary>
+        protected bool m_isMinstrel;
+        protected cNavHistoryBar m_navHistoryBar;
+        private Timer timerHideLabel;
+
+        /// <summary>An editor that shows a record from the recent-records list rather than one opened to edit.</summary>
+        public bool IsMRU { get; set; }
+
+        protected string FullStringOfRecordItems
+        {
+            get { return string.Join(" - ", m_records.Select(r => r.GetDescWithExtra()).Where(s => s != "")); }
+        }
+
+        protected void AppendToTitle(string Text)
+        {
+            string desc = GetRecordDesc(m_recordType);
+            Text = string.IsNullOrEmpty(Text) ? "New " + desc : Text;
+            this.Text = Text;
+            lbRecordName.Text = Text;
+            lbStatus.Caption = m_isReadOnly ? "Read-only" : "";
+        }
+
+        /// <summary>Drop-down items with nothing in them are hidden.</summary>
+        protected void CheckBSIVisibilities()
+        {
+            foreach (BarSubItem bsi in ribbonControl1.Items.OfType<BarSubItem>())
+                if (bsi != bsiFlagsMenu && bsi != bsiTasksMenu)
+                    bsi.Visibility = bsi.ItemLinks.Count > 0 ? BarItemVisibility.Always : BarItemVisibility.Never;
+        }
+
+        protected void HideEmptyRibbonPageGroups()
+        {
+            foreach (DevExpress.XtraBars.Ribbon.RibbonPage page in ribbonControl1.Pages)
+                foreach (DevExpress.XtraBars.Ribbon.RibbonPageGroup grp in page.Groups)
+                    grp.Visible = grp.ItemLinks.Count > 0;
+        }
+
+        /// <summary>Controls the staff member may only see are made read-only.</summary>
+        protected virtual void SetAllCtrlsDisplayOnlyLevel()
+        {
+            if (m_layoutControl != null)
+                foreach (Control c in m_layoutControl.Controls)
+                    if (c is TextBox tb) tb.ReadOnly = m_isReadOnly;
+        }
+
+        /// <summary>The flags and tasks menus list the record's flags and tasks.</summary>
+        protected void WriteFlagsTasks()
+        {
+            if (Records.Count == 0 || id <= 0) return;
+            m_tblFlags = SQL.Table("SELECT id, text, alert_type FROM flag WHERE record_type = {0} AND record_id = {1} AND NOT removed ORDER BY id",
+                CommandFlags.Parameters, (int)RecordType, id);
+            bsiFlagsMenu.ItemLinks.Clear();
+            m_lstFlagsShown.Clear();
+            foreach (System.Data.DataRow r in m_tblFlags.Rows)
+            {
+                BarButtonItem bbi = new BarButtonItem(ribbonControl1.Manager, Convert.ToString(r["text"])) { Tag = r["id"] };
+                bbi.ItemClick += bbi_FlagItemClick;
+                bsiFlagsMenu.ItemLinks.Add(bbi);
+                m_lstFlagsShown.Add(Convert.ToInt64(r["id"]));
+            }
+            bsiTasksMenu.ItemLinks.Clear();
+            foreach (System.Data.DataRow r in SQL.Table("SELECT id, text FROM task WHERE record_type = {0} AND record_id = {1} AND NOT done ORDER BY id",
+                CommandFlags.Parameters, (int)RecordType, id).Rows)
+            {
+                BarButtonItem bbi = new BarButtonItem(ribbonControl1.Manager, Convert.ToString(r["text"])) { Tag = r["id"] };
+                bbi.ItemClick += bbi_TaskItemClick;
+                bsiTasksMenu.ItemLinks.Add(bbi);
+            }
+        }
+
+        /// <summary>The recent-records bar lists the records opened last.</summary>
+        protected void CalculateMRUHistory()
+        {
+            navBarMRU.Groups.Clear();
+            navBarMRU.Groups.Add(navBarGroup1);
+        }
+
+        /// <summary>The custom record's fields are written from their layout controls before it is saved.</summary>
+        protected virtual void OnSaveCustomRec()
+        {
+            LayoutHelper.WriteCustomCtrlsToRec(m_customRec);
+        }
+
+        protected void TogglePinned()
+        {
+            bbiPinRecord.Down = !bbiPinRecord.Down;
+        }
+
+        protected NavBarItemLink GetCurrentNavBarItemLink(bool Pinned)
+        {
+            return m_navHistoryBar == null ? null : m_navHistoryBar.CurrentLink;
+        }
+
+        /// <summary>Opens the record of the type and id in its editor.</summary>
+        protected void ShowMenuItem(eRecordType RecordType, long RecordID)
+        {
+            frmEditorBaseRec.OpenRecord?.Invoke(RecordType, RecordID);
+        }
+
+        private void EditNestedRecord(object sender, ItemClickEventArgs e, cDBBaseRec Rec)
+        {
+            ShowMenuItem(Rec.RecordType, Rec.PKFieldValue);
+        }
+
+        /// <summary>Shows the locked panel with the lock's description; the editor stays read-only.</summary>
+        public void ShowRecordLocked(string Description)
+        {
+            lbLockDescription.Text = Description;
+            pnlLocked.Visible = true;
+            pnlLocked.BringToFront();
+        }
+
+        public string LockDescription { get { return pnlLocked.Visible ? lbLockDescription.Text : ""; } }
+        public bool IsReadOnly { get { return m_isReadOnly; } }
+    }
+
+    /// <summary>The editor's recent-records bar: the container it stands in and the record shown.</summary>
+    public class cNavHistoryBar
+    {
+        public Control ControlContainer;
+        public NavBarItemLink CurrentLink;
+    }
+}
