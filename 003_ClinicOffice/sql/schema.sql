@@ -78,3 +78,18 @@ CREATE TABLE healthcode_service_code (
     gp_code       varchar(50) NOT NULL DEFAULT '',
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
+
+-- reports, dashboard, tasks and messages (issue 19)
+-- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
+-- criteria, its output ("Grid" or "Layout") and its options (cReportOptions).
+CREATE TABLE tblReports (
+    report_id      bigserial PRIMARY KEY,
+    report_name    varchar(200) NOT NULL DEFAULT '',
+    report_sql     text NOT NULL DEFAULT '',
+    search_fld     varchar(100) NOT NULL DEFAULT '',
+    criteria       text NOT NULL DEFAULT '',
+    output_format  varchar(20) NOT NULL DEFAULT 'Grid',
+    report_options text NOT NULL DEFAULT '',
+    category       varchar(100) NOT NULL DEFAULT '',
+    modified       timestamp NOT NULL DEFAULT now()
+);

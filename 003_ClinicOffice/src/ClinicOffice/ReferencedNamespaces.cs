@@ -33,4 +33,5 @@ namespace ClinicOffice.Plugin { }
 namespace PSMail { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.XtraReports.Parameters { }
+namespace DevExpress.XtraRichEdit.API.Native { }
 namespace ZenleVo.Internet { }

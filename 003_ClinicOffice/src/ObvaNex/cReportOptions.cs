@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using DevExpress.XtraReports.UI;
 
-
-using CO_Lib;
+using COLib;
+using ClinicOffice;
 
 namespace ObvaNex
 {
@@ -94,6 +96,20 @@ namespace ObvaNex
             m_options.Add(Option);
             m_options.Add(ValueName);
             return true;
+        }
+
+        /// <summary>
+        /// Each option that names a property of the report sets it, its value converted from text
+        /// (for example Landscape = True).
+        /// </summary>
+        public void ApplyToXRReport(XtraReport Report)
+        {
+            for (int i = 1; i + 1 < m_options.Count; i += 2)
+            {
+                PropertyDescriptor prop = TypeDescriptor.GetProperties(Report)[m_options[i]];
+                if (prop != null && !prop.IsReadOnly)
+                    prop.SetValue(Report, prop.Converter.ConvertFromInvariantString(m_options[i + 1]));
+            }
         }
     }
 }
