@@ -82,7 +82,7 @@ namespace ClinicOffice
                 }
                 catch (Exception ex)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show("Unable to generate Where SQL because of the following error:" + Environment.NewLine + Environment.NewLine + ex.Message, Config.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    DevExpress.XtraEditors.XtraMessageBox.Show("Unable to generate Where SQL because of the following error:" + Environment.NewLine + Environment.NewLine + ex.Message, GlobalSettings.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return result;
                 }
             }
@@ -99,7 +99,7 @@ namespace ClinicOffice
                 }
                 catch (Exception ex)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show("Unable to generate friendly description because of the following error:" + Environment.NewLine + Environment.NewLine + ex.Message, Config.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    DevExpress.XtraEditors.XtraMessageBox.Show("Unable to generate friendly description because of the following error:" + Environment.NewLine + Environment.NewLine + ex.Message, GlobalSettings.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return result;
                 }
             }
@@ -233,7 +233,7 @@ namespace ClinicOffice
             }
             catch (Exception ex)
             {
-                DevExpress.XtraEditors.XtraMessageBox.Show("Unabled to show field selector." + Environment.NewLine + Environment.NewLine + ex.Message, Config.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                DevExpress.XtraEditors.XtraMessageBox.Show("Unabled to show field selector." + Environment.NewLine + Environment.NewLine + ex.Message, GlobalSettings.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -272,7 +272,7 @@ namespace ClinicOffice
             }
             catch (Exception ex)
             {
-                DevExpress.XtraEditors.XtraMessageBox.Show("Unabled to show field selector." + Environment.NewLine + Environment.NewLine + ex.Message, Config.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                DevExpress.XtraEditors.XtraMessageBox.Show("Unabled to show field selector." + Environment.NewLine + Environment.NewLine + ex.Message, GlobalSettings.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -975,7 +975,7 @@ namespace ClinicOffice
                 if (DevExpress.XtraEditors.XtraMessageBox.Show("No search criteria have been selected. Select some criteria and then click OK."
                               + Environment.NewLine + Environment.NewLine + "To select criteria for searching, click in the box labelled “Value” and enter searching criteria " +
                               "such as a word to search for or an amount etc." + Environment.NewLine + Environment.NewLine + "Alternatively, click " + "Cancel" + " to exit without " +
-                              "searching.", Config.ApplicationTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
+                              "searching.", GlobalSettings.ApplicationTitle, MessageBoxButtons.OKCancel, MessageBoxIcon.Asterisk) == DialogResult.OK)
                 {
                     vGridControl1.Focus();
                 }
@@ -1108,7 +1108,7 @@ namespace ClinicOffice
             }
             catch (Exception ex)
             {
-                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Problem showing menu: {0}", ex.Message), Config.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format("Problem showing menu: {0}", ex.Message), GlobalSettings.ApplicationTitle, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             mouseArgs.Handled = false;

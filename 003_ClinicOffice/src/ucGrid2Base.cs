@@ -1,8 +1,11 @@
 using System;
 using System.Data;
+using System.Linq;
+using CO_DB;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
+using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
@@ -20,6 +23,7 @@ using DraraTix.Controls.TreeLists;
 using DevExpress.XtraGrid.Menu;
 using CO_Plugin;
 using PSTaskDialog;
+using ObvaNex;
 
 namespace ClinicOffice
 {
@@ -29,7 +33,7 @@ namespace ClinicOffice
 	/// </summary>
 	public class ucGrid2Base : ucFrameBase
 	{
-		public DataTable GridTable { get; }
+		public DataTable GridTable { get; private set; }
 		public DataTable ChildTable { get; }
 		/// <summary>
 		/// Auto-property initializers run before the ucFrameBase constructor, so this already reads
@@ -128,6 +132,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetupGridRowColoring(string aColorLookupField, cCache.eCacheType aColorCacheType)
 		{
+			m_colorLookupField = aColorLookupField;
+			m_colorCacheType = aColorCacheType;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -143,13 +149,74 @@ namespace ClinicOffice
 		public ucGrid2Base()
 		{
 			InitializeComponent();
+			BuildGridPopupMenu();
 		}
 
-		public long SelectedID { get; }
+		/// <summary>
+		/// The first column of the frame's rows is their record id; 0 when no row is selected.
+		/// </summary>
+		public long SelectedID
+		{
+			get { return IDAt(gridView1.FocusedRowHandle, 0); }
+		}
 
-		public long[] SelectedIDs { get; }
-		public List<long> SelectedIDsAsList { get; }
-		public long[] SelectedPerIDs { get; }
+		public long[] SelectedIDs
+		{
+			get { return SelectedRowHandles.Select(r => IDAt(r, 0)).Where(id => id > 0).ToArray(); }
+		}
+		public List<long> SelectedIDsAsList
+		{
+			get { return SelectedIDs.ToList(); }
+		}
+		public long[] SelectedPerIDs
+		{
+			get { return string.IsNullOrEmpty(PerIDField) ? new long[0] : SelectedRowHandles.Select(r => IDAt(r, GridTable.Columns.IndexOf(PerIDField))).Where(id => id > 0).ToArray(); }
+		}
+
+		private IEnumerable<int> SelectedRowHandles
+		{
+			get { return gridControl1.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).DefaultIfEmpty(gridView1.FocusedRowHandle); }
+		}
+
+		private long IDAt(int RowHandle, int Column)
+		{
+			object id = GridTable == null || Column < 0 || Column >= GridTable.Columns.Count ? null : gridView1.GetRowCellValue(RowHandle, GridTable.Columns[Column].ColumnName);
+			return id == null || id == DBNull.Value ? 0 : Convert.ToInt64(id);
+		}
+
+		protected GridControl gridControl1;
+		protected GridView gridView1;
+		private Panel pnlHeader;
+		private LabelControl lbHeader;
+		private ContextMenuStrip m_popupMenu;
+		private string m_searchWhere;
+		private readonly List<object> m_searchValues = new List<object>();
+		private string m_colorLookupField;
+		private cCache.eCacheType m_colorCacheType;
+		private readonly cCache m_cache = new cCache();
+
+		/// <summary>
+		/// Runs the SQL (values as parameters {0}, {1}...) and shows its rows in the grid.
+		/// </summary>
+		protected void LoadGridData(string sql, params object[] Values)
+		{
+			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values);
+			gridView1.Columns?.Clear();
+			gridControl1.DataSource = GridTable;
+			AfterRefreshData?.Invoke(this, EventArgs.Empty);
+		}
+
+		private void gridControl1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+		{
+			if (e.RowIndex < 0 || GridTable == null)
+				return;
+			var appearance = new DevExpress.Utils.AppearanceObject();
+			gridView1_RowStyle(gridView1, new RowStyleEventArgs(e.RowIndex, appearance));
+			if (appearance.Options.UseBackColor)
+				e.CellStyle.BackColor = appearance.BackColor;
+			if (appearance.Options.UseForeColor)
+				e.CellStyle.ForeColor = appearance.ForeColor;
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void DoCommand(string CommandStr)
@@ -169,6 +236,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnInitialize()
 		{
+			base.OnInitialize();
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -179,6 +248,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnDestroy()
 		{
+			SaveGridSettings();
+			base.OnDestroy();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -221,6 +292,13 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void BuildGridPopupMenu()
 		{
+			m_popupMenu.Items.Clear();
+			m_popupMenu.Items.Add("Open", null, OpenRecord);
+			m_popupMenu.Items.Add("New", null, NewRecord);
+			m_popupMenu.Items.Add("Delete", null, DeleteRecord);
+			m_popupMenu.Items.Add("-");
+			m_popupMenu.Items.Add("Refresh", null, RefreshGridData);
+			AfterBuildGridPopupMenu?.Invoke();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -294,21 +372,27 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OpenRecord(object Sender, EventArgs e)
 		{
+			OpenRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void OpenRecord()
 		{
+			if (SelectedID <= 0)
+				return;
+			OnOpenRecord?.Invoke(this, EventArgs.Empty);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btNew_Click(object sender, EventArgs e)
 		{
+			NewRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void NewRecord(object Sender, EventArgs e)
 		{
+			NewRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -319,23 +403,33 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void DeleteRecord(object Sender, EventArgs e)
 		{
+			DeleteRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void DeleteRecord()
 		{
+			List<long> ids = SelectedIDsAsList;
+			if (ids.Count == 0 || FilterNonDeletable(ids) == 0 || !PromptDeleteRecords())
+				return;
+			foreach (long id in ids)
+				SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE " + GridTable.Columns[0].ColumnName + " = {0}", CommandFlags.Parameters, id);
+			OnDeleteRecord?.Invoke(this, EventArgs.Empty);
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int FilterNonDeletable(List<long> ids)
 		{
-			return 0;
+			ids.RemoveAll(id => id <= 0);
+			return ids.Count;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public bool PromptDeleteRecords()
 		{
-			return true;
+			string what = SelectedIDs.Length == 1 ? "this " + RecordDesc : "these " + SelectedIDs.Length + " " + RecordDesc + " records";
+			return XtraMessageBox.Show("Are you sure you want to delete " + what + "?", "Delete", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -346,6 +440,7 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btShowAll_Click(object Sender, EventArgs e)
 		{
+			QuickSearch("");
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -373,11 +468,31 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btRefresh_Click(object Sender, EventArgs e)
 		{
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void QuickSearch(string SearchStr)
 		{
+			m_searchValues.Clear();
+			string[] words = (SearchStr ?? "").Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			if (words.Length == 0)
+			{
+				SearchType = eSearchType.None;
+				m_searchWhere = null;
+			}
+			else
+			{
+				IEnumerable<string> fields = QuickSearchFields.Length > 0
+					? QuickSearchFields.Split(',').Select(f => f.Trim())
+					: GridTable?.Columns.Cast<DataColumn>().Select(c => c.ColumnName) ?? Enumerable.Empty<string>();
+				// Every word must occur in one of the fields, in any order.
+				m_searchWhere = string.Join(" AND ", words.Select((w, i) =>
+					"(" + string.Join(" OR ", fields.Select(f => "CAST(\"" + f.Replace("\"", "") + "\" AS text) ILIKE {" + i + "}")) + ")"));
+				m_searchValues.AddRange(words.Select(w => (object)("%" + w + "%")));
+				SearchType = eSearchType.QuickSearch;
+			}
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -398,7 +513,14 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual string GetBaseSQL()
 		{
-			return default;
+			if (string.IsNullOrEmpty(BaseRecordTableName))
+				return null;
+			string sql = "SELECT * FROM " + BaseRecordTableName;
+			if (!string.IsNullOrEmpty(OverrideWhereSQL))
+				sql += " WHERE " + OverrideWhereSQL;
+			else if (!string.IsNullOrEmpty(CustomWhereSQL))
+				sql += " WHERE " + CustomWhereSQL;
+			return sql;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -410,11 +532,19 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RefreshGridData(object sender, EventArgs e)
 		{
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual void RefreshGridData()
 		{
+			string sql = GetBaseSQL();
+			if (string.IsNullOrEmpty(sql))
+				return;
+			sql = AdjustSQLForClinics(sql);
+			if (SearchType == eSearchType.QuickSearch && !string.IsNullOrEmpty(m_searchWhere))
+				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
+			LoadGridData(sql, m_searchValues.ToArray());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -431,12 +561,17 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual string AdjustSQLForClinics(string sql)
 		{
-			return default;
+			long clinic = cGlobals.MainForm == null ? 0 : cGlobals.MainForm.SelectedClinicID;
+			if (!ClinicFiltering || clinic <= 0)
+				return sql;
+			return "SELECT * FROM (" + sql + ") AS c WHERE clinic_id = " + clinic;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnClinicChanged()
 		{
+			base.OnClinicChanged();
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -673,11 +808,15 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetupHeader(string HeaderText, PSImages.cImageManager.ImageIndex ImgIdx, Color BkColor)
 		{
+			SetupHeader(HeaderText, ImgIdx, BkColor, lbHeader.ForeColor);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetupHeader(string HeaderText, PSImages.cImageManager.ImageIndex ImgIdx, Color BkColor, Color ForeColor)
 		{
+			lbHeader.Text = HeaderText;
+			pnlHeader.BackColor = BkColor;
+			lbHeader.ForeColor = ForeColor;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -750,6 +889,7 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void gridControl1_DoubleClick(object sender, EventArgs e)
 		{
+			OpenRecord();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -760,6 +900,15 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void gridView1_KeyDown(object Sender, KeyEventArgs e)
 		{
+			if (e.KeyCode == Keys.Enter)
+				OpenRecord();
+			else if (e.KeyCode == Keys.Delete)
+				DeleteRecord();
+			else if (e.KeyCode == Keys.F5)
+				RefreshGridData();
+			else
+				return;
+			e.Handled = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -780,6 +929,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void PreparePopupMenu()
 		{
+			m_popupMenu.Items[0].Enabled = SelectedID > 0;
+			m_popupMenu.Items[2].Enabled = SelectedID > 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -805,6 +956,14 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void gridView1_RowStyle(object sender, RowStyleEventArgs e)
 		{
+			if (string.IsNullOrEmpty(m_colorLookupField) || !GridTable.Columns.Contains(m_colorLookupField))
+				return;
+			object id = gridView1.GetRowCellValue(e.RowHandle, m_colorLookupField);
+			if (id == null || id == DBNull.Value)
+				return;
+			string color = m_cache.GetItem(m_colorCacheType).LookupField(Convert.ToInt64(id), "color");
+			if (int.TryParse(color, out int argb) && argb != 0)
+				e.Appearance.BackColor = Color.FromArgb(argb);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -820,11 +979,40 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+				m_popupMenu.Dispose();
+			base.Dispose(disposing);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitializeComponent()
 		{
+			pnlHeader = new Panel();
+			lbHeader = new LabelControl();
+			gridControl1 = new GridControl();
+			gridView1 = new GridView();
+			m_popupMenu = new ContextMenuStrip();
+			SuspendLayout();
+			lbHeader.Dock = DockStyle.Fill;
+			lbHeader.Font = new Font(Font.FontFamily, 12F, FontStyle.Bold);
+			pnlHeader.Dock = DockStyle.Top;
+			pnlHeader.Height = 30;
+			pnlHeader.Controls.Add(lbHeader);
+			gridControl1.Dock = DockStyle.Fill;
+			gridControl1.MainView = gridView1;
+			gridControl1.ReadOnly = true;
+			gridControl1.ContextMenuStrip = m_popupMenu;
+			gridView1.GridControl = gridControl1;
+			gridView1.OptionsBehavior.Editable = false;
+			gridControl1.DoubleClick += gridControl1_DoubleClick;
+			gridControl1.KeyDown += gridView1_KeyDown;
+			gridControl1.CellFormatting += gridControl1_CellFormatting;
+			m_popupMenu.Opening += (s, e) => PreparePopupMenu();
+			Controls.Add(gridControl1);
+			Controls.Add(pnlHeader);
+			Name = "ucGrid2Base";
+			Size = new Size(800, 500);
+			ResumeLayout(false);
 		}
 	}
 }

@@ -34,6 +34,18 @@ namespace DraraTix
         /// <summary>The space kept free at the right edge.</summary>
         public int RightIndent { get { return m_rightIndent; } set { m_rightIndent = value; Invalidate(); } }
         public Font CaptionFont { get { return m_captionFont; } set { m_captionFont = value; Invalidate(); } }
+        /// <summary>The bar's colours: its back and fore colours where they are set.</summary>
+        public DevExpress.Utils.AppearanceObject CaptionBarAppearance
+        {
+            get { return m_appearance; }
+            set
+            {
+                m_appearance = value;
+                if (value.Options.UseBackColor) BackColor = value.BackColor;
+                if (value.Options.UseForeColor) ForeColor = value.ForeColor;
+            }
+        }
+        private DevExpress.Utils.AppearanceObject m_appearance = new DevExpress.Utils.AppearanceObject();
 
         protected override void OnTextChanged(System.EventArgs e)
         {

@@ -26,6 +26,8 @@ namespace DevExpress.Utils
         public Color BackColor { get { return m_backColor; } set { m_backColor = value; Options.UseBackColor = true; OnChanged(); } }
         public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
         public int ImageIndex { get; set; } = -1;
+        /// <summary>The second colour of a gradient; drawn as BackColor.</summary>
+        public Color BackColor2 { get; set; } = Color.Empty;
 
         public int FontHeight { get { return (m_font ?? System.Windows.Forms.Control.DefaultFont).Height; } }
         public Brush GetBackBrush(Drawing.GraphicsCache cache) { return new SolidBrush(m_backColor.IsEmpty ? SystemColors.Window : m_backColor); }
@@ -39,6 +41,7 @@ namespace DevExpress.Utils
         public bool UseBackColor { get; set; }
         public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
+        public bool UseBorderColor { get; set; }
     }
 
     public class TextOptions
