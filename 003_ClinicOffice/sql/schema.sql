@@ -78,3 +78,20 @@ CREATE TABLE healthcode_service_code (
     gp_code       varchar(50) NOT NULL DEFAULT '',
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
+
+-- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
+-- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
+-- cEmailaccExtData's XML.
+CREATE TABLE emailacc (
+    id              bigserial PRIMARY KEY,
+    owner_staff_id  bigint NOT NULL DEFAULT 0,
+    name            varchar(200) NOT NULL DEFAULT '',
+    email_address   varchar(200) NOT NULL DEFAULT '',
+    imap_server     varchar(200) NOT NULL DEFAULT '',
+    imap_port       integer NOT NULL DEFAULT 993,
+    smtp_server     varchar(200) NOT NULL DEFAULT '',
+    smtp_port       integer NOT NULL DEFAULT 587,
+    username        varchar(200) NOT NULL DEFAULT '',
+    password        text NOT NULL DEFAULT '',
+    extdata         text NOT NULL DEFAULT ''
+);

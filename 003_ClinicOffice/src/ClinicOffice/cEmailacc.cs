@@ -1,0 +1,61 @@
+using System;
+using System.Data;
+using CO_DB;
+
+namespace ClinicOffice
+{
+    /// <summary>
+    /// One mail account of a staff member (table emailacc): the IMAP server that holds its folders,
+    /// the SMTP server that sends, and the extra data (cEmailaccExtData) kept as XML.
+    /// </summary>
+    public class cEmailacc
+    {
+        public long id { get; set; }
+        public long owner_staff_id { get; set; }
+        public string name { get; set; } = "";
+        public string email_address { get; set; } = "";
+        public string imap_server { get; set; } = "";
+        public int imap_port { get; set; } = 993;
+        public string smtp_server { get; set; } = "";
+        public int smtp_port { get; set; } = 587;
+        public string username { get; set; } = "";
+        public string password { get; set; } = "";
+        public cEmailaccExtData extdata { get; set; } = new cEmailaccExtData();
+
+        /// <summary>The account, or null when no row has the id.</summary>
+        public static cEmailacc Load(long emailacc_id)
+        {
+            DataTable tbl = SQL.Table("SELECT * FROM emailacc WHERE id = {0}", CommandFlags.Parameters, emailacc_id);
+            if (tbl.Rows.Count == 0)
+                return null;
+            DataRow r = tbl.Rows[0];
+            return new cEmailacc
+            {
+                id = Convert.ToInt64(r["id"]),
+                owner_staff_id = Convert.ToInt64(r["owner_staff_id"]),
+                name = r["name"].ToString(),
+                email_address = r["email_address"].ToString(),
+                imap_server = r["imap_server"].ToString(),
+                imap_port = Convert.ToInt32(r["imap_port"]),
+                smtp_server = r["smtp_server"].ToString(),
+                smtp_port = Convert.ToInt32(r["smtp_port"]),
+                username = r["username"].ToString(),
+                password = SQL.Decrypt(r["password"].ToString()),
+                extdata = cEmailaccExtData.FromString(r["extdata"].ToString())
+            };
+        }
+
+        /// <summary>Inserts a new account (id 0) or updates the stored one; returns the id.</summary>
+        public long Save()
+        {
+            object[] values = { owner_staff_id, name, email_address, imap_server, imap_port, smtp_server, smtp_port, username, SQL.Encrypt(password), extdata.ToXMLString(), id };
+            if (id == 0)
+                id = Convert.ToInt64(SQL.Scalar("INSERT INTO emailacc (owner_staff_id, name, email_address, imap_server, imap_port, smtp_server, smtp_port, username, password, extdata) " +
+                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}) RETURNING id", CommandFlags.Parameters, values));
+            else
+                SQL.Execute("UPDATE emailacc SET owner_staff_id = {0}, name = {1}, email_address = {2}, imap_server = {3}, imap_port = {4}, smtp_server = {5}, " +
+                    "smtp_port = {6}, username = {7}, password = {8}, extdata = {9} WHERE id = {10}", CommandFlags.Parameters, values);
+            return id;
+        }
+    }
+}

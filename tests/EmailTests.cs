@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.Linq;
+using ClinicOffice;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The mail accounts (table emailacc) and the IMAP actions (cIMAPHelper through the MailBee
+    /// stand-in and MailKit) against a local IMAP server.
+    /// </summary>
+    public class EmailTests
+    {
+        private static long SaveAccount(LocalImapHost Host, string Password)
+        {
+            var acc = new cEmailacc { name = "Reception", email_address = "reception@example.com", imap_server = "127.0.0.1", imap_port = Host.Port, username = "reception", password = Password };
+            acc.extdata.imap_suppress_upload_to_sent = true;
+            return acc.Save();
+        }
+
+        [Fact]
+        public void MovedMessageLandsInTargetFolderWithItsNewUid()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Archive"))
+            using (var helper = new cIMAPHelper())
+            {
+                host.Add("INBOX", "first");
+                host.Add("INBOX", "second");
+                long uid = host.Folders["INBOX"][0].Uid;
+                long id = SaveAccount(host, "secret");
+                Assert.True(cEmailacc.Load(id).extdata.imap_suppress_upload_to_sent);
+                var done = new List<cIMAPAction>();
+                helper.OnActionCompleted += (s, ac) => done.Add(ac);
+
+                helper.ProcessAction(eIMAPOperation.Move, uid, "INBOX", id, "Archive");
+
+                Assert.Single(done);
+                Assert.Single(host.Folders["INBOX"]);
+                Assert.Contains("Subject: first", host.Folders["Archive"][0].Text);
+                Assert.Equal(host.Folders["Archive"][0].Uid, helper.LookupNewUID(uid));
+                Assert.Equal(0, helper.LookupNewUID(12345));
+            }
+        }
+
+        [Fact]
+        public void QueuedDeletesOfOneFolderGoAsOneCommandAndUploadsDoNot()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Sent Items"))
+            using (var helper = new cIMAPHelper())
+            {
+                host.Add("INBOX", "a");
+                host.Add("INBOX", "b");
+                host.Add("INBOX", "c");
+                long id = SaveAccount(host, "secret");
+                int finished = 0;
+                helper.OnFinishedProcessing += (s, e) => finished++;
+                var msg = new MailBee.Mime.MailMessage { Subject = "sent one", BodyPlainText = "Hi" };
+                msg.To.Add("p@example.com", "Patient");
+
+                helper.QueueAction(eIMAPOperation.Delete, host.Folders["INBOX"][0].Uid, "INBOX", id);
+                helper.QueueAction(eIMAPOperation.Delete, host.Folders["INBOX"][1].Uid, "INBOX", id);
+                helper.QueueAction(eIMAPOperation.Upload, new List<long>(), "Sent Items", id, aMsgToUpload: msg);
+                helper.QueueAction(eIMAPOperation.Upload, new List<long>(), "Sent Items", id, aMsgToUpload: msg);
+                helper.ProcessQueuedActions();
+
+                Assert.Equal(1, finished);
+                Assert.Single(host.Commands, c => c.Contains("UID STORE"));
+                Assert.Equal("c", host.Folders["INBOX"].Single().Text.Split('\n')[1].Substring(9).Trim());
+                Assert.Equal(2, host.Folders["Sent Items"].Count);
+                Assert.Contains("Subject: sent one", host.Folders["Sent Items"][0].Text);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordOrMissingAccountIsReportedAndNothingIsDone()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Archive"))
+            using (var helper = new cIMAPHelper())
+            {
+                host.Add("INBOX", "first");
+                long id = SaveAccount(host, "wrong");
+                var errors = new List<string>();
+                helper.OnError += (s, msg) => errors.Add(msg);
+
+                helper.ProcessAction(eIMAPOperation.Move, host.Folders["INBOX"][0].Uid, "INBOX", id, "Archive");
+                helper.ProcessAction(eIMAPOperation.Delete, 1, "INBOX", -5);
+
+                Assert.StartsWith("Unable to log in to 127.0.0.1", errors[0]);
+                Assert.Equal("Email account -5 does not exist.", errors[1]);
+                Assert.Single(host.Folders["INBOX"]);
+                Assert.Null(helper.FindCachedIMAP(id));
+            }
+        }
+    }
+}
