@@ -78,3 +78,27 @@ CREATE TABLE healthcode_service_code (
     gp_code       varchar(50) NOT NULL DEFAULT '',
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
+
+-- SMS (issue 18): the messages sent (cSMSController, frmSendSMS) and the replies read from the provider's inbox.
+CREATE TABLE smshistory (
+    id              serial PRIMARY KEY,
+    created         timestamp NOT NULL DEFAULT now(),
+    msg_type        integer,
+    per_id          bigint,
+    app_id          bigint,
+    recall_id       bigint,
+    per_name        text,
+    per_mobile      text,
+    per_tel         text,
+    msg             text,
+    msg_status      text,
+    msg_ref         text,
+    staff_to_mobile text,
+    msg_priv_pref   integer
+);
+CREATE TABLE sms_inbox (
+    id         serial PRIMARY KEY,
+    received   timestamp NOT NULL,
+    originator text,
+    msg        text
+);

@@ -21,25 +21,49 @@ namespace ClinicOffice
         {
             get
             {
-                return true;
+                return Option("SMSUsername") != "";
             }
         }
         public bool AcceptsReplies
         {
             get
             {
-                return true;
+                // Only the own server and Voodoo have an inbox to read replies from.
+                string provider = Option("SMSProvider");
+                return provider == "" || provider == "MySMS" || provider == "Voodoo";
             }
         }
         public string LastError
         {
-            get { return null; }
+            get { return m_lastError; }
         }
         #endregion
         #region private
+        /// <summary>
+        /// The provider that the option SMSProvider names (MySMS, the default, TextAnywhere, Voodoo or
+        /// Twilio), with the account from the options SMSUsername, SMSPassword, SMSOriginator,
+        /// SMSCountryCode and SMSLocale.
+        /// </summary>
         private PelroVo.ISMSService CreateSMSService()
         {
-            return null;
+            PelroVo.ISMSService svc;
+            switch (Option("SMSProvider"))
+            {
+                case "TextAnywhere": svc = new cTextAnywhereSMS(); break;
+                case "Voodoo": svc = new cVoodooSMS(); break;
+                case "Twilio": svc = new cTwilioSMS(); break;
+                default: svc = new cMySMSService(); break;
+            }
+            svc.Username = Option("SMSUsername");
+            svc.Password = Option("SMSPassword");
+            if (Option("SMSOriginator") != "") svc.Originator = Option("SMSOriginator");
+            if (Option("SMSCountryCode") != "") svc.CountryCode = Option("SMSCountryCode");
+            svc.Config.LocaleSt = Option("SMSLocale");
+            return svc;
+        }
+        private static string Option(string Name)
+        {
+            return SQL.Str("select value from options where name = {0}", CommandFlags.Parameters, Name);
         }
         /// <summary>
         /// Month names follow the current culture because no format provider is passed. Only the
@@ -72,15 +96,56 @@ namespace ClinicOffice
         #region public
         public bool TestService()
         {
-            return true;
+            PelroVo.ISMSService svc = CreateSMSService();
+            try
+            {
+                bool ok = svc.TestService();
+                m_lastError = ok ? null : svc.LastResult;
+                return ok;
+            }
+            catch (Exception ex)
+            {
+                m_lastError = ex.Message;
+                return false;
+            }
         }
+        /// <summary>
+        /// The credits left on the account; -1 when the provider can't say, with LastError set.
+        /// </summary>
         public double GetCredits()
         {
-            return 0;
+            PelroVo.ISMSService svc = CreateSMSService();
+            try
+            {
+                double credits = svc.GetCredits();
+                m_lastError = credits < 0 ? svc.LastResult : null;
+                return credits;
+            }
+            catch (Exception ex)
+            {
+                m_lastError = ex.Message;
+                return -1;
+            }
         }
         public bool GetDeliveryStatus(string msg_id, out string Status)
         {
             Status = "";
+            PelroVo.ISMSService svc = CreateSMSService();
+            try
+            {
+                Status = svc.GetDeliveryStatus(msg_id);
+            }
+            catch (Exception ex)
+            {
+                m_lastError = ex.Message;
+                return false;
+            }
+            if (Status == "ERROR")
+            {
+                m_lastError = svc.LastResult;
+                return false;
+            }
+            SQL.Execute("update smshistory set msg_status = {0} where msg_ref = {1}", CommandFlags.Parameters, Status, msg_id);
             return true;
         }
         /// <summary>
@@ -203,8 +268,34 @@ namespace ClinicOffice
 
             return msg;
         }
+        /// <summary>
+        /// Reads the replies received since the last check into sms_inbox, at most once every five
+        /// minutes unless ForceCheck. The provider is asked on a worker thread.
+        /// </summary>
         public async void CheckSMSInbox(bool ForceCheck = false)
         {
+            if (!AcceptsReplies || !IsConfigured || (!ForceCheck && DateTime.Now - m_lastInboxCheck < TimeSpan.FromMinutes(5)))
+                return;
+            DateTime from = m_lastInboxCheck == DateTime.MinValue ? DateTime.Today.AddDays(-7) : m_lastInboxCheck;
+            m_lastInboxCheck = DateTime.Now;
+            PelroVo.ISMSService svc = CreateSMSService();
+            try
+            {
+                DataTable msgs = await System.Threading.Tasks.Task.Run(() =>
+                    svc is cVoodooSMS ? ((cVoodooSMS)svc).GetInboxSMS(from) : ((cMySMSService)svc).GetSMSInbox(from));
+                if (msgs == null)
+                {
+                    m_lastError = svc.LastResult;
+                    return;
+                }
+                foreach (DataRow row in msgs.Rows)
+                    SQL.Execute("insert into sms_inbox (received, originator, msg) values (coalesce({0}, now()), {1}, {2})",
+                        CommandFlags.Parameters, row["timestamp"] == DBNull.Value ? null : row["timestamp"], row["originator"], row["message"]);
+            }
+            catch (Exception ex)
+            {
+                m_lastError = ex.Message;
+            }
         }
         #endregion
         #region public helpers for DocumentsController
@@ -228,13 +319,43 @@ namespace ClinicOffice
             string adjusted_num = "";
             SendSMSUsingDataRow(row, Msg, MsgSrcType, out adjusted_num);
         }
+        /// <summary>
+        /// Merges the row's fields into Msg and sends it to the row's mobile (else telephone);
+        /// adjusted_num is that number as the provider is given it.
+        /// </summary>
         public void SendSMSUsingDataRow(DataRow row, string Msg, eMsgSrcType MsgSrcType, out string adjusted_num)
         {
-            adjusted_num = "";
+            Func<string, object> col = name => row.Table.Columns.Contains(name) ? row[name] : null;
+            string mobile = Convert.ToString(col("mobile")), telephone = Convert.ToString(col("telephone"));
+            adjusted_num = cTelUtils.FormatWithPLUSPrefix(mobile != "" ? mobile : telephone, CreateSMSService().CountryCode);
+            SendSMS(BuildMsgFromDataRow(Msg, row, MsgSrcType), mobile, telephone,
+                cDBFuncs.ToNullableLong(col("per_id")), cDBFuncs.ToNullableLong(col("app_id")), cDBFuncs.ToNullableLong(col("recall_id")));
         }
+        /// <summary>
+        /// Sends Msg to Mobile, or to Telephone when there is no mobile, through the provider the
+        /// settings name, and records it in smshistory. Returns the provider's message reference, or
+        /// null with the reason in LastError.
+        /// </summary>
         public string SendSMS(string Msg, string Mobile, string Telephone, long? per_id, long? app_id, long? recall_id)
         {
-            return null;
+            string number = eshared.ContainsString(Mobile) ? Mobile : Telephone;
+            PelroVo.ISMSService svc = CreateSMSService();
+            string msg_ref;
+            try
+            {
+                msg_ref = svc.SendSMS(number ?? "", Msg ?? "", per_id.HasValue ? per_id.ToString() : "");
+                m_lastError = msg_ref == "ERROR" ? svc.LastResult : null;
+            }
+            catch (Exception ex)
+            {
+                msg_ref = "ERROR";
+                m_lastError = ex.Message;
+            }
+            SQL.Execute("insert into smshistory (created, msg_type, per_id, app_id, recall_id, per_mobile, per_tel, msg, msg_status, msg_ref) " +
+                "values (now(), {0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8})", CommandFlags.Parameters,
+                (int)(app_id.HasValue ? eMsgSrcType.Appointment : recall_id.HasValue ? eMsgSrcType.Recall : eMsgSrcType.Patient),
+                per_id, app_id, recall_id, Mobile, Telephone, Msg, msg_ref == "ERROR" ? "FAILED" : "SENT", msg_ref == "ERROR" ? null : msg_ref);
+            return msg_ref == "ERROR" ? null : msg_ref;
         }
         #endregion
     }
