@@ -19,7 +19,7 @@ namespace Tests
     /// </summary>
     public class ClinicOfficeDbTests
     {
-        private static object Field(object o, string Name)
+        internal static object Field(object o, string Name)
         {
             return o.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }

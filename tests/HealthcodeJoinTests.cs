@@ -29,7 +29,7 @@ namespace Tests
             return o.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        private static void Call(object o, string Method)
+        internal static void Call(object o, string Method)
         {
             o.GetType().GetMethod(Method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { null, null });
         }

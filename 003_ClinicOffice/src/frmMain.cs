@@ -573,6 +573,14 @@ namespace ClinicOffice {
 		/// Does standard log off processing
 		/// </summary>
 		private void DoLogOffProcessing() {
+			OnLogOff();
+			COLib.CO.LoggedOn = false;
+			COLib.Staff.Current = null;
+			SetClinicStatusBarLabel("");
+			MountFrame(eFrameType.Logon, "", true);
+			foreach (HostedFrame frame in m_frames.Where(f => f.FrameID != (int)eFrameType.Logon).ToList())
+				DestroyFrameAndTabPage(frame);
+			m_frame_history.Clear();
 		}
 		#endregion
 
@@ -1004,13 +1012,24 @@ namespace ClinicOffice {
 		}
 
 		private void bbiLogOff_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			DoLogOffProcessing();
 		}
 
 		private void item_NavLinkClicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e) {
 		}
 
 		private void bbiSwitchUser_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			new frmSwitchUser().ShowDialog(this);
+			using (frmSwitchUser frm = new frmSwitchUser()) {
+				if (frm.ShowDialog(this) != DialogResult.OK)
+					return;
+				// The staff member switched to takes over the session and the status bar; the frames stay.
+				COLib.Staff staff = new COLib.Staff();
+				staff.Load(Convert.ToInt64(frm.LogonResultTable.Rows[0]["id"]));
+				COLib.Staff.Current = staff;
+				COLib.CO.ClinicID = staff.ClinicID;
+				ZenleVo.cMisc.LastLoggedOnStaffID = staff.ID;
+				SetClinicStatusBarLabel(staff.Name + " - " + CO_DB.SQL.Str("SELECT name FROM clinic WHERE id = {0}", CO_DB.CommandFlags.Parameters, staff.ClinicID));
+			}
 		}
 
 		private void bbiExit_Click(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

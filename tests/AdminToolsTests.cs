@@ -1,0 +1,137 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClinicOffice;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Settings, tools and administration (issue 21), each job driven from frmMain's ribbon after logging
+    /// on as ADM / admin.
+    /// </summary>
+    public class AdminToolsTests
+    {
+        private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
+        private static void Call(object o, string Method) => HealthcodeJoinTests.Call(o, Method);
+
+        /// <summary>
+        /// Shows the main form and logs on through the log-on frame as ADM / admin.
+        /// </summary>
+        private static frmMain LogOn()
+        {
+            var main = new frmMain();
+            cGlobals.MainForm = main;
+            main.Show();
+            main.MountFrame(eFrameType.Logon);
+            var logon = main.CurrentFrame;
+            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = "ADM";
+            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = "admin";
+            ((Button)Field(logon, "btLogon")).PerformClick();
+            Assert.IsType<ucHomeFrame>(main.CurrentFrame);
+            return main;
+        }
+
+        /// <summary>
+        /// Clicks the ribbon item and, while the modal form of type T that it opens is shown, calls Work
+        /// on it once from a timer; Work returns true when it is done with the form. Other windows
+        /// (message boxes) are closed and their texts collected in Boxes.
+        /// </summary>
+        private static T Work<T>(frmMain Main, string Item, Func<T, bool> Work, System.Collections.Generic.List<string> Boxes = null) where T : Form
+        {
+            T seen = null;
+            Exception fault = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    try
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+                        if (box != null)
+                        {
+                            Boxes?.Add((string)Field(box, "msgbox_text"));
+                            box.DialogResult = DialogResult.OK;
+                            return;
+                        }
+                        T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                        if (frm == null || frm.Tag as string == "done")
+                            return;
+                        seen = frm;
+                        if (Work(frm))
+                            frm.Tag = "done";
+                    }
+                    catch (Exception ex) { fault = ex; Application.OpenForms.OfType<T>().FirstOrDefault()?.Close(); }
+                };
+                timer.Start();
+                Main.FindRibbonItem(Item).PerformClick();
+            }
+            if (fault != null)
+                throw fault;
+            Assert.NotNull(seen);
+            return seen;
+        }
+
+        [Fact]
+        public void AboutShowsVersionDatabaseLicenceAndNetAndFadesOut()
+        {
+            using (var main = LogOn())
+            {
+                double shown = 0;
+                frmAbout about = Work<frmAbout>(main, "bbiHelpAbout", f =>
+                {
+                    if (f.Opacity < 1)
+                        return false;
+                    shown = f.Opacity;
+                    Call(f, "pictureBox1_Click");
+                    return true;
+                });
+                Assert.Equal(1, shown);
+                Assert.True(about.IsDisposed || !about.Visible);
+                Assert.Contains(Application.ProductVersion, ((Label)Field(about, "lbVersion")).Text);
+                Assert.Contains("PostgreSQL", ((Label)Field(about, "lbDBVersion")).Text);
+                Assert.Contains(cGlobals.DBName, ((Label)Field(about, "lbDBVersion")).Text);
+                Assert.Equal("Licence: not activated", ((Label)Field(about, "lbLicense")).Text);
+                Assert.Contains(Environment.Version.ToString(), ((Label)Field(about, "lbDotNet4Ver")).Text);
+            }
+        }
+
+        [Fact]
+        public void SwitchUserTakesOverTheSessionAndLogOffReturnsToTheLogOnFrame()
+        {
+            CO_DB.SQL.Execute("INSERT INTO staff (clinic_id, username, name, last_password) VALUES (1, 'SW1', 'Second User', encode(sha256(convert_to('pw', 'UTF8')), 'hex'))");
+            try
+            {
+                using (var main = LogOn())
+                {
+                    string refused = null;
+                    Work<frmSwitchUser>(main, "bbiSwitchUser", f =>
+                    {
+                        ((Control)Field(f, "edUsername")).Text = "sw1";
+                        ((Control)Field(f, "edPassword")).Text = "wrong";
+                        Call(f, "btSwitchUser_Click");
+                        refused = ((Control)Field(f, "lbLogonResult")).Text;
+                        Assert.True(f.Visible);
+                        ((Control)Field(f, "edPassword")).Text = "pw";
+                        Call(f, "btSwitchUser_Click");
+                        return true;
+                    });
+                    Assert.Equal("The user name or password is not correct.", refused);
+                    Assert.Equal("Second User", COLib.Staff.Current.Name);
+                    Assert.Equal("Second User - Main Clinic", ((DevExpress.XtraBars.BarItem)Field(main, "barStaticItem2")).Caption);
+
+                    main.FindRibbonItem("bbiLogOff").PerformClick();
+                    Assert.IsType<ucLogonFrame_PGSQL>(main.CurrentFrame);
+                    Assert.False(COLib.CO.LoggedOn);
+                    Assert.Null(main.FindFrame(eFrameType.Home));
+                    Assert.Equal("", ((DevExpress.XtraBars.BarItem)Field(main, "barStaticItem2")).Caption);
+                }
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM staff WHERE username = 'SW1'");
+            }
+        }
+    }
+}
