@@ -43,6 +43,17 @@ namespace Tests
         }
 
         [Fact]
+        public void HelpPanel_ExpandsToItsExpandedHeight()
+        {
+            using (var hp = new HelpPanel())
+            {
+                hp.ExpandedHeight = 90;
+                hp.PanelState = HelpPanel.ePanelState.Expanded;
+                Assert.Equal(90, hp.Height);
+            }
+        }
+
+        [Fact]
         public void HelpPanel_HintLinkRaisesOnLinkClicked_OnceWithinTwoSeconds()
         {
             using (var hp = new HelpPanel())

@@ -342,10 +342,10 @@ namespace DraraTix
             }
             else
             {
-                this.Height = m_expandedHeight;
                 this.MinimumSize = new Size(0, this.GetMinExpandedHeight());
                 // A 0,0 maximum size means the control has no upper size limit when expanded.
                 this.MaximumSize = new Size(0, 0);
+                this.Height = m_expandedHeight;
             }
         }
 
