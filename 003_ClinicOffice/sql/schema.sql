@@ -80,7 +80,7 @@ CREATE TABLE healthcode_service_code (
 );
 
 -- Records and editors (issue 14): people (patients and contacts in one table, per), companies,
--- appointments, invoices, payments, the record locks of open editors, and the flags, tasks and
+-- invoices, payments (appointments: the diary's block, issue 15), the record locks of open editors, and the flags, tasks and
 -- messages written against a record. Other names the code uses for these are views.
 CREATE TABLE company (
     id            bigserial PRIMARY KEY,
@@ -159,7 +159,8 @@ CREATE TABLE per (
     deleted           boolean NOT NULL DEFAULT false
 );
 CREATE VIEW patients AS SELECT * FROM per WHERE kind = 'P';
-CREATE VIEW patient AS SELECT * FROM patients;
+-- The diary's names for the same rows (forenames, surname).
+CREATE VIEW patient AS SELECT per.*, firstname AS forenames, lastname AS surname FROM per WHERE kind = 'P';
 CREATE VIEW contacts AS SELECT * FROM per WHERE kind = 'C';
 CREATE VIEW contact AS SELECT * FROM contacts;
 -- The patients list's names for the same rows.
@@ -168,20 +169,6 @@ CREATE VIEW "PATIENTS" AS SELECT id AS "PATIENT_ID", title AS "TITLE", firstname
     address3 AS "ADDRESS_LINE_3", towncity AS "CITY", postcode AS "POSTCODE", dob AS "DATE_OF_BIRTH",
     merged AS "OLD_RECORD_INDICATOR", master_id AS "MASTER_ID", clinic_id AS "CLINIC_ID"
     FROM per WHERE kind = 'P';
-
-CREATE TABLE appointment (
-    id          bigserial PRIMARY KEY,
-    per_id      bigint REFERENCES per(id),
-    staff_id    bigint REFERENCES staff(id),
-    clinic_id   bigint REFERENCES clinic(id),
-    start       timestamp NOT NULL,
-    finish      timestamp NOT NULL,
-    apptype_id  bigint,
-    status_id   bigint,
-    room_id     bigint,
-    notes       text NOT NULL DEFAULT '',
-    deleted     boolean NOT NULL DEFAULT false
-);
 
 CREATE TABLE invoice (
     id          bigserial PRIMARY KEY,
@@ -246,4 +233,60 @@ CREATE TABLE msg (
     record_id   bigint NOT NULL,
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
+);
+
+-- reports, dashboard, tasks and messages (issue 19)
+-- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
+-- criteria, its output ("Grid" or "Layout") and its options (cReportOptions).
+CREATE TABLE tblReports (
+    report_id      bigserial PRIMARY KEY,
+    report_name    varchar(200) NOT NULL DEFAULT '',
+    report_sql     text NOT NULL DEFAULT '',
+    search_fld     varchar(100) NOT NULL DEFAULT '',
+    criteria       text NOT NULL DEFAULT '',
+    output_format  varchar(20) NOT NULL DEFAULT 'Grid',
+    report_options text NOT NULL DEFAULT '',
+    category       varchar(100) NOT NULL DEFAULT '',
+    modified       timestamp NOT NULL DEFAULT now()
+);
+
+-- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
+-- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
+-- cEmailaccExtData's XML.
+CREATE TABLE emailacc (
+    id              bigserial PRIMARY KEY,
+    owner_staff_id  bigint NOT NULL DEFAULT 0,
+    name            varchar(200) NOT NULL DEFAULT '',
+    email_address   varchar(200) NOT NULL DEFAULT '',
+    imap_server     varchar(200) NOT NULL DEFAULT '',
+    imap_port       integer NOT NULL DEFAULT 993,
+    smtp_server     varchar(200) NOT NULL DEFAULT '',
+    smtp_port       integer NOT NULL DEFAULT 587,
+    username        varchar(200) NOT NULL DEFAULT '',
+    password        text NOT NULL DEFAULT '',
+    extdata         text NOT NULL DEFAULT ''
+);
+
+-- SMS (issue 18): the messages sent (cSMSController, frmSendSMS) and the replies read from the provider's inbox.
+CREATE TABLE smshistory (
+    id              serial PRIMARY KEY,
+    created         timestamp NOT NULL DEFAULT now(),
+    msg_type        integer,
+    per_id          bigint,
+    app_id          bigint,
+    recall_id       bigint,
+    per_name        text,
+    per_mobile      text,
+    per_tel         text,
+    msg             text,
+    msg_status      text,
+    msg_ref         text,
+    staff_to_mobile text,
+    msg_priv_pref   integer
+);
+CREATE TABLE sms_inbox (
+    id         serial PRIMARY KEY,
+    received   timestamp NOT NULL,
+    originator text,
+    msg        text
 );
