@@ -50,16 +50,6 @@ namespace ClinicOffice
         /// </summary>
         MAX_eRecordType,
 
-        // The names that the record editors use for the same types.
-        None = Unknown,
-        irUnknown = Unknown,
-        irAppointment = Appointment,
-        irPatient = Patient,
-        irUser = Staff,
-        User = Staff,
-        irTask = Task,
-        irFlag = Flag,
-        irMessage = Msg,
         // Types the editors name that the program has no table of.
         irScribble = 100,
         irLetterMerge = 101,

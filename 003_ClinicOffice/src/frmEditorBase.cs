@@ -29,7 +29,7 @@ namespace ClinicOffice
                           get { return m_editorType;}
                           }
         public virtual    eRecordType RecordType   {
-                          get { return eRecordType.None;}
+                          get { return eRecordType.Unknown;}
                           }
         public virtual    long          id         { 
                           get { return -1;}
@@ -230,7 +230,7 @@ namespace ClinicOffice
             switch(RecordType)
                 {
                 case eRecordType.Vehicle           : return ZenleVo.cImageManager.ImageIndex.Vehicle;
-                case eRecordType.User              : return ZenleVo.cImageManager.ImageIndex.User;
+                case eRecordType.Staff             : return ZenleVo.cImageManager.ImageIndex.User;
                 case eRecordType.Patient           : return ZenleVo.cImageManager.ImageIndex.Patient;
                 case eRecordType.Doctor            : return ZenleVo.cImageManager.ImageIndex.User;
                 case eRecordType.Company           : return ZenleVo.cImageManager.ImageIndex.Company;
@@ -247,7 +247,7 @@ namespace ClinicOffice
             {
             switch(RecordType)
                 {
-                case eRecordType.User              : return cGlobals.UserThemeColor;
+                case eRecordType.Staff             : return cGlobals.UserThemeColor;
                 case eRecordType.Doctor            : return cGlobals.UserThemeColor;
                 case eRecordType.Patient           : return cGlobals.PatientThemeColor;
                 case eRecordType.Company           : return cGlobals.CompanyThemeColor;
@@ -267,7 +267,7 @@ namespace ClinicOffice
             {
             switch(RecordType)
                 {
-                case eRecordType.User              : return "user";
+                case eRecordType.Staff             : return "user";
                 case eRecordType.Doctor            : return "doctor";
                 case eRecordType.Patient           : return "patient";
                 case eRecordType.Company           : return "company";

@@ -461,7 +461,7 @@ namespace ClinicOffice
         {
             // Unknown and scribble records have no flags menu, so their flag image is never
             // changed.
-            if (m_recordType != eRecordType.irUnknown && m_recordType != eRecordType.irScribble)
+            if (m_recordType != eRecordType.Unknown && m_recordType != eRecordType.irScribble)
             {
                 bool flash_color = FlashOn && !m_clinic.OptFlashOff;
 
@@ -513,11 +513,11 @@ namespace ClinicOffice
             LayoutHelper.TabStop = !m_isReadOnly;
             // Flag and task items stay hidden while read-only, while creating a record, while the
             // form is not visible, and for unknown or scribble records.
-            this.bsiFlagsMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
-            this.bbiNewFlag.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            this.bsiFlagsMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            this.bbiNewFlag.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
 
-            bsiTasksMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
-            bbiNewTask.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            bsiTasksMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            bbiNewTask.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
 
             bbiDesignMode.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible) ? BarItemVisibility.Never : BarItemVisibility.Always;
             // The design save and list editor items need the same conditions as design mode and,
@@ -873,7 +873,7 @@ namespace ClinicOffice
             return GetRecord().GetDescWithExtra();
         }
 
-        protected eRecordType m_recordType = eRecordType.irUnknown;
+        protected eRecordType m_recordType = eRecordType.Unknown;
 
         public override eRecordType RecordType
         {
@@ -1145,11 +1145,11 @@ namespace ClinicOffice
             // proceed without a check.
             switch (Rec.RecordType)
             {
-                case eRecordType.irAppointment:
-                case eRecordType.irFlag:
-                case eRecordType.irMessage:
-                case eRecordType.irPatient:
-                case eRecordType.irTask:
+                case eRecordType.Appointment:
+                case eRecordType.Flag:
+                case eRecordType.Msg:
+                case eRecordType.Patient:
+                case eRecordType.Task:
                     if (m_dbase.IsDateViewChange(m_clinic.SaveViews[Rec.RecordType].View, m_clinic.SaveViews[Rec.RecordType].Date, true))
                         return eConflictResolution.saveViewChanged;
                     break;
@@ -1199,7 +1199,7 @@ namespace ClinicOffice
         protected virtual void DeleteRecord(bool SuppressQuestion)
         {
             // Patient and letter-merge records are never deleted here; the call returns silently.
-            if (m_recordType != eRecordType.irPatient && m_recordType != eRecordType.irLetterMerge)
+            if (m_recordType != eRecordType.Patient && m_recordType != eRecordType.irLetterMerge)
             {
                 if (!SuppressQuestion && cError.ShowQuestion("Are you sure you want to delete this record?", MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
                     return;
@@ -1363,7 +1363,7 @@ namespace ClinicOffice
         /// Sets up the layout control and its layout helper.
         /// </summary>
         /// <param name="control"></param>
-        protected void SetupLayoutControl(DevExpress.XtraLayout.LayoutControl control, string AliasTableName)
+        protected virtual void SetupLayoutControl(DevExpress.XtraLayout.LayoutControl control, string AliasTableName)
         {
             // Must run before anything uses LayoutHelper or m_layoutHelper.
             m_layoutControl = control;
@@ -1457,9 +1457,8 @@ namespace ClinicOffice
         private void bbiSaveAndClose_ItemClick(object sender, ItemClickEventArgs e)
         {
             // && binds tighter than ||, so non-patient records save without asking, while patients
-            // need confirmation. Substring(2) drops the two-character prefix of the enum name, so
-            // irPatient is shown as "Patient".
-            if (m_records.Count > 0 && m_records[0].RecordType != eRecordType.irPatient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString().Substring(2) + "'?") == System.Windows.Forms.DialogResult.Yes)
+            // need confirmation; the question names the record type ("Patient").
+            if (m_records.Count > 0 && m_records[0].RecordType != eRecordType.Patient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString() + "'?") == System.Windows.Forms.DialogResult.Yes)
             {
                 SaveRecord();
                 Close();
@@ -1475,7 +1474,7 @@ namespace ClinicOffice
 
         private void bbiSave_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (m_records[0].RecordType != eRecordType.irPatient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString().Substring(2) + "'?") == System.Windows.Forms.DialogResult.Yes)
+            if (m_records[0].RecordType != eRecordType.Patient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString() + "'?") == System.Windows.Forms.DialogResult.Yes)
                 SaveRecord();
         }
 
@@ -1546,14 +1545,14 @@ namespace ClinicOffice
             cDBBaseRec rec = GetRecord();
 
             // Button tags hold the task or flag id, converted to a long here.
-            ShowMenuItem(eRecordType.irTask, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
+            ShowMenuItem(eRecordType.Task, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
         }
 
         void bbi_FlagItemClick(object sender, ItemClickEventArgs e)
         {
             cDBBaseRec rec = GetRecord();
 
-            ShowMenuItem(eRecordType.irFlag, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
+            ShowMenuItem(eRecordType.Flag, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
         }
 
         private void bbiPinRecord_ItemClick(object sender, ItemClickEventArgs e)
@@ -1608,7 +1607,7 @@ namespace ClinicOffice
                 return;
             // Selects this record's flags whose properties value has bit 64 clear.
             QueryXParam qxp = new QueryXParam(m_dbase, "FLAGFLAG", "FLAGID");
-            qxp.AddParamInfo(m_dbase.GetPKIndexField(eRecordType.irFlag), m_records[0].PKFieldValue);
+            qxp.AddParamInfo(m_dbase.GetPKIndexField(eRecordType.Flag), m_records[0].PKFieldValue);
             qxp.AddParamInfo("FLAGPROPERTIES", "0", StrComp.ctEqual, LogicOp.ctNone);
             qxp.AddAdditionalSQL("FLAGPROPERTIES & 64 = 0");
             qxp.OpenQuery();
@@ -1622,7 +1621,7 @@ namespace ClinicOffice
                     // excludes these flags, so running this again finds none of them.
                     f.FlagProperties = 64;
                     f.SaveRecord();
-                    cChangeInfo[] infos = new cChangeInfo[] { new cChangeInfo(cChangeInfo.ChangeType.ctChanged, eRecordType.irFlag, f.PKFieldValue) };
+                    cChangeInfo[] infos = new cChangeInfo[] { new cChangeInfo(cChangeInfo.ChangeType.ctChanged, eRecordType.Flag, f.PKFieldValue) };
                     // A separate change notice is sent for each flag updated.
                     m_dbase.ReportChangedInfo(infos, this.GetType().FullName);
                 }
@@ -1717,8 +1716,8 @@ namespace ClinicOffice
             // Only patient and user records are locked; every other type returns true at once.
             switch (this.RecordType)
             {
-                case eRecordType.irPatient:
-                case eRecordType.irUser:
+                case eRecordType.Patient:
+                case eRecordType.Staff:
                     {
                         // When the lock is not Repaired, controls are enabled without prompting.
                         if (!m_recLock.Repaired)
