@@ -78,3 +78,62 @@ CREATE TABLE healthcode_service_code (
     gp_code       varchar(50) NOT NULL DEFAULT '',
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
+
+-- diary (issue 15): rooms, appointment types and statuses, patients (the records issue, 14, has the
+-- say on patient and appointment), appointments, staff working hours, the waiting list and recalls.
+CREATE TABLE room (
+    id        bigserial PRIMARY KEY,
+    clinic_id bigint NOT NULL REFERENCES clinic(id),
+    name      varchar(100) NOT NULL
+);
+
+CREATE TABLE apptype (
+    id     bigserial PRIMARY KEY,
+    name   varchar(100) NOT NULL,
+    length integer NOT NULL DEFAULT 30,
+    colour integer NOT NULL DEFAULT 0
+);
+
+CREATE TABLE appstatus (
+    id        bigserial PRIMARY KEY,
+    name      varchar(100) NOT NULL,
+    cancelled boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE patient (
+    id        bigserial PRIMARY KEY,
+    clinic_id bigint REFERENCES clinic(id),
+    title     varchar(20) NOT NULL DEFAULT '',
+    forenames varchar(100) NOT NULL DEFAULT '',
+    surname   varchar(100) NOT NULL DEFAULT '',
+    dob       date,
+    telephone varchar(50),
+    mobile    varchar(50)
+);
+
+CREATE TABLE appointment (
+    id           bigserial PRIMARY KEY,
+    clinic_id    bigint NOT NULL REFERENCES clinic(id),
+    per_id       bigint REFERENCES patient(id),
+    staff_id     bigint REFERENCES staff(id),
+    room_id      bigint REFERENCES room(id),
+    apptype_id   bigint REFERENCES apptype(id),
+    appstatus_id bigint REFERENCES appstatus(id),
+    start        timestamp NOT NULL,
+    finish       timestamp NOT NULL,
+    allday       boolean NOT NULL DEFAULT false,
+    description  varchar(200) NOT NULL DEFAULT '',
+    notes        text NOT NULL DEFAULT '',
+    created      timestamp NOT NULL DEFAULT now()
+);
+
+-- A staff member's working hours at a clinic on a day of the week (0 = Sunday), with the room.
+CREATE TABLE staff_hours (
+    id          bigserial PRIMARY KEY,
+    staff_id    bigint NOT NULL REFERENCES staff(id),
+    clinic_id   bigint NOT NULL REFERENCES clinic(id),
+    weekday     smallint NOT NULL CHECK (weekday BETWEEN 0 AND 6),
+    start_time  time NOT NULL,
+    finish_time time NOT NULL,
+    room_id     bigint REFERENCES room(id)
+);

@@ -808,5 +808,65 @@ namespace ClinicOffice
 
         }
 		#endregion
+
+        private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
+        private DevExpress.XtraBars.BarManager barManager = new DevExpress.XtraBars.BarManager();
+        private DevExpress.Utils.ToolTipController NewToolTipController = new DevExpress.Utils.ToolTipController();
+        private DevExpress.Utils.ImageCollection imageCollection;
+        private DevExpress.XtraScheduler.SchedulerStorage schedulerStorage1;
+        private DevExpress.XtraScheduler.AppointmentMappings mAppointments;
+        private DevExpress.XtraScheduler.ResourceMappings mResources;
+        private DevExpress.XtraScheduler.SchedulerControl schedulerControl1;
+        private DevExpress.XtraTreeList.TreeList tvwStaff;
+        private DevExpress.XtraTreeList.Columns.TreeListColumn tlvc_owner;
+        private DevExpress.XtraTreeList.Columns.TreeListColumn tlvc_colour;
+        private DevExpress.Utils.ImageCollection m_imageCollection16x16;
+        private DevExpress.XtraEditors.SimpleButton btRefresh;
+        private DevExpress.XtraEditors.ComboBoxEdit cbViewType;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.LinkLabel lbGotoDate;
+        private System.Windows.Forms.LinkLabel lbGotoToday;
+        private System.Windows.Forms.PictureBox imgToday;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private DevExpress.XtraEditors.SimpleButton btSearch;
+        private System.Windows.Forms.Panel pnlLeftPane;
+        private DevExpress.XtraScheduler.DateNavigator dateNavigator1;
+        private DevExpress.XtraEditors.PanelControl pcPreset;
+        private System.Windows.Forms.CheckBox chkShowAll;
+        private System.Windows.Forms.CheckBox chkShowPrivate;
+        private System.Windows.Forms.CheckBox chkDblClickSelectsOne;
+        private DevExpress.XtraEditors.ButtonEdit edResourceSearch;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemButtonEdit1;
+        private DevExpress.XtraEditors.SimpleButton btDiaryOptions;
+        private DevExpress.XtraEditors.CheckedListBoxControl clbResources1;
+        private System.Windows.Forms.LinkLabel lbSelectMenu;
+        private DevExpress.XtraEditors.CheckedListBoxControl clbResources;
+        private System.Windows.Forms.ContextMenuStrip cmsWeekView;
+        private System.Windows.Forms.ToolStripMenuItem miHideTimeline;
+        private System.Windows.Forms.ContextMenuStrip cmsTimelineView;
+        private System.Windows.Forms.ToolStripMenuItem miShowSearchBox;
+        private System.Windows.Forms.ToolStripMenuItem miZoomIn;
+        private System.Windows.Forms.ToolStripMenuItem miZoomOut;
+        private System.Windows.Forms.ToolStripMenuItem miGotoDate;
+        private System.Windows.Forms.CheckBox edHideCancelled;
+        private System.Windows.Forms.ContextMenuStrip cmsResourceSel;
+        private System.Windows.Forms.ToolStripMenuItem miLoadPreset;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem8;
+        private System.Windows.Forms.ToolStripMenuItem miSelectAll;
+        private System.Windows.Forms.ToolStripMenuItem miSelectNone;
+        private System.Windows.Forms.ToolStripMenuItem miSelectInvert;
+        private System.Windows.Forms.ToolStripMenuItem miSelectThisOnly;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem7;
+        private System.Windows.Forms.ToolStripMenuItem miEditTeams;
+        private System.Windows.Forms.ToolStripMenuItem miSelectTeam;
+        private System.Windows.Forms.ToolStripMenuItem miSelectWorkingStaffToday;
+        private System.Windows.Forms.ToolStripMenuItem miSelectWorkingStaffSelectedDate;
+        private System.Windows.Forms.ToolStripMenuItem miSelectWorkingStaffNow;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem miAutoSelectWorkingStaff;
+        private System.Windows.Forms.ToolStripSeparator toolStripMenuItem9;
+        private System.Windows.Forms.ToolStripMenuItem miEditStaff;
+        private System.Windows.Forms.ToolStripMenuItem miEditRoomList;
     }
 }

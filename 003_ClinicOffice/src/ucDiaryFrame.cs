@@ -33,11 +33,37 @@ namespace ClinicOffice
 
     using CO_DB;
     using CO4_Skin;
+    using ucRecalls = ObvaNex.ucRecalls;
 
     public partial class ucDiaryFrame: 
         global::ClinicOffice.ucFrameBase,
         IScriptable
     {
+        private TimeInterval m_fetchInterval;
+        private DataTable m_tblApps, m_tblStaff, m_tblRoom;
+        private cStaffHoursCalc m_staffHoursCalc;
+        private bool m_forceRefreshWorkingHours;
+
+        /// <summary>The diary's appointments and staff, as its scheduler shows them.</summary>
+        public SchedulerStorage Storage { get { return schedulerStorage1; } }
+
+        private void SetAllResources(Func<Resource, bool> Visible)
+        {
+            foreach (Resource res in schedulerStorage1.Resources)
+                res.Visible = Visible(res);
+            SyncResourceChecks();
+        }
+
+        /// <summary>Ticks each staff member in the list whose column shows.</summary>
+        private void SyncResourceChecks()
+        {
+            for (int i = 0; i < clbResources.Items.Count; i++) {
+                Resource res = GetResourceFromID(Convert.ToInt64(clbResources.GetItemValue(i)));
+                clbResources.SetItemChecked(i, res != null && res.Visible);
+            }
+            schedulerControl1.Refresh();
+        }
+
         /// <summary>
         /// Every member here carries NoInlining, so each stays its own frame in stack traces.
         /// </summary>
@@ -118,12 +144,13 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return null;
+                return m_fetchInterval;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    set 
             {
+                m_fetchInterval = value;
             }
         }
         
@@ -160,23 +187,44 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return eViewType.Day;
+                return (eViewType)Math.Max(0, cbViewType.SelectedIndex);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                cbViewType.SelectedIndex = (int)value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ucDiaryFrame()
-        {   
+        {
+            InitializeComponent();
+
+            schedulerStorage1.Appointments.Mappings.Assign(mAppointments);
+            schedulerStorage1.Appointments.Mappings.ResourceId = "ResourceID";
+            foreach (string field in new[] { "BookingID", "RoomID", "AppTypeID", "AppStatusID", "PatientID" })
+                schedulerStorage1.Appointments.CustomFieldMappings.Add(new AppointmentCustomFieldMapping(field, field));
+            schedulerStorage1.Resources.Mappings.Assign(mResources);
+            schedulerStorage1.AppointmentsChanged += schedulerStorage1_AppointmentsChanged;
+            schedulerStorage1.AppointmentDeleting += schedulerStorage1_AppointmentDeleting;
+            schedulerStorage1.FilterAppointment += schedulerStorage1_FilterAppointment;
+            schedulerStorage1.FetchAppointments += schedulerStorage1_FetchAppointments;
+            dateNavigator1.SchedulerControl = schedulerControl1;
+            clbResources.ContextMenuStrip = cmsResourceSel;
         }
     
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnMount()
         {
+            if (m_tblStaff == null) {
+                Refresh_tblStaff();
+                Refresh_tblRoom();
+                schedulerControl1.Start = DateTime.Today;
+                ViewType = eViewType.Day;
+            }
+            Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -187,6 +235,9 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnClinicChanged()
         {
+            Refresh_tblStaff();
+            Refresh_tblRoom();
+            Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -202,11 +253,17 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DoFullRefresh()
         {
+            DoFullRefresh(false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DoFullRefresh(bool ForceIfNotMounted)
         {
+            if (Parent == null && !ForceIfNotMounted)
+                return;
+            Refresh_tblStaff();
+            Refresh_tblRoom();
+            Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -222,6 +279,24 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Fill_tblApps()
         {
+            TimeInterval visible = schedulerControl1.ActiveView.GetVisibleInterval();
+            if (m_fetchInterval == null || !m_fetchInterval.Contains(visible))
+                m_fetchInterval = visible;
+            DataTable rows = SQL.Table("SELECT * FROM appointment WHERE clinic_id = {0} AND start < {2} AND finish > {1} ORDER BY start",
+                                       CommandFlags.Parameters, COLib.CO.ClinicID, m_fetchInterval.Start, m_fetchInterval.End);
+            m_tblApps = new DataTable("tblApps");
+            foreach (string col in new[] { "StartTime", "EndTime" })
+                m_tblApps.Columns.Add(col, typeof(DateTime));
+            m_tblApps.Columns.Add("AllDay", typeof(bool));
+            foreach (string col in new[] { "Subject", "Description", "Location" })
+                m_tblApps.Columns.Add(col, typeof(string));
+            foreach (string col in new[] { "Label", "Status", "EventType" })
+                m_tblApps.Columns.Add(col, typeof(int));
+            foreach (string col in new[] { "ResourceID", "BookingID", "RoomID", "AppTypeID", "AppStatusID", "PatientID" })
+                m_tblApps.Columns.Add(col, typeof(long));
+            foreach (DataRow row in rows.Rows)
+                ProcessRow(row);
+            schedulerStorage1.Appointments.DataSource = m_tblApps;
         }
         
         /// <summary>
@@ -230,12 +305,16 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Appointment FindApp(long app_id)
         {
+            foreach (Appointment app in schedulerStorage1.Appointments)
+                if (Convert.ToInt64(app.CustomFields["BookingID"]) == app_id)
+                    return app;
             return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SelectAppointment(long app_id)
         {
+            SelectAppointment(app_id, null);
         }
         /// <summary>
         /// start may be null. The one-argument overload takes only the appointment id.
@@ -243,6 +322,13 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SelectAppointment(long app_id, DateTime? start)
         {
+            if (start != null && !schedulerControl1.ActiveView.GetVisibleInterval().Contains(start.Value)) {
+                schedulerControl1.Start = start.Value;
+                Fill_tblApps();
+            }
+            Appointment app = FindApp(app_id);
+            if (app != null)
+                schedulerControl1.ActiveView.SelectAppointment(app);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -278,7 +364,8 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Resource GetResourceFromID(long id)
         {
-            return null;
+            Resource res = schedulerStorage1.Resources.GetResourceById(id);
+            return res == ResourceEmpty.Resource ? null : res;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -371,12 +458,18 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void MakeResourceVisible(long resource_id)
         {
+            Resource res = GetResourceFromID(resource_id);
+            if (res != null && !res.Visible) {
+                res.Visible = true;
+                SyncResourceChecks();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsResourceVisible(long resource_id)
         {
-            return true;
+            Resource res = GetResourceFromID(resource_id);
+            return res != null && res.Visible;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -413,6 +506,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateDiaryInterval()
         {
+            TimeInterval visible = schedulerControl1.ActiveView.GetVisibleInterval();
+            lbGotoDate.Text = visible.Duration.TotalDays > 1
+                ? visible.Start.ToString("d MMM yyyy") + " - " + visible.End.AddDays(-1).ToString("d MMM yyyy")
+                : visible.Start.ToString("dddd d MMMM yyyy");
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -469,12 +566,31 @@ namespace ClinicOffice
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ProcessRow(DataRow row)
-        {   
+        {
+            DataRow app = m_tblApps.NewRow();
+            app["StartTime"] = row["start"];
+            app["EndTime"] = row["finish"];
+            app["AllDay"] = row["allday"];
+            app["ResourceID"] = row["staff_id"];
+            app["BookingID"] = row["id"];
+            app["RoomID"] = row["room_id"];
+            app["AppTypeID"] = row["apptype_id"];
+            app["AppStatusID"] = row["appstatus_id"];
+            app["PatientID"] = row["per_id"];
+            app["Description"] = row["notes"];
+            app["Location"] = row["room_id"] is DBNull ? "" : SQL.Str("SELECT name FROM room WHERE id = {0}", CommandFlags.Parameters, row["room_id"]);
+            string patient = cDiaryFuncs.GetPatientName(row["per_id"] is DBNull ? (long?)null : Convert.ToInt64(row["per_id"]));
+            app["Subject"] = patient != "" ? patient : Convert.ToString(row["description"]);
+            m_tblApps.Rows.Add(app);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Delayed_Fill_tblApps()
         {
+            if (IsHandleCreated)
+                BeginInvoke(new Action(Fill_tblApps));
+            else
+                Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -491,11 +607,23 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Refresh_tblStaff()
         {
+            m_tblStaff = new DataTable("tblStaff");
+            m_tblStaff.Columns.Add("Id", typeof(long));
+            m_tblStaff.Columns.Add("Caption", typeof(string));
+            m_tblStaff.Columns.Add("Colour", typeof(int));
+            m_tblStaff.Columns.Add("ParentID", typeof(long));
+            foreach (DataRow row in SQL.Table("SELECT id, name FROM staff WHERE clinic_id = {0} ORDER BY name", CommandFlags.Parameters, COLib.CO.ClinicID).Rows)
+                m_tblStaff.Rows.Add(row["id"], row["name"], Color.LightSteelBlue.ToArgb(), DBNull.Value);
+            schedulerStorage1.Resources.DataSource = m_tblStaff;
+            clbResources.Items.Clear();
+            foreach (Resource res in schedulerStorage1.Resources)
+                clbResources.Items.Add(new CheckedListBoxItem(res.Id, res.Caption, CheckState.Checked), true);
         }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Refresh_tblRoom()
         {
+            m_tblRoom = SQL.Table("SELECT id, name FROM room WHERE clinic_id = {0} ORDER BY name", CommandFlags.Parameters, COLib.CO.ClinicID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -525,7 +653,9 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return null;
+                if (m_staffHoursCalc == null || ForceRefreshWorkingHours)
+                    RefreshWorkingHours();
+                return m_staffHoursCalc;
             }
         }
 
@@ -543,17 +673,20 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return true;
+                return m_forceRefreshWorkingHours;
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    set 
             {
+                m_forceRefreshWorkingHours = value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RefreshWorkingHours()
         {
+            m_staffHoursCalc = new cStaffHoursCalc(COLib.CO.ClinicID);
+            m_forceRefreshWorkingHours = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -588,6 +721,9 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void rgViewType_SelectedIndexChanged(object sender, EventArgs e)
         {
+            SchedulerViewType[] views = { SchedulerViewType.Day, SchedulerViewType.WorkWeek, SchedulerViewType.Week, SchedulerViewType.Timeline };
+            schedulerControl1.ActiveViewType = views[ViewType == eViewType.Timeline ? 3 : (int)ViewType];
+            Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -598,11 +734,27 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerStorage1_AppointmentsChanged(object sender, PersistentObjectsEventArgs e)
         {
+            // A moved or resized appointment is checked and saved; one the checks refuse goes back.
+            foreach (Appointment app in e.Objects) {
+                DataRow row = cApp.LastRecordSelectByID(Convert.ToInt64(app.CustomFields["BookingID"]));
+                if (row == null)
+                    continue;
+                cApp App = new cApp(row);
+                App.start = app.Start;
+                App.finish = app.End;
+                App.allday = app.AllDay;
+                App.appstaffid = app.ResourceId == null ? (long?)null : Convert.ToInt64(app.ResourceId);
+                if (cDiaryFuncs.PromptCheckAppConflicts(App) && cDiaryFuncs.PromptCheckStaffWorkingHours(App))
+                    App.Save();
+                else
+                    RejectDrag();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RejectDrag()
         {
+            Delayed_Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -613,6 +765,8 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerStorage1_AppointmentDeleting(object sender, PersistentObjectCancelEventArgs e)
         {
+            Appointment app = (Appointment)e.Object;
+            e.Cancel = !cDiaryFuncs.PromptDeleteOrCancelApp(Convert.ToInt64(app.CustomFields["BookingID"]), app.CustomFields["PatientID"] as long?);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -644,7 +798,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsAppCancelled(Appointment app)
         {
-            return true;
+            return IsAppStatusCancelled(app.CustomFields["AppStatusID"] as long?);
         }
 
         /// <summary>
@@ -654,12 +808,14 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool IsAppStatusCancelled(long? appstatus_id)
         {
-            return true;
+            return cDiaryFuncs.AppStatusIsCancelled(appstatus_id);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void schedulerStorage1_FilterAppointment(object sender, PersistentObjectCancelEventArgs e)
         {
+            if (edHideCancelled.Checked && IsAppCancelled((Appointment)e.Object))
+                e.Cancel = true;
         }
 		
         /// <summary>
@@ -695,6 +851,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void btRefresh_Click(object sender, System.EventArgs e)
         {
+            DoFullRefresh();
         }
 
         /// <summary>
@@ -761,7 +918,10 @@ namespace ClinicOffice
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetCalendarRange(out DateTime start, out DateTime end)
-        {   
+        {
+            TimeInterval visible = schedulerControl1.ActiveView.GetVisibleInterval();
+            start = visible.Start;
+            end = visible.End;
         }
 
         /// <summary>
@@ -770,17 +930,36 @@ namespace ClinicOffice
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_VisibleIntervalChanged(object sender, EventArgs e)
-        {   
+        {
+            UpdateDiaryInterval();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerStorage1_FetchAppointments(object sender, FetchAppointmentsEventArgs e)
         {
+            if (m_tblApps != null && (m_fetchInterval == null || !m_fetchInterval.Contains(e.Interval)))
+                Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void NewAppointment(DateTime start, DateTime finish, bool allday, long? staff_id, long? room_id)
         {
+            frmMain main = cGlobals.MainForm;
+            cApp App = new cApp();
+            App.clinic_id = COLib.CO.ClinicID;
+            if (main != null && main.ActivePatientEnabled && main.ActivePatientID.HasValue && main.AskUseActivePatient("Book an appointment"))
+                App.per_id = main.ActivePatientID;
+            App.appstaffid = staff_id;
+            App.approomid = room_id ?? (staff_id.HasValue ? cDiaryFuncs.GetStaffRoom(staff_id.Value, new TimeInterval(start, finish)) : null);
+            App.start = start;
+            App.finish = finish;
+            App.allday = allday;
+            cDiaryFuncs.FixAppBeforeSaving(App);
+            if (!cDiaryFuncs.PromptCheckAppConflicts(App) || !cDiaryFuncs.PromptCheckStaffWorkingHours(App))
+                return;
+            App.Save();
+            Fill_tblApps();
+            SelectAppointment(App.ID);
         }
 
         /// <summary>
@@ -791,6 +970,11 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_EditAppointmentFormShowing(object sender, AppointmentFormEventArgs e)
         {
+            // A new appointment over the selected cells is booked for the column's staff member.
+            if (e.Appointment.CustomFields["BookingID"] == null)
+                NewAppointment(e.Appointment.Start, e.Appointment.End, e.Appointment.AllDay,
+                               e.Appointment.ResourceId == null ? (long?)null : Convert.ToInt64(e.Appointment.ResourceId), null);
+            e.Handled = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -805,6 +989,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_PopupMenuShowing(object sender, DevExpress.XtraScheduler.PopupMenuShowingEventArgs e)
         {
+            if (e.MenuId == SchedulerMenuItemId.AppointmentMenu)
+                e.Menu.Items.Add("Cancel Appointment", null, OnAppCancelClick);
+            else
+                e.Menu.Items.Add("New Appointment", null, (s, a) => schedulerControl1.CreateNewAppointment());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -880,6 +1068,9 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnAppCancelClick(object sender, EventArgs e)
         {
+            foreach (Appointment app in schedulerControl1.SelectedAppointments.ToArray())
+                if (cDiaryFuncs.PromptDeleteOrCancelApp(app))
+                    Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -963,6 +1154,9 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Delete)
+                foreach (Appointment app in schedulerControl1.SelectedAppointments.ToArray())
+                    schedulerStorage1.Appointments.Remove(app);
         }
 
         /// <summary>
@@ -1011,16 +1205,19 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectAll_Click(object sender, EventArgs e)
         {
+            SetAllResources(r => true);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectNone_Click(object sender, EventArgs e)
         {
+            SetAllResources(r => false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectInvert_Click(object sender, EventArgs e)
         {
+            SetAllResources(r => !r.Visible);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1040,6 +1237,12 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clbResources1_ItemCheck(object sender, DevExpress.XtraEditors.Controls.ItemCheckEventArgs e)
         {
+            CheckedListBoxControl list = (CheckedListBoxControl)sender;
+            Resource res = GetResourceFromID(Convert.ToInt64(list.GetItemValue(e.Index)));
+            if (res != null) {
+                res.Visible = e.State == CheckState.Checked;
+                schedulerControl1.Refresh();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1088,6 +1291,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void edHideCancelled_CheckedChanged(object sender, EventArgs e)
         {
+            schedulerControl1.Refresh();
         }
 
         /// <summary>
@@ -1097,6 +1301,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void imgToday_Click(object sender, System.EventArgs e)
         {
+            schedulerControl1.GoToToday();
         }
 
         /// <summary>
@@ -1105,6 +1310,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void lbGotoToday_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            schedulerControl1.GoToToday();
         }
 
         /// <summary>
@@ -1242,6 +1448,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void dateNavigator1_EditDateModified(object sender, EventArgs e)
         {
+            schedulerControl1.Start = dateNavigator1.DateTime;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

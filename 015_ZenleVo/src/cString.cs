@@ -8,6 +8,9 @@ namespace ZenleVo
     /// <summary>String helpers.</summary>
     public static class cString
     {
+        /// <summary>The order in which a person's name is written.</summary>
+        public enum eNameFormat { FirstLast, LastFirst, TitleFirstLast }
+
         private static readonly string[] s_titles = { "MR", "MRS", "MS", "MISS", "DR", "PROF", "REV", "SIR", "MX", "LADY", "LORD" };
 
         /// <summary>Splits a full name such as "Dr John Paul Smith" into title, first, middle and last names.</summary>

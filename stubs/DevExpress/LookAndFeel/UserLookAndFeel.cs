@@ -16,7 +16,8 @@ namespace DevExpress.LookAndFeel
     {
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
         public event EventHandler StyleChanged;
-        public string SkinName { get; private set; } = "";
+        public string SkinName { get; set; } = "";
+        public bool UseDefaultLookAndFeel { get; set; } = true;
 
         public void SetSkinStyle(SkinStyle style) { SetSkinStyle(style.SkinName); }
         public void SetSkinStyle(string skinName)

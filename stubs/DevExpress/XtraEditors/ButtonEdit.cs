@@ -1,8 +1,13 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress WinForms suite, not served here):
-// a text edit.
+// a text edit with buttons; PerformClick raises ButtonClick for one of them.
+using DevExpress.XtraEditors.Controls;
+
 namespace DevExpress.XtraEditors
 {
     public class ButtonEdit : TextEdit
     {
+        public event ButtonPressedEventHandler ButtonClick;
+
+        public void PerformClick(EditorButton button) { ButtonClick?.Invoke(this, new ButtonPressedEventArgs(button)); }
     }
 }

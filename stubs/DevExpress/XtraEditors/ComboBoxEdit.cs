@@ -31,6 +31,9 @@ namespace DevExpress.XtraEditors
             set { combo.DropDownStyle = value == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList; }
         }
 
+        public bool AutoHeight { get; set; } = true;
+        public bool PopupSizeable { get; set; }
+        public ShowDropDown ShowDropDown { get; set; }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -45,6 +45,19 @@ namespace DevExpress.XtraEditors.Repository
             set { if (m_owner != null) m_owner.PasswordChar = value; }
         }
 
+        public int MaxLength
+        {
+            get { return m_owner != null ? m_owner.MaxLength : 0; }
+            set { if (m_owner != null) m_owner.MaxLength = value; }
+        }
+
+        public string NullValuePrompt { get; set; }
+        public bool NullValuePromptShowForEmptyValue { get; set; }
+        public bool ShowNullValuePromptWhenFocused { get; set; }
+        public bool ValidateOnEnterKey { get; set; }
+        /// <summary>The buttons of a button editor.</summary>
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton>();
+
         public void BeginInit() { }
         public void EndInit() { }
     }

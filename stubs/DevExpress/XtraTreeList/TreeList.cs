@@ -43,12 +43,22 @@ namespace DevExpress.XtraTreeList
     }
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
 
-    public class TreeList : TreeView
+    public class TreeList : TreeView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private int m_nextId;
         private ToolTipController m_toolTips;
 
         public List<TreeListColumn> Columns { get; } = new List<TreeListColumn>();
+        public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
+        public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
+        public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
+        public TreeListOptionsView OptionsView { get; }
+        public TreeList() { OptionsView = new TreeListOptionsView(this); }
+        public string ParentFieldName { get; set; } = "ParentID";
+        public object RootValue { get; set; }
+        public object SelectImageList { get; set; }
         public event FocusedNodeChangedEventHandler FocusedNodeChanged;
         public event CellValueChangedEventHandler CellValueChanging;
         public event CellValueChangedEventHandler CellValueChanged;

@@ -14,6 +14,17 @@ namespace DevExpress.XtraEditors.Controls
         {
             Kind = kind; Caption = caption; Tag = tag;
         }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, System.Drawing.Image image, DevExpress.Utils.KeyShortcut shortcut, DevExpress.Utils.AppearanceObject appearance,
+            string toolTip, object tag, object superTip, bool enableImageTransparency)
+        {
+            Kind = kind; Caption = caption; Tag = tag;
+        }
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, System.Drawing.Image image, DevExpress.Utils.KeyShortcut shortcut, object toolTip)
+        {
+            Kind = kind; Caption = caption;
+        }
         public ButtonPredefines Kind { get; set; }
         public object Tag { get; set; }
         public string Caption { get; set; }

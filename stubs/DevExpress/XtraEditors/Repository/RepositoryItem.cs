@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors.Repository
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public string Name { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        public bool AutoHeight { get; set; } = true;
 
         /// <summary>Makes the editor control and hooks its key events.</summary>
         public Control CreateEditor()
@@ -41,10 +43,15 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>A text box with a button at its right; pressing it raises ButtonClick.</summary>
-    public class RepositoryItemButtonEdit : RepositoryItem
+    public class RepositoryItemButtonEdit : RepositoryItem, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public event ButtonPressedEventHandler ButtonClick;
         public List<EditorButton> Buttons { get; } = new List<EditorButton> { new EditorButton() };
+        public BorderStyles ButtonsStyle { get; set; }
+        public string NullText { get; set; }
+        public TextEditStyles TextEditStyle { get; set; }
 
         protected override Control CreateEditorControl()
         {

@@ -12,5 +12,8 @@ namespace DevExpress.XtraTreeList.Columns
         public bool Visible { get; set; } = true;
         public int Width { get; set; }
         public RepositoryItem ColumnEdit { get; set; }
+        public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
+        public int VisibleIndex { get { return Visible ? 0 : -1; } set { Visible = value >= 0; } }
+        public int MinWidth { get; set; }
     }
 }

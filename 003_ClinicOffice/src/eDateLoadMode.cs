@@ -1,0 +1,10 @@
+namespace ClinicOffice
+{
+	/// <summary>How many days of appointments the diary reads at a time.</summary>
+	public enum eDateLoadMode
+	{
+		Day,
+		Week,
+		Month
+	}
+}

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using DevExpress.XtraScheduler;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The diary, driven as a user drives it: log on as ADM, the Diary ribbon item, then the
+    /// scheduler's cells; the appointments go to and come from the test database.
+    /// </summary>
+    public class DiaryTests : IDisposable
+    {
+        /// <summary>The log-on state is the program's own static; the next test starts logged off.</summary>
+        public void Dispose()
+        {
+            COLib.CO.LoggedOn = false;
+        }
+
+        private static object Field(object o, string Name) { return ClinicOfficeDbTests.Field(o, Name); }
+
+        private static List<string> AnswerBoxes(Action Action, params DialogResult[] Answers) { return ClinicOfficeDbTests.AnswerBoxes(Action, Answers); }
+
+        /// <summary>A main window logged on as ADM, with the diary opened from the ribbon.</summary>
+        private static ucDiaryFrame OpenDiary(frmMain main)
+        {
+            cGlobals.MainForm = main;
+            main.Show();
+            main.MountFrame(eFrameType.Logon);
+            var logon = main.CurrentFrame;
+            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = "ADM";
+            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = "admin";
+            Assert.Empty(AnswerBoxes(((Button)Field(logon, "btLogon")).PerformClick));
+            ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
+            Assert.Same(main.CurrentFrame, main.GetDiaryFrame());
+            return main.GetDiaryFrame();
+        }
+
+        private static SchedulerControl Scheduler(ucDiaryFrame diary)
+        {
+            return (SchedulerControl)Field(diary, "schedulerControl1");
+        }
+
+        /// <summary>Selects the cells from Start for Minutes in the staff member's column and books there, as a double click does.</summary>
+        private static List<string> Book(ucDiaryFrame diary, DateTime Start, int Minutes, long StaffID, params DialogResult[] Answers)
+        {
+            SchedulerControl scheduler = Scheduler(diary);
+            scheduler.ActiveView.SetSelection(new TimeInterval(Start, TimeSpan.FromMinutes(Minutes)), diary.GetResourceFromID(StaffID));
+            return AnswerBoxes(scheduler.CreateNewAppointment, Answers);
+        }
+
+        private static long AdmID { get { return Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'")); } }
+
+        private static long Count(DateTime Start, long StaffID)
+        {
+            return Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, Start, StaffID));
+        }
+
+        [Fact]
+        public void BookedAppointmentIsSavedShowsAfterReopeningAndAClashAsks()
+        {
+            DateTime day = DateTime.Today.AddDays(1), at10 = day.AddHours(10);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            using (var main = new frmMain())
+            {
+                ucDiaryFrame diary = OpenDiary(main);
+                Assert.Contains("Administrator", diary.Storage.Resources.Select(r => r.Caption));
+                Scheduler(diary).Start = day;
+
+                Assert.Empty(Book(diary, at10, 30, adm));
+                Assert.Equal(1, Count(at10, adm));
+                Appointment shown = diary.Storage.GetAppointments(at10, at10.AddMinutes(30)).Single();
+                Assert.Equal(adm, Convert.ToInt64(shown.ResourceId));
+                Assert.Same(shown, Scheduler(diary).SelectedAppointments.Single());
+
+                // Over the first one: the code asks, and No books nothing.
+                List<string> asked = Book(diary, at10.AddMinutes(15), 30, adm, DialogResult.No);
+                Assert.StartsWith("Administrator is already booked at this time.", asked.Single());
+                Assert.Contains("Conflicting appointment:", asked.Single());
+                Assert.Equal(0, Count(at10.AddMinutes(15), adm));
+            }
+            using (var main = new frmMain())
+            {
+                ucDiaryFrame diary = OpenDiary(main);
+                Scheduler(diary).Start = day;
+                Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
+            }
+        }
+
+        [Fact]
+        public void OutsideWorkingHoursBooksAsUnlicensedAndMoveResizeCancelReachTheDatabase()
+        {
+            DateTime day = DateTime.Today.AddDays(2), at9 = day.AddHours(9), at20 = day.AddHours(20);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
+                        CommandFlags.Parameters, adm, (int)day.DayOfWeek);
+            using (var main = new frmMain())
+            {
+                ucDiaryFrame diary = OpenDiary(main);
+                SchedulerControl scheduler = Scheduler(diary);
+                scheduler.Start = day;
+
+                // The working-hours check is held behind the appointment-notification licence,
+                // which nothing grants: a booking at 20:00 goes in without a question.
+                Assert.Empty(Book(diary, at20, 30, adm));
+                Assert.Equal(1, Count(at20, adm));
+                Assert.Empty(Book(diary, at9, 60, adm));
+
+                // Moving the 20:00 one onto 9:00 clashes; No puts it back.
+                Appointment late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
+                List<string> asked = AnswerBoxes(() => { scheduler.MoveAppointment(late, at9.AddMinutes(30), adm); Application.DoEvents(); }, DialogResult.No);
+                Assert.Single(asked);
+                Assert.Equal(1, Count(at20, adm));
+
+                // To 12:00 it moves, and a resize to 13:00 is saved.
+                late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
+                Assert.Empty(AnswerBoxes(() => scheduler.MoveAppointment(late, day.AddHours(12), adm)));
+                Assert.Empty(AnswerBoxes(() => scheduler.ResizeAppointment(late, day.AddHours(13))));
+                Assert.Equal(day.AddHours(13), Convert.ToDateTime(SQL.Scalar("SELECT finish FROM appointment WHERE start = {0}", CommandFlags.Parameters, day.AddHours(12))));
+
+                // Delete asks; No keeps it, Yes removes it.
+                scheduler.ActiveView.SelectAppointment(late);
+                var delete = new KeyEventArgs(Keys.Delete);
+                Assert.Equal(new[] { "Are you sure you want to delete this appointment?" }, AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.No));
+                Assert.Equal(1, Count(day.AddHours(12), adm));
+                AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.Yes);
+                Assert.Equal(0, Count(day.AddHours(12), adm));
+                Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
+            }
+        }
+    }
+}
