@@ -27,18 +27,13 @@ namespace Tests
         private static List<string> AnswerBoxes(Action Action, params DialogResult[] Answers) { return ClinicOfficeDbTests.AnswerBoxes(Action, Answers); }
 
         /// <summary>A main window logged on as ADM, with the diary opened from the ribbon.</summary>
-        private static ucDiaryFrame OpenDiary(frmMain main)
+        private static frmMain OpenDiary()
         {
-            cGlobals.MainForm = main;
-            main.Show();
-            main.MountFrame(eFrameType.Logon);
-            var logon = main.CurrentFrame;
-            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = "ADM";
-            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = "admin";
-            Assert.Empty(AnswerBoxes(((Button)Field(logon, "btLogon")).PerformClick));
+            frmMain main = AdminToolsTests.LogOn();
             ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
+            Assert.IsType<ucDiaryFrame>(main.CurrentFrame);
             Assert.Same(main.CurrentFrame, main.GetDiaryFrame());
-            return main.GetDiaryFrame();
+            return main;
         }
 
         private static SchedulerControl Scheduler(ucDiaryFrame diary)
@@ -67,9 +62,9 @@ namespace Tests
             DateTime day = DateTime.Today.AddDays(1), at10 = day.AddHours(10);
             long adm = AdmID;
             SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
-            using (var main = new frmMain())
+            using (frmMain main = OpenDiary())
             {
-                ucDiaryFrame diary = OpenDiary(main);
+                ucDiaryFrame diary = main.GetDiaryFrame();
                 Assert.Contains("Administrator", diary.Storage.Resources.Select(r => r.Caption));
                 Scheduler(diary).Start = day;
 
@@ -85,9 +80,9 @@ namespace Tests
                 Assert.Contains("Conflicting appointment:", asked.Single());
                 Assert.Equal(0, Count(at10.AddMinutes(15), adm));
             }
-            using (var main = new frmMain())
+            using (frmMain main = OpenDiary())
             {
-                ucDiaryFrame diary = OpenDiary(main);
+                ucDiaryFrame diary = main.GetDiaryFrame();
                 Scheduler(diary).Start = day;
                 Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
             }
@@ -102,9 +97,9 @@ namespace Tests
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
                         CommandFlags.Parameters, adm, (int)day.DayOfWeek);
-            using (var main = new frmMain())
+            using (frmMain main = OpenDiary())
             {
-                ucDiaryFrame diary = OpenDiary(main);
+                ucDiaryFrame diary = main.GetDiaryFrame();
                 SchedulerControl scheduler = Scheduler(diary);
                 scheduler.Start = day;
 

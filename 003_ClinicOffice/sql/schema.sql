@@ -79,6 +79,62 @@ CREATE TABLE healthcode_service_code (
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
 
+-- reports, dashboard, tasks and messages (issue 19)
+-- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
+-- criteria, its output ("Grid" or "Layout") and its options (cReportOptions).
+CREATE TABLE tblReports (
+    report_id      bigserial PRIMARY KEY,
+    report_name    varchar(200) NOT NULL DEFAULT '',
+    report_sql     text NOT NULL DEFAULT '',
+    search_fld     varchar(100) NOT NULL DEFAULT '',
+    criteria       text NOT NULL DEFAULT '',
+    output_format  varchar(20) NOT NULL DEFAULT 'Grid',
+    report_options text NOT NULL DEFAULT '',
+    category       varchar(100) NOT NULL DEFAULT '',
+    modified       timestamp NOT NULL DEFAULT now()
+);
+
+-- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
+-- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
+-- cEmailaccExtData's XML.
+CREATE TABLE emailacc (
+    id              bigserial PRIMARY KEY,
+    owner_staff_id  bigint NOT NULL DEFAULT 0,
+    name            varchar(200) NOT NULL DEFAULT '',
+    email_address   varchar(200) NOT NULL DEFAULT '',
+    imap_server     varchar(200) NOT NULL DEFAULT '',
+    imap_port       integer NOT NULL DEFAULT 993,
+    smtp_server     varchar(200) NOT NULL DEFAULT '',
+    smtp_port       integer NOT NULL DEFAULT 587,
+    username        varchar(200) NOT NULL DEFAULT '',
+    password        text NOT NULL DEFAULT '',
+    extdata         text NOT NULL DEFAULT ''
+);
+
+-- SMS (issue 18): the messages sent (cSMSController, frmSendSMS) and the replies read from the provider's inbox.
+CREATE TABLE smshistory (
+    id              serial PRIMARY KEY,
+    created         timestamp NOT NULL DEFAULT now(),
+    msg_type        integer,
+    per_id          bigint,
+    app_id          bigint,
+    recall_id       bigint,
+    per_name        text,
+    per_mobile      text,
+    per_tel         text,
+    msg             text,
+    msg_status      text,
+    msg_ref         text,
+    staff_to_mobile text,
+    msg_priv_pref   integer
+);
+CREATE TABLE sms_inbox (
+    id         serial PRIMARY KEY,
+    received   timestamp NOT NULL,
+    originator text,
+    msg        text
+);
+
 -- diary (issue 15): rooms, appointment types and statuses, patients (the records issue, 14, has the
 -- say on patient and appointment), appointments, staff working hours, the waiting list and recalls.
 CREATE TABLE room (

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.SimpleButton (DevExpress WinForms suite, not served here):
-// a WinForms Button; an image index picks its image from an ImageCollection.
+// a WinForms Button, with its image in ImageOptions, or picked by an image index from an
+// ImageCollection.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -7,6 +8,10 @@ namespace DevExpress.XtraEditors
     public class SimpleButton : Button
     {
         private DevExpress.Utils.ImageCollection m_images;
+
+        public SimpleButtonImageOptions ImageOptions { get; }
+
+        public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
 
         public new DevExpress.Utils.ImageCollection ImageList
         {
@@ -28,5 +33,14 @@ namespace DevExpress.XtraEditors
 
         public ImageLocation ImageLocation { get; set; }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+    }
+
+    /// <summary>The button's image: the ImageIndex of its ImageList.</summary>
+    public class SimpleButtonImageOptions
+    {
+        private readonly Button m_button;
+        internal SimpleButtonImageOptions(Button button) { m_button = button; }
+        public int ImageIndex { get { return m_button.ImageIndex; } set { m_button.ImageIndex = value; } }
+        public ImageList ImageList { get { return m_button.ImageList; } set { m_button.ImageList = value; } }
     }
 }

@@ -14,6 +14,7 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler EditValueChanged;
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
+        public event KeyPressEventHandler KeyPress;
         public string Name { get; set; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public bool AutoHeight { get; set; } = true;
@@ -25,6 +26,7 @@ namespace DevExpress.XtraEditors.Repository
             Control keys = c is Panel ? c.Controls[0] : c;
             keys.KeyDown += (s, e) => KeyDown?.Invoke(c, e);
             keys.KeyUp += (s, e) => KeyUp?.Invoke(c, e);
+            keys.KeyPress += (s, e) => KeyPress?.Invoke(c, e);
             return c;
         }
 
