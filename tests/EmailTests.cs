@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using ClinicOffice;
+using DevExpress.XtraWizard;
 using Xunit;
 
 namespace Tests
@@ -89,6 +92,62 @@ namespace Tests
                 Assert.Equal("Email account -5 does not exist.", errors[1]);
                 Assert.Single(host.Folders["INBOX"]);
                 Assert.Null(helper.FindCachedIMAP(id));
+            }
+        }
+    
+        /// <summary>
+        /// The new-account wizard offers the services of its services file; a plain IMAP service
+        /// goes from the service page to the account page, an empty name gets the wizard's own
+        /// message, and Finish stores the account, which then logs in to the service's server.
+        /// </summary>
+        [Fact]
+        public void WizardStoresAnAccountThatLogsInToTheChosenService()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Archive"))
+            {
+                string inf = Path.GetTempFileName();
+                File.WriteAllText(inf, "[Local]\nimap_server=127.0.0.1\nimap_port=" + host.Port + "\nsmtp_server=127.0.0.1\nsmtp_port=25\n");
+                string saved = frmEmailNewAcctWizard.ServicesFile;
+                frmEmailNewAcctWizard.ServicesFile = inf;
+                try
+                {
+                    using (var wizard = new frmEmailNewAcctWizard())
+                    {
+                        wizard.Show();
+                        Application.DoEvents();
+                        var w = (WizardControl)ClinicOfficeDbTests.Field(wizard, "wizardControl1");
+                        var services = (DevExpress.XtraEditors.RadioGroup)ClinicOfficeDbTests.Field(wizard, "rgEmailAccounts");
+                        Assert.Equal(new[] { "Local", "Other (enter the servers afterwards)" }, services.Properties.Items.Select(i => i.Description));
+                        w.GoForward();
+                        w.GoForward();
+                        Assert.Equal("wpAccountName", w.SelectedPage.Name);
+                        foreach (var f in new[] { "edSenderEmail:reception@example.com", "edUsername:reception", "edPassword:secret", "edSenderName:Front Desk" })
+                            ((Control)ClinicOfficeDbTests.Field(wizard, f.Split(':')[0])).Text = f.Split(':')[1];
+
+                        var boxes = ClinicOfficeDbTests.AnswerBoxes(() => w.GoForward(), DialogResult.OK);
+                        Assert.Equal(new[] { "Please enter a name for the account." }, boxes);
+                        Assert.Equal("wpAccountName", w.SelectedPage.Name);
+
+                        ((Control)ClinicOfficeDbTests.Field(wizard, "edNewAccountName")).Text = "Reception";
+                        w.GoForward();
+                        Assert.Equal("Incoming mail (IMAP): 127.0.0.1:" + host.Port, ((Control)ClinicOfficeDbTests.Field(wizard, "label7")).Text);
+                        w.GoForward();
+
+                        Assert.Equal(DialogResult.OK, wizard.DialogResult);
+                        cEmailacc acc = cEmailacc.Load(wizard.CreateEmailaccID);
+                        Assert.Equal("Front Desk", acc.sender_name);
+                        using (var imap = new PSMail.cIMAP())
+                        {
+                            string error;
+                            Assert.True(imap.Login(acc, out error), error);
+                        }
+                    }
+                }
+                finally
+                {
+                    frmEmailNewAcctWizard.ServicesFile = saved;
+                    File.Delete(inf);
+                }
             }
         }
     }

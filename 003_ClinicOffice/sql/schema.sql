@@ -87,6 +87,7 @@ CREATE TABLE emailacc (
     owner_staff_id  bigint NOT NULL DEFAULT 0,
     name            varchar(200) NOT NULL DEFAULT '',
     email_address   varchar(200) NOT NULL DEFAULT '',
+    sender_name     varchar(200) NOT NULL DEFAULT '',
     imap_server     varchar(200) NOT NULL DEFAULT '',
     imap_port       integer NOT NULL DEFAULT 993,
     smtp_server     varchar(200) NOT NULL DEFAULT '',

@@ -8,6 +8,7 @@ using DevExpress.XtraWizard;
 using ZenleVo;
 using PSTaskDialog;
 using System.Resources;
+using System.IO;
 
 namespace ClinicOffice
 {
@@ -25,6 +26,13 @@ namespace ClinicOffice
             get { return this.m_createEmailaccID; }
         }
 
+        /// <summary>
+        /// The list of mail services the wizard offers: one [section] a service, named by its
+        /// section, with imap_server, imap_port, imap_security, smtp_server, smtp_port,
+        /// smtp_security, info and type (office365 or gmail for the services that sign in there).
+        /// </summary>
+        public static string ServicesFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EmailServices.inf");
+
         public frmEmailNewAcctWizard()
         {
             InitializeComponent();
@@ -32,14 +40,59 @@ namespace ClinicOffice
 
         private void frmEmailNewAcctWizard_Shown(object sender, EventArgs e)
         {
+            foreach (TextEdit ed in new[] { edNewAccountName, edSenderEmail, edUsername })
+                ed.Validating += (s, ev) => ev.Cancel = ((TextEdit)s).Text.Trim() == "";
+            ReadINF();
         }
 
         private void downloader_OnDownloadFinished(object sender, EventArgs e)
         {
+            ReadINF();
         }
 
+        /// <summary>
+        /// Fills the service list from ServicesFile; the last entry is always the account whose
+        /// servers are entered by hand afterwards.
+        /// </summary>
         private void ReadINF()
         {
+            m_services = new List<cEmailService>();
+            cEmailService svc = null;
+            if (File.Exists(ServicesFile))
+                foreach (string raw in File.ReadAllLines(ServicesFile))
+                {
+                    string line = raw.Trim();
+                    if (line.StartsWith("[") && line.EndsWith("]"))
+                    {
+                        svc = new cEmailService { Name = line.Substring(1, line.Length - 2) };
+                        m_services.Add(svc);
+                        continue;
+                    }
+                    int eq = line.IndexOf('=');
+                    if (svc == null || eq < 0)
+                        continue;
+                    string key = line.Substring(0, eq).Trim().ToLower(), value = line.Substring(eq + 1).Trim();
+                    switch (key)
+                    {
+                        case "imap_server": svc.IMAP_Server = value; break;
+                        case "imap_port": svc.IMAP_Port = int.Parse(value); break;
+                        case "imap_security": svc.IMAP_Security = int.Parse(value); break;
+                        case "smtp_server": svc.SMTP_Server = value; break;
+                        case "smtp_port": svc.SMTP_Port = int.Parse(value); break;
+                        case "smtp_security": svc.SMTP_Security = int.Parse(value); break;
+                        case "info": svc.Additional_Info = value; break;
+                        case "type":
+                            svc.extdata.IsOffice365 = value == "office365";
+                            svc.extdata.IsGmail = value == "gmail";
+                            break;
+                    }
+                }
+            m_services.Add(new cEmailService { Name = "Other (enter the servers afterwards)", IMAP_Port = 993, SMTP_Port = 587 });
+
+            rgEmailAccounts.Properties.Items.Clear();
+            foreach (cEmailService s in m_services)
+                rgEmailAccounts.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(s.Name, s.Name));
+            rgEmailAccounts.SelectedIndex = 0;
         }
 
         private void edUsername_Leave(object sender, EventArgs e)
@@ -48,6 +101,12 @@ namespace ClinicOffice
 
         private void wizardControl1_SelectedPageChanging(object sender, DevExpress.XtraWizard.WizardPageChangingEventArgs e)
         {
+            // Only the services that sign in through Office 365 or Google show their sign-in page.
+            cEmailService svc = m_services[rgEmailAccounts.SelectedIndex];
+            if ((e.Page == wpOffice365 && !svc.extdata.IsOffice365) || (e.Page == wpGMAIL && !svc.extdata.IsGmail))
+                e.Page = m_goingBack ? (BaseWizardPage)wpSelectService : wpAccountName;
+            m_goingBack = false;
+
             // When the last service entry is selected, any move onto the Office 365 page is
             // cancelled.
             if (e.Page == this.wpOffice365 && this.rgEmailAccounts.SelectedIndex == this.rgEmailAccounts.Properties.Items.Count - 1)
@@ -63,6 +122,7 @@ namespace ClinicOffice
 
         private void wizardControl1_PrevClick(object sender, DevExpress.XtraWizard.WizardCommandButtonClickEventArgs e)
         {
+            m_goingBack = true;
         }
 
         private void wizardControl1_SelectedPageChanged(object sender, WizardPageChangedEventArgs e)
@@ -98,12 +158,17 @@ namespace ClinicOffice
         {
             get
             {
-                return false;
+                return rgEmailAccounts.SelectedIndex == m_services.Count - 1;
             }
         }
 
         private void wpSelectService_PageValidating(object sender, WizardPageValidatingEventArgs e)
         {
+            if (rgEmailAccounts.SelectedIndex < 0)
+            {
+                e.Valid = false;
+                e.ErrorText = "Please select your email service.";
+            }
         }
 
         private void wpAccountName_PageInit(object sender, EventArgs e)
@@ -112,6 +177,9 @@ namespace ClinicOffice
 
         private void wpAccountName_PageValidating(object sender, DevExpress.XtraWizard.WizardPageValidatingEventArgs e)
         {
+            ValidateEdit(edNewAccountName, "Please enter a name for the account.", e);
+            ValidateEdit(edSenderEmail, "Please enter the account's email address.", e);
+            ValidateEdit(edUsername, "Please enter the user name you log in with.", e);
         }
 
         private void wpAccountName_PageCommit(object sender, EventArgs e)
@@ -120,6 +188,10 @@ namespace ClinicOffice
 
         private void wpAccountDetails_PageInit(object sender, EventArgs e)
         {
+            cEmailService svc = m_services[rgEmailAccounts.SelectedIndex];
+            label7.Text = ManualConfigSelected ? "Enter the incoming (IMAP) and outgoing (SMTP) servers in Email Accounts when the wizard closes."
+                : "Incoming mail (IMAP): " + svc.IMAP_Server + ":" + svc.IMAP_Port;
+            label8.Text = ManualConfigSelected ? "" : "Outgoing mail (SMTP): " + svc.SMTP_Server + ":" + svc.SMTP_Port;
         }
 
         private void wpAccountDetails_PageValidating(object sender, DevExpress.XtraWizard.WizardPageValidatingEventArgs e)
@@ -138,10 +210,29 @@ namespace ClinicOffice
 
         private void wpAccountDetails_PageCommit(object sender, EventArgs e)
         {
+            SaveToDBAndClose();
         }
 
         private void SaveToDBAndClose()
         {
+            cEmailService svc = m_services[rgEmailAccounts.SelectedIndex];
+            var acc = new cEmailacc
+            {
+                owner_staff_id = cMisc.LastLoggedOnStaffID,
+                name = edNewAccountName.Text.Trim(),
+                email_address = edSenderEmail.Text.Trim(),
+                sender_name = edSenderName.Text.Trim(),
+                username = edUsername.Text.Trim(),
+                password = edPassword.Text,
+                imap_server = svc.IMAP_Server ?? "",
+                imap_port = svc.IMAP_Port,
+                smtp_server = svc.SMTP_Server ?? "",
+                smtp_port = svc.SMTP_Port,
+                extdata = svc.extdata
+            };
+            m_createEmailaccID = acc.Save();
+            DialogResult = DialogResult.OK;
+            Close();
         }
 
         private void HelpPanel1_OnLinkClicked(object sender, string LinkText)

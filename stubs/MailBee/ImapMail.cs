@@ -9,23 +9,6 @@ using MailKit.Security;
 
 namespace MailBee.ImapMail
 {
-    /// <summary>A folder's attributes as the server lists them.</summary>
-    [Flags]
-    public enum FolderFlags
-    {
-        None = 0,
-        Noselect = 1,
-        HasChildren = 2,
-        HasNoChildren = 4,
-        Drafts = 8,
-        Sent = 16,
-        Trash = 32,
-        Junk = 64,
-        Archive = 128,
-        Flagged = 256,
-        All = 512
-    }
-
     [Flags]
     public enum SystemMessageFlags
     {
@@ -42,20 +25,6 @@ namespace MailBee.ImapMail
         Add,
         Remove,
         Replace
-    }
-
-    public class Folder
-    {
-        public string Name { get { return FullName; } }
-        public string FullName { get; set; }
-        public string ShortName { get; set; }
-        /// <summary>0 for a top folder, 1 for its sub-folders, and so on.</summary>
-        public int Level { get; set; }
-        public FolderFlags Flags { get; set; }
-    }
-
-    public class FolderCollection : List<Folder>
-    {
     }
 
     /// <summary>The UIDs that a copy or move gave the messages in the target folder (UIDPLUS).</summary>
@@ -78,8 +47,6 @@ namespace MailBee.ImapMail
         private readonly ImapClient m_client = new ImapClient();
         private IMailFolder m_selected;
 
-        /// <summary>Milliseconds a command may take.</summary>
-        public int Timeout { get { return m_client.Timeout; } set { m_client.Timeout = value; } }
         public bool IsConnected { get { return m_client.IsConnected; } }
         public bool IsLoggedIn { get { return m_client.IsAuthenticated; } }
 
@@ -96,46 +63,11 @@ namespace MailBee.ImapMail
             return true;
         }
 
-        public FolderCollection DownloadFolders()
-        {
-            var result = new FolderCollection();
-            var root = m_client.GetFolder(m_client.PersonalNamespaces[0]);
-            AddFolders(root, 0, result);
-            return result;
-        }
-
-        private static void AddFolders(IMailFolder parent, int level, FolderCollection result)
-        {
-            foreach (var f in parent.GetSubfolders(false))
-            {
-                result.Add(new Folder { FullName = f.FullName, ShortName = f.Name, Level = level, Flags = ToFlags(f.Attributes) });
-                if ((f.Attributes & FolderAttributes.HasNoChildren) == 0)
-                    AddFolders(f, level + 1, result);
-            }
-        }
-
-        private static FolderFlags ToFlags(FolderAttributes a)
-        {
-            var map = new Dictionary<FolderAttributes, FolderFlags> {
-                { FolderAttributes.NoSelect, FolderFlags.Noselect }, { FolderAttributes.HasChildren, FolderFlags.HasChildren },
-                { FolderAttributes.HasNoChildren, FolderFlags.HasNoChildren }, { FolderAttributes.Drafts, FolderFlags.Drafts },
-                { FolderAttributes.Sent, FolderFlags.Sent }, { FolderAttributes.Trash, FolderFlags.Trash },
-                { FolderAttributes.Junk, FolderFlags.Junk }, { FolderAttributes.Archive, FolderFlags.Archive },
-                { FolderAttributes.Flagged, FolderFlags.Flagged }, { FolderAttributes.All, FolderFlags.All } };
-            return map.Where(p => (a & p.Key) != 0).Aggregate(FolderFlags.None, (r, p) => r | p.Value);
-        }
-
         public bool SelectFolder(string folderName)
         {
             m_selected = m_client.GetFolder(folderName);
             m_selected.Open(FolderAccess.ReadWrite);
             return true;
-        }
-
-        /// <summary>The UIDs of the selected folder's messages.</summary>
-        public List<long> Search()
-        {
-            return m_selected.Search(MailKit.Search.SearchQuery.All).Select(u => (long)u.Id).ToList();
         }
 
         private static IList<UniqueId> Uids(string uidSet)

@@ -8,5 +8,16 @@ namespace ClinicOffice
         /// The folder that file dialogs open in: the program's data folder.
         /// </summary>
         public static string DefaultDataFolder { get { return cGlobals.STR_PATH_DATA; } }
+
+        /// <summary>
+        /// The exception's message followed by those of its inner exceptions, one a line.
+        /// </summary>
+        public static string FullCurrentErrorMessage(System.Exception ex)
+        {
+            string msg = ex.Message;
+            for (var inner = ex.InnerException; inner != null; inner = inner.InnerException)
+                msg += System.Environment.NewLine + inner.Message;
+            return msg;
+        }
     }
 }

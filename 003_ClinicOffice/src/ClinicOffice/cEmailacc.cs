@@ -14,6 +14,7 @@ namespace ClinicOffice
         public long owner_staff_id { get; set; }
         public string name { get; set; } = "";
         public string email_address { get; set; } = "";
+        public string sender_name { get; set; } = "";
         public string imap_server { get; set; } = "";
         public int imap_port { get; set; } = 993;
         public string smtp_server { get; set; } = "";
@@ -35,6 +36,7 @@ namespace ClinicOffice
                 owner_staff_id = Convert.ToInt64(r["owner_staff_id"]),
                 name = r["name"].ToString(),
                 email_address = r["email_address"].ToString(),
+                sender_name = r["sender_name"].ToString(),
                 imap_server = r["imap_server"].ToString(),
                 imap_port = Convert.ToInt32(r["imap_port"]),
                 smtp_server = r["smtp_server"].ToString(),
@@ -48,13 +50,13 @@ namespace ClinicOffice
         /// <summary>Inserts a new account (id 0) or updates the stored one; returns the id.</summary>
         public long Save()
         {
-            object[] values = { owner_staff_id, name, email_address, imap_server, imap_port, smtp_server, smtp_port, username, SQL.Encrypt(password), extdata.ToXMLString(), id };
+            object[] values = { owner_staff_id, name, email_address, sender_name, imap_server, imap_port, smtp_server, smtp_port, username, SQL.Encrypt(password), extdata.ToXMLString(), id };
             if (id == 0)
-                id = Convert.ToInt64(SQL.Scalar("INSERT INTO emailacc (owner_staff_id, name, email_address, imap_server, imap_port, smtp_server, smtp_port, username, password, extdata) " +
-                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}) RETURNING id", CommandFlags.Parameters, values));
+                id = Convert.ToInt64(SQL.Scalar("INSERT INTO emailacc (owner_staff_id, name, email_address, sender_name, imap_server, imap_port, smtp_server, smtp_port, username, password, extdata) " +
+                    "VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}, {8}, {9}, {10}) RETURNING id", CommandFlags.Parameters, values));
             else
-                SQL.Execute("UPDATE emailacc SET owner_staff_id = {0}, name = {1}, email_address = {2}, imap_server = {3}, imap_port = {4}, smtp_server = {5}, " +
-                    "smtp_port = {6}, username = {7}, password = {8}, extdata = {9} WHERE id = {10}", CommandFlags.Parameters, values);
+                SQL.Execute("UPDATE emailacc SET owner_staff_id = {0}, name = {1}, email_address = {2}, sender_name = {3}, imap_server = {4}, imap_port = {5}, " +
+                    "smtp_server = {6}, smtp_port = {7}, username = {8}, password = {9}, extdata = {10} WHERE id = {11}", CommandFlags.Parameters, values);
             return id;
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.TextEdit (DevExpress WinForms suite, not served here): a
-// WinForms TextBox whose EditValue is its text; Properties.UseSystemPasswordChar or PasswordChar masks it.
+// WinForms TextBox whose EditValue is its text; Properties.UseSystemPasswordChar or PasswordChar masks it;
+// DoValidate runs its Validating handlers.
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
@@ -15,6 +16,14 @@ namespace DevExpress.XtraEditors
         public Repository.RepositoryItemTextEdit Properties { get; }
 
         public object EditValue { get { return Text; } set { Text = value?.ToString() ?? ""; } }
+
+        /// <summary>Raises Validating; false when a handler cancels it.</summary>
+        public bool DoValidate()
+        {
+            var e = new CancelEventArgs();
+            OnValidating(e);
+            return !e.Cancel;
+        }
 
         protected override void OnTextChanged(EventArgs e)
         {
@@ -37,6 +46,12 @@ namespace DevExpress.XtraEditors.Repository
         {
             get { return m_owner != null && m_owner.UseSystemPasswordChar; }
             set { if (m_owner != null) m_owner.UseSystemPasswordChar = value; }
+        }
+
+        public bool ReadOnly
+        {
+            get { return m_owner != null && m_owner.ReadOnly; }
+            set { if (m_owner != null) m_owner.ReadOnly = value; }
         }
 
         public char PasswordChar

@@ -1,0 +1,79 @@
+// Stand-in for DevExpress.XtraEditors.RadioGroup (DevExpress WinForms suite, not served here): a panel
+// with one WinForms RadioButton a Properties.Items entry, top to bottom; SelectedIndex is the checked one.
+using System;
+using System.Collections.ObjectModel;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public class RadioGroup : Panel
+    {
+        public event EventHandler SelectedIndexChanged;
+
+        public RadioGroup() { Properties = new Repository.RepositoryItemRadioGroup(this); }
+
+        public Repository.RepositoryItemRadioGroup Properties { get; }
+
+        private int m_selectedIndex = -1;
+
+        public int SelectedIndex
+        {
+            get { return m_selectedIndex; }
+            set
+            {
+                m_selectedIndex = value;
+                for (int i = 0; i < Controls.Count; i++)
+                    ((RadioButton)Controls[i]).Checked = i == value;
+            }
+        }
+
+        public object EditValue { get { int i = SelectedIndex; return i >= 0 ? Properties.Items[i].Value : null; } }
+
+        internal void Rebuild()
+        {
+            Controls.Clear();
+            m_selectedIndex = -1;
+            for (int i = 0; i < Properties.Items.Count; i++)
+            {
+                var rb = new RadioButton { Text = Properties.Items[i].Description, Left = 4, Top = 4 + i * 24, Width = Width - 8 };
+                int idx = i;
+                rb.CheckedChanged += (s, e) =>
+                {
+                    if (!((RadioButton)s).Checked || m_selectedIndex == idx)
+                        return;
+                    m_selectedIndex = idx;
+                    SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
+                };
+                Controls.Add(rb);
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public class RadioGroupItem
+    {
+        public RadioGroupItem(object Value, string Description) { this.Value = Value; this.Description = Description; }
+        public object Value { get; set; }
+        public string Description { get; set; }
+    }
+
+    public class RadioGroupItemCollection : Collection<RadioGroupItem>
+    {
+        private readonly RadioGroup m_owner;
+        internal RadioGroupItemCollection(RadioGroup Owner) { m_owner = Owner; }
+
+        protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); m_owner.Rebuild(); }
+        protected override void ClearItems() { base.ClearItems(); m_owner.Rebuild(); }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        internal RepositoryItemRadioGroup(RadioGroup Owner) { Items = new Controls.RadioGroupItemCollection(Owner); }
+        public Controls.RadioGroupItemCollection Items { get; }
+    }
+}
