@@ -421,6 +421,9 @@ namespace ClinicOffice {
 				case eFrameType.Home:
 					frame = new ucHomeFrame();
 					break;
+				case eFrameType.Reports:
+					frame = new ucReports();
+					break;
 			}
 			if (frame == null)
 				return null;

@@ -19,6 +19,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
+        public bool AutoExpandAllGroups { get; set; }
     }
 
     public class GridOptionsView
@@ -75,7 +76,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 };
                 value.CellValueChanged += (s, e) =>
                 {
-                    if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], GetRowCellValue(e.RowIndex, m_columns[e.ColumnIndex])));
+                    if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
             }
@@ -174,6 +175,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (hit.ColumnIndex >= 0) info.Column = m_columns.Find(c => c.Cell.Index == hit.ColumnIndex);
             if (hit.Type == DataGridViewHitTestType.Cell) info.RowHandle = hit.RowIndex;
             return info;
+        }
+
+        public void ClearSelection() { m_grid.ClearSelection(); }
+
+        public void ClearGrouping() { GroupedColumns.Clear(); }
+
+        /// <summary>The handles of the selected rows, in row order.</summary>
+        public int[] GetSelectedRows()
+        {
+            var rows = new List<int>();
+            foreach (DataGridViewRow r in m_grid.SelectedRows) rows.Add(r.Index);
+            rows.Sort();
+            return rows.ToArray();
+        }
+
+        public DataRow GetDataRow(int rowHandle)
+        {
+            return Rows == null || rowHandle < 0 || rowHandle >= Rows.Count ? null : Rows[rowHandle].Row;
         }
     }
 }

@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ClinicOffice;
+using DevExpress.XtraGrid;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Reports, tasks and messages as the program joins them: frmMain logged on as ADM, then the
+    /// ribbon. Modal windows (previews, file dialogs, message boxes) are worked by a timer.
+    /// </summary>
+    public class ReportsTests
+    {
+        internal static object Field(object o, string Name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return f.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, Name);
+        }
+
+        internal static object Sql(string Text, params object[] Values)
+        {
+            return CO_DB.SQL.Scalar(Text, CO_DB.CommandFlags.Parameters, Values);
+        }
+
+        /// <summary>frmMain shown and logged on as ADM / admin through its log-on frame.</summary>
+        internal static frmMain LogOn()
+        {
+            var main = new frmMain();
+            cGlobals.MainForm = main;
+            main.Show();
+            main.MountFrame(eFrameType.Logon);
+            var logon = main.CurrentFrame;
+            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = "ADM";
+            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = "admin";
+            ((Button)Field(logon, "btLogon")).PerformClick();
+            Assert.IsType<ucHomeFrame>(main.CurrentFrame);
+            return main;
+        }
+
+        /// <summary>
+        /// Runs Action while a timer hands each modal window that opens to Work, in order; a window
+        /// left open after its step is closed. Gives back the texts of the message boxes met.
+        /// </summary>
+        internal static List<string> WithWindows(Action Action, params Action<Form>[] Work)
+        {
+            var boxes = new List<string>();
+            var steps = new Queue<Action<Form>>(Work);
+            var seen = new HashSet<Form>();
+            Exception fault = null;
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
+                    if (frm == null) return;
+                    seen.Add(frm);
+                    try
+                    {
+                        if (frm.GetType().Name == "MessageBoxForm")
+                            boxes.Add((string)Field(frm, "msgbox_text"));
+                        if (steps.Count > 0) steps.Dequeue()(frm);
+                    }
+                    catch (Exception ex) { fault = ex; }
+                    if (!frm.IsDisposed && frm.Visible && frm.DialogResult == DialogResult.None)
+                    {
+                        if (frm.GetType().Name == "MessageBoxForm") frm.DialogResult = DialogResult.Yes;
+                        else frm.Close();
+                    }
+                };
+                timer.Start();
+                Action();
+            }
+            Assert.Null(fault);
+            return boxes;
+        }
+
+        /// <summary>Fills a file dialog's name and presses its Save / Open button.</summary>
+        internal static Action<Form> FileName(string Path)
+        {
+            return frm =>
+            {
+                var dlg = Field(frm, "owner");
+                ((ComboBox)Field(dlg, "fileNameComboBox")).Text = Path;
+                ((Button)Field(dlg, "openSaveButton")).PerformClick();
+            };
+        }
+
+        private static void Select(GridControl grid, string ReportName)
+        {
+            grid.ClearSelection();
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["report_name"].Value == ReportName);
+            grid.CurrentCell = row.Cells["report_name"];
+            row.Selected = true;
+        }
+
+        [Fact]
+        public void ReportsFrameRunsAReportIntoThePreviewExportsItAndImportsItBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            Sql("INSERT INTO tblReports (report_name, report_sql, category) VALUES ('Staff list', 'SELECT username, name FROM staff', 'Staff')");
+            try
+            {
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiNavReports").PerformClick();
+                    var frame = Assert.IsType<ucReports>(main.CurrentFrame);
+                    var grid = (GridControl)Field(frame, "gridControl");
+                    Select(grid, "Staff list");
+
+                    // Run: the preview shows the report's rows from the database.
+                    DataTable shown = null;
+                    WithWindows(((ToolStripMenuItem)Field(frame, "miRunReport")).PerformClick,
+                        preview => shown = (DataTable)preview.Controls.OfType<DataGridView>().Single().DataSource);
+                    Assert.Equal(new[] { "username", "name" }, shown.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
+                    Assert.Equal("ADM", shown.Rows[0]["username"]);
+
+                    // Export To: the rows to PDF, the report itself to a report file.
+                    string pdf = Path.Combine(dir, "staff.pdf"), rep = Path.Combine(dir, "staff.rep");
+                    WithWindows(((ToolStripMenuItem)Field(frame, "miExportTo")).PerformClick, FileName(pdf));
+                    Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+                    WithWindows(((ToolStripMenuItem)Field(frame, "miExportTo")).PerformClick, FileName(rep));
+
+                    // Import of a report whose name is taken asks first; No leaves the one stored.
+                    Sql("UPDATE tblReports SET report_sql = 'SELECT 1' WHERE report_name = 'Staff list'");
+                    var boxes = WithWindows(((Button)Field(frame, "btImport")).PerformClick, FileName(rep), box => box.DialogResult = DialogResult.No);
+                    Assert.Equal(new[] { "There is already a report named: 'Staff list'\nDo you wish to overwrite this existing report?" }, boxes);
+                    Assert.Equal("SELECT 1", Sql("SELECT report_sql FROM tblReports WHERE report_name = 'Staff list'"));
+                    WithWindows(((Button)Field(frame, "btImport")).PerformClick, FileName(rep), box => box.DialogResult = DialogResult.Yes);
+                    Assert.Equal("SELECT username, name FROM staff", Sql("SELECT report_sql FROM tblReports WHERE report_name = 'Staff list'"));
+                    Assert.Single(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["report_name"].Value == "Staff list");
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM tblReports");
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ReportWhoseSqlFailsAndARenameToATakenNameGetTheirMessages()
+        {
+            Sql("INSERT INTO tblReports (report_name, report_sql) VALUES ('Broken', 'SELECT nothing FROM nowhere'), ('Other', 'SELECT 1')");
+            try
+            {
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiNavReports").PerformClick();
+                    var frame = (ucReports)main.CurrentFrame;
+                    var grid = (GridControl)Field(frame, "gridControl");
+                    Select(grid, "Broken");
+                    var boxes = WithWindows(((ToolStripMenuItem)Field(frame, "miRunReport")).PerformClick);
+                    Assert.Single(boxes);
+                    Assert.StartsWith("The report 'Broken' could not be run:", boxes[0]);
+
+                    // Copy stores "Broken (2)" and starts its rename; a taken name is refused.
+                    ((ToolStripMenuItem)Field(frame, "miCopyReport")).PerformClick();
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM tblReports WHERE report_name = 'Broken (2)'"));
+                    boxes = WithWindows(() =>
+                    {
+                        grid.CurrentCell.Value = "Other";
+                        grid.EndEdit();
+                        Application.DoEvents();
+                    });
+                    Assert.Equal(new[] { "There is already a report named: 'Other'" }, boxes);
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM tblReports WHERE report_name = 'Broken (2)'"));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM tblReports");
+            }
+        }
+    }
+}
