@@ -424,6 +424,9 @@ namespace ClinicOffice {
 				case eFrameType.Diary:
 					frame = new ucDiaryFrame();
 					break;
+				case eFrameType.Reports:
+					frame = new ucReports();
+					break;
 			}
 			if (frame == null)
 				return null;
