@@ -18,5 +18,14 @@ namespace Tests
             Assert.Equal("plain", r[1]);
             Assert.False(r.ReadNextRecord());
         }
+
+        [Fact]
+        public void QuotedFieldAfterSpaceIsOneField()
+        {
+            cCsvReader r = new cCsvReader(new StringReader("P-200, \"Lopez, Ana\"\n"), false);
+            Assert.True(r.ReadNextRecord());
+            Assert.Equal("P-200", r[0]);
+            Assert.Equal("Lopez, Ana", r[1]);
+        }
     }
 }

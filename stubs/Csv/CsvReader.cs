@@ -105,9 +105,12 @@ namespace Csv
             while (true)
             {
                 StringBuilder sb = new StringBuilder();
+                // White space that the trimming drops may come before a field's opening quote.
+                while (_trim != ValueTrimmingOptions.None && (c = Peek()) != _delimiter && (c == ' ' || c == '\t')) sb.Append((char)Read());
                 bool quoted = Peek() == _quote;
                 if (quoted)
                 {
+                    sb.Clear();
                     Read();
                     while ((c = Read()) >= 0)
                     {
