@@ -155,6 +155,17 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ZoomAccountsCloseButtonLiesInItsPanel()
+        {
+            using (var frm = new frmZoomAccounts())
+            {
+                frm.PerformLayout();
+                var close = (Control)typeof(frmZoomAccounts).GetField("btClose", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
+                Assert.True(close.Parent.ClientRectangle.Contains(close.Bounds), "Close at " + close.Bounds);
+            }
+        }
+
         /// <summary>
         /// frmZoomAccounts, as the View ribbon opens it: each stored account reaches Zoom through
         /// cZoomHelper with its saved token (the seam past the browser sign-in), a 401 refreshes and

@@ -68,7 +68,7 @@ namespace ClinicOffice
 			// 
 			this.panel2.Controls.AddRange(new System.Windows.Forms.Control[] { this.btAddAccount, this.btRemoveAccount, this.btRefreshAccount, this.btClose });
 			this.panel2.Dock = System.Windows.Forms.DockStyle.Bottom;
-			this.panel2.Height = 40;
+			this.panel2.Size = new System.Drawing.Size(624, 40);
 			this.panel2.Name = "panel2";
 			this.btAddAccount.Text = "&Add Account";
 			this.btAddAccount.Name = "btAddAccount";
