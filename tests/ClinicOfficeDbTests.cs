@@ -60,6 +60,17 @@ namespace Tests
                 var user = (TextBox)Field(logon, "STAFF_USERNAME");
                 var password = (TextBox)Field(logon, "STAFF_LAST_PASSWORD");
                 var btLogon = (Button)Field(logon, "btLogon");
+                // Each control a user works with lies inside the frame, no visible control above it
+                // overlaps it, and a label's text fits its bounds.
+                foreach (string name in new[] { "Logo", "DATABASE_NAME", "lbManage", "btConnect", "Description", "STAFF_USERNAME", "STAFF_LAST_PASSWORD", "btLogon" })
+                {
+                    var c = (Control)Field(logon, name);
+                    Assert.True(c.Visible && logon.ClientRectangle.Contains(c.Bounds), name + " at " + c.Bounds);
+                    foreach (Control above in logon.Controls.Cast<Control>().TakeWhile(o => o != c).Where(o => o.Visible))
+                        Assert.False(above.Bounds.IntersectsWith(c.Bounds), name + " lies under " + above.Name);
+                    if (c is Label)
+                        Assert.True(c.PreferredSize.Width <= c.Width && c.PreferredSize.Height <= c.Height, name + "'s text is cut");
+                }
 
                 user.Text = "";
                 Assert.Equal(new[] { Program_Settings_v4.Loc.s("Logon_BadUsername") }, AnswerBoxes(btLogon.PerformClick, DialogResult.OK));

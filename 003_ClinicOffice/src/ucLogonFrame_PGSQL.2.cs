@@ -79,7 +79,7 @@ namespace ClinicOffice
             this.lbManage.Cursor = System.Windows.Forms.Cursors.Hand;
             this.lbManage.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lbManage.LinkBehavior = System.Windows.Forms.LinkBehavior.HoverUnderline;
-            this.lbManage.LinkColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(224)))), ((int)(((byte)(255)))));
+            this.lbManage.LinkColor = System.Drawing.Color.Blue;
             this.lbManage.Location = new System.Drawing.Point(216, 320);
             this.lbManage.Name = "lbManage";
             this.lbManage.Size = new System.Drawing.Size(144, 24);
@@ -169,6 +169,7 @@ namespace ClinicOffice
             // 
             // Description
             // 
+            this.Description.AutoSize = true;
             this.Description.BackColor = System.Drawing.Color.Transparent;
             this.Description.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.Description.ForeColor = System.Drawing.Color.Black;
@@ -413,7 +414,6 @@ namespace ClinicOffice
             this.Controls.Add(this.imgChanger);
             this.Controls.Add(this.lbManage);
             this.Controls.Add(this.DebugPictureBox);
-            this.Controls.Add(this.SplashScreen);
             this.Controls.Add(this.Description);
             this.Controls.Add(this.lbOptions);
             this.Controls.Add(this.Status);
@@ -425,6 +425,7 @@ namespace ClinicOffice
             this.Controls.Add(this.Version);
             this.Controls.Add(this.HOST_NAME);
             this.Controls.Add(this.Logo);
+            this.Controls.Add(this.SplashScreen);
             this.Name = "ucLogonFrame_PGSQL";
             this.Size = new System.Drawing.Size(374, 342);
             this.Layout += new System.Windows.Forms.LayoutEventHandler(this.ucLogonFrame_Layout);
