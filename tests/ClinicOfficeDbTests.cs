@@ -51,6 +51,7 @@ namespace Tests
         [Fact]
         public void LogOnAsSeededStaffMountsHomeAndBadEntriesStay()
         {
+            COLib.CO.LoggedOn = false;   // another test class may have left a session logged on
             using (var main = new frmMain())
             {
                 cGlobals.MainForm = main;
