@@ -421,6 +421,12 @@ namespace ClinicOffice {
 				case eFrameType.Home:
 					frame = new ucHomeFrame();
 					break;
+				case eFrameType.Diary:
+					frame = new ucDiaryFrame();
+					break;
+				case eFrameType.Reports:
+					frame = new ucReports();
+					break;
 			}
 			if (frame == null)
 				return null;
