@@ -19,7 +19,7 @@ namespace Tests
         /// <summary>
         /// Shows the main form and logs on through the log-on frame as ADM / admin.
         /// </summary>
-        private static frmMain LogOn()
+        internal static frmMain LogOn()
         {
             var main = new frmMain();
             cGlobals.MainForm = main;

@@ -290,3 +290,14 @@ CREATE TABLE sms_inbox (
     originator text,
     msg        text
 );
+
+-- Grid frames (issue 13): purchase orders, listed by the Purchase Orders frame.
+CREATE TABLE po (
+    id         bigserial PRIMARY KEY,
+    clinic_id  bigint REFERENCES clinic(id),
+    number     varchar(30) NOT NULL DEFAULT '',
+    date       date NOT NULL DEFAULT current_date,
+    supplier   varchar(200) NOT NULL DEFAULT '',
+    total      numeric(12,2) NOT NULL DEFAULT 0,
+    notes      text NOT NULL DEFAULT ''
+);

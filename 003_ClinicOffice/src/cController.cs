@@ -2,13 +2,14 @@ using DevExpress.XtraGrid;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace ClinicOffice
 {
     /// <summary>
-    /// Every member here either does nothing or returns a fixed value. Callers get the same result
-    /// whatever arguments or application state they pass in.
+    /// The program's IController: opens the record editors (one on screen a record) and the
+    /// program's screens. Members that no job reaches yet still return a fixed value.
     /// </summary>
     public class cController : CO_Plugin.IController
     {
@@ -37,7 +38,7 @@ namespace ClinicOffice
 
         public cController()
         {
-
+        	OpenEditors = new List<IEditorBase>();
         }
         /// <summary>
         /// Always returns true without reading anything, so callers that branch on a failed check
@@ -111,12 +112,12 @@ namespace ClinicOffice
         /// </summary>
         public IEditorBase FindOnScreenEditor(eEditorType EditorType, long id)
         {
-            return null;
+        	return OpenEditors.FirstOrDefault(e => e.EditorType == EditorType && e.id == id);
         }
 
         public IEditorBase FindOnScreenEditor(eRecordType RecordType, long id)
         {
-            return null;
+        	return OpenEditors.FirstOrDefault(e => e.RecordType == RecordType && e.id == id);
         }
 
         /// <summary>
@@ -125,12 +126,14 @@ namespace ClinicOffice
         /// </summary>
         public bool CloseAllEditors(eFormCloseMode aCloseMode)
         {
-            return true;
+        	foreach (IEditorBase ed in OpenEditors.ToList())
+        	    ed.MyClose(aCloseMode);
+        	return OpenEditors.Count == 0;
         }
 
         public void ShowCorrectPerEditor(long per_id, object CommandObj = null)
         {
-
+        	ShowEditor(PerRecordType(per_id), per_id, "", CommandObj);
         }
 
         /// <summary>
@@ -138,7 +141,7 @@ namespace ClinicOffice
         /// </summary>
         public frmEditorBaseRec ShowCorrectPerEditorModal(long per_id)
         {
-            return null;
+        	return ShowEditorModal(PerRecordType(per_id), per_id) as frmEditorBaseRec;
         }
 
         /// <summary>
@@ -146,7 +149,7 @@ namespace ClinicOffice
         /// </summary>
         public eEditorType RecordToEditorType(eRecordType RecordType)
         {
-            return default;
+        	return Enum.TryParse(RecordType.ToString(), out eEditorType EditorType) ? EditorType : eEditorType.Unknown;
         }
 
         /// <summary>
@@ -155,6 +158,12 @@ namespace ClinicOffice
         private long GetRecordPerID(string tbl_name, long id)
         {
             return 0;
+        }
+
+        /// <summary>A person's editor: the contact editor for a contact, else the patient editor.</summary>
+        private eRecordType PerRecordType(long per_id)
+        {
+            return CO_DB.SQL.Str("SELECT kind FROM per WHERE id = {0}", CO_DB.CommandFlags.Parameters, per_id) == "C" ? eRecordType.Contact : eRecordType.Patient;
         }
 
         private long FindFormPerID(long form_id)
@@ -200,6 +209,8 @@ namespace ClinicOffice
 
         private void ShowModal(IEditorBase frm)
         {
+        	LastActiveEditor = frm;
+        	((Form)frm).ShowDialog(GetActiveForm());
         }
 
         /// <summary>
@@ -208,31 +219,43 @@ namespace ClinicOffice
         /// </summary>
         public IEditorBase ShowEditorModal(eRecordType RecordType)
         {
-            return default;
+        	return ShowEditorModal(RecordType, -1, "", null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, long id)
         {
-            return default;
+        	return ShowEditorModal(RecordType, id, "", null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, long id, string Values)
         {
-            return default;
+        	return ShowEditorModal(RecordType, id, Values, null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, string Values)
         {
-            return default;
+        	return ShowEditorModal(RecordType, -1, Values, null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, object CommandObj)
         {
-            return default;
+        	return ShowEditorModal(RecordType, -1, "", CommandObj);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, long id, string Values, object CommandObj)
         {
-            return default;
+        	IEditorBase ed = GetEditor(RecordType, id, Values, CommandObj);
+        	if (ed != null)
+        	    ShowModal(ed);
+        	return ed;
         }
 
         private void ShowForm(IEditorBase frm)
         {
+        	Form form = (Form)frm;
+        	if (!OpenEditors.Contains(frm))
+        	{
+        	    OpenEditors.Add(frm);
+        	    form.FormClosed += (s, e) => OpenEditors.Remove(frm);
+        	}
+        	LastActiveEditor = frm;
+        	form.Show();
+        	form.Activate();
         }
 
         /// <summary>
@@ -241,62 +264,87 @@ namespace ClinicOffice
         /// </summary>
         public IEditorBase ShowEditor(eRecordType RecordType)
         {
-            return default;
+        	return ShowEditor(RecordType, -1, "", null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, long id)
         {
-            return default;
+        	return ShowEditor(RecordType, id, "", null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, long id, string Values)
         {
-            return default;
+        	return ShowEditor(RecordType, id, Values, null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, string Values)
         {
-            return default;
+        	return ShowEditor(RecordType, -1, Values, null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, object CommandObj)
         {
-            return default;
+        	return ShowEditor(RecordType, -1, "", CommandObj);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, long id, string Values, object CommandObj)
         {
-            return default;
+        	// A record already open in an editor is brought forward rather than opened twice.
+        	IEditorBase ed = id > 0 ? FindOnScreenEditor(RecordType, id) : null;
+        	if (ed != null)
+        	{
+        	    if (CommandObj != null)
+        	        ed.ExecuteCommand(CommandObj);
+        	}
+        	else
+        	    ed = GetEditor(RecordType, id, Values, CommandObj);
+        	if (ed != null)
+        	    ShowForm(ed);
+        	return ed;
         }
 
         private IEditorBase GetEditor(eRecordType RecordType)
         {
-            return null;
+        	return GetEditor(RecordType, -1, "", null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, long id)
         {
-            return null;
+        	return GetEditor(RecordType, id, "", null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, long id, string Values)
         {
-            return null;
+        	return GetEditor(RecordType, id, Values, null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, string Values)
         {
-            return null;
+        	return GetEditor(RecordType, -1, Values, null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, object CommandObj)
         {
-            return null;
+        	return GetEditor(RecordType, -1, "", CommandObj);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, long id, string Values, object CommandObj)
         {
-            return null;
+        	// Each record type's editor is the program's class frmEditor<RecordType> (frmEditorPatient, frmEditorStaff...);
+        	// a type whose editor is not in the program gets none.
+        	Type type = typeof(cController).Assembly.GetType("ClinicOffice.frmEditor" + RecordType);
+        	if (type == null || !typeof(IEditorBase).IsAssignableFrom(type))
+        	    return null;
+        	IEditorBase ed = (IEditorBase)Activator.CreateInstance(type);
+        	if (id > 0)
+        	    ed.LoadRecord(id);
+        	else
+        	    ed.NewRecord();
+        	if (!string.IsNullOrEmpty(Values))
+        	    ed.SetupValuesFromString(Values);
+        	if (CommandObj != null)
+        	    ed.ExecuteCommand(CommandObj);
+        	return ed;
         }
 
         /// <summary>
@@ -574,7 +622,7 @@ namespace ClinicOffice
         /// </summary>
         public Form GetActiveForm()
         {
-            return default;
+        	return Form.ActiveForm ?? cGlobals.MainForm;
         }
 
         public void PrintGrid(string Title, GridControl aGridControl)

@@ -421,6 +421,15 @@ namespace ClinicOffice {
 				case eFrameType.Home:
 					frame = new ucHomeFrame();
 					break;
+				case eFrameType.Patients:
+					frame = new ucGridPatients();
+					break;
+				case eFrameType.Companies:
+					frame = new ucGridCompanies();
+					break;
+				case eFrameType.POs:
+					frame = new ucGridPOs();
+					break;
 			}
 			if (frame == null)
 				return null;
@@ -664,26 +673,42 @@ namespace ClinicOffice {
 
 		#region QuickSearch
 		public eQuickSearchMode QuickSearchMode {
-			get { return eQuickSearchMode.Patients; }
-			set { }
+			get { return m_quickSearchMode; }
+			set { m_quickSearchMode = value; }
 		}
 
 		private void frmMain_edQuickSearchButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
+			DoQuickSearch();
 		}
 
 		/// <summary>
 		/// KeyDown repeats while a key is held down. KeyUp comes once per release.
 		/// </summary>
 		private void frmMain_edQuickSearchKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+			if (e.KeyCode == Keys.Enter)
+				e.SuppressKeyPress = true;
 		}
 
 		private void frmMain_edQuickSearchKeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {
+			if (e.KeyCode == Keys.Enter)
+				DoQuickSearch();
 		}
 		
+		/// <summary>
+		/// Mounts the frame of the quick search mode and filters it by the search box's text; an empty text lists all.
+		/// </summary>
 		private void DoQuickSearch() {
+			eFrameType[] frames = { eFrameType.Patients, eFrameType.Contacts, eFrameType.Staff, eFrameType.Finances, eFrameType.Invoices,
+				eFrameType.Payments, eFrameType.Credits, eFrameType.Refunds, eFrameType.POs, eFrameType.Quotes, eFrameType.Items,
+				eFrameType.Clinical_Notes, eFrameType.HelpDesk };
+			MountFrame(frames[(int)QuickSearchMode]);
+			if (CurrentFrame is ucGrid2Base grid && grid.FrameType == frames[(int)QuickSearchMode])
+				grid.QuickSearch(Convert.ToString(edQuickSearch.EditValue));
 		}
 
 		private void bbiQSPopup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			QuickSearchMode = (eQuickSearchMode)e.Item.Tag;
+			DoQuickSearch();
 		}
 		#endregion
 
@@ -1129,22 +1154,37 @@ namespace ClinicOffice {
 		private void bbiNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 		}
 
+		/// <summary>
+		/// Mounts the grid frame of the type and opens its search form.
+		/// </summary>
+		private void ShowSearchForm(eFrameType FrameType) {
+			MountFrame(FrameType);
+			if (CurrentFrame is ucGrid2Base grid && grid.FrameType == FrameType)
+				grid.ShowSearchForm();
+		}
+
 		private void bbiSearchContacts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Contacts);
 		}
 
 		private void bbiSearchFinances_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Finances);
 		}
 
 		private void bbiSearchItems_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Items);
 		}
 
 		private void bbiSearchPatients_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Patients);
 		}
 
 		private void bbiSearchStaff_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Staff);
 		}
 
 		private void bbiSearchClinicalNotes_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Clinical_Notes);
 		}
 
 		private void ribbonControl1_ShowCustomizationMenu(object sender, DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventArgs e) {

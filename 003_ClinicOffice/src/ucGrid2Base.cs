@@ -41,7 +41,7 @@ namespace ClinicOffice
 		/// </summary>
 		public bool IsInitialized { get; } = true;
 
-		private frmSearch SearchForm { get; } = null;
+		private frmSearch SearchForm { get; set; } = null;
 		
 		public string RecordDesc { get; set; } = "";
 
@@ -184,6 +184,7 @@ namespace ClinicOffice
 			return id == null || id == DBNull.Value ? 0 : Convert.ToInt64(id);
 		}
 
+		protected System.ComponentModel.IContainer components;
 		protected GridControl gridControl1;
 		protected GridView gridView1;
 		private Panel pnlHeader;
@@ -201,10 +202,58 @@ namespace ClinicOffice
 		protected void LoadGridData(string sql, params object[] Values)
 		{
 			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values);
+			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
+				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
 			gridView1.Columns?.Clear();
 			gridControl1.DataSource = GridTable;
+			foreach (DataGridViewColumn col in gridControl1.Columns)
+				col.SortMode = AllowSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
 			AfterRefreshData?.Invoke(this, EventArgs.Empty);
 		}
+
+		public enum ViewType { Grid }
+		public enum SortType { Ascending, Descending }
+		private string m_sortField;
+		private SortType m_sortType;
+
+		/// <summary>The caption in the frame's header.</summary>
+		public string BaseCaption
+		{
+			get { return lbHeader.Text; }
+			set { lbHeader.Text = value; }
+		}
+
+		/// <summary>Whether a click on a column header sorts the rows.</summary>
+		public bool AllowSorting { get; set; } = true;
+
+		/// <summary>The rows are shown as a grid, one line a row.</summary>
+		protected void UseViewType(ViewType Type)
+		{
+			gridControl1.MainView = gridView1;
+		}
+
+		/// <summary>The rows are listed in the order of the field, now and after each refresh.</summary>
+		protected void SetSorting(string FieldName, SortType Type)
+		{
+			m_sortField = FieldName;
+			m_sortType = Type;
+			if (GridTable != null && GridTable.Columns.Contains(FieldName))
+				GridTable.DefaultView.Sort = "[" + FieldName + "]" + (Type == SortType.Descending ? " DESC" : "");
+		}
+
+		/// <summary>Focuses the row of the record id, where the grid lists it.</summary>
+		public void SelectRow(long ID)
+		{
+			for (int r = 0; r < gridControl1.Rows.Count; r++)
+				if (IDAt(r, 0) == ID)
+				{
+					gridView1.FocusedRowHandle = r;
+					return;
+				}
+		}
+
+		/// <summary>The progress of a long job on the grid's records (merging), as the status bar shows it.</summary>
+		protected static DevExpress.XtraBars.BarStaticItem BBPStatus { get; } = new DevExpress.XtraBars.BarStaticItem();
 
 		private void gridControl1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
@@ -435,6 +484,24 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitSearchForm()
 		{
+			// A search form gives up its grid when it closes, so each search gets a new one.
+			if (SearchForm != null && SearchForm.DialogResult == DialogResult.None || GridTable == null)
+				return;
+			SearchForm = new frmSearch();
+			SearchForm.BaseTableName = BaseRecordTableName;
+			SearchForm.SetCaption("Search " + (BaseCaption ?? RecordDesc));
+			// The form names each field as the SQL reads it, so the columns go in quoted, captioned with their names.
+			var fields = new DataTable();
+			foreach (DataColumn col in GridTable.Columns)
+			{
+				DataColumn f = fields.Columns.Add("\"" + col.ColumnName + "\"", col.DataType);
+				f.ExtendedProperties["Caption"] = col.ColumnName;
+				f.ExtendedProperties["IsEnumeration"] = false;
+				f.ExtendedProperties["IsReference"] = false;
+				f.ExtendedProperties["OnlyShowPersonColumnsInSearch"] = false;
+			}
+			string favourites = string.Join(",", FavouriteSearchFields.Split(',').Select(s => "\"" + s.Trim() + "\""));
+			SearchForm.AddFields(fields, favourites);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -446,23 +513,38 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowSearchForm(object Sender, EventArgs e)
 		{
+			ShowSearchForm();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowSearchForm()
 		{
+			InitSearchForm();
+			if (SearchForm == null || SearchForm.ShowDialog(FindForm()) != DialogResult.OK)
+				return;
+			m_searchValues.Clear();
+			m_searchWhere = SearchForm.WhereSQL;
+			SearchType = string.IsNullOrEmpty(m_searchWhere) ? eSearchType.None : eSearchType.SearchFormCustom;
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetupSearchForm(string search_fld, object search_val)
 		{
+			InitSearchForm();
+			SearchForm?.ClearFieldValues();
+			SearchForm?.SetFieldValue("\"" + search_fld + "\"", search_val);
 		}
 
-		public string SearchDescription { get; }
+		public string SearchDescription
+		{
+			get { return SearchType == eSearchType.SearchFormCustom ? SearchForm.FriendlyDesc : ""; }
+		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btSearch_Click(object Sender, EventArgs e)
 		{
+			ShowSearchForm();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -542,7 +624,7 @@ namespace ClinicOffice
 			if (string.IsNullOrEmpty(sql))
 				return;
 			sql = AdjustSQLForClinics(sql);
-			if (SearchType == eSearchType.QuickSearch && !string.IsNullOrEmpty(m_searchWhere))
+			if ((SearchType == eSearchType.QuickSearch || SearchType == eSearchType.SearchFormCustom) && !string.IsNullOrEmpty(m_searchWhere))
 				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
 			LoadGridData(sql, m_searchValues.ToArray());
 		}

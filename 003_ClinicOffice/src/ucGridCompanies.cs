@@ -3,7 +3,7 @@ namespace ClinicOffice
     /// <summary>
     /// Summary description for ucGridCompanies.
     /// </summary>
-    public partial class ucGridCompanies : ucGridBase
+    public partial class ucGridCompanies : ucGrid2Base
     {
 
         protected override void Dispose(bool disposing)
@@ -32,6 +32,9 @@ namespace ClinicOffice
             // ucGridCompanies
             // 
             this.Name = "ucGridCompanies";
+            this.BaseCaption = "Companies";
+            this.BaseRecordTableName = "company";
+            this.RecordType = eRecordType.Company;
         }
         #endregion
 
@@ -42,13 +45,13 @@ namespace ClinicOffice
 
         protected override void NewRecord()
         {
-            EditCompanyWizard(CO3RecordWizardOp.Insert, 0, 0);
+            base.NewRecord();
             this.RefreshGridData();
         }
 
         protected override void OpenRecord()
         {
-            EditCompanyWizard(CO3RecordWizardOp.Update, dgCompanies.RowId, dgCompanies.RowguId);
+            base.OpenRecord();
             this.RefreshGridData();
         }
     }

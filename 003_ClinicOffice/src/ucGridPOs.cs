@@ -3,7 +3,7 @@ namespace ClinicOffice
     /// <summary>
     /// Summary description for ucGridPOs.
     /// </summary>
-    public partial class ucGridPOs : ucGridBase
+    public partial class ucGridPOs : ucGrid2Base
     {
         public ucGridPOs() : base()
         {
@@ -18,10 +18,10 @@ namespace ClinicOffice
 
         public override void QuickSearch(string SearchStr)
         {
-            long LastID = dgPOs.RowId;
-            dgPOs.QuickSearch(SearchStr);
+            long LastID = SelectedID;
+            base.QuickSearch(SearchStr);
             if (LastID >= 0)
-                dgPOs.SelectRow(LastID, false, false);
+                SelectRow(LastID);
         }
 
         #endregion
@@ -47,6 +47,9 @@ namespace ClinicOffice
             // ucGridPOs
             // 
             this.Name = "ucGridPOs";
+            this.BaseCaption = "Purchase Orders";
+            this.BaseRecordTableName = "po";
+            this.RecordType = eRecordType.PO;
             this.ResumeLayout(false);
 
         }

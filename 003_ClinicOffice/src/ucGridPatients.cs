@@ -3,11 +3,12 @@ namespace ClinicOffice;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Text;
 using System.Windows.Forms;
-using CO.DB;
+using CO_DB;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
@@ -19,7 +20,7 @@ using ZenleVo;
 /// Patient list grid with quick search across name, address and patient number, plus merging a
 /// duplicate patient into a master record.
 /// </summary>
-public class ucGridPatients : ucGridBase
+public class ucGridPatients : ucGrid2Base
 {
     protected override void Dispose(bool disposing)
     {
@@ -30,7 +31,7 @@ public class ucGridPatients : ucGridBase
     {
         SuspendLayout();
         BaseCaption = "Patients";
-        DataSource_Name = PSC_CO_Plugin.Patients.Table.TableName;
+        BaseRecordTableName = PSC_CO_Plugin.Patients.Table.TableName;
         Name = "ucGridPatients";
         Size = new Size(837, 466);
         ResumeLayout(false);
@@ -46,7 +47,7 @@ public class ucGridPatients : ucGridBase
         base.OnMount();
         UseViewType(ViewType.Grid);
         SetSorting(PSC_CO_Plugin.Patients.SURNAME, SortType.Ascending);
-        Grid_SetSetting(UDC_Grid.Setting.ShowRowNumbers);
+        gridView1.OptionsView.ShowIndicator = true;
         BuildGridPopupMenu();
 
         // The surname sort is set above before user sorting is switched off, so rows stay in that
@@ -57,12 +58,9 @@ public class ucGridPatients : ucGridBase
     public override void QuickSearch(string SearchStr)
     {
         SearchStr = SearchStr.Trim();
-        var RefreshPending = FindProp("RefreshPending");
-        // Marks a refresh as pending before the grid's data source is replaced below.
-        RefreshPending.Value = BOOLEAN.TRUE;
         // One uppercase text per patient, made of names, title, number, address lines and previous
         // surname. Merged records (indicator 'Y') are left out.
-        var SelectStr = string.Format("SELECT  upper(\"SURNAME\")||' "
+        var SelectStr = string.Format("SELECT \"PATIENTS\".*, upper(\"SURNAME\")||' "
                                       + "'||upper(\"FORENAME\")||' "
                                       + "'||COALESCE(\"TITLE\",'')||' "
                                       + "'||COALESCE(\"PATIENT_ID\"::VARCHAR(20),'')||' "
@@ -92,9 +90,7 @@ public class ucGridPatients : ucGridBase
         }
         // Caps the grid at 100 rows, whatever the search returns.
         SelectStr += " LIMIT 100 ";
-        var QuickSearchConn = new DTIConn(ConfigGlobal.PSARCH);
-        dsGrid = SQL.Select(QuickSearchConn, SelectStr);
-        SetPrimaryDataSource(dsGrid, Table_Name);
+        LoadGridData(SelectStr);
     }
 
     protected override void BuildGridPopupMenu()
@@ -123,7 +119,7 @@ public class ucGridPatients : ucGridBase
         var DT = DB.General_GetTablesByCol("PATIENT_ID");
         var TableFK = new Dictionary<string, string>();
         var TablePK = new Dictionary<string, string>();
-        foreach (DataRow? Row in DT.Rows)
+        foreach (DataRow? Row in DT.Copy().Rows)
         {
             BBPStatus.Caption = "Searching " + (string)(Row["TABLE_NAME"] ?? "") + " table for a foreign key to the Patients table";
             TablePK[(string)(Row["TABLE_NAME"] ?? "")] = (string)(Row["COLUMN_NAME"] ?? "");
@@ -138,7 +134,7 @@ public class ucGridPatients : ucGridBase
                 + "AND confrelid::regclass::text ILIKE'patients'"
                 + ")");
             var FK = (string)(DT.Read(0, "cmd"));
-            if (FK.HasValue()) PG.RunSQL(ConfigGlobal.PSARCH, FK);
+            if (FK.HasValue()) SQL.Execute(FK);
             // Same match, re-added as ON DELETE CASCADE DEFERRABLE INITIALLY DEFERRED. TablePKName
             // keeps the constrained columns for the restore loop.
             DT.ExecSQL(
@@ -155,7 +151,7 @@ public class ucGridPatients : ucGridBase
             TableFK[Row["TABLE_NAME"] + "/" + Row["COLUMN_NAME"]] = (string)(DT.Read(0, "TablePKName"));
             // Recorded in RestoreFKData before it is run.
             DB.RestoreFKData.Add(FK2);
-            PG.RunSQL(ConfigGlobal.PSARCH, FK2);
+            SQL.Execute(FK2);
         }
 
         var PATIENT_ID_ColumnName = PSC_CO_Plugin.Patients.Column.PATIENT_ID;
@@ -163,35 +159,35 @@ public class ucGridPatients : ucGridBase
         {
             var ColumnName = TablePK[TableName];
             BBPStatus.Caption = "Updating " + TableName + " table";
-            DoEvents();
+            Application.DoEvents();
             // PATIENT_RECORDS is skipped when the slave has no row there.
             if (TableName == "PATIENT_RECORDS" && ColumnName == "PATIENT_ID")
             {
-                TargetTableRead = PG.GetColumnValue(ConfigGlobal.PSARCH, TableName, new PG_Where(PATIENT_ID_ColumnName, SlaveID), ColumnName).ToString();
+                TargetTableRead = Convert.ToString(SQL.Scalar("SELECT \"" + ColumnName + "\" FROM \"" + TableName + "\" WHERE \"" + PATIENT_ID_ColumnName + "\" = {0}", CommandFlags.Parameters, SlaveID));
                 if (TargetTableRead == "") continue;
             }
 
-            PG.RunSQL(ConfigGlobal.PSARCH, string.Format("UPDATE \"{0}\" SET \"{2}\"={1} WHERE \"{2}\"={3}", TableName, MasterID, ColumnName, SlaveID));
+            SQL.Execute(string.Format("UPDATE \"{0}\" SET \"{2}\"={1} WHERE \"{2}\"={3}", TableName, MasterID, ColumnName, SlaveID));
         }
 
         // 'Y' keeps the slave out of QuickSearch; MASTER_ID then links it to the master.
-        PG.RunSQL(ConfigGlobal.PSARCH, string.Format("UPDATE \"PATIENTS\" SET \"OLD_RECORD_INDICATOR\"='Y' WHERE \"PATIENT_ID\"={0}", SlaveID));
-        PG.RunSQL(ConfigGlobal.PSARCH, string.Format("UPDATE \"PATIENTS\" SET \"MASTER_ID\"={0} WHERE \"PATIENT_ID\"={1}", MasterID, SlaveID));
+        SQL.Execute(string.Format("UPDATE \"PATIENTS\" SET \"OLD_RECORD_INDICATOR\"='Y' WHERE \"PATIENT_ID\"={0}", SlaveID));
+        SQL.Execute(string.Format("UPDATE \"PATIENTS\" SET \"MASTER_ID\"={0} WHERE \"PATIENT_ID\"={1}", MasterID, SlaveID));
         // Applies to every type 'M' row, not only those of the merged patients.
-        PG.RunSQL(ConfigGlobal.PSARCH, "UPDATE \"TICKLER_FILE\" SET \"PATIENT_ID\"=0 WHERE \"TICKLER_TYPE\"='M'");
+        SQL.Execute("UPDATE \"TICKLER_FILE\" SET \"PATIENT_ID\"=0 WHERE \"TICKLER_TYPE\"='M'");
 
         #endregion
         DB.FillMissingPracticeReferenceDates();
-        DoEvents();
+        Application.DoEvents();
         // Re-adds each constraint, named after its table, on the columns read earlier.
         foreach (var Key in TableFK.Keys)
         {
             var aKeys = Key.Split('/');
             BBPStatus.Caption = "Restoring " + aKeys[0] + " table";
-            PG.RunSQL(ConfigGlobal.PSARCH, string.Format(
+            SQL.Execute(string.Format(
                 "ALTER TABLE \"{1}\" ADD CONSTRAINT {0} FOREIGN KEY (\"{2}\") REFERENCES patients (\"{3}\") ON DELETE CASCADE MATCH SIMPLE DEFERRABLE INITIALLY DEFERRED",
                 aKeys[0], aKeys[0], aKeys[1], TableFK[Key]));
-            DoEvents();
+            Application.DoEvents();
         }
 
         // Only reached after a confirmed merge; declining returns before the wait form opens.
@@ -200,21 +196,18 @@ public class ucGridPatients : ucGridBase
 
     void OnPatientMergeClick(object? Sender, System.EventArgs e)
     {
-        var HistIndex = grdViewHist.GetFocusedRowCellValue("PATIENT_ID");
-        var PerIndex = grdView.GetFocusedRowCellValue("PATIENT_ID");
+        var HistIndex = SelectedIDs.Length == 2 ? SelectedIDs.First(id => id != SelectedID) : (object?)null;
+        var PerIndex = SelectedID > 0 ? SelectedID : (object?)null;
         if (HistIndex == null || PerIndex == null)
         {
-            PSTaskDialog.cTaskDialog.MsgBox("Patient Merge", "Error Selecting Records",
-                "Please select two Contacts from the Grid!", "",
-                "", "", "", "Close"
-                , PSTaskDialog.eTDCallbackType.None, 0, PSTaskDialog.eTDFlags.ALLOW_DIALOG_CANCELLATION, PSTaskDialog.eTDButton.None,
-                PSTaskDialog.eTDIcon.Error, PSTaskDialog.eTDIcon.Question);
+            DevExpress.XtraEditors.XtraMessageBox.Show("Error Selecting Records\n\nPlease select two Contacts from the Grid!", "Patient Merge",
+                MessageBoxButtons.OK, MessageBoxIcon.Error);
             return;
         }
 
         // The history view's focused patient is the master, the main view's is the slave.
         MergePerRecords(Convert.ToInt64(HistIndex), Convert.ToInt64(PerIndex));
         // Reloads the grid so the slave, now marked old, drops out.
-        Grid_DataSource_Refresh(true);
+        RefreshGridData();
     }
 }

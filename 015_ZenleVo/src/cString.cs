@@ -9,6 +9,12 @@ namespace ZenleVo
     /// <summary>String helpers.</summary>
     public static class cString
     {
+        /// <summary>The text is not null and not empty.</summary>
+        public static bool HasValue(this string Value)
+        {
+            return !string.IsNullOrEmpty(Value);
+        }
+
         private static readonly string[] s_titles = { "MR", "MRS", "MS", "MISS", "DR", "PROF", "REV", "SIR", "MX", "LADY", "LORD" };
 
         /// <summary>Splits a full name such as "Dr John Paul Smith" into title, first, middle and last names.</summary>

@@ -1,0 +1,110 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The navigation of the program: after log-on the ribbon's navigation items mount the grid frames,
+    /// which list their rows from the database, and the quick search filters them.
+    /// </summary>
+    public class GridFramesTests : IDisposable
+    {
+        private readonly string m_tag = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly frmMain m_main = AdminToolsTests.LogOn();
+
+        public void Dispose()
+        {
+            SQL.Execute("DELETE FROM per WHERE lastname LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            m_main.Dispose();
+        }
+
+        private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
+
+        private void Click(string Item)
+        {
+            ((DevExpress.XtraBars.BarItem)Field(m_main, Item)).PerformClick();
+        }
+
+        private long AddPatient(string Surname, string Forename, string City)
+        {
+            return Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, {0}, {1}, {2}) RETURNING id",
+                CommandFlags.Parameters, Forename, m_tag + Surname, City));
+        }
+
+        /// <summary>The surnames the mounted grid lists, in the order it shows them (this test's rows only).</summary>
+        private string[] Listed()
+        {
+            var grid = (ucGrid2Base)m_main.CurrentFrame;
+            return grid.GridTable.DefaultView.Cast<DataRowView>().Select(r => (string)r["SURNAME"])
+                .Where(s => s.StartsWith(m_tag)).Select(s => s.Substring(m_tag.Length)).ToArray();
+        }
+
+        private void QuickSearch(string Text)
+        {
+            ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = Text;
+            Click("bbiQSPatients");
+        }
+
+        [Fact]
+        public void PatientsNavigationListsPatientsBySurnameAndQuickSearchFilters()
+        {
+            AddPatient("Smith", "Anne", "Leeds");
+            AddPatient("Brown", "Bob", "Leeds");
+            AddPatient("Smith", "Carl", "York");
+
+            m_main.bbiNavPatients.PerformClick();
+            Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
+            Assert.Equal(new[] { "Brown", "Smith", "Smith" }, Listed());
+
+            // Every word must match somewhere: name and town.
+            QuickSearch("smith leeds");
+            Assert.Same(m_main.FindFrame(eFrameType.Patients), m_main.CurrentFrame);
+            Assert.Equal(new[] { "Smith" }, Listed());
+
+            // A quote in the search is a plain character; an empty search lists all again.
+            QuickSearch("o'brien");
+            Assert.Empty(Listed());
+            QuickSearch("");
+            Assert.Equal(3, Listed().Length);
+        }
+
+        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer.</summary>
+        private static void WithDialog<T>(Action Action, Action<T> Answer) where T : Form
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    Answer(form);
+                };
+                timer.Start();
+                Action();
+            }
+        }
+
+        [Fact]
+        public void SearchPatientsOpensTheSearchFormAndListsTheMatches()
+        {
+            AddPatient("Smith", "Anne", "Leeds");
+            AddPatient("Brown", "Bob", "Leeds");
+
+            WithDialog<frmSearch>(() => Click("bbiSearchPatients"), f =>
+            {
+                f.SetFieldValue("\"SURNAME\"", m_tag + "Bro");
+                f.DialogResult = DialogResult.OK;
+            });
+            Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
+            Assert.Equal(new[] { "Brown" }, Listed());
+            Assert.Contains("SURNAME = " + m_tag + "Bro", ((ucGrid2Base)m_main.CurrentFrame).SearchDescription);
+        }
+    }
+}
