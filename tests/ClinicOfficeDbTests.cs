@@ -28,7 +28,7 @@ namespace Tests
         /// Runs Action and answers each message box it shows, in order; gives back the boxes' texts
         /// (Mono's message box keeps its text in msgbox_text).
         /// </summary>
-        private static List<string> AnswerBoxes(Action Action, params DialogResult[] Answers)
+        internal static List<string> AnswerBoxes(Action Action, params DialogResult[] Answers)
         {
             var texts = new List<string>();
             var answers = new Queue<DialogResult>(Answers);

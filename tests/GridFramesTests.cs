@@ -106,5 +106,31 @@ namespace Tests
             Assert.Equal(new[] { "Brown" }, Listed());
             Assert.Contains("SURNAME = " + m_tag + "Bro", ((ucGrid2Base)m_main.CurrentFrame).SearchDescription);
         }
+
+        [Fact]
+        public void CompaniesNavigationListsCompaniesAndDeleteAsksFirst()
+        {
+            long keep = Convert.ToInt64(SQL.Scalar("INSERT INTO company (clinic_id, name) VALUES (1, {0}) RETURNING id", CommandFlags.Parameters, m_tag + "Keep"));
+            long gone = Convert.ToInt64(SQL.Scalar("INSERT INTO company (clinic_id, name) VALUES (1, {0}) RETURNING id", CommandFlags.Parameters, m_tag + "Gone"));
+            try
+            {
+                Click("bbiNavCompanies");
+                var grid = Assert.IsType<ucGridCompanies>(m_main.CurrentFrame);
+                Assert.Equal(2, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Length);
+
+                grid.SelectRow(gone);
+                var delete = ((ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid)).Items[2];
+                // No keeps the company; Yes deletes it and lists the rest.
+                Assert.Equal(new[] { "Are you sure you want to delete this company?" }, ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.No));
+                Assert.Equal(2L, SQL.Scalar("SELECT count(*) FROM company WHERE id IN ({0}, {1})", CommandFlags.Parameters, keep, gone));
+                ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.Yes);
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM company WHERE id IN ({0}, {1})", CommandFlags.Parameters, keep, gone));
+                Assert.Equal(new[] { m_tag + "Keep" }, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Select(r => (string)r["name"]));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM company WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            }
+        }
     }
 }

@@ -151,8 +151,9 @@ namespace ClinicOffice {
 		#endregion
 
 		#region IHostApp Members
+		private cController m_controller;
 		public IController Controller {
-			get { return null; }
+			get { return m_controller ?? (m_controller = new cController()); }
 		}
 
 		public IPinManager PinManager {

@@ -429,7 +429,10 @@ namespace ClinicOffice
 		{
 			if (SelectedID <= 0)
 				return;
-			OnOpenRecord?.Invoke(this, EventArgs.Empty);
+			if (OnOpenRecord != null)
+				OnOpenRecord(this, EventArgs.Empty);
+			else if (!SuppressOpenRecord)
+				(cGlobals.MainForm?.Controller as cController)?.ShowEditor(RecordType, SelectedID);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -447,6 +450,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void NewRecord()
 		{
+			if (!SuppressNewRecord)
+				(cGlobals.MainForm?.Controller as cController)?.ShowEditor(RecordType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -459,10 +464,10 @@ namespace ClinicOffice
 		protected virtual void DeleteRecord()
 		{
 			List<long> ids = SelectedIDsAsList;
-			if (ids.Count == 0 || FilterNonDeletable(ids) == 0 || !PromptDeleteRecords())
+			if (SuppressDelRecord || ids.Count == 0 || FilterNonDeletable(ids) == 0 || !PromptDeleteRecords())
 				return;
 			foreach (long id in ids)
-				SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE " + GridTable.Columns[0].ColumnName + " = {0}", CommandFlags.Parameters, id);
+				SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE \"" + GridTable.Columns[0].ColumnName + "\" = {0}", CommandFlags.Parameters, id);
 			OnDeleteRecord?.Invoke(this, EventArgs.Empty);
 			RefreshGridData();
 		}
@@ -1011,8 +1016,9 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void PreparePopupMenu()
 		{
-			m_popupMenu.Items[0].Enabled = SelectedID > 0;
-			m_popupMenu.Items[2].Enabled = SelectedID > 0;
+			m_popupMenu.Items[0].Enabled = !SuppressOpenRecord && SelectedID > 0;
+			m_popupMenu.Items[1].Enabled = !SuppressNewRecord;
+			m_popupMenu.Items[2].Enabled = !SuppressDelRecord && SelectedID > 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

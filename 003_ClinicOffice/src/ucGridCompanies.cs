@@ -35,6 +35,8 @@ namespace ClinicOffice
             this.BaseCaption = "Companies";
             this.BaseRecordTableName = "company";
             this.RecordType = eRecordType.Company;
+            this.RecordDesc = "company";
+            this.SuppressOpenRecord = this.SuppressNewRecord = this.SuppressDelRecord = false;
         }
         #endregion
 

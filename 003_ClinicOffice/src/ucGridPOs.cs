@@ -50,6 +50,8 @@ namespace ClinicOffice
             this.BaseCaption = "Purchase Orders";
             this.BaseRecordTableName = "po";
             this.RecordType = eRecordType.PO;
+            this.RecordDesc = "purchase order";
+            this.SuppressOpenRecord = this.SuppressNewRecord = this.SuppressDelRecord = false;
             this.ResumeLayout(false);
 
         }

@@ -32,6 +32,9 @@ public class ucGridPatients : ucGrid2Base
         SuspendLayout();
         BaseCaption = "Patients";
         BaseRecordTableName = PSC_CO_Plugin.Patients.Table.TableName;
+        RecordType = eRecordType.Patient;
+        RecordDesc = "patient";
+        SuppressOpenRecord = SuppressNewRecord = SuppressDelRecord = false;
         Name = "ucGridPatients";
         Size = new Size(837, 466);
         ResumeLayout(false);
