@@ -21,6 +21,7 @@ namespace Tests
         {
             SQL.Execute("DELETE FROM per WHERE lastname LIKE {0}", CommandFlags.Parameters, m_tag + "%");
             m_main.Dispose();
+            COLib.CO.LoggedOn = false;
         }
 
         private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);

@@ -258,6 +258,7 @@ CREATE TABLE emailacc (
     owner_staff_id  bigint NOT NULL DEFAULT 0,
     name            varchar(200) NOT NULL DEFAULT '',
     email_address   varchar(200) NOT NULL DEFAULT '',
+    sender_name     varchar(200) NOT NULL DEFAULT '',
     imap_server     varchar(200) NOT NULL DEFAULT '',
     imap_port       integer NOT NULL DEFAULT 993,
     smtp_server     varchar(200) NOT NULL DEFAULT '',
@@ -300,4 +301,52 @@ CREATE TABLE po (
     supplier   varchar(200) NOT NULL DEFAULT '',
     total      numeric(12,2) NOT NULL DEFAULT 0,
     notes      text NOT NULL DEFAULT ''
+);
+
+-- diary (issue 15): rooms, appointment types and statuses (patients are the records' table per, named
+-- patient by its view), appointments, staff working hours, the waiting list and recalls.
+CREATE TABLE room (
+    id        bigserial PRIMARY KEY,
+    clinic_id bigint NOT NULL REFERENCES clinic(id),
+    name      varchar(100) NOT NULL
+);
+
+CREATE TABLE apptype (
+    id     bigserial PRIMARY KEY,
+    name   varchar(100) NOT NULL,
+    length integer NOT NULL DEFAULT 30,
+    colour integer NOT NULL DEFAULT 0
+);
+
+CREATE TABLE appstatus (
+    id        bigserial PRIMARY KEY,
+    name      varchar(100) NOT NULL,
+    cancelled boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE appointment (
+    id           bigserial PRIMARY KEY,
+    clinic_id    bigint NOT NULL REFERENCES clinic(id),
+    per_id       bigint REFERENCES per(id),
+    staff_id     bigint REFERENCES staff(id),
+    room_id      bigint REFERENCES room(id),
+    apptype_id   bigint REFERENCES apptype(id),
+    appstatus_id bigint REFERENCES appstatus(id),
+    start        timestamp NOT NULL,
+    finish       timestamp NOT NULL,
+    allday       boolean NOT NULL DEFAULT false,
+    description  varchar(200) NOT NULL DEFAULT '',
+    notes        text NOT NULL DEFAULT '',
+    created      timestamp NOT NULL DEFAULT now()
+);
+
+-- A staff member's working hours at a clinic on a day of the week (0 = Sunday), with the room.
+CREATE TABLE staff_hours (
+    id          bigserial PRIMARY KEY,
+    staff_id    bigint NOT NULL REFERENCES staff(id),
+    clinic_id   bigint NOT NULL REFERENCES clinic(id),
+    weekday     smallint NOT NULL CHECK (weekday BETWEEN 0 AND 6),
+    start_time  time NOT NULL,
+    finish_time time NOT NULL,
+    room_id     bigint REFERENCES room(id)
 );

@@ -431,6 +431,12 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Diary:
+					frame = new ucDiaryFrame();
+					break;
+				case eFrameType.Reports:
+					frame = new ucReports();
+					break;
 			}
 			if (frame == null)
 				return null;

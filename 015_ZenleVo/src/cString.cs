@@ -14,6 +14,8 @@ namespace ZenleVo
         {
             return !string.IsNullOrEmpty(Value);
         }
+        /// <summary>The order in which a person's name is written.</summary>
+        public enum eNameFormat { FirstLast, LastFirst, TitleFirstLast }
 
         private static readonly string[] s_titles = { "MR", "MRS", "MS", "MISS", "DR", "PROF", "REV", "SIR", "MX", "LADY", "LORD" };
 
