@@ -133,5 +133,30 @@ namespace Tests
                 SQL.Execute("DELETE FROM company WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
             }
         }
+
+        [Fact]
+        public void SelectActivePatientTakesThePatientsListSelectionAndKeepsItInTheRecentList()
+        {
+            // With no patient selected the list is shown to pick from, and there is still no active patient.
+            Click("bbiSelectActivePatient");
+            var grid = Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
+            Assert.Null(m_main.ActivePatientID);
+
+            long anne = AddPatient("Smith", "Anne", "Leeds");
+            grid.RefreshGridData();
+            grid.SelectRow(anne);
+            Click("bbiSelectActivePatient");
+            Assert.Equal(anne, m_main.ActivePatientID);
+            Assert.Equal("Anne " + m_tag + "Smith", ((DevExpress.XtraBars.BarItem)Field(m_main, "bbiActivePatient")).Caption);
+
+            Click("bbiClearActivePatient");
+            Assert.Null(m_main.ActivePatientID);
+            Assert.Equal(frmMain.STR_ACTIVEPATIENT_NAME, ((DevExpress.XtraBars.BarItem)Field(m_main, "bbiActivePatient")).Caption);
+
+            // The recent list in the active patient's menu sets it again.
+            var menu = (DevExpress.XtraBars.PopupMenu)Field(m_main, "popupActivePatients");
+            menu.ItemLinks.Single(l => l.Item.Tag is long id && id == anne).Item.PerformClick();
+            Assert.Equal(anne, m_main.ActivePatientID);
+        }
     }
 }

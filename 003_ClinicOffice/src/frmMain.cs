@@ -808,16 +808,21 @@ namespace ClinicOffice {
 		/// Nullable, so test HasValue before reading Value. Value throws InvalidOperationException
 		/// when the property is empty.
 		/// </summary>
+		private long? m_activePatientID;
+		private string m_activePatientName;
+		private bool m_activePatientEnabled = true;
+		private const int MAX_ACTIVEPATIENT_MRU = 10;
+
 		public long? ActivePatientID {
-			get { return null; }
+			get { return m_activePatientID; }
 		}
 
 		public bool ActivePatientEnabled {
-			get { return true; }
+			get { return m_activePatientEnabled; }
 		}
 
 		public String ActivePatientName {
-			get { return null; }
+			get { return m_activePatientName; }
 		}
 
 		private void InitActivePatient() {
@@ -848,40 +853,99 @@ namespace ClinicOffice {
 		private void m_timerAPFlash_Tick(object sender, EventArgs e) {
 		}
 
+		/// <summary>
+		/// A recent active patient picked from the active patient's menu.
+		/// </summary>
 		private void SetActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			SetActivePatient((long)e.Item.Tag, e.Item.Caption, false);
 		}
 
 		public void SetActivePatient(long per_id, string name, bool Flash) {
+			if (!m_activePatientEnabled)
+				return;
+			m_activePatientID = per_id;
+			m_activePatientName = name;
+			AddToActivePatientMRU(per_id, name);
+			UpdateActivePatientState();
+			if (Flash)
+				FlashActivePatient();
 		}
 
+		/// <summary>
+		/// The patient selected in the Patients list becomes the active patient; with none selected the list is shown
+		/// to pick one from.
+		/// </summary>
 		private void SelectActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (CurrentFrame is ucGridPatients grid && grid.SelectedID > 0) {
+				System.Data.DataRow row = grid.GridTable.Select("PATIENT_ID = " + grid.SelectedID)[0];
+				SetActivePatient(grid.SelectedID, (row["FORENAME"] + " " + row["SURNAME"]).Trim(), true);
+			}
+			else
+				MountFrame(eFrameType.Patients);
 		}
 
 		private void SetNoActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			SetNoActivePatient();
 		}
 
 		public void SetNoActivePatient() {
+			m_activePatientID = null;
+			m_activePatientName = null;
+			UpdateActivePatientState();
 		}
 
+		/// <summary>
+		/// The recent active patients are the items after the menu's three fixed ones, newest first.
+		/// </summary>
 		private void AddToActivePatientMRU(long per_id, string name) {
+			RemoveFromActivePatientMRU(per_id);
+			var item = new DevExpress.XtraBars.BarButtonItem { Caption = name, Tag = per_id };
+			item.ItemClick += SetActivePatient_ItemClick;
+			popupActivePatients.ItemLinks.Insert(3, item);
+			while (popupActivePatients.ItemLinks.Count > 3 + MAX_ACTIVEPATIENT_MRU)
+				popupActivePatients.ItemLinks.RemoveAt(popupActivePatients.ItemLinks.Count - 1);
 		}
 
 		private void RemoveFromActivePatientMRU(long per_id) {
+			foreach (var link in popupActivePatients.ItemLinks.Where(l => l.Item.Tag is long id && id == per_id).ToList())
+				popupActivePatients.ItemLinks.Remove(link);
 		}
 
 		private void ClearActivePatientMRU() {
+			while (popupActivePatients.ItemLinks.Count > 3)
+				popupActivePatients.ItemLinks.RemoveAt(3);
 		}
 
+		/// <summary>
+		/// Shows the active patient on its ribbon button and tells the frames.
+		/// </summary>
 		private void UpdateActivePatientState() {
+			bbiActivePatient.Caption = m_activePatientName ?? STR_ACTIVEPATIENT_NAME;
+			bbiClearActivePatient.Enabled = m_activePatientID.HasValue;
+			foreach (HostedFrame frame in m_frames.ToList())
+				frame.OnActivePatientChanged();
 		}
 
 		private void ToggleActivePatientFeature_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			m_activePatientEnabled = !m_activePatientEnabled;
+			if (!m_activePatientEnabled) {
+				SetNoActivePatient();
+				ClearActivePatientMRU();
+			}
 		}
 
 		private void bbiActivePatient_ItemDoubleClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			bbiActivePatient_ItemClick(sender, e);
 		}
 
+		/// <summary>
+		/// Opens the active patient's record; with no active patient, selects one.
+		/// </summary>
 		private void bbiActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (m_activePatientID.HasValue)
+				((cController)Controller).ShowCorrectPerEditor(m_activePatientID.Value);
+			else
+				SelectActivePatient_ItemClick(sender, e);
 		}
 		#endregion
 
