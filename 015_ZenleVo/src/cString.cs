@@ -9,6 +9,11 @@ namespace ZenleVo
     /// <summary>String helpers.</summary>
     public static class cString
     {
+        /// <summary>The text is not null and not empty.</summary>
+        public static bool HasValue(this string Value)
+        {
+            return !string.IsNullOrEmpty(Value);
+        }
         /// <summary>The order in which a person's name is written.</summary>
         public enum eNameFormat { FirstLast, LastFirst, TitleFirstLast }
 

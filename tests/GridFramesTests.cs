@@ -1,0 +1,162 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The navigation of the program: after log-on the ribbon's navigation items mount the grid frames,
+    /// which list their rows from the database, and the quick search filters them.
+    /// </summary>
+    public class GridFramesTests : IDisposable
+    {
+        private readonly string m_tag = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly frmMain m_main = AdminToolsTests.LogOn();
+
+        public void Dispose()
+        {
+            SQL.Execute("DELETE FROM per WHERE lastname LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            m_main.Dispose();
+            COLib.CO.LoggedOn = false;
+        }
+
+        private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
+
+        private void Click(string Item)
+        {
+            ((DevExpress.XtraBars.BarItem)Field(m_main, Item)).PerformClick();
+        }
+
+        private long AddPatient(string Surname, string Forename, string City)
+        {
+            return Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, {0}, {1}, {2}) RETURNING id",
+                CommandFlags.Parameters, Forename, m_tag + Surname, City));
+        }
+
+        /// <summary>The surnames the mounted grid lists, in the order it shows them (this test's rows only).</summary>
+        private string[] Listed()
+        {
+            var grid = (ucGrid2Base)m_main.CurrentFrame;
+            return grid.GridTable.DefaultView.Cast<DataRowView>().Select(r => (string)r["SURNAME"])
+                .Where(s => s.StartsWith(m_tag)).Select(s => s.Substring(m_tag.Length)).ToArray();
+        }
+
+        private void QuickSearch(string Text)
+        {
+            ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = Text;
+            Click("bbiQSPatients");
+        }
+
+        [Fact]
+        public void PatientsNavigationListsPatientsBySurnameAndQuickSearchFilters()
+        {
+            AddPatient("Smith", "Anne", "Leeds");
+            AddPatient("Brown", "Bob", "Leeds");
+            AddPatient("Smith", "Carl", "York");
+
+            m_main.bbiNavPatients.PerformClick();
+            Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
+            Assert.Equal(new[] { "Brown", "Smith", "Smith" }, Listed());
+
+            // Every word must match somewhere: name and town.
+            QuickSearch("smith leeds");
+            Assert.Same(m_main.FindFrame(eFrameType.Patients), m_main.CurrentFrame);
+            Assert.Equal(new[] { "Smith" }, Listed());
+
+            // A quote in the search is a plain character; an empty search lists all again.
+            QuickSearch("o'brien");
+            Assert.Empty(Listed());
+            QuickSearch("");
+            Assert.Equal(3, Listed().Length);
+        }
+
+        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer.</summary>
+        private static void WithDialog<T>(Action Action, Action<T> Answer) where T : Form
+        {
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form == null)
+                        return;
+                    timer.Stop();
+                    Answer(form);
+                };
+                timer.Start();
+                Action();
+            }
+        }
+
+        [Fact]
+        public void SearchPatientsOpensTheSearchFormAndListsTheMatches()
+        {
+            AddPatient("Smith", "Anne", "Leeds");
+            AddPatient("Brown", "Bob", "Leeds");
+
+            WithDialog<frmSearch>(() => Click("bbiSearchPatients"), f =>
+            {
+                f.SetFieldValue("\"SURNAME\"", m_tag + "Bro");
+                f.DialogResult = DialogResult.OK;
+            });
+            Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
+            Assert.Equal(new[] { "Brown" }, Listed());
+            Assert.Contains("SURNAME = " + m_tag + "Bro", ((ucGrid2Base)m_main.CurrentFrame).SearchDescription);
+        }
+
+        [Fact]
+        public void CompaniesNavigationListsCompaniesAndDeleteAsksFirst()
+        {
+            long keep = Convert.ToInt64(SQL.Scalar("INSERT INTO company (clinic_id, name) VALUES (1, {0}) RETURNING id", CommandFlags.Parameters, m_tag + "Keep"));
+            long gone = Convert.ToInt64(SQL.Scalar("INSERT INTO company (clinic_id, name) VALUES (1, {0}) RETURNING id", CommandFlags.Parameters, m_tag + "Gone"));
+            try
+            {
+                Click("bbiNavCompanies");
+                var grid = Assert.IsType<ucGridCompanies>(m_main.CurrentFrame);
+                Assert.Equal(2, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Length);
+
+                grid.SelectRow(gone);
+                var delete = ((ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid)).Items[2];
+                // No keeps the company; Yes deletes it and lists the rest.
+                Assert.Equal(new[] { "Are you sure you want to delete this company?" }, ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.No));
+                Assert.Equal(2L, SQL.Scalar("SELECT count(*) FROM company WHERE id IN ({0}, {1})", CommandFlags.Parameters, keep, gone));
+                ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.Yes);
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM company WHERE id IN ({0}, {1})", CommandFlags.Parameters, keep, gone));
+                Assert.Equal(new[] { m_tag + "Keep" }, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Select(r => (string)r["name"]));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM company WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            }
+        }
+
+        [Fact]
+        public void SelectActivePatientTakesThePatientsListSelectionAndKeepsItInTheRecentList()
+        {
+            // With no patient selected the list is shown to pick from, and there is still no active patient.
+            Click("bbiSelectActivePatient");
+            var grid = Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
+            Assert.Null(m_main.ActivePatientID);
+
+            long anne = AddPatient("Smith", "Anne", "Leeds");
+            grid.RefreshGridData();
+            grid.SelectRow(anne);
+            Click("bbiSelectActivePatient");
+            Assert.Equal(anne, m_main.ActivePatientID);
+            Assert.Equal("Anne " + m_tag + "Smith", ((DevExpress.XtraBars.BarItem)Field(m_main, "bbiActivePatient")).Caption);
+
+            Click("bbiClearActivePatient");
+            Assert.Null(m_main.ActivePatientID);
+            Assert.Equal(frmMain.STR_ACTIVEPATIENT_NAME, ((DevExpress.XtraBars.BarItem)Field(m_main, "bbiActivePatient")).Caption);
+
+            // The recent list in the active patient's menu sets it again.
+            var menu = (DevExpress.XtraBars.PopupMenu)Field(m_main, "popupActivePatients");
+            menu.ItemLinks.Single(l => l.Item.Tag is long id && id == anne).Item.PerformClick();
+            Assert.Equal(anne, m_main.ActivePatientID);
+        }
+    }
+}
