@@ -21,6 +21,9 @@ namespace CO_DB
         public string description = "";
 
         public cApp() : base("appointment") { }
+        public cApp(long ID) : this() { if (ID > 0) Load(ID); else LoadNewRecordWithDefaults(); }
+
+        public override ClinicOffice.eRecordType RecordType { get { return ClinicOffice.eRecordType.Appointment; } }
 
         /// <summary>An appointment read from its row.</summary>
         public cApp(DataRow Row) : base(Row)
