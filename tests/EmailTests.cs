@@ -150,5 +150,47 @@ namespace Tests
                 }
             }
         }
+    
+        /// <summary>
+        /// The accounts list shows the logged-on staff member's accounts by name; a bad address gets
+        /// the form's message and is not saved, a good one is, and Delete removes the account.
+        /// </summary>
+        [Fact]
+        public void AccountsListEditsAndDeletesTheStaffMembersAccounts()
+        {
+            long staff = 9017;
+            ZenleVo.cMisc.LastLoggedOnStaffID = staff;
+            CO_DB.SQL.Execute("DELETE FROM emailacc WHERE owner_staff_id = {0}", CO_DB.CommandFlags.Parameters, staff);
+            long second = new cEmailacc { owner_staff_id = staff, name = "surgery", email_address = "surgery@example.com", imap_server = "127.0.0.1" }.Save();
+            new cEmailacc { owner_staff_id = staff, name = "reception", email_address = "reception@example.com", smtp_server = "127.0.0.1" }.Save();
+            using (var form = new frmEmailAccounts())
+            {
+                form.Show();
+                Application.DoEvents();
+                var list = (ListBox)ClinicOfficeDbTests.Field(form, "lbxAccounts");
+                Assert.Equal(new[] { "Reception", "Surgery" }, list.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.False(((Control)ClinicOfficeDbTests.Field(form, "pnlSMTPWarning")).Visible);
+
+                list.SelectedIndex = 1;
+                Assert.True(((Control)ClinicOfficeDbTests.Field(form, "pnlSMTPWarning")).Visible);
+                var email = (Control)ClinicOfficeDbTests.Field(form, "edEmail");
+                var save = (Button)ClinicOfficeDbTests.Field(form, "btSave");
+                email.Text = "surgery.example.com";
+                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => save.PerformClick(), DialogResult.OK);
+                Assert.Equal(new[] { "Please enter a valid email address for this account." }, boxes);
+                Assert.Equal("surgery@example.com", cEmailacc.Load(second).email_address);
+
+                email.Text = "surgery@clinic.example.com";
+                save.PerformClick();
+                Assert.Equal("surgery@clinic.example.com", cEmailacc.Load(second).email_address);
+                Assert.Equal(1, list.SelectedIndex);
+
+                boxes = ClinicOfficeDbTests.AnswerBoxes(() => ((Button)ClinicOfficeDbTests.Field(form, "btDelete")).PerformClick(), DialogResult.Yes);
+                Assert.Equal(new[] { "Do you want to delete the account 'surgery'?" }, boxes);
+                Assert.Null(cEmailacc.Load(second));
+                Assert.Single(list.Items);
+                Assert.True(form.DataWasChanged);
+            }
+        }
     }
 }

@@ -62,14 +62,14 @@ namespace ClinicOffice
                 int idx = lbxAccounts.SelectedIndex;
 
                 if (idx >= 0 && idx < m_accounts.Count)
-                    ret = m_accounts[idx].EmailAccID;
+                    ret = m_accounts[idx].id;
                 
                 return ret;
             }
             set
             {
                 for (int n = 0; n < m_accounts.Count; n++)
-                    if(m_accounts[n].EmailAccID == value)
+                    if(m_accounts[n].id == value)
                     {
                         lbxAccounts.SelectedIndex = n;
                         break;
@@ -89,10 +89,10 @@ namespace ClinicOffice
             if (idx < 0 || idx >= m_accounts.Count)
                 return ret;
 
-            ret = AppGlobal.CleanString( m_accounts[idx].EmailAccountName);
+            ret = AppGlobal.CleanString( m_accounts[idx].name);
             if (0 == ret.Length)
             {
-                ret = AppGlobal.CleanString(m_accounts[idx].EmailAccount);
+                ret = AppGlobal.CleanString(m_accounts[idx].email_address);
                 int idx2 = ret.LastIndexOf("@");
                 if (idx2 > 0)
                     ret = ret.Substring(0, idx2);
@@ -114,7 +114,7 @@ namespace ClinicOffice
                 int idx = lbxAccounts.SelectedIndex;
 
                 if (idx >= 0 && idx < m_accounts.Count)
-                    ret = m_accounts[idx].EmailAccountName;
+                    ret = m_accounts[idx].name;
 
                 return ret;
             }
@@ -217,6 +217,13 @@ namespace ClinicOffice
             string WarningTitle = "";
             Bitmap.eImageList Image = Bitmap.eImageList.Exclamation16;
 
+            int idx = lbxAccounts.SelectedIndex;
+            if (idx >= 0 && idx < m_accounts.Count && m_accounts[idx].smtp_server == "")
+            {
+                WarningTitle = "No outgoing (SMTP) server";
+                Warning = "This account has no outgoing mail server, so it cannot send mail.";
+            }
+
 
             // The panel is shown only when WarningTitle is non-empty.
             pnlSMTPWarning.Visible = WarningTitle != "";
@@ -247,7 +254,7 @@ namespace ClinicOffice
 
             if (0 == selected_id && lbxAccounts.Items.Count > 0)
             {
-                SelectedID = m_accounts[0].EmailAccID;
+                SelectedID = m_accounts[0].id;
             }
 
             UpdateControls();
@@ -287,7 +294,7 @@ namespace ClinicOffice
 
                 w.Description = Name;
                 // The item carries the account ID, so the list can be mapped back to m_accounts.
-                w.Value = c.EmailAccID;
+                w.Value = c.id;
                 w.ImageIndex = ImgX;
 
                 lbxAccounts.Items.Add(w);
@@ -314,16 +321,42 @@ namespace ClinicOffice
 
         #region Control Event Handlers
 
+        private void frmEmailAccounts_Load(object sender, EventArgs e)
+        {
+            m_accounts = new cEmailAccs();
+            m_prevIdx = -1;
+            RefreshAccounts();
+        }
+
         private void lbxAccounts_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Suppresses handling while RefreshAccounts is filling the list.
             if (m_ignoreSelChange) return;
+
+            // The account left keeps its changes, if the user wants them.
+            if (m_recordChanged && m_prevIdx != lbxAccounts.SelectedIndex)
+                SaveCurrentAccount(true);
+
+            m_prevIdx = lbxAccounts.SelectedIndex;
+            if (m_prevIdx >= 0 && m_prevIdx < m_accounts.Count)
+                LoadAccount(m_accounts[m_prevIdx]);
+            UpdateControls();
         }
 
 
 
         private void btNew_Click(object sender, EventArgs e)
         {
+            if (m_recordChanged)
+                SaveCurrentAccount(true);
+
+            using (var wizard = new frmEmailNewAcctWizard())
+            {
+                if (wizard.ShowDialog(this) != DialogResult.OK)
+                    return;
+                DataWasChanged = true;
+                RefreshAccounts(wizard.CreateEmailaccID);
+            }
         }
 
         private void btDelete_Click(object sender, EventArgs e)
@@ -331,6 +364,13 @@ namespace ClinicOffice
             //  prompt for a deletion
             if (!AppGlobal.BoolYesNoDlg("Do you want to delete the account '" + SelectedName + "'?", this, false, null)) 
                 return;
+
+            CO_DB.SQL.Execute("DELETE FROM emailacc WHERE id = {0}", CO_DB.CommandFlags.Parameters, SelectedID);
+            m_recordChanged = false;
+            m_prevIdx = -1;
+            DataWasChanged = true;
+            RefreshAccounts(0);
+            UpdateControls();
         }
         
         
@@ -344,27 +384,80 @@ namespace ClinicOffice
 
         private void LoadAccount(cEmailacc emailacc)
         {
+            m_isLoading = true;
+            edDisplayName.Text = emailacc.name;
+            edEmail.Text = emailacc.email_address;
+            edPOPServer.Text = emailacc.imap_server;
+            edPort.EditValue = emailacc.imap_port;
+            cbUseSSL.Checked = emailacc.imap_port == 993;
+            edUsername.Text = emailacc.username;
+            edPassword.Text = emailacc.password;
+            m_isLoading = false;
+            m_recordChanged = false;
+            UpdateSMTPWarning();
         }
 
 
+        /// <summary>
+        /// Saves the fields into the account they were loaded from; with Prompt the user is asked
+        /// first, and No drops the changes. False when nothing was saved.
+        /// </summary>
         private bool SaveCurrentAccount(bool Prompt)
         {
-            return true;
+            if (!m_recordChanged || m_prevIdx < 0 || m_prevIdx >= m_accounts.Count)
+                return false;
+
+            if (Prompt && !AppGlobal.BoolYesNoDlg("Do you want to save the changes to the account '" + GetAccountName(m_prevIdx) + "'?", this, true, null))
+            {
+                m_recordChanged = false;
+                return false;
+            }
+            return SaveAccount(m_accounts[m_prevIdx]);
         }
 
 
         private bool SaveAccount(cEmailacc emailacc)
         {
+            string email = AppGlobal.CleanString(edEmail.Text);
+            int at = email.IndexOf('@');
+            if (at <= 0 || at == email.Length - 1)
+            {
+                MessageBox.Show(this, "Please enter a valid email address for this account.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+
+            emailacc.name = AppGlobal.CleanString(edDisplayName.Text);
+            emailacc.email_address = email;
+            emailacc.imap_server = AppGlobal.CleanString(edPOPServer.Text);
+            emailacc.imap_port = Convert.ToInt32(edPort.EditValue);
+            emailacc.username = AppGlobal.CleanString(edUsername.Text);
+            emailacc.password = edPassword.Text;
+            emailacc.Save();
+
+            m_recordChanged = false;
+            DataWasChanged = true;
+            RefreshAccounts(emailacc.id);
             return true;
         }
 
+        /// <summary>Switches the port between the IMAP defaults, 993 with SSL and 143 without.</summary>
         private void cbUseSSL_CheckedChanged(object sender, EventArgs e)
         {
-
+            if (m_isLoading)
+                return;
+            if (cbUseSSL.Checked && Convert.ToInt32(edPort.EditValue) == 143)
+                edPort.EditValue = 993;
+            else if (!cbUseSSL.Checked && Convert.ToInt32(edPort.EditValue) == 993)
+                edPort.EditValue = 143;
+            ed_EditValueChanged(sender, e);
         }
 
         private void ed_EditValueChanged(object sender, EventArgs e)
         {
+            if (m_isLoading)
+                return;
+            m_recordChanged = true;
+            UpdateControls();
         }
 
         private void rbDelete_CheckedChanged(object sender, EventArgs e)
@@ -388,6 +481,10 @@ namespace ClinicOffice
 
         private void UpdateControls()
         {
+            bool selected = lbxAccounts.SelectedIndex >= 0;
+            foreach (Control c in new Control[] { edDisplayName, edEmail, edPOPServer, edPort, cbUseSSL, edUsername, edPassword, btDelete })
+                c.Enabled = selected && !IsReadOnly;
+            btSave.Enabled = m_recordChanged;
         }
 
         private void lbAdvanced_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -412,10 +509,13 @@ namespace ClinicOffice
 
         private void miRename_Click(object sender, EventArgs e)
         {
+            edDisplayName.Focus();
+            edDisplayName.SelectAll();
         }
 
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            miDelete.Enabled = miRename.Enabled = lbxAccounts.SelectedIndex >= 0;
         }
 
         private void lbSMTP_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

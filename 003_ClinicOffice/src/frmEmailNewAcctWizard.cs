@@ -189,7 +189,7 @@ namespace ClinicOffice
         private void wpAccountDetails_PageInit(object sender, EventArgs e)
         {
             cEmailService svc = m_services[rgEmailAccounts.SelectedIndex];
-            label7.Text = ManualConfigSelected ? "Enter the incoming (IMAP) and outgoing (SMTP) servers in Email Accounts when the wizard closes."
+            label7.Text = ManualConfigSelected ? "Enter the incoming (IMAP) server in Email Accounts when the wizard closes."
                 : "Incoming mail (IMAP): " + svc.IMAP_Server + ":" + svc.IMAP_Port;
             label8.Text = ManualConfigSelected ? "" : "Outgoing mail (SMTP): " + svc.SMTP_Server + ":" + svc.SMTP_Port;
         }

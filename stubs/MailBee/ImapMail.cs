@@ -57,6 +57,12 @@ namespace MailBee.ImapMail
             return true;
         }
 
+        /// <summary>Connections go through this HTTP proxy (CONNECT).</summary>
+        public void SetProxy(string host, int port)
+        {
+            m_client.ProxyClient = new MailKit.Net.Proxy.HttpProxyClient(host, port);
+        }
+
         public bool Login(string accountName, string password)
         {
             m_client.Authenticate(accountName, password);

@@ -28,6 +28,9 @@ namespace PSMail
             emailacc_id = acc.id;
             try
             {
+                string proxy = AppGlobal.GetField("EmailProxyHost");
+                if (proxy != "")
+                    Imap.SetProxy(proxy, AppGlobal.GetIntField("EmailProxyPort"));
                 Imap.Connect(acc.imap_server, acc.imap_port);
                 Imap.Login(acc.username, acc.password);
                 return true;
