@@ -102,3 +102,26 @@ CREATE TABLE sms_inbox (
     originator text,
     msg        text
 );
+
+-- Card terminals (issue 18): each card transaction a terminal screen sends, with the provider's answer.
+CREATE TABLE paylog (
+    id                serial PRIMARY KEY,
+    created           timestamp NOT NULL DEFAULT now(),
+    provider          varchar(30) NOT NULL,
+    trans_type        varchar(30) NOT NULL,
+    amount            numeric(12,2) NOT NULL,
+    clinic_id         bigint,
+    per_id            bigint,
+    pay_id            bigint,
+    success           boolean NOT NULL DEFAULT false,
+    status_msg        text,
+    auth_code         text,
+    card_type         text,
+    card_last4        varchar(4),
+    card_expiry_month integer,
+    card_expiry_year  integer,
+    card_token        text,
+    transaction_id    text,
+    ref_paylog_id     bigint,
+    removed           boolean NOT NULL DEFAULT false
+);

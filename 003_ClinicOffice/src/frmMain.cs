@@ -1218,6 +1218,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (var frm = new frmPaydooTerminal { ClinicID = SelectedClinicID })
+				frm.ShowDialog(this);
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

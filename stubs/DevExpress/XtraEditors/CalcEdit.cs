@@ -1,8 +1,13 @@
 // Stand-in for DevExpress.XtraEditors.CalcEdit (DevExpress WinForms suite, not served here):
-// a text edit.
+// a text edit whose Value is the number typed (0 when it isn't one).
 namespace DevExpress.XtraEditors
 {
     public class CalcEdit : TextEdit
     {
+        public decimal Value
+        {
+            get { decimal d; return decimal.TryParse(Text, out d) ? d : 0; }
+            set { Text = value.ToString("0.00"); }
+        }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in for DevExpress.XtraGauges.Core.Drawing.SolidBrushObject (DevExpress WinForms suite,
-// not served here): a plain object.
+// not served here): a plain object holding a colour.
 namespace DevExpress.XtraGauges.Core.Drawing
 {
     public class SolidBrushObject
     {
+        public System.Drawing.Color Color { get; set; }
     }
 }
