@@ -79,6 +79,195 @@ CREATE TABLE healthcode_service_code (
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
 
+-- Records and editors (issue 14): people (patients and contacts in one table, per), companies,
+-- invoices, payments (appointments: the diary's block, issue 15), the record locks of open editors, and the flags, tasks and
+-- messages written against a record. Other names the code uses for these are views.
+CREATE TABLE company (
+    id            bigserial PRIMARY KEY,
+    clinic_id     bigint REFERENCES clinic(id),
+    name          varchar(200) NOT NULL DEFAULT '',
+    address1      varchar(100) NOT NULL DEFAULT '',
+    address2      varchar(100) NOT NULL DEFAULT '',
+    address3      varchar(100) NOT NULL DEFAULT '',
+    towncity      varchar(100) NOT NULL DEFAULT '',
+    county        varchar(100) NOT NULL DEFAULT '',
+    postcode      varchar(20) NOT NULL DEFAULT '',
+    country       varchar(100) NOT NULL DEFAULT '',
+    telephone     varchar(50) NOT NULL DEFAULT '',
+    fax           varchar(50) NOT NULL DEFAULT '',
+    email         varchar(200) NOT NULL DEFAULT '',
+    webpage       varchar(200) NOT NULL DEFAULT '',
+    notes         text NOT NULL DEFAULT '',
+    deleted       boolean NOT NULL DEFAULT false
+);
+
+-- kind: P patient, C contact.
+CREATE TABLE per (
+    id                bigserial PRIMARY KEY,
+    kind              char(1) NOT NULL DEFAULT 'P',
+    clinic_id         bigint REFERENCES clinic(id),
+    code              varchar(30) NOT NULL DEFAULT '',
+    title             varchar(30) NOT NULL DEFAULT '',
+    firstname         varchar(50) NOT NULL DEFAULT '',
+    middlename        varchar(50) NOT NULL DEFAULT '',
+    lastname          varchar(50) NOT NULL DEFAULT '',
+    previous_surname  varchar(50) NOT NULL DEFAULT '',
+    knownas           varchar(50) NOT NULL DEFAULT '',
+    company_id        bigint REFERENCES company(id),
+    address1          varchar(100) NOT NULL DEFAULT '',
+    address2          varchar(100) NOT NULL DEFAULT '',
+    address3          varchar(100) NOT NULL DEFAULT '',
+    towncity          varchar(100) NOT NULL DEFAULT '',
+    county            varchar(100) NOT NULL DEFAULT '',
+    postcode          varchar(20) NOT NULL DEFAULT '',
+    country           varchar(100) NOT NULL DEFAULT '',
+    telephone         varchar(50) NOT NULL DEFAULT '',
+    worktel           varchar(50) NOT NULL DEFAULT '',
+    mobile            varchar(50) NOT NULL DEFAULT '',
+    fax               varchar(50) NOT NULL DEFAULT '',
+    email             varchar(200) NOT NULL DEFAULT '',
+    webpage           varchar(200) NOT NULL DEFAULT '',
+    sex               char(1) NOT NULL DEFAULT '',
+    dob               date,
+    registration_date date DEFAULT current_date,
+    category_id       bigint,
+    status_id         bigint,
+    occupation_id     bigint,
+    maritalstatus_id  bigint,
+    referredby_id     bigint,
+    staff_id          bigint REFERENCES staff(id),
+    gp_id             bigint,
+    familyhead_id     bigint,
+    refby_per_id      bigint,
+    invrecipient_id   bigint,
+    insurer_id        bigint,
+    respparty_id      bigint,
+    insurance_ref     varchar(50) NOT NULL DEFAULT '',
+    weight            numeric(8,2),
+    height            numeric(8,2),
+    discount_percent  numeric(5,2) NOT NULL DEFAULT 0,
+    inv_due_days      integer,
+    is_contact        boolean NOT NULL DEFAULT false,
+    consent           boolean NOT NULL DEFAULT false,
+    password          varchar(64) NOT NULL DEFAULT '',
+    portrait          bytea,
+    notes             text NOT NULL DEFAULT '',
+    merged            char(1) NOT NULL DEFAULT 'N',
+    master_id         bigint,
+    created_by        varchar(3),
+    modified_by       varchar(3),
+    deleted           boolean NOT NULL DEFAULT false
+);
+CREATE VIEW patients AS SELECT * FROM per WHERE kind = 'P';
+-- The diary's names for the same rows (forenames, surname).
+CREATE VIEW patient AS SELECT per.*, firstname AS forenames, lastname AS surname FROM per WHERE kind = 'P';
+CREATE VIEW contacts AS SELECT * FROM per WHERE kind = 'C';
+CREATE VIEW contact AS SELECT * FROM contacts;
+-- The patients list's names for the same rows.
+CREATE VIEW "PATIENTS" AS SELECT id AS "PATIENT_ID", title AS "TITLE", firstname AS "FORENAME", lastname AS "SURNAME",
+    previous_surname AS "PREVIOUS_SURNAME", address1 AS "ADDRESS_LINE_1", address2 AS "ADDRESS_LINE_2",
+    address3 AS "ADDRESS_LINE_3", towncity AS "CITY", postcode AS "POSTCODE", dob AS "DATE_OF_BIRTH",
+    merged AS "OLD_RECORD_INDICATOR", master_id AS "MASTER_ID", clinic_id AS "CLINIC_ID"
+    FROM per WHERE kind = 'P';
+
+CREATE TABLE invoice (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    clinic_id   bigint REFERENCES clinic(id),
+    number      varchar(30) NOT NULL DEFAULT '',
+    date        date NOT NULL DEFAULT current_date,
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    paid        numeric(12,2) NOT NULL DEFAULT 0,
+    notes       text NOT NULL DEFAULT '',
+    deleted     boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE payment (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    invoice_id  bigint REFERENCES invoice(id),
+    clinic_id   bigint REFERENCES clinic(id),
+    date        date NOT NULL DEFAULT current_date,
+    amount      numeric(12,2) NOT NULL DEFAULT 0,
+    method      varchar(30) NOT NULL DEFAULT '',
+    reference   varchar(100) NOT NULL DEFAULT '',
+    notes       text NOT NULL DEFAULT '',
+    deleted     boolean NOT NULL DEFAULT false
+);
+
+-- One row a record open in an editor; holder is the editor that holds it.
+CREATE TABLE rec_lock (
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    holder      varchar(32) NOT NULL,
+    staff       varchar(100) NOT NULL DEFAULT '',
+    ip          varchar(100) NOT NULL DEFAULT '',
+    description text NOT NULL DEFAULT '',
+    locked_at   timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (record_type, record_id)
+);
+
+-- Flags, tasks and messages written against a record (record_type is the program's eRecordType).
+CREATE TABLE flag (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    alert_type  integer NOT NULL DEFAULT 0,
+    properties  integer NOT NULL DEFAULT 0,
+    removed     boolean NOT NULL DEFAULT false,
+    staff       varchar(3) NOT NULL DEFAULT ''
+);
+CREATE TABLE task (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    done        boolean NOT NULL DEFAULT false,
+    staff       varchar(3) NOT NULL DEFAULT ''
+);
+CREATE TABLE msg (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    staff       varchar(3) NOT NULL DEFAULT ''
+);
+
+-- reports, dashboard, tasks and messages (issue 19)
+-- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
+-- criteria, its output ("Grid" or "Layout") and its options (cReportOptions).
+CREATE TABLE tblReports (
+    report_id      bigserial PRIMARY KEY,
+    report_name    varchar(200) NOT NULL DEFAULT '',
+    report_sql     text NOT NULL DEFAULT '',
+    search_fld     varchar(100) NOT NULL DEFAULT '',
+    criteria       text NOT NULL DEFAULT '',
+    output_format  varchar(20) NOT NULL DEFAULT 'Grid',
+    report_options text NOT NULL DEFAULT '',
+    category       varchar(100) NOT NULL DEFAULT '',
+    modified       timestamp NOT NULL DEFAULT now()
+);
+
+-- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
+-- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
+-- cEmailaccExtData's XML.
+CREATE TABLE emailacc (
+    id              bigserial PRIMARY KEY,
+    owner_staff_id  bigint NOT NULL DEFAULT 0,
+    name            varchar(200) NOT NULL DEFAULT '',
+    email_address   varchar(200) NOT NULL DEFAULT '',
+    sender_name     varchar(200) NOT NULL DEFAULT '',
+    imap_server     varchar(200) NOT NULL DEFAULT '',
+    imap_port       integer NOT NULL DEFAULT 993,
+    smtp_server     varchar(200) NOT NULL DEFAULT '',
+    smtp_port       integer NOT NULL DEFAULT 587,
+    username        varchar(200) NOT NULL DEFAULT '',
+    password        text NOT NULL DEFAULT '',
+    extdata         text NOT NULL DEFAULT ''
+);
+
 -- SMS (issue 18): the messages sent (cSMSController, frmSendSMS) and the replies read from the provider's inbox.
 CREATE TABLE smshistory (
     id              serial PRIMARY KEY,
@@ -101,6 +290,54 @@ CREATE TABLE sms_inbox (
     received   timestamp NOT NULL,
     originator text,
     msg        text
+);
+
+-- diary (issue 15): rooms, appointment types and statuses (patients are the records' table per, named
+-- patient by its view), appointments, staff working hours, the waiting list and recalls.
+CREATE TABLE room (
+    id        bigserial PRIMARY KEY,
+    clinic_id bigint NOT NULL REFERENCES clinic(id),
+    name      varchar(100) NOT NULL
+);
+
+CREATE TABLE apptype (
+    id     bigserial PRIMARY KEY,
+    name   varchar(100) NOT NULL,
+    length integer NOT NULL DEFAULT 30,
+    colour integer NOT NULL DEFAULT 0
+);
+
+CREATE TABLE appstatus (
+    id        bigserial PRIMARY KEY,
+    name      varchar(100) NOT NULL,
+    cancelled boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE appointment (
+    id           bigserial PRIMARY KEY,
+    clinic_id    bigint NOT NULL REFERENCES clinic(id),
+    per_id       bigint REFERENCES per(id),
+    staff_id     bigint REFERENCES staff(id),
+    room_id      bigint REFERENCES room(id),
+    apptype_id   bigint REFERENCES apptype(id),
+    appstatus_id bigint REFERENCES appstatus(id),
+    start        timestamp NOT NULL,
+    finish       timestamp NOT NULL,
+    allday       boolean NOT NULL DEFAULT false,
+    description  varchar(200) NOT NULL DEFAULT '',
+    notes        text NOT NULL DEFAULT '',
+    created      timestamp NOT NULL DEFAULT now()
+);
+
+-- A staff member's working hours at a clinic on a day of the week (0 = Sunday), with the room.
+CREATE TABLE staff_hours (
+    id          bigserial PRIMARY KEY,
+    staff_id    bigint NOT NULL REFERENCES staff(id),
+    clinic_id   bigint NOT NULL REFERENCES clinic(id),
+    weekday     smallint NOT NULL CHECK (weekday BETWEEN 0 AND 6),
+    start_time  time NOT NULL,
+    finish_time time NOT NULL,
+    room_id     bigint REFERENCES room(id)
 );
 
 -- Card terminals (issue 18): each card transaction a terminal screen sends, with the provider's answer.

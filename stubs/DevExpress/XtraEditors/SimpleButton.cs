@@ -1,10 +1,46 @@
 // Stand-in for DevExpress.XtraEditors.SimpleButton (DevExpress WinForms suite, not served here):
-// a WinForms Button.
+// a WinForms Button, with its image in ImageOptions, or picked by an image index from an
+// ImageCollection.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
     public class SimpleButton : Button
     {
+        private DevExpress.Utils.ImageCollection m_images;
+
+        public SimpleButtonImageOptions ImageOptions { get; }
+
+        public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
+
+        public new DevExpress.Utils.ImageCollection ImageList
+        {
+            get { return m_images; }
+            set { m_images = value; ShowIndexedImage(); }
+        }
+
+        public new int ImageIndex
+        {
+            get { return base.ImageIndex; }
+            set { base.ImageIndex = value; ShowIndexedImage(); }
+        }
+
+        private void ShowIndexedImage()
+        {
+            if (m_images != null && base.ImageIndex >= 0 && base.ImageIndex < m_images.Images.Count)
+                Image = m_images.Images[base.ImageIndex];
+        }
+
+        public ImageLocation ImageLocation { get; set; }
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+    }
+
+    /// <summary>The button's image: the ImageIndex of its ImageList.</summary>
+    public class SimpleButtonImageOptions
+    {
+        private readonly Button m_button;
+        internal SimpleButtonImageOptions(Button button) { m_button = button; }
+        public int ImageIndex { get { return m_button.ImageIndex; } set { m_button.ImageIndex = value; } }
+        public ImageList ImageList { get { return m_button.ImageList; } set { m_button.ImageList = value; } }
     }
 }
