@@ -134,3 +134,18 @@ CREATE TABLE sms_inbox (
     originator text,
     msg        text
 );
+-- Staff tasks (cTasks, ucTaskCentre). The CREATE is issue 14's, copied as it is (keep one); the task
+-- centre adds the task's notes, reminder, importance (0 none, 1 low, 2 normal, 3 high) and whether
+-- every staff member sees it. An unlinked task has record_type 0 and record_id 0.
+CREATE TABLE task (
+    id          bigserial PRIMARY KEY,
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    text        text NOT NULL DEFAULT '',
+    done        boolean NOT NULL DEFAULT false,
+    staff       varchar(3) NOT NULL DEFAULT ''
+);
+ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
+    ADD COLUMN reminder_time timestamp,
+    ADD COLUMN importance integer NOT NULL DEFAULT 2,
+    ADD COLUMN global boolean NOT NULL DEFAULT false;

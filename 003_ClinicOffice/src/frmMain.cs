@@ -1216,10 +1216,31 @@ namespace ClinicOffice {
 		}
 		#endregion
 
+		/// <summary>
+		/// The task centre in the tasks panel on the right, its tasks read anew.
+		/// </summary>
 		public void ShowMyTasks() {
+			if (dpTasks == null) {
+				dpTasks = dockManager1.AddPanel(DevExpress.XtraBars.Docking.DockingStyle.Right);
+				dpTasks.Name = "dpTasks";
+				dpTasks.Text = "Tasks";
+				dpTasks.Width = 440;
+				dpTasks.ControlContainer.Controls.Add(new ucTaskCentre { Dock = DockStyle.Fill });
+			}
+			dpTasks.Visible = true;
+			TaskCentre.RefreshData();
+		}
+
+		public ucTaskCentre TaskCentre => dpTasks?.ControlContainer.Controls.OfType<ucTaskCentre>().FirstOrDefault();
+
+		/// <summary>The task centre's close: the tasks panel goes.</summary>
+		public void NavigateToInbox() {
+			if (dpTasks != null)
+				dpTasks.Visible = false;
 		}
 
 		private void bbiShowMyTasks_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowMyTasks();
 		}
 
 		public void ShowMyMessages() {

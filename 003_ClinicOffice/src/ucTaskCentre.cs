@@ -20,6 +20,7 @@ using DevExpress.Utils.Drawing;
 using DevExpress.XtraGrid.Drawing;
 using DevExpress.LookAndFeel;
 using ZenleVo;
+using ucHome = ClinicOffice.frmMain;
 
 namespace ClinicOffice
 {
@@ -236,7 +237,7 @@ namespace ClinicOffice
             m_tblAllData = cTasks.GetAllTasks(this.cbShowGlobal.Checked, this.cbShowCompleted.Checked, this.cbShowGlobal.Checked);
             
             DataRow[] 
-            matches = m_tblAllData.Select("reminder_time is null" + (filterDate==null ? "" : " or reminder_time<='" + filterDate.Value.ToString(MiscFunc.SQLDateFormat(true)) + "'"));
+            matches = m_tblAllData.Select("reminder_time is null" + (filterDate==null ? " or reminder_time is not null" : " or reminder_time<='" + filterDate.Value.ToString(MiscFunc.SQLDateFormat(true)) + "'"));
             // Clone copies only the schema, and ImportRow then copies each matching row into it.
             m_tblTasks = m_tblAllData.Clone();
             foreach (DataRow match in matches)

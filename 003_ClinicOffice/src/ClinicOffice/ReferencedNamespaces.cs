@@ -34,4 +34,5 @@ namespace PSMail { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.XtraReports.Parameters { }
 namespace DevExpress.XtraRichEdit.API.Native { }
+namespace dbConnInterface { }
 namespace ZenleVo.Internet { }

@@ -5,8 +5,20 @@ namespace ClinicOffice
 	/// </summary>
 	public class cChangeInfo
 	{
+		public enum ChangeType { ctAdded, ctChanged, ctDeleted }
+
 		public string TableName;
 		public long RecordID;
+		public eRecordType RecordType;
+		public ChangeType Change;
+		public eChangeType Type;
+
+		public cChangeInfo(ChangeType Change, eRecordType RecordType, long RecordID)
+		{
+			this.Change = Change;
+			this.RecordType = RecordType;
+			this.RecordID = RecordID;
+		}
 
 		public cChangeInfo(string TableName, long RecordID)
 		{

@@ -26,6 +26,13 @@ namespace DevExpress.Utils
         public Color BackColor { get { return m_backColor; } set { m_backColor = value; Options.UseBackColor = true; OnChanged(); } }
         public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
         public int ImageIndex { get; set; } = -1;
+        public int FontSizeDelta { get; set; }
+        public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds)
+        {
+            using (var brush = new SolidBrush(m_foreColor.IsEmpty ? SystemColors.WindowText : m_foreColor))
+                cache.Graphics.DrawString(text, m_font ?? System.Windows.Forms.Control.DefaultFont, brush, bounds);
+        }
+        public void FillRectangle(Drawing.GraphicsCache cache, Rectangle bounds) { cache.FillRectangle(GetBackBrush(cache), bounds); }
         /// <summary>The second colour of a gradient; drawn as BackColor.</summary>
         public Color BackColor2 { get; set; } = Color.Empty;
 

@@ -47,6 +47,15 @@ namespace DevExpress.XtraGrid
         /// <summary>Makes the view's columns from the data source now.</summary>
         public void ForceInitialize() { MainView?.Bind(); }
 
+        /// <summary>The grid's rows in the report preview (the report stand-in's window).</summary>
+        public void ShowRibbonPrintPreview()
+        {
+            object src = DataSource is System.Data.DataView dv ? dv.ToTable() : DataSource;
+            using (var report = new DevExpress.XtraReports.UI.XtraReport { DataSource = src, DisplayName = FindForm()?.Text ?? "" })
+            using (var tool = new DevExpress.XtraReports.UI.ReportPrintTool(report))
+                tool.ShowRibbonPreviewDialog();
+        }
+
         public BaseView GetViewAt(Point pt) { return ClientRectangle.Contains(pt) ? MainView : null; }
     }
 }

@@ -30,6 +30,7 @@ namespace DevExpress.XtraGrid.Columns
         public string Caption { get { return Cell.HeaderText; } set { Cell.HeaderText = value; } }
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
+        public int GroupIndex { get; set; } = -1;
 
         /// <summary>The place among the shown columns; a place past the last puts it last.</summary>
         public int VisibleIndex

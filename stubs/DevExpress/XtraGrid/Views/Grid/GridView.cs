@@ -27,6 +27,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowIndicator { get; set; } = true;
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
+        public bool AllowCellMerge { get; set; }
+        public bool ShowPreview { get; set; }
     }
 
     public class GridViewAppearances
@@ -57,6 +59,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowAllowEventHandler GroupRowCollapsing;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event MouseEventHandler MouseUp;
+        public event KeyEventHandler KeyDown;
+        public event EventHandler DoubleClick;
+        public event RowStyleEventHandler RowStyle;
+        public event CalcPreviewTextEventHandler CalcPreviewText;
+        public event RowObjectCustomDrawEventHandler CustomDrawRowPreview;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -79,6 +88,18 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+                value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+                value.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
+                // RowStyle: the row's colour and font from the handler's appearance.
+                value.RowPrePaint += (s, e) =>
+                {
+                    if (RowStyle == null || e.RowIndex < 0) return;
+                    var a = new AppearanceObject();
+                    RowStyle(this, new RowStyleEventArgs(e.RowIndex, a));
+                    DataGridViewCellStyle style = value.Rows[e.RowIndex].DefaultCellStyle;
+                    if (a.Options.UseForeColor) style.ForeColor = a.ForeColor;
+                    if (a.Options.UseFont) style.Font = a.Font;
+                };
             }
         }
 
@@ -188,6 +209,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataGridViewRow r in m_grid.SelectedRows) rows.Add(r.Index);
             rows.Sort();
             return rows.ToArray();
+        }
+
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+        public int GroupRowHeight { get; set; }
+        public void ExpandAllGroups() { }
+
+        public bool IsValidRowHandle(int rowHandle) { return Rows != null && rowHandle >= 0 && rowHandle < Rows.Count; }
+
+        public bool IsRowSelected(int rowHandle) { return rowHandle >= 0 && rowHandle < m_grid.Rows.Count && m_grid.Rows[rowHandle].Selected; }
+
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column) { return Convert.ToString(GetRowCellValue(rowHandle, column)); }
+
+        /// <summary>The text CalcPreviewText gives the row.</summary>
+        public string GetRowPreviewDisplayText(int rowHandle)
+        {
+            var e = new CalcPreviewTextEventArgs(rowHandle);
+            CalcPreviewText?.Invoke(this, e);
+            return e.PreviewText;
         }
 
         public DataRow GetDataRow(int rowHandle)

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+
+namespace ClinicOffice
+{
+    /// <summary>Small user-interface and formatting helpers.</summary>
+    public static class MiscFunc
+    {
+        public static DialogResult AskQuestion(string Question)
+        {
+            return MessageBox.Show(Question, "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+        }
+
+        /// <summary>The date format that SQL and DataTable filters read, with the time when WithTime is set.</summary>
+        public static string SQLDateFormat(bool WithTime)
+        {
+            return WithTime ? "yyyy-MM-dd HH:mm:ss" : "yyyy-MM-dd";
+        }
+    }
+}

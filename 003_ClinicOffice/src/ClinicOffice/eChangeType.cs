@@ -1,0 +1,11 @@
+namespace ClinicOffice
+{
+	/// <summary>What a change notification tells: a record updated, created or deleted, or the data restored from a backup.</summary>
+	public enum eChangeType
+	{
+		Update,
+		Create,
+		Delete,
+		DataRestored
+	}
+}

@@ -1,0 +1,8 @@
+// Stand-in for DevExpress.XtraEditors.Repository.RepositoryItemDateEdit (DevExpress WinForms suite, not
+// served here): a grid cell's date editor settings.
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemDateEdit : RepositoryItem
+    {
+    }
+}
