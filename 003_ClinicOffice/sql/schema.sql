@@ -249,6 +249,13 @@ CREATE TABLE tblReports (
     category       varchar(100) NOT NULL DEFAULT '',
     modified       timestamp NOT NULL DEFAULT now()
 );
+-- Staff tasks (cTasks, ucTaskCentre) in issue 14's table task: the task centre adds the task's notes,
+-- reminder, importance (0 none, 1 low, 2 normal, 3 high) and whether every staff member sees it. An
+-- unlinked task has record_type 0 and record_id 0.
+ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
+    ADD COLUMN reminder_time timestamp,
+    ADD COLUMN importance integer NOT NULL DEFAULT 2,
+    ADD COLUMN global boolean NOT NULL DEFAULT false;
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is

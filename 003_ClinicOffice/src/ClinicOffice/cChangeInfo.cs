@@ -11,6 +11,7 @@ namespace ClinicOffice
 		public long RecordID;
 		public eRecordType RecordType;
 		public ChangeType Change;
+		public eChangeType Type;
 
 		public cChangeInfo(ChangeType Change, eRecordType RecordType, long RecordID)
 		{
