@@ -1,6 +1,11 @@
 using System;
+using System.ComponentModel;
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using ClinicOffice;
+using ObvaNex;
 using CO_DB;
 using PelroVo;
 using Xunit;
@@ -70,6 +75,91 @@ namespace Tests
                 for (int i = 0; i < 100 && SQL.Str("select msg from sms_inbox") == ""; i++) System.Threading.Thread.Sleep(50);
                 Assert.Equal("YES", SQL.Str("select msg from sms_inbox where originator = '447700900456'"));
             }
+        }
+    
+        static object Field(object o, string Name) => o.GetType().GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        // The text of a message box: its caption and the strings it holds (Mono's box draws its text itself).
+        static string BoxText(Form box) => box.Text + " " + string.Join(" ", box.GetType()
+            .GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
+
+        // Runs the message loop until Done says so, at most 20 seconds.
+        static void Pump(Func<bool> Done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!Done() && DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+        }
+
+        /// <summary>
+        /// SMS Message Centre from the ribbon: recipients are added from the patient list, and Send is
+        /// refused by the licence key check (no key is made), so the gateway is never asked.
+        /// </summary>
+        [Fact]
+        public void MessageCentreFromTheRibbonIsStoppedByTheLicenceKey()
+        {
+            SQL.Execute("delete from per where lastname = 'Lee'");
+            SQL.Execute("insert into per (kind, firstname, lastname, mobile) values ('P', 'Ann', 'Lee', '07700900456')");
+            using (var gateway = new LocalHttpHost(r => (200, "text/xml", "")))
+            using (var main = new frmMain())
+            using (var pickerTimer = new Timer { Interval = 50 })
+            {
+                PelroVo.net.textapp.www.Service.DefaultUrl = gateway.Url + "/";
+                frmSendSMS.SMSService = null;
+                pickerTimer.Tick += (s, e) =>
+                {
+                    var picker = Application.OpenForms.OfType<frmSendSMS_AddRecipientsTo>().FirstOrDefault(f => f.Visible);
+                    if (picker == null) return;
+                    var list = (CheckedListBox)Field(picker, "lstPatients");
+                    for (int i = 0; i < list.Items.Count; i++)
+                        if (list.Items[i].ToString().StartsWith("Ann Lee")) list.SetItemChecked(i, true);
+                    picker.btAdd.PerformClick();
+                };
+                pickerTimer.Start();
+                main.FindRibbonItem("bbiNavSMSMsgCentre").PerformClick();
+                frmSendSMS centre = null;
+                Pump(() => (centre = Application.OpenForms.OfType<frmSendSMS>().FirstOrDefault(f => f.Visible)) != null);
+                Assert.NotNull(centre);
+                try
+                {
+                    ((DevExpress.XtraEditors.SimpleButton)Field(centre, "btAddRecipient")).PerformClick();
+                    var rows = (BindingList<cTextMessage>)((DevExpress.XtraGrid.GridControl)Field(centre, "grid1")).DataSource;
+                    Assert.Equal("Ann Lee", rows.Single().name);
+
+                    ((ucSMSEditor)Field(centre, "ucSMSEditor1")).Message = "See you soon";
+                    ((DevExpress.XtraEditors.SimpleButton)Field(centre, "btSend")).PerformClick();
+
+                    Assert.Equal(eSMSStatus.Failed, rows[0].Status);
+                    Assert.StartsWith("The SMS licence key was refused", rows[0].ErrorMsg);
+                    Assert.Equal("See you soon", rows[0].GetMsg());
+                    Assert.Empty(gateway.Requests);
+                }
+                finally { centre.Close(); }
+            }
+        }
+
+        // A patient with no mobile: the centre asks first, and No stops it.
+        [Fact]
+        public void PatientWithoutMobileIsAskedAbout()
+        {
+            SQL.Execute("delete from per where lastname = 'Nomobile'");
+            long id = Convert.ToInt64(SQL.Scalar("insert into per (kind, firstname, lastname) values ('P', 'Bob', 'Nomobile') returning id"));
+            string asked = null;
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Controls.OfType<Button>().Any(b => b.Text.Replace("&", "") == "No"));
+                    if (box == null) return;
+                    asked = BoxText(box);
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "No").PerformClick();
+                };
+                timer.Start();
+                frmSendSMS.Execute(id);
+                DateTime until = DateTime.Now.AddMilliseconds(500);   // a form would show 200 ms after Execute
+                Pump(() => DateTime.Now > until);
+            }
+            Assert.Contains("Patient doesn't have a mobile number. Continue?", asked);
+            Assert.Empty(Application.OpenForms.OfType<frmSendSMS>());
         }
     }
 }

@@ -298,6 +298,40 @@ CREATE TABLE sms_inbox (
     originator text,
     msg        text
 );
+-- The message centre (frmSendSMS): the gateway account, the custom texts sent, the staff's own mobile
+-- numbers, the templates (ucSMSEditor), and each patient's text preference and do-not-use status.
+CREATE TABLE configuration (
+    sms_uid text,
+    sms_pw  text
+);
+CREATE TABLE sent_smss (
+    id       serial PRIMARY KEY,
+    created  timestamp NOT NULL DEFAULT now(),
+    num      text,
+    text     text,
+    per_id   bigint,
+    staff_id bigint
+);
+CREATE TABLE staff_contact (
+    user_id        bigint PRIMARY KEY,
+    formatted_cell text NOT NULL DEFAULT ''
+);
+CREATE TABLE msg_template (
+    template_name varchar(100) NOT NULL,
+    template_text text NOT NULL DEFAULT '',
+    msg_type_id   integer NOT NULL,
+    is_active     boolean NOT NULL DEFAULT true,
+    PRIMARY KEY (template_name, msg_type_id)
+);
+CREATE FUNCTION spGetMsgTemplates(pMsgTypeID integer, FilterIsActive integer)
+    RETURNS TABLE (Template_Name varchar, Template_Text text) LANGUAGE sql
+    AS $$ SELECT template_name, template_text FROM msg_template
+          WHERE msg_type_id = pMsgTypeID AND (FilterIsActive = 0 OR is_active) ORDER BY template_name $$;
+CREATE FUNCTION spDeleteMsgTemplate(pName varchar) RETURNS integer LANGUAGE sql
+    AS $$ WITH d AS (DELETE FROM msg_template WHERE template_name = pName RETURNING 1) SELECT count(*)::integer FROM d $$;
+ALTER TABLE per ADD COLUMN work_private_pref integer NOT NULL DEFAULT 0, ADD COLUMN dnu_status varchar(50) NOT NULL DEFAULT '';
+DROP VIEW patient;
+CREATE VIEW patient AS SELECT per.*, firstname AS forenames, lastname AS surname FROM per WHERE kind = 'P';
 
 -- Grid frames (issue 13): purchase orders, listed by the Purchase Orders frame.
 CREATE TABLE po (

@@ -5,6 +5,7 @@ namespace ClinicOffice
 	/// </summary>
 	public enum eMsgSrcType
 	{
+		Unknown = -1,
 		Patient = 0,
 		Appointment = 1,
 		Recall = 2,

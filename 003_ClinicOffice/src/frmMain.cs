@@ -1274,6 +1274,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavSMSMsgCentre_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ObvaNex.frmSendSMS.Execute(new long[0]);
 		}
 
 		private void bbiNavEDocsManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

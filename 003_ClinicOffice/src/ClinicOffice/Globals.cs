@@ -5,6 +5,18 @@ namespace ClinicOffice
 {
     public static class Globals
     {
+        /// <summary>The id of the staff member logged on; null before the log-on.</summary>
+        public static long? SessionStaffID
+        {
+            get { return COLib.Staff.Current == null ? (long?)null : Convert.ToInt64(COLib.Staff.Current["id"]); }
+        }
+
+        /// <summary>The name of the clinic the session works in.</summary>
+        public static string PracticeName
+        {
+            get { return CO_DB.SQL.Str("select name from clinic where id = {0}", CO_DB.CommandFlags.Parameters, COLib.CO.ClinicID); }
+        }
+
         /// <summary>
         /// The program's version as the log-on frame shows it.
         /// </summary>

@@ -10,6 +10,11 @@ namespace ClinicOffice
             return MessageBox.Show(Question, "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        public static void ShowInfo(string Info)
+        {
+            MessageBox.Show(Info, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         /// <summary>The date format that SQL and DataTable filters read, with the time when WithTime is set.</summary>
         public static string SQLDateFormat(bool WithTime)
         {

@@ -1,9 +1,37 @@
+using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace ClinicOffice
 {
-    /// <summary>A help tip shown on a screen: a label.</summary>
+    /// <summary>A help tip shown on a screen: a label whose help text shows as a tool tip over it and over AnchorHelpControl.</summary>
     public class MyHelpTip : Label
     {
+        private readonly ToolTip m_toolTip = new ToolTip();
+        private string m_helpText;
+        private Control m_anchor;
+
+        public MyHelpTip() { Text = "?"; AutoSize = true; }
+        public MyHelpTip(IContainer Container) : this() { Container?.Add(this); }
+
+        public string HelpText
+        {
+            get { return m_helpText; }
+            set { m_helpText = value; m_toolTip.SetToolTip(this, value); if (m_anchor != null) m_toolTip.SetToolTip(m_anchor, value); }
+        }
+
+        public Control AnchorHelpControl
+        {
+            get { return m_anchor; }
+            set { m_anchor = value; if (value != null) m_toolTip.SetToolTip(value, m_helpText); }
+        }
+
+        public Size IconSize { get; set; }
+
+        public int InitialShowDelay
+        {
+            get { return m_toolTip.InitialDelay; }
+            set { m_toolTip.InitialDelay = value; }
+        }
     }
 }

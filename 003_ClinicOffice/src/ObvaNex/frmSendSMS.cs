@@ -14,6 +14,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using COLib;
 using PelroVo;
 using DraraTix;
+using ClinicOffice;
 
 namespace ObvaNex
 {
@@ -78,7 +79,7 @@ namespace ObvaNex
         /// </summary>
         public void SetPerIDs(long[] per_ids)
         {
-            m_smsType = eMsgSrcType.COMPATIBLE;
+            m_smsType = eMsgSrcType.Patient;
             colTelephone.Visible = true;
             AddRecipients(per_ids);
         }
@@ -125,10 +126,10 @@ namespace ObvaNex
         /// </summary>
         public void SetAppIDs(long[] app_ids)
         {
-            m_smsType = eMsgSrcType.APPOINTMENT;
+            m_smsType = eMsgSrcType.Appointment;
             string Sql =
                 "select app.id, app.detail, app.start, staff_name, room_name, " +
-                "att.id per_id, " + ZenleVo.CDBMisc.FullNameSqlFrag("att") + " name," +
+                "att.id per_id, " + COLib.CDBMisc.FullNameSqlFrag("att") + " name," +
                 "telephone, mobile, work_private_pref " +
                 "from getAppointmentList(app.id) app " +
                 "join patient att on app.attendee_per_id=att.id " +
@@ -230,7 +231,7 @@ namespace ObvaNex
         {
             foreach (cTextMessage tm in grid1.DataSource as BindingList<cTextMessage>)
             {
-                if (m_smsType == eMsgSrcType.CUSTOM && (tm.Status == eSMSStatus.Sent || tm.Status == eSMSStatus.Failed))
+                if (m_smsType == eMsgSrcType.simpleMsg && (tm.Status == eSMSStatus.Sent || tm.Status == eSMSStatus.Failed))
                     COLib.CDBMisc.ExecNonQuery("insert into sent_smss(num,text,per_id,staff_id) values(:num,:text,:per_id,:staff_id)",
                         "num", tm.GetNumber(),
                         "text", tm.GetMsg(),
@@ -278,9 +279,9 @@ namespace ObvaNex
             if (rbMobileOnly.Checked)
                 TextPreference = eSMSPref.MobileOnly;
             if (rbLandlineFirst.Checked)
-                TextPreference = eSMSPref.LandlineThenMobile;
+                TextPreference = eSMSPref.LandlineFirst;
             if (rbMobileFirst.Checked)
-                TextPreference = eSMSPref.MobileThenLandline;
+                TextPreference = eSMSPref.MobileFirst;
 
             int focused_row_idx = view1.FocusedRowHandle;
 
@@ -325,8 +326,20 @@ namespace ObvaNex
             grid1.RefreshDataSource();
         }
 
+        /// <summary>
+        /// Gives each recipient the editor's text, merged with the appointment's details in
+        /// appointment mode, sends the batch and shows each row's outcome.
+        /// </summary>
         void btSend_Click(object sender, EventArgs e)
         {
+            view1.CloseEditor();
+            foreach (cTextMessage t in grid1.DataSource as BindingList<cTextMessage>)
+            {
+                DataRow row = m_tbl == null ? null : Array.Find(m_tbl.Select(), r => (long)r["id"] == t.app_id);
+                t.Msg = row == null ? ucSMSEditor1.Message : frmSendSMS.ProcessMsg(ucSMSEditor1.Message, row, m_smsType);
+            }
+            Send();
+            grid1.RefreshDataSource();
         }
 
         /// <summary>
@@ -334,7 +347,7 @@ namespace ObvaNex
         /// </summary>
         void view1_RowCellStyle(object sender, RowCellStyleEventArgs e)
         {
-            if (m_smsType != eMsgSrcType.CUSTOM)
+            if (m_smsType != eMsgSrcType.simpleMsg)
                 return;
             cTextMessage t = view1.GetRow(e.RowHandle) as cTextMessage;
             if (t.Status == eSMSStatus.Failed)
@@ -343,7 +356,7 @@ namespace ObvaNex
 
         void view1_CustomDrawRowPreview(object sender, DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs e)
         {
-            if (m_smsType != eMsgSrcType.CUSTOM)
+            if (m_smsType != eMsgSrcType.simpleMsg)
                 return;
             // colStatus.Tag is a run-once flag, so the picture editor is built on the first
             // preview draw only.
@@ -364,7 +377,7 @@ namespace ObvaNex
         /// </summary>
         void view1_DoubleClick(object sender, EventArgs e)
         {
-            if (m_smsType != eMsgSrcType.CUSTOM)
+            if (m_smsType != eMsgSrcType.simpleMsg)
                 return;
             foreach(cTextMessage t in view1.DataSource as BindingList<cTextMessage>)
             {
@@ -411,7 +424,7 @@ namespace ObvaNex
                     return;
                 }
                 
-                if (COLib.StringUtils.Is(COLib.CDBMisc.ExecSqlReadOut("SELECT mobile FROM patient WHERE id=:id", "id", per_id)))
+                if (!COLib.StringUtils.Is(COLib.CDBMisc.ExecSqlReadOut("SELECT mobile FROM patient WHERE id=:id", "id", per_id)))
                 {
                     if (XtraMessageBox.Show("Patient doesn't have a mobile number. Continue?", "Send Text Message", MessageBoxButtons.YesNo) == DialogResult.No)
                         return;
@@ -447,8 +460,8 @@ namespace ObvaNex
                 {
                     m_SmsService = new cTextAnywhereSMS();
                     m_SmsService.Set_Key("<API_KEY>");
-                    m_SmsService.Set_Uid(PelroVo.EncDec.decrypt( COLib.CDBMisc.ExecSqlReadOut("SELECT sms_uid FROM configuration LIMIT 1")));
-                    m_SmsService.Set_PW(PelroVo.EncDec.decrypt( COLib.CDBMisc.ExecSqlReadOut("SELECT sms_pw FROM configuration LIMIT 1")));
+                    m_SmsService.Set_Uid(CO_DB.SQL.Decrypt( COLib.CDBMisc.ExecSqlReadOut("SELECT sms_uid FROM configuration LIMIT 1")));
+                    m_SmsService.Set_PW(CO_DB.SQL.Decrypt( COLib.CDBMisc.ExecSqlReadOut("SELECT sms_pw FROM configuration LIMIT 1")));
                     m_SmsService.Set_Debug(false);
                 }
                 return m_SmsService;
@@ -521,7 +534,7 @@ namespace ObvaNex
             if(tbl.Rows.Count==0)
                 return false;
 
-            SendMsg(tbl.Rows[0], Msg, eMsgSrcType.CUSTOM,SMSPref);
+            SendMsg(tbl.Rows[0], Msg, eMsgSrcType.simpleMsg,SMSPref);
             return true;
         }
 
@@ -554,7 +567,7 @@ namespace ObvaNex
             if (tbl.Rows.Count == 0)
                 return false;
 
-            SendMsg(tbl.Rows[0], Msg, eMsgSrcType.APPOINTMENT,SMSPref);
+            SendMsg(tbl.Rows[0], Msg, eMsgSrcType.Appointment,SMSPref);
             return true;
         }
 
@@ -577,7 +590,7 @@ namespace ObvaNex
             if (tbl.Rows.Count == 0)
                 return false;
 
-            SendMsg(tbl.Rows[0], Msg, eMsgSrcType.RECALL,SMSPref);
+            SendMsg(tbl.Rows[0], Msg, eMsgSrcType.Recall,SMSPref);
             return true;
         }
 
@@ -609,7 +622,7 @@ namespace ObvaNex
             string telephone_to;
             // Appointment and recall messages pick telephone when the preference is Home,
             // otherwise mobile. Custom and compatible messages always go to mobile.
-            if (MsgSrcType != eMsgSrcType.CUSTOM && MsgSrcType != eMsgSrcType.COMPATIBLE)
+            if (MsgSrcType != eMsgSrcType.simpleMsg && MsgSrcType != eMsgSrcType.Patient)
             {
                 string field;
 
@@ -710,17 +723,17 @@ namespace ObvaNex
             lst.SetDefaultValue("practice", Globals.PracticeName);
             switch (SMSType)
             {
-                case eMsgSrcType.COMPATIBLE:
-                case eMsgSrcType.CUSTOM:
+                case eMsgSrcType.Patient:
+                case eMsgSrcType.simpleMsg:
                     break;
-                case eMsgSrcType.APPOINTMENT:
+                case eMsgSrcType.Appointment:
                     lst.SetDefaultValue("date", GetDateText((DateTime)row["start"]));
                     // "t" is the current culture's short time pattern.
                     lst.SetDefaultValue("time", ((DateTime)row["start"]).ToString("t"));
                     lst.SetDefaultValue("staff", (string)row["staff_name"]);
                     lst.SetDefaultValue("type", "appointment");
                     break;
-                case eMsgSrcType.RECALL:
+                case eMsgSrcType.Recall:
                     TimeSpan ts = ((DateTime)row["A"]).Subtract(CDBMisc.Now());
                     if (ts.Days < 1)
                         lst.SetDefaultValue("date", "today");
@@ -730,7 +743,7 @@ namespace ObvaNex
                     lst.SetDefaultValue("staff", (string)row["staff_name"]);
                     break;
             }
-            return SMSType != eMsgSrcType.CUSTOM ? lst.Process(msg) : msg;
+            return SMSType != eMsgSrcType.simpleMsg ? lst.Process(msg) : msg;
         }
         #endregion Static
 

@@ -44,6 +44,12 @@ namespace DevExpress.XtraGrid
         public void BeginInit() { ((ISupportInitialize)this).BeginInit(); }
         public void EndInit() { ((ISupportInitialize)this).EndInit(); }
 
+        /// <summary>Shows the data source's values again.</summary>
+        public void RefreshDataSource() { MainView?.Bind(); Refresh(); }
+
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(); }
+
         /// <summary>Makes the view's columns from the data source now.</summary>
         public void ForceInitialize() { MainView?.Bind(); }
 

@@ -7,13 +7,21 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXValidationProvider : Component
+    public enum ValidationMode { Default, Auto, Manual }
+
+    public class DXValidationProvider : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private readonly Dictionary<Control, ValidationRule> rules = new Dictionary<Control, ValidationRule>();
         private readonly ErrorProvider errors = new ErrorProvider();
 
         public DXValidationProvider() { }
         public DXValidationProvider(IContainer container) { container.Add(this); }
+
+        /// <summary>Manual: the controls are checked only when Validate is called.</summary>
+        public ValidationMode ValidationMode { get; set; }
 
         public void SetValidationRule(Control control, ValidationRule rule)
         {

@@ -11,9 +11,11 @@ namespace DevExpress.XtraGrid.Columns
     {
         internal readonly DataGridViewColumn Cell;
 
+        /// <summary>A column made in a designer: its field is set afterwards.</summary>
+        public GridColumn() : this("", -1, new DataGridViewTextBoxColumn()) { }
+
         internal GridColumn(string fieldName, int absoluteIndex, DataGridViewColumn cell)
         {
-            FieldName = fieldName;
             AbsoluteIndex = absoluteIndex;
             Cell = cell;
             Cell.DataPropertyName = fieldName;
@@ -21,8 +23,16 @@ namespace DevExpress.XtraGrid.Columns
             Cell.HeaderText = fieldName;
         }
 
-        public string FieldName { get; }
-        public int AbsoluteIndex { get; }
+        public string FieldName
+        {
+            get { return Cell.DataPropertyName; }
+            set { Cell.DataPropertyName = value; Cell.Name = value; if (Cell.HeaderText == "") Cell.HeaderText = value; }
+        }
+        public int AbsoluteIndex { get; internal set; }
+        public string Name { get; set; }
+        public object Tag { get; set; }
+        public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
@@ -46,11 +56,34 @@ namespace DevExpress.XtraGrid.Columns
         internal void ApplyFormat() { Cell.DefaultCellStyle.Format = DisplayFormat.FormatString; }
     }
 
+    public class OptionsColumn
+    {
+        public bool AllowShowHide { get; set; } = true;
+    }
+
     public class GridColumnCollection : List<GridColumn>
     {
-        private readonly DataGridView m_grid;
+        private DataGridView m_grid;
 
         internal GridColumnCollection(DataGridView grid) { m_grid = grid; }
+
+        /// <summary>The grid that shows the columns; columns added before it was set go into it now.</summary>
+        internal DataGridView Grid
+        {
+            get { return m_grid; }
+            set { m_grid = value; foreach (GridColumn c in this) if (c.Cell.DataGridView == null) m_grid.Columns.Add(c.Cell); }
+        }
+
+        /// <summary>Columns made in a designer, shown in the grid in this order.</summary>
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (GridColumn c in columns)
+            {
+                c.AbsoluteIndex = Count;
+                Add(c);
+                m_grid?.Columns.Add(c.Cell);
+            }
+        }
 
         /// <summary>The column over the field, null when there is none.</summary>
         public GridColumn this[string fieldName] { get { return Find(c => c.FieldName == fieldName); } }

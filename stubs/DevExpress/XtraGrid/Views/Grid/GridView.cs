@@ -22,6 +22,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get; set; }
     }
 
+    public class GridOptionsSelection
+    {
+        public bool MultiSelect { get; set; }
+    }
+
     public class GridOptionsView
     {
         public bool ShowIndicator { get; set; } = true;
@@ -52,7 +57,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridView : BaseView
     {
         private GridControl m_grid;
-        private GridColumnCollection m_columns;
+        private GridColumnCollection m_columns = new GridColumnCollection(null);
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
         public event CellValueChangedEventHandler CellValueChanged;
@@ -66,6 +71,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowObjectCustomDrawEventHandler CustomDrawRowPreview;
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
+        public event RowCellStyleEventHandler RowCellStyle;
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -76,7 +82,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 m_grid = value;
                 base.GridControl = value;
-                m_columns = new GridColumnCollection(value);
+                m_columns.Grid = value;
                 int prevRow = -1;
                 value.CurrentCellChanged += (s, e) =>
                 {
@@ -100,6 +106,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (a.Options.UseForeColor) style.ForeColor = a.ForeColor;
                     if (a.Options.UseFont) style.Font = a.Font;
                 };
+                value.CellFormatting += (s, e) =>
+                {
+                    if (RowCellStyle == null || e.RowIndex < 0) return;
+                    var a = new AppearanceObject();
+                    RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, m_columns.Find(c => c.Cell.Index == e.ColumnIndex), e.Value, a));
+                    if (a.ForeColor != Color.Empty) e.CellStyle.ForeColor = a.ForeColor;
+                };
             }
         }
 
@@ -116,9 +129,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { var a = new GridViewAppearances(); a.Row.Font = m_grid?.Font ?? Control.DefaultFont; return a; }
         }
 
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+
+        /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
+        public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
+
+        public int SelectedRowsCount { get { return m_grid.SelectedRows.Count; } }
+
+        /// <summary>The row's object: a DataRowView, or the list's item.</summary>
+        public object GetRow(int rowHandle)
+        {
+            return rowHandle < 0 || rowHandle >= m_grid.Rows.Count ? null : m_grid.Rows[rowHandle].DataBoundItem;
+        }
+
+        /// <summary>Rows are not sorted apart from the list, so a handle is the row's place in it.</summary>
+        public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
+
+        public void CloseEditor() { m_grid.EndEdit(); }
+
         internal override void Bind()
         {
             object src = m_grid.DataSource;
+            if (src is System.Collections.IList && !(src is DataView))
+            {
+                m_grid.MultiSelect = OptionsSelection.MultiSelect;
+                m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
+                ((DataGridView)m_grid).DataSource = src;
+                return;
+            }
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
             if (Rows != null && m_columns.Count == 0)
             {

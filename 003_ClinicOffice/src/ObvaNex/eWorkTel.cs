@@ -1,0 +1,5 @@
+namespace ObvaNex
+{
+    /// <summary>Which of a person's numbers a message goes to (work_private_pref).</summary>
+    public enum eWorkTel { Mobile, Home }
+}

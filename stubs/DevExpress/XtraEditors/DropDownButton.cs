@@ -1,0 +1,18 @@
+// Stand-in for DevExpress.XtraEditors.DropDownButton (DevExpress WinForms suite, not served here):
+// a button that shows its DropDownControl menu below itself when clicked.
+using System;
+using DevExpress.XtraBars;
+
+namespace DevExpress.XtraEditors
+{
+    public class DropDownButton : SimpleButton
+    {
+        public PopupMenu DropDownControl { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            DropDownControl?.ShowPopup(PointToScreen(new System.Drawing.Point(0, Height)));
+        }
+    }
+}
