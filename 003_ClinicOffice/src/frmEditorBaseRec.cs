@@ -992,6 +992,8 @@ namespace ClinicOffice
                     ClearModified();
                     UpdateCaptionAndStatus();
                 }
+                // The record is locked against other editors from the moment it is loaded.
+                GetRecordLock();
             }           
         }
 

@@ -135,7 +135,7 @@ namespace ClinicOffice
             pnlLocked.BringToFront();
         }
 
-        public string LockDescription { get { return pnlLocked.Visible ? lbLockDescription.Text : ""; } }
+        public string LockDescription { get { return lbLockDescription.Text; } }
         public bool IsReadOnly { get { return m_isReadOnly; } }
     }
 

@@ -1,0 +1,54 @@
+// Stand-in for DevExpress.XtraEditors.GridLookUpEdit (DevExpress WinForms suite, not served here):
+// a look-up whose drop-down is a grid view of the data source's rows; EditValue is the chosen
+// row's value member. Opening the list raises Popup.
+using System;
+
+namespace DevExpress.XtraEditors
+{
+    public class GridLookUpEdit : LookUpEdit
+    {
+        public event EventHandler Popup;
+
+        public GridLookUpEdit()
+        {
+            Properties = new Repository.RepositoryItemGridLookUpEdit(this);
+            DropDown += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
+        }
+
+        public new Repository.RepositoryItemGridLookUpEdit Properties { get; }
+        public void ClosePopup() { DroppedDown = false; }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>The grid look-up's settings: its rows, members, list view and buttons.</summary>
+    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+    {
+        private readonly GridLookUpEdit m_edit;
+
+        public RepositoryItemGridLookUpEdit() { }
+        internal RepositoryItemGridLookUpEdit(GridLookUpEdit edit) { m_edit = edit; }
+
+        public new object DataSource
+        {
+            get { return m_edit != null ? m_edit.DataSource : base.DataSource; }
+            set { if (m_edit != null) m_edit.DataSource = value is System.Data.DataTable t ? t.DefaultView : value; else base.DataSource = value; }
+        }
+        public new string ValueMember
+        {
+            get { return m_edit != null ? m_edit.ValueMember : base.ValueMember; }
+            set { if (m_edit != null) m_edit.ValueMember = value; else base.ValueMember = value; }
+        }
+        public new string DisplayMember
+        {
+            get { return m_edit != null ? m_edit.DisplayMember : base.DisplayMember; }
+            set { if (m_edit != null) m_edit.DisplayMember = value; else base.DisplayMember = value; }
+        }
+        public DevExpress.XtraGrid.Views.Grid.GridView View { get; set; } = new DevExpress.XtraGrid.Views.Grid.GridView();
+        public System.Collections.Generic.List<Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<Controls.EditorButton>();
+        public bool ImmediatePopup { get; set; }
+        public bool ReadOnly { get { return m_edit != null && !m_edit.Enabled; } set { if (m_edit != null) m_edit.Enabled = !value; } }
+        public DevExpress.Utils.AppearanceObject AppearanceFocused { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+}

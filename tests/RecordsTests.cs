@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The record layer the editors save through (cDBBaseRec, cPer) and the lock that keeps a record
+    /// open in one editor from being changed in a second (cRecLock), against the test database.
+    /// </summary>
+    public class RecordsTests
+    {
+        [Fact]
+        public void NewPersonIsInsertedThenUpdatedAndShowsInThePatientViews()
+        {
+            var per = new cPer(0);
+            per.Firstname = "Ada";
+            per.Lastname = "Lovelace-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Assert.True(per.IsModified);
+            Assert.True(per.SaveRecord());
+            Assert.True(per.ID > 0);
+            Assert.False(per.IsModified);
+            // Columns left unset took the table's defaults: a patient, not merged.
+            Assert.Equal("P", per.Str("kind"));
+            Assert.Equal(per.Lastname, SQL.Str("SELECT \"SURNAME\" FROM \"PATIENTS\" WHERE \"PATIENT_ID\" = {0} AND \"OLD_RECORD_INDICATOR\" = 'N'", CommandFlags.Parameters, per.ID));
+            Assert.Equal("Ada", SQL.Str("SELECT forenames FROM patient WHERE id = {0}", CommandFlags.Parameters, per.ID));
+
+            var again = new cPer(per.ID);
+            again.Firstname = "Augusta";
+            again.SaveRecord();
+            Assert.Equal("Augusta", new cPer(per.ID).Firstname);
+            Assert.Equal(again.ID, per.ID);
+        }
+
+        [Fact]
+        public void ASecondEditorOfALockedRecordFindsItHeldUntilTheFirstReleasesIt()
+        {
+            var per = new cPer(0) { Lastname = "Locked" };
+            per.SaveRecord();
+            using (var first = new frmEditorBaseRec())
+            using (var second = new frmEditorBaseRec())
+            {
+                first.Records.Add(new cPer(per.ID));
+                second.Records.Add(new cPer(per.ID));
+                var lock1 = new cRecLock(first);
+                var lock2 = new cRecLock(second);
+
+                Assert.False(lock1.Repaired);      // takes it
+                Assert.False(lock1.Repaired);      // still its own
+                Assert.True(lock2.Repaired);       // held by the first
+                Assert.False(lock2.Show(second));
+                Assert.Contains("open in another window", second.LockDescription);
+                Assert.False(lock2.Save());        // only the holder writes the lock
+
+                lock2.ReleaseAndDelete();          // not its lock: nothing is given up
+                Assert.True(lock2.Repaired);
+                lock1.ReleaseAndDelete();
+                Assert.False(lock2.Repaired);      // free: the second takes it
+                Assert.True(lock1.Repaired);
+                lock2.ReleaseAndDelete();
+            }
+        }
+
+        [Fact]
+        public void ANewRecordHasNothingToLock()
+        {
+            using (var editor = new frmEditorBaseRec())
+            {
+                editor.Records.Add(new cPer(0));
+                var lck = new cRecLock(editor);
+                Assert.True(lck.IsMock);
+                Assert.False(lck.Repaired);
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM rec_lock WHERE record_id = 0")));
+            }
+        }
+    }
+}
