@@ -31,6 +31,13 @@ namespace Tests
             ((DevExpress.XtraBars.BarItem)Field(m_main, Item)).PerformClick();
         }
 
+        /// <summary>The item of the frame's popup menu (the grid's right-click menu).</summary>
+        private static ToolStripItem PopupItem(ucGrid2Base Grid, string Text)
+        {
+            var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Grid);
+            return menu.Items.Cast<ToolStripItem>().Single(i => i.Text == Text);
+        }
+
         private long AddPatient(string Surname, string Forename, string City)
         {
             return Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, {0}, {1}, {2}) RETURNING id",
@@ -120,7 +127,7 @@ namespace Tests
                 Assert.Equal(2, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Length);
 
                 grid.SelectRow(gone);
-                var delete = ((ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid)).Items[2];
+                var delete = PopupItem(grid, "Delete");
                 // No keeps the company; Yes deletes it and lists the rest.
                 Assert.Equal(new[] { "Are you sure you want to delete this company?" }, ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.No));
                 Assert.Equal(2L, SQL.Scalar("SELECT count(*) FROM company WHERE id IN ({0}, {1})", CommandFlags.Parameters, keep, gone));
@@ -157,6 +164,50 @@ namespace Tests
             var menu = (DevExpress.XtraBars.PopupMenu)Field(m_main, "popupActivePatients");
             menu.ItemLinks.Single(l => l.Item.Tag is long id && id == anne).Item.PerformClick();
             Assert.Equal(anne, m_main.ActivePatientID);
+        }
+
+        private long AddStaff(string Name)
+        {
+            return Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name) VALUES (1, {0}, {1}) RETURNING id",
+                CommandFlags.Parameters, Guid.NewGuid().ToString("N").Substring(0, 3).ToUpper(), m_tag + Name));
+        }
+
+        [Fact]
+        public void StaffListMergesOneStaffMemberIntoAnotherAndKeepsTheLastOne()
+        {
+            long master = AddStaff("Master"), slave = AddStaff("Slave");
+            long patient = AddPatient("Smith", "Anne", "Leeds");
+            SQL.Execute("UPDATE per SET staff_id = {0} WHERE id = {1}", CommandFlags.Parameters, slave, patient);
+            try
+            {
+                Click("bbiNavStaff");
+                var grid = Assert.IsType<ucGridStaff>(m_main.CurrentFrame);
+                Assert.False(grid.GridTable.Columns.Contains("last_password"));
+                Assert.Equal(2, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Length);
+
+                // The merge menu lists the other staff members; picking one (Yes) moves the slave's records to it.
+                grid.SelectRow(slave);
+                var merge = (ToolStripMenuItem)PopupItem(grid, "Merge &with different Contact");
+                ((ContextMenuStrip)merge.Owner).Show(grid, new System.Drawing.Point(10, 40));
+                merge.ShowDropDown();
+                var into = merge.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == m_tag + "Master");
+                Assert.Equal(new[] { "Are you sure you want to merge these STAFF records?" }, ClinicOfficeDbTests.AnswerBoxes(into.PerformClick, DialogResult.Yes));
+                Assert.Equal(master, SQL.Scalar("SELECT staff_id FROM per WHERE id = {0}", CommandFlags.Parameters, patient));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM staff WHERE id = {0}", CommandFlags.Parameters, slave));
+                Assert.Equal(new[] { m_tag + "Master" }, grid.GridTable.Select("name LIKE '" + m_tag + "%'").Select(r => (string)r["name"]));
+
+                // Listed alone (quick search), the last staff member is not deleted.
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = m_tag + "Master";
+                Click("bbiQSStaff");
+                grid.SelectRow(master);
+                Assert.Equal(new[] { "The last staff member cannot be removed." }, ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete").PerformClick, DialogResult.OK));
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM staff WHERE id = {0}", CommandFlags.Parameters, master));
+            }
+            finally
+            {
+                SQL.Execute("UPDATE per SET staff_id = NULL WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM staff WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            }
         }
     }
 }

@@ -350,3 +350,31 @@ CREATE TABLE staff_hours (
     finish_time time NOT NULL,
     room_id     bigint REFERENCES room(id)
 );
+
+-- Grid frames (issue 13): the staff list without the password column.
+CREATE VIEW staff_list AS SELECT id, clinic_id, username, name, firstname, lastname, doctor FROM staff;
+
+-- Merges the record slave into master (ucGridStaff.MergeStaffRecords): every row of the tables of the
+-- schema that names the slave in a column <record_table>_id (contacts_table among them) names the master
+-- instead; where that would give the master a second row under one key, the slave's rows are dropped.
+-- Then the slave record is deleted.
+CREATE FUNCTION MergeRecordData(master bigint, slave bigint, contacts_table text, record_table text) RETURNS void
+    LANGUAGE plpgsql AS $$
+DECLARE
+    t record;
+BEGIN
+    IF master = slave THEN
+        RETURN;
+    END IF;
+    FOR t IN SELECT c.table_name FROM information_schema.columns c
+             JOIN information_schema.tables tb ON tb.table_schema = c.table_schema AND tb.table_name = c.table_name
+             WHERE c.table_schema = current_schema() AND tb.table_type = 'BASE TABLE' AND c.column_name = record_table || '_id'
+    LOOP
+        BEGIN
+            EXECUTE format('UPDATE %I SET %I = $1 WHERE %I = $2', t.table_name, record_table || '_id', record_table || '_id') USING master, slave;
+        EXCEPTION WHEN unique_violation THEN
+            EXECUTE format('DELETE FROM %I WHERE %I = $1', t.table_name, record_table || '_id') USING slave;
+        END;
+    END LOOP;
+    EXECUTE format('DELETE FROM %I WHERE id = $1', record_table) USING slave;
+END $$;

@@ -431,6 +431,9 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Staff:
+					frame = new ucGridStaff();
+					break;
 				case eFrameType.Diary:
 					frame = new ucDiaryFrame();
 					break;

@@ -149,6 +149,11 @@ namespace ClinicOffice
 		public ucGrid2Base()
 		{
 			InitializeComponent();
+			m_miOpen = (ToolStripMenuItem)m_popupMenu.Items.Add("Open", null, OpenRecord);
+			m_miNew = (ToolStripMenuItem)m_popupMenu.Items.Add("New", null, NewRecord);
+			m_miDelete = (ToolStripMenuItem)m_popupMenu.Items.Add("Delete", null, DeleteRecord);
+			m_popupMenu.Items.Add("-");
+			m_popupMenu.Items.Add("Refresh", null, RefreshGridData);
 			BuildGridPopupMenu();
 		}
 
@@ -190,6 +195,13 @@ namespace ClinicOffice
 		private Panel pnlHeader;
 		private LabelControl lbHeader;
 		private ContextMenuStrip m_popupMenu;
+		private ToolStripMenuItem m_miOpen, m_miNew, m_miDelete;
+
+		/// <summary>The items of the grid's popup menu; a frame adds its own.</summary>
+		protected ToolStripItemCollection menu
+		{
+			get { return m_popupMenu.Items; }
+		}
 		private string m_searchWhere;
 		private readonly List<object> m_searchValues = new List<object>();
 		private string m_colorLookupField;
@@ -197,11 +209,23 @@ namespace ClinicOffice
 		private readonly cCache m_cache = new cCache();
 
 		/// <summary>
-		/// Runs the SQL (values as parameters {0}, {1}...) and shows its rows in the grid.
+		/// The frame's SQL restricted to the rows of the current search (its values are the search's parameters).
+		/// ForceSelectTable names the table a restriction reads from when the SQL joins several; the search reads the
+		/// SQL's own columns.
+		/// </summary>
+		protected string RestrictSQL(string sql, string ForceSelectTable)
+		{
+			if ((SearchType == eSearchType.QuickSearch || SearchType == eSearchType.SearchFormCustom) && !string.IsNullOrEmpty(m_searchWhere))
+				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
+			return sql;
+		}
+
+		/// <summary>
+		/// Runs the SQL (values as parameters {0}, {1}...; with none, the current search's) and shows its rows in the grid.
 		/// </summary>
 		protected void LoadGridData(string sql, params object[] Values)
 		{
-			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values);
+			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values.Length > 0 ? Values : m_searchValues.ToArray());
 			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
 				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
 			gridView1.Columns?.Clear();
@@ -341,12 +365,6 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void BuildGridPopupMenu()
 		{
-			m_popupMenu.Items.Clear();
-			m_popupMenu.Items.Add("Open", null, OpenRecord);
-			m_popupMenu.Items.Add("New", null, NewRecord);
-			m_popupMenu.Items.Add("Delete", null, DeleteRecord);
-			m_popupMenu.Items.Add("-");
-			m_popupMenu.Items.Add("Refresh", null, RefreshGridData);
 			AfterBuildGridPopupMenu?.Invoke();
 		}
 
@@ -466,8 +484,24 @@ namespace ClinicOffice
 			List<long> ids = SelectedIDsAsList;
 			if (SuppressDelRecord || ids.Count == 0 || FilterNonDeletable(ids) == 0 || !PromptDeleteRecords())
 				return;
-			foreach (long id in ids)
-				SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE \"" + GridTable.Columns[0].ColumnName + "\" = {0}", CommandFlags.Parameters, id);
+			DeleteRecords(ids);
+		}
+
+		/// <summary>
+		/// Deletes the records from the frame's table and lists the rest; a record that others refer to is kept, with
+		/// the database's message.
+		/// </summary>
+		protected void DeleteRecords(List<long> ids)
+		{
+			try
+			{
+				foreach (long id in ids)
+					SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE \"" + GridTable.Columns[0].ColumnName + "\" = {0}", CommandFlags.Parameters, id);
+			}
+			catch (Exception ex)
+			{
+				XtraMessageBox.Show("The " + RecordDesc + " could not be deleted:\n\n" + ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 			OnDeleteRecord?.Invoke(this, EventArgs.Empty);
 			RefreshGridData();
 		}
@@ -628,10 +662,7 @@ namespace ClinicOffice
 			string sql = GetBaseSQL();
 			if (string.IsNullOrEmpty(sql))
 				return;
-			sql = AdjustSQLForClinics(sql);
-			if ((SearchType == eSearchType.QuickSearch || SearchType == eSearchType.SearchFormCustom) && !string.IsNullOrEmpty(m_searchWhere))
-				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
-			LoadGridData(sql, m_searchValues.ToArray());
+			LoadGridData(RestrictSQL(AdjustSQLForClinics(sql), ""));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1016,9 +1047,9 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void PreparePopupMenu()
 		{
-			m_popupMenu.Items[0].Enabled = !SuppressOpenRecord && SelectedID > 0;
-			m_popupMenu.Items[1].Enabled = !SuppressNewRecord;
-			m_popupMenu.Items[2].Enabled = !SuppressDelRecord && SelectedID > 0;
+			m_miOpen.Enabled = !SuppressOpenRecord && SelectedID > 0;
+			m_miNew.Enabled = !SuppressNewRecord;
+			m_miDelete.Enabled = !SuppressDelRecord && SelectedID > 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,12 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Windows.Forms;
+using CO_DB;
 
 namespace ClinicOffice
 {
     /// <summary>
     /// Summary description for ucGridStaff.
     /// </summary>
-    public partial class ucGridStaff : ucGridBase
+    public partial class ucGridStaff : ucGrid2Base
     {
         protected override void Dispose( bool disposing )
         {
@@ -34,6 +37,11 @@ namespace ClinicOffice
             // ucGridStaff
             // 
             this.Name = "ucGridStaff";
+            this.BaseCaption = "Staff";
+            this.BaseRecordTableName = "staff_list";
+            this.RecordType = eRecordType.Staff;
+            this.RecordDesc = "staff member";
+            this.SuppressOpenRecord = this.SuppressNewRecord = this.SuppressDelRecord = false;
         }
         #endregion
 
@@ -58,23 +66,23 @@ namespace ClinicOffice
 
         protected override void DeleteRecord()
         {
-            if (dgStaff.RowCount > 1)
+            if (GridTable.Rows.Count > 1)
             {
-                if (UIMisc.AskCustomQuestion(strings.q_delete_record_q, strings.t_delete_record))
+                if (PromptDeleteRecords())
                 {
-                    dgStaff.DeleteRecord((long)dgStaff.VisibleRow);
+                    DeleteRecords(new List<long> { SelectedID });
                 }
             }
             else 
             {
-                UIMisc.ShowWarningMessage(strings.msg_cannot_remove_last_record_in_grid);
+                DevExpress.XtraEditors.XtraMessageBox.Show("The last staff member cannot be removed.", "Delete", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
 
         public override void RefreshGridData()
         {
-            string sql = dgStaff.SQL_DataSource;
+            string sql = GetBaseSQL();
 
             string force_select_table = "";
 
@@ -87,52 +95,49 @@ namespace ClinicOffice
 
             sql = RestrictSQL(sql, force_select_table);
 
-            dgStaff.RefreshData(sql);
+            LoadGridData(sql);
         }
 
         protected override void BuildGridPopupMenu()
         {
-            MenuItem_Branch MILmerge = new MenuItem_Branch("Merge &with different Contact");
-            MILmerge.Popup += new EventHandler(OnStaffMergeClick);
-            menu.Add(MILmerge,1);
+            var MILmerge = new ToolStripMenuItem("Merge &with different Contact");
+            MILmerge.DropDownItems.Add("-");
+            MILmerge.DropDownOpening += new EventHandler(OnStaffMergeClick);
+            menu.Insert(1, MILmerge);
         }
 
         void OnStaffMergeClick(object Sender, EventArgs e)
         {
-            if (dgStaff.VisibleRow < 0)
+            if (SelectedID <= 0)
                 return;
 
-            MenuItem_Branch SenderObj = Sender as MenuItem_Branch;
+            ToolStripMenuItem SenderObj = Sender as ToolStripMenuItem;
 
             if (SenderObj == null)
                 return;
 
-            SenderObj.MenuItems.Clear();
+            SenderObj.DropDownItems.Clear();
 
-            ObrizoDB __tmpObrizoDB = DataLayer.DefaultDatabase;
-            DataRow drowC = __tmpObrizoDB.GetDataRow("SELECT * FROM emgContact WHERE RecordId = " + dgStaff.RowId);
-            __tmpObrizoDB.Dispose();
+            // The other staff members of the clinic are the records this one can be merged into.
+            DataTable dlistC = SQL.Table("SELECT id AS \"RecordId\", name AS \"Items\" FROM staff WHERE id <> {0} AND clinic_id = (SELECT clinic_id FROM staff WHERE id = {0}) ORDER BY name",
+                CommandFlags.Parameters, SelectedID);
 
-            DataList dlistC = SearchManager.ExecStaticSearch(this, "Contact",drowC, 0, 1);
-
-            if (dlistC == null || dlistC.Count == 0)
+            if (dlistC == null || dlistC.Rows.Count == 0)
                 return;
 
-            foreach (DataRow drow in dlistC)
+            foreach (DataRow drow in dlistC.Rows)
             {
                 long MasterID = (long)drow["RecordId"];
                 string text = (string)drow["Items"];
                 
-                MenuItem_Literal mil=new MenuItem_Literal(text);
-                mil.OnLiteralClick+=new MenuItem_Literal.LiteralClickHandler(
-                    delegate(object sender, DevExpress.XtraEditors.XtraMessageBox messagebox)
+                var mil = new ToolStripMenuItem(text);
+                long SlaveID = SelectedID;
+                mil.Click += delegate(object sender, EventArgs e)
                     {
-                        if (sender != null)
-                            if(Generic.l2b(sender))
-                                MergeStaffRecords(MasterID,dgStaff.RowId);
-                    }
-                    );
-                SenderObj.MenuItems.Add(mil);
+                        MergeStaffRecords(MasterID, SlaveID);
+                        RefreshGridData();
+                    };
+                SenderObj.DropDownItems.Add(mil);
             }
         }
 
@@ -141,15 +146,14 @@ namespace ClinicOffice
             if (SlaveID == MasterID)
                 return;
 
-            if (!Generic.AskCustomQuestion("Are you sure you want to merge these STAFF records?", "Confirm Merge"))
+            if (DevExpress.XtraEditors.XtraMessageBox.Show("Are you sure you want to merge these STAFF records?", "Confirm Merge", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
-            DataLayer.DefaultDatabase.ExecuteNonQuery(
-                "EXEC MergeRecordData " +
-                MasterID + ", " +
-                SlaveID + ", " +
-                CO3Misc.SqlLiteral(GlobalsCO3.TableContacts) + ", " +
-                CO3Misc.SqlLiteral(GlobalsCO3.TableStaff)
+            SQL.Execute("SELECT MergeRecordData({0}, {1}, {2}, {3})", CommandFlags.Parameters,
+                MasterID,
+                SlaveID,
+                GlobalsCO3.TableContacts,
+                GlobalsCO3.TableStaff
                 );
         }
     }

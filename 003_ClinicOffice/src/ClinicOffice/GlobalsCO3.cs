@@ -9,6 +9,10 @@ namespace ClinicOffice
         public const string CO3ProtocolFileExtension = ".co3p";
         public const string CO3Protocol_PatientSheet = "/patientsheet" + CO3ProtocolFileExtension;
 
+        /// <summary>The tables of people's records: contacts (and patients), and staff.</summary>
+        public const string TableContacts = "per";
+        public const string TableStaff = "staff";
+
         public class cRssNewsSettings
         {
             public string ImageDataURL = string.Empty;
