@@ -131,5 +131,36 @@ namespace Tests
                 Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
             }
         }
+
+        [Fact]
+        public void ShowStaffWorkingOnTheSelectedDateHidesTheOthers()
+        {
+            DateTime day = DateTime.Today.AddDays(3);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
+                        CommandFlags.Parameters, adm, (int)day.DayOfWeek);
+            long other = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'DTT', 'Diary Test') RETURNING id"));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    Assert.True(diary.IsResourceVisible(adm) && diary.IsResourceVisible(other));
+                    scheduler.ActiveView.SetSelection(new TimeInterval(day.AddHours(10), TimeSpan.FromMinutes(15)), diary.GetResourceFromID(adm));
+
+                    ((ToolStripMenuItem)Field(diary, "miSelectWorkingStaffSelectedDate")).PerformClick();
+                    Assert.True(diary.IsResourceVisible(adm));
+                    Assert.False(diary.IsResourceVisible(other));
+                    Assert.Equal(new[] { adm }, scheduler.ActiveView.GetResources().Select(r => Convert.ToInt64(r.Id)));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, other);
+            }
+        }
     }
 }

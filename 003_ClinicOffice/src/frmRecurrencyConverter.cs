@@ -37,15 +37,21 @@ namespace ClinicOffice
 		/// <summary>
 		/// Public, unlike the other controls, so code outside the form can reach the storage.
 		/// </summary>
-		public MySchedulerStorage1 schedulerStorage1;
-		private MySchedulerControl1 schedulerControl1;
+		public MySchedulerStorage schedulerStorage1;
+		private SchedulerControl schedulerControl1;
 		private DevExpress.XtraEditors.LabelControl label1;
 		private System.Windows.Forms.ProgressBar progressBar1;
 		private DevExpress.XtraEditors.LabelControl lbDescription;
 		private System.Windows.Forms.ProgressBar progressBar2;
 	}
 
+	/// <summary>Orders appointments by start, then by end.</summary>
 	internal partial class AppointmentComparer : IComparer<Appointment>
 	{
+		public int Compare(Appointment x, Appointment y)
+		{
+			int c = x.Start.CompareTo(y.Start);
+			return c != 0 ? c : x.End.CompareTo(y.End);
+		}
 	}
 }

@@ -270,6 +270,7 @@ namespace ClinicOffice
         {
             if (Parent == null && !ForceIfNotMounted)
                 return;
+            ForceRefreshWorkingHours = true;
             Refresh_tblStaff();
             Refresh_tblRoom();
             Fill_tblApps();
@@ -718,7 +719,8 @@ namespace ClinicOffice
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] 
         private void miHideTimeline_Click(object sender, EventArgs e)
-        {   
+        {
+            ViewType = eViewType.Day;
         }
 
         /// <summary>
@@ -847,6 +849,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miZoomIn_Click(object sender, EventArgs e)
         {
+            SchedulerViewBase view = schedulerControl1.ActiveView;
+            if (view.TimeScale.TotalMinutes > 5)
+                view.TimeScale = TimeSpan.FromMinutes(view.TimeScale.TotalMinutes / 2);
+            view.LayoutChanged();
         }
 		
         /// <summary>
@@ -855,6 +861,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miZoomOut_Click(object sender, EventArgs e)
         {
+            SchedulerViewBase view = schedulerControl1.ActiveView;
+            if (view.TimeScale.TotalMinutes < 60)
+                view.TimeScale = TimeSpan.FromMinutes(view.TimeScale.TotalMinutes * 2);
+            view.LayoutChanged();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1175,6 +1185,12 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_CustomDrawTimeCell(object sender, CustomDrawObjectEventArgs e)
         {
+            // A staff member's column shows the working hours as work time, the rest as off time.
+            TimeCell cell = e.ObjectInfo as TimeCell;
+            if (cell == null || cell.Resource == null || cell.Resource.Id == null)
+                return;
+            bool working = StaffHoursCalc.IsWorking(Convert.ToInt64(cell.Resource.Id), cell.Interval);
+            cell.Appearance.BackColor = working ? Color.FromArgb(255, 250, 220) : Color.FromArgb(235, 235, 235);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1185,6 +1201,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void lbSelectMenu_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            cmsResourceSel.Show(lbSelectMenu, new Point(0, lbSelectMenu.Height));
         }
 
         /// <summary>
@@ -1209,6 +1226,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectThisOnly_Click(object sender, EventArgs e)
         {
+            if (clbResources.SelectedIndex < 0)
+                return;
+            object id = clbResources.GetItemValue(clbResources.SelectedIndex);
+            SetAllResources(r => Equals(r.Id, id));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1257,16 +1278,21 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectWorkingStaffSelectedDate_Click(object sender, EventArgs e)
         {
+            DateTime day = schedulerControl1.SelectedInterval.Start.Date;
+            SetAllResources(r => StaffHoursCalc.IsWorkingOn(Convert.ToInt64(r.Id), day));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectWorkingStaffNow_Click(object sender, EventArgs e)
         {
+            TimeInterval now = new TimeInterval(DateTime.Now, TimeSpan.FromMinutes(1));
+            SetAllResources(r => StaffHoursCalc.IsWorking(Convert.ToInt64(r.Id), now));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miSelectWorkingStaffToday_Click(object sender, EventArgs e)
         {
+            SetAllResources(r => StaffHoursCalc.IsWorkingOn(Convert.ToInt64(r.Id), DateTime.Today));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1291,6 +1317,11 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void clbResources1_MouseDown(object sender, MouseEventArgs e)
         {
+            // A right click selects the item under the mouse, for Show Only This.
+            CheckedListBoxControl list = (CheckedListBoxControl)sender;
+            int index = list.IndexFromPoint(e.Location);
+            if (index >= 0)
+                list.SelectedIndex = index;
         }
 
         /// <summary>
@@ -1338,6 +1369,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void lbGotoDate_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            schedulerControl1.Start = frmQuickDate.Execute("Go to date", schedulerControl1.Start);
         }
 
         /// <summary>
@@ -1347,6 +1379,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void miGotoDate_Click(object sender, EventArgs e)
         {
+            schedulerControl1.Start = frmQuickDate.Execute("Go to date", schedulerControl1.Start);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -333,5 +333,16 @@ namespace DevExpress.XtraScheduler
 
         public void BeginUpdate() { }
         public void EndUpdate() { OnChanged(); }
+
+        /// <summary>Raised as the storage is disposed, before its appointments go.</summary>
+        public event EventHandler BeforeDispose;
+        protected virtual void RaiseBeforeDispose() { BeforeDispose?.Invoke(this, EventArgs.Empty); }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                RaiseBeforeDispose();
+            base.Dispose(disposing);
+        }
     }
 }
