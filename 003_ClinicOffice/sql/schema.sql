@@ -249,6 +249,13 @@ CREATE TABLE tblReports (
     category       varchar(100) NOT NULL DEFAULT '',
     modified       timestamp NOT NULL DEFAULT now()
 );
+-- Staff tasks (cTasks, ucTaskCentre) in issue 14's table task: the task centre adds the task's notes,
+-- reminder, importance (0 none, 1 low, 2 normal, 3 high) and whether every staff member sees it. An
+-- unlinked task has record_type 0 and record_id 0.
+ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
+    ADD COLUMN reminder_time timestamp,
+    ADD COLUMN importance integer NOT NULL DEFAULT 2,
+    ADD COLUMN global boolean NOT NULL DEFAULT false;
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -290,6 +297,17 @@ CREATE TABLE sms_inbox (
     received   timestamp NOT NULL,
     originator text,
     msg        text
+);
+
+-- Grid frames (issue 13): purchase orders, listed by the Purchase Orders frame.
+CREATE TABLE po (
+    id         bigserial PRIMARY KEY,
+    clinic_id  bigint REFERENCES clinic(id),
+    number     varchar(30) NOT NULL DEFAULT '',
+    date       date NOT NULL DEFAULT current_date,
+    supplier   varchar(200) NOT NULL DEFAULT '',
+    total      numeric(12,2) NOT NULL DEFAULT 0,
+    notes      text NOT NULL DEFAULT ''
 );
 
 -- diary (issue 15): rooms, appointment types and statuses (patients are the records' table per, named
@@ -338,4 +356,27 @@ CREATE TABLE staff_hours (
     start_time  time NOT NULL,
     finish_time time NOT NULL,
     room_id     bigint REFERENCES room(id)
+);
+
+-- Card terminals (issue 18): each card transaction a terminal screen sends, with the provider's answer.
+CREATE TABLE paylog (
+    id                serial PRIMARY KEY,
+    created           timestamp NOT NULL DEFAULT now(),
+    provider          varchar(30) NOT NULL,
+    trans_type        varchar(30) NOT NULL,
+    amount            numeric(12,2) NOT NULL,
+    clinic_id         bigint,
+    per_id            bigint,
+    pay_id            bigint,
+    success           boolean NOT NULL DEFAULT false,
+    status_msg        text,
+    auth_code         text,
+    card_type         text,
+    card_last4        varchar(4),
+    card_expiry_month integer,
+    card_expiry_year  integer,
+    card_token        text,
+    transaction_id    text,
+    ref_paylog_id     bigint,
+    removed           boolean NOT NULL DEFAULT false
 );
