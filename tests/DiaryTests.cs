@@ -57,7 +57,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BookedAppointmentIsSavedShowsAfterReopeningAndAClashAsks()
+        public void BookedAppointmentForThePatientIsSavedShowsAfterReopeningAndAClashAsks()
         {
             DateTime day = DateTime.Today.AddDays(1), at10 = day.AddHours(10);
             long adm = AdmID;
@@ -68,10 +68,14 @@ namespace Tests
                 Assert.Contains("Administrator", diary.Storage.Resources.Select(r => r.Caption));
                 Scheduler(diary).Start = day;
 
+                // Booked for the active patient.
+                long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ada', 'Diary') RETURNING id"));
+                main.SetActivePatient(patient, "Ada Diary", false);
                 Assert.Empty(Book(diary, at10, 30, adm));
-                Assert.Equal(1, Count(at10, adm));
+                Assert.Equal(patient, Convert.ToInt64(SQL.Scalar("SELECT per_id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at10)));
                 Appointment shown = diary.Storage.GetAppointments(at10, at10.AddMinutes(30)).Single();
                 Assert.Equal(adm, Convert.ToInt64(shown.ResourceId));
+                Assert.Equal("Ada Diary", shown.Subject);
                 Assert.Same(shown, Scheduler(diary).SelectedAppointments.Single());
 
                 // Over the first one: the code asks, and No books nothing.
@@ -84,8 +88,10 @@ namespace Tests
             {
                 ucDiaryFrame diary = main.GetDiaryFrame();
                 Scheduler(diary).Start = day;
-                Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
+                Assert.Equal("Ada Diary", diary.Storage.GetAppointments(day, day.AddDays(1)).Single().Subject);
             }
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            SQL.Execute("DELETE FROM per WHERE firstname = 'Ada' AND lastname = 'Diary'");
         }
 
         [Fact]
