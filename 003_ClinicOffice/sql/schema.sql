@@ -380,3 +380,55 @@ CREATE TABLE paylog (
     ref_paylog_id     bigint,
     removed           boolean NOT NULL DEFAULT false
 );
+
+-- finance (issue 16): the payment editor's columns of payment and invoice, the clinic's payment
+-- methods, and a payment's allocations to invoices. An invoice's balance is its total less what is paid.
+ALTER TABLE payment ADD COLUMN date_time timestamp NOT NULL DEFAULT now();
+ALTER TABLE payment ADD COLUMN paymethod_id bigint NOT NULL DEFAULT 0;
+ALTER TABLE payment ADD COLUMN num varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE payment ADD COLUMN is_cashup integer NOT NULL DEFAULT 0;
+ALTER TABLE payment ADD COLUMN allocated boolean NOT NULL DEFAULT true;
+ALTER TABLE invoice ADD COLUMN batch_id bigint NOT NULL DEFAULT 0;
+ALTER TABLE invoice ADD COLUMN balance numeric(12,2) GENERATED ALWAYS AS (total - paid) STORED;
+
+-- A clinic's payment methods (cClinicMethod): method_id is the value a payment stores.
+CREATE TABLE clinicmethod (
+    id              bigserial PRIMARY KEY,
+    clinic_id       bigint REFERENCES clinic(id),
+    method_id       bigint NOT NULL DEFAULT 0,
+    name            varchar(50) NOT NULL DEFAULT '',
+    use_for_payment integer NOT NULL DEFAULT 1,
+    is_default      integer NOT NULL DEFAULT 0
+);
+
+-- The part of a payment given to an invoice (treat_rec_type 'invoice', treatment_id the invoice).
+CREATE TABLE paymentalloc (
+    tid               bigserial PRIMARY KEY,
+    pay_id            bigint NOT NULL REFERENCES payment(id),
+    per_id            bigint REFERENCES per(id),
+    treat_rec_type    varchar(30) NOT NULL DEFAULT 'invoice',
+    treatment_id      bigint NOT NULL DEFAULT 0,
+    treatment_item_id bigint NOT NULL DEFAULT 0,
+    value             numeric(12,2) NOT NULL DEFAULT 0,
+    spent             numeric(12,2) NOT NULL DEFAULT 0,
+    bs                integer NOT NULL DEFAULT 0,
+    date_time         timestamp NOT NULL DEFAULT now(),
+    created           timestamp NOT NULL DEFAULT now()
+);
+
+-- The payment editor's allocation rows: each invoice of the payer that is still owed, or that this
+-- payment has paid, with what this payment gave it (done, value) and what is still outstanding.
+-- An invoice not yet paid by the payment stands with tid -(invoice id) until it is stored.
+CREATE FUNCTION paymentgetallocdata(p_pay_id bigint) RETURNS TABLE (
+    tid bigint, alloc_tid bigint, done boolean, value numeric, treat_rec_type varchar, treatment_id bigint,
+    treatment_item_id bigint, per_id bigint, patient_id bigint, pay_id bigint, created timestamp, date_time timestamp,
+    parents_types varchar, parents_ids bigint, type varchar, id bigint, number varchar, date date, total numeric,
+    outstanding numeric) AS $$
+    SELECT COALESCE(a.tid, -i.id), COALESCE(a.tid, -i.id), a.tid IS NOT NULL, a.value, 'invoice'::varchar, i.id,
+        0::bigint, i.per_id, i.per_id, p.id, a.created, a.date_time, 'invoice'::varchar, i.id, 'invoice'::varchar, i.id,
+        i.number, i.date, i.total, i.balance
+    FROM payment p JOIN invoice i ON i.per_id = p.per_id AND NOT i.deleted
+        LEFT JOIN paymentalloc a ON a.pay_id = p.id AND a.treatment_id = i.id AND a.treat_rec_type = 'invoice'
+    WHERE p.id = p_pay_id AND (i.balance > 0 OR a.tid IS NOT NULL)
+    ORDER BY i.date, i.id
+$$ LANGUAGE sql;

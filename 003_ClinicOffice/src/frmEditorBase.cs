@@ -46,6 +46,11 @@ namespace ClinicOffice
         private bool m_isOnScreen;
         protected bool IsOnScreen      { get { return m_isOnScreen;}
             }
+        /// <summary>A record has been loaded (the finance editors ask the editors open on the screen).</summary>
+        public virtual bool isAfterLoadRecord { get { return false; } }
+        /// <summary>The value of the record's field; Default when there is none.</summary>
+        public virtual object GetValue(string Field, object Default) { return Default; }
+
         public virtual void NewRecord()
              {
              }

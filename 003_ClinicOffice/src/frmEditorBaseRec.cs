@@ -67,7 +67,7 @@ namespace ClinicOffice
         /// Records saved after the parent, in this order. Entries that are not in m_records are
         /// filled with defaults and pointed at the parent's key before saving.
         /// </summary>
-        protected cDBBaseRec[] m_saveOrder;
+        protected cDBBaseRec[] m_saveOrder = new cDBBaseRec[0];
         protected bool m_isNewRecord;
         protected bool m_recordWasDeleted;
         private bool in_routine;
@@ -1039,6 +1039,7 @@ namespace ClinicOffice
                 m_records[0].ModifiedBy = m_clinic.CurrentUser;
                 // The parent is saved first so that its primary key exists before children are
                 // given it as a foreign key.
+                bool wasStored = m_records[0].IsLoaded;
                 m_records[0].SaveRecord();
                 bool result = true;
 
@@ -1094,6 +1095,8 @@ namespace ClinicOffice
                 this.LayoutHelper.RefreshLinkedControlsInPanel(this, m_records[0]);
                 // End of nested records
 
+                // What the editor holds within a stored record (a payment's allocations) is stored as it leaves it.
+                if (wasStored) OnCanLeaveRecord();
                 OnAfterSaveRecord();
                 m_isNewRecord = false;
                 trans.End(false);

@@ -1214,6 +1214,13 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ObvaNex.frmEditorPayment ed = new ObvaNex.frmEditorPayment();
+			ed.NewRecord();
+			if (ActivePatientID.HasValue && AskUseActivePatient("Payment")) {
+				ed.SetValue(COLib.cPayment._per_id, ActivePatientID.Value);
+				ed.ApplyValues();
+			}
+			ed.Show();
 		}
 
 		private void bbiNewCredit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -1,9 +1,40 @@
+using System;
+using CO_DB;
 using DevExpress.XtraEditors;
 
 namespace ClinicOffice
 {
-    /// <summary>The edit in which a person is looked up: a text edit.</summary>
+    /// <summary>
+    /// The edit in which a person is looked up: a text edit. Typing a person's code or name (first and
+    /// last) and leaving the edit sets the person when one person has it.
+    /// </summary>
     public class MyPerLookupEdit : TextEdit
     {
+        private long? m_personID;
+
+        /// <summary>Raised when another person is set.</summary>
+        public event Action<object, long?> OnPerChanged;
+
+        /// <summary>The person (table per) shown, by name; null when none.</summary>
+        public long? PersonID
+        {
+            get { return m_personID; }
+            set
+            {
+                if (value == 0) value = null;
+                bool changed = value != m_personID;
+                m_personID = value;
+                Text = value == null ? "" : SQL.Str("SELECT trim(title || ' ' || firstname || ' ' || lastname) FROM per WHERE id = {0}", CommandFlags.Parameters, value.Value);
+                if (changed) OnPerChanged?.Invoke(this, value);
+            }
+        }
+
+        protected override void OnValidated(EventArgs e)
+        {
+            base.OnValidated(e);
+            var found = SQL.Table("SELECT id FROM per WHERE NOT deleted AND (code = {0} OR trim(firstname || ' ' || lastname) ILIKE {0}) LIMIT 2",
+                CommandFlags.Parameters, Text.Trim());
+            if (found.Rows.Count == 1) PersonID = Convert.ToInt64(found.Rows[0][0]);
+        }
     }
 }

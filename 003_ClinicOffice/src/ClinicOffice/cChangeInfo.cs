@@ -20,6 +20,14 @@ namespace ClinicOffice
 			this.RecordID = RecordID;
 		}
 
+		/// <summary>The table of records within this record that changed (a payment's allocations), and their details.</summary>
+		public string Data;
+		public string Info;
+
+		public bool isRecordChange(long ID) { return RecordID == ID; }
+		public bool isDataChange() { return Data != null && Change == ChangeType.ctChanged; }
+		public bool isDeleteChange() { return Change == ChangeType.ctDeleted; }
+
 		public cChangeInfo(string TableName, long RecordID)
 		{
 			this.TableName = TableName;

@@ -14,6 +14,11 @@ namespace ClinicOffice
             return XtraMessageBox.Show(null, Text, cGlobals.PROP_APP_PRODUCT_NAME, Buttons, MessageBoxIcon.Question, DefaultButton);
         }
         public static void ShowWarning(string Text, string Caption) { XtraMessageBox.Show(Text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Warning); }
+        /// <summary>A warning with a caption, its text and, below it, more detail.</summary>
+        public static void DisplayExclamationDialog(string Caption, string Text, IWin32Window Owner = null, string Detail = null)
+        {
+            XtraMessageBox.Show(string.IsNullOrEmpty(Detail) ? Text : Text + "\r\n\r\n" + Detail, Caption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
         public static void ProcessError(string Text) { XtraMessageBox.Show(Text, cErrors.CO_ERROR_DIALOG_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error); }
     }
 }

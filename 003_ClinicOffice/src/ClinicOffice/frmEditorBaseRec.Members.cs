@@ -137,6 +137,43 @@ namespace ClinicOffice
 
         public string LockDescription { get { return pnlLocked.Visible ? lbLockDescription.Text : ""; } }
         public bool IsReadOnly { get { return m_isReadOnly; } }
+
+        // The members the finance editors (issue 16) use: their table, the database as they call it
+        // (m_db), the record's id, and values set on the record before it is shown.
+        protected string m_TableName;
+        protected int m_settingKey;
+        /// <summary>The editor's place on the screen is not kept.</summary>
+        protected bool m_SkipSavingPos;
+        /// <summary>On while a record's values are put into the controls, so change handlers ignore them.</summary>
+        protected bool m_isLoadingRecord;
+        protected cDBConnection m_db = cDBConnection.Default;
+        /// <summary>A patient payment may stand without invoices: then no invoice list is offered.</summary>
+        protected bool AllowPatientPaymentsWithoutInvoices { get; set; }
+
+        public long IDData { get { return id; } }
+        public override bool isAfterLoadRecord { get { return GetRecord().IsLoaded; } }
+
+        /// <summary>The record's notes are read with the record; there is no separate note to reload.</summary>
+        protected void ReloadNoteInfo() { }
+
+        /// <summary>The id of this editor's record in the change notices; false when none names it.</summary>
+        protected bool GetChangedMainRec(string ChangeType, cChangeInfo[] Infos, out long MainID)
+        {
+            cChangeInfo info = Infos.FirstOrDefault(i => i.isRecordChange(IDData) && i.Change.ToString() == ChangeType);
+            MainID = info == null ? 0 : info.RecordID;
+            return info != null;
+        }
+
+        public override object GetValue(string Field, object Default)
+        {
+            object v = GetRecord().Row == null ? null : GetRecord().Row[Field];
+            return v == null || v is DBNull ? Default : v;
+        }
+
+        public void SetValue(string Field, object Value) { GetRecord().SetField(Field, Value); }
+        /// <summary>Shows the values set on the record in the controls.</summary>
+        public void ApplyValues() { UpdateControls(); }
+        public void RecordChanged() { Modified = true; }
     }
 
     /// <summary>The editor's recent-records bar: the container it stands in and the record shown.</summary>

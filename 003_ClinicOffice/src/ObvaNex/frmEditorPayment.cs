@@ -11,7 +11,8 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout;
 
-using CO_Lib;
+using COLib;
+using ClinicOffice;
 using CO_DB;
 using ZenleVo;
 using cnt;
@@ -60,7 +61,6 @@ namespace ObvaNex
         private System.Windows.Forms.ContextMenuStrip cmsRefunds;
         private System.Windows.Forms.ToolStripMenuItem miRefund;
         private System.Windows.Forms.ToolStripSeparator miDiv2;
-        private MyLabelAccBalance labelAccBalance1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem1;
         private DevExpress.XtraGrid.Columns.GridColumn colAllocDate;
 
@@ -89,6 +89,8 @@ namespace ObvaNex
 
             m_SkipSavingPos = true;
             m_TableName = cPay.TABLE_NAME;
+            Records.Add(m_Pay = new cPay());
+            setRecordType(eRecordType.Payment);
             m_settingKey = 0x56;
         }
 
@@ -114,7 +116,7 @@ namespace ObvaNex
                     if (info.isDataChange()) lstDataChanged.Add(info);
                     else
                     {
-                        changeType = info.Change;
+                        changeType = info.Change.ToString();
                         if (info.isDeleteChange() && info.Data == cPaymentAlloc.TABLE_NAME)
                             lstDeletedAllocs.Add(info);
                     }
@@ -263,6 +265,7 @@ namespace ObvaNex
         {
             m_amtRefunded = 0m;
             m_amtAllocated = 0m;
+            if (m_tblAlloc != null)
             foreach (DataRow row in m_tblAlloc.Rows)
             {
                 if (row[cPaymentAlloc._value] == DBNull.Value) continue;
@@ -302,7 +305,7 @@ namespace ObvaNex
             return ctxPayment.SingularTitle + " " + edPayMethod.Text + " for " + CAmount.FormatCurrency(m_Pay.amount);
         }
 
-        protected override void ReadCtrlsFromRec()
+        protected override void WriteCtrlsToRec()
         {
             m_Pay.per_id = edPayer.PersonID.GetValueOrDefault(0L);
             // These casts throw if clinic, date or pay method is left empty.
@@ -328,6 +331,7 @@ namespace ObvaNex
             // with allocation mode on.
             m_tblAlloc = null;
             rgAllocation.SelectedIndex = 1;
+            WriteCtrlsToRec();
         }
 
         protected override void OnAfterLoadRecord()
@@ -351,7 +355,7 @@ namespace ObvaNex
             // Returning here only skips the rest of this method after the dialog is shown.
             if (m_invalidPayNum)
             {
-                ZenleVo.DisplayExclamationDialog("Cannot Save", "The receipt number is invalid", null, "If you spotted this message when you swiped the receipt into the \"Receipt No.\" field, " +
+                cError.DisplayExclamationDialog("Cannot Save", "The receipt number is invalid", null, "If you spotted this message when you swiped the receipt into the \"Receipt No.\" field, " +
                                                                 "it is most likely that the swipe has failed. The equality sign for example is sometimes interpretted " +
                                                                 "as the equal sign on the number keypad, and this is not supported. You can still use the equal sign if you choose.");
                 return;
@@ -399,7 +403,7 @@ namespace ObvaNex
             int count = tblTemp.Rows.Count;
             if (count > 0)
             {
-                ZenleVo.DisplayExclamationDialog("Cannot delete", count.ToString() + " payment" + (count == 1 ? "" : "s") +
+                cError.DisplayExclamationDialog("Cannot delete", count.ToString() + " payment" + (count == 1 ? "" : "s") +
                       " " + (count == 1 ? "has" : "have") + " been made using this " + ctxPayment.SingularTitle + "."); ;
                 return false;
             }

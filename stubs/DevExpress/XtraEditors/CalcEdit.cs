@@ -11,3 +11,11 @@ namespace DevExpress.XtraEditors
         }
     }
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>A grid column's number editor.</summary>
+    public class RepositoryItemCalcEdit : RepositoryItem
+    {
+    }
+}

@@ -26,7 +26,11 @@ namespace DevExpress.XtraGrid
             SelectionMode = DataGridViewSelectionMode.FullRowSelect;
         }
 
+        public const int InvalidRowHandle = -2147483648;
+
         public BaseView MainView { get; set; }
+        /// <summary>The views of the grid: its main view.</summary>
+        public IEnumerable<BaseView> Views { get { if (MainView != null) yield return MainView; } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
 
         public new object DataSource

@@ -6,6 +6,7 @@ using DevExpress.Utils;
 namespace DevExpress.XtraLayout
 {
     public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum LayoutVisibility { Always, Never, OnlyInCustomization, OnlyInRuntime }
 
     public class LayoutControlItem : BaseLayoutItem
     {
@@ -22,6 +23,8 @@ namespace DevExpress.XtraLayout
             set { m_control = value; Apply(); }
         }
         public override bool Visible { get { return m_visible; } set { m_visible = value; Apply(); } }
+        /// <summary>Always or Never: whether the item shows.</summary>
+        public LayoutVisibility Visibility { get { return Visible ? LayoutVisibility.Always : LayoutVisibility.Never; } set { Visible = value != LayoutVisibility.Never; } }
         public bool ContentVisible { get { return m_contentVisible; } set { m_contentVisible = value; Apply(); } }
         public bool TextVisible { get; set; } = true;
         public Size MinSize { get; set; }

@@ -7,13 +7,19 @@ namespace DevExpress.XtraEditors.Repository
 {
     public class RepositoryItemCheckEdit : RepositoryItem
     {
+        /// <summary>Raised when a check box of the column is ticked or cleared.</summary>
+        public event EventHandler CheckStateChanged;
+
+        /// <summary>Raises CheckStateChanged for a value the grid has set.</summary>
+        public void RaiseCheckStateChanged(object sender) { CheckStateChanged?.Invoke(sender, EventArgs.Empty); }
+
         protected override Control CreateEditorControl() { return new CheckBox(); }
 
         internal override void SetEditorValue(Control editor, object value) { ((CheckBox)editor).Checked = value is bool b && b; }
 
         internal override void EditorValueChanged(Control editor, Action<object> setValue)
         {
-            ((CheckBox)editor).CheckedChanged += (s, e) => { setValue(((CheckBox)editor).Checked); OnEditValueChanged(editor); };
+            ((CheckBox)editor).CheckedChanged += (s, e) => { setValue(((CheckBox)editor).Checked); OnEditValueChanged(editor); RaiseCheckStateChanged(editor); };
         }
     }
 }

@@ -49,7 +49,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    public class GridView : BaseView
+    public class GridView : ColumnView
     {
         private GridControl m_grid;
         private GridColumnCollection m_columns;
@@ -85,6 +85,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 };
                 value.CellValueChanged += (s, e) =>
                 {
+                    if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
@@ -104,6 +105,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal DataView Rows { get; private set; }
+        private DataTable m_autoColumnsTable;
 
         public GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
@@ -120,8 +122,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             object src = m_grid.DataSource;
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
+            // Columns made from one table are made again for another table.
+            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
+                m_autoColumnsTable = Rows.Table;
                 m_grid.Columns.Clear();
                 foreach (DataColumn dc in Rows.Table.Columns)
                 {
@@ -137,7 +142,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (GridColumn c in m_columns) c.ApplyFormat();
         }
 
-        public int FocusedRowHandle
+        public override int FocusedRowHandle
         {
             get { return m_grid.CurrentCell?.RowIndex ?? -1; }
             set { if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()]; }
@@ -150,6 +155,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         private int FirstVisibleCell() { GridColumn c = m_columns.Find(x => x.Visible); return c == null ? 0 : c.Cell.Index; }
+
+        /// <summary>The value of the cell last edited in the focused row (else of the focused cell).</summary>
+        public object EditingValue
+        {
+            get { GridColumn c = m_editingColumn ?? FocusedColumn; return c == null ? null : GetRowCellValue(FocusedRowHandle, c); }
+        }
+        private GridColumn m_editingColumn;
 
         public void ShowEditor() { m_grid.BeginEdit(true); }
 
@@ -174,11 +186,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Rows == null || rowHandle < 0 || rowHandle >= Rows.Count) return;
             Rows[rowHandle][fieldName] = value ?? DBNull.Value;
+            m_editingColumn = m_columns[fieldName];
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, m_columns[fieldName], value));
         }
 
         /// <summary>The handle of the table's row at dataSourceIndex, or -1 where the view does not show it.</summary>
-        public int GetRowHandle(int dataSourceIndex)
+        public override int GetRowHandle(int dataSourceIndex)
         {
             DataRow row = Rows.Table.Rows[dataSourceIndex];
             for (int i = 0; i < Rows.Count; i++)

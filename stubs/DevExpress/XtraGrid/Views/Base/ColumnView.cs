@@ -1,0 +1,10 @@
+// Stand-in for DevExpress.XtraGrid.Views.Base.ColumnView (DevExpress WinForms suite, not served
+// here): a view of rows and columns, with its focused row.
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public abstract class ColumnView : BaseView
+    {
+        public abstract int FocusedRowHandle { get; set; }
+        public abstract int GetRowHandle(int dataSourceIndex);
+    }
+}
