@@ -102,13 +102,17 @@ namespace ClinicOffice
             tbl.WriteXml(FileName, XmlWriteMode.WriteSchema);
         }
 
-        /// <summary>A report read from a file that SaveToFile wrote; null when the file is missing. It is not stored until Save.</summary>
+        /// <summary>
+        /// A report read from a file that SaveToFile wrote, or a plain &lt;tblReports&gt; element with the
+        /// columns as child elements; null when the file is missing. It is not stored until Save.
+        /// </summary>
         public static cReport loadReportFromFile_FAST(string FileName)
         {
             if (!File.Exists(FileName))
                 return null;
-            DataTable tbl = new DataTable();
-            tbl.ReadXml(FileName);
+            DataSet ds = new DataSet();
+            ds.ReadXml(FileName);
+            DataTable tbl = ds.Tables[0];
             cReport rep = new cReport();
             foreach (DataColumn col in tbl.Columns)
                 if (col.ColumnName != "report_id" && rep.m_row.Table.Columns.Contains(col.ColumnName))
