@@ -299,6 +299,17 @@ CREATE TABLE sms_inbox (
     msg        text
 );
 
+-- Grid frames (issue 13): purchase orders, listed by the Purchase Orders frame.
+CREATE TABLE po (
+    id         bigserial PRIMARY KEY,
+    clinic_id  bigint REFERENCES clinic(id),
+    number     varchar(30) NOT NULL DEFAULT '',
+    date       date NOT NULL DEFAULT current_date,
+    supplier   varchar(200) NOT NULL DEFAULT '',
+    total      numeric(12,2) NOT NULL DEFAULT 0,
+    notes      text NOT NULL DEFAULT ''
+);
+
 -- diary (issue 15): rooms, appointment types and statuses (patients are the records' table per, named
 -- patient by its view), appointments, staff working hours, the waiting list and recalls.
 CREATE TABLE room (
@@ -345,4 +356,27 @@ CREATE TABLE staff_hours (
     start_time  time NOT NULL,
     finish_time time NOT NULL,
     room_id     bigint REFERENCES room(id)
+);
+
+-- Card terminals (issue 18): each card transaction a terminal screen sends, with the provider's answer.
+CREATE TABLE paylog (
+    id                serial PRIMARY KEY,
+    created           timestamp NOT NULL DEFAULT now(),
+    provider          varchar(30) NOT NULL,
+    trans_type        varchar(30) NOT NULL,
+    amount            numeric(12,2) NOT NULL,
+    clinic_id         bigint,
+    per_id            bigint,
+    pay_id            bigint,
+    success           boolean NOT NULL DEFAULT false,
+    status_msg        text,
+    auth_code         text,
+    card_type         text,
+    card_last4        varchar(4),
+    card_expiry_month integer,
+    card_expiry_year  integer,
+    card_token        text,
+    transaction_id    text,
+    ref_paylog_id     bigint,
+    removed           boolean NOT NULL DEFAULT false
 );
