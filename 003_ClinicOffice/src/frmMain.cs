@@ -1334,6 +1334,8 @@ namespace ClinicOffice {
 				dpTasks.Text = "Tasks";
 				dpTasks.Width = 440;
 				dpTasks.ControlContainer.Controls.Add(new ucTaskCentre { Dock = DockStyle.Fill });
+				// Docked after the ribbon and status bar, before the frames' area takes the rest.
+				Controls.SetChildIndex(dpTasks, Controls.GetChildIndex(xtraTabControl1) + 1);
 			}
 			dpTasks.Visible = true;
 			TaskCentre.RefreshData();
