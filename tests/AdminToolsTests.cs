@@ -42,19 +42,22 @@ namespace Tests
         {
             T seen = null;
             Exception fault = null;
+            // One timer answers the message boxes, the other works the form (Mono does not re-enter a timer's Tick).
+            using (var boxes = new Timer { Interval = 100 })
             using (var timer = new Timer { Interval = 100 })
             {
+                boxes.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None);
+                    if (box == null)
+                        return;
+                    Boxes?.Add((string)Field(box, "msgbox_text"));
+                    box.DialogResult = DialogResult.OK;
+                };
                 timer.Tick += (s, e) =>
                 {
                     try
                     {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                        if (box != null)
-                        {
-                            Boxes?.Add((string)Field(box, "msgbox_text"));
-                            box.DialogResult = DialogResult.OK;
-                            return;
-                        }
                         T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                         if (frm == null || frm.Tag as string == "done")
                             return;
@@ -64,6 +67,7 @@ namespace Tests
                     }
                     catch (Exception ex) { fault = ex; Application.OpenForms.OfType<T>().FirstOrDefault()?.Close(); }
                 };
+                boxes.Start();
                 timer.Start();
                 Main.FindRibbonItem(Item).PerformClick();
             }
@@ -131,6 +135,83 @@ namespace Tests
             finally
             {
                 CO_DB.SQL.Execute("DELETE FROM staff WHERE username = 'SW1'");
+            }
+        }
+        /// <summary>
+        /// Help > Licence asks the licence server (its stand-in, at the address the setting names) for this
+        /// computer's licence and shows the refusal; the licence details stay empty.
+        /// </summary>
+        [Fact]
+        public void LicenceInfoAsksTheServerAndShowsItsRefusal()
+        {
+            string address = cGlobals.LicenseServerAddress;
+            var boxes = new System.Collections.Generic.List<string>();
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
+            using (var main = LogOn())
+            {
+                try
+                {
+                    cGlobals.LicenseServerAddress = server.Url;
+                    string header = null, licences = null;
+                    Work<frmActivateOnlineCode>(main, "bbiHelpLicenseInfo", f =>
+                    {
+                        header = ((Control)Field(f, "lbHeader2")).Text;
+                        Call(f, "lbMyLicenses_Click");
+                        licences = ((Control)Field(f, "lbHeader2")).Text;
+                        Call(f, "btOK_Click");
+                        return true;
+                    }, boxes);
+                    Assert.Equal("The licence server refused: " + global::LicenseServer.LicenseServerStandIn.Refusal, header);
+                    Assert.Equal(header, licences);
+                    Assert.Equal(2, server.Calls);
+                    Assert.Empty(boxes);
+                }
+                finally { cGlobals.LicenseServerAddress = address; }
+            }
+        }
+        /// <summary>
+        /// Tools > Advanced runs the typed SQL into the grid: a change is refused (the server's read-only
+        /// message) unless "As administrator" is ticked.
+        /// </summary>
+        [Fact]
+        public void AdvancedDatabaseOperationQueriesAndChangesOnlyAsAdministrator()
+        {
+            var boxes = new System.Collections.Generic.List<string>();
+            try
+            {
+                using (var main = LogOn())
+                {
+                    int rows = -1;
+                    Work<frmAdvDBOperation>(main, "bbiToolsAdvDB", f =>
+                    {
+                        var sql = (Control)Field(f, "edSQL");
+                        var grid = (DataGridView)Field(f, "dataView1");
+                        sql.Text = "SELECT username, name FROM staff ORDER BY id";
+                        Call(f, "btExecuteSQL_Click");
+                        rows = grid.Rows.Count;
+                        Assert.Equal("ADM", grid.Rows[0].Cells[0].Value);
+                        sql.Text = "INSERT INTO options (name, value) VALUES ('AdvDBTest', 'x')";
+                        Call(f, "btExecuteSQL_Click");
+                        ((CheckBox)Field(f, "edAsAdmin")).Checked = true;
+                        Call(f, "btExecuteSQL_Click");
+                        f.Close();
+                        return true;
+                    }, boxes);
+                    Assert.Equal(1, rows);
+                }
+                Assert.Single(boxes);
+                Assert.Contains("read-only transaction", boxes[0]);
+                Assert.True(COLib.CO.GetOptionsID("AdvDBTest") > 0);
+                Assert.True(PracticeManager.cConnection.Default.AsAdmin);   // kept on the connection when the form closed
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM options WHERE name = 'AdvDBTest'");
+                PracticeManager.cConnection.Default.AsAdmin = false;
             }
         }
     }

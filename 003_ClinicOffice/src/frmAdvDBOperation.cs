@@ -21,6 +21,10 @@ namespace ClinicOffice
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label4;
+        /// <summary>
+        /// The program's database connection, shared by the tool screens.
+        /// </summary>
+        private cConnection cn = cConnection.Default;
 
         public frmAdvDBOperation()
         {

@@ -739,6 +739,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAdvDB_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmAdvDBOperation frm = new frmAdvDBOperation())
+				frm.ShowDialog(this);
 		}
 		#endregion
 
@@ -1088,6 +1090,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHelpLicenseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmActivateOnlineCode frm = new frmActivateOnlineCode()) {
+				frm.SetupAsInfoOnly();
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void bbiTypesAndCats_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

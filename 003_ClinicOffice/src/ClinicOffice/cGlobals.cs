@@ -46,6 +46,11 @@ namespace ClinicOffice
 		public static string DBName = Environment.GetEnvironmentVariable("CO_DB_NAME") ?? "clinicoffice";
 		public static string DBUser = Environment.GetEnvironmentVariable("CO_DB_USER") ?? "clinicoffice";
 		public static string DBPassword = Environment.GetEnvironmentVariable("CO_DB_PASSWORD") ?? "clinicoffice";
+		/// <summary>
+		/// The licence server's address (the endpoint of LicenseServer.LicenseServerClient), from CO_LICENSE_SERVER;
+		/// by default this machine, where stubs/LicenseServer serves.
+		/// </summary>
+		public static string LicenseServerAddress = Environment.GetEnvironmentVariable("CO_LICENSE_SERVER") ?? "http://localhost:8733/LicenseServer/";
 
 		public static void Initialize()
 		{

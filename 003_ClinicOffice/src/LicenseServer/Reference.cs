@@ -96,9 +96,10 @@ namespace ClinicOffice.LicenseServer {
         [global::System.ComponentModel.BrowsableAttribute(false)]
         public global::System.Runtime.Serialization.ExtensionDataObject ExtensionData {
             get {
-                return null;
+                return this.extensionDataField;
             }
             set {
+                this.extensionDataField = value;
             }
         }
         
@@ -110,182 +111,226 @@ namespace ClinicOffice.LicenseServer {
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public double agreement_hosted {
             get {
-                return default(double);
+                return this.agreement_hostedField;
             }
             set {
+                this.agreement_hostedField = value;
+                this.RaisePropertyChanged("agreement_hosted");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public double agreement_support {
             get {
-                return default(double);
+                return this.agreement_supportField;
             }
             set {
+                this.agreement_supportField = value;
+                this.RaisePropertyChanged("agreement_support");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int auxuser_accesslevel {
             get {
-                return default(int);
+                return this.auxuser_accesslevelField;
             }
             set {
+                this.auxuser_accesslevelField = value;
+                this.RaisePropertyChanged("auxuser_accesslevel");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string auxuser_email {
             get {
-                return default(string);
+                return this.auxuser_emailField;
             }
             set {
+                this.auxuser_emailField = value;
+                this.RaisePropertyChanged("auxuser_email");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> auxuser_id {
             get {
-                return default(global::System.Nullable<int>);
+                return this.auxuser_idField;
             }
             set {
+                this.auxuser_idField = value;
+                this.RaisePropertyChanged("auxuser_id");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string auxuser_name {
             get {
-                return default(string);
+                return this.auxuser_nameField;
             }
             set {
+                this.auxuser_nameField = value;
+                this.RaisePropertyChanged("auxuser_name");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string auxuser_password {
             get {
-                return default(string);
+                return this.auxuser_passwordField;
             }
             set {
+                this.auxuser_passwordField = value;
+                this.RaisePropertyChanged("auxuser_password");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public bool checkin_module {
             get {
-                return true;
+                return this.checkin_moduleField;
             }
             set {
+                this.checkin_moduleField = value;
+                this.RaisePropertyChanged("checkin_module");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int custref {
             get {
-                return default(int);
+                return this.custrefField;
             }
             set {
+                this.custrefField = value;
+                this.RaisePropertyChanged("custref");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string email {
             get {
-                return default(string);
+                return this.emailField;
             }
             set {
+                this.emailField = value;
+                this.RaisePropertyChanged("email");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int id {
             get {
-                return default(int);
+                return this.idField;
             }
             set {
+                this.idField = value;
+                this.RaisePropertyChanged("id");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string password {
             get {
-                return default(string);
+                return this.passwordField;
             }
             set {
+                this.passwordField = value;
+                this.RaisePropertyChanged("password");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string regcompany {
             get {
-                return default(string);
+                return this.regcompanyField;
             }
             set {
+                this.regcompanyField = value;
+                this.RaisePropertyChanged("regcompany");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public string regname {
             get {
-                return default(string);
+                return this.regnameField;
             }
             set {
+                this.regnameField = value;
+                this.RaisePropertyChanged("regname");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public double sms_credits {
             get {
-                return default(double);
+                return this.sms_creditsField;
             }
             set {
+                this.sms_creditsField = value;
+                this.RaisePropertyChanged("sms_credits");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public bool sms_disabled {
             get {
-                return true;
+                return this.sms_disabledField;
             }
             set {
+                this.sms_disabledField = value;
+                this.RaisePropertyChanged("sms_disabled");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public double sms_multiplier {
             get {
-                return default(double);
+                return this.sms_multiplierField;
             }
             set {
+                this.sms_multiplierField = value;
+                this.RaisePropertyChanged("sms_multiplier");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public bool support {
             get {
-                return true;
+                return this.supportField;
             }
             set {
+                this.supportField = value;
+                this.RaisePropertyChanged("support");
             }
         }
         
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<System.DateTime> support_expiry {
             get {
-                return default(global::System.Nullable<System.DateTime>);
+                return this.support_expiryField;
             }
             set {
+                this.support_expiryField = value;
+                this.RaisePropertyChanged("support_expiry");
             }
         }
         
         public event global::System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
             add {
+                this.propertyChangedHandler += value;
             }
             remove {
+                this.propertyChangedHandler -= value;
             }
         }
         
         protected void RaisePropertyChanged(string propertyName) {
+            global::System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new global::System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
         }
     }
 
@@ -353,6 +398,15 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public ActivateRequest(global::MiteNor.cCOv4PieChart.eProduct Product, string webcode, string custref, string regname, string regcompany, string pcid, string pcdesc, string extinfo, bool isserver) {
+            this.Product = Product;
+            this.webcode = webcode;
+            this.custref = custref;
+            this.regname = regname;
+            this.regcompany = regcompany;
+            this.pcid = pcid;
+            this.pcdesc = pcdesc;
+            this.extinfo = extinfo;
+            this.isserver = isserver;
         }
     }
 
@@ -391,6 +445,10 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public ActivateResponse(eResultCode ActivateResult, int license_id, int client_id, string licensex) {
+            this.ActivateResult = ActivateResult;
+            this.license_id = license_id;
+            this.client_id = client_id;
+            this.licensex = licensex;
         }
     }
 
@@ -441,6 +499,16 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public Activate2Request(global::MiteNor.cCOv4PieChart.eProduct Product, string webcode, string custref, string regname, string regcompany, string pcid, string pcdesc, string extinfo, bool isserver, int license_id) {
+            this.Product = Product;
+            this.webcode = webcode;
+            this.custref = custref;
+            this.regname = regname;
+            this.regcompany = regcompany;
+            this.pcid = pcid;
+            this.pcdesc = pcdesc;
+            this.extinfo = extinfo;
+            this.isserver = isserver;
+            this.license_id = license_id;
         }
     }
 
@@ -467,6 +535,9 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public Activate2Response(eResultCode Activate2Result, int client_id, string licensex) {
+            this.Activate2Result = Activate2Result;
+            this.client_id = client_id;
+            this.licensex = licensex;
         }
     }
 
@@ -512,6 +583,13 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public VerifyLicenseRequest(global::MiteNor.cCOv4PieChart.eProduct Product, string webcode, string pcid, string pcdesc, int license_id, string acctinfo, string extinfo) {
+            this.Product = Product;
+            this.webcode = webcode;
+            this.pcid = pcid;
+            this.pcdesc = pcdesc;
+            this.license_id = license_id;
+            this.acctinfo = acctinfo;
+            this.extinfo = extinfo;
         }
     }
 
@@ -561,6 +639,14 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public VerifyLicenseResponse(eResultCode VerifyLicenseResult, string licensex, eSupportStatus support, System.DateTime support_expiry, int client_id, string custref, string regname, string regcompany) {
+            this.VerifyLicenseResult = VerifyLicenseResult;
+            this.licensex = licensex;
+            this.support = support;
+            this.support_expiry = support_expiry;
+            this.client_id = client_id;
+            this.custref = custref;
+            this.regname = regname;
+            this.regcompany = regcompany;
         }
     }
 
@@ -599,6 +685,12 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public RegisterOfflineLicenseRequest(global::MiteNor.cCOv4PieChart.eProduct Product, string webcode, string pcid, string pcdesc, string extinfo, string licensex) {
+            this.Product = Product;
+            this.webcode = webcode;
+            this.pcid = pcid;
+            this.pcdesc = pcdesc;
+            this.extinfo = extinfo;
+            this.licensex = licensex;
         }
     }
 
@@ -634,6 +726,12 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public RegisterOfflineLicenseResponse(eResultCode RegisterOfflineLicenseResult, string custref, string regname, string regcompany, int license_id, int client_id) {
+            this.RegisterOfflineLicenseResult = RegisterOfflineLicenseResult;
+            this.custref = custref;
+            this.regname = regname;
+            this.regcompany = regcompany;
+            this.license_id = license_id;
+            this.client_id = client_id;
         }
     }
 
@@ -670,6 +768,11 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public CanUpgradeLicenseRequest(string webcode, string pcid, string pcdesc, int license_id, global::MiteNor.cCOv4PieChart.eProduct ToProduct) {
+            this.webcode = webcode;
+            this.pcid = pcid;
+            this.pcdesc = pcdesc;
+            this.license_id = license_id;
+            this.ToProduct = ToProduct;
         }
     }
 
@@ -692,6 +795,8 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public CanUpgradeLicenseResponse(eResultCode CanUpgradeLicenseResult, bool CanUpgrade) {
+            this.CanUpgradeLicenseResult = CanUpgradeLicenseResult;
+            this.CanUpgrade = CanUpgrade;
         }
     }
 
@@ -729,6 +834,11 @@ namespace ClinicOffice.LicenseServer {
         }
         
         public PerformUpgradeLicenseRequest(string webcode, string pcid, string pcdesc, int license_id, global::MiteNor.cCOv4PieChart.eProduct ToProduct) {
+            this.webcode = webcode;
+            this.pcid = pcid;
+            this.pcdesc = pcdesc;
+            this.license_id = license_id;
+            this.ToProduct = ToProduct;
         }
     }
 }

@@ -1,0 +1,66 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using Devart.Data.PostgreSql;
+using PostgreSQLDB;
+
+namespace PracticeManager
+{
+    /// <summary>
+    /// The program's database as the tool screens reach it (frmAdvDBOperation's cn): queries typed by the
+    /// user run read-only unless AsAdmin is set, and a database error is kept until ShowErrorMessageIfAny.
+    /// </summary>
+    public class cConnection
+    {
+        /// <summary>The one connection the screens share, so its settings last for the session.</summary>
+        public static readonly cConnection Default = new cConnection();
+
+        /// <summary>While true, statements may change the database.</summary>
+        public bool AsAdmin;
+        /// <summary>Whether the user allowed SQL to be adjusted as administrator; kept for the session.</summary>
+        public bool AsAdmin_Allowed;
+
+        /// <summary>The last database error, or null.</summary>
+        public string LastError { get; private set; }
+
+        /// <summary>
+        /// Runs the SQL and gives back its rows (an empty table for a statement without rows); on a database
+        /// error gives back null and keeps the server's message for ShowErrorMessageIfAny.
+        /// </summary>
+        public DataTable SelectGrid(string Sql)
+        {
+            LastError = null;
+            var tbl = new DataTable();
+            using (var conn = new PgSqlConnection(SystemUtils.dbConnectionString))
+            {
+                conn.Open();
+                try
+                {
+                    new PgSqlCommand("SET default_transaction_read_only = " + (AsAdmin ? "off" : "on"), conn).ExecuteNonQuery();
+                    new PgSqlDataAdapter(Sql, conn).Fill(tbl);
+                    return tbl;
+                }
+                catch (System.Data.Common.DbException ex)
+                {
+                    LastError = ex.Message;
+                    return null;
+                }
+                finally
+                {
+                    new PgSqlCommand("RESET default_transaction_read_only", conn).ExecuteNonQuery();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the last database error, if there is one, and forgets it; Silent only forgets it.
+        /// </summary>
+        public void ShowErrorMessageIfAny(bool Silent, IWin32Window Owner)
+        {
+            string error = LastError;
+            LastError = null;
+            if (error != null && !Silent)
+                MessageBox.Show(Owner, error, "Database", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+}
