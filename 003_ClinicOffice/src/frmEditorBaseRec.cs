@@ -17,7 +17,7 @@ namespace ClinicOffice
     /// custom-field record. m_records[0] is always treated as the primary record, so most members
     /// throw if the list is empty.
     /// </summary>
-    public class frmEditorBaseRec : frmEditorBase, IScriptable, IClinicContext, IChangeObserver
+    public partial class frmEditorBaseRec : frmEditorBase, IScriptable, IClinicContext, IChangeObserver
     {
         /// <summary>
         /// Index 0 is the primary record; any further entries are child records loaded with the
@@ -149,6 +149,199 @@ namespace ClinicOffice
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.images16 = new ImageList(this.components);
+            this.images32 = new ImageList(this.components);
+            this.ribbonControl1 = new DevExpress.XtraBars.Ribbon.RibbonControl();
+            this.applicationMenu1 = new DevExpress.XtraBars.Ribbon.ApplicationMenu(this.components);
+            this.ribbonPageCategory1 = new DevExpress.XtraBars.Ribbon.RibbonPageCategory();
+            this.ribbonPage1 = new DevExpress.XtraBars.Ribbon.RibbonPage("Record");
+            this.ribbonPage2 = new DevExpress.XtraBars.Ribbon.RibbonPage("Design");
+            this.ribbonPageGroup1 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Record");
+            this.ribbonPageGroup2 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Actions");
+            this.ribbonPageGroup3 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Layout");
+            this.ribbonPageGroup4 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Linked records");
+            this.ribbonStatusBar1 = new DevExpress.XtraBars.Ribbon.RibbonStatusBar();
+            this.popupControlContainer1 = new DevExpress.XtraBars.PopupControlContainer();
+            this.navBarMRU = new DevExpress.XtraNavBar.NavBarControl();
+            this.navBarGroup1 = new DevExpress.XtraNavBar.NavBarGroup { Caption = "Recent" };
+            this.popupSaveDesign = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.m_popupLayoutBackups = new DevExpress.XtraBars.PopupMenu(this.components);
+            DevExpress.XtraBars.BarManager manager = this.ribbonControl1.Manager;
+            this.bbiSave = new BarButtonItem(manager, "Save");
+            this.bbiSaveAndClose = new BarButtonItem(manager, "Save && Close");
+            this.bbiCancel = new BarButtonItem(manager, "Close");
+            this.bbiNew = new BarButtonItem(manager, "New");
+            this.bbiDelete = new BarButtonItem(manager, "Delete");
+            this.bbiUndelete = new BarButtonItem(manager, "Undelete");
+            this.bbiUndo = new BarButtonItem(manager, "Undo changes");
+            this.bbiPinRecord = new BarButtonItem(manager, "Pin") { ButtonStyle = BarButtonStyle.Check };
+            this.bsiPrint = new BarSubItem(manager, "Print");
+            this.bsiExport = new BarSubItem(manager, "Export");
+            BarButtonItem bbiPrint = new BarButtonItem(manager, "Print...");
+            this.bbiPrintScreen = new BarButtonItem(manager, "Print screen");
+            this.m_bbiBackupLayoutNow = new BarButtonItem(manager, "Back up layout now");
+            this.m_bbiRestoreOriginalLayout = new BarButtonItem(manager, "Restore original layout");
+            this.bsiTasksMenu = new BarSubItem(manager, "Tasks");
+            this.bbiNewTask = new BarButtonItem(manager, "New task...");
+            this.bbiSendMessage = new BarButtonItem(manager, "Send message...");
+            this.bsiFlagsMenu = new BarSubItem(manager, "Flags");
+            this.bbiNewFlag = new BarButtonItem(manager, "New flag...");
+            this.bbiFlagsRemoveAll = new BarButtonItem(manager, "Remove all flags");
+            this.bbiDesignMode = new BarButtonItem(manager, "Design mode") { ButtonStyle = BarButtonStyle.Check };
+            this.bbiDesignSave = new BarButtonItem(manager, "Save design");
+            this.bbiDesignCustomListEditor = new BarButtonItem(manager, "Custom lists...");
+            this.bsiAddField = new BarSubItem(manager, "Add field");
+            this.bbiAddTextField = new BarButtonItem(manager, "Text");
+            this.bbiAddCheckboxField = new BarButtonItem(manager, "Check box");
+            this.bbiAddMemoField = new BarButtonItem(manager, "Memo");
+            this.bbiAddListField = new BarButtonItem(manager, "List");
+            this.bbiAddDateField = new BarButtonItem(manager, "Date");
+            this.bbiAddNumberField = new BarButtonItem(manager, "Number");
+            this.bbiAddDecimalField = new BarButtonItem(manager, "Decimal");
+            this.bbiAddPatientLookupField = new BarButtonItem(manager, "Patient look-up");
+            this.bbiAddStaticImage = new BarButtonItem(manager, "Static image");
+            this.bbiScriptEditor = new BarButtonItem(manager, "Scripts...");
+            this.lbStatus = new BarStaticItem();
+            this.lbRecordName = new VerticalLabel();
+            this.cmsPictureEdit = new ContextMenuStrip(this.components);
+            this.miPicEditOpen = new ToolStripMenuItem("Open...");
+            this.miPicEditAcquire = new ToolStripMenuItem("Acquire...");
+            this.miPicEditCopy = new ToolStripMenuItem("Copy");
+            this.miPicEditDelete = new ToolStripMenuItem("Delete");
+            this.toolStripMenuItem1 = new ToolStripSeparator();
+            this.panel3 = new System.Windows.Forms.Panel();
+            this.pnlLocked = new System.Windows.Forms.Panel();
+            this.imgLocked = new System.Windows.Forms.PictureBox();
+            this.label16 = new System.Windows.Forms.Label();
+            this.label1 = new System.Windows.Forms.Label();
+            this.lbLockDescription = new DevExpress.XtraEditors.LabelControl();
+            this.lbLockOverride = new System.Windows.Forms.LinkLabel();
+            this.lbLockRetest = new System.Windows.Forms.LinkLabel();
+            this.lbLockStillLocked = new System.Windows.Forms.Label();
+            this.timerHideLabel = new Timer(this.components) { Interval = 3000 };
+            // ribbon
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiSaveAndClose);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiSave);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiCancel);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiNew, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiDelete);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiUndo);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bsiPrint, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bsiFlagsMenu, true);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bsiTasksMenu);
+            this.ribbonPageGroup1.ItemLinks.Add(this.bbiPinRecord);
+            this.bsiPrint.ItemLinks.Add(bbiPrint);
+            this.bsiPrint.ItemLinks.Add(this.bbiPrintScreen);
+            this.bsiFlagsMenu.ItemLinks.Add(this.bbiNewFlag);
+            this.bsiFlagsMenu.ItemLinks.Add(this.bbiFlagsRemoveAll);
+            this.bsiTasksMenu.ItemLinks.Add(this.bbiNewTask);
+            this.bsiTasksMenu.ItemLinks.Add(this.bbiSendMessage);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddTextField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddCheckboxField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddMemoField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddListField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddDateField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddNumberField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddDecimalField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddPatientLookupField);
+            this.bsiAddField.ItemLinks.Add(this.bbiAddStaticImage);
+            DevExpress.XtraBars.Ribbon.RibbonPageGroup designGroup = new DevExpress.XtraBars.Ribbon.RibbonPageGroup("Design");
+            designGroup.ItemLinks.Add(this.bbiDesignMode);
+            designGroup.ItemLinks.Add(this.bbiDesignSave);
+            designGroup.ItemLinks.Add(this.bbiDesignCustomListEditor);
+            designGroup.ItemLinks.Add(this.bsiAddField);
+            designGroup.ItemLinks.Add(this.bbiScriptEditor);
+            this.popupSaveDesign.ItemLinks.Add(this.bbiDesignSave);
+            this.m_popupLayoutBackups.ItemLinks.Add(this.m_bbiBackupLayoutNow);
+            this.m_popupLayoutBackups.ItemLinks.Add(this.m_bbiRestoreOriginalLayout);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup1);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup2);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup3);
+            this.ribbonPage1.Groups.Add(this.ribbonPageGroup4);
+            this.ribbonPage2.Groups.Add(designGroup);
+            this.ribbonPageCategory1.Pages.Add(this.ribbonPage2);
+            this.ribbonControl1.Pages.Add(this.ribbonPage1);
+            this.ribbonControl1.Pages.Add(this.ribbonPage2);
+            this.ribbonControl1.ApplicationButtonDropDownControl = this.applicationMenu1;
+            this.ribbonControl1.StatusBar = this.ribbonStatusBar1;
+            this.ribbonStatusBar1.Ribbon = this.ribbonControl1;
+            this.ribbonStatusBar1.ItemLinks.Add(this.lbStatus);
+            this.navBarMRU.Groups.Add(this.navBarGroup1);
+            // record name down the left edge
+            this.lbRecordName.Dock = DockStyle.Left;
+            this.lbRecordName.Width = 28;
+            // the locked panel: who holds the record, and the links to take it over or test again
+            this.lbLockDescription.Dock = DockStyle.Fill;
+            this.lbLockOverride.Text = "Release the lock";
+            this.lbLockOverride.Dock = DockStyle.Right;
+            this.lbLockRetest.Text = "Test again";
+            this.lbLockRetest.Dock = DockStyle.Right;
+            this.lbLockStillLocked.Text = "Still locked.";
+            this.lbLockStillLocked.Dock = DockStyle.Right;
+            this.lbLockStillLocked.Visible = false;
+            this.imgLocked.Dock = DockStyle.Left;
+            this.imgLocked.Width = 32;
+            this.pnlLocked.Dock = DockStyle.Top;
+            this.pnlLocked.Height = 40;
+            this.pnlLocked.Visible = false;
+            this.pnlLocked.Controls.Add(this.lbLockDescription);
+            this.pnlLocked.Controls.Add(this.lbLockStillLocked);
+            this.pnlLocked.Controls.Add(this.lbLockRetest);
+            this.pnlLocked.Controls.Add(this.lbLockOverride);
+            this.pnlLocked.Controls.Add(this.imgLocked);
+            this.cmsPictureEdit.Items.AddRange(new ToolStripItem[] { this.miPicEditOpen, this.miPicEditAcquire, this.toolStripMenuItem1, this.miPicEditCopy, this.miPicEditDelete });
+            // events
+            this.Load += frmBaseRecEditor_Load;
+            this.bbiSave.ItemClick += bbiSave_ItemClick;
+            this.bbiSaveAndClose.ItemClick += bbiSaveAndClose_ItemClick;
+            this.bbiCancel.ItemClick += bbiCancel_ItemClick;
+            this.bbiNew.ItemClick += bbiNew_ItemClick;
+            this.bbiDelete.ItemClick += bbiDelete_ItemClick;
+            this.bbiUndelete.ItemClick += bbiUndelete_ItemClick;
+            this.bbiUndo.ItemClick += bbiUndo_ItemClick;
+            this.bbiPinRecord.ItemClick += bbiPinRecord_ItemClick;
+            this.bbiPinRecord.DownChanged += bbiPinRecord_DownChanged;
+            this.bsiPrint.Popup += bsiPrint_Popup;
+            bbiPrint.ItemClick += bbiPrint_ItemClick;
+            this.bbiPrintScreen.ItemClick += bbiPrintScreen_ItemClick;
+            this.m_bbiBackupLayoutNow.ItemClick += bbiBackupLayoutNow_ItemClick;
+            this.m_bbiRestoreOriginalLayout.ItemClick += bbiRestoreOriginalLayout_ItemClick;
+            this.bbiNewTask.ItemClick += bbiNewTask_ItemClick;
+            this.bbiSendMessage.ItemClick += bbiSendMessage_ItemClick;
+            this.bbiNewFlag.ItemClick += bbiNewFlag_ItemClick;
+            this.bbiFlagsRemoveAll.ItemClick += bbiFlagsRemoveAll_ItemClick;
+            this.bbiDesignMode.ItemClick += bbiDesignMode_ItemClick;
+            this.bbiDesignSave.ItemClick += bbiDesignSave_ItemClick;
+            this.bbiDesignCustomListEditor.ItemClick += bbiDesignCustomListEditor_ItemClick;
+            this.bbiAddTextField.ItemClick += bbiAddTextField_ItemClick;
+            this.bbiAddCheckboxField.ItemClick += bbiAddCheckboxField_ItemClick;
+            this.bbiAddMemoField.ItemClick += bbiAddMemoField_ItemClick;
+            this.bbiAddListField.ItemClick += bbiAddListField_ItemClick;
+            this.bbiAddDateField.ItemClick += bbiAddDateField_ItemClick;
+            this.bbiAddNumberField.ItemClick += bbiAddNumberField_ItemClick;
+            this.bbiAddDecimalField.ItemClick += bbiAddDecimalField_ItemClick;
+            this.bbiAddPatientLookupField.ItemClick += bbiAddPatientLookupField_ItemClick;
+            this.bbiAddStaticImage.ItemClick += bbiAddStaticImage_ItemClick;
+            this.bbiScriptEditor.ItemClick += bbiScriptEditor_ItemClick;
+            this.ribbonControl1.SelectedPageChanging += ribbonControl1_SelectedPageChanging;
+            this.ribbonControl1.ApplicationButtonDoubleClick += ribbonControl1_ApplicationButtonDoubleClick;
+            this.cmsPictureEdit.Opening += cmsPictureEdit_Opening;
+            this.miPicEditOpen.Click += miPicEditOpen_Click;
+            this.miPicEditAcquire.Click += miPicEditAcquire_Click;
+            this.miPicEditCopy.Click += miPicEditCopy_Click;
+            this.miPicEditDelete.Click += miPicEditDelete_Click;
+            this.lbLockOverride.LinkClicked += lbLockOverride_LinkClicked;
+            this.lbLockRetest.LinkClicked += lbLockRetest_LinkClicked;
+            this.timerHideLabel.Tick += timerHideLabel_Tick;
+            // form
+            this.ClientSize = new System.Drawing.Size(900, 640);
+            this.Controls.Add(this.pnlLocked);
+            this.Controls.Add(this.lbRecordName);
+            this.Controls.Add(this.ribbonStatusBar1);
+            this.Controls.Add(this.ribbonControl1);
+            this.Ribbon = this.ribbonControl1;
+            this.StatusBar = this.ribbonStatusBar1;
+            this.StartPosition = FormStartPosition.CenterScreen;
         }
         #endregion
 
@@ -179,6 +372,7 @@ namespace ClinicOffice
         public frmEditorBaseRec()
         {
             InitializeComponent();
+            m_recLock = new cRecLock(this);
         }
 
         private void frmBaseRecEditor_Load(object sender, EventArgs e)
@@ -267,7 +461,7 @@ namespace ClinicOffice
         {
             // Unknown and scribble records have no flags menu, so their flag image is never
             // changed.
-            if (m_recordType != eRecordType.irUnknown && m_recordType != eRecordType.irScribble)
+            if (m_recordType != eRecordType.Unknown && m_recordType != eRecordType.irScribble)
             {
                 bool flash_color = FlashOn && !m_clinic.OptFlashOff;
 
@@ -319,11 +513,11 @@ namespace ClinicOffice
             LayoutHelper.TabStop = !m_isReadOnly;
             // Flag and task items stay hidden while read-only, while creating a record, while the
             // form is not visible, and for unknown or scribble records.
-            this.bsiFlagsMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
-            this.bbiNewFlag.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            this.bsiFlagsMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            this.bbiNewFlag.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
 
-            bsiTasksMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
-            bbiNewTask.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.irUnknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            bsiTasksMenu.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
+            bbiNewTask.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible || RecordType == eRecordType.Unknown || RecordType == eRecordType.irScribble) ? BarItemVisibility.Never : BarItemVisibility.Always;
 
             bbiDesignMode.Visibility = (m_isReadOnly || m_isNewRecord || !this.Visible) ? BarItemVisibility.Never : BarItemVisibility.Always;
             // The design save and list editor items need the same conditions as design mode and,
@@ -679,7 +873,7 @@ namespace ClinicOffice
             return GetRecord().GetDescWithExtra();
         }
 
-        protected eRecordType m_recordType = eRecordType.irUnknown;
+        protected eRecordType m_recordType = eRecordType.Unknown;
 
         public override eRecordType RecordType
         {
@@ -720,7 +914,7 @@ namespace ClinicOffice
                 foreach (cChangeInfo Info in Infos)
                     if (Info.RecordType == rec.RecordType
                         && Info.RecordID == rec.PKFieldValue
-                        && Info.ChangeType == cChangeInfo.ChangeType.ctChanged)
+                        && Info.Change == cChangeInfo.ChangeType.ctChanged)
                     {
                         // A saved record (id above zero) is reloaded and relocked; an unsaved one
                         // is reset to a new record instead.
@@ -951,11 +1145,11 @@ namespace ClinicOffice
             // proceed without a check.
             switch (Rec.RecordType)
             {
-                case eRecordType.irAppointment:
-                case eRecordType.irFlag:
-                case eRecordType.irMessage:
-                case eRecordType.irPatient:
-                case eRecordType.irTask:
+                case eRecordType.Appointment:
+                case eRecordType.Flag:
+                case eRecordType.Msg:
+                case eRecordType.Patient:
+                case eRecordType.Task:
                     if (m_dbase.IsDateViewChange(m_clinic.SaveViews[Rec.RecordType].View, m_clinic.SaveViews[Rec.RecordType].Date, true))
                         return eConflictResolution.saveViewChanged;
                     break;
@@ -1005,7 +1199,7 @@ namespace ClinicOffice
         protected virtual void DeleteRecord(bool SuppressQuestion)
         {
             // Patient and letter-merge records are never deleted here; the call returns silently.
-            if (m_recordType != eRecordType.irPatient && m_recordType != eRecordType.irLetterMerge)
+            if (m_recordType != eRecordType.Patient && m_recordType != eRecordType.irLetterMerge)
             {
                 if (!SuppressQuestion && cError.ShowQuestion("Are you sure you want to delete this record?", MessageBoxButtons.YesNo) != System.Windows.Forms.DialogResult.Yes)
                     return;
@@ -1169,7 +1363,7 @@ namespace ClinicOffice
         /// Sets up the layout control and its layout helper.
         /// </summary>
         /// <param name="control"></param>
-        protected void SetupLayoutControl(DevExpress.XtraLayout.LayoutControl control, string AliasTableName)
+        protected virtual void SetupLayoutControl(DevExpress.XtraLayout.LayoutControl control, string AliasTableName)
         {
             // Must run before anything uses LayoutHelper or m_layoutHelper.
             m_layoutControl = control;
@@ -1263,9 +1457,8 @@ namespace ClinicOffice
         private void bbiSaveAndClose_ItemClick(object sender, ItemClickEventArgs e)
         {
             // && binds tighter than ||, so non-patient records save without asking, while patients
-            // need confirmation. Substring(2) drops the two-character prefix of the enum name, so
-            // irPatient is shown as "Patient".
-            if (m_records.Count > 0 && m_records[0].RecordType != eRecordType.irPatient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString().Substring(2) + "'?") == System.Windows.Forms.DialogResult.Yes)
+            // need confirmation; the question names the record type ("Patient").
+            if (m_records.Count > 0 && m_records[0].RecordType != eRecordType.Patient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString() + "'?") == System.Windows.Forms.DialogResult.Yes)
             {
                 SaveRecord();
                 Close();
@@ -1281,7 +1474,7 @@ namespace ClinicOffice
 
         private void bbiSave_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (m_records[0].RecordType != eRecordType.irPatient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString().Substring(2) + "'?") == System.Windows.Forms.DialogResult.Yes)
+            if (m_records[0].RecordType != eRecordType.Patient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString() + "'?") == System.Windows.Forms.DialogResult.Yes)
                 SaveRecord();
         }
 
@@ -1352,14 +1545,14 @@ namespace ClinicOffice
             cDBBaseRec rec = GetRecord();
 
             // Button tags hold the task or flag id, converted to a long here.
-            ShowMenuItem(eRecordType.irTask, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
+            ShowMenuItem(eRecordType.Task, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
         }
 
         void bbi_FlagItemClick(object sender, ItemClickEventArgs e)
         {
             cDBBaseRec rec = GetRecord();
 
-            ShowMenuItem(eRecordType.irFlag, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
+            ShowMenuItem(eRecordType.Flag, ((BarButtonItem)e.Item).Tag.ToString().ToLong());
         }
 
         private void bbiPinRecord_ItemClick(object sender, ItemClickEventArgs e)
@@ -1414,7 +1607,7 @@ namespace ClinicOffice
                 return;
             // Selects this record's flags whose properties value has bit 64 clear.
             QueryXParam qxp = new QueryXParam(m_dbase, "FLAGFLAG", "FLAGID");
-            qxp.AddParamInfo(m_dbase.GetPKIndexField(eRecordType.irFlag), m_records[0].PKFieldValue);
+            qxp.AddParamInfo(m_dbase.GetPKIndexField(eRecordType.Flag), m_records[0].PKFieldValue);
             qxp.AddParamInfo("FLAGPROPERTIES", "0", StrComp.ctEqual, LogicOp.ctNone);
             qxp.AddAdditionalSQL("FLAGPROPERTIES & 64 = 0");
             qxp.OpenQuery();
@@ -1428,7 +1621,7 @@ namespace ClinicOffice
                     // excludes these flags, so running this again finds none of them.
                     f.FlagProperties = 64;
                     f.SaveRecord();
-                    cChangeInfo[] infos = new cChangeInfo[] { new cChangeInfo(cChangeInfo.ChangeType.ctChanged, eRecordType.irFlag, f.PKFieldValue) };
+                    cChangeInfo[] infos = new cChangeInfo[] { new cChangeInfo(cChangeInfo.ChangeType.ctChanged, eRecordType.Flag, f.PKFieldValue) };
                     // A separate change notice is sent for each flag updated.
                     m_dbase.ReportChangedInfo(infos, this.GetType().FullName);
                 }
@@ -1468,14 +1661,8 @@ namespace ClinicOffice
 
         private void bbiPrint_ItemClick(object sender, ItemClickEventArgs e)
         {
-            cPrintPreview PrevForm = new cPrintPreview(this.ribbonControl1.Manager);
-            // Falls back to "Patient Card" when there is no layout helper or no loaded preview
-            // layout.
-            PrevForm.LoadReport(LayoutHelper != null ? (LayoutHelper.LoadedPreviewLayout != null ? LayoutHelper.LoadedPreviewLayout.XMLRawFileNameOrString : "Patient Card") : "Patient Card",
-                frmPatientCards.PreparePatientCard(m_records[0], m_clinic),
-                LayoutHelper != null ? LayoutHelper.LoadedPreviewLayout : null);
-            PrevForm.Reparent(eDockDesignation.None);
-            PrevForm.Show();
+            LayoutHelper.ShowPrintPreview = true;
+            LayoutHelper.ShowPreview(LayoutHelper.LoadedPreviewLayout != null ? LayoutHelper.LoadedPreviewLayout.XMLRawFileNameOrString : "Patient Card", false);
         }
 
         private void bbiPrintScreen_ItemClick(object sender, ItemClickEventArgs e)
@@ -1529,8 +1716,8 @@ namespace ClinicOffice
             // Only patient and user records are locked; every other type returns true at once.
             switch (this.RecordType)
             {
-                case eRecordType.irPatient:
-                case eRecordType.irUser:
+                case eRecordType.Patient:
+                case eRecordType.Staff:
                     {
                         // When the lock is not Repaired, controls are enabled without prompting.
                         if (!m_recLock.Repaired)

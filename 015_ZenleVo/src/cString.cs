@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -8,6 +9,14 @@ namespace ZenleVo
     /// <summary>String helpers.</summary>
     public static class cString
     {
+        /// <summary>The text is not null and not empty.</summary>
+        public static bool HasValue(this string Value)
+        {
+            return !string.IsNullOrEmpty(Value);
+        }
+        /// <summary>The order in which a person's name is written.</summary>
+        public enum eNameFormat { FirstLast, LastFirst, TitleFirstLast }
+
         private static readonly string[] s_titles = { "MR", "MRS", "MS", "MISS", "DR", "PROF", "REV", "SIR", "MX", "LADY", "LORD" };
 
         /// <summary>Splits a full name such as "Dr John Paul Smith" into title, first, middle and last names.</summary>
@@ -77,6 +86,12 @@ namespace ZenleVo
         public static bool csEqualsI(this string value, string other)
         {
             return string.Equals(value, other, StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The non-empty name parts joined by single spaces.</summary>
+        public static string ConcatNames(params string[] Parts)
+        {
+            return string.Join(" ", Array.FindAll(Parts, p => !string.IsNullOrWhiteSpace(p)).Select(p => p.Trim()));
         }
     }
 }

@@ -33,4 +33,6 @@ namespace ClinicOffice.Plugin { }
 namespace PSMail { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.XtraReports.Parameters { }
+namespace DevExpress.XtraRichEdit.API.Native { }
+namespace dbConnInterface { }
 namespace ZenleVo.Internet { }

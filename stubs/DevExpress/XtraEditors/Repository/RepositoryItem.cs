@@ -14,7 +14,10 @@ namespace DevExpress.XtraEditors.Repository
         public event EventHandler EditValueChanged;
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
+        public event KeyPressEventHandler KeyPress;
         public string Name { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        public bool AutoHeight { get; set; } = true;
 
         /// <summary>Makes the editor control and hooks its key events.</summary>
         public Control CreateEditor()
@@ -23,6 +26,7 @@ namespace DevExpress.XtraEditors.Repository
             Control keys = c is Panel ? c.Controls[0] : c;
             keys.KeyDown += (s, e) => KeyDown?.Invoke(c, e);
             keys.KeyUp += (s, e) => KeyUp?.Invoke(c, e);
+            keys.KeyPress += (s, e) => KeyPress?.Invoke(c, e);
             return c;
         }
 
@@ -41,10 +45,15 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>A text box with a button at its right; pressing it raises ButtonClick.</summary>
-    public class RepositoryItemButtonEdit : RepositoryItem
+    public class RepositoryItemButtonEdit : RepositoryItem, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public event ButtonPressedEventHandler ButtonClick;
         public List<EditorButton> Buttons { get; } = new List<EditorButton> { new EditorButton() };
+        public BorderStyles ButtonsStyle { get; set; }
+        public string NullText { get; set; }
+        public TextEditStyles TextEditStyle { get; set; }
 
         protected override Control CreateEditorControl()
         {
