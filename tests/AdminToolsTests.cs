@@ -34,11 +34,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// Clicks the ribbon item and, while the modal form of type T that it opens is shown, calls Work
+        /// Clicks the ribbon item (or runs Open) and, while the modal form of type T that it opens is shown, calls Work
         /// on it once from a timer; Work returns true when it is done with the form. Other windows
         /// (message boxes) are closed and their texts collected in Boxes.
         /// </summary>
         private static T Work<T>(frmMain Main, string Item, Func<T, bool> Work, System.Collections.Generic.List<string> Boxes = null) where T : Form
+        {
+            return AdminToolsTests.Work(() => Main.FindRibbonItem(Item).PerformClick(), Work, Boxes);
+        }
+
+        private static T Work<T>(Action Open, Func<T, bool> Work, System.Collections.Generic.List<string> Boxes = null) where T : Form
         {
             T seen = null;
             Exception fault = null;
@@ -69,7 +74,7 @@ namespace Tests
                 };
                 boxes.Start();
                 timer.Start();
-                Main.FindRibbonItem(Item).PerformClick();
+                Open();
             }
             if (fault != null)
                 throw fault;
@@ -212,6 +217,48 @@ namespace Tests
             {
                 CO_DB.SQL.Execute("DELETE FROM options WHERE name = 'AdvDBTest'");
                 PracticeManager.cConnection.Default.AsAdmin = false;
+            }
+        }
+        /// <summary>
+        /// An unhandled error is shown, then the report window asks what the user was doing; OK mails the
+        /// report to the clinic through the EmailSettings server, and a report that cannot be sent is told.
+        /// </summary>
+        [Fact]
+        public void ErrorReportFromTheExceptionHandlerIsMailedAndAFailedSendIsTold()
+        {
+            var (listener, server, mail) = ClinicOfficeDbTests.StartSmtpStandIn();
+            string emailSettings = CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'EmailSettings'");
+            long clinicID = COLib.CO.ClinicID;
+            var handler = new cThreadExceptionHandler();
+            Func<frmErrorSend, bool> report = f =>
+            {
+                ((Control)Field(f, "memoDesc")).Text = "Saving a patient";
+                Call(f, "btOK_Click");
+                return true;
+            };
+            try
+            {
+                COLib.CO.ClinicID = 1;
+                CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+                var boxes = new System.Collections.Generic.List<string>();
+                Work(() => handler.Application_ThreadException(null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("boom"))), report, boxes);
+                Assert.True(server.Join(5000));
+                Assert.Equal(new[] { "System.InvalidOperationException\r\nboom" }, boxes);
+                Assert.Contains("RCPT TO:<clinic@localhost>", mail.ToString());
+                Assert.Contains("Saving a patient", mail.ToString());
+                Assert.Contains("System.InvalidOperationException: boom", mail.ToString());
+
+                CO_DB.SQL.Execute("UPDATE options SET value = '' WHERE name = 'EmailSettings'");
+                boxes.Clear();
+                Work(() => handler.HandleException(new InvalidOperationException("again")), report, boxes);
+                Assert.Equal(2, boxes.Count);
+                Assert.StartsWith("The error report could not be sent:", boxes[1]);
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
+                COLib.CO.ClinicID = clinicID;
+                listener.Stop();
             }
         }
     }

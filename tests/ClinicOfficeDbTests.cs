@@ -136,11 +136,9 @@ namespace Tests
         }
 
         /// <summary>
-        /// The File menu's check, run from the frame: with DataNoticeEmail blank (as seeded) the check goes by mail to the
-        /// clinic's address, through the SMTP server that the EmailSettings option names, here a stand-in on 127.0.0.1.
+        /// A one-message SMTP stand-in on 127.0.0.1: keeps what the client sends in the StringBuilder.
         /// </summary>
-        [Fact]
-        public void CheckFromTheFrameMailsTheClinic()
+        internal static (TcpListener, System.Threading.Thread, StringBuilder) StartSmtpStandIn()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -165,6 +163,17 @@ namespace Tests
                 }
             });
             server.Start();
+            return (listener, server, mail);
+        }
+
+        /// <summary>
+        /// The File menu's check, run from the frame: with DataNoticeEmail blank (as seeded) the check goes by mail to the
+        /// clinic's address, through the SMTP server that the EmailSettings option names, here a stand-in on 127.0.0.1.
+        /// </summary>
+        [Fact]
+        public void CheckFromTheFrameMailsTheClinic()
+        {
+            var (listener, server, mail) = StartSmtpStandIn();
             string emailSettings = (string)Scalar("SELECT value FROM options WHERE name = 'EmailSettings'");
             long clinicID = COLib.CO.ClinicID;
             try

@@ -43,6 +43,28 @@ namespace ClinicOffice
                 return;
             frmSplash.CloseSplash(true);
             MessageBox.Show(e.GetType().ToString() + "\r\n" + e.Message, cErrors.CO_ERROR_DIALOG_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            using (frmErrorSend frm = new frmErrorSend())
+                if (frm.ShowDialog() == DialogResult.OK)
+                    SendErrorReport(e, frm);
+        }
+
+        /// <summary>
+        /// Mails the report (who sent it, the notes, the error and where it happened) to the clinic's address
+        /// through the SMTP server of the EmailSettings option; a report that cannot be sent is told.
+        /// </summary>
+        private void SendErrorReport(Exception e, frmErrorSend Report)
+        {
+            string msg = "From: " + Report.Username + ", " + Report.Clinic + ", " + Report.Email + "\r\n\r\n" + Report.Notes +
+                "\r\n\r\n" + e.GetType() + ": " + e.Message + "\r\n" + e.StackTrace;
+            try
+            {
+                string clinic = COLib.CO.GetClinicEmail(false);
+                COLib.cEmail.SendEmailToOne(msg, Report.Email.Contains("@") ? Report.Email : clinic, clinic, cErrors.CO_ERROR_DIALOG_CAPTION + " report");
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The error report could not be sent:\r\n" + ex.Message, cErrors.CO_ERROR_DIALOG_CAPTION, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         /// <summary>

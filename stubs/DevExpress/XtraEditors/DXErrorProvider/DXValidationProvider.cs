@@ -7,8 +7,11 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
-    public class DXValidationProvider : Component
+    public class DXValidationProvider : Component, ISupportInitialize
     {
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
+
         private readonly Dictionary<Control, ValidationRule> rules = new Dictionary<Control, ValidationRule>();
         private readonly ErrorProvider errors = new ErrorProvider();
 
