@@ -57,7 +57,7 @@ namespace Tests
         }
 
         [Fact]
-        public void BookedAppointmentIsSavedShowsAfterReopeningAndAClashAsks()
+        public void BookedAppointmentForThePatientIsSavedShowsAfterReopeningAndAClashAsks()
         {
             DateTime day = DateTime.Today.AddDays(1), at10 = day.AddHours(10);
             long adm = AdmID;
@@ -68,10 +68,14 @@ namespace Tests
                 Assert.Contains("Administrator", diary.Storage.Resources.Select(r => r.Caption));
                 Scheduler(diary).Start = day;
 
+                // Booked for the active patient.
+                long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ada', 'Diary') RETURNING id"));
+                main.SetActivePatient(patient, "Ada Diary", false);
                 Assert.Empty(Book(diary, at10, 30, adm));
-                Assert.Equal(1, Count(at10, adm));
+                Assert.Equal(patient, Convert.ToInt64(SQL.Scalar("SELECT per_id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at10)));
                 Appointment shown = diary.Storage.GetAppointments(at10, at10.AddMinutes(30)).Single();
                 Assert.Equal(adm, Convert.ToInt64(shown.ResourceId));
+                Assert.Equal("Ada Diary", shown.Subject);
                 Assert.Same(shown, Scheduler(diary).SelectedAppointments.Single());
 
                 // Over the first one: the code asks, and No books nothing.
@@ -84,8 +88,10 @@ namespace Tests
             {
                 ucDiaryFrame diary = main.GetDiaryFrame();
                 Scheduler(diary).Start = day;
-                Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
+                Assert.Equal("Ada Diary", diary.Storage.GetAppointments(day, day.AddDays(1)).Single().Subject);
             }
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            SQL.Execute("DELETE FROM per WHERE firstname = 'Ada' AND lastname = 'Diary'");
         }
 
         [Fact]
@@ -129,6 +135,37 @@ namespace Tests
                 AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.Yes);
                 Assert.Equal(0, Count(day.AddHours(12), adm));
                 Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
+            }
+        }
+
+        [Fact]
+        public void ShowStaffWorkingOnTheSelectedDateHidesTheOthers()
+        {
+            DateTime day = DateTime.Today.AddDays(3);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
+                        CommandFlags.Parameters, adm, (int)day.DayOfWeek);
+            long other = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'DTT', 'Diary Test') RETURNING id"));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    Assert.True(diary.IsResourceVisible(adm) && diary.IsResourceVisible(other));
+                    scheduler.ActiveView.SetSelection(new TimeInterval(day.AddHours(10), TimeSpan.FromMinutes(15)), diary.GetResourceFromID(adm));
+
+                    ((ToolStripMenuItem)Field(diary, "miSelectWorkingStaffSelectedDate")).PerformClick();
+                    Assert.True(diary.IsResourceVisible(adm));
+                    Assert.False(diary.IsResourceVisible(other));
+                    Assert.Equal(new[] { adm }, scheduler.ActiveView.GetResources().Select(r => Convert.ToInt64(r.Id)));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, other);
             }
         }
     }

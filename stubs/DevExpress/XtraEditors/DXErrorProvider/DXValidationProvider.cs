@@ -11,8 +11,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
     public class DXValidationProvider : Component, ISupportInitialize
     {
-        public void BeginInit() { }
-        public void EndInit() { }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
 
         private readonly Dictionary<Control, ValidationRule> rules = new Dictionary<Control, ValidationRule>();
         private readonly ErrorProvider errors = new ErrorProvider();
