@@ -489,15 +489,23 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Returns null whether or not an Owner is supplied.
+        /// The card terminal screen of the provider: Paydoo's, the one built. It implements
+        /// IPayTerminal, through which the caller sets it up and reads the result.
         /// </summary>
         public Form GetPaymentTerminalForm(IWin32Window Owner = null)
         {
-            return null;
+            return new frmPaydooTerminal();
         }
 
         public void ShowPaymentTerminal(IWin32Window Owner, long? ClinicID, long? PerID = null)
         {
+            using (Form frm = GetPaymentTerminalForm(Owner))
+            {
+                IPayTerminal terminal = (IPayTerminal)frm;
+                terminal.ClinicID = ClinicID;
+                terminal.PerID = PerID;
+                frm.ShowDialog(Owner);
+            }
         }
 
         public void ShowFormManager(IWin32Window Owner)

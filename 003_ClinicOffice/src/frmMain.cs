@@ -1388,8 +1388,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			using (var frm = new frmPaydooTerminal { ClinicID = SelectedClinicID })
-				frm.ShowDialog(this);
+			((cController)Controller).ShowPaymentTerminal(this, SelectedClinicID);
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
