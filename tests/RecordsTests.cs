@@ -75,5 +75,19 @@ namespace Tests
                 Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM rec_lock WHERE record_id = 0")));
             }
         }
+    
+        [Fact]
+        public void QuickCheckListKeepsTheCheckedItemsAndSelectAllChecksEvery()
+        {
+            using (var frm = new frmQuickCheckListBoxSelector())
+            {
+                frm.ItemsAsString = "Mr|Mrs|Dr";
+                frm.SelectedItemsAsString = "Dr|Sir";          // an item not in the list is ignored
+                Assert.Equal("Dr", frm.SelectedItemsAsString);
+                Assert.Equal(new[] { 2 }, frm.SelectedItemIndexes);
+                ((ToolStripMenuItem)ClinicOfficeDbTests.Field(frm, "miSelectAll")).PerformClick();
+                Assert.Equal("Mr|Mrs|Dr", frm.SelectedItemsAsString);
+            }
+        }
     }
 }

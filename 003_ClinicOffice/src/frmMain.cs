@@ -1187,6 +1187,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiTypesAndCats_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowTypesEditor();
 		}
 
 		private void bbiSendMsg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1199,12 +1200,15 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewPatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Patient);
 		}
 
 		private void bbiNewContact_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Contact);
 		}
 
 		private void bbiNewStaff_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Staff);
 		}
 
 		private void bbiNewInvoice_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -36,3 +36,4 @@ namespace DevExpress.XtraReports.Parameters { }
 namespace DevExpress.XtraRichEdit.API.Native { }
 namespace dbConnInterface { }
 namespace ZenleVo.Internet { }
+namespace CoreUtils { }

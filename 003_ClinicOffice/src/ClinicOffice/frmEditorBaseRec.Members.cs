@@ -17,8 +17,6 @@ namespace ClinicOffice
     public partial class frmEditorBaseRec
     {
         protected cDBase m_dbase = cDBase.Default;
-        /// <summary>Opens a record in its editor; the controller sets it.</summary>
-        public static Action<eRecordType, long> OpenRecord;
         protected cClinic m_clinic = cClinic.Current;
         /// <summary>Set once the editor has been shown and set up; a recycled editor is shown again.</summary>
         protected bool m_isInitialized;
@@ -119,7 +117,8 @@ namespace ClinicOffice
         /// <summary>Opens the record of the type and id in its editor.</summary>
         protected void ShowMenuItem(eRecordType RecordType, long RecordID)
         {
-            frmEditorBaseRec.OpenRecord?.Invoke(RecordType, RecordID);
+            if (cGlobals.MainForm != null)
+                ((cController)cGlobals.MainForm.Controller).ShowEditor(RecordType, RecordID);
         }
 
         private void EditNestedRecord(object sender, ItemClickEventArgs e, cDBBaseRec Rec)

@@ -9,12 +9,55 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class CheckedListBoxItem
     {
-        public CheckedListBoxItem(object value, string description, CheckState state) { Value = value; Description = description; CheckState = state; }
+        private CheckState m_state;
+        internal CheckedListBox Owner;
+
+        public CheckedListBoxItem(object value, string description, CheckState state) { Value = value; Description = description; m_state = state; }
         public CheckedListBoxItem(object value, string description) : this(value, description, CheckState.Unchecked) { }
         public object Value { get; set; }
         public string Description { get; set; }
-        public CheckState CheckState { get; set; }
+        /// <summary>In a list, the item's check box in that list.</summary>
+        public CheckState CheckState
+        {
+            get { int i = Owner == null ? -1 : Owner.Items.IndexOf(this); return i < 0 ? m_state : Owner.GetItemCheckState(i); }
+            set { m_state = value; int i = Owner == null ? -1 : Owner.Items.IndexOf(this); if (i >= 0) Owner.SetItemCheckState(i, value); }
+        }
         public override string ToString() { return Description ?? Convert.ToString(Value); }
+    }
+
+    /// <summary>A checked list's items; each is a CheckedListBoxItem (a value added bare becomes one).</summary>
+    public class CheckedListBoxItemCollection : System.Collections.IEnumerable
+    {
+        private readonly CheckedListBox m_box;
+        internal CheckedListBoxItemCollection(CheckedListBox box) { m_box = box; }
+
+        public int Count { get { return m_box.Items.Count; } }
+        public CheckedListBoxItem this[int index]
+        {
+            get
+            {
+                var item = m_box.Items[index] as CheckedListBoxItem;
+                if (item == null)
+                {
+                    object value = m_box.Items[index];
+                    item = new CheckedListBoxItem(value, Convert.ToString(value), m_box.GetItemCheckState(index));
+                    m_box.Items[index] = item;
+                }
+                item.Owner = m_box;
+                return item;
+            }
+        }
+        public int Add(object item) { return Add(item, false); }
+        public int Add(object value, string description) { return Add(new CheckedListBoxItem(value, description), false); }
+        public int Add(object item, bool isChecked)
+        {
+            var c = item as CheckedListBoxItem;
+            bool check = isChecked || (c != null && c.CheckState == CheckState.Checked);
+            if (c != null) c.Owner = m_box;
+            return m_box.Items.Add(item, check);
+        }
+        public void Clear() { m_box.Items.Clear(); }
+        public System.Collections.IEnumerator GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
     }
 
     public class ItemCheckEventArgs : EventArgs
@@ -34,6 +77,9 @@ namespace DevExpress.XtraEditors
 
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
+        public CheckedListBoxControl() { Items = new CheckedListBoxItemCollection(this); }
+
+        public new CheckedListBoxItemCollection Items { get; }
         public bool HotTrackItems { get; set; }
         /// <summary>Kept as set; the list itself always selects one item (a checked list can't select none).</summary>
         public new SelectionMode SelectionMode { get { return m_selectionMode; } set { m_selectionMode = value; } }
@@ -46,8 +92,6 @@ namespace DevExpress.XtraEditors
             base.OnItemCheck(ice);
             int index = ice.Index;
             CheckState state = ice.NewValue;
-            if (Items[index] is CheckedListBoxItem item)
-                item.CheckState = state;
             BeginInvokeOrRun(() => ItemCheck?.Invoke(this, new DevExpress.XtraEditors.Controls.ItemCheckEventArgs(index, state)));
         }
 
@@ -57,7 +101,7 @@ namespace DevExpress.XtraEditors
             if (IsHandleCreated) BeginInvoke(a); else a();
         }
 
-        public object GetItemValue(int index) { return Items[index] is CheckedListBoxItem item ? item.Value : Items[index]; }
+        public object GetItemValue(int index) { return base.Items[index] is CheckedListBoxItem item ? item.Value : base.Items[index]; }
         public CheckState GetItemCheckState(int index) { return base.GetItemCheckState(index); }
     }
 }
