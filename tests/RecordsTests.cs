@@ -89,5 +89,22 @@ namespace Tests
                 Assert.Equal("Mr|Mrs|Dr", frm.SelectedItemsAsString);
             }
         }
+    
+        [Fact]
+        public void CountrySelectorShowsTheCodesCountryAndGivesItsCodeOnlyAfterOK()
+        {
+            using (var frm = new frmCountrySelector())
+            {
+                frm.Countrycode = "GB";
+                var edCountry = (ComboBox)ClinicOfficeDbTests.Field(frm, "edCountry");
+                Assert.Equal("United Kingdom", edCountry.Text);
+                Assert.Equal("", frm.Countrycode);             // not closed through OK
+                frm.DialogResult = DialogResult.OK;
+                Assert.Equal("GB", frm.Countrycode);
+                frm.Countrycode = "XX";                         // no such country: no country shown
+                Assert.Equal(0, edCountry.SelectedIndex);
+                Assert.Equal("", frm.Countrycode);
+            }
+        }
     }
 }

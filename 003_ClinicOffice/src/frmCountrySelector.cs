@@ -14,6 +14,10 @@ namespace ClinicOffice
         public frmCountrySelector()
         {
             InitializeComponent();
+            // Entry 0 is no country; entry i is the list's country i - 1.
+            edCountry.Properties.Items.Add("");
+            foreach (string country in lstCountry)
+                edCountry.Properties.Items.Add(country);
             // Starts as Cancel so Countrycode yields "" unless the dialog ends through OK.
             DialogResult = DialogResult.Cancel;
             // Cancel is hidden from the start, so the dialog ends through OK or the window's close

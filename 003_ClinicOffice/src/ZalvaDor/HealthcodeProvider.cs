@@ -13,6 +13,21 @@ namespace ZalvaDor
     /// </summary>
     public static class HealthcodeProvider
     {
+        /// <summary>
+        /// The two-letter (ISO 3166) code of a country named in English, as the regions the system
+        /// knows name it; "" for a name that is no region of its own.
+        /// </summary>
+        public static string CountryCode(string CountryName)
+        {
+            foreach (System.Globalization.CultureInfo c in System.Globalization.CultureInfo.GetCultures(System.Globalization.CultureTypes.SpecificCultures))
+            {
+                var region = new System.Globalization.RegionInfo(c.Name);
+                if (string.Equals(region.EnglishName, CountryName, StringComparison.OrdinalIgnoreCase))
+                    return region.TwoLetterISORegionName;
+            }
+            return "";
+        }
+
         private static HealthcodePRO m_healthcodePRO;
 
         /// <summary>
