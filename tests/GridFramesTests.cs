@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -113,6 +114,17 @@ namespace Tests
             Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
             Assert.Equal(new[] { "Brown" }, Listed());
             Assert.Contains("SURNAME = " + m_tag + "Bro", ((ucGrid2Base)m_main.CurrentFrame).SearchDescription);
+
+            // OK with no criteria gets the form's own message, and the form stays open.
+            List<string> boxes = null;
+            WithDialog<frmSearch>(() => Click("bbiSearchPatients"), f =>
+            {
+                f.Activate();
+                boxes = ClinicOfficeDbTests.AnswerBoxes(((Button)Field(f, "btOK")).PerformClick, DialogResult.Cancel);
+                Assert.True(f.Visible);
+                f.DialogResult = DialogResult.Cancel;
+            });
+            Assert.StartsWith("No search criteria have been selected.", Assert.Single(boxes));
         }
 
         [Fact]
