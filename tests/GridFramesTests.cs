@@ -221,5 +221,35 @@ namespace Tests
                 SQL.Execute("DELETE FROM staff WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
             }
         }
+
+        [Fact]
+        public void PinsMenuListsThePinnedRecordsAndRemoveAllEmptiesIt()
+        {
+            long anne = AddPatient("Smith", "Anne", "Leeds");
+            var pins = (DevExpress.XtraBars.BarSubItem)Field(m_main, "bsiPins");
+            try
+            {
+                // A plug-in (or an editor) pins a record through the host's pin manager.
+                m_main.PinManager.SavePin((short)eRecordType.Patient, anne, "Anne Smith");
+                Assert.True(m_main.PinManager.IsPinned((short)eRecordType.Patient, anne));
+
+                // Opening the Pins menu lists the pin and counts it on the button.
+                var button = (Button)pins.LinkControls.First();
+                button.PerformClick();
+                Assert.Equal("Pins (1)", pins.Caption);
+                Assert.Contains(pins.ItemLinks, l => l.Item.Caption == "Anne Smith");
+
+                Click("bbiPinsRemoveAll");
+                Assert.False(m_main.PinManager.IsPinned((short)eRecordType.Patient, anne));
+                Assert.Equal("Pins", pins.Caption);
+                button.PerformClick();
+                Assert.DoesNotContain(pins.ItemLinks, l => l.Item.Caption == "Anne Smith");
+                Assert.False(((DevExpress.XtraBars.BarItem)Field(m_main, "bbiPinsRemoveAll")).Enabled);
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM pin WHERE record_id = {0}", CommandFlags.Parameters, anne);
+            }
+        }
     }
 }

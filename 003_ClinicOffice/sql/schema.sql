@@ -408,3 +408,13 @@ CREATE TABLE paylog (
     ref_paylog_id     bigint,
     removed           boolean NOT NULL DEFAULT false
 );
+
+-- Grid frames (issue 13): the records each staff member has pinned (the ribbon's Pins menu).
+CREATE TABLE pin (
+    staff_id    bigint NOT NULL REFERENCES staff(id),
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    description varchar(200) NOT NULL DEFAULT '',
+    pinned      timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (staff_id, record_type, record_id)
+);

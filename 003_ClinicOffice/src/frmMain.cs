@@ -156,8 +156,9 @@ namespace ClinicOffice {
 			get { return m_controller ?? (m_controller = new cController()); }
 		}
 
+		private cPinManager m_pinManager;
 		public IPinManager PinManager {
-			get { return null; }
+			get { return m_pinManager ?? (m_pinManager = new cPinManager()); }
 		}
 
 		public CO_Plugin.IWorking Work {
@@ -657,21 +658,51 @@ namespace ClinicOffice {
 		/// Updates the count on the PIN button
 		/// </summary>
 		public void UpdatePinButtonCaption() {
+			int count = ((cPinManager)PinManager).GetPins().Rows.Count;
+			bsiPins.Caption = count == 0 ? "Pins" : "Pins (" + count + ")";
 		}
 		
+		/// <summary>
+		/// Lists the pinned records between "No pins" and Remove All Pins.
+		/// </summary>
 		private void bsiPins_Popup(object sender, System.EventArgs e) {
+			while (bsiPins.ItemLinks.Count > 2)
+				bsiPins.ItemLinks.RemoveAt(1);
+			System.Data.DataTable pins = ((cPinManager)PinManager).GetPins();
+			foreach (System.Data.DataRow row in pins.Rows) {
+				var item = new DevExpress.XtraBars.BarButtonItem { Caption = (string)row["description"], Tag = new long[] { Convert.ToInt64(row["record_type"]), Convert.ToInt64(row["record_id"]) } };
+				item.ItemClick += bbi_PinItemClick;
+				bsiPins.ItemLinks.Insert(bsiPins.ItemLinks.Count - 1, item);
+			}
+			lbNoPins.Visibility = pins.Rows.Count == 0 ? DevExpress.XtraBars.BarItemVisibility.Always : DevExpress.XtraBars.BarItemVisibility.Never;
+			bbiPinsRemoveAll.Enabled = pins.Rows.Count > 0;
+			UpdatePinButtonCaption();
 		}
 
+		/// <summary>
+		/// Opens the pinned record's editor.
+		/// </summary>
 		private void bbi_PinItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			long[] pin = (long[])e.Item.Tag;
+			((cController)Controller).ShowEditor((eRecordType)pin[0], pin[1]);
 		}
 
 		private void bbiPinsRemoveAll_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cPinManager)PinManager).RemoveAllPins();
+			UpdatePinButtonCaption();
 		}
 
 		private void miPinOpen_Click(object sender, System.EventArgs e) {
+			if (m_rightClickedPinItem != null)
+				bbi_PinItemClick(sender, new DevExpress.XtraBars.ItemClickEventArgs(m_rightClickedPinItem, null));
 		}
 
 		private void miPinRemove_Click(object sender, System.EventArgs e) {
+			if (m_rightClickedPinItem == null)
+				return;
+			long[] pin = (long[])m_rightClickedPinItem.Tag;
+			PinManager.RemovePin((short)pin[0], pin[1]);
+			UpdatePinButtonCaption();
 		}
 
 		public void FlashPins(bool FlashOn) {
