@@ -805,6 +805,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAdvDB_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmAdvDBOperation frm = new frmAdvDBOperation())
+				frm.ShowDialog(this);
 		}
 		#endregion
 
@@ -1218,6 +1220,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHelpLicenseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmActivateOnlineCode frm = new frmActivateOnlineCode()) {
+				frm.SetupAsInfoOnly();
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void bbiTypesAndCats_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1248,6 +1254,13 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ObvaNex.frmEditorPayment ed = new ObvaNex.frmEditorPayment();
+			ed.NewRecord();
+			if (ActivePatientID.HasValue && AskUseActivePatient("Payment")) {
+				ed.SetValue(COLib.cPayment._per_id, ActivePatientID.Value);
+				ed.ApplyValues();
+			}
+			ed.Show();
 		}
 
 		private void bbiNewCredit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1368,6 +1381,8 @@ namespace ClinicOffice {
 				dpTasks.Text = "Tasks";
 				dpTasks.Width = 440;
 				dpTasks.ControlContainer.Controls.Add(new ucTaskCentre { Dock = DockStyle.Fill });
+				// Docked after the ribbon and status bar, before the frames' area takes the rest.
+				Controls.SetChildIndex(dpTasks, Controls.GetChildIndex(xtraTabControl1) + 1);
 			}
 			dpTasks.Visible = true;
 			TaskCentre.RefreshData();
