@@ -80,6 +80,12 @@ namespace Tests
             Assert.Empty(Listed());
             QuickSearch("");
             Assert.Equal(3, Listed().Length);
+
+            // A patient saved elsewhere (an editor reports the change) shows in the list.
+            long dave = AddPatient("Smith", "Dave", "Leeds");
+            Assert.Equal(3, Listed().Length);
+            cDBase.Default.ReportChangedInfo(new[] { new cChangeInfo(cChangeInfo.ChangeType.ctAdded, eRecordType.Patient, dave) }, "test");
+            Assert.Equal(new[] { "Brown", "Smith", "Smith", "Smith" }, Listed());
         }
 
         /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer.</summary>

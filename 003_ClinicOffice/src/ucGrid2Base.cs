@@ -149,6 +149,8 @@ namespace ClinicOffice
 		public ucGrid2Base()
 		{
 			InitializeComponent();
+			// A record saved or deleted elsewhere (an editor) shows in the list.
+			cDBase.ChangedInfo += cDBase_ChangedInfo;
 			m_miOpen = (ToolStripMenuItem)m_popupMenu.Items.Add("Open", null, OpenRecord);
 			m_miNew = (ToolStripMenuItem)m_popupMenu.Items.Add("New", null, NewRecord);
 			m_miDelete = (ToolStripMenuItem)m_popupMenu.Items.Add("Delete", null, DeleteRecord);
@@ -398,6 +400,16 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnChangeNotification(cChangeInfo[] Infos)
 		{
+			if (GridTable == null || !Infos.Any(i => i.RecordType == RecordType && RecordType != eRecordType.Unknown || i.TableName != null && i.TableName == BaseRecordTableName))
+				return;
+			long id = SelectedID;
+			RefreshGridData();
+			SelectRow(id);
+		}
+
+		private void cDBase_ChangedInfo(cChangeInfo[] Infos, string Source)
+		{
+			OnChangeNotification(Infos);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1098,6 +1110,7 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			cDBase.ChangedInfo -= cDBase_ChangedInfo;
 			if (disposing)
 				m_popupMenu.Dispose();
 			base.Dispose(disposing);
