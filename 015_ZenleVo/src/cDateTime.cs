@@ -6,6 +6,10 @@ namespace ZenleVo
     /// <summary>Date helpers: universal (culture-free) date strings and elapsed time.</summary>
     public static class cDateTime
     {
+        /// <summary>Days of the week as flags, so that a set of days is one value.</summary>
+        [Flags]
+        public enum eDaysOfWeek { None = 0, Monday = 1, Tuesday = 2, Wednesday = 4, Thursday = 8, Friday = 16, Saturday = 32, Sunday = 64 }
+
         public const string UNI_DATE_FORMAT = "yyyy-MM-dd";
         public const string UNI_DATETIME_FORMAT = "yyyy-MM-dd HH:mm:ss";
 

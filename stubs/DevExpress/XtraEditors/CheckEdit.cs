@@ -1,6 +1,9 @@
 // Stand-in for DevExpress.XtraEditors.CheckEdit (DevExpress WinForms suite, not served here):
-// a WinForms CheckBox; its Properties act on the check box itself.
+// a WinForms CheckBox whose EditValue is its check; its Properties act on the check box itself.
+// Check edits of one radio group index on one parent act as radio buttons: checking one unchecks
+// the others.
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -10,6 +13,17 @@ namespace DevExpress.XtraEditors
         public CheckEdit() { Properties = new CheckEditProperties(this); }
 
         public CheckEditProperties Properties { get; }
+
+        public object EditValue { get { return Checked; } set { Checked = value is bool && (bool)value; } }
+
+        protected override void OnCheckedChanged(System.EventArgs e)
+        {
+            if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
+                foreach (CheckEdit other in Parent.Controls.OfType<CheckEdit>())
+                    if (other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+                        other.Checked = false;
+            base.OnCheckedChanged(e);
+        }
     }
 
     public class CheckEditProperties : ISupportInitialize
@@ -19,8 +33,15 @@ namespace DevExpress.XtraEditors
         internal CheckEditProperties(CheckBox box) { this.box = box; }
 
         public string Caption { get { return box.Text; } set { box.Text = value; } }
+        public Controls.CheckStyles CheckStyle { get; set; }
+        public int RadioGroupIndex { get; set; } = -1;
 
         public void BeginInit() { }
         public void EndInit() { }
     }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum CheckStyles { Standard, Radio, Style1, Style2, UserDefined }
 }

@@ -1,10 +1,22 @@
 // Stand-in for DevExpress.XtraEditors.DateEdit (DevExpress WinForms suite, not served here):
-// a WinForms DateTimePicker.
+// a WinForms DateTimePicker whose DateTime and EditValue are its value.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
     public class DateEdit : DateTimePicker
     {
+        public DateEdit() { Properties = new Repository.RepositoryItemDateEdit(); }
+
+        public Repository.RepositoryItemDateEdit Properties { get; }
+
+        /// <summary>The date, kept within the dates the picker can show.</summary>
+        public System.DateTime DateTime
+        {
+            get { return Value; }
+            set { Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
+        }
+
+        public object EditValue { get { return Value; } set { if (value is System.DateTime) DateTime = (System.DateTime)value; } }
     }
 }

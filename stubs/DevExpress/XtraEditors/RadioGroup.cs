@@ -27,7 +27,18 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public object EditValue { get { int i = SelectedIndex; return i >= 0 ? Properties.Items[i].Value : null; } }
+        /// <summary>The checked item's value; setting it checks the item with that value.</summary>
+        public object EditValue
+        {
+            get { int i = SelectedIndex; return i >= 0 ? Properties.Items[i].Value : null; }
+            set
+            {
+                int index = -1;
+                for (int i = 0; i < Properties.Items.Count; i++)
+                    if (Equals(Properties.Items[i].Value, value)) index = i;
+                SelectedIndex = index;
+            }
+        }
 
         internal void Rebuild()
         {
@@ -66,6 +77,7 @@ namespace DevExpress.XtraEditors.Controls
 
         protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); m_owner.Rebuild(); }
         protected override void ClearItems() { base.ClearItems(); m_owner.Rebuild(); }
+        public void AddRange(RadioGroupItem[] items) { foreach (var item in items) Add(item); }
     }
 }
 
@@ -75,5 +87,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         internal RepositoryItemRadioGroup(RadioGroup Owner) { Items = new Controls.RadioGroupItemCollection(Owner); }
         public Controls.RadioGroupItemCollection Items { get; }
+        public int Columns { get; set; }
     }
 }
