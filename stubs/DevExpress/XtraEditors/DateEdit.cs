@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.DateEdit (DevExpress WinForms suite, not served here):
-// a WinForms DateTimePicker whose DateTime and EditValue are its value.
+// a WinForms DateTimePicker; DateTime and EditValue are its date and time.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -17,6 +17,6 @@ namespace DevExpress.XtraEditors
             set { Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
         }
 
-        public object EditValue { get { return Value; } set { if (value is System.DateTime) DateTime = (System.DateTime)value; } }
+        public object EditValue { get { return Value; } set { DateTime = value is System.DateTime d ? d : System.DateTime.Now; } }
     }
 }
