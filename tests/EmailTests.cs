@@ -192,5 +192,19 @@ namespace Tests
                 Assert.True(form.DataWasChanged);
             }
         }
+    
+        /// <summary>The quick-text box's number ranges: comparisons, "between ... and ...", and text that is none.</summary>
+        [Fact]
+        public void QuickTextReadsNumberRanges()
+        {
+            frmQuickText.eOperation op;
+            int n1, n2;
+            frmQuickText.DecipherIntegerRange(" Between 3 and 7 ", out op, out n1, out n2);
+            Assert.Equal(new object[] { frmQuickText.eOperation.Between, 3, 7 }, new object[] { op, n1, n2 });
+            frmQuickText.DecipherIntegerRange(">= 5", out op, out n1, out n2);
+            Assert.Equal(new object[] { frmQuickText.eOperation.GreaterThanOrEqualTo, 5 }, new object[] { op, n1 });
+            frmQuickText.DecipherIntegerRange("five", out op, out n1, out n2);
+            Assert.Equal(frmQuickText.eOperation.Invalid, op);
+        }
     }
 }

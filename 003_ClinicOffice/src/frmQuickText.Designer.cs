@@ -165,7 +165,7 @@ namespace ClinicOffice
                 string msg = null;
                 if (!this.m_onValidate(text, out msg))
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show((!string.IsNullOrEmpty(msg)) ? msg : "Invalid input, please try again.", Config.ApplicationTitle);
+                    DevExpress.XtraEditors.XtraMessageBox.Show((!string.IsNullOrEmpty(msg)) ? msg : "Invalid input, please try again.", GlobalSettings.ApplicationTitle);
                     edText.SelectAll();
                     edText.Focus();
                     DialogResult = DialogResult.None;

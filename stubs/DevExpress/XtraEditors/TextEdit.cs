@@ -48,6 +48,12 @@ namespace DevExpress.XtraEditors.Repository
             set { if (m_owner != null) m_owner.UseSystemPasswordChar = value; }
         }
 
+        public ScrollBars ScrollBars
+        {
+            get { return m_owner != null ? m_owner.ScrollBars : ScrollBars.None; }
+            set { if (m_owner != null) m_owner.ScrollBars = value; }
+        }
+
         public bool ReadOnly
         {
             get { return m_owner != null && m_owner.ReadOnly; }

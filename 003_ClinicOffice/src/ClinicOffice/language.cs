@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+using CO_DB;
+
+namespace ClinicOffice
+{
+    /// <summary>
+    /// Puts the clinic's own words (table words, as CO.LookupWord reads it) into a form's texts.
+    /// </summary>
+    public static class language
+    {
+        /// <summary>The form's caption and each control's text that has a word of its own is replaced by it.</summary>
+        public static void localizeform(Form Frm)
+        {
+            var words = new Dictionary<string, string>();
+            foreach (DataRow r in SQL.Table("SELECT word, text FROM words").Rows)
+                words[r["word"].ToString()] = r["text"].ToString();
+            if (words.Count > 0)
+                Localize(Frm, words);
+        }
+
+        private static void Localize(Control Ctl, Dictionary<string, string> Words)
+        {
+            string text;
+            if (!string.IsNullOrEmpty(Ctl.Text) && Words.TryGetValue(Ctl.Text, out text))
+                Ctl.Text = text;
+            foreach (Control child in Ctl.Controls)
+                Localize(child, Words);
+        }
+    }
+}
