@@ -249,6 +249,13 @@ CREATE TABLE tblReports (
     category       varchar(100) NOT NULL DEFAULT '',
     modified       timestamp NOT NULL DEFAULT now()
 );
+-- Staff tasks (cTasks, ucTaskCentre) in issue 14's table task: the task centre adds the task's notes,
+-- reminder, importance (0 none, 1 low, 2 normal, 3 high) and whether every staff member sees it. An
+-- unlinked task has record_type 0 and record_id 0.
+ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
+    ADD COLUMN reminder_time timestamp,
+    ADD COLUMN importance integer NOT NULL DEFAULT 2,
+    ADD COLUMN global boolean NOT NULL DEFAULT false;
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -290,6 +297,17 @@ CREATE TABLE sms_inbox (
     received   timestamp NOT NULL,
     originator text,
     msg        text
+);
+
+-- Grid frames (issue 13): purchase orders, listed by the Purchase Orders frame.
+CREATE TABLE po (
+    id         bigserial PRIMARY KEY,
+    clinic_id  bigint REFERENCES clinic(id),
+    number     varchar(30) NOT NULL DEFAULT '',
+    date       date NOT NULL DEFAULT current_date,
+    supplier   varchar(200) NOT NULL DEFAULT '',
+    total      numeric(12,2) NOT NULL DEFAULT 0,
+    notes      text NOT NULL DEFAULT ''
 );
 
 -- diary (issue 15): rooms, appointment types and statuses (patients are the records' table per, named
@@ -339,3 +357,106 @@ CREATE TABLE staff_hours (
     finish_time time NOT NULL,
     room_id     bigint REFERENCES room(id)
 );
+
+-- Grid frames (issue 13): the staff list without the password column.
+CREATE VIEW staff_list AS SELECT id, clinic_id, username, name, firstname, lastname, doctor FROM staff;
+
+-- Merges the record slave into master (ucGridStaff.MergeStaffRecords): every row of the tables of the
+-- schema that names the slave in a column <record_table>_id (contacts_table among them) names the master
+-- instead; where that would give the master a second row under one key, the slave's rows are dropped.
+-- Then the slave record is deleted.
+CREATE FUNCTION MergeRecordData(master bigint, slave bigint, contacts_table text, record_table text) RETURNS void
+    LANGUAGE plpgsql AS $$
+DECLARE
+    t record;
+BEGIN
+    IF master = slave THEN
+        RETURN;
+    END IF;
+    FOR t IN SELECT c.table_name FROM information_schema.columns c
+             JOIN information_schema.tables tb ON tb.table_schema = c.table_schema AND tb.table_name = c.table_name
+             WHERE c.table_schema = current_schema() AND tb.table_type = 'BASE TABLE' AND c.column_name = record_table || '_id'
+    LOOP
+        BEGIN
+            EXECUTE format('UPDATE %I SET %I = $1 WHERE %I = $2', t.table_name, record_table || '_id', record_table || '_id') USING master, slave;
+        EXCEPTION WHEN unique_violation THEN
+            EXECUTE format('DELETE FROM %I WHERE %I = $1', t.table_name, record_table || '_id') USING slave;
+        END;
+    END LOOP;
+    EXECUTE format('DELETE FROM %I WHERE id = $1', record_table) USING slave;
+END $$;
+
+-- Card terminals (issue 18): each card transaction a terminal screen sends, with the provider's answer.
+CREATE TABLE paylog (
+    id                serial PRIMARY KEY,
+    created           timestamp NOT NULL DEFAULT now(),
+    provider          varchar(30) NOT NULL,
+    trans_type        varchar(30) NOT NULL,
+    amount            numeric(12,2) NOT NULL,
+    clinic_id         bigint,
+    per_id            bigint,
+    pay_id            bigint,
+    success           boolean NOT NULL DEFAULT false,
+    status_msg        text,
+    auth_code         text,
+    card_type         text,
+    card_last4        varchar(4),
+    card_expiry_month integer,
+    card_expiry_year  integer,
+    card_token        text,
+    transaction_id    text,
+    ref_paylog_id     bigint,
+    removed           boolean NOT NULL DEFAULT false
+);
+
+-- finance (issue 16): the payment editor's columns of payment and invoice, the clinic's payment
+-- methods, and a payment's allocations to invoices. An invoice's balance is its total less what is paid.
+ALTER TABLE payment ADD COLUMN date_time timestamp NOT NULL DEFAULT now();
+ALTER TABLE payment ADD COLUMN paymethod_id bigint NOT NULL DEFAULT 0;
+ALTER TABLE payment ADD COLUMN num varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE payment ADD COLUMN is_cashup integer NOT NULL DEFAULT 0;
+ALTER TABLE payment ADD COLUMN allocated boolean NOT NULL DEFAULT true;
+ALTER TABLE invoice ADD COLUMN batch_id bigint NOT NULL DEFAULT 0;
+ALTER TABLE invoice ADD COLUMN balance numeric(12,2) GENERATED ALWAYS AS (total - paid) STORED;
+
+-- A clinic's payment methods (cClinicMethod): method_id is the value a payment stores.
+CREATE TABLE clinicmethod (
+    id              bigserial PRIMARY KEY,
+    clinic_id       bigint REFERENCES clinic(id),
+    method_id       bigint NOT NULL DEFAULT 0,
+    name            varchar(50) NOT NULL DEFAULT '',
+    use_for_payment integer NOT NULL DEFAULT 1,
+    is_default      integer NOT NULL DEFAULT 0
+);
+
+-- The part of a payment given to an invoice (treat_rec_type 'invoice', treatment_id the invoice).
+CREATE TABLE paymentalloc (
+    tid               bigserial PRIMARY KEY,
+    pay_id            bigint NOT NULL REFERENCES payment(id),
+    per_id            bigint REFERENCES per(id),
+    treat_rec_type    varchar(30) NOT NULL DEFAULT 'invoice',
+    treatment_id      bigint NOT NULL DEFAULT 0,
+    treatment_item_id bigint NOT NULL DEFAULT 0,
+    value             numeric(12,2) NOT NULL DEFAULT 0,
+    spent             numeric(12,2) NOT NULL DEFAULT 0,
+    bs                integer NOT NULL DEFAULT 0,
+    date_time         timestamp NOT NULL DEFAULT now(),
+    created           timestamp NOT NULL DEFAULT now()
+);
+
+-- The payment editor's allocation rows: each invoice of the payer that is still owed, or that this
+-- payment has paid, with what this payment gave it (done, value) and what is still outstanding.
+-- An invoice not yet paid by the payment stands with tid -(invoice id) until it is stored.
+CREATE FUNCTION paymentgetallocdata(p_pay_id bigint) RETURNS TABLE (
+    tid bigint, alloc_tid bigint, done boolean, value numeric, treat_rec_type varchar, treatment_id bigint,
+    treatment_item_id bigint, per_id bigint, patient_id bigint, pay_id bigint, created timestamp, date_time timestamp,
+    parents_types varchar, parents_ids bigint, type varchar, id bigint, number varchar, date date, total numeric,
+    outstanding numeric) AS $$
+    SELECT COALESCE(a.tid, -i.id), COALESCE(a.tid, -i.id), a.tid IS NOT NULL, a.value, 'invoice'::varchar, i.id,
+        0::bigint, i.per_id, i.per_id, p.id, a.created, a.date_time, 'invoice'::varchar, i.id, 'invoice'::varchar, i.id,
+        i.number, i.date, i.total, i.balance
+    FROM payment p JOIN invoice i ON i.per_id = p.per_id AND NOT i.deleted
+        LEFT JOIN paymentalloc a ON a.pay_id = p.id AND a.treatment_id = i.id AND a.treat_rec_type = 'invoice'
+    WHERE p.id = p_pay_id AND (i.balance > 0 OR a.tid IS NOT NULL)
+    ORDER BY i.date, i.id
+$$ LANGUAGE sql;

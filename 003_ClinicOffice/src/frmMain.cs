@@ -151,8 +151,9 @@ namespace ClinicOffice {
 		#endregion
 
 		#region IHostApp Members
+		private cController m_controller;
 		public IController Controller {
-			get { return null; }
+			get { return m_controller ?? (m_controller = new cController()); }
 		}
 
 		public IPinManager PinManager {
@@ -421,6 +422,18 @@ namespace ClinicOffice {
 				case eFrameType.Home:
 					frame = new ucHomeFrame();
 					break;
+				case eFrameType.Patients:
+					frame = new ucGridPatients();
+					break;
+				case eFrameType.Companies:
+					frame = new ucGridCompanies();
+					break;
+				case eFrameType.POs:
+					frame = new ucGridPOs();
+					break;
+				case eFrameType.Staff:
+					frame = new ucGridStaff();
+					break;
 				case eFrameType.Diary:
 					frame = new ucDiaryFrame();
 					break;
@@ -670,26 +683,42 @@ namespace ClinicOffice {
 
 		#region QuickSearch
 		public eQuickSearchMode QuickSearchMode {
-			get { return eQuickSearchMode.Patients; }
-			set { }
+			get { return m_quickSearchMode; }
+			set { m_quickSearchMode = value; }
 		}
 
 		private void frmMain_edQuickSearchButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
+			DoQuickSearch();
 		}
 
 		/// <summary>
 		/// KeyDown repeats while a key is held down. KeyUp comes once per release.
 		/// </summary>
 		private void frmMain_edQuickSearchKeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+			if (e.KeyCode == Keys.Enter)
+				e.SuppressKeyPress = true;
 		}
 
 		private void frmMain_edQuickSearchKeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {
+			if (e.KeyCode == Keys.Enter)
+				DoQuickSearch();
 		}
 		
+		/// <summary>
+		/// Mounts the frame of the quick search mode and filters it by the search box's text; an empty text lists all.
+		/// </summary>
 		private void DoQuickSearch() {
+			eFrameType[] frames = { eFrameType.Patients, eFrameType.Contacts, eFrameType.Staff, eFrameType.Finances, eFrameType.Invoices,
+				eFrameType.Payments, eFrameType.Credits, eFrameType.Refunds, eFrameType.POs, eFrameType.Quotes, eFrameType.Items,
+				eFrameType.Clinical_Notes, eFrameType.HelpDesk };
+			MountFrame(frames[(int)QuickSearchMode]);
+			if (CurrentFrame is ucGrid2Base grid && grid.FrameType == frames[(int)QuickSearchMode])
+				grid.QuickSearch(Convert.ToString(edQuickSearch.EditValue));
 		}
 
 		private void bbiQSPopup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			QuickSearchMode = (eQuickSearchMode)e.Item.Tag;
+			DoQuickSearch();
 		}
 		#endregion
 
@@ -745,6 +774,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAdvDB_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmAdvDBOperation frm = new frmAdvDBOperation())
+				frm.ShowDialog(this);
 		}
 		#endregion
 
@@ -782,16 +813,21 @@ namespace ClinicOffice {
 		/// Nullable, so test HasValue before reading Value. Value throws InvalidOperationException
 		/// when the property is empty.
 		/// </summary>
+		private long? m_activePatientID;
+		private string m_activePatientName;
+		private bool m_activePatientEnabled = true;
+		private const int MAX_ACTIVEPATIENT_MRU = 10;
+
 		public long? ActivePatientID {
-			get { return null; }
+			get { return m_activePatientID; }
 		}
 
 		public bool ActivePatientEnabled {
-			get { return true; }
+			get { return m_activePatientEnabled; }
 		}
 
 		public String ActivePatientName {
-			get { return null; }
+			get { return m_activePatientName; }
 		}
 
 		private void InitActivePatient() {
@@ -822,40 +858,99 @@ namespace ClinicOffice {
 		private void m_timerAPFlash_Tick(object sender, EventArgs e) {
 		}
 
+		/// <summary>
+		/// A recent active patient picked from the active patient's menu.
+		/// </summary>
 		private void SetActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			SetActivePatient((long)e.Item.Tag, e.Item.Caption, false);
 		}
 
 		public void SetActivePatient(long per_id, string name, bool Flash) {
+			if (!m_activePatientEnabled)
+				return;
+			m_activePatientID = per_id;
+			m_activePatientName = name;
+			AddToActivePatientMRU(per_id, name);
+			UpdateActivePatientState();
+			if (Flash)
+				FlashActivePatient();
 		}
 
+		/// <summary>
+		/// The patient selected in the Patients list becomes the active patient; with none selected the list is shown
+		/// to pick one from.
+		/// </summary>
 		private void SelectActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (CurrentFrame is ucGridPatients grid && grid.SelectedID > 0) {
+				System.Data.DataRow row = grid.GridTable.Select("PATIENT_ID = " + grid.SelectedID)[0];
+				SetActivePatient(grid.SelectedID, (row["FORENAME"] + " " + row["SURNAME"]).Trim(), true);
+			}
+			else
+				MountFrame(eFrameType.Patients);
 		}
 
 		private void SetNoActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			SetNoActivePatient();
 		}
 
 		public void SetNoActivePatient() {
+			m_activePatientID = null;
+			m_activePatientName = null;
+			UpdateActivePatientState();
 		}
 
+		/// <summary>
+		/// The recent active patients are the items after the menu's three fixed ones, newest first.
+		/// </summary>
 		private void AddToActivePatientMRU(long per_id, string name) {
+			RemoveFromActivePatientMRU(per_id);
+			var item = new DevExpress.XtraBars.BarButtonItem { Caption = name, Tag = per_id };
+			item.ItemClick += SetActivePatient_ItemClick;
+			popupActivePatients.ItemLinks.Insert(3, item);
+			while (popupActivePatients.ItemLinks.Count > 3 + MAX_ACTIVEPATIENT_MRU)
+				popupActivePatients.ItemLinks.RemoveAt(popupActivePatients.ItemLinks.Count - 1);
 		}
 
 		private void RemoveFromActivePatientMRU(long per_id) {
+			foreach (var link in popupActivePatients.ItemLinks.Where(l => l.Item.Tag is long id && id == per_id).ToList())
+				popupActivePatients.ItemLinks.Remove(link);
 		}
 
 		private void ClearActivePatientMRU() {
+			while (popupActivePatients.ItemLinks.Count > 3)
+				popupActivePatients.ItemLinks.RemoveAt(3);
 		}
 
+		/// <summary>
+		/// Shows the active patient on its ribbon button and tells the frames.
+		/// </summary>
 		private void UpdateActivePatientState() {
+			bbiActivePatient.Caption = m_activePatientName ?? STR_ACTIVEPATIENT_NAME;
+			bbiClearActivePatient.Enabled = m_activePatientID.HasValue;
+			foreach (HostedFrame frame in m_frames.ToList())
+				frame.OnActivePatientChanged();
 		}
 
 		private void ToggleActivePatientFeature_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			m_activePatientEnabled = !m_activePatientEnabled;
+			if (!m_activePatientEnabled) {
+				SetNoActivePatient();
+				ClearActivePatientMRU();
+			}
 		}
 
 		private void bbiActivePatient_ItemDoubleClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			bbiActivePatient_ItemClick(sender, e);
 		}
 
+		/// <summary>
+		/// Opens the active patient's record; with no active patient, selects one.
+		/// </summary>
 		private void bbiActivePatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (m_activePatientID.HasValue)
+				((cController)Controller).ShowCorrectPerEditor(m_activePatientID.Value);
+			else
+				SelectActivePatient_ItemClick(sender, e);
 		}
 		#endregion
 
@@ -1094,6 +1189,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiHelpLicenseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmActivateOnlineCode frm = new frmActivateOnlineCode()) {
+				frm.SetupAsInfoOnly();
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void bbiTypesAndCats_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1124,6 +1223,13 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ObvaNex.frmEditorPayment ed = new ObvaNex.frmEditorPayment();
+			ed.NewRecord();
+			if (ActivePatientID.HasValue && AskUseActivePatient("Payment")) {
+				ed.SetValue(COLib.cPayment._per_id, ActivePatientID.Value);
+				ed.ApplyValues();
+			}
+			ed.Show();
 		}
 
 		private void bbiNewCredit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1135,22 +1241,37 @@ namespace ClinicOffice {
 		private void bbiNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
 		}
 
+		/// <summary>
+		/// Mounts the grid frame of the type and opens its search form.
+		/// </summary>
+		private void ShowSearchForm(eFrameType FrameType) {
+			MountFrame(FrameType);
+			if (CurrentFrame is ucGrid2Base grid && grid.FrameType == FrameType)
+				grid.ShowSearchForm();
+		}
+
 		private void bbiSearchContacts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Contacts);
 		}
 
 		private void bbiSearchFinances_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Finances);
 		}
 
 		private void bbiSearchItems_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Items);
 		}
 
 		private void bbiSearchPatients_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Patients);
 		}
 
 		private void bbiSearchStaff_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Staff);
 		}
 
 		private void bbiSearchClinicalNotes_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowSearchForm(eFrameType.Clinical_Notes);
 		}
 
 		private void ribbonControl1_ShowCustomizationMenu(object sender, DevExpress.XtraBars.Ribbon.RibbonCustomizationMenuEventArgs e) {
@@ -1219,10 +1340,33 @@ namespace ClinicOffice {
 		}
 		#endregion
 
+		/// <summary>
+		/// The task centre in the tasks panel on the right, its tasks read anew.
+		/// </summary>
 		public void ShowMyTasks() {
+			if (dpTasks == null) {
+				dpTasks = dockManager1.AddPanel(DevExpress.XtraBars.Docking.DockingStyle.Right);
+				dpTasks.Name = "dpTasks";
+				dpTasks.Text = "Tasks";
+				dpTasks.Width = 440;
+				dpTasks.ControlContainer.Controls.Add(new ucTaskCentre { Dock = DockStyle.Fill });
+				// Docked after the ribbon and status bar, before the frames' area takes the rest.
+				Controls.SetChildIndex(dpTasks, Controls.GetChildIndex(xtraTabControl1) + 1);
+			}
+			dpTasks.Visible = true;
+			TaskCentre.RefreshData();
+		}
+
+		public ucTaskCentre TaskCentre => dpTasks?.ControlContainer.Controls.OfType<ucTaskCentre>().FirstOrDefault();
+
+		/// <summary>The task centre's close: the tasks panel goes.</summary>
+		public void NavigateToInbox() {
+			if (dpTasks != null)
+				dpTasks.Visible = false;
 		}
 
 		private void bbiShowMyTasks_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowMyTasks();
 		}
 
 		public void ShowMyMessages() {
@@ -1243,6 +1387,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (var frm = new frmPaydooTerminal { ClinicID = SelectedClinicID })
+				frm.ShowDialog(this);
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

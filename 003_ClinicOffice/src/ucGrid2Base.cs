@@ -41,7 +41,7 @@ namespace ClinicOffice
 		/// </summary>
 		public bool IsInitialized { get; } = true;
 
-		private frmSearch SearchForm { get; } = null;
+		private frmSearch SearchForm { get; set; } = null;
 		
 		public string RecordDesc { get; set; } = "";
 
@@ -149,6 +149,11 @@ namespace ClinicOffice
 		public ucGrid2Base()
 		{
 			InitializeComponent();
+			m_miOpen = (ToolStripMenuItem)m_popupMenu.Items.Add("Open", null, OpenRecord);
+			m_miNew = (ToolStripMenuItem)m_popupMenu.Items.Add("New", null, NewRecord);
+			m_miDelete = (ToolStripMenuItem)m_popupMenu.Items.Add("Delete", null, DeleteRecord);
+			m_popupMenu.Items.Add("-");
+			m_popupMenu.Items.Add("Refresh", null, RefreshGridData);
 			BuildGridPopupMenu();
 		}
 
@@ -184,11 +189,19 @@ namespace ClinicOffice
 			return id == null || id == DBNull.Value ? 0 : Convert.ToInt64(id);
 		}
 
+		protected System.ComponentModel.IContainer components;
 		protected GridControl gridControl1;
 		protected GridView gridView1;
 		private Panel pnlHeader;
 		private LabelControl lbHeader;
 		private ContextMenuStrip m_popupMenu;
+		private ToolStripMenuItem m_miOpen, m_miNew, m_miDelete;
+
+		/// <summary>The items of the grid's popup menu; a frame adds its own.</summary>
+		protected ToolStripItemCollection menu
+		{
+			get { return m_popupMenu.Items; }
+		}
 		private string m_searchWhere;
 		private readonly List<object> m_searchValues = new List<object>();
 		private string m_colorLookupField;
@@ -196,15 +209,75 @@ namespace ClinicOffice
 		private readonly cCache m_cache = new cCache();
 
 		/// <summary>
-		/// Runs the SQL (values as parameters {0}, {1}...) and shows its rows in the grid.
+		/// The frame's SQL restricted to the rows of the current search (its values are the search's parameters).
+		/// ForceSelectTable names the table a restriction reads from when the SQL joins several; the search reads the
+		/// SQL's own columns.
+		/// </summary>
+		protected string RestrictSQL(string sql, string ForceSelectTable)
+		{
+			if ((SearchType == eSearchType.QuickSearch || SearchType == eSearchType.SearchFormCustom) && !string.IsNullOrEmpty(m_searchWhere))
+				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
+			return sql;
+		}
+
+		/// <summary>
+		/// Runs the SQL (values as parameters {0}, {1}...; with none, the current search's) and shows its rows in the grid.
 		/// </summary>
 		protected void LoadGridData(string sql, params object[] Values)
 		{
-			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values);
+			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values.Length > 0 ? Values : m_searchValues.ToArray());
+			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
+				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
 			gridView1.Columns?.Clear();
 			gridControl1.DataSource = GridTable;
+			foreach (DataGridViewColumn col in gridControl1.Columns)
+				col.SortMode = AllowSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
 			AfterRefreshData?.Invoke(this, EventArgs.Empty);
 		}
+
+		public enum ViewType { Grid }
+		public enum SortType { Ascending, Descending }
+		private string m_sortField;
+		private SortType m_sortType;
+
+		/// <summary>The caption in the frame's header.</summary>
+		public string BaseCaption
+		{
+			get { return lbHeader.Text; }
+			set { lbHeader.Text = value; }
+		}
+
+		/// <summary>Whether a click on a column header sorts the rows.</summary>
+		public bool AllowSorting { get; set; } = true;
+
+		/// <summary>The rows are shown as a grid, one line a row.</summary>
+		protected void UseViewType(ViewType Type)
+		{
+			gridControl1.MainView = gridView1;
+		}
+
+		/// <summary>The rows are listed in the order of the field, now and after each refresh.</summary>
+		protected void SetSorting(string FieldName, SortType Type)
+		{
+			m_sortField = FieldName;
+			m_sortType = Type;
+			if (GridTable != null && GridTable.Columns.Contains(FieldName))
+				GridTable.DefaultView.Sort = "[" + FieldName + "]" + (Type == SortType.Descending ? " DESC" : "");
+		}
+
+		/// <summary>Focuses the row of the record id, where the grid lists it.</summary>
+		public void SelectRow(long ID)
+		{
+			for (int r = 0; r < gridControl1.Rows.Count; r++)
+				if (IDAt(r, 0) == ID)
+				{
+					gridView1.FocusedRowHandle = r;
+					return;
+				}
+		}
+
+		/// <summary>The progress of a long job on the grid's records (merging), as the status bar shows it.</summary>
+		protected static DevExpress.XtraBars.BarStaticItem BBPStatus { get; } = new DevExpress.XtraBars.BarStaticItem();
 
 		private void gridControl1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
@@ -292,12 +365,6 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void BuildGridPopupMenu()
 		{
-			m_popupMenu.Items.Clear();
-			m_popupMenu.Items.Add("Open", null, OpenRecord);
-			m_popupMenu.Items.Add("New", null, NewRecord);
-			m_popupMenu.Items.Add("Delete", null, DeleteRecord);
-			m_popupMenu.Items.Add("-");
-			m_popupMenu.Items.Add("Refresh", null, RefreshGridData);
 			AfterBuildGridPopupMenu?.Invoke();
 		}
 
@@ -380,7 +447,10 @@ namespace ClinicOffice
 		{
 			if (SelectedID <= 0)
 				return;
-			OnOpenRecord?.Invoke(this, EventArgs.Empty);
+			if (OnOpenRecord != null)
+				OnOpenRecord(this, EventArgs.Empty);
+			else if (!SuppressOpenRecord)
+				(cGlobals.MainForm?.Controller as cController)?.ShowEditor(RecordType, SelectedID);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -398,6 +468,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void NewRecord()
 		{
+			if (!SuppressNewRecord)
+				(cGlobals.MainForm?.Controller as cController)?.ShowEditor(RecordType);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -410,10 +482,26 @@ namespace ClinicOffice
 		protected virtual void DeleteRecord()
 		{
 			List<long> ids = SelectedIDsAsList;
-			if (ids.Count == 0 || FilterNonDeletable(ids) == 0 || !PromptDeleteRecords())
+			if (SuppressDelRecord || ids.Count == 0 || FilterNonDeletable(ids) == 0 || !PromptDeleteRecords())
 				return;
-			foreach (long id in ids)
-				SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE " + GridTable.Columns[0].ColumnName + " = {0}", CommandFlags.Parameters, id);
+			DeleteRecords(ids);
+		}
+
+		/// <summary>
+		/// Deletes the records from the frame's table and lists the rest; a record that others refer to is kept, with
+		/// the database's message.
+		/// </summary>
+		protected void DeleteRecords(List<long> ids)
+		{
+			try
+			{
+				foreach (long id in ids)
+					SQL.Execute("DELETE FROM " + BaseRecordTableName + " WHERE \"" + GridTable.Columns[0].ColumnName + "\" = {0}", CommandFlags.Parameters, id);
+			}
+			catch (Exception ex)
+			{
+				XtraMessageBox.Show("The " + RecordDesc + " could not be deleted:\n\n" + ex.Message, "Delete", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			}
 			OnDeleteRecord?.Invoke(this, EventArgs.Empty);
 			RefreshGridData();
 		}
@@ -435,6 +523,24 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void InitSearchForm()
 		{
+			// A search form gives up its grid when it closes, so each search gets a new one.
+			if (SearchForm != null && SearchForm.DialogResult == DialogResult.None || GridTable == null)
+				return;
+			SearchForm = new frmSearch();
+			SearchForm.BaseTableName = BaseRecordTableName;
+			SearchForm.SetCaption("Search " + (BaseCaption ?? RecordDesc));
+			// The form names each field as the SQL reads it, so the columns go in quoted, captioned with their names.
+			var fields = new DataTable();
+			foreach (DataColumn col in GridTable.Columns)
+			{
+				DataColumn f = fields.Columns.Add("\"" + col.ColumnName + "\"", col.DataType);
+				f.ExtendedProperties["Caption"] = col.ColumnName;
+				f.ExtendedProperties["IsEnumeration"] = false;
+				f.ExtendedProperties["IsReference"] = false;
+				f.ExtendedProperties["OnlyShowPersonColumnsInSearch"] = false;
+			}
+			string favourites = string.Join(",", FavouriteSearchFields.Split(',').Select(s => "\"" + s.Trim() + "\""));
+			SearchForm.AddFields(fields, favourites);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -446,23 +552,38 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowSearchForm(object Sender, EventArgs e)
 		{
+			ShowSearchForm();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ShowSearchForm()
 		{
+			InitSearchForm();
+			if (SearchForm == null || SearchForm.ShowDialog(FindForm()) != DialogResult.OK)
+				return;
+			m_searchValues.Clear();
+			m_searchWhere = SearchForm.WhereSQL;
+			SearchType = string.IsNullOrEmpty(m_searchWhere) ? eSearchType.None : eSearchType.SearchFormCustom;
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SetupSearchForm(string search_fld, object search_val)
 		{
+			InitSearchForm();
+			SearchForm?.ClearFieldValues();
+			SearchForm?.SetFieldValue("\"" + search_fld + "\"", search_val);
 		}
 
-		public string SearchDescription { get; }
+		public string SearchDescription
+		{
+			get { return SearchType == eSearchType.SearchFormCustom ? SearchForm.FriendlyDesc : ""; }
+		}
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btSearch_Click(object Sender, EventArgs e)
 		{
+			ShowSearchForm();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -541,10 +662,7 @@ namespace ClinicOffice
 			string sql = GetBaseSQL();
 			if (string.IsNullOrEmpty(sql))
 				return;
-			sql = AdjustSQLForClinics(sql);
-			if (SearchType == eSearchType.QuickSearch && !string.IsNullOrEmpty(m_searchWhere))
-				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
-			LoadGridData(sql, m_searchValues.ToArray());
+			LoadGridData(RestrictSQL(AdjustSQLForClinics(sql), ""));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -929,8 +1047,9 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void PreparePopupMenu()
 		{
-			m_popupMenu.Items[0].Enabled = SelectedID > 0;
-			m_popupMenu.Items[2].Enabled = SelectedID > 0;
+			m_miOpen.Enabled = !SuppressOpenRecord && SelectedID > 0;
+			m_miNew.Enabled = !SuppressNewRecord;
+			m_miDelete.Enabled = !SuppressDelRecord && SelectedID > 0;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -27,6 +27,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowIndicator { get; set; } = true;
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
+        public bool AllowCellMerge { get; set; }
+        public bool ShowPreview { get; set; }
     }
 
     public class GridViewAppearances
@@ -47,7 +49,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    public class GridView : BaseView
+    public class GridView : ColumnView
     {
         private GridControl m_grid;
         private GridColumnCollection m_columns;
@@ -57,6 +59,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowAllowEventHandler GroupRowCollapsing;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event MouseEventHandler MouseUp;
+        public event KeyEventHandler KeyDown;
+        public event EventHandler DoubleClick;
+        public event RowStyleEventHandler RowStyle;
+        public event CalcPreviewTextEventHandler CalcPreviewText;
+        public event RowObjectCustomDrawEventHandler CustomDrawRowPreview;
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+        public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -76,13 +85,27 @@ namespace DevExpress.XtraGrid.Views.Grid
                 };
                 value.CellValueChanged += (s, e) =>
                 {
+                    if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+                value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+                value.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
+                // RowStyle: the row's colour and font from the handler's appearance.
+                value.RowPrePaint += (s, e) =>
+                {
+                    if (RowStyle == null || e.RowIndex < 0) return;
+                    var a = new AppearanceObject();
+                    RowStyle(this, new RowStyleEventArgs(e.RowIndex, a));
+                    DataGridViewCellStyle style = value.Rows[e.RowIndex].DefaultCellStyle;
+                    if (a.Options.UseForeColor) style.ForeColor = a.ForeColor;
+                    if (a.Options.UseFont) style.Font = a.Font;
+                };
             }
         }
 
         internal DataView Rows { get; private set; }
+        private DataTable m_autoColumnsTable;
 
         public GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
@@ -99,8 +122,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             object src = m_grid.DataSource;
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
+            // Columns made from one table are made again for another table.
+            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
+                m_autoColumnsTable = Rows.Table;
                 m_grid.Columns.Clear();
                 foreach (DataColumn dc in Rows.Table.Columns)
                 {
@@ -116,7 +142,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (GridColumn c in m_columns) c.ApplyFormat();
         }
 
-        public int FocusedRowHandle
+        public override int FocusedRowHandle
         {
             get { return m_grid.CurrentCell?.RowIndex ?? -1; }
             set { if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()]; }
@@ -129,6 +155,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         private int FirstVisibleCell() { GridColumn c = m_columns.Find(x => x.Visible); return c == null ? 0 : c.Cell.Index; }
+
+        /// <summary>The value of the cell last edited in the focused row (else of the focused cell).</summary>
+        public object EditingValue
+        {
+            get { GridColumn c = m_editingColumn ?? FocusedColumn; return c == null ? null : GetRowCellValue(FocusedRowHandle, c); }
+        }
+        private GridColumn m_editingColumn;
 
         public void ShowEditor() { m_grid.BeginEdit(true); }
 
@@ -153,11 +186,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Rows == null || rowHandle < 0 || rowHandle >= Rows.Count) return;
             Rows[rowHandle][fieldName] = value ?? DBNull.Value;
+            m_editingColumn = m_columns[fieldName];
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, m_columns[fieldName], value));
         }
 
         /// <summary>The handle of the table's row at dataSourceIndex, or -1 where the view does not show it.</summary>
-        public int GetRowHandle(int dataSourceIndex)
+        public override int GetRowHandle(int dataSourceIndex)
         {
             DataRow row = Rows.Table.Rows[dataSourceIndex];
             for (int i = 0; i < Rows.Count; i++)
@@ -188,6 +222,24 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (DataGridViewRow r in m_grid.SelectedRows) rows.Add(r.Index);
             rows.Sort();
             return rows.ToArray();
+        }
+
+        public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
+        public int GroupRowHeight { get; set; }
+        public void ExpandAllGroups() { }
+
+        public bool IsValidRowHandle(int rowHandle) { return Rows != null && rowHandle >= 0 && rowHandle < Rows.Count; }
+
+        public bool IsRowSelected(int rowHandle) { return rowHandle >= 0 && rowHandle < m_grid.Rows.Count && m_grid.Rows[rowHandle].Selected; }
+
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column) { return Convert.ToString(GetRowCellValue(rowHandle, column)); }
+
+        /// <summary>The text CalcPreviewText gives the row.</summary>
+        public string GetRowPreviewDisplayText(int rowHandle)
+        {
+            var e = new CalcPreviewTextEventArgs(rowHandle);
+            CalcPreviewText?.Invoke(this, e);
+            return e.PreviewText;
         }
 
         public DataRow GetDataRow(int rowHandle)
