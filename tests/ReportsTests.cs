@@ -148,6 +148,41 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// A report's options are stored with it (written back when the options are disposed, read
+        /// again unchanged however often) and set the properties of the report they name.
+        /// </summary>
+        [Fact]
+        public void ReportOptionsAreStoredWithTheReportAndSetTheReportsProperties()
+        {
+            try
+            {
+                var report = new cReport { ReportName = "Options", ReportSQL = "SELECT 1" };
+                using (var options = new ObvaNex.cReportOptions(report))
+                {
+                    Assert.True(options.SetOptionValue("Landscape", "True"));
+                    Assert.False(options.SetOptionValue("Landscape", "True"));
+                    options.SetOptionValue("Gone", "x");
+                    options.SetOptionValue("Gone", null);
+                }
+                long id = report.Save();
+                for (int i = 0; i < 2; i++)
+                    using (var options = new ObvaNex.cReportOptions(new cReport(id, "")))
+                    {
+                        Assert.Equal("True", options.GetOptionValue("Landscape"));
+                        Assert.False(options.HasOption("Gone"));
+                        var xr = new DevExpress.XtraReports.UI.XtraReport();
+                        options.ApplyToXRReport(xr);
+                        Assert.True(xr.Landscape);
+                    }
+                Assert.Equal("rptoptions\r\rLandscape\rTrue", Sql("SELECT report_options FROM tblReports WHERE report_id = {0}", id));
+            }
+            finally
+            {
+                Sql("DELETE FROM tblReports");
+            }
+        }
+
         [Fact]
         public void ReportWhoseSqlFailsAndARenameToATakenNameGetTheirMessages()
         {

@@ -677,6 +677,7 @@ namespace ClinicOffice
 
         private void miRefresh_Click(object sender, EventArgs e)
         {
+            this.RefreshData();
         }
 
         private void imgOptions_Click(object sender, EventArgs e)
