@@ -463,7 +463,6 @@ namespace ClinicOffice
             this.gridView.GridControl = this.gridControl;
             this.gridView.Name = "gridView";
             this.gridView.OptionsBehavior.Editable = false;
-            this.gridView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.gridView1_MouseUp);
             this.gridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.gridView_CellValueChanged);
             // 
             // pnlTop
