@@ -261,5 +261,27 @@ namespace Tests
                 listener.Stop();
             }
         }
+        /// <summary>
+        /// Help > Remote Support shows the hosted remote-support address, and Copy puts it on the clipboard.
+        /// </summary>
+        [Fact]
+        public void RemoteSupportShowsTheAddressToCopy()
+        {
+            using (var main = LogOn())
+            {
+                string title = null, url = null;
+                Work<frmHostedURL>(main, "bbiHelpRemote", f =>
+                {
+                    title = f.Text;
+                    url = ((Control)Field(f, "edURL")).Text;
+                    Call(f, "btCopy_Click");
+                    Call(f, "btClose_Click");
+                    return true;
+                });
+                Assert.Equal("Report Support", title);
+                Assert.Equal("https://remote.vendor-support.example", url);
+                Assert.Equal(url, Clipboard.GetText());
+            }
+        }
     }
 }

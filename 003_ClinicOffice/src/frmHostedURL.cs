@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using ZenleVo;
 using PSImages;
+using cImageManager = ZenleVo.cImageManager;
 
 namespace ClinicOffice
 {

@@ -1158,6 +1158,7 @@ namespace ClinicOffice {
 		/// </summary>
 		private DateTime m_lastLaunchRemoteSupport = DateTime.MinValue;
 		private void bbiHelpRemote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			LaunchRemoteSupport();
 		}
 
 		private void bbiToolsCheckUpdate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1167,6 +1168,7 @@ namespace ClinicOffice {
 		/// Launch RDPRemote tool to receive a support session
 		/// </summary>
 		public void LaunchRemoteSupport() {
+			frmHostedURL.ShowForm();
 		}
 
 		private void OnDownloadedRemoteSupport(object sender, System.EventArgs e) {

@@ -9,6 +9,14 @@ namespace PSImages
 
 		public bool UseOldImages { get; set; }
 
+		/// <summary>
+		/// The title image for the index. The program's image sets are not in the repository, so there is none.
+		/// </summary>
+		public static System.Drawing.Image GetTitleImage(ZenleVo.cImageManager.ImageIndex Index)
+		{
+			return null;
+		}
+
 		public enum ImageIndex
 		{
 		}
