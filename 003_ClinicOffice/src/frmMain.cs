@@ -431,6 +431,9 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Staff:
+					frame = new ucGridStaff();
+					break;
 				case eFrameType.Diary:
 					frame = new ucDiaryFrame();
 					break;
@@ -1222,6 +1225,13 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ObvaNex.frmEditorPayment ed = new ObvaNex.frmEditorPayment();
+			ed.NewRecord();
+			if (ActivePatientID.HasValue && AskUseActivePatient("Payment")) {
+				ed.SetValue(COLib.cPayment._per_id, ActivePatientID.Value);
+				ed.ApplyValues();
+			}
+			ed.Show();
 		}
 
 		private void bbiNewCredit_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1342,6 +1352,8 @@ namespace ClinicOffice {
 				dpTasks.Text = "Tasks";
 				dpTasks.Width = 440;
 				dpTasks.ControlContainer.Controls.Add(new ucTaskCentre { Dock = DockStyle.Fill });
+				// Docked after the ribbon and status bar, before the frames' area takes the rest.
+				Controls.SetChildIndex(dpTasks, Controls.GetChildIndex(xtraTabControl1) + 1);
 			}
 			dpTasks.Visible = true;
 			TaskCentre.RefreshData();
