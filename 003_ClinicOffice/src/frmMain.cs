@@ -1192,6 +1192,7 @@ namespace ClinicOffice {
 		/// </summary>
 		private DateTime m_lastLaunchRemoteSupport = DateTime.MinValue;
 		private void bbiHelpRemote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			LaunchRemoteSupport();
 		}
 
 		private void bbiToolsCheckUpdate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1201,6 +1202,7 @@ namespace ClinicOffice {
 		/// Launch RDPRemote tool to receive a support session
 		/// </summary>
 		public void LaunchRemoteSupport() {
+			frmHostedURL.ShowForm();
 		}
 
 		private void OnDownloadedRemoteSupport(object sender, System.EventArgs e) {
