@@ -443,6 +443,16 @@ CREATE TABLE paylog (
     removed           boolean NOT NULL DEFAULT false
 );
 
+-- Grid frames (issue 13): the records each staff member has pinned (the ribbon's Pins menu).
+CREATE TABLE pin (
+    staff_id    bigint NOT NULL REFERENCES staff(id),
+    record_type integer NOT NULL,
+    record_id   bigint NOT NULL,
+    description varchar(200) NOT NULL DEFAULT '',
+    pinned      timestamp NOT NULL DEFAULT now(),
+    PRIMARY KEY (staff_id, record_type, record_id)
+);
+
 -- finance (issue 16): the payment editor's columns of payment and invoice, the clinic's payment
 -- methods, and a payment's allocations to invoices. An invoice's balance is its total less what is paid.
 ALTER TABLE payment ADD COLUMN date_time timestamp NOT NULL DEFAULT now();

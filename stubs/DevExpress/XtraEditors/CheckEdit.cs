@@ -1,6 +1,9 @@
 // Stand-in for DevExpress.XtraEditors.CheckEdit (DevExpress WinForms suite, not served here):
-// a WinForms CheckBox; its Properties act on the check box itself.
+// a WinForms CheckBox whose EditValue is its check; its Properties act on the check box itself.
+// Check edits of one radio group index on one parent act as radio buttons: checking one unchecks
+// the others.
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
@@ -11,13 +14,13 @@ namespace DevExpress.XtraEditors
 
         public CheckEditProperties Properties { get; }
 
-        /// <summary>A radio-style edit unchecks the others of its RadioGroupIndex in the same parent.</summary>
+        public object EditValue { get { return Checked; } set { Checked = value is bool && (bool)value; } }
+
         protected override void OnCheckedChanged(System.EventArgs e)
         {
-            if (Checked && Properties.CheckStyle == DevExpress.XtraEditors.Controls.CheckStyles.Radio && Parent != null)
-                foreach (Control c in Parent.Controls)
-                    if (c != this && c is CheckEdit other && other.Properties.CheckStyle == DevExpress.XtraEditors.Controls.CheckStyles.Radio
-                        && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
+            if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
+                foreach (CheckEdit other in Parent.Controls.OfType<CheckEdit>())
+                    if (other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)
                         other.Checked = false;
             base.OnCheckedChanged(e);
         }
@@ -36,4 +39,9 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() { }
     }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum CheckStyles { Standard, Radio, Style1, Style2, UserDefined }
 }

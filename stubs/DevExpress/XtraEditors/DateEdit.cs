@@ -1,11 +1,22 @@
 // Stand-in for DevExpress.XtraEditors.DateEdit (DevExpress WinForms suite, not served here):
-// a WinForms DateTimePicker; EditValue is its date and time.
+// a WinForms DateTimePicker; DateTime and EditValue are its date and time.
 using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
     public class DateEdit : DateTimePicker
     {
-        public object EditValue { get { return Value; } set { Value = value is System.DateTime d ? d : System.DateTime.Now; } }
+        public DateEdit() { Properties = new Repository.RepositoryItemDateEdit(); }
+
+        public Repository.RepositoryItemDateEdit Properties { get; }
+
+        /// <summary>The date, kept within the dates the picker can show.</summary>
+        public System.DateTime DateTime
+        {
+            get { return Value; }
+            set { Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
+        }
+
+        public object EditValue { get { return Value; } set { DateTime = value is System.DateTime d ? d : System.DateTime.Now; } }
     }
 }
