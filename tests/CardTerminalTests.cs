@@ -26,7 +26,7 @@ namespace Tests
         /// Opens the terminal from the ribbon, types the card and the amount, presses Sale, answers Yes to
         /// the confirmation and closes the terminal; returns the other message boxes' text.
         /// </summary>
-        static string SaleFromRibbon(string PaydooState, string Code, string Description, out LocalHttpHost Stand)
+        static string SaleFromRibbon(string PaydooState, string Code, string Description, out LocalHttpHost Stand, string CardNum = "4111 1111 1111 1111")
         {
             string reply = "{\"payment\":{\"transaction-state\":\"" + PaydooState + "\",\"transaction-id\":\"tx_9\",\"authorization-code\":\"A12\"," +
                 "\"card-token\":{\"token-id\":\"tok_5\"},\"card\":{\"card-type\":\"visa\"}," +
@@ -59,7 +59,7 @@ namespace Tests
                         if (terminal == null || !terminal.Visible || terminal.Tag != null) return;
                         terminal.Tag = "done";
                         ((Control)Field(terminal, "edCardholderName")).Text = "Mr John Smith";
-                        ((Control)Field(terminal, "edCardNum")).Text = "4111 1111 1111 1111";
+                        ((Control)Field(terminal, "edCardNum")).Text = CardNum;
                         ((Control)Field(terminal, "edExpiryDate")).Text = "12/30";
                         ((Control)Field(terminal, "edCVC")).Text = "123";
                         ((Control)Field(terminal, "edAmount")).Text = "12.50";
@@ -104,6 +104,20 @@ namespace Tests
             {
                 Assert.Contains("Failed - Card declined (Code: 500.1051)", boxes);
                 Assert.Equal(false, SQL.Scalar("select success from paylog"));
+            }
+        }
+    
+        // No card number: the terminal says what is missing and sends nothing.
+        [Fact]
+        public void MissingCardNumberIsAskedForAndNothingSent()
+        {
+            LocalHttpHost stand;
+            string boxes = SaleFromRibbon("success", "201.0000", "ok", out stand, "");
+            using (stand)
+            {
+                Assert.Contains("Please enter the cardholder's name, the card number", boxes);
+                Assert.Empty(stand.Requests);
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from paylog")));
             }
         }
     }
