@@ -106,5 +106,30 @@ namespace Tests
                 Assert.Equal("", frm.Countrycode);
             }
         }
+    
+        [Fact]
+        public void BalanceLabelShowsWhatThePersonOfTheParentsCodeOwes()
+        {
+            string code = "ACC" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var per = new cPer(0) { Lastname = "Owing" };
+            per.SetField("code", code);
+            per.SaveRecord();
+            SQL.Execute("INSERT INTO invoice (per_id, number, total) VALUES ({0}, 'I1', 100)", CommandFlags.Parameters, per.ID);
+            SQL.Execute("INSERT INTO payment (per_id, amount) VALUES ({0}, 30)", CommandFlags.Parameters, per.ID);
+            using (var parent = new Panel { Text = code })
+            using (var label = new MyLabelAccBalance())
+            {
+                parent.Controls.Add(label);
+                label.UpdateLabel();
+                Assert.Equal(per.ID, label.Per_ID);
+                Assert.Equal(70m, label.Balance);
+                Assert.Equal("Account Balance " + 70m.ToString("N2"), label.Text);
+
+                parent.Text = "";                       // no person: nothing shown
+                label.UpdateLabel();
+                Assert.Null(label.Per_ID);
+                Assert.Equal("", label.Text);
+            }
+        }
     }
 }

@@ -196,6 +196,12 @@ CREATE TABLE payment (
     deleted     boolean NOT NULL DEFAULT false
 );
 
+-- A person's account as the balance label reads it: code and balance (invoiced less paid).
+CREATE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
+    coalesce((SELECT sum(total) FROM invoice WHERE per_id = p.id AND NOT deleted), 0)
+    - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance
+    FROM per p;
+
 -- One row a record open in an editor; holder is the editor that holds it.
 CREATE TABLE rec_lock (
     record_type integer NOT NULL,

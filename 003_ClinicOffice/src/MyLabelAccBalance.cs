@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using CO_DB;
 using DevExpress.XtraEditors;
 using ZenleVo;
+using COLib;
 
 namespace ClinicOffice
 {
