@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -79,6 +80,12 @@ namespace Tests
             Assert.Empty(Listed());
             QuickSearch("");
             Assert.Equal(3, Listed().Length);
+
+            // A patient saved elsewhere (an editor reports the change) shows in the list.
+            long dave = AddPatient("Smith", "Dave", "Leeds");
+            Assert.Equal(3, Listed().Length);
+            cDBase.Default.ReportChangedInfo(new[] { new cChangeInfo(cChangeInfo.ChangeType.ctAdded, eRecordType.Patient, dave) }, "test");
+            Assert.Equal(new[] { "Brown", "Smith", "Smith", "Smith" }, Listed());
         }
 
         /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer.</summary>
@@ -113,6 +120,17 @@ namespace Tests
             Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
             Assert.Equal(new[] { "Brown" }, Listed());
             Assert.Contains("SURNAME = " + m_tag + "Bro", ((ucGrid2Base)m_main.CurrentFrame).SearchDescription);
+
+            // OK with no criteria gets the form's own message, and the form stays open.
+            List<string> boxes = null;
+            WithDialog<frmSearch>(() => Click("bbiSearchPatients"), f =>
+            {
+                f.Activate();
+                boxes = ClinicOfficeDbTests.AnswerBoxes(((Button)Field(f, "btOK")).PerformClick, DialogResult.Cancel);
+                Assert.True(f.Visible);
+                f.DialogResult = DialogResult.Cancel;
+            });
+            Assert.StartsWith("No search criteria have been selected.", Assert.Single(boxes));
         }
 
         [Fact]
@@ -207,6 +225,36 @@ namespace Tests
             {
                 SQL.Execute("UPDATE per SET staff_id = NULL WHERE id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM staff WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            }
+        }
+
+        [Fact]
+        public void PinsMenuListsThePinnedRecordsAndRemoveAllEmptiesIt()
+        {
+            long anne = AddPatient("Smith", "Anne", "Leeds");
+            var pins = (DevExpress.XtraBars.BarSubItem)Field(m_main, "bsiPins");
+            try
+            {
+                // A plug-in (or an editor) pins a record through the host's pin manager.
+                m_main.PinManager.SavePin((short)eRecordType.Patient, anne, "Anne Smith");
+                Assert.True(m_main.PinManager.IsPinned((short)eRecordType.Patient, anne));
+
+                // Opening the Pins menu lists the pin and counts it on the button.
+                var button = (Button)pins.LinkControls.First();
+                button.PerformClick();
+                Assert.Equal("Pins (1)", pins.Caption);
+                Assert.Contains(pins.ItemLinks, l => l.Item.Caption == "Anne Smith");
+
+                Click("bbiPinsRemoveAll");
+                Assert.False(m_main.PinManager.IsPinned((short)eRecordType.Patient, anne));
+                Assert.Equal("Pins", pins.Caption);
+                button.PerformClick();
+                Assert.DoesNotContain(pins.ItemLinks, l => l.Item.Caption == "Anne Smith");
+                Assert.False(((DevExpress.XtraBars.BarItem)Field(m_main, "bbiPinsRemoveAll")).Enabled);
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM pin WHERE record_id = {0}", CommandFlags.Parameters, anne);
             }
         }
     }
