@@ -23,6 +23,12 @@ namespace COLib
             return string.Equals(Convert.ToString(Value).Trim(), Text, StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>Whether the text is missing or only blanks.</summary>
+        public static bool IsEmpty(string Value)
+        {
+            return string.IsNullOrWhiteSpace(Value);
+        }
+
         /// <summary>Whether the value holds Text, ignoring case.</summary>
         public static bool IsLike(object Value, string Text)
         {
