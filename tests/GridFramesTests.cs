@@ -245,6 +245,17 @@ namespace Tests
                 Assert.Equal("Pins (1)", pins.Caption);
                 Assert.Contains(pins.ItemLinks, l => l.Item.Caption == "Anne Smith");
 
+                // A pinned payment opens in its editor through the controller, once however often it is opened.
+                long pay = Convert.ToInt64(SQL.Scalar("INSERT INTO payment (per_id, clinic_id, amount) VALUES ({0}, 1, 10) RETURNING id", CommandFlags.Parameters, anne));
+                m_main.PinManager.SavePin((short)eRecordType.Payment, pay, "Payment 10");
+                button.PerformClick();
+                var payPin = pins.ItemLinks.Single(l => l.Item.Caption == "Payment 10").Item;
+                payPin.PerformClick();
+                payPin.PerformClick();
+                var editor = Assert.Single(Application.OpenForms.OfType<ObvaNex.frmEditorPayment>());
+                Assert.Equal(pay, ((IEditorBase)editor).id);
+                editor.Close();
+
                 Click("bbiPinsRemoveAll");
                 Assert.False(m_main.PinManager.IsPinned((short)eRecordType.Patient, anne));
                 Assert.Equal("Pins", pins.Caption);
@@ -254,7 +265,8 @@ namespace Tests
             }
             finally
             {
-                SQL.Execute("DELETE FROM pin WHERE record_id = {0}", CommandFlags.Parameters, anne);
+                SQL.Execute("DELETE FROM pin WHERE staff_id = (SELECT id FROM staff WHERE username = 'ADM')");
+                SQL.Execute("DELETE FROM payment WHERE per_id = {0}", CommandFlags.Parameters, anne);
             }
         }
     }

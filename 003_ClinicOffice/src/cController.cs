@@ -38,7 +38,7 @@ namespace ClinicOffice
 
         public cController()
         {
-        	OpenEditors = new List<IEditorBase>();
+            OpenEditors = new List<IEditorBase>();
         }
         /// <summary>
         /// Always returns true without reading anything, so callers that branch on a failed check
@@ -112,12 +112,12 @@ namespace ClinicOffice
         /// </summary>
         public IEditorBase FindOnScreenEditor(eEditorType EditorType, long id)
         {
-        	return OpenEditors.FirstOrDefault(e => e.EditorType == EditorType && e.id == id);
+            return OpenEditors.FirstOrDefault(e => e.EditorType == EditorType && e.id == id);
         }
 
         public IEditorBase FindOnScreenEditor(eRecordType RecordType, long id)
         {
-        	return OpenEditors.FirstOrDefault(e => e.RecordType == RecordType && e.id == id);
+            return OpenEditors.FirstOrDefault(e => e.RecordType == RecordType && e.id == id);
         }
 
         /// <summary>
@@ -126,14 +126,14 @@ namespace ClinicOffice
         /// </summary>
         public bool CloseAllEditors(eFormCloseMode aCloseMode)
         {
-        	foreach (IEditorBase ed in OpenEditors.ToList())
-        	    ed.MyClose(aCloseMode);
-        	return OpenEditors.Count == 0;
+            foreach (IEditorBase ed in OpenEditors.ToList())
+                ed.MyClose(aCloseMode);
+            return OpenEditors.Count == 0;
         }
 
         public void ShowCorrectPerEditor(long per_id, object CommandObj = null)
         {
-        	ShowEditor(PerRecordType(per_id), per_id, "", CommandObj);
+            ShowEditor(PerRecordType(per_id), per_id, "", CommandObj);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace ClinicOffice
         /// </summary>
         public frmEditorBaseRec ShowCorrectPerEditorModal(long per_id)
         {
-        	return ShowEditorModal(PerRecordType(per_id), per_id) as frmEditorBaseRec;
+            return ShowEditorModal(PerRecordType(per_id), per_id) as frmEditorBaseRec;
         }
 
         /// <summary>
@@ -149,7 +149,7 @@ namespace ClinicOffice
         /// </summary>
         public eEditorType RecordToEditorType(eRecordType RecordType)
         {
-        	return Enum.TryParse(RecordType.ToString(), out eEditorType EditorType) ? EditorType : eEditorType.Unknown;
+            return Enum.TryParse(RecordType.ToString(), out eEditorType EditorType) ? EditorType : eEditorType.Unknown;
         }
 
         /// <summary>
@@ -209,8 +209,8 @@ namespace ClinicOffice
 
         private void ShowModal(IEditorBase frm)
         {
-        	LastActiveEditor = frm;
-        	((Form)frm).ShowDialog(GetActiveForm());
+            LastActiveEditor = frm;
+            ((Form)frm).ShowDialog(GetActiveForm());
         }
 
         /// <summary>
@@ -219,43 +219,43 @@ namespace ClinicOffice
         /// </summary>
         public IEditorBase ShowEditorModal(eRecordType RecordType)
         {
-        	return ShowEditorModal(RecordType, -1, "", null);
+            return ShowEditorModal(RecordType, -1, "", null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, long id)
         {
-        	return ShowEditorModal(RecordType, id, "", null);
+            return ShowEditorModal(RecordType, id, "", null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, long id, string Values)
         {
-        	return ShowEditorModal(RecordType, id, Values, null);
+            return ShowEditorModal(RecordType, id, Values, null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, string Values)
         {
-        	return ShowEditorModal(RecordType, -1, Values, null);
+            return ShowEditorModal(RecordType, -1, Values, null);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, object CommandObj)
         {
-        	return ShowEditorModal(RecordType, -1, "", CommandObj);
+            return ShowEditorModal(RecordType, -1, "", CommandObj);
         }
         public IEditorBase ShowEditorModal(eRecordType RecordType, long id, string Values, object CommandObj)
         {
-        	IEditorBase ed = GetEditor(RecordType, id, Values, CommandObj);
-        	if (ed != null)
-        	    ShowModal(ed);
-        	return ed;
+            IEditorBase ed = GetEditor(RecordType, id, Values, CommandObj);
+            if (ed != null)
+                ShowModal(ed);
+            return ed;
         }
 
         private void ShowForm(IEditorBase frm)
         {
-        	Form form = (Form)frm;
-        	if (!OpenEditors.Contains(frm))
-        	{
-        	    OpenEditors.Add(frm);
-        	    form.FormClosed += (s, e) => OpenEditors.Remove(frm);
-        	}
-        	LastActiveEditor = frm;
-        	form.Show();
-        	form.Activate();
+            Form form = (Form)frm;
+            if (!OpenEditors.Contains(frm))
+            {
+                OpenEditors.Add(frm);
+                form.FormClosed += (s, e) => OpenEditors.Remove(frm);
+            }
+            LastActiveEditor = frm;
+            form.Show();
+            form.Activate();
         }
 
         /// <summary>
@@ -264,87 +264,87 @@ namespace ClinicOffice
         /// </summary>
         public IEditorBase ShowEditor(eRecordType RecordType)
         {
-        	return ShowEditor(RecordType, -1, "", null);
+            return ShowEditor(RecordType, -1, "", null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, long id)
         {
-        	return ShowEditor(RecordType, id, "", null);
+            return ShowEditor(RecordType, id, "", null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, long id, string Values)
         {
-        	return ShowEditor(RecordType, id, Values, null);
+            return ShowEditor(RecordType, id, Values, null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, string Values)
         {
-        	return ShowEditor(RecordType, -1, Values, null);
+            return ShowEditor(RecordType, -1, Values, null);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, object CommandObj)
         {
-        	return ShowEditor(RecordType, -1, "", CommandObj);
+            return ShowEditor(RecordType, -1, "", CommandObj);
         }
 
         public IEditorBase ShowEditor(eRecordType RecordType, long id, string Values, object CommandObj)
         {
-        	// A record already open in an editor is brought forward rather than opened twice.
-        	IEditorBase ed = id > 0 ? FindOnScreenEditor(RecordType, id) : null;
-        	if (ed != null)
-        	{
-        	    if (CommandObj != null)
-        	        ed.ExecuteCommand(CommandObj);
-        	}
-        	else
-        	    ed = GetEditor(RecordType, id, Values, CommandObj);
-        	if (ed != null)
-        	    ShowForm(ed);
-        	return ed;
+            // A record already open in an editor is brought forward rather than opened twice.
+            IEditorBase ed = id > 0 ? FindOnScreenEditor(RecordType, id) : null;
+            if (ed != null)
+            {
+                if (CommandObj != null)
+                    ed.ExecuteCommand(CommandObj);
+            }
+            else
+                ed = GetEditor(RecordType, id, Values, CommandObj);
+            if (ed != null)
+                ShowForm(ed);
+            return ed;
         }
 
         private IEditorBase GetEditor(eRecordType RecordType)
         {
-        	return GetEditor(RecordType, -1, "", null);
+            return GetEditor(RecordType, -1, "", null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, long id)
         {
-        	return GetEditor(RecordType, id, "", null);
+            return GetEditor(RecordType, id, "", null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, long id, string Values)
         {
-        	return GetEditor(RecordType, id, Values, null);
+            return GetEditor(RecordType, id, Values, null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, string Values)
         {
-        	return GetEditor(RecordType, -1, Values, null);
+            return GetEditor(RecordType, -1, Values, null);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, object CommandObj)
         {
-        	return GetEditor(RecordType, -1, "", CommandObj);
+            return GetEditor(RecordType, -1, "", CommandObj);
         }
 
         private IEditorBase GetEditor(eRecordType RecordType, long id, string Values, object CommandObj)
         {
-        	// Each record type's editor is the program's class frmEditor<RecordType> (frmEditorPatient, frmEditorStaff...);
-        	// a type whose editor is not in the program gets none.
-        	Type type = typeof(cController).Assembly.GetType("ClinicOffice.frmEditor" + RecordType);
-        	if (type == null || !typeof(IEditorBase).IsAssignableFrom(type))
-        	    return null;
-        	IEditorBase ed = (IEditorBase)Activator.CreateInstance(type);
-        	if (id > 0)
-        	    ed.LoadRecord(id);
-        	else
-        	    ed.NewRecord();
-        	if (!string.IsNullOrEmpty(Values))
-        	    ed.SetupValuesFromString(Values);
-        	if (CommandObj != null)
-        	    ed.ExecuteCommand(CommandObj);
-        	return ed;
+            // Each record type's editor is the program's class frmEditor<RecordType> (frmEditorPatient, ObvaNex.frmEditorPayment...);
+            // a type whose editor is not in the program gets none.
+            Type type = typeof(cController).Assembly.GetTypes().FirstOrDefault(t => t.Name == "frmEditor" + RecordType);
+            if (type == null || !typeof(IEditorBase).IsAssignableFrom(type))
+                return null;
+            IEditorBase ed = (IEditorBase)Activator.CreateInstance(type);
+            if (id > 0)
+                ed.LoadRecord(id);
+            else
+                ed.NewRecord();
+            if (!string.IsNullOrEmpty(Values))
+                ed.SetupValuesFromString(Values);
+            if (CommandObj != null)
+                ed.ExecuteCommand(CommandObj);
+            return ed;
         }
 
         /// <summary>
@@ -622,7 +622,7 @@ namespace ClinicOffice
         /// </summary>
         public Form GetActiveForm()
         {
-        	return Form.ActiveForm ?? cGlobals.MainForm;
+            return Form.ActiveForm ?? cGlobals.MainForm;
         }
 
         public void PrintGrid(string Title, GridControl aGridControl)
