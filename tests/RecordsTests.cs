@@ -75,5 +75,36 @@ namespace Tests
                 Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM rec_lock WHERE record_id = 0")));
             }
         }
+    
+        [Fact]
+        public void QuickCheckListKeepsTheCheckedItemsAndSelectAllChecksEvery()
+        {
+            using (var frm = new frmQuickCheckListBoxSelector())
+            {
+                frm.ItemsAsString = "Mr|Mrs|Dr";
+                frm.SelectedItemsAsString = "Dr|Sir";          // an item not in the list is ignored
+                Assert.Equal("Dr", frm.SelectedItemsAsString);
+                Assert.Equal(new[] { 2 }, frm.SelectedItemIndexes);
+                ((ToolStripMenuItem)ClinicOfficeDbTests.Field(frm, "miSelectAll")).PerformClick();
+                Assert.Equal("Mr|Mrs|Dr", frm.SelectedItemsAsString);
+            }
+        }
+    
+        [Fact]
+        public void CountrySelectorShowsTheCodesCountryAndGivesItsCodeOnlyAfterOK()
+        {
+            using (var frm = new frmCountrySelector())
+            {
+                frm.Countrycode = "GB";
+                var edCountry = (ComboBox)ClinicOfficeDbTests.Field(frm, "edCountry");
+                Assert.Equal("United Kingdom", edCountry.Text);
+                Assert.Equal("", frm.Countrycode);             // not closed through OK
+                frm.DialogResult = DialogResult.OK;
+                Assert.Equal("GB", frm.Countrycode);
+                frm.Countrycode = "XX";                         // no such country: no country shown
+                Assert.Equal(0, edCountry.SelectedIndex);
+                Assert.Equal("", frm.Countrycode);
+            }
+        }
     }
 }

@@ -1192,6 +1192,7 @@ namespace ClinicOffice {
 		/// </summary>
 		private DateTime m_lastLaunchRemoteSupport = DateTime.MinValue;
 		private void bbiHelpRemote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			LaunchRemoteSupport();
 		}
 
 		private void bbiToolsCheckUpdate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1201,6 +1202,7 @@ namespace ClinicOffice {
 		/// Launch RDPRemote tool to receive a support session
 		/// </summary>
 		public void LaunchRemoteSupport() {
+			frmHostedURL.ShowForm();
 		}
 
 		private void OnDownloadedRemoteSupport(object sender, System.EventArgs e) {
@@ -1227,6 +1229,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiTypesAndCats_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowTypesEditor();
 		}
 
 		private void bbiSendMsg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1239,12 +1242,15 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewPatient_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Patient);
 		}
 
 		private void bbiNewContact_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Contact);
 		}
 
 		private void bbiNewStaff_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Staff);
 		}
 
 		private void bbiNewInvoice_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1321,6 +1327,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavSMSMsgCentre_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ObvaNex.frmSendSMS.Execute(new long[0]);
 		}
 
 		private void bbiNavEDocsManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
