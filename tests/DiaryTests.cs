@@ -59,7 +59,7 @@ namespace Tests
         [Fact]
         public void BookedAppointmentForThePatientIsSavedShowsAfterReopeningAndAClashAsks()
         {
-            DateTime day = DateTime.Today.AddDays(1), at10 = day.AddHours(10);
+            DateTime day = DateTime.Today.AddDays(3), at10 = day.AddHours(10);
             long adm = AdmID;
             SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
             using (frmMain main = OpenDiary())
@@ -89,6 +89,14 @@ namespace Tests
                 ucDiaryFrame diary = main.GetDiaryFrame();
                 Scheduler(diary).Start = day;
                 Assert.Equal("Ada Diary", diary.Storage.GetAppointments(day, day.AddDays(1)).Single().Subject);
+
+                // The view list's Week shows the seven days from Monday, the appointment among them.
+                ((DevExpress.XtraEditors.ComboBoxEdit)Field(diary, "cbViewType")).SelectedIndex = (int)eViewType.Week;
+                TimeInterval week = Scheduler(diary).ActiveView.GetVisibleInterval();
+                Assert.Equal(DayOfWeek.Monday, week.Start.DayOfWeek);
+                Assert.Equal(7, week.Duration.TotalDays);
+                Assert.True(week.Contains(at10));
+                Assert.Single(diary.Storage.GetAppointments(week.Start, week.End), a => a.Start == at10);
             }
             SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
             SQL.Execute("DELETE FROM per WHERE firstname = 'Ada' AND lastname = 'Diary'");
@@ -141,7 +149,7 @@ namespace Tests
         [Fact]
         public void ShowStaffWorkingOnTheSelectedDateHidesTheOthers()
         {
-            DateTime day = DateTime.Today.AddDays(3);
+            DateTime day = DateTime.Today.AddDays(5);
             long adm = AdmID;
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",

@@ -164,6 +164,7 @@ namespace DevExpress.XtraScheduler
                 ActiveViewChanging?.Invoke(this, e);
                 if (e.Cancel) return;
                 m_viewType = value;
+                m_start = FirstDayShown(m_start);
                 ActiveViewChanged?.Invoke(this, EventArgs.Empty);
                 OnVisibleIntervalChanged();
             }
@@ -192,13 +193,19 @@ namespace DevExpress.XtraScheduler
             get { return m_start; }
             set
             {
-                DateTime d = value.Date;
-                if (m_viewType == SchedulerViewType.WorkWeek || m_viewType == SchedulerViewType.Week)
-                    d = d.AddDays(-(((int)d.DayOfWeek + 6) % 7));
+                DateTime d = FirstDayShown(value);
                 if (d == m_start) return;
                 m_start = d;
                 OnVisibleIntervalChanged();
             }
+        }
+
+        private DateTime FirstDayShown(DateTime date)
+        {
+            DateTime d = date.Date;
+            if (m_viewType == SchedulerViewType.WorkWeek || m_viewType == SchedulerViewType.Week)
+                d = d.AddDays(-(((int)d.DayOfWeek + 6) % 7));
+            return d;
         }
 
         public void GoToToday() { Start = DateTime.Today; }
