@@ -7,6 +7,8 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.DXErrorProvider
 {
+    public enum ValidationMode { Default, Auto, Manual }
+
     public class DXValidationProvider : Component, ISupportInitialize
     {
         void ISupportInitialize.BeginInit() { }
@@ -17,6 +19,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         public DXValidationProvider() { }
         public DXValidationProvider(IContainer container) { container.Add(this); }
+
+        /// <summary>Manual: the controls are checked only when Validate is called.</summary>
+        public ValidationMode ValidationMode { get; set; }
 
         public void SetValidationRule(Control control, ValidationRule rule)
         {
