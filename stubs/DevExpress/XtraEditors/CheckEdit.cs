@@ -40,8 +40,3 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 }
-
-namespace DevExpress.XtraEditors.Controls
-{
-    public enum CheckStyles { Standard, Radio, Style1, Style2, UserDefined }
-}
