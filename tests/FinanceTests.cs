@@ -94,5 +94,48 @@ namespace Tests
                 ed.Close();
             }
         }
+        private static long Charge(long Account, long? Patient, string Description, decimal Total)
+        {
+            long clinic = Convert.ToInt64(SQL.Scalar("SELECT clinic_id FROM staff WHERE username = 'ADM'"));
+            return Convert.ToInt64(SQL.Scalar("INSERT INTO charge (clinic_id, per_id, patient_per_id, description, qty, unitcost, net, total) " +
+                "VALUES ({0}, {1}, {2}, {3}, 1, {4}, {4}, {4}) RETURNING id", CommandFlags.Parameters, clinic, Account, Patient, Description, Total));
+        }
+
+        [Fact]
+        public void RaiseInvoicesPutsTheTickedChargesOfAnAccountOnOneInvoice()
+        {
+            long a = PatientWithInvoice(1m)[0], b = PatientWithInvoice(1m)[0];
+            long c1 = Charge(a, a, "Consultation", 40m), c2 = Charge(a, null, "Brace", 25m), c3 = Charge(b, b, "X-ray", 30m);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.FindRibbonItem("bbiViewRaiseInvoices").PerformClick();
+                Form frm = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmRaiseInvoices");
+                Pump(200);
+                var charges = (DataTable)Field(frm, "m_tblCharges");
+                DataRow[] rows = charges.Rows.Cast<DataRow>().Where(r => new[] { c1, c2, c3 }.Contains((long)r["id"])).ToArray();
+                Assert.Equal(3, rows.Length);
+                Assert.All(rows, r => Assert.True((bool)r["raise"]));
+
+                // Nothing ticked: nothing can be raised.
+                frm.GetType().GetMethod("lbUntickAll_LinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(frm, new object[] { null, null });
+                Assert.False(((SimpleButton)Field(frm, "btRaise")).Enabled);
+
+                // The account's charges, ticked from its row's menu, go on one invoice of their total.
+                var view = (GridView)Field(frm, "gridView1");
+                view.FocusedRowHandle = charges.DefaultView.Cast<DataRowView>().ToList().FindIndex(v => (long)v["id"] == c1);
+                ((ToolStripMenuItem)Field(frm, "miTickFor")).PerformClick();
+                ((SimpleButton)Field(frm, "btRaise")).PerformClick();
+                long inv = Convert.ToInt64(SQL.Scalar("SELECT inv_id FROM charge WHERE id = {0}", CommandFlags.Parameters, c1));
+                Assert.Equal(inv, Convert.ToInt64(SQL.Scalar("SELECT inv_id FROM charge WHERE id = {0}", CommandFlags.Parameters, c2)));
+                Assert.Equal(65m, Convert.ToDecimal(SQL.Scalar("SELECT total FROM invoice WHERE id = {0} AND per_id = {1}", CommandFlags.Parameters, inv, a)));
+                Assert.Equal("Consultation", SQL.Str("SELECT inv_desc FROM charge WHERE id = {0}", CommandFlags.Parameters, c1));
+                Assert.True(SQL.Scalar("SELECT inv_id FROM charge WHERE id = {0}", CommandFlags.Parameters, c3) is DBNull);
+
+                // The list now holds only the other account's charge.
+                charges = (DataTable)Field(frm, "m_tblCharges");
+                Assert.Equal(new[] { c3 }, charges.Rows.Cast<DataRow>().Select(r => (long)r["id"]).Where(id => new[] { c1, c2, c3 }.Contains(id)));
+                frm.Close();
+            }
+        }
     }
 }

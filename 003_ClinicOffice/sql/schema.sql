@@ -460,3 +460,27 @@ CREATE FUNCTION paymentgetallocdata(p_pay_id bigint) RETURNS TABLE (
     WHERE p.id = p_pay_id AND (i.balance > 0 OR a.tid IS NOT NULL)
     ORDER BY i.date, i.id
 $$ LANGUAGE sql;
+
+-- A charge to an account (per_id, who is invoiced) for an item or treatment given to a patient,
+-- perhaps at an appointment; inv_id is the invoice it was raised on (none while it is not invoiced),
+-- and inv_desc the lines it shows there.
+CREATE TABLE charge (
+    id             bigserial PRIMARY KEY,
+    clinic_id      bigint REFERENCES clinic(id),
+    per_id         bigint NOT NULL REFERENCES per(id),
+    patient_per_id bigint REFERENCES per(id),
+    staff_id       bigint REFERENCES staff(id),
+    app_id         bigint,
+    itemcode       varchar(30) NOT NULL DEFAULT '',
+    description    varchar(200) NOT NULL DEFAULT '',
+    qty            numeric(10,2) NOT NULL DEFAULT 1,
+    unitcost       numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent     numeric(5,2) NOT NULL DEFAULT 0,
+    net            numeric(12,2) NOT NULL DEFAULT 0,
+    tax            numeric(12,2) NOT NULL DEFAULT 0,
+    total          numeric(12,2) NOT NULL DEFAULT 0,
+    date_time      timestamp NOT NULL DEFAULT now(),
+    notes          text NOT NULL DEFAULT '',
+    inv_id         bigint REFERENCES invoice(id),
+    inv_desc       text NOT NULL DEFAULT ''
+);

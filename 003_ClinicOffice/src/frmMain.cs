@@ -1094,6 +1094,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiRaiseInvoices_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmRaiseInvoices().Show();
 		}
 
 		/// <summary>

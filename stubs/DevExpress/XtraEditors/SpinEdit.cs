@@ -34,3 +34,11 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
     }
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>A grid column's whole-number editor.</summary>
+    public class RepositoryItemSpinEdit : RepositoryItem
+    {
+    }
+}
