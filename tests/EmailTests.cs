@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -205,6 +206,45 @@ namespace Tests
             Assert.Equal(new object[] { frmQuickText.eOperation.GreaterThanOrEqualTo, 5 }, new object[] { op, n1 });
             frmQuickText.DecipherIntegerRange("five", out op, out n1, out n2);
             Assert.Equal(frmQuickText.eOperation.Invalid, op);
+        }
+    
+        /// <summary>
+        /// The block list adds an address typed into the quick-text box, refuses one without "@"
+        /// with its own message, and removes the selected one.
+        /// </summary>
+        [Fact]
+        public void BlockListAddsRefusesAndRemovesAddresses()
+        {
+            CO_DB.SQL.Execute("DELETE FROM email_blackwhite");
+            var typed = new Queue<string>(new[] { "spam@example.com", "nonsense" });
+            using (var driver = new Timer { Interval = 100 })
+            using (var form = new frmEmailBlackWhite { IsBlack = true })
+            {
+                driver.Tick += (s, e) =>
+                {
+                    var dlg = Application.OpenForms.OfType<frmQuickText>().FirstOrDefault(f => f.Visible);
+                    if (dlg == null || typed.Count == 0)
+                        return;
+                    ((Control)ClinicOfficeDbTests.Field(dlg, "edText")).Text = typed.Dequeue();
+                    ((Button)ClinicOfficeDbTests.Field(dlg, "btOK")).PerformClick();
+                };
+                driver.Start();
+                form.Show();
+                Application.DoEvents();
+                var add = (Button)ClinicOfficeDbTests.Field(form, "btAdd");
+                add.PerformClick();
+                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => add.PerformClick(), DialogResult.OK);
+
+                Assert.Equal(new[] { "The email you entered is invalid." }, boxes);
+                var list = (ListBox)ClinicOfficeDbTests.Field(form, "lbx");
+                Assert.Equal(new[] { "spam@example.com" }, list.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal("Black List (1 addresses)", form.Text);
+                Assert.Equal(0, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT list_type FROM email_blackwhite WHERE address = 'spam@example.com'")));
+
+                ((Button)ClinicOfficeDbTests.Field(form, "btRemove")).PerformClick();
+                Assert.Empty(list.Items);
+                Assert.True(form.DataWasChanged);
+            }
         }
     }
 }

@@ -460,3 +460,11 @@ CREATE FUNCTION paymentgetallocdata(p_pay_id bigint) RETURNS TABLE (
     WHERE p.id = p_pay_id AND (i.balance > 0 OR a.tid IS NOT NULL)
     ORDER BY i.date, i.id
 $$ LANGUAGE sql;
+
+-- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
+-- list_type 0 is the block (black) list, 1 the allow (white) list.
+CREATE TABLE email_blackwhite (
+    id        bigserial PRIMARY KEY,
+    list_type integer NOT NULL,
+    address   varchar(200) NOT NULL
+);

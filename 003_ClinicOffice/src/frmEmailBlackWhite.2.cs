@@ -102,6 +102,26 @@ namespace ClinicOffice
 
         private void lbx_SelectedIndexChanged(object sender, EventArgs e)
         {
+            bool selected = lbx.SelectedIndex >= 0;
+            miEdit.Enabled = miRemove.Enabled = selected;
+            btRemove.Enabled = selected && btAdd.Enabled;
+        }
+
+        private void frmEmailBlackWhite_Shown(object sender, EventArgs e)
+        {
+            RefreshList();
+        }
+
+        private ZenleVo.EmailBlackWhite.ListType ListType
+        {
+            get { return m_isBlack ? ZenleVo.EmailBlackWhite.ListType.Black : ZenleVo.EmailBlackWhite.ListType.White; }
+        }
+
+        /// <summary>Asks for an address, starting with Value; null when cancelled or not valid.</summary>
+        private string AskEmail(string Value)
+        {
+            string email = frmQuickText.Execute(this, Text, "Email address:", Value, 0, null);
+            return email != null && ValidateEmail(email) ? email : null;
         }
 
         private bool ValidateEmail(string value)
@@ -121,15 +141,35 @@ namespace ClinicOffice
         
         private void btAdd_Click(object sender, EventArgs e)
         {
+            string email = AskEmail("");
+            if (email == null)
+                return;
+            EmailBlackWhite.Add(ListType, email);
+            DataWasChanged = true;
+            RefreshList();
         }
 
         private void miEdit_Click(object sender, EventArgs e)
         {
+            var item = lbx.SelectedItem as lbxItem;
+            if (item == null)
+                return;
+            string email = AskEmail(item.Desc);
+            if (email == null)
+                return;
+            EmailBlackWhite.Update(item.ID, email);
+            DataWasChanged = true;
+            RefreshList();
         }
         
         private void btRemove_Click(object sender, EventArgs e)
         {
-           
+            var item = lbx.SelectedItem as lbxItem;
+            if (item == null)
+                return;
+            EmailBlackWhite.Delete(item.ID);
+            DataWasChanged = true;
+            RefreshList();
         }
 
         private void lbx_MouseDown(object sender, MouseEventArgs e)

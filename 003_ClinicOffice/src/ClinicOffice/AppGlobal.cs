@@ -62,6 +62,18 @@ namespace ClinicOffice
                 SetField("FormBounds_" + Frm.Name, string.Join(",", Frm.Left, Frm.Top, Frm.Width, Frm.Height));
         }
 
+        /// <summary>Shows a warning with an OK button. HelpTopic, when given, names the help page.</summary>
+        public static void XShowWarningDialog(string Message, string Title, IWin32Window Owner, string HelpTopic)
+        {
+            MessageBox.Show(Owner, Message, Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>The form's caption, as the code set it, is kept: language.localizeform leaves it alone.</summary>
+        public static void PS_LockWindowTitle(Form Frm)
+        {
+            language.LockedTitles.GetValue(Frm, f => new object());
+        }
+
         /// <summary>Asks Question with Yes and No; true for Yes. DefaultYes makes Yes the default button.</summary>
         public static bool BoolYesNoDlg(string Question, IWin32Window Owner, bool DefaultYes, string Title)
         {

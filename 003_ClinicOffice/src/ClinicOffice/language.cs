@@ -10,6 +10,9 @@ namespace ClinicOffice
     /// </summary>
     public static class language
     {
+        /// <summary>Forms whose caption is left as the code set it (AppGlobal.PS_LockWindowTitle).</summary>
+        internal static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Form, object> LockedTitles = new System.Runtime.CompilerServices.ConditionalWeakTable<Form, object>();
+
         /// <summary>The form's caption and each control's text that has a word of its own is replaced by it.</summary>
         public static void localizeform(Form Frm)
         {
@@ -23,7 +26,7 @@ namespace ClinicOffice
         private static void Localize(Control Ctl, Dictionary<string, string> Words)
         {
             string text;
-            if (!string.IsNullOrEmpty(Ctl.Text) && Words.TryGetValue(Ctl.Text, out text))
+            if (!string.IsNullOrEmpty(Ctl.Text) && !(Ctl is Form && LockedTitles.TryGetValue((Form)Ctl, out _)) && Words.TryGetValue(Ctl.Text, out text))
                 Ctl.Text = text;
             foreach (Control child in Ctl.Controls)
                 Localize(child, Words);
