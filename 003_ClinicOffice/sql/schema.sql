@@ -534,3 +534,11 @@ CREATE TABLE charge (
     inv_id         bigint REFERENCES invoice(id),
     inv_desc       text NOT NULL DEFAULT ''
 );
+
+-- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
+-- list_type 0 is the block (black) list, 1 the allow (white) list.
+CREATE TABLE email_blackwhite (
+    id        bigserial PRIMARY KEY,
+    list_type integer NOT NULL,
+    address   varchar(200) NOT NULL
+);
