@@ -55,14 +55,13 @@ namespace ClinicOffice
 			this.pictureBox1.BackColor = System.Drawing.Color.FromArgb(209, 44, 44);
 			this.pictureBox1.Location = new System.Drawing.Point(0, 0);
 			this.pictureBox1.Name = "pictureBox1";
-			this.pictureBox1.Size = new System.Drawing.Size(420, 90);
+			this.pictureBox1.Size = new System.Drawing.Size(480, 90);
 			this.pictureBox1.Click += new EventHandler(this.pictureBox1_Click);
 			int y = 104;
 			foreach (Label lb in new Label[] { lbVersion, lbBuild, lbDBVersion, lbLicense, lbDotNet4Ver })
 			{
-				lb.AutoSize = false;
+				lb.AutoSize = true;
 				lb.Location = new System.Drawing.Point(16, y);
-				lb.Size = new System.Drawing.Size(388, 20);
 				this.Controls.Add(lb);
 				y += 24;
 			}
@@ -74,12 +73,12 @@ namespace ClinicOffice
 			// lbClose
 			this.lbClose.AutoSize = true;
 			this.lbClose.Cursor = Cursors.Hand;
-			this.lbClose.Location = new System.Drawing.Point(360, y + 8);
+			this.lbClose.Location = new System.Drawing.Point(420, y + 8);
 			this.lbClose.Name = "lbClose";
 			this.lbClose.Text = "Close";
 			this.lbClose.Click += new EventHandler(this.pictureBox1_Click);
 			// frmAbout
-			this.ClientSize = new System.Drawing.Size(420, y + 40);
+			this.ClientSize = new System.Drawing.Size(480, y + 40);
 			this.Controls.Add(this.pictureBox1);
 			this.Controls.Add(this.lbClose);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -106,6 +105,10 @@ namespace ClinicOffice
 			string licence = COLib.CO.RunStoredProc("CO_GetOption", "@ReturnValue('varchar(200)') output", COLib.CO.GetOptionsID("License"));
 			lbLicense.Text = "Licence: " + (licence.Length == 0 ? "not activated" : licence);
 			lbDotNet4Ver.Text = ".NET " + Environment.Version + " (" + RuntimeInformation.FrameworkDescription + ")";
+			foreach (Label lb in new Label[] { lbVersion, lbBuild, lbDBVersion, lbLicense, lbDotNet4Ver })
+				ClientSize = new System.Drawing.Size(Math.Max(ClientSize.Width, lb.Right + 16), ClientSize.Height);
+			pictureBox1.Width = ClientSize.Width;
+			lbClose.Left = ClientSize.Width - lbClose.Width - 16;
 			// The window starts transparent and fades in.
 			Opacity = 0;
 			m_fadeOp = eFadeOp.In;

@@ -174,7 +174,11 @@ private LicenseServer.LicenseServerClient NewLicenseServerClient()
       this.btOK = new SimpleButton();
       this.btCancel = new SimpleButton();
       this.SuspendLayout();
-      // pnlTitle: the header and the server's answer
+      // pnlTitle: the header and the server's answer, the (empty) header picture on the right
+      this.imgHeader.Location = new System.Drawing.Point(436, 8);
+      this.imgHeader.Size = new System.Drawing.Size(32, 32);
+      this.imgInfo.Location = new System.Drawing.Point(436, 4);
+      this.imgInfo.Size = new System.Drawing.Size(32, 32);
       this.lbHeader.Location = new System.Drawing.Point(12, 8);
       this.lbHeader.Size = new System.Drawing.Size(420, 24);
       this.lbHeader.Name = "lbHeader";
@@ -245,12 +249,12 @@ private LicenseServer.LicenseServerClient NewLicenseServerClient()
       this.pnlContactUs.Height = 30;
       // pnlBottom: OK and Cancel
       this.btOK.Text = "OK";
-      this.btOK.Location = new System.Drawing.Point(270, 8);
+      this.btOK.Location = new System.Drawing.Point(306, 8);
       this.btOK.Size = new System.Drawing.Size(75, 24);
       this.btOK.Click += new System.EventHandler(this.btOK_Click);
       this.btCancel.Text = "Cancel";
       this.btCancel.DialogResult = DialogResult.Cancel;
-      this.btCancel.Location = new System.Drawing.Point(356, 8);
+      this.btCancel.Location = new System.Drawing.Point(392, 8);
       this.btCancel.Size = new System.Drawing.Size(75, 24);
       this.pnlBottom.Controls.AddRange(new System.Windows.Forms.Control[] { this.btOK, this.btCancel });
       this.pnlBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -262,7 +266,7 @@ private LicenseServer.LicenseServerClient NewLicenseServerClient()
       // frmActivateOnlineCode
       this.AcceptButton = this.btOK;
       this.CancelButton = this.btCancel;
-      this.ClientSize = new System.Drawing.Size(444, 360);
+      this.ClientSize = new System.Drawing.Size(480, 360);
       this.FormBorderStyle = FormBorderStyle.FixedDialog;
       this.MaximizeBox = false;
       this.MinimizeBox = false;
