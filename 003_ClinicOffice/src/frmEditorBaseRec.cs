@@ -395,6 +395,9 @@ namespace ClinicOffice
         private void t_Tick(object sender, EventArgs e)
         {
             ((System.Windows.Forms.Timer)sender).Enabled = false;
+            // An editor closed before its first tick has nothing left to set up.
+            if (IsDisposed)
+                return;
 
             if (!m_isInitialized)
             {
