@@ -60,6 +60,12 @@ namespace Tests
                 Assert.False(lock2.Repaired);      // free: the second takes it
                 Assert.True(lock1.Repaired);
                 lock2.ReleaseAndDelete();
+
+                // A lock left by a program of this machine that has ended does not hold the record.
+                Assert.False(lock1.Repaired);
+                SQL.Execute("UPDATE rec_lock SET pid = -1 WHERE record_id = {0}", CommandFlags.Parameters, per.ID);
+                Assert.False(lock2.Repaired);
+                lock2.ReleaseAndDelete();
             }
         }
 

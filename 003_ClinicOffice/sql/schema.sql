@@ -202,7 +202,7 @@ CREATE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
     - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance
     FROM per p;
 
--- One row a record open in an editor; holder is the editor that holds it.
+-- One row a record open in an editor; holder is the editor that holds it, in process pid on host.
 CREATE TABLE rec_lock (
     record_type integer NOT NULL,
     record_id   bigint NOT NULL,
@@ -210,6 +210,8 @@ CREATE TABLE rec_lock (
     staff       varchar(100) NOT NULL DEFAULT '',
     ip          varchar(100) NOT NULL DEFAULT '',
     description text NOT NULL DEFAULT '',
+    host        varchar(100) NOT NULL DEFAULT '',
+    pid         integer NOT NULL DEFAULT 0,
     locked_at   timestamp NOT NULL DEFAULT now(),
     PRIMARY KEY (record_type, record_id)
 );

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.Net;
 using ClinicOffice;
 
@@ -33,8 +34,12 @@ namespace CO_DB
             get
             {
                 if (IsMock) return false;
-                SQL.Execute("INSERT INTO rec_lock (record_type, record_id, holder, staff, ip, description) VALUES ({0}, {1}, {2}, {3}, {4}, {5}) ON CONFLICT DO NOTHING",
-                    CommandFlags.Parameters, RecordType, m_editor.id, m_holder, COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name, LocalAddress(), "");
+                // A lock left by a program of this machine that is no longer running is given up.
+                if (HolderRow() is DataRow old && (string)old["host"] == LocalAddress() && !IsRunning(Convert.ToInt32(old["pid"])))
+                    SQL.Execute("DELETE FROM rec_lock WHERE holder = {0}", CommandFlags.Parameters, (string)old["holder"]);
+                SQL.Execute("INSERT INTO rec_lock (record_type, record_id, holder, staff, ip, description, host, pid) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) ON CONFLICT DO NOTHING",
+                    CommandFlags.Parameters, RecordType, m_editor.id, m_holder, COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name, LocalAddress(), "",
+                    LocalAddress(), Process.GetCurrentProcess().Id);
                 return HolderRow() is DataRow r && (string)r["holder"] != m_holder;
             }
         }
@@ -43,6 +48,11 @@ namespace CO_DB
         {
             DataTable t = SQL.Table("SELECT * FROM rec_lock WHERE record_type = {0} AND record_id = {1}", CommandFlags.Parameters, RecordType, m_editor.id);
             return t.Rows.Count > 0 ? t.Rows[0] : null;
+        }
+
+        private static bool IsRunning(int Pid)
+        {
+            try { return !Process.GetProcessById(Pid).HasExited; } catch (ArgumentException) { return false; }
         }
 
         private static string LocalAddress()
