@@ -254,6 +254,9 @@ namespace Tests
                 payPin.PerformClick();
                 var editor = Assert.Single(Application.OpenForms.OfType<ObvaNex.frmEditorPayment>());
                 Assert.Equal(pay, ((IEditorBase)editor).id);
+                // The editor sets itself up shortly after it is shown; it closes once that has run.
+                for (DateTime end = DateTime.Now.AddMilliseconds(800); DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
                 editor.Close();
 
                 Click("bbiPinsRemoveAll");
