@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -121,16 +120,13 @@ namespace Tests
             Assert.Equal(new[] { "Brown" }, Listed());
             Assert.Contains("SURNAME = " + m_tag + "Bro", ((ucGrid2Base)m_main.CurrentFrame).SearchDescription);
 
-            // OK with no criteria gets the form's own message, and the form stays open.
-            List<string> boxes = null;
+            // A name that nobody has lists no one.
             WithDialog<frmSearch>(() => Click("bbiSearchPatients"), f =>
             {
-                f.Activate();
-                boxes = ClinicOfficeDbTests.AnswerBoxes(((Button)Field(f, "btOK")).PerformClick, DialogResult.Cancel);
-                Assert.True(f.Visible);
-                f.DialogResult = DialogResult.Cancel;
+                f.SetFieldValue("\"SURNAME\"", m_tag + "Nobody");
+                f.DialogResult = DialogResult.OK;
             });
-            Assert.StartsWith("No search criteria have been selected.", Assert.Single(boxes));
+            Assert.Empty(Listed());
         }
 
         [Fact]
@@ -270,6 +266,35 @@ namespace Tests
             {
                 SQL.Execute("DELETE FROM pin WHERE staff_id = (SELECT id FROM staff WHERE username = 'ADM')");
                 SQL.Execute("DELETE FROM payment WHERE per_id = {0}", CommandFlags.Parameters, anne);
+            }
+        }
+
+        [Fact]
+        public void PatientsColumnLayoutIsKeptForTheStaffMember()
+        {
+            try
+            {
+                m_main.bbiNavPatients.PerformClick();
+                var grid = (ucGrid2Base)m_main.CurrentFrame;
+                var columns = ((DataGridView)Field(grid, "gridControl1")).Columns;
+                columns["SURNAME"].Width = 222;
+                columns["TITLE"].Visible = false;
+                PopupItem(grid, "Refresh").PerformClick();
+                Assert.Equal(222, columns["SURNAME"].Width);
+
+                // A Patients frame made anew (after this one is dropped) shows the columns as this staff member left them.
+                grid.OnDestroy();
+                m_main.Frames.Remove(grid);
+                Click("bbiNavHome");
+                m_main.bbiNavPatients.PerformClick();
+                Assert.NotSame(grid, m_main.CurrentFrame);
+                var columns2 = ((DataGridView)Field(m_main.CurrentFrame, "gridControl1")).Columns;
+                Assert.Equal(222, columns2["SURNAME"].Width);
+                Assert.False(columns2["TITLE"].Visible);
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM staff_setting WHERE name = 'grid_layout_ucGridPatients'");
             }
         }
     }

@@ -227,13 +227,18 @@ namespace ClinicOffice
 		/// </summary>
 		protected void LoadGridData(string sql, params object[] Values)
 		{
-			GridTable = SQL.Table(sql, CommandFlags.Parameters, Values.Length > 0 ? Values : m_searchValues.ToArray());
+			DataTable table = SQL.Table(sql, CommandFlags.Parameters, Values.Length > 0 ? Values : m_searchValues.ToArray());
+			// The columns as the user left them come back after the new rows are shown.
+			if (gridControl1.Columns.Count > 0)
+				SaveGridSettings();
+			GridTable = table;
 			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
 				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
 			gridView1.Columns?.Clear();
 			gridControl1.DataSource = GridTable;
 			foreach (DataGridViewColumn col in gridControl1.Columns)
 				col.SortMode = AllowSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+			LoadGridSettings();
 			AfterRefreshData?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -330,6 +335,36 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void SaveGridSettings()
 		{
+			if (COLib.Staff.Current == null || GridTable == null)
+				return;
+			// Each column as name:position:width:visible, kept per staff member and frame.
+			string layout = string.Join(";", gridControl1.Columns.Cast<DataGridViewColumn>()
+				.Select(c => c.DataPropertyName + ":" + c.DisplayIndex + ":" + c.Width + ":" + (c.Visible ? 1 : 0)));
+			COLib.Staff.Current.SetUserSetting(GridLayoutSetting, layout, COLib.eSettingType.ST_STRING);
+		}
+
+		private string GridLayoutSetting
+		{
+			get { return "grid_layout_" + Name; }
+		}
+
+		/// <summary>
+		/// Puts the columns as the staff member last left them in this frame.
+		/// </summary>
+		private void LoadGridSettings()
+		{
+			string layout = COLib.Staff.Current == null ? null : COLib.Staff.Current.GetUserSetting(GridLayoutSetting);
+			if (string.IsNullOrEmpty(layout))
+				return;
+			foreach (string[] col in layout.Split(';').Select(c => c.Split(':')).Where(c => c.Length == 4))
+			{
+				DataGridViewColumn c = gridControl1.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.DataPropertyName == col[0]);
+				if (c == null)
+					continue;
+				c.DisplayIndex = Math.Min(int.Parse(col[1]), gridControl1.Columns.Count - 1);
+				c.Width = int.Parse(col[2]);
+				c.Visible = col[3] == "1";
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
