@@ -395,6 +395,8 @@ namespace ClinicOffice
         private void t_Tick(object sender, EventArgs e)
         {
             ((System.Windows.Forms.Timer)sender).Enabled = false;
+            // Hiding a closing editor starts this timer too; a closed editor has nothing to set up.
+            if (IsDisposed) return;
 
             if (!m_isInitialized)
             {

@@ -218,7 +218,7 @@ namespace ClinicOffice
             this.miUntickSelected.Click += new EventHandler(this.miUntickSelected_Click);
 
             this.panel1.Dock = DockStyle.Bottom;
-            this.panel1.Height = 40;
+            this.panel1.Size = new System.Drawing.Size(780, 40);
             this.btRaise.Text = "Raise Invoices";
             this.btRaise.SetBounds(8, 8, 120, 26);
             this.btRaise.Click += new EventHandler(this.btRaise_Click);
@@ -320,6 +320,14 @@ namespace ClinicOffice
                 CommandFlags.Parameters, rbAllClinics.Checked, clinic, edAccount.PersonID ?? 0);
             lbActiveClinic.Text = SQL.Str("SELECT name FROM clinic WHERE id = {0}", CommandFlags.Parameters, clinic);
             gridControl1.DataSource = m_tblCharges;
+            // The keys stay hidden; the other columns get the designer's captions.
+            string[] keys = { "id", "invto_per_id", "patient_per_id", "staff_id", "app_id", "clinic_id", "yearmonth" };
+            foreach (GridColumn col in gridView1.Columns)
+            {
+                col.Visible = !keys.Contains(col.FieldName);
+                col.Caption = col.FieldName == "datetime" ? "Date" : col.FieldName == "itemcode" ? "Item" : col.FieldName == "unitcost" ? "Unit cost"
+                    : col.FieldName == "taxpercent" ? "Tax %" : char.ToUpper(col.FieldName[0]) + col.FieldName.Substring(1);
+            }
             UpdateGrouping();
             cbShowNotes_CheckedChanged(this, EventArgs.Empty);
             m_gridHelper.LoadViewInfo("id");

@@ -81,6 +81,7 @@ namespace ObvaNex
             this.grid1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
             this.grid1.ContextMenuStrip = this.cmsRefunds;
             this.grid1.DoubleClick += view1_DoubleClick;
+            this.grid1.DataBindingComplete += (s, e) => ShowGridColumns();
             this.layoutControlItem9.Control = this.grid1;
             this.layoutControl1.Controls.Add(this.grid1);
             // The grid's editors: ticking "done" or typing an amount in "value".
@@ -106,6 +107,19 @@ namespace ObvaNex
             SetupLayoutControl(this.layoutControl1, CO_DB.cPay.TABLE_NAME);
             this.edClinic.Properties.DataSource = CO_DB.SQL.Table("SELECT id, name FROM clinic ORDER BY name");
             this.edPayMethod.Properties.DataSource = CO_DB.SQL.Table("SELECT DISTINCT method_id, name FROM clinicmethod WHERE use_for_payment <> 0 ORDER BY name");
+        }
+
+        /// <summary>The grid's columns as the designer has them (date, invoice, total, outstanding, paid, allocated); the row's keys stay hidden.</summary>
+        private void ShowGridColumns()
+        {
+            string[][] shown = { new[] { "date", "Date" }, new[] { "number", "Invoice No." }, new[] { "total", "Total" }, new[] { "outstanding", "Outstanding" },
+                new[] { "done", "Paid" }, new[] { cPaymentAlloc._value, "Allocated" }, new[] { cPaymentAlloc._date_time, "Allocation Date" } };
+            foreach (DevExpress.XtraGrid.Columns.GridColumn col in view1.Columns)
+            {
+                int i = Array.FindIndex(shown, c => c[0] == col.FieldName);
+                col.Visible = i >= 0;
+                if (i >= 0) col.Caption = shown[i][1];
+            }
         }
     }
 }
