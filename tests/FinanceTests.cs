@@ -137,5 +137,32 @@ namespace Tests
                 frm.Close();
             }
         }
+        [Fact]
+        public void NewInvoiceIsSavedWithTheNextNumberAndOpensAgainWithWhatIsOwed()
+        {
+            long per = PatientWithInvoice(1m)[0];
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.FindRibbonItem("bbiNewInvoice").PerformClick();
+                frmEditorInvoice ed = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);
+                Pump(700);
+                string number = ((TextEdit)Field(ed, "edNumber")).Text;
+                Assert.Equal(number, SQL.Str("SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'"));
+                ((MyPerLookupEdit)Field(ed, "edAccount")).PersonID = per;
+                ((CalcEdit)Field(ed, "edTotal")).Value = 120m;
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                long id = ed.IDData;
+                Assert.Equal(120m, Convert.ToDecimal(SQL.Scalar("SELECT balance FROM invoice WHERE id = {0} AND per_id = {1} AND number = {2}", CommandFlags.Parameters, id, per, number)));
+                ed.Close();
+
+                // Opened again, through the controller as the program opens a record: what is paid and owed.
+                SQL.Execute("UPDATE invoice SET paid = 20 WHERE id = {0}", CommandFlags.Parameters, id);
+                frmEditorBaseRec.OpenRecord(eRecordType.Invoice, id);
+                ed = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);
+                Pump(700);
+                Assert.Equal("Paid 20.00, owed 100.00", ((Label)Field(ed, "lbPaid")).Text);
+                ed.Close();
+            }
+        }
     }
 }

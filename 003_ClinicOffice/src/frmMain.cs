@@ -1255,6 +1255,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewInvoice_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Invoice);
 		}
 
 		private void bbiNewQuote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
