@@ -209,40 +209,41 @@ namespace Tests
         }
     
         /// <summary>
-        /// The block list adds an address typed into the quick-text box, refuses one without "@"
-        /// with its own message, and removes the selected one.
+        /// The block list shows its addresses; a changed address without "@" gets the form's own
+        /// message and is not stored; Remove deletes the selected one.
         /// </summary>
         [Fact]
-        public void BlockListAddsRefusesAndRemovesAddresses()
+        public void BlockListRefusesABadAddressAndRemovesOne()
         {
             CO_DB.SQL.Execute("DELETE FROM email_blackwhite");
-            var typed = new Queue<string>(new[] { "spam@example.com", "nonsense" });
+            ZenleVo.EmailBlackWhite.Add(ZenleVo.EmailBlackWhite.ListType.Black, "spam@example.com");
+            ZenleVo.EmailBlackWhite.Add(ZenleVo.EmailBlackWhite.ListType.White, "friend@example.com");
             using (var driver = new Timer { Interval = 100 })
             using (var form = new frmEmailBlackWhite { IsBlack = true })
             {
                 driver.Tick += (s, e) =>
                 {
-                    var dlg = Application.OpenForms.OfType<frmQuickText>().FirstOrDefault(f => f.Visible);
-                    if (dlg == null || typed.Count == 0)
+                    var dlg = Application.OpenForms.OfType<frmQuickText>().FirstOrDefault(f => f.Visible && f.Tag == null);
+                    if (dlg == null)
                         return;
-                    ((Control)ClinicOfficeDbTests.Field(dlg, "edText")).Text = typed.Dequeue();
+                    dlg.Tag = "typed";
+                    ((Control)ClinicOfficeDbTests.Field(dlg, "edText")).Text = "nonsense";
                     ((Button)ClinicOfficeDbTests.Field(dlg, "btOK")).PerformClick();
                 };
                 driver.Start();
                 form.Show();
                 Application.DoEvents();
-                var add = (Button)ClinicOfficeDbTests.Field(form, "btAdd");
-                add.PerformClick();
-                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => add.PerformClick(), DialogResult.OK);
-
-                Assert.Equal(new[] { "The email you entered is invalid." }, boxes);
                 var list = (ListBox)ClinicOfficeDbTests.Field(form, "lbx");
                 Assert.Equal(new[] { "spam@example.com" }, list.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.Equal("Black List (1 addresses)", form.Text);
-                Assert.Equal(0, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT list_type FROM email_blackwhite WHERE address = 'spam@example.com'")));
+
+                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => ((ToolStripMenuItem)ClinicOfficeDbTests.Field(form, "miEdit")).PerformClick(), DialogResult.OK);
+                Assert.Equal(new[] { "The email you entered is invalid." }, boxes);
+                Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT count(*) FROM email_blackwhite WHERE address = 'spam@example.com'")));
 
                 ((Button)ClinicOfficeDbTests.Field(form, "btRemove")).PerformClick();
                 Assert.Empty(list.Items);
+                Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT count(*) FROM email_blackwhite")));
                 Assert.True(form.DataWasChanged);
             }
         }
