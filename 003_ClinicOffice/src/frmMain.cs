@@ -1125,6 +1125,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiRaiseInvoices_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmRaiseInvoices().Show();
 		}
 
 		/// <summary>
@@ -1425,8 +1426,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			using (var frm = new frmPaydooTerminal { ClinicID = SelectedClinicID })
-				frm.ShowDialog(this);
+			((cController)Controller).ShowPaymentTerminal(this, SelectedClinicID);
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
