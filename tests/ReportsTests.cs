@@ -32,20 +32,7 @@ namespace Tests
             return CO_DB.SQL.Scalar(Text, CO_DB.CommandFlags.Parameters, Values);
         }
 
-        /// <summary>frmMain shown and logged on as ADM / admin through its log-on frame.</summary>
-        internal static frmMain LogOn()
-        {
-            var main = new frmMain();
-            cGlobals.MainForm = main;
-            main.Show();
-            main.MountFrame(eFrameType.Logon);
-            var logon = main.CurrentFrame;
-            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = "ADM";
-            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = "admin";
-            ((Button)Field(logon, "btLogon")).PerformClick();
-            Assert.IsType<ucHomeFrame>(main.CurrentFrame);
-            return main;
-        }
+        internal static frmMain LogOn() => AdminToolsTests.LogOn();
 
         /// <summary>
         /// Runs Action while a timer hands each modal window that opens to Work, in order; a window
