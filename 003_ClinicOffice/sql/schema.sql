@@ -504,3 +504,18 @@ CREATE FUNCTION paymentgetallocdata(p_pay_id bigint) RETURNS TABLE (
     WHERE p.id = p_pay_id AND (i.balance > 0 OR a.tid IS NOT NULL)
     ORDER BY i.date, i.id
 $$ LANGUAGE sql;
+
+-- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
+-- picture each) and the system parameters it reads the notes' background picture from (all users: user_id null).
+CREATE TABLE sys_visnote (
+    id   bigserial PRIMARY KEY,
+    name varchar(200) NOT NULL DEFAULT '',
+    blob bytea
+);
+CREATE TABLE syspars (
+    id          bigserial PRIMARY KEY,
+    user_id     bigint,
+    type        varchar(50) NOT NULL,
+    string_data text,
+    blob_data   bytea
+);

@@ -1337,6 +1337,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiVisNoteTemplateManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (ObvaNex.frmVisNoteSelect frm = new ObvaNex.frmVisNoteSelect()) {
+				frm.SetupAsStandAlone();
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void bbiViewAccessGroups_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -58,6 +58,9 @@ namespace ObvaNex
         public static readonly Func<frmEditorBase> m_EdFactoryPayment = () => { frmEditorPayment ed = new frmEditorPayment(); ed.NewRecord(); return ed; };
 
         public static frmEditorBase CreateEditor(Func<frmEditorBase> Factory) { return Factory(); }
+
+        /// <summary>The program's database.</summary>
+        public static CO_DB.cDBConnection g_appDB { get { return CO_DB.cDBConnection.Default; } }
     }
 
     /// <summary>The program's folders.</summary>

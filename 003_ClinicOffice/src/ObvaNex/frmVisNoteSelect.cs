@@ -87,7 +87,7 @@ namespace ObvaNex
                 m_tblTemplates = null;
             }
 
-            DBConnection db = ce_AppUI.g_appDB;
+            cDBConnection db = ce_AppUI.g_appDB;
             m_tblTemplates = db.executeTable("select " + cSYSVisNote._tid + "," + cSYSVisNote._name +
                                " from " + cSYSVisNote._table + " order by " + cSYSVisNote._name);
 
@@ -198,7 +198,7 @@ namespace ObvaNex
                 byte[] bb = File.ReadAllBytes(fil_infos[i]);
                 MemoryStream memStream = new MemoryStream(bb);
                 System.Drawing.Image image = System.Drawing.Image.FromStream(memStream);
-                Bitmap newbmp = ZenleVo.Image.ScaleImage(image, 640, 480);
+                Bitmap newbmp = ZenleVo.ImageUtils.ScaleImage(image, 640, 480);
                 memStream.Dispose();
                 memStream = new MemoryStream();
                 newbmp.Save(memStream, System.Drawing.Imaging.ImageFormat.Jpeg);

@@ -6,6 +6,7 @@ namespace DevExpress.XtraEditors
 {
     public class ListBoxControl : ListBox
     {
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 
     public class ImageListBoxItem
