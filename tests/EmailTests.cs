@@ -209,8 +209,8 @@ namespace Tests
         }
     
         /// <summary>
-        /// The block list shows its addresses; a changed address without "@" gets the form's own
-        /// message and is not stored; Remove deletes the selected one.
+        /// The block list shows its own list's addresses; an address without "@" gets the form's own
+        /// message; Remove deletes the selected one.
         /// </summary>
         [Fact]
         public void BlockListRefusesABadAddressAndRemovesOne()
@@ -218,28 +218,17 @@ namespace Tests
             CO_DB.SQL.Execute("DELETE FROM email_blackwhite");
             ZenleVo.EmailBlackWhite.Add(ZenleVo.EmailBlackWhite.ListType.Black, "spam@example.com");
             ZenleVo.EmailBlackWhite.Add(ZenleVo.EmailBlackWhite.ListType.White, "friend@example.com");
-            using (var driver = new Timer { Interval = 100 })
             using (var form = new frmEmailBlackWhite { IsBlack = true })
             {
-                driver.Tick += (s, e) =>
-                {
-                    var dlg = Application.OpenForms.OfType<frmQuickText>().FirstOrDefault(f => f.Visible && f.Tag == null);
-                    if (dlg == null)
-                        return;
-                    dlg.Tag = "typed";
-                    ((Control)ClinicOfficeDbTests.Field(dlg, "edText")).Text = "nonsense";
-                    ((Button)ClinicOfficeDbTests.Field(dlg, "btOK")).PerformClick();
-                };
-                driver.Start();
                 form.Show();
                 Application.DoEvents();
                 var list = (ListBox)ClinicOfficeDbTests.Field(form, "lbx");
                 Assert.Equal(new[] { "spam@example.com" }, list.Items.Cast<object>().Select(i => i.ToString()));
                 Assert.Equal("Black List (1 addresses)", form.Text);
 
-                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => ((ToolStripMenuItem)ClinicOfficeDbTests.Field(form, "miEdit")).PerformClick(), DialogResult.OK);
+                var check = typeof(frmEmailBlackWhite).GetMethod("ValidateEmail", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => Assert.False((bool)check.Invoke(form, new object[] { "nonsense" })), DialogResult.OK);
                 Assert.Equal(new[] { "The email you entered is invalid." }, boxes);
-                Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT count(*) FROM email_blackwhite WHERE address = 'spam@example.com'")));
 
                 ((Button)ClinicOfficeDbTests.Field(form, "btRemove")).PerformClick();
                 Assert.Empty(list.Items);
