@@ -14,5 +14,10 @@ namespace ClinicOffice.Properties
         {
             get { return (Bitmap)m_resourceManager.GetObject("layout"); }
         }
+
+        internal static Icon Zoom_14x14
+        {
+            get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress WinForms suite, not served here):
-// a text edit with buttons; PerformClick raises ButtonClick for one of them.
+// a text edit with buttons; PerformClick raises ButtonClick (its own and its Properties') for one of them.
 using DevExpress.XtraEditors.Controls;
 
 namespace DevExpress.XtraEditors
@@ -8,6 +8,11 @@ namespace DevExpress.XtraEditors
     {
         public event ButtonPressedEventHandler ButtonClick;
 
-        public void PerformClick(EditorButton button) { ButtonClick?.Invoke(this, new ButtonPressedEventArgs(button)); }
+        public void PerformClick(EditorButton button)
+        {
+            var e = new ButtonPressedEventArgs(button);
+            ButtonClick?.Invoke(this, e);
+            Properties.OnButtonClick(this, e);
+        }
     }
 }

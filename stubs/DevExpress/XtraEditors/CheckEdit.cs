@@ -35,6 +35,7 @@ namespace DevExpress.XtraEditors
         public string Caption { get { return box.Text; } set { box.Text = value; } }
         public Controls.CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
+        public Controls.CheckBoxOptions CheckBoxOptions { get; } = new Controls.CheckBoxOptions();
 
         public void BeginInit() { }
         public void EndInit() { }

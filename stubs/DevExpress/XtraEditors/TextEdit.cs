@@ -78,6 +78,10 @@ namespace DevExpress.XtraEditors.Repository
         public bool ValidateOnEnterKey { get; set; }
         /// <summary>The buttons of a button editor.</summary>
         public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton>();
+        /// <summary>Raised when a button of a button editor is pressed.</summary>
+        public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonClick;
+
+        internal void OnButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
 
         public void BeginInit() { }
         public void EndInit() { }
