@@ -626,11 +626,12 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Returns null even when a form is active.
+        /// The form the user works in (a closed one no longer counts), else the main form.
         /// </summary>
         public Form GetActiveForm()
         {
-            return Form.ActiveForm ?? cGlobals.MainForm;
+            Form active = Form.ActiveForm;
+            return active != null && !active.IsDisposed ? active : cGlobals.MainForm;
         }
 
         public void PrintGrid(string Title, GridControl aGridControl)
