@@ -66,7 +66,9 @@ namespace Tests
             {
                 ucDiaryFrame diary = main.GetDiaryFrame();
                 Assert.Contains("Administrator", diary.Storage.Resources.Select(r => r.Caption));
-                Scheduler(diary).Start = day;
+                // The date navigator takes the diary to the day.
+                ((DateNavigator)Field(diary, "dateNavigator1")).SelectDate(day);
+                Assert.Equal(day, Scheduler(diary).Start);
 
                 // Booked for the active patient.
                 long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ada', 'Diary') RETURNING id"));

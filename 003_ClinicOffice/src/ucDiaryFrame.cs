@@ -217,8 +217,9 @@ namespace ClinicOffice
             // The scheduler fills what the left pane and the bottom bar leave; in the pane the
             // staff list sits between the Staff button with its Select link and the date navigator.
             schedulerControl1.BringToFront();
-            Padding = new Padding(7, 7, 7, 46);
+            Padding = new Padding(7, 7, 7, 50);
             dateNavigator1.Dock = DockStyle.Bottom;
+            dateNavigator1.Height = dateNavigator1.SingleMonthSize.Height;
             dateNavigator1.SendToBack();
             pnlLeftPane.Padding = new Padding(5, 36, 5, 5);
             lbSelectMenu.SetBounds(50, 13, 170, 18);
