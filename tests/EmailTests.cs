@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -205,6 +206,35 @@ namespace Tests
             Assert.Equal(new object[] { frmQuickText.eOperation.GreaterThanOrEqualTo, 5 }, new object[] { op, n1 });
             frmQuickText.DecipherIntegerRange("five", out op, out n1, out n2);
             Assert.Equal(frmQuickText.eOperation.Invalid, op);
+        }
+    
+        /// <summary>
+        /// The block list shows its own list's addresses; an address without "@" gets the form's own
+        /// message; Remove deletes the selected one.
+        /// </summary>
+        [Fact]
+        public void BlockListRefusesABadAddressAndRemovesOne()
+        {
+            CO_DB.SQL.Execute("DELETE FROM email_blackwhite");
+            ZenleVo.EmailBlackWhite.Add(ZenleVo.EmailBlackWhite.ListType.Black, "spam@example.com");
+            ZenleVo.EmailBlackWhite.Add(ZenleVo.EmailBlackWhite.ListType.White, "friend@example.com");
+            using (var form = new frmEmailBlackWhite { IsBlack = true })
+            {
+                form.Show();
+                Application.DoEvents();
+                var list = (ListBox)ClinicOfficeDbTests.Field(form, "lbx");
+                Assert.Equal(new[] { "spam@example.com" }, list.Items.Cast<object>().Select(i => i.ToString()));
+                Assert.Equal("Black List (1 addresses)", form.Text);
+
+                var check = typeof(frmEmailBlackWhite).GetMethod("ValidateEmail", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => Assert.False((bool)check.Invoke(form, new object[] { "nonsense" })), DialogResult.OK);
+                Assert.Equal(new[] { "The email you entered is invalid." }, boxes);
+
+                ((Button)ClinicOfficeDbTests.Field(form, "btRemove")).PerformClick();
+                Assert.Empty(list.Items);
+                Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT count(*) FROM email_blackwhite")));
+                Assert.True(form.DataWasChanged);
+            }
         }
     }
 }

@@ -196,7 +196,13 @@ CREATE TABLE payment (
     deleted     boolean NOT NULL DEFAULT false
 );
 
--- One row a record open in an editor; holder is the editor that holds it.
+-- A person's account as the balance label reads it: code and balance (invoiced less paid).
+CREATE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
+    coalesce((SELECT sum(total) FROM invoice WHERE per_id = p.id AND NOT deleted), 0)
+    - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance
+    FROM per p;
+
+-- One row a record open in an editor; holder is the editor that holds it, in process pid on host.
 CREATE TABLE rec_lock (
     record_type integer NOT NULL,
     record_id   bigint NOT NULL,
@@ -204,6 +210,8 @@ CREATE TABLE rec_lock (
     staff       varchar(100) NOT NULL DEFAULT '',
     ip          varchar(100) NOT NULL DEFAULT '',
     description text NOT NULL DEFAULT '',
+    host        varchar(100) NOT NULL DEFAULT '',
+    pid         integer NOT NULL DEFAULT 0,
     locked_at   timestamp NOT NULL DEFAULT now(),
     PRIMARY KEY (record_type, record_id)
 );
@@ -504,3 +512,50 @@ CREATE FUNCTION paymentgetallocdata(p_pay_id bigint) RETURNS TABLE (
     WHERE p.id = p_pay_id AND (i.balance > 0 OR a.tid IS NOT NULL)
     ORDER BY i.date, i.id
 $$ LANGUAGE sql;
+
+-- A charge to an account (per_id, who is invoiced) for an item or treatment given to a patient,
+-- perhaps at an appointment; inv_id is the invoice it was raised on (none while it is not invoiced),
+-- and inv_desc the lines it shows there.
+CREATE TABLE charge (
+    id             bigserial PRIMARY KEY,
+    clinic_id      bigint REFERENCES clinic(id),
+    per_id         bigint NOT NULL REFERENCES per(id),
+    patient_per_id bigint REFERENCES per(id),
+    staff_id       bigint REFERENCES staff(id),
+    app_id         bigint,
+    itemcode       varchar(30) NOT NULL DEFAULT '',
+    description    varchar(200) NOT NULL DEFAULT '',
+    qty            numeric(10,2) NOT NULL DEFAULT 1,
+    unitcost       numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent     numeric(5,2) NOT NULL DEFAULT 0,
+    net            numeric(12,2) NOT NULL DEFAULT 0,
+    tax            numeric(12,2) NOT NULL DEFAULT 0,
+    total          numeric(12,2) NOT NULL DEFAULT 0,
+    date_time      timestamp NOT NULL DEFAULT now(),
+    notes          text NOT NULL DEFAULT '',
+    inv_id         bigint REFERENCES invoice(id),
+    inv_desc       text NOT NULL DEFAULT ''
+);
+
+-- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
+-- list_type 0 is the block (black) list, 1 the allow (white) list.
+CREATE TABLE email_blackwhite (
+    id        bigserial PRIMARY KEY,
+    list_type integer NOT NULL,
+    address   varchar(200) NOT NULL
+);
+
+-- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
+-- picture each) and the system parameters it reads the notes' background picture from (all users: user_id null).
+CREATE TABLE sys_visnote (
+    id   bigserial PRIMARY KEY,
+    name varchar(200) NOT NULL DEFAULT '',
+    blob bytea
+);
+CREATE TABLE syspars (
+    id          bigserial PRIMARY KEY,
+    user_id     bigint,
+    type        varchar(50) NOT NULL,
+    string_data text,
+    blob_data   bytea
+);

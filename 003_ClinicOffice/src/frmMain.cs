@@ -1125,6 +1125,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiRaiseInvoices_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			new frmRaiseInvoices().Show();
 		}
 
 		/// <summary>
@@ -1254,6 +1255,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewInvoice_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Invoice);
 		}
 
 		private void bbiNewQuote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1337,6 +1339,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiVisNoteTemplateManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (ObvaNex.frmVisNoteSelect frm = new ObvaNex.frmVisNoteSelect()) {
+				frm.SetupAsStandAlone();
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void bbiViewAccessGroups_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1425,8 +1431,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
-			using (var frm = new frmPaydooTerminal { ClinicID = SelectedClinicID })
-				frm.ShowDialog(this);
+			((cController)Controller).ShowPaymentTerminal(this, SelectedClinicID);
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
