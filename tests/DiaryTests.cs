@@ -146,6 +146,8 @@ namespace Tests
                 Assert.Equal(0, Count(day.AddHours(12), adm));
                 Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
             }
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
         }
 
         [Fact]
@@ -176,6 +178,7 @@ namespace Tests
             finally
             {
                 SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, other);
+                SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             }
         }
     }
