@@ -66,7 +66,9 @@ namespace Tests
             {
                 ucDiaryFrame diary = main.GetDiaryFrame();
                 Assert.Contains("Administrator", diary.Storage.Resources.Select(r => r.Caption));
-                Scheduler(diary).Start = day;
+                // The date navigator takes the diary to the day.
+                ((DateNavigator)Field(diary, "dateNavigator1")).SelectDate(day);
+                Assert.Equal(day, Scheduler(diary).Start);
 
                 // Booked for the active patient.
                 long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ada', 'Diary') RETURNING id"));
@@ -144,6 +146,8 @@ namespace Tests
                 Assert.Equal(0, Count(day.AddHours(12), adm));
                 Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
             }
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
         }
 
         [Fact]
@@ -174,6 +178,7 @@ namespace Tests
             finally
             {
                 SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, other);
+                SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             }
         }
     }
