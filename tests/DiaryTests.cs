@@ -105,6 +105,36 @@ namespace Tests
         }
 
         [Fact]
+        public void GoToDateMovesTheDiaryToTheDatePickedAndCancelKeepsIt()
+        {
+            DateTime picked = DateTime.Today.AddDays(40);
+            using (frmMain main = OpenDiary())
+            using (var driver = new Timer { Interval = 100 })
+            {
+                ucDiaryFrame diary = main.GetDiaryFrame();
+                DialogResult answer = DialogResult.OK;
+                driver.Tick += (s, e) =>
+                {
+                    frmQuickDate ask = Application.OpenForms.OfType<frmQuickDate>().FirstOrDefault(f => f.Visible);
+                    if (ask == null)
+                        return;
+                    ask.dateEdit1.DateTime = picked.AddHours(15);
+                    ask.DialogResult = answer;
+                };
+                driver.Start();
+                var gotoDate = (ToolStripMenuItem)Field(diary, "miGotoDate");
+                gotoDate.PerformClick();
+                Assert.Equal(picked, Scheduler(diary).Start);
+
+                // Cancel leaves the diary where it was.
+                picked = DateTime.Today.AddDays(90);
+                answer = DialogResult.Cancel;
+                gotoDate.PerformClick();
+                Assert.Equal(DateTime.Today.AddDays(40), Scheduler(diary).Start);
+            }
+        }
+
+        [Fact]
         public void OutsideWorkingHoursBooksAsUnlicensedAndMoveResizeCancelReachTheDatabase()
         {
             DateTime day = DateTime.Today.AddDays(2), at9 = day.AddHours(9), at20 = day.AddHours(20);

@@ -11,30 +11,34 @@ namespace ClinicOffice
     {
         public frmQuickDate()
         {
+            InitializeComponent();
         }
 
         /// <summary>
-        /// Returns the current local date with the time of day at midnight.
+        /// Asks for a date, starting at today; returns it with the time of day at midnight (today on Cancel).
         /// </summary>
         public static DateTime Execute()
         {
-            return DateTime.Now.Date;
+            return Execute(DateTime.Now.Date);
         }
 
         public static DateTime Execute(DateTime InitialDate)
         {
-            return DateTime.Now.Date;
+            return Execute("", InitialDate);
         }
 
         public static DateTime Execute(string Text, DateTime InitialDate)
         {
-            return DateTime.Now.Date;
+            return Execute("Date", Text, InitialDate);
         }
 
+        /// <summary>
+        /// Shows the caption and text over a date box set to InitialDate; OK returns the date picked at midnight,
+        /// Cancel returns InitialDate as it was given.
+        /// </summary>
         public static DateTime Execute(string WindowCaption, string Text, DateTime InitialDate)
         {
-            return DateTime.Now.Date;
-            
+            return Ask(WindowCaption, Text, InitialDate);
         }
 
         /// <summary>
@@ -42,13 +46,25 @@ namespace ClinicOffice
         /// </summary>
         public static DateTime ExecuteWithTime(string Text, DateTime InitialDT)
         {
-            return DateTime.Now.Date;
+            return ExecuteWithTime("Date", Text, InitialDT);
         }
 
         public static DateTime ExecuteWithTime(string WindowCaption, string Text, DateTime InitialDT)
         {
-            return DateTime.Now.Date;
+            return Ask(WindowCaption, Text, InitialDT);
         }
 
+        private static DateTime Ask(string WindowCaption, string Text, DateTime Initial)
+        {
+            using (frmQuickDate frm = new frmQuickDate())
+            {
+                frm.Text = WindowCaption;
+                frm.lbText.Text = Text;
+                frm.dateEdit1.DateTime = Initial;
+                if (frm.ShowDialog() != DialogResult.OK)
+                    return Initial;
+                return frm.dateEdit1.DateTime.Date;
+            }
+        }
     }
 }
