@@ -297,5 +297,45 @@ namespace Tests
                 SQL.Execute("DELETE FROM staff_setting WHERE name = 'grid_layout_ucGridPatients'");
             }
         }
+
+        /// <summary>An invoice of a new patient with two charges (items), one on the invoice and one not yet invoiced.</summary>
+        private long AddInvoiceWithItems(string Number, decimal Total, out long Per)
+        {
+            Per = AddPatient("Smith", "Anne", "Leeds");
+            long inv = Convert.ToInt64(SQL.Scalar("INSERT INTO invoice (per_id, clinic_id, number, total) VALUES ({0}, 1, {1}, {2}) RETURNING id",
+                CommandFlags.Parameters, Per, Number, Total));
+            SQL.Execute("INSERT INTO charge (clinic_id, per_id, description, qty, unitcost, total, inv_id) VALUES (1, {0}, {1}, 2, 10, 20, {2}), (1, {0}, {3}, 1, 10, 10, NULL)",
+                CommandFlags.Parameters, Per, m_tag + "Massage", inv, m_tag + "Assessment");
+            return inv;
+        }
+
+        private static void DeleteFinance(long Per)
+        {
+            SQL.Execute("DELETE FROM charge WHERE per_id = {0}", CommandFlags.Parameters, Per);
+            SQL.Execute("DELETE FROM invoice WHERE per_id = {0}", CommandFlags.Parameters, Per);
+            SQL.Execute("DELETE FROM staff_setting WHERE name LIKE 'grid_layout_ucGrid%' AND name <> 'grid_layout_ucGridPatients'");
+        }
+
+        [Fact]
+        public void ItemsNavigationListsTheChargesByDescriptionInTheItemColumns()
+        {
+            AddInvoiceWithItems(m_tag, 20, out long per);
+            try
+            {
+                Click("bbiNavItems");
+                var grid = Assert.IsType<ucGridItems>(m_main.CurrentFrame);
+                DataRowView[] rows = grid.GridTable.DefaultView.Cast<DataRowView>().Where(r => ((string)r["description"]).StartsWith(m_tag)).ToArray();
+                Assert.Equal(new[] { "Assessment", "Massage" }, rows.Select(r => ((string)r["description"]).Substring(m_tag.Length)));
+                Assert.Equal(m_tag, rows[1]["invoice_number"]);
+                var columns = ((DataGridView)Field(grid, "gridControl1")).Columns;
+                Assert.Equal("Item Price", columns["price"].HeaderText);
+                Assert.Equal("c2", columns["price"].DefaultCellStyle.Format);
+                Assert.False(columns["total_tax"].Visible);
+            }
+            finally
+            {
+                DeleteFinance(per);
+            }
+        }
     }
 }

@@ -559,3 +559,12 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+
+-- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
+-- quantity, price, tax and totals).
+CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
+    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
+    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
+    c.app_id AS appointment_id, cl.name AS clinic
+    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
+    LEFT JOIN clinic cl ON cl.id = c.clinic_id;

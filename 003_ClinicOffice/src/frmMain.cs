@@ -432,6 +432,9 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Items:
+					frame = new ucGridItems();
+					break;
 				case eFrameType.Staff:
 					frame = new ucGridStaff();
 					break;

@@ -218,7 +218,7 @@ namespace ClinicOffice
 		protected string RestrictSQL(string sql, string ForceSelectTable)
 		{
 			if ((SearchType == eSearchType.QuickSearch || SearchType == eSearchType.SearchFormCustom) && !string.IsNullOrEmpty(m_searchWhere))
-				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
+				sql = "SELECT * FROM (" + sql + ") AS b WHERE " + m_searchWhere;
 			return sql;
 		}
 
@@ -235,6 +235,7 @@ namespace ClinicOffice
 			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
 				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
 			gridView1.Columns?.Clear();
+			AddColumnsFromCols(GridTable);
 			gridControl1.DataSource = GridTable;
 			foreach (DataGridViewColumn col in gridControl1.Columns)
 				col.SortMode = AllowSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
@@ -285,6 +286,77 @@ namespace ClinicOffice
 
 		/// <summary>The progress of a long job on the grid's records (merging), as the status bar shows it.</summary>
 		protected static DevExpress.XtraBars.BarStaticItem BBPStatus { get; } = new DevExpress.XtraBars.BarStaticItem();
+
+		/// <summary>A column that a frame names: its field, caption, width in characters, sort order, whether it
+		/// shows, and its editor, which says how a value shows.</summary>
+		protected class ColSpec
+		{
+			public string FieldName, Caption;
+			public int Width;
+			public ColumnSortOrder SortOrder;
+			public bool Visible;
+			public RepositoryItem Repo;
+		}
+
+		/// <summary>The columns that the frame names; when it names none, the grid shows every column of its rows.</summary>
+		protected readonly List<ColSpec> cols = new List<ColSpec>();
+		protected GridControl grid { get { return gridControl1; } }
+		protected GridView GridView { get { return gridView1; } }
+
+		protected void SetColSpec(string FieldName, string Caption, int Width, ColumnSortOrder sortOrder = ColumnSortOrder.None, bool visible = true, RepositoryItem repo = null)
+		{
+			cols.RemoveAll(c => c.FieldName == FieldName);
+			cols.Add(new ColSpec { FieldName = FieldName, Caption = Caption, Width = Width, SortOrder = sortOrder, Visible = visible, Repo = repo });
+		}
+
+		/// <summary>A column of the record's own details (who edited and created it, where it belongs).</summary>
+		protected void SetBuiltInColSpec(string FieldName, string Caption, bool visible = true, int width = 10)
+		{
+			SetColSpec(FieldName, Caption, width, visible: visible);
+		}
+
+		/// <summary>Lists the rows again in the columns the frame names, sorted by the column given a sort order.</summary>
+		protected void SetupGridFromCols()
+		{
+			ColSpec sort = cols.FirstOrDefault(c => c.SortOrder != ColumnSortOrder.None);
+			if (sort != null)
+				SetSorting(sort.FieldName, sort.SortOrder == ColumnSortOrder.Descending ? SortType.Descending : SortType.Ascending);
+			// The columns shown so far are not the frame's, so they are not kept as the staff member's layout.
+			gridView1.Columns.Clear();
+			RefreshGridData();
+		}
+
+		/// <summary>The grid's columns for the named ones that the rows hold.</summary>
+		private void AddColumnsFromCols(DataTable Table)
+		{
+			foreach (ColSpec spec in cols.Where(c => Table.Columns.Contains(c.FieldName)))
+			{
+				var col = new GridColumn { FieldName = spec.FieldName, Caption = spec.Caption, ColumnEdit = spec.Repo };
+				col.Width = spec.Width * 8;
+				col.Visible = spec.Visible;
+				if (spec.Repo != null)
+					col.DisplayFormat.FormatString = spec.Repo.DisplayFormat.FormatString;
+				gridView1.Columns.AddRange(new[] { col });
+			}
+		}
+
+		/// <summary>Lists all the frame's rows.</summary>
+		protected void LoadData()
+		{
+			m_searchValues.Clear();
+			m_searchWhere = null;
+			SearchType = eSearchType.None;
+			RefreshGridData();
+		}
+
+		/// <summary>Lists the frame's rows that meet the condition (its columns under the alias b, its values those that
+		/// CreatePersonNameWhereClause took).</summary>
+		protected void LoadData(string Condition)
+		{
+			m_searchWhere = Condition;
+			SearchType = eSearchType.QuickSearch;
+			RefreshGridData();
+		}
 
 		private void gridControl1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{

@@ -12,10 +12,10 @@ using PracticeMailboxIntegration;
 
 namespace ClinicOffice
 {
-    public class ucGridItems : ucGridBase
+    public class ucGridItems : ucGrid2Base
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public ucGridItems() : base() { }
+        public ucGridItems() : base() { InitializeComponent(); }
         //********************************************************************
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -87,6 +87,11 @@ namespace ClinicOffice
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
+            this.Name = "ucGridItems";
+            this.BaseCaption = "Items";
+            this.BaseRecordTableName = "invoice_items";
+            this.RecordType = eRecordType.Item;
+            this.RecordDesc = "item";
         }
         #endregion
 

@@ -37,3 +37,6 @@ namespace DevExpress.XtraRichEdit.API.Native { }
 namespace dbConnInterface { }
 namespace ZenleVo.Internet { }
 namespace CoreUtils { }
+namespace PracticeMessenger { }
+namespace PracticeMessageIntegration { }
+namespace PracticeMailboxIntegration { }

@@ -32,6 +32,8 @@ namespace DevExpress.XtraGrid
         /// <summary>The views of the grid: its main view.</summary>
         public IEnumerable<BaseView> Views { get { if (MainView != null) yield return MainView; } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        /// <summary>The editors of the grid's columns.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
 
         public new object DataSource
         {

@@ -18,6 +18,8 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public bool AutoHeight { get; set; } = true;
+        /// <summary>How a grid cell that this item edits shows its value.</summary>
+        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
 
         /// <summary>Makes the editor control and hooks its key events.</summary>
         public Control CreateEditor()

@@ -67,6 +67,9 @@ namespace DevExpress.XtraGrid.Columns
 
         internal GridColumnCollection(DataGridView grid) { m_grid = grid; }
 
+        /// <summary>Whether the view made the columns from its data source's table (and makes them again for another).</summary>
+        internal bool Auto { get; set; }
+
         /// <summary>The grid that shows the columns; columns added before it was set go into it now.</summary>
         internal DataGridView Grid
         {
@@ -77,6 +80,7 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>Columns made in a designer, shown in the grid in this order.</summary>
         public void AddRange(GridColumn[] columns)
         {
+            Auto = false;
             foreach (GridColumn c in columns)
             {
                 c.AbsoluteIndex = Count;
@@ -91,6 +95,7 @@ namespace DevExpress.XtraGrid.Columns
         public new void Clear()
         {
             base.Clear();
+            Auto = false;
             m_grid?.Columns.Clear();
         }
     }

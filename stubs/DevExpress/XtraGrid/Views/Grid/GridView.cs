@@ -149,6 +149,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public void CloseEditor() { m_grid.EndEdit(); }
 
+        /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
+        public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
+
         internal override void Bind()
         {
             object src = m_grid.DataSource;
@@ -161,7 +164,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
             // Columns made from one table are made again for another table.
-            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
+            if (Rows != null && m_columns.Auto && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
                 m_autoColumnsTable = Rows.Table;
@@ -173,6 +176,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     m_columns.Add(col);
                     m_grid.Columns.Add(cell);
                 }
+                m_columns.Auto = true;
             }
             m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
             m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
