@@ -337,5 +337,43 @@ namespace Tests
                 DeleteFinance(per);
             }
         }
+
+        [Fact]
+        public void AppointmentsListShowsTheAppointmentInTheDiaryAndDeletesIt()
+        {
+            long per = AddPatient("Smith", "Anne", "Leeds");
+            DateTime at = DateTime.Today.AddDays(3).AddHours(10);
+            long app = Convert.ToInt64(SQL.Scalar("INSERT INTO appointment (clinic_id, per_id, staff_id, start, finish, description) " +
+                "VALUES (1, {0}, (SELECT id FROM staff WHERE username = 'ADM'), {1}, {2}, 'Check-up') RETURNING id", CommandFlags.Parameters, per, at, at.AddMinutes(30)));
+            try
+            {
+                m_main.MountFrame(eFrameType.Diary_Grid);
+                var grid = Assert.IsType<ucGridApps>(m_main.CurrentFrame);
+                DataRow row = grid.GridTable.Select("Unique_ID = " + app).Single();
+                Assert.Equal("Anne " + m_tag + "Smith", row["patient"]);
+
+                // "View in the Diary" shows the focused appointment on its day, selected.
+                grid.SelectRow(app);
+                LinkLabel link = ((Panel)Field(grid, "pnWest")).Controls[0].Controls.OfType<LinkLabel>().Single(l => l.Text == "View in the Diary");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end && !(m_main.CurrentFrame is ucDiaryFrame); System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                var diary = Assert.IsType<ucDiaryFrame>(m_main.CurrentFrame);
+                var scheduler = (DevExpress.XtraScheduler.SchedulerControl)Field(diary, "schedulerControl1");
+                Assert.Equal(app, Convert.ToInt64(Assert.Single(scheduler.SelectedAppointments).CustomFields["BookingID"]));
+
+                // Back in the list, Delete asks and removes the appointment.
+                m_main.MountFrame(eFrameType.Diary_Grid);
+                grid.SelectRow(app);
+                Assert.Equal(new[] { "Are you sure you want to delete this appointment?" }, ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete").PerformClick, DialogResult.Yes));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM appointment WHERE id = {0}", CommandFlags.Parameters, app));
+                Assert.Empty(grid.GridTable.Select("Unique_ID = " + app));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, per);
+            }
+        }
     }
 }

@@ -568,3 +568,13 @@ CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_numbe
     c.app_id AS appointment_id, cl.name AS clinic
     FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
     LEFT JOIN clinic cl ON cl.id = c.clinic_id;
+-- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
+-- staff member (user), room, type and status.
+CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,
+    (SELECT trim(p.firstname || ' ' || p.lastname) FROM per p WHERE p.id = a.per_id) AS patient,
+    (SELECT s.name FROM staff s WHERE s.id = a.staff_id) AS "user",
+    (SELECT r.name FROM room r WHERE r.id = a.room_id) AS room,
+    (SELECT t.name FROM apptype t WHERE t.id = a.apptype_id) AS type,
+    (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
+    a.description, a.notes
+    FROM appointment a;

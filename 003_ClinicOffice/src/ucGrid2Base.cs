@@ -340,6 +340,67 @@ namespace ClinicOffice
 			}
 		}
 
+		/// <summary>The panel at the frame's left, where a frame puts its own links; as wide as what it holds.</summary>
+		protected Panel pnWest;
+		/// <summary>The choices of the list's user column; the frame fills them.</summary>
+		protected RepositoryItemComboBox repositoryItem_luUserColumn = new RepositoryItemComboBox();
+		protected GridControl theGrid { get { return gridControl1; } }
+
+		/// <summary>Reads a row's values.</summary>
+		protected static class db
+		{
+			public static class QandA
+			{
+				/// <summary>The field's value as text; empty for a null.</summary>
+				public static string GetString(DataRow Row, string Field)
+				{
+					return Row == null || Row.IsNull(Field) ? "" : Convert.ToString(Row[Field]);
+				}
+			}
+		}
+
+		/// <summary>Whether a cell of the grid is being edited.</summary>
+		protected bool IsInWriteMode()
+		{
+			return gridControl1.IsCurrentCellInEditMode;
+		}
+
+		/// <summary>The rows selected in the grid (the focused one when none is).</summary>
+		protected DataRow[] getDataRowSelectedActualRows()
+		{
+			return SelectedRowHandles.Where(r => r >= 0).Select(r => gridView1.GetDataRow(r)).Where(r => r != null).ToArray();
+		}
+
+		/// <summary>The page that shows the frame in the program's window.</summary>
+		protected cParentPage ParentPage { get { return new cParentPage(this); } }
+
+		public class cParentPage
+		{
+			private readonly Control m_frame;
+			public cParentPage(Control Frame) { m_frame = Frame; }
+
+			/// <summary>The window that shows the page.</summary>
+			public Control Owner { get { return (Control)m_frame.FindForm() ?? cGlobals.MainForm; } }
+
+			/// <summary>Lets the page go from the front: the program's window shows one frame at a time, so the frame
+			/// that is mounted next takes its place and nothing more is needed.</summary>
+			public void UnPin() { }
+		}
+
+		protected delegate void m_PickOutSingle(string UniqueID);
+
+		/// <summary>Shows the appointment (its id) in the diary, on its day, selected.</summary>
+		protected void PickOutSingle(string UniqueID)
+		{
+			long id;
+			frmMain main = cGlobals.MainForm;
+			if (main == null || !long.TryParse(UniqueID, out id))
+				return;
+			object start = SQL.Scalar("SELECT start FROM appointment WHERE id = {0}", CommandFlags.Parameters, id);
+			main.MountFrame(eFrameType.Diary);
+			(main.CurrentFrame as ucDiaryFrame)?.SelectAppointment(id, start is DateTime ? (DateTime?)start : null);
+		}
+
 		/// <summary>Lists all the frame's rows.</summary>
 		protected void LoadData()
 		{
@@ -1247,7 +1308,9 @@ namespace ClinicOffice
 			gridControl1.KeyDown += gridView1_KeyDown;
 			gridControl1.CellFormatting += gridControl1_CellFormatting;
 			m_popupMenu.Opening += (s, e) => PreparePopupMenu();
+			pnWest = new Panel { Dock = DockStyle.Left, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
 			Controls.Add(gridControl1);
+			Controls.Add(pnWest);
 			Controls.Add(pnlHeader);
 			Name = "ucGrid2Base";
 			Size = new Size(800, 500);

@@ -17,7 +17,7 @@ using CO_DB;
 
 namespace ClinicOffice
 {
-	public class ucGridApps : ucGridBase
+	public class ucGridApps : ucGrid2Base
 	{
 		protected override void Dispose( bool disposing )
 		{
@@ -41,6 +41,13 @@ namespace ClinicOffice
 			pnDock.BackColor = System.Drawing.Color.DimGray;
 			pnDock.Controls.Add( lbDiaryView );
 			this.pnWest.Controls.Add( pnDock );
+
+			this.Name = "ucGridApps";
+			this.BaseCaption = "Appointments";
+			this.BaseRecordTableName = "apps_list";
+			this.RecordType = eRecordType.Appointment;
+			this.RecordDesc = "appointment";
+			this.SuppressDelRecord = false;
 		}
 
 		public ucGridApps()
@@ -68,7 +75,7 @@ namespace ClinicOffice
 				( (ColumnView)theGrid.MainView ).CloseEditor();
 			ColumnView cv = (ColumnView)theGrid.MainView;
 			if( cv.FocusedRowHandle != GridControl.InvalidRowHandle ) {
-				DataRow row = cv.GetFocusedRow() as DataRow;
+				DataRow row = cv.GetFocusedDataRow();
 				// BeginInvoke queues the pick-out on the owner's message loop, so it runs after
 				// this handler returns and after UnPin below.
 				ParentPage.Owner.BeginInvoke( new m_PickOutSingle( PickOutSingle ), new object[] { db.QandA.GetString( row, "Unique_ID" ) } );

@@ -40,3 +40,5 @@ namespace CoreUtils { }
 namespace PracticeMessenger { }
 namespace PracticeMessageIntegration { }
 namespace PracticeMailboxIntegration { }
+namespace DevExpress.XtraGrid.Views.BandedGrid { }
+namespace DevExpress.XtraGrid.Views.BandedGrid.Handler { }

@@ -6,5 +6,9 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public abstract int FocusedRowHandle { get; set; }
         public abstract int GetRowHandle(int dataSourceIndex);
+        /// <summary>Ends the edit of the focused cell, keeping its value.</summary>
+        public abstract void CloseEditor();
+        /// <summary>The data row of the focused row; null when none is focused.</summary>
+        public abstract System.Data.DataRow GetFocusedDataRow();
     }
 }

@@ -147,7 +147,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Rows are not sorted apart from the list, so a handle is the row's place in it.</summary>
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
-        public void CloseEditor() { m_grid.EndEdit(); }
+        public override void CloseEditor() { m_grid.EndEdit(); }
+
+        public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
         /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
         public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
