@@ -44,25 +44,38 @@ namespace Tests
             var steps = new Queue<Action<Form>>(Work);
             var seen = new HashSet<Form>();
             Exception fault = null;
+            DateTime deadline = DateTime.Now.AddSeconds(60);
             using (var timer = new Timer { Interval = 100 })
             {
+                // The tick only hands the window on (BeginInvoke): a step that opens another modal box
+                // must not block the tick, or the timer would never answer that box.
                 timer.Tick += (s, e) =>
                 {
+                    if (DateTime.Now > deadline)
+                    {
+                        fault = fault ?? new TimeoutException("a window was left open");
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                            open.DialogResult = DialogResult.Cancel;
+                        return;
+                    }
                     Form frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !seen.Contains(f));
                     if (frm == null) return;
                     seen.Add(frm);
-                    try
+                    frm.BeginInvoke((Action)(() =>
                     {
-                        if (frm.GetType().Name == "MessageBoxForm")
-                            boxes.Add((string)Field(frm, "msgbox_text"));
-                        if (steps.Count > 0) steps.Dequeue()(frm);
-                    }
-                    catch (Exception ex) { fault = ex; }
-                    if (!frm.IsDisposed && frm.Visible && frm.DialogResult == DialogResult.None)
-                    {
-                        if (frm.GetType().Name == "MessageBoxForm") frm.DialogResult = DialogResult.Yes;
-                        else frm.Close();
-                    }
+                        try
+                        {
+                            if (frm.GetType().Name == "MessageBoxForm")
+                                boxes.Add((string)Field(frm, "msgbox_text"));
+                            if (steps.Count > 0) steps.Dequeue()(frm);
+                        }
+                        catch (Exception ex) { fault = ex; }
+                        if (!frm.IsDisposed && frm.Visible && frm.DialogResult == DialogResult.None)
+                        {
+                            if (frm.GetType().Name == "MessageBoxForm") frm.DialogResult = DialogResult.Yes;
+                            else frm.Close();
+                        }
+                    }));
                 };
                 timer.Start();
                 Action();
@@ -76,9 +89,16 @@ namespace Tests
         {
             return frm =>
             {
+                // On a slow machine the dialog may still be filling its list and refuse the first try
+                // (its message box is answered by WithWindows): try again while it stays open.
                 var dlg = Field(frm, "owner");
-                ((ComboBox)Field(dlg, "fileNameComboBox")).Text = Path;
-                ((Button)Field(dlg, "openSaveButton")).PerformClick();
+                for (int i = 0; i < 10 && frm.Visible; i++)
+                {
+                    ((ComboBox)Field(dlg, "fileNameComboBox")).Text = Path;
+                    ((Button)Field(dlg, "openSaveButton")).PerformClick();
+                    for (DateTime end = DateTime.Now.AddMilliseconds(300); frm.Visible && DateTime.Now < end; System.Threading.Thread.Sleep(10))
+                        Application.DoEvents();
+                }
             };
         }
 
