@@ -73,7 +73,7 @@ namespace Tests
                 // Booked for the active patient.
                 long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ada', 'Diary') RETURNING id"));
                 main.SetActivePatient(patient, "Ada Diary", false);
-                Assert.Empty(Book(diary, at10, 30, adm));
+                Assert.Equal(new[] { "Book an appointment: use the active patient, Ada Diary?" }, Book(diary, at10, 30, adm, DialogResult.Yes));
                 Assert.Equal(patient, Convert.ToInt64(SQL.Scalar("SELECT per_id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at10)));
                 Appointment shown = diary.Storage.GetAppointments(at10, at10.AddMinutes(30)).Single();
                 Assert.Equal(adm, Convert.ToInt64(shown.ResourceId));
@@ -81,9 +81,10 @@ namespace Tests
                 Assert.Same(shown, Scheduler(diary).SelectedAppointments.Single());
 
                 // Over the first one: the code asks, and No books nothing.
-                List<string> asked = Book(diary, at10.AddMinutes(15), 30, adm, DialogResult.No);
-                Assert.StartsWith("Administrator is already booked at this time.", asked.Single());
-                Assert.Contains("Conflicting appointment:", asked.Single());
+                List<string> asked = Book(diary, at10.AddMinutes(15), 30, adm, DialogResult.Yes, DialogResult.No);
+                Assert.Equal(2, asked.Count);
+                Assert.StartsWith("Administrator is already booked at this time.", asked[1]);
+                Assert.Contains("Conflicting appointment:", asked[1]);
                 Assert.Equal(0, Count(at10.AddMinutes(15), adm));
             }
             using (frmMain main = OpenDiary())

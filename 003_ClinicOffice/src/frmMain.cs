@@ -870,7 +870,8 @@ namespace ClinicOffice {
 		/// <param name="ActivityDesc">Activity description to show to user</param>
 		/// <returns>true if active patient should be used</returns>
 		public bool AskUseActivePatient(string ActivityDesc) {
-			return true;
+			return MessageBox.Show(this, ActivityDesc + ": use the active patient, " + m_activePatientName + "?", "Active patient",
+				MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		/// <summary>
@@ -880,7 +881,7 @@ namespace ClinicOffice {
 		/// <param name="AddFlagsShowToThisList">A list of flags to add to the display if the flags to be ignored changes</param>
 		/// <returns>true if active patient should be used</returns>
 		public bool AskUseActivePatient(string ActivityDesc, List<long> AddFlagsShowToThisList) {
-			return true;
+			return AskUseActivePatient(ActivityDesc);
 		}
 
 		private void FlashActivePatient() {
