@@ -87,22 +87,32 @@ namespace Tests
             Assert.Equal(new[] { "Brown", "Smith", "Smith", "Smith" }, Listed());
         }
 
-        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer.</summary>
+        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer; a stray message
+        /// box is cancelled, and after 30 s every dialog still open is closed so that Action returns.</summary>
         private static void WithDialog<T>(Action Action, Action<T> Answer) where T : Form
         {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            bool answered = false;
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                        box.DialogResult = DialogResult.Cancel;
                     T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    Answer(form);
+                    if (form != null && !answered)
+                    {
+                        answered = true;
+                        Answer(form);
+                    }
+                    else if (DateTime.Now > end)
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.DialogResult = DialogResult.Abort;
                 };
                 timer.Start();
                 Action();
             }
+            Assert.True(answered, typeof(T).Name + " was not shown");
         }
 
         [Fact]
@@ -373,6 +383,44 @@ namespace Tests
             finally
             {
                 SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, per);
+            }
+        }
+
+        [Fact]
+        public void InvoicesNavigationListsByNameQuickSearchesAndMarksPrinted()
+        {
+            long inv = AddInvoiceWithItems(m_tag + "A", 20, out long anne);
+            long bob = AddPatient("Jones", "Bob", "York");
+            SQL.Execute("INSERT INTO invoice (per_id, clinic_id, number, total) VALUES ({0}, 1, {1}, 5)", CommandFlags.Parameters, bob, m_tag + "B");
+            try
+            {
+                Click("bbiNavInvoices");
+                var grid = Assert.IsType<ucGridInvoices>(m_main.CurrentFrame);
+                Func<string[]> listed = () => grid.GridTable.DefaultView.Cast<DataRowView>()
+                    .Where(r => ((string)r["invoice_number"]).StartsWith(m_tag)).Select(r => (string)r["name"]).ToArray();
+                Assert.Equal(new[] { "Anne " + m_tag + "Smith", "Bob " + m_tag + "Jones" }, listed());
+                Assert.Equal(20m, grid.GridTable.Select("invoice_id = " + inv).Single()["amount_due"]);
+
+                // The quick search matches each word in the first or last name; an empty one lists all.
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "bob " + m_tag + "jones";
+                Click("bbiQSInvoices");
+                Assert.Equal(new[] { "Bob " + m_tag + "Jones" }, listed());
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "";
+                Click("bbiQSInvoices");
+                Assert.Equal(2, listed().Length);
+
+                // Mark as Printed and Mark as Not Printed set the invoice's PAR mark, and the list shows it.
+                grid.SelectRow(inv);
+                PopupItem(grid, "Mark as Printed").PerformClick();
+                Assert.Equal(true, SQL.Scalar("SELECT par_printed FROM invoice WHERE id = {0}", CommandFlags.Parameters, inv));
+                Assert.Equal(true, grid.GridTable.Select("invoice_id = " + inv).Single()["par_printed"]);
+                PopupItem(grid, "Mark as Not Printed").PerformClick();
+                Assert.Equal(false, SQL.Scalar("SELECT par_printed FROM invoice WHERE id = {0}", CommandFlags.Parameters, inv));
+            }
+            finally
+            {
+                DeleteFinance(anne);
+                DeleteFinance(bob);
             }
         }
     }

@@ -578,3 +578,11 @@ CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.fin
     (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
     a.description, a.notes
     FROM appointment a;
+-- The invoices list (ucGridInvoices): whether an invoice's PAR is printed, and when; one row an invoice with its
+-- patient's names and code, the billed total and the balance due.
+ALTER TABLE invoice ADD COLUMN par_printed boolean NOT NULL DEFAULT false, ADD COLUMN par_date timestamp;
+CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i.number AS invoice_number,
+    i.date AS invoice_date, p.code AS patient_id, p.lastname AS last_name, p.firstname AS first_name,
+    trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
+    i.par_printed, i.par_date
+    FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;

@@ -435,6 +435,9 @@ namespace ClinicOffice {
 				case eFrameType.Items:
 					frame = new ucGridItems();
 					break;
+				case eFrameType.Invoices:
+					frame = new ucGridInvoices();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;

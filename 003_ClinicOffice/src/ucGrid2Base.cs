@@ -401,6 +401,90 @@ namespace ClinicOffice
 			(main.CurrentFrame as ucDiaryFrame)?.SelectAppointment(id, start is DateTime ? (DateTime?)start : null);
 		}
 
+		/// <summary>The items of the grid's popup menu.</summary>
+		protected ToolStripItemCollection Items { get { return m_popupMenu.Items; } }
+
+		/// <summary>Adds an item to the popup menu; "-" adds a line between groups of items.</summary>
+		protected void SetMenuItem(string Text, EventHandler OnClick = null)
+		{
+			if (Text == "-")
+				Items.Add(new ToolStripSeparator());
+			else
+				Items.Add(Text, null, OnClick);
+		}
+
+		protected void SetMenuItemEnable(string Text, bool Enabled)
+		{
+			foreach (ToolStripItem item in Items.Cast<ToolStripItem>().Where(i => i.Text == Text))
+				item.Enabled = Enabled;
+		}
+
+		/// <summary>Whether a row is selected.</summary>
+		protected bool HasData { get { return SelectedID > 0; } }
+
+		/// <summary>A record of the list, by its id.</summary>
+		public class RowId
+		{
+			public long id;
+		}
+
+		protected RowId GetRowId()
+		{
+			return new RowId { id = SelectedID };
+		}
+
+		/// <summary>Makes the change that the message carries.</summary>
+		protected void SendMessageToIntegrator(PracticeMessageIntegration.IntegratorMessage Message)
+		{
+			Message.Apply();
+		}
+
+		/// <summary>Lists the invoices again, as they now are.</summary>
+		protected void UpdateInvoices()
+		{
+			long id = SelectedID;
+			RefreshGridData();
+			SelectRow(id);
+		}
+
+		/// <summary>Previews the selected invoice: its lines and total.</summary>
+		protected void OnPrintData(object Sender, EventArgs e)
+		{
+			PreviewReport("Invoice", SQL.Table("SELECT i.number, i.date, c.description, c.qty, c.unitcost, c.total FROM invoice i " +
+				"LEFT JOIN charge c ON c.inv_id = i.id WHERE i.id = {0} ORDER BY c.date_time", CommandFlags.Parameters, SelectedID));
+		}
+
+		/// <summary>Previews the statement of the selected invoice's patient: each invoice, what is paid and what is due.</summary>
+		protected void OnPrintPatientData(object Sender, EventArgs e)
+		{
+			PreviewReport("Patient Statement", SQL.Table("SELECT number, date, total, paid, balance FROM invoice WHERE NOT deleted AND per_id = " +
+				"(SELECT per_id FROM invoice WHERE id = {0}) ORDER BY date, id", CommandFlags.Parameters, SelectedID));
+		}
+
+		private void PreviewReport(string Name, DataTable Rows)
+		{
+			using (var report = new DevExpress.XtraReports.UI.XtraReport { DataSource = Rows, DisplayName = Name })
+			using (var tool = new DevExpress.XtraReports.UI.ReportPrintTool(report))
+				tool.ShowRibbonPreviewDialog();
+		}
+
+		/// <summary>The list's filters: patient_filter, a condition that keeps one patient's rows (none: all).</summary>
+		protected class cGridHelper
+		{
+			public string patient_filter;
+		}
+		protected readonly cGridHelper helper = new cGridHelper();
+
+		/// <summary>The condition that each word of SearchStr is in the first or last name; the words are the values of
+		/// the next LoadData(cond).</summary>
+		protected string CreatePersonNameWhereClause(string FirstNameField, string LastNameField, string SearchStr, PracticeCommon.SearchType Type)
+		{
+			m_searchValues.Clear();
+			string[] words = SearchStr.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			m_searchValues.AddRange(words.Select(w => (object)("%" + w + "%")));
+			return string.Join(" AND ", words.Select((w, i) => "(" + FirstNameField + " ILIKE {" + i + "} OR " + LastNameField + " ILIKE {" + i + "})"));
+		}
+
 		/// <summary>Lists all the frame's rows.</summary>
 		protected void LoadData()
 		{

@@ -16,10 +16,10 @@ using PracticeMailboxIntegration;
 
 namespace ClinicOffice
 {
-    public class ucGridInvoices : ucGridBase
+    public class ucGridInvoices : ucGrid2Base
     {
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
-        public ucGridInvoices() : base() { }
+        public ucGridInvoices() : base() { InitializeComponent(); }
         //********************************************************************
 
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
@@ -112,7 +112,7 @@ namespace ClinicOffice
                     h.Append(helper.patient_filter + " AND ");
                 // These column names use the alias b, so the query that LoadData runs must expose
                 // the name columns under that alias.
-                h.Append(CreatePersonNameWhereClause("b.first_name", "b.last_name", SearchStr, SearchType.Words));
+                h.Append(CreatePersonNameWhereClause("b.first_name", "b.last_name", SearchStr, PracticeCommon.SearchType.Words));
                 LoadData(h.Condition);
             }
         }
@@ -226,6 +226,12 @@ namespace ClinicOffice
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
+            this.Name = "ucGridInvoices";
+            this.BaseCaption = "Invoices";
+            this.BaseRecordTableName = "invoices_list";
+            this.RecordType = eRecordType.Invoice;
+            this.RecordDesc = "invoice";
+            this.SuppressOpenRecord = false;
         }
         #endregion
     }
