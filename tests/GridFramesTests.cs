@@ -423,5 +423,50 @@ namespace Tests
                 DeleteFinance(bob);
             }
         }
+
+        [Fact]
+        public void QuotesNavigationListsQuotesQuickSearchesMarksPrintedAndDeletes()
+        {
+            long anne = AddPatient("Smith", "Anne", "Leeds");
+            long q1 = Convert.ToInt64(SQL.Scalar("INSERT INTO quote (per_id, quote_number, total) VALUES ({0}, {1}, 50) RETURNING id", CommandFlags.Parameters, anne, m_tag + "Q1"));
+            SQL.Execute("INSERT INTO quote (per_id, quote_number, total) VALUES ({0}, {1}, 70)", CommandFlags.Parameters, anne, m_tag + "Q2");
+            try
+            {
+                Click("bbiNavQuotes");
+                var grid = Assert.IsType<ucGridQuotes>(m_main.CurrentFrame);
+                Func<string[]> listed = () => grid.GridTable.DefaultView.Cast<DataRowView>()
+                    .Select(r => (string)r["quote_number"]).Where(n => n.StartsWith(m_tag)).OrderBy(n => n).ToArray();
+                Assert.Equal(new[] { m_tag + "Q1", m_tag + "Q2" }, listed());
+
+                // The quick search matches the number or the patient's name; a quote in it is a plain character.
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = m_tag + "Q1";
+                Click("bbiQSQuotes");
+                Assert.Equal(new[] { m_tag + "Q1" }, listed());
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "o'brien";
+                Click("bbiQSQuotes");
+                Assert.Empty(listed());
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "";
+                Click("bbiQSQuotes");
+                Assert.Equal(2, listed().Length);
+
+                // Forms and Files > Mark as Printed marks the quote, says so, and the list shows it.
+                grid.SelectRow(q1);
+                var files = (ToolStripMenuItem)PopupItem(grid, "Forms and Files");
+                var printed = files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Mark as Printed");
+                Assert.Equal(new[] { "Marked as Printed" }, ClinicOfficeDbTests.AnswerBoxes(printed.PerformClick, DialogResult.OK));
+                Assert.Equal(true, SQL.Scalar("SELECT isprinted FROM quote WHERE id = {0}", CommandFlags.Parameters, q1));
+                Assert.Equal(true, grid.GridTable.Select("id = " + q1).Single()["isprinted"]);
+
+                // Delete Record asks, and Yes removes the quote.
+                grid.SelectRow(q1);
+                Assert.Equal(new[] { "Are you sure you want to delete this quote?" }, ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete Record").PerformClick, DialogResult.Yes));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM quote WHERE id = {0}", CommandFlags.Parameters, q1));
+                Assert.Equal(new[] { m_tag + "Q2" }, listed());
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM quote WHERE per_id = {0}", CommandFlags.Parameters, anne);
+            }
+        }
     }
 }

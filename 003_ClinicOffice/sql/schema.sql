@@ -586,3 +586,21 @@ CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i
     trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
     i.par_printed, i.par_date
     FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;
+-- The quotes list (ucGridQuotes). Table quote is the records issue's CREATE, copied as it is; the list adds the
+-- quote's number, whether and when it was printed, whether it is approved or logged, quoteid (the name its
+-- statements use for id) and timenow(), which they call for the time now.
+CREATE TABLE quote (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    status      char(1) NOT NULL DEFAULT 'P',
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    deleted     boolean NOT NULL DEFAULT false
+);
+ALTER TABLE quote ADD COLUMN quote_number varchar(30) NOT NULL DEFAULT '', ADD COLUMN isprinted boolean NOT NULL DEFAULT false,
+    ADD COLUMN date_printed timestamp, ADD COLUMN isapproved boolean NOT NULL DEFAULT false,
+    ADD COLUMN xpdent_quote_logged boolean NOT NULL DEFAULT false, ADD COLUMN quoteid bigint GENERATED ALWAYS AS (id) STORED;
+CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAGE sql;
+CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
+    q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
+    FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;

@@ -438,6 +438,9 @@ namespace ClinicOffice {
 				case eFrameType.Invoices:
 					frame = new ucGridInvoices();
 					break;
+				case eFrameType.Quotes:
+					frame = new ucGridQuotes();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;

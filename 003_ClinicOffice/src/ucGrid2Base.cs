@@ -485,6 +485,110 @@ namespace ClinicOffice
 			return string.Join(" AND ", words.Select((w, i) => "(" + FirstNameField + " ILIKE {" + i + "} OR " + LastNameField + " ILIKE {" + i + "})"));
 		}
 
+		/// <summary>The table the frame's records are written to.</summary>
+		protected string TableName
+		{
+			get { return BaseRecordTableName; }
+			set { BaseRecordTableName = value; }
+		}
+
+		/// <summary>The list's source and condition for its first load (a false condition lists the columns alone);
+		/// RefreshData lists the source's rows that meet FilterCondition (" and ..." or empty).</summary>
+		protected string LoadParameters = "";
+		protected string FilterCondition = "";
+		private bool m_loadedOnce;
+
+		protected void RefreshData()
+		{
+			m_loadedOnce = true;
+			RefreshGridData();
+		}
+
+		/// <summary>The focused row's view.</summary>
+		protected GridView Grid { get { return gridView1; } }
+
+		/// <summary>The search box's text and the toolbar's items of the frames that have them.</summary>
+		protected readonly ToolStripLabel itemFind = new ToolStripLabel();
+		protected readonly ToolStripTextBox itemSearchStr = new ToolStripTextBox();
+		protected readonly ToolStripButton itemSearch = new ToolStripButton(), itemRefresh = new ToolStripButton(),
+			itemHelp = new ToolStripButton(), itemShowQuoteReport = new ToolStripButton();
+
+		protected void AddGridPopupMenu(string Text, string Help, EventHandler OnClick)
+		{
+			Items.Add(Text, null, OnClick).ToolTipText = Help;
+		}
+
+		private readonly List<ToolStripMenuItem> m_subMenus = new List<ToolStripMenuItem>();
+		/// <summary>The items of the popup's sub menus, in the order they were added.</summary>
+		protected readonly List<ToolStripItem> PopupSubMenus = new List<ToolStripItem>();
+
+		/// <summary>Adds sub menu Index (Text with no OnClick, the first time), or an item ("-": a line) to it.</summary>
+		protected void AddGridPopupSubMenu(int Index, string Text, EventHandler OnClick = null)
+		{
+			if (OnClick == null && Text != "-" && Index >= m_subMenus.Count)
+			{
+				var sub = new ToolStripMenuItem(Text);
+				m_subMenus.Add(sub);
+				Items.Add(sub);
+				return;
+			}
+			ToolStripItem item = Text == "-" ? (ToolStripItem)new ToolStripSeparator() : new ToolStripMenuItem(Text, null, OnClick);
+			m_subMenus[Index].DropDownItems.Add(item);
+			PopupSubMenus.Add(item);
+		}
+
+		protected void OnDelete_Click(object Sender, EventArgs e)
+		{
+			DeleteRecord();
+		}
+
+		protected void OnEditFormClick(object Sender, EventArgs e)
+		{
+			OpenRecord();
+		}
+
+		/// <summary>The program's window, as the lists open its other screens.</summary>
+		protected cParentForm parentForm { get { return new cParentForm(); } }
+
+		public class cParentForm
+		{
+			/// <summary>Mounts the patients list, found by SearchStr, the patient ID selected (0: none).</summary>
+			public void OpenPatientsList(bool Modal, long ID, string SearchStr)
+			{
+				cGlobals.MainForm.MountFrame(eFrameType.Patients);
+				var grid = cGlobals.MainForm.CurrentFrame as ucGrid2Base;
+				grid?.QuickSearch(SearchStr);
+				if (ID > 0)
+					grid?.SelectRow(ID);
+			}
+
+			/// <summary>Mounts the clinical notes frame with the command Code (a frame the program has not got yet mounts nothing).</summary>
+			public void OpenClinicalNotes(string Code, long ID)
+			{
+				cGlobals.MainForm.MountFrame(eFrameType.Clinical_Notes, Code);
+			}
+
+			/// <summary>The clinical summary (frmClinicalSummary) is out of the build: nothing opens.</summary>
+			public void OpenClinicalSummary()
+			{
+			}
+		}
+
+		/// <summary>The database, as the lists write to it.</summary>
+		protected static class dbConnection
+		{
+			/// <summary>Runs the statement; the number of rows it changed.</summary>
+			public static int ExecuteCommand(string Sql)
+			{
+				return SQL.Execute(Sql);
+			}
+
+			public static string GetDBError(Exception ex)
+			{
+				return ex.Message;
+			}
+		}
+
 		/// <summary>Lists all the frame's rows.</summary>
 		protected void LoadData()
 		{
@@ -898,6 +1002,8 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual string GetBaseSQL()
 		{
+			if (!string.IsNullOrEmpty(LoadParameters))
+				return "SELECT * FROM " + (m_loadedOnce ? LoadParameters.Trim().Split(' ')[0] + " WHERE true " + FilterCondition : LoadParameters);
 			if (string.IsNullOrEmpty(BaseRecordTableName))
 				return null;
 			string sql = "SELECT * FROM " + BaseRecordTableName;

@@ -12,7 +12,7 @@ using ClinicOffice.Properties;
 
 namespace ClinicOffice
 {
-    public class ucGridQuotes : ucGridBase
+    public class ucGridQuotes : ucGrid2Base
     {
         public ucGridQuotes()
         {
@@ -234,6 +234,10 @@ namespace ClinicOffice
             // ucGridQuotes
             // 
             this.Name = "ucGridQuotes";
+            this.BaseCaption = "Quotes";
+            this.RecordType = eRecordType.Quote;
+            this.RecordDesc = "quote";
+            this.SuppressOpenRecord = this.SuppressDelRecord = false;
             this.ResumeLayout(false);
 
         }

@@ -4,7 +4,7 @@ using System.Resources;
 namespace ClinicOffice.Properties
 {
     /// <summary>
-    /// The program's shared pictures (Resources.resx).
+    /// The program's shared pictures and texts (Resources.resx).
     /// </summary>
     internal class Resources
     {
@@ -18,6 +18,56 @@ namespace ClinicOffice.Properties
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }
+        }
+
+        internal static string DeleteRecord
+        {
+            get { return m_resourceManager.GetString("DeleteRecord"); }
+        }
+
+        internal static string DeleteRecordHelp
+        {
+            get { return m_resourceManager.GetString("DeleteRecordHelp"); }
+        }
+
+        internal static string EditRecord
+        {
+            get { return m_resourceManager.GetString("EditRecord"); }
+        }
+
+        internal static string OpenPatientRecord
+        {
+            get { return m_resourceManager.GetString("OpenPatientRecord"); }
+        }
+
+        internal static string FormsFiles
+        {
+            get { return m_resourceManager.GetString("FormsFiles"); }
+        }
+
+        internal static string OpenClinicalPatientNotes
+        {
+            get { return m_resourceManager.GetString("OpenClinicalPatientNotes"); }
+        }
+
+        internal static string ClinicalSummary
+        {
+            get { return m_resourceManager.GetString("ClinicalSummary"); }
+        }
+
+        internal static string MarkFileAsPrinted
+        {
+            get { return m_resourceManager.GetString("MarkFileAsPrinted"); }
+        }
+
+        internal static string MarkFileAsNotPrinted
+        {
+            get { return m_resourceManager.GetString("MarkFileAsNotPrinted"); }
+        }
+
+        internal static string ClinicalPatientNotesGridUCError
+        {
+            get { return m_resourceManager.GetString("ClinicalPatientNotesGridUCError"); }
         }
     }
 }
