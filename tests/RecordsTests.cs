@@ -1,4 +1,7 @@
 using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using ClinicOffice;
 using CO_DB;
@@ -10,8 +13,49 @@ namespace Tests
     /// The record layer the editors save through (cDBBaseRec, cPer) and the lock that keeps a record
     /// open in one editor from being changed in a second (cRecLock), against the test database.
     /// </summary>
-    public class RecordsTests
+    public class RecordsTests : IDisposable
     {
+        public void Dispose() { COLib.CO.LoggedOn = false; }
+
+        /// <summary>Runs the screen until the condition holds; fails after 30 s.</summary>
+        private static void WaitFor(Func<bool> Condition, string What)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!Condition())
+            {
+                Assert.True(DateTime.Now < end, "Timed out waiting for " + What);
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void NewPatientFromTheRibbonIsSavedToPerAndListedInThePatientsGrid()
+        {
+            string surname = "Newpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.FindRibbonItem("bbiNewPatient").PerformClick();
+                frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible);
+                WaitFor(() => ed.GetRecord().Row != null, "the new record");
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edTitle")).Text = "Ms";
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edFirstname")).Text = "Grace";
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edLastname")).Text = surname;
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity")).Text = "Leeds";
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.True(ed.RecordID > 0);
+                DataRow row = SQL.Table("SELECT * FROM per WHERE id = {0}", CommandFlags.Parameters, ed.RecordID).Rows[0];
+                Assert.Equal("P", row["kind"]);
+                Assert.Equal("Grace", row["firstname"]);
+                Assert.Equal("Leeds", row["towncity"]);
+                ed.Close();
+
+                main.bbiNavPatients.PerformClick();
+                var grid = Assert.IsType<ucGridPatients>(main.CurrentFrame);
+                WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["SURNAME"] == surname), "the patient in the list");
+            }
+        }
+
         [Fact]
         public void NewPersonIsInsertedThenUpdatedAndShowsInThePatientViews()
         {

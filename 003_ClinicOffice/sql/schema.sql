@@ -242,6 +242,29 @@ CREATE TABLE msg (
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
 );
+-- The entries of the custom lists a person's fields choose from (list: PatCategory, PatStatus,
+-- Occupation, MaritalStatus, ReferredBy, PatNameFields), and a person's quotes (status P pending,
+-- F invoiced) with the invoices they raise as they fall due.
+CREATE TABLE listentry (
+    id      bigserial PRIMARY KEY,
+    list    varchar(50) NOT NULL,
+    name    varchar(100) NOT NULL,
+    active  boolean NOT NULL DEFAULT true
+);
+CREATE TABLE quote (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    status      char(1) NOT NULL DEFAULT 'P',
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    deleted     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE quote_expiry (
+    id          bigserial PRIMARY KEY,
+    quote_id    bigint REFERENCES quote(id),
+    per_id      bigint REFERENCES per(id),
+    invoice_id  bigint REFERENCES invoice(id)
+);
 
 -- reports, dashboard, tasks and messages (issue 19)
 -- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its

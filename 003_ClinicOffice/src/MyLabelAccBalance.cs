@@ -86,6 +86,15 @@ namespace ClinicOffice
             UpdateCursor();
         }
 
+        /// <summary>Shows the balance given (the editor's record's): coloured and worded as UpdateLabel has it.</summary>
+        public void UpdatePanel(decimal Balance)
+        {
+            m_balance = Balance;
+            Ini ini = LogOn.Clinic_Options;
+            this.BackColor = ini.getColor("AccBalance", Balance != 0 ? "DebitColor" : "DebitColorZero");
+            base.Text = Balance != 0 ? "Account Balance " + NumberUtils.DoubleToMoneyStr(Balance) : "";
+        }
+
         private void LabelAccBalance_MouseClick(object sender, MouseEventArgs e)
         {
             if (!m_allowPerLink) return;

@@ -75,6 +75,13 @@ namespace ClinicOffice
             }
         }
 
+        /// <summary>Shows the date of birth set (DOB) and the age it gives; one deceased is marked so.</summary>
+        public void UpdatePanel(int AgeInMonths, int DeathAgeInMonths, bool IsDeceased)
+        {
+            UpdateLabel();
+            if (IsDeceased) Text += " (deceased)";
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -18,7 +18,7 @@ namespace ClinicOffice
 	/// <summary>
 	/// Holds the process-wide startup state. DesignMode stays true until Main runs.
 	/// </summary>
-	static class Program
+	static partial class Program
 	{
 		/// <summary>
 		/// Stays true when this type is reached without Main running, as in the form designer. Main

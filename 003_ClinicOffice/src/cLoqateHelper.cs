@@ -11,7 +11,7 @@ namespace ClinicOffice
     /// Connects a postcode lookup control to a client's address edit fields on a parent form. The
     /// layout control and layout helper are optional.
     /// </summary>
-    public class cLoqateHelper
+    public partial class cLoqateHelper
     {
         System.Windows.Forms.Form ParentForm;
         PSLoqate.ucPostcodeLookup InplaceLookupCtrl;
@@ -42,6 +42,9 @@ namespace ClinicOffice
             BaseEdit aedCompany, BaseEdit aedAddress1, BaseEdit aedAddress2, BaseEdit aedAddress3, BaseEdit aedTownCity,
             BaseEdit aedCounty, ButtonEdit aedPostcode, BaseEdit aedCountry, LayoutControl aLayoutCtrl = null, cLayoutHelper aLayoutHelper = null)
         {
+            ParentForm = aParentForm; InplaceLookupCtrl = aPostcodeLookup; LayoutCtrl = aLayoutCtrl; LayoutHelper = aLayoutHelper;
+            edCompany = aedCompany; edAddress1 = aedAddress1; edAddress2 = aedAddress2; edAddress3 = aedAddress3;
+            edTownCity = aedTownCity; edCounty = aedCounty; edPostcode = aedPostcode; edCountry = aedCountry;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

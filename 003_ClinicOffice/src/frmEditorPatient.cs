@@ -11,6 +11,7 @@ using DevExpress.Utils;
 using DevExpress.XtraBars.Docking;
 using CO_DB;
 using DraraTix;
+using ZenleVo;
 
 namespace ClinicOffice
 {

@@ -8,6 +8,35 @@ namespace CO_DB
     /// </summary>
     public static class DB
     {
+        /// <summary>The column (or SQL value) that the record type's property stands for.</summary>
+        public static string Col<T>(System.Linq.Expressions.Expression<System.Func<T, object>> Property)
+        {
+            System.Linq.Expressions.Expression e = Property.Body is System.Linq.Expressions.UnaryExpression u ? u.Operand : Property.Body;
+            System.Reflection.MemberInfo m = ((System.Linq.Expressions.MemberExpression)e).Member;
+            DBColumnAttribute a = (DBColumnAttribute)System.Attribute.GetCustomAttribute(m, typeof(DBColumnAttribute));
+            return a == null ? m.Name.ToLower() : a.Column;
+        }
+
+        /// <summary>A person-record column of the record type: named as Col names it.</summary>
+        public static string ColPR<T>(System.Linq.Expressions.Expression<System.Func<T, object>> Property) { return Col(Property); }
+
+        /// <summary>True for a value that is set: not null, not empty, not zero.</summary>
+        public static bool NonNull(object Value)
+        {
+            if (Value == null || Value is System.DBNull) return false;
+            if (Value is string s) return s.Trim() != "";
+            if (Value is long || Value is int) return System.Convert.ToInt64(Value) != 0;
+            return true;
+        }
+
+        public static int ReadInt32(DataRow Row, string Column, int Default)
+        {
+            return Row.Table.Columns.Contains(Column) && !(Row[Column] is System.DBNull) ? System.Convert.ToInt32(Row[Column]) : Default;
+        }
+
+        /// <summary>A record id as a parameter of the finance views.</summary>
+        public static long RecordIDParam(long RecordID) { return RecordID; }
+
         /// <summary>The statements that put back the foreign keys a merge relaxed, in the order they ran.</summary>
         public static List<string> RestoreFKData { get; } = new List<string>();
 

@@ -29,6 +29,12 @@ namespace ClinicOffice
             }
         }
 
+        /// <summary>The person's id; 0 when none is set.</summary>
+        public long StringIDToLong() { return PersonID ?? 0; }
+        public void SetAndShowStringID(long PerID) { PersonID = PerID; }
+        /// <summary>The hint shown over the edit.</summary>
+        public string ToolTip { get; set; } = "";
+
         protected override void OnValidated(EventArgs e)
         {
             base.OnValidated(e);

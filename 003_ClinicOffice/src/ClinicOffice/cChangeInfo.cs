@@ -33,5 +33,7 @@ namespace ClinicOffice
 			this.TableName = TableName;
 			this.RecordID = RecordID;
 		}
+
+		public cChangeInfo(string TableName, long RecordID, string Data) : this(TableName, RecordID) { this.Data = Data; }
 	}
 }

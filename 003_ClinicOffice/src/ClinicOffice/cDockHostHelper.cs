@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 
@@ -16,6 +17,34 @@ namespace ClinicOffice
 		{
 			this.Host = Host;
 			this.DockManager = DockManager;
+		}
+
+		private readonly Dictionary<int, DockManager> m_dockManagers = new Dictionary<int, DockManager>();
+		private readonly List<ucDockSidebar> m_sidebars = new List<ucDockSidebar>();
+
+		/// <summary>Puts each sidebar (those that exist) on a tab of the sidebar control, which stands in the dock host.</summary>
+		public void Setup(Control DockHost, TabControl SidebarControl, List<ucDockSidebar> Sidebars)
+		{
+			if (SidebarControl.Parent == null) DockHost.Controls.Add(SidebarControl);
+			foreach (ucDockSidebar bar in Sidebars)
+			{
+				if (bar == null || m_sidebars.Contains(bar)) continue;
+				TabPage page = new TabPage(bar.Text);
+				bar.Dock = DockStyle.Fill;
+				page.Controls.Add(bar);
+				SidebarControl.TabPages.Add(page);
+				m_sidebars.Add(bar);
+			}
+		}
+
+		/// <summary>Another dock manager of the host, by its place.</summary>
+		public void AddDockManager(int Index, DockManager Manager) { m_dockManagers[Index] = Manager; }
+
+		/// <summary>The sidebars are disposed of as the host closes.</summary>
+		public void KillCtrls()
+		{
+			foreach (ucDockSidebar bar in m_sidebars) bar.Dispose();
+			m_sidebars.Clear();
 		}
 
 		public DockPanel FindDockPanel(Control aControl)

@@ -11,6 +11,16 @@ namespace ClinicOffice
 	{
 		public const string PROP_APP_PRODUCT_NAME = "clinicOffice";
 
+		// The preferences the person editors read (AppConfig), their values, and the mark of a
+		// referrer's tooltip when the referral instructions were left out.
+		public const string kCfgUseTitleInMemoUI = "UseTitleInMemoUI";
+		public const string kCfgPatientCodeIsNumeric = "PatientCodeIsNumeric";
+		public const string kUseTitle = "1";
+		public const string kDefaultPrefString = "0";
+		public const string kRefByInstructionsOmited = " (instructions omitted)";
+
+		public static bool IsUnicodeControlChar(char Letter) { return char.IsControl(Letter); }
+
 		/// <summary>
 		/// Command-line switches. The multi-instance switch is the one the older Program (Program.2.cs) checked.
 		/// </summary>

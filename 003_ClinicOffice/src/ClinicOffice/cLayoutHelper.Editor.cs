@@ -97,6 +97,8 @@ namespace ClinicOffice
         public List<string> BackupPrintLayouts() { return (GetLayoutBackups() ?? new Dictionary<string, long>()).Keys.ToList(); }
         public void BackupLayoutNow() { BackupCurrentLayoutRecord(false); }
         public void RestoreOriginalLayout() { RestoreLayoutInMem(); }
+        /// <summary>After a popup closes, the layout it covered is put back.</summary>
+        public void RestoreLayout(System.Windows.Forms.Form Popup) { RestoreLayoutInMem(); }
         public void RestoreLayoutBackup(string Name) { RestoreLayoutInMem(); }
         public void LaunchScriptEditor() { }
 

@@ -17,6 +17,7 @@ namespace DevExpress.LookAndFeel
         public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
         public event EventHandler StyleChanged;
         public string SkinName { get; set; } = "";
+        public string ActiveSkinName { get { return SkinName; } }
         public bool UseDefaultLookAndFeel { get; set; } = true;
 
         public void SetSkinStyle(SkinStyle style) { SetSkinStyle(style.SkinName); }

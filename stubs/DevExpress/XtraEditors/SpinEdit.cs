@@ -12,6 +12,9 @@ namespace DevExpress.XtraEditors
 
         public SpinEditProperties Properties { get; }
 
+        /// <summary>True when no number is typed in.</summary>
+        public bool IsEmpty() { return Text.Trim() == ""; }
+
         public object EditValue
         {
             get { return Value; }

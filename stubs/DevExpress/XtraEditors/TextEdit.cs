@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class TextEdit : TextBox
+    public class TextEdit : BaseEdit
     {
         public event EventHandler EditValueChanged;
 

@@ -17,6 +17,10 @@ namespace DevExpress.XtraBars.Docking
         public List<DockPanel> Panels { get; } = new List<DockPanel>();
         public BarAndDockingController Controller { get; set; }
 
+        /// <summary>Panels may be moved and docked only while the manager is enabled.</summary>
+        public bool Enabled { get; private set; } = true;
+        public void SetEnabled(bool enabled) { Enabled = enabled; foreach (DockPanel p in Panels) p.Enabled = enabled; }
+
         public DockPanel AddPanel(DockingStyle dock)
         {
             var panel = new DockPanel { Dock = dock == DockingStyle.Float ? DockStyle.None : (DockStyle)dock };

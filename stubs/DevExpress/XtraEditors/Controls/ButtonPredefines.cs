@@ -2,5 +2,5 @@
 // the kind of glyph an editor button shows.
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Combo, Ellipsis, Close, OK, Plus, Minus, Delete, Search, Clear }
+    public enum ButtonPredefines { Glyph, Combo, Ellipsis, Close, OK, Plus, Minus, Delete, Search, Clear, Up, Down, Redo, Globe, Forward }
 }

@@ -28,6 +28,8 @@ namespace DevExpress.XtraEditors.Controls
         public ButtonPredefines Kind { get; set; }
         public object Tag { get; set; }
         public string Caption { get; set; }
+        public bool Visible { get; set; } = true;
+        public string ToolTip { get; set; }
     }
 
     public class ButtonPressedEventArgs : EventArgs

@@ -133,6 +133,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
 
+        /// <summary>The grid is not redrawn between these two calls.</summary>
+        public void BeginDataUpdate() { m_grid?.SuspendLayout(); }
+        public void EndDataUpdate() { m_grid?.ResumeLayout(); m_grid?.Refresh(); }
+
         /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
         public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
 
