@@ -79,6 +79,31 @@ namespace Tests
         }
 
         [Fact]
+        public void PatientOpenedFromThePatientsGridIsLoadedAndAChangeIsSaved()
+        {
+            string surname = "Openpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, 'Ida', {0}, 'York') RETURNING id",
+                CommandFlags.Parameters, surname));
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.bbiNavPatients.PerformClick();
+                var grid = Assert.IsType<ucGridPatients>(main.CurrentFrame);
+                WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["SURNAME"] == surname), "the patient in the list");
+                grid.SelectRow(id);
+                typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == id);
+                var town = (TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity");
+                Assert.Equal(surname, ((TextBox)ClinicOfficeDbTests.Field(ed, "edLastname")).Text);
+                Assert.Equal("York", town.Text);
+                town.Text = "Hull";
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.Equal("Hull", SQL.Str("SELECT towncity FROM per WHERE id = {0}", CommandFlags.Parameters, id));
+                Assert.Equal("Ida", SQL.Str("SELECT firstname FROM per WHERE id = {0}", CommandFlags.Parameters, id));
+                ed.Close();
+            }
+        }
+
+        [Fact]
         public void ASecondEditorOfALockedRecordFindsItHeldUntilTheFirstReleasesIt()
         {
             var per = new cPer(0) { Lastname = "Locked" };
