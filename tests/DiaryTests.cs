@@ -211,5 +211,43 @@ namespace Tests
                 SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             }
         }
+    
+        [Fact]
+        public void WorkingDayEditorSavesTheShiftsTheDiaryWorksByAndAPractisingDayNeedsAStart()
+        {
+            DateTime day = DateTime.Today.AddDays(4), b = new DateTime(2000, 1, 1);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            try
+            {
+                using (var editor = new ucWorkingDay())
+                {
+                    editor.Hours = new cHours(adm, 1, (int)day.DayOfWeek);
+                    ((CheckBox)Field(editor, "cbIsWorking")).Checked = true;
+                    Assert.False(editor.ValidateHours());
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart1")).EditValue = b.AddHours(9);
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish1")).EditValue = b.AddHours(13);
+                    ((CheckBox)Field(editor, "cbShift2")).Checked = true;
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart2")).EditValue = b.AddHours(14);
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish2")).EditValue = b.AddHours(18);
+                    Assert.True(editor.Modified);
+                    editor.SaveHours();
+                    Assert.True(editor.ValidateHours());
+                }
+                cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
+                Assert.True(saved.is_practicing);
+                Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
+                using (frmMain main = OpenDiary())
+                {
+                    cStaffHoursCalc hours = main.GetDiaryFrame().StaffHoursCalc;
+                    Assert.True(hours.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
+                    Assert.False(hours.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            }
+        }
     }
 }

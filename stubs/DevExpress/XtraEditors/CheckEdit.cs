@@ -36,6 +36,14 @@ namespace DevExpress.XtraEditors
         public Controls.CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public Controls.CheckBoxOptions CheckBoxOptions { get; } = new Controls.CheckBoxOptions();
+        /// <summary>Far puts the box at the right of the caption.</summary>
+        public DevExpress.Utils.HorzAlignment GlyphAlignment
+        {
+            get { return box.CheckAlign == System.Drawing.ContentAlignment.MiddleRight ? DevExpress.Utils.HorzAlignment.Far : DevExpress.Utils.HorzAlignment.Near; }
+            set { box.CheckAlign = value == DevExpress.Utils.HorzAlignment.Far ? System.Drawing.ContentAlignment.MiddleRight : System.Drawing.ContentAlignment.MiddleLeft; }
+        }
+        /// <summary>A read-only box does not change when clicked.</summary>
+        public bool ReadOnly { get { return !box.AutoCheck; } set { box.AutoCheck = !value; } }
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -23,8 +23,10 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>The grid look-up's settings: its rows, members, list view and buttons.</summary>
-    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly GridLookUpEdit m_edit;
 
         public RepositoryItemGridLookUpEdit() { }

@@ -28,6 +28,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             if (rule == null) rules.Remove(control); else rules[control] = rule;
         }
 
+        /// <summary>Clears the error shown beside the control.</summary>
+        public void RemoveControlError(Control control) { errors.SetError(control, ""); }
+
         public bool Validate()
         {
             bool valid = true;
