@@ -236,5 +236,74 @@ namespace Tests
                 Assert.True(form.DataWasChanged);
             }
         }
+            /// <summary>Waits, with a deadline, until the frame's reading pane shows something in its title.</summary>
+        private static string WaitForPreviewTitle(ucEmailFrame frame)
+        {
+            var title = (Label)ClinicOfficeDbTests.Field(frame, "lblPreviewTitle");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < end && (title.Text == "" || title.Text == "Fetching email..."))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return title.Text;
+        }
+
+        /// <summary>
+        /// The ribbon's Emails item mounts the e-mail frame: the tree holds the account's server
+        /// folders with the inbox focused, the list its messages, and the first one is fetched into
+        /// the reading pane and marked read on the server. Another folder lists its own messages; an
+        /// account whose password is wrong gets the log-in message.
+        /// </summary>
+        [Fact]
+        public void EmailsFrameListsTheAccountsInboxAndShowsAMessage()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Archive"))
+            {
+                host.Folders["INBOX"].Add(new LocalImapHost.Message { Uid = 50, Text = "From: Ann Smith <ann@example.com>\r\nSubject: Appointment\r\nDate: Mon, 7 Dec 2026 10:00:00 +0000\r\n\r\nSee you at ten.\r\n" });
+                host.Add("Archive", "old one");
+                long adm = Convert.ToInt64(CO_DB.SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                CO_DB.SQL.Execute("DELETE FROM emailacc WHERE owner_staff_id = {0}", CO_DB.CommandFlags.Parameters, adm);
+                long id = new cEmailacc { owner_staff_id = adm, name = "Reception", email_address = "reception@example.com", imap_server = "127.0.0.1", imap_port = host.Port, username = "reception", password = "secret" }.Save();
+                try
+                {
+                    using (frmMain main = AdminToolsTests.LogOn())
+                    {
+                        ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                        var frame = Assert.IsType<ucEmailFrame>(main.CurrentFrame);
+                        var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(frame, "treeList1");
+                        Assert.Equal("INBOX", ((EmailFolderTreeListNodeMetaData)tree.FocusedNode.Tag).Name);
+                        Assert.Equal(new[] { "INBOX", "Archive" }, tree.FocusedNode.ParentNode.Nodes.Select(n => ((EmailFolderTreeListNodeMetaData)n.Tag).Name));
+
+                        var grid = (DataGridView)ClinicOfficeDbTests.Field(frame, "gridControl1");
+                        Assert.Equal("Appointment", grid.Rows[0].Cells["Subject"].Value);
+                        Assert.Equal("Ann Smith", grid.Rows[0].Cells["From"].Value);
+                        Assert.Equal("Appointment", WaitForPreviewTitle(frame));
+                        var preview = (EmailPreviewTextAndHtml)ClinicOfficeDbTests.Field(frame, "previewTextAndHtml");
+                        Assert.Equal("See you at ten.", preview.BodyText.Trim());
+                        Assert.Contains("\\Seen", host.Folders["INBOX"][0].Flags);
+                        Assert.True(grid.Enabled);
+
+                        tree.FocusedNode = tree.FocusedNode.ParentNode.Nodes[1];
+                        Assert.Equal(new object[] { "old one" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subject"].Value));
+                    }
+
+                    // A new account (the first one's connection stays open) whose password is wrong.
+                    CO_DB.SQL.Execute("DELETE FROM emailacc WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+                    id = new cEmailacc { owner_staff_id = adm, name = "Reception", imap_server = "127.0.0.1", imap_port = host.Port, username = "reception", password = "wrong" }.Save();
+                    using (frmMain main = AdminToolsTests.LogOn())
+                    {
+                        ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                        var info = (Label)ClinicOfficeDbTests.Field(main.CurrentFrame, "infoSearchResults");
+                        Assert.StartsWith("Unable to log in to 127.0.0.1", info.Text);
+                        Assert.Equal(0, ((DataGridView)ClinicOfficeDbTests.Field(main.CurrentFrame, "gridControl1")).Rows.Count);
+                    }
+                }
+                finally
+                {
+                    CO_DB.SQL.Execute("DELETE FROM emailacc WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+                }
+            }
+        }
     }
 }

@@ -12,8 +12,8 @@ namespace Tests
 {
     /// <summary>
     /// A small IMAP server on 127.0.0.1 for the mail tests: one user, folders of messages held in
-    /// memory, and the commands MailKit sends for log-in, folder lists, SELECT, UID SEARCH/STORE/
-    /// COPY/MOVE/EXPUNGE and APPEND. Commands is every line received.
+    /// memory, and the commands MailKit sends for log-in, folder lists, SELECT, FETCH of headers
+    /// or whole messages, UID SEARCH/STORE/COPY/MOVE/EXPUNGE and APPEND. Commands is every line received.
     /// </summary>
     public class LocalImapHost : IDisposable
     {
@@ -34,7 +34,7 @@ namespace Tests
             foreach (string f in FolderNames)
                 Folders[f] = new List<Message>();
             m_listener.Start();
-            new Thread(() => { try { while (true) Serve(m_listener.AcceptTcpClient()); } catch (Exception) { } }) { IsBackground = true }.Start();
+            new Thread(() => { try { while (true) { TcpClient c = m_listener.AcceptTcpClient(); new Thread(() => { try { Serve(c); } catch (Exception) { } }) { IsBackground = true }.Start(); } } catch (Exception) { } }) { IsBackground = true }.Start();
         }
 
         public void Add(string Folder, string Subject)
@@ -93,6 +93,18 @@ namespace Tests
                                 ok = "OK [READ-WRITE] selected";
                                 break;
                             case "UID SEARCH": w.WriteLine("* SEARCH " + string.Join(" ", sel.Select(m => m.Uid))); break;
+                            case "FETCH": case "UID FETCH":
+                                for (int i = 0; i < sel.Count; i++)
+                                {
+                                    var m = sel[i];
+                                    if (!Set(a[0].Replace("*", (cmd == "FETCH" ? sel.Count : m_nextUid).ToString())).Contains(cmd == "FETCH" ? i + 1 : m.Uid))
+                                        continue;
+                                    bool header = args.Contains("[HEADER]");
+                                    string part = header ? m.Text.Substring(0, m.Text.IndexOf("\r\n\r\n") + 4) : m.Text;
+                                    w.Write("* " + (i + 1) + " FETCH (UID " + m.Uid + " FLAGS (" + m.Flags.Replace("(", " ").Replace(")", " ").Trim() + ") BODY[" + (header ? "HEADER" : "") + "] {" + part.Length + "}\r\n" + part);
+                                    w.WriteLine(")");
+                                }
+                                break;
                             case "UID STORE":
                                 foreach (var m in sel.Where(m => Set(a[0]).Contains(m.Uid)))
                                     m.Flags = a[1].StartsWith("-") ? m.Flags.Replace(args.Substring(args.IndexOf('(')), "") : m.Flags + args.Substring(args.IndexOf('('));

@@ -545,6 +545,73 @@ CREATE TABLE email_blackwhite (
     address   varchar(200) NOT NULL
 );
 
+-- email (issue 17): the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
+-- from the server when the account is first opened; shortcut_name 'INBOX' marks the inbox;
+-- unread_count as last listed); emailfolders: offline folders of a staff member; the access tables
+-- give a staff member's permission on a folder (1 read, 2 write, 3 manage); _email: messages of
+-- the offline store, with their files in _email_attachment; staff_props: the folder tree's open
+-- nodes; translog: the transaction log.
+CREATE TABLE emailifolders (
+    id             bigserial PRIMARY KEY,
+    emailacc_id    bigint NOT NULL REFERENCES emailacc(id) ON DELETE CASCADE,
+    owner_staff_id bigint NOT NULL DEFAULT 0,
+    name           varchar(200) NOT NULL,
+    shortcut_name  varchar(50) NOT NULL DEFAULT '',
+    imap_flags     integer NOT NULL DEFAULT 0,
+    fixed_position boolean NOT NULL DEFAULT false,
+    unread_count   integer NOT NULL DEFAULT 0
+);
+CREATE TABLE emailifolderaccess (
+    emailifolder_id bigint NOT NULL REFERENCES emailifolders(id) ON DELETE CASCADE,
+    staff_id        bigint NOT NULL,
+    permission      integer NOT NULL DEFAULT 1
+);
+CREATE TABLE emailfolders (
+    id            bigserial PRIMARY KEY,
+    staff_id      bigint NOT NULL,
+    name          varchar(200) NOT NULL,
+    shortcut_name varchar(50) NOT NULL DEFAULT ''
+);
+CREATE TABLE emailfolderaccess (
+    emailfolder_id bigint NOT NULL REFERENCES emailfolders(id) ON DELETE CASCADE,
+    staff_id       bigint NOT NULL,
+    permission     integer NOT NULL DEFAULT 1
+);
+CREATE TABLE _email (
+    id                  bigserial PRIMARY KEY,
+    emailfolder_id      bigint,
+    base_id             bigint NOT NULL DEFAULT 0,
+    baseemailifolder_id bigint NOT NULL DEFAULT 0,
+    sender              text NOT NULL DEFAULT '',
+    recipients          text NOT NULL DEFAULT '',
+    subject             text NOT NULL DEFAULT '',
+    body                text NOT NULL DEFAULT '',
+    body_html           text NOT NULL DEFAULT '',
+    date_sent           timestamp NOT NULL DEFAULT now(),
+    email_read          integer NOT NULL DEFAULT 0,
+    internal_flag       boolean NOT NULL DEFAULT true,
+    _type               varchar(20) NOT NULL DEFAULT 'EMAIL'
+);
+CREATE TABLE _email_attachment (
+    id       bigserial PRIMARY KEY,
+    email_id bigint NOT NULL REFERENCES _email(id) ON DELETE CASCADE,
+    filename text NOT NULL,
+    name     text NOT NULL
+);
+CREATE TABLE staff_props (
+    owner_staff_id                    bigint PRIMARY KEY,
+    email_treelist_state_archive_prop text NOT NULL DEFAULT '',
+    email_treelist_state_online_prop  text NOT NULL DEFAULT ''
+);
+CREATE TABLE translog (
+    id        bigserial PRIMARY KEY,
+    created   timestamp NOT NULL DEFAULT now(),
+    staff_id  bigint,
+    text      text NOT NULL DEFAULT '',
+    record_id bigint,
+    kind      integer NOT NULL DEFAULT 0
+);
+
 -- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
 -- picture each) and the system parameters it reads the notes' background picture from (all users: user_id null).
 CREATE TABLE sys_visnote (

@@ -441,6 +441,9 @@ namespace ClinicOffice {
 				case eFrameType.Reports:
 					frame = new ucReports();
 					break;
+				case eFrameType.Emails:
+					frame = new ucEmailFrame();
+					break;
 			}
 			if (frame == null)
 				return null;
@@ -1320,6 +1323,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEmails_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MountFrame(eFrameType.Emails);
 		}
 
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

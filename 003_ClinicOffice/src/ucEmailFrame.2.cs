@@ -64,7 +64,7 @@ namespace ClinicOffice
 
         private void DenyWebResourceRequest()
         {
-            webView2.CoreWebView2.CreateWebResourceResponse(new System.IO.MemoryStream(), 403, "Access denied", "Content-Type: text/plain");
+            webView2.CoreWebView2.Environment.CreateWebResourceResponse(new System.IO.MemoryStream(), 403, "Access denied", "Content-Type: text/plain");
         }
 
         private void HideWebView2()

@@ -20,6 +20,22 @@ namespace MailBee.ImapMail
         Draft = 16
     }
 
+    /// <summary>A folder's attributes from the server's LIST reply, with the special-use ones (RFC 6154).</summary>
+    [Flags]
+    public enum FolderFlags
+    {
+        None = 0,
+        Noselect = 1,
+        HasChildren = 2,
+        HasNoChildren = 4,
+        Inbox = 8,
+        Sent = 16,
+        Drafts = 32,
+        Junk = 64,
+        Trash = 128,
+        Archive = 256
+    }
+
     public enum MessageFlagAction
     {
         Add,
@@ -40,6 +56,23 @@ namespace MailBee.ImapMail
             SrcUids = map == null ? new long[0] : map.Source.Select(u => (long)u.Id).ToArray();
             DestUids = map == null ? new long[0] : map.Destination.Select(u => (long)u.Id).ToArray();
         }
+    }
+
+    /// <summary>A folder of the server's list: its full name and its attributes.</summary>
+    public class Folder
+    {
+        public string Name { get; internal set; }
+        public FolderFlags Flags { get; internal set; }
+    }
+
+    /// <summary>A message's place and headers in a folder's list.</summary>
+    public class Envelope
+    {
+        public long Uid { get; internal set; }
+        public Mime.EmailAddress From { get; internal set; }
+        public string Subject { get; internal set; }
+        public DateTime Date { get; internal set; }
+        public SystemMessageFlags Flags { get; internal set; }
     }
 
     public class Imap : IDisposable
@@ -117,6 +150,71 @@ namespace MailBee.ImapMail
             if (uid.HasValue && result != null)
                 result.Set(new UniqueIdMap(new[] { UniqueId.Invalid }, new[] { uid.Value }));
             return true;
+        }
+
+        /// <summary>Every folder of the account's personal namespace.</summary>
+        public List<Folder> DownloadFolders()
+        {
+            var all = m_client.GetFolders(m_client.PersonalNamespaces[0]);
+            return all.Select(f => new Folder { Name = f.FullName, Flags = ToFolderFlags(f.Attributes) }).ToList();
+        }
+
+        private static FolderFlags ToFolderFlags(FolderAttributes a)
+        {
+            FolderFlags f = FolderFlags.None;
+            if ((a & FolderAttributes.NoSelect) != 0) f |= FolderFlags.Noselect;
+            if ((a & FolderAttributes.HasChildren) != 0) f |= FolderFlags.HasChildren;
+            if ((a & FolderAttributes.HasNoChildren) != 0) f |= FolderFlags.HasNoChildren;
+            if ((a & FolderAttributes.Inbox) != 0) f |= FolderFlags.Inbox;
+            if ((a & FolderAttributes.Sent) != 0) f |= FolderFlags.Sent;
+            if ((a & FolderAttributes.Drafts) != 0) f |= FolderFlags.Drafts;
+            if ((a & FolderAttributes.Junk) != 0) f |= FolderFlags.Junk;
+            if ((a & FolderAttributes.Trash) != 0) f |= FolderFlags.Trash;
+            if ((a & FolderAttributes.Archive) != 0) f |= FolderFlags.Archive;
+            return f;
+        }
+
+        /// <summary>The headers and flags of the selected folder's messages ("1:*" for all).</summary>
+        public List<Envelope> DownloadEnvelopes(string messageIndexSet, bool indexIsUid)
+        {
+            var list = new List<Envelope>();
+            if (m_selected.Count == 0)
+                return list;
+            foreach (var s in m_selected.Fetch(0, -1, MessageSummaryItems.UniqueId | MessageSummaryItems.Flags | MessageSummaryItems.Headers))
+            {
+                var from = MimeKit.InternetAddressList.TryParse(s.Headers[MimeKit.HeaderId.From] ?? "", out var addrs) ? addrs.Mailboxes.FirstOrDefault() : null;
+                DateTimeOffset date;
+                MimeKit.Utils.DateUtils.TryParse(s.Headers[MimeKit.HeaderId.Date] ?? "", out date);
+                list.Add(new Envelope
+                {
+                    Uid = s.UniqueId.Id,
+                    From = new Mime.EmailAddress(from?.Address ?? "", from?.Name ?? ""),
+                    Subject = s.Headers[MimeKit.HeaderId.Subject] ?? "",
+                    Date = date.LocalDateTime,
+                    Flags = (SystemMessageFlags)((int)(s.Flags ?? MessageFlags.None) & 31)
+                });
+            }
+            return list;
+        }
+
+        /// <summary>The whole message of the selected folder with this UID.</summary>
+        public Mime.MailMessage DownloadEntireMessage(long index, bool indexIsUid)
+        {
+            return Mime.MailMessage.FromMimeMessage(m_selected.GetMessage(new UniqueId((uint)index)));
+        }
+
+        public bool DeleteFolder(string folderName)
+        {
+            m_client.GetFolder(folderName).Delete();
+            return true;
+        }
+
+        /// <summary>Closes the selected folder; the connection stays.</summary>
+        public void Clear()
+        {
+            if (m_selected != null && m_selected.IsOpen)
+                m_selected.Close();
+            m_selected = null;
         }
 
         public bool Disconnect()

@@ -32,6 +32,17 @@ namespace MailBee.Mime
         public string Subject { get; set; } = "";
         public string BodyPlainText { get; set; } = "";
         public string BodyHtmlText { get; set; } = "";
+        public System.DateTime Date { get; set; } = System.DateTime.Now;
+
+        internal static MailMessage FromMimeMessage(MimeMessage m)
+        {
+            var from = m.From.Mailboxes.FirstOrDefault();
+            var msg = new MailMessage { Subject = m.Subject ?? "", BodyPlainText = m.TextBody ?? "", BodyHtmlText = m.HtmlBody ?? "", Date = m.Date.LocalDateTime };
+            msg.From = new EmailAddress(from?.Address ?? "", from?.Name ?? "");
+            foreach (var a in m.To.Mailboxes)
+                msg.To.Add(a.Address, a.Name);
+            return msg;
+        }
 
         internal MimeMessage ToMimeMessage()
         {

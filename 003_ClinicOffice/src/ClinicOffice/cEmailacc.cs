@@ -12,6 +12,8 @@ namespace ClinicOffice
     {
         public long id { get; set; }
         public long owner_staff_id { get; set; }
+        /// <summary>The e-mail frame's name for owner_staff_id.</summary>
+        public long Owner_Staff_ID { get { return owner_staff_id; } }
         public string name { get; set; } = "";
         public string email_address { get; set; } = "";
         public string sender_name { get; set; } = "";

@@ -18,10 +18,14 @@ namespace DevExpress.XtraTreeList
     {
         public HitInfoType HitInfoType { get; internal set; }
         public TreeListNode Node { get; internal set; }
+        public HitInfoType HitTest { get { return HitInfoType; } }
     }
 
     public class FocusedNodeChangedEventArgs : EventArgs
     {
+        public FocusedNodeChangedEventArgs() { }
+        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) { OldNode = oldNode; Node = node; }
+        public TreeListNode OldNode { get; internal set; }
         public TreeListNode Node { get; internal set; }
     }
     public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
@@ -77,6 +81,45 @@ namespace DevExpress.XtraTreeList
             return node;
         }
         public void ClearNodes() { base.Nodes.Clear(); }
+        public ImageList StateImageList { get { return StateImageList_; } set { StateImageList_ = value; } }
+        private ImageList StateImageList_;
+        public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        public event BeforeDragNodeEventHandler BeforeDragNode;
+
+        /// <summary>Every node, parents before their children.</summary>
+        public List<TreeListNode> GetNodeList()
+        {
+            var list = new List<TreeListNode>();
+            Action<IEnumerable<TreeListNode>> add = null;
+            add = nodes => { foreach (TreeListNode n in nodes) { list.Add(n); add(n.Nodes); } };
+            add(Nodes);
+            return list;
+        }
+
+        public void SetFocusedNode(TreeListNode node) { FocusedNode = node; }
+        public new TreeListNode GetNodeAt(int x, int y) { return (TreeListNode)base.GetNodeAt(x, y)?.Tag; }
+
+        // A collapsed node keeps the focus of a node below it (a TreeView would select the collapsed node).
+        private bool m_collapsing;
+        public new void CollapseAll() { m_collapsing = true; try { base.CollapseAll(); } finally { m_collapsing = false; } }
+        internal void Collapse(TreeNode node) { m_collapsing = true; try { node.Collapse(); } finally { m_collapsing = false; } }
+
+        protected override void OnBeforeSelect(TreeViewCancelEventArgs e)
+        {
+            if (m_collapsing) { e.Cancel = true; return; }
+            base.OnBeforeSelect(e);
+            var args = new BeforeFocusNodeEventArgs { Node = (TreeListNode)e.Node?.Tag };
+            BeforeFocusNode?.Invoke(this, args);
+            e.Cancel = !args.CanFocus;
+        }
+
+        protected override void OnItemDrag(ItemDragEventArgs e)
+        {
+            var args = new BeforeDragNodeEventArgs { Node = FocusedNode };
+            BeforeDragNode?.Invoke(this, args);
+            if (args.CanDrag)
+                base.OnItemDrag(e);
+        }
         public void DeleteNode(TreeListNode node) { node.TreeNode.Remove(); }
 
         public TreeListHitInfo CalcHitInfo(Point pt)
@@ -87,7 +130,7 @@ namespace DevExpress.XtraTreeList
 
         internal int IndexOf(object column)
         {
-            return column is TreeListColumn c ? Columns.IndexOf(c) : Columns.FindIndex(c2 => c2.FieldName == (string)column);
+            return column is TreeListColumn c ? Columns.IndexOf(c) : column is int i ? i : Columns.FindIndex(c2 => c2.FieldName == (string)column);
         }
 
         protected override void OnAfterSelect(TreeViewEventArgs e)
@@ -122,10 +165,14 @@ namespace DevExpress.XtraTreeList.Nodes
         public List<TreeListNode> Nodes { get { return TreeNode.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList(); } }
         public TreeListNode ParentNode { get { return (TreeListNode)TreeNode.Parent?.Tag; } }
         public int Level { get { return TreeNode.Level; } }
+        public bool Checked { get { return TreeNode.Checked; } set { TreeNode.Checked = value; } }
+        public bool Expanded { get { return TreeNode.IsExpanded; } set { if (value) TreeNode.Expand(); else m_owner.Collapse(TreeNode); } }
+        public TreeListNode FirstNode { get { return (TreeListNode)TreeNode.FirstNode?.Tag; } }
+        public TreeListNode RootNode { get { TreeListNode n = this; while (n.ParentNode != null) n = n.ParentNode; return n; } }
 
         public TreeListNode AppendNode(object nodeData) { return m_owner.AppendNode(nodeData, this); }
 
-        /// <summary>The column is a TreeListColumn or a column's FieldName.</summary>
+        /// <summary>The column is a TreeListColumn, a column's FieldName or its index.</summary>
         public object GetValue(object column) { int i = m_owner.IndexOf(column); return i < 0 ? null : m_values[i]; }
         public void SetValue(object column, object value)
         {

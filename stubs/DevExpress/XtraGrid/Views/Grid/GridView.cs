@@ -34,11 +34,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
+        public bool ShowViewCaption { get; set; }
     }
 
     public class GridViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class ViewFilter
@@ -132,6 +135,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+
+        /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
 
         /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
         public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
