@@ -59,5 +59,60 @@ namespace Tests
                 Sql("DELETE FROM task");
             }
         }
+
+        private static frmMsgEditor WaitForMessageWindow(int Count)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(30); cMsgs.MsgEditorForms.Count < Count || !cMsgs.MsgEditorForms.Last().Visible; Application.DoEvents())
+                Assert.True(DateTime.Now < end, "no message window");
+            return cMsgs.MsgEditorForms.Last();
+        }
+
+        [Fact]
+        public void SendMessageSendsToTheCheckedStaffMemberAndCheckMessagesShowsTheNewOnes()
+        {
+            CO_DB.SQL.Execute("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'MS1', 'Mary Staff')");
+            long mary = Convert.ToInt64(Sql("SELECT id FROM staff WHERE username = 'MS1'"));
+            try
+            {
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiSendMessage").PerformClick();
+                    frmMsgEditor frm = WaitForMessageWindow(1);
+                    Assert.Equal("New Message", frm.Text);
+                    Assert.Equal("Administrator", ((Control)Field(frm, "edFrom")).Text);
+
+                    // Closing a written message asks first; No keeps it open.
+                    frm.MessageText = "The lab called back";
+                    var boxes = WithWindows(frm.Close, box => box.DialogResult = DialogResult.No);
+                    Assert.Equal(new[] { "Are you sure you want to abandon this message?" }, boxes);
+                    Assert.False(frm.IsDisposed);
+
+                    // Mary is checked in the To list; Send stores the message for her and closes.
+                    var list = ((ucStaffCheckedListBox)Field(frm, "ucStaffCheckedListBox1")).lbxStaffList;
+                    list.SetItemChecked(list.Items.Cast<ListBoxItem>().ToList().FindIndex(i => i.ItemID == mary), true);
+                    ((Button)Field(frm, "btOK")).PerformClick();
+                    Assert.True(frm.IsDisposed, "still open");
+                    Assert.Equal("The lab called back", Sql("SELECT text FROM msg WHERE to_staff_id = {0} AND from_staff_id = (SELECT id FROM staff WHERE username = 'ADM')", mary));
+
+                    // Nothing new for ADM yet; a message from Mary then opens, and reads as read.
+                    boxes = WithWindows(main.FindRibbonItem("bbiCheckMessages").PerformClick);
+                    Assert.Equal(new[] { "There are no new messages." }, boxes);
+                    CO_DB.SQL.Execute("INSERT INTO msg (record_type, record_id, text, from_staff_id, to_staff_id, urgent_flag) " +
+                        "SELECT 0, 0, 'Please ring Mrs Smith', {0}, id, 'Y' FROM staff WHERE username = 'ADM'", CO_DB.CommandFlags.Parameters, mary);
+                    main.FindRibbonItem("bbiCheckMessages").PerformClick();
+                    frm = WaitForMessageWindow(1);
+                    Assert.Equal("Message From:  Mary Staff", frm.Text);
+                    Assert.Equal("Please ring Mrs Smith", frm.MessageText);
+                    Assert.True(((CheckBox)Field(frm, "cbUrgent")).Checked, "not urgent");
+                    Assert.Equal("R", Sql("SELECT received_state FROM msg WHERE from_staff_id = {0}", mary));
+                    frm.Close();
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM msg");
+                Sql("DELETE FROM staff WHERE username = 'MS1'");
+            }
+        }
     }
 }

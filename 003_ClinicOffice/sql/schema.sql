@@ -264,6 +264,17 @@ ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
     ADD COLUMN reminder_time timestamp,
     ADD COLUMN importance integer NOT NULL DEFAULT 2,
     ADD COLUMN global boolean NOT NULL DEFAULT false;
+-- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
+-- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
+-- record_type/record_id are the linked record (0, 0 for none).
+ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN to_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN subject varchar(200) NOT NULL DEFAULT '',
+    ADD COLUMN urgent_flag char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN request_receipt char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is

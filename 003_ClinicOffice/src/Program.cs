@@ -265,5 +265,11 @@ namespace ClinicOffice
 		public static void DebugException(Exception E, string InRoutine = "")
 		{
 		}
+
+		/// <summary>A line for the debugger's output, in debug builds.</summary>
+		public static void DebugMsg(string s)
+		{
+			System.Diagnostics.Debug.WriteLine(s);
+		}
 	}
 }

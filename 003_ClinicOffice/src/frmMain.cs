@@ -110,6 +110,7 @@ namespace ClinicOffice {
 		public frmMain() {
 			// Required for Windows Form Designer support
 			InitializeComponent();
+			ZenleVo.cPrefs.Provider = () => Prefs;
 		}
 
 		/// <summary>
@@ -165,8 +166,9 @@ namespace ClinicOffice {
 			get { return null; }
 		}
 
+		private cMessageCentre m_messageCentre;
 		public CO_Plugin.IMessageCentre MessageCentre {
-			get { return null; }
+			get { return m_messageCentre ?? (m_messageCentre = new cMessageCentre()); }
 		}
 
 		/// <summary>
@@ -789,8 +791,15 @@ namespace ClinicOffice {
 		#endregion
 
 		#region Prefs
+		/// <summary>The session's preferences: the logged-on staff member's name and clinic.</summary>
 		public ZenleVo.cPrefs Prefs {
-			get { return null; }
+			get {
+				return new ZenleVo.cPrefs {
+					StaffName = COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name,
+					ClinicID = COLib.CO.ClinicID,
+					ClinicName = COLib.Staff.Current == null ? "" : Globals.PracticeName
+				};
+			}
 		}
 		#endregion
 
@@ -1234,9 +1243,12 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSendMsg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MessageCentre.SendMessage();
 		}
 
 		private void bbiCheckMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (COLib.Staff.Current != null && !((cMessageCentre)MessageCentre).ShowNewMessages(COLib.Staff.Current.ID))
+				MessageBox.Show(this, "There are no new messages.", "Check Messages");
 		}
 
 		private void bbiViewUserSessionManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -12,6 +12,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 using PSExc;
 using PCS;
+using ZenleVo;
 
 
 namespace ClinicOffice
@@ -117,7 +118,10 @@ namespace ClinicOffice
             m_loadedMsg = Msg;
             m_isNewMsg = (m_loadedMsg == null);
             pnlNewMsg.Visible = m_isNewMsg;
-            pnlBottom.Visible = !m_isNewMsg;
+            // The bottom panel holds OK (Send) and Cancel too, so it always shows; Reply and Delete
+            // are for a received message.
+            pnlBottom.Visible = true;
+            btReply.Visible = btDelete.Visible = !m_isNewMsg;
             pnlReminder.Enabled = m_isNewMsg;
 
             if (m_isNewMsg)
@@ -543,7 +547,8 @@ namespace ClinicOffice
             {
                 SendNewMsg();
             }
-            // OK closes the form with an OK result even when nothing was sent.
+            // OK closes the form with an OK result even when nothing was sent; the abandon prompt is not asked.
+            m_cancelClicked = true;
             this.DialogResult = DialogResult.OK;
             this.Close();
         }

@@ -60,6 +60,7 @@ namespace ClinicOffice
       // can raise CheckedChanged again, and that handler calls this method.
       if (m_staffMode == eStaffMode.ShowAll && clbStaff.ItemCount == 0)
         cbAllClinics.Checked = true;
+      LoadStaff();
     }
     #endregion
 

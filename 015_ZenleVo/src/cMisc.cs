@@ -13,6 +13,12 @@ namespace ZenleVo
         /// <summary>True under a debugger or when started with -debug.</summary>
         public static bool IsDebugMode = System.Diagnostics.Debugger.IsAttached || Environment.CommandLine.Contains(" -debug");
         public static long LastLoggedOnStaffID;
+
+        /// <summary>The strings joined by the separator.</summary>
+        public static string ListToString(System.Collections.Generic.IEnumerable<string> List, char Separator)
+        {
+            return string.Join(Separator.ToString(), List);
+        }
         /// <summary>The staff member the locked log-on picture logs on; 0 for none.</summary>
         public static long PasswordProtectedStaff;
         public static string AppFolder;

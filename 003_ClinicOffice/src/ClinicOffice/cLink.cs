@@ -14,5 +14,9 @@ namespace ClinicOffice
         public eRecordType RecordType { get; }
         public long ID { get; }
         public string DisplayText { get; set; } = "";
+        /// <summary>The record type's name, which the link plug-ins go by.</summary>
+        public string TypeName => RecordType.ToString();
+        /// <summary>For a link to a contact, the kind of contact; 0 otherwise.</summary>
+        public int ContactType { get; set; }
     }
 }

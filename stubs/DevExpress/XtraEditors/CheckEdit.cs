@@ -36,6 +36,8 @@ namespace DevExpress.XtraEditors
         public Controls.CheckStyles CheckStyle { get; set; }
         public int RadioGroupIndex { get; set; } = -1;
         public Controls.CheckBoxOptions CheckBoxOptions { get; } = new Controls.CheckBoxOptions();
+        public bool ReadOnly { get { return !box.Enabled; } set { box.Enabled = !value; } }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -76,19 +76,33 @@ namespace DevExpress.XtraEditors
         private SelectionMode m_selectionMode = SelectionMode.One;
 
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
+        /// <summary>Raised before an item's check changes; a handler's Cancel keeps the old state.</summary>
+        public event DevExpress.XtraEditors.Controls.ItemCheckingEventHandler ItemChecking;
+        /// <summary>Kept for its handlers: the WinForms checked list draws its items itself, so it is not raised.</summary>
+        public new event ListBoxDrawItemEventHandler DrawItem;
 
         public CheckedListBoxControl() { Items = new CheckedListBoxItemCollection(this); }
 
         public new CheckedListBoxItemCollection Items { get; }
         public bool HotTrackItems { get; set; }
+        public bool CheckBoxVisible { get; set; } = true;
         /// <summary>Kept as set; the list itself always selects one item (a checked list can't select none).</summary>
         public new SelectionMode SelectionMode { get { return m_selectionMode; } set { m_selectionMode = value; } }
+
+        public int ItemCount => base.Items.Count;
+        public new System.Collections.Generic.List<object> CheckedItems => new System.Collections.Generic.List<object>(System.Linq.Enumerable.Cast<object>(base.CheckedItems));
+        public CheckedListBoxItem GetItem(int index) { return Items[index]; }
+        public void CheckAll() { for (int i = 0; i < ItemCount; i++) SetItemChecked(i, true); }
+        public void UnCheckAll() { for (int i = 0; i < ItemCount; i++) SetItemChecked(i, false); }
 
         public void BeginInit() { }
         public void EndInit() { }
 
         protected override void OnItemCheck(System.Windows.Forms.ItemCheckEventArgs ice)
         {
+            var checking = new DevExpress.XtraEditors.Controls.ItemCheckingEventArgs(ice.Index, ice.NewValue, ice.CurrentValue);
+            ItemChecking?.Invoke(this, checking);
+            if (checking.Cancel) { ice.NewValue = ice.CurrentValue; return; }
             base.OnItemCheck(ice);
             int index = ice.Index;
             CheckState state = ice.NewValue;

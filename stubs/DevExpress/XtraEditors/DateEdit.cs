@@ -17,6 +17,11 @@ namespace DevExpress.XtraEditors
             set { Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
         }
 
+        /// <summary>Raised by PerformClick for one of Properties.Buttons (the picker draws only its drop button).</summary>
+        public event Controls.ButtonPressedEventHandler ButtonClick;
+
+        public void PerformClick(Controls.EditorButton button) { ButtonClick?.Invoke(this, new Controls.ButtonPressedEventArgs(button)); }
+
         public object EditValue { get { return Value; } set { DateTime = value is System.DateTime d ? d : System.DateTime.Now; } }
     }
 }

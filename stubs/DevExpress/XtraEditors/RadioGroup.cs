@@ -68,6 +68,7 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object Value, string Description) { this.Value = Value; this.Description = Description; }
         public object Value { get; set; }
         public string Description { get; set; }
+        public bool Enabled { get; set; } = true;
     }
 
     public class RadioGroupItemCollection : Collection<RadioGroupItem>

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using CO_DB;
+using DevExpress.XtraEditors;
+
+namespace ClinicOffice
+{
+    /// <summary>
+    /// The staff list's loading (the staff of the clinic, or of every clinic) and the members the
+    /// message editor calls under its own names.
+    /// </summary>
+    public partial class ucStaffCheckedListBox
+    {
+        /// <summary>Loads the staff (the current or chosen clinic's, or all) keeping the checked ones.</summary>
+        private void LoadStaff()
+        {
+            List<long> check = clbStaff.ItemCount == 0 ? new List<long>() : SelectedIDs;
+            long clinic = m_clinic_id != 0 ? m_clinic_id : COLib.CO.ClinicID;
+            DataTable staff = SQL.Table("SELECT id, name FROM staff WHERE {0} OR clinic_id = {1} ORDER BY name",
+                CommandFlags.Parameters, m_staffMode == eStaffMode.ShowAll, clinic);
+            BeginUpdate();
+            try
+            {
+                clbStaff.Items.Clear();
+                foreach (DataRow row in staff.Rows)
+                {
+                    long id = Convert.ToInt64(row["id"]);
+                    clbStaff.Items.Add(new ListBoxItem(id, Convert.ToString(row["name"])), check.Contains(id));
+                }
+            }
+            finally
+            {
+                EndUpdate(true);
+            }
+            m_initialized = true;
+        }
+
+        private void EnsureLoaded()
+        {
+            if (!m_initialized) RefreshData();
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            EnsureLoaded();
+        }
+
+        public CheckedListBoxControl lbxStaffList { get { EnsureLoaded(); return clbStaff; } }
+        public CheckedListBoxControl clbxStaff => lbxStaffList;
+
+        public event EventHandler ucStaffSelChanged { add { OnStaffSelChanged += value; } remove { OnStaffSelChanged -= value; } }
+
+        public bool ShowSearchPanel { get; set; }
+        public bool MultiSelect { get; set; } = true;
+        public bool AllowUncheck { get; set; } = true;
+        public bool ShowIncludeLimitedStaff { get; set; }
+        public bool IncludeExternalStaff { get; set; }
+
+        /// <summary>The checked staff members' names, as the To box shows them.</summary>
+        public string GetCheckedStaffText() { EnsureLoaded(); return SelectedNames.Replace(";", "; "); }
+
+        /// <summary>The first checked staff member; null when none is checked.</summary>
+        public cStaff GetFirstCheckedStaff()
+        {
+            EnsureLoaded();
+            List<long> ids = SelectedIDs;
+            return ids.Count == 0 ? null : PDB.GetStaffByID(ids[0]);
+        }
+
+        public void CheckAll(bool Checked)
+        {
+            EnsureLoaded();
+            if (Checked) SelectAll(); else SelectNone();
+        }
+
+        public void SetStaffChecked(long StaffID, bool Checked)
+        {
+            EnsureLoaded();
+            ListBoxItem item = clbStaff.Items.Cast<object>().OfType<ListBoxItem>().FirstOrDefault(x => x.ItemID == StaffID);
+            if (item != null) item.Checked = Checked;
+        }
+    }
+}
