@@ -106,6 +106,10 @@ namespace Tests
                     Assert.True(((CheckBox)Field(frm, "cbUrgent")).Checked, "not urgent");
                     Assert.Equal("R", Sql("SELECT received_state FROM msg WHERE from_staff_id = {0}", mary));
                     frm.Close();
+
+                    // My Messages shows the task centre.
+                    main.FindRibbonItem("bbiShowMyMessages").PerformClick();
+                    Assert.True(main.TaskCentre.Parent.Parent.Visible);
                 }
             }
             finally

@@ -1426,10 +1426,13 @@ namespace ClinicOffice {
 			ShowMyTasks();
 		}
 
+		/// <summary>The task centre, where tasks made from messages are kept.</summary>
 		public void ShowMyMessages() {
+			ShowMyTasks();
 		}
 
 		private void bbiShowMyMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowMyMessages();
 		}
 
 		private DevExpress.XtraEditors.XtraForm test;
