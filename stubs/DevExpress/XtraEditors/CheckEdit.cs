@@ -44,6 +44,7 @@ namespace DevExpress.XtraEditors
         }
         /// <summary>A read-only box does not change when clicked.</summary>
         public bool ReadOnly { get { return !box.AutoCheck; } set { box.AutoCheck = !value; } }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
         public void BeginInit() { }
         public void EndInit() { }
