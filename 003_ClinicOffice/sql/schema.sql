@@ -242,6 +242,29 @@ CREATE TABLE msg (
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
 );
+-- The entries of the custom lists a person's fields choose from (list: PatCategory, PatStatus,
+-- Occupation, MaritalStatus, ReferredBy, PatNameFields), and a person's quotes (status P pending,
+-- F invoiced) with the invoices they raise as they fall due.
+CREATE TABLE listentry (
+    id      bigserial PRIMARY KEY,
+    list    varchar(50) NOT NULL,
+    name    varchar(100) NOT NULL,
+    active  boolean NOT NULL DEFAULT true
+);
+CREATE TABLE quote (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    status      char(1) NOT NULL DEFAULT 'P',
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    deleted     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE quote_expiry (
+    id          bigserial PRIMARY KEY,
+    quote_id    bigint REFERENCES quote(id),
+    per_id      bigint REFERENCES per(id),
+    invoice_id  bigint REFERENCES invoice(id)
+);
 
 -- reports, dashboard, tasks and messages (issue 19)
 -- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
@@ -264,6 +287,17 @@ ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
     ADD COLUMN reminder_time timestamp,
     ADD COLUMN importance integer NOT NULL DEFAULT 2,
     ADD COLUMN global boolean NOT NULL DEFAULT false;
+-- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
+-- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
+-- record_type/record_id are the linked record (0, 0 for none).
+ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN to_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN subject varchar(200) NOT NULL DEFAULT '',
+    ADD COLUMN urgent_flag char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN request_receipt char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -545,6 +579,73 @@ CREATE TABLE email_blackwhite (
     address   varchar(200) NOT NULL
 );
 
+-- email (issue 17): the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
+-- from the server when the account is first opened; shortcut_name 'INBOX' marks the inbox;
+-- unread_count as last listed); emailfolders: offline folders of a staff member; the access tables
+-- give a staff member's permission on a folder (1 read, 2 write, 3 manage); _email: messages of
+-- the offline store, with their files in _email_attachment; staff_props: the folder tree's open
+-- nodes; translog: the transaction log.
+CREATE TABLE emailifolders (
+    id             bigserial PRIMARY KEY,
+    emailacc_id    bigint NOT NULL REFERENCES emailacc(id) ON DELETE CASCADE,
+    owner_staff_id bigint NOT NULL DEFAULT 0,
+    name           varchar(200) NOT NULL,
+    shortcut_name  varchar(50) NOT NULL DEFAULT '',
+    imap_flags     integer NOT NULL DEFAULT 0,
+    fixed_position boolean NOT NULL DEFAULT false,
+    unread_count   integer NOT NULL DEFAULT 0
+);
+CREATE TABLE emailifolderaccess (
+    emailifolder_id bigint NOT NULL REFERENCES emailifolders(id) ON DELETE CASCADE,
+    staff_id        bigint NOT NULL,
+    permission      integer NOT NULL DEFAULT 1
+);
+CREATE TABLE emailfolders (
+    id            bigserial PRIMARY KEY,
+    staff_id      bigint NOT NULL,
+    name          varchar(200) NOT NULL,
+    shortcut_name varchar(50) NOT NULL DEFAULT ''
+);
+CREATE TABLE emailfolderaccess (
+    emailfolder_id bigint NOT NULL REFERENCES emailfolders(id) ON DELETE CASCADE,
+    staff_id       bigint NOT NULL,
+    permission     integer NOT NULL DEFAULT 1
+);
+CREATE TABLE _email (
+    id                  bigserial PRIMARY KEY,
+    emailfolder_id      bigint,
+    base_id             bigint NOT NULL DEFAULT 0,
+    baseemailifolder_id bigint NOT NULL DEFAULT 0,
+    sender              text NOT NULL DEFAULT '',
+    recipients          text NOT NULL DEFAULT '',
+    subject             text NOT NULL DEFAULT '',
+    body                text NOT NULL DEFAULT '',
+    body_html           text NOT NULL DEFAULT '',
+    date_sent           timestamp NOT NULL DEFAULT now(),
+    email_read          integer NOT NULL DEFAULT 0,
+    internal_flag       boolean NOT NULL DEFAULT true,
+    _type               varchar(20) NOT NULL DEFAULT 'EMAIL'
+);
+CREATE TABLE _email_attachment (
+    id       bigserial PRIMARY KEY,
+    email_id bigint NOT NULL REFERENCES _email(id) ON DELETE CASCADE,
+    filename text NOT NULL,
+    name     text NOT NULL
+);
+CREATE TABLE staff_props (
+    owner_staff_id                    bigint PRIMARY KEY,
+    email_treelist_state_archive_prop text NOT NULL DEFAULT '',
+    email_treelist_state_online_prop  text NOT NULL DEFAULT ''
+);
+CREATE TABLE translog (
+    id        bigserial PRIMARY KEY,
+    created   timestamp NOT NULL DEFAULT now(),
+    staff_id  bigint,
+    text      text NOT NULL DEFAULT '',
+    record_id bigint,
+    kind      integer NOT NULL DEFAULT 0
+);
+
 -- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
 -- picture each) and the system parameters it reads the notes' background picture from (all users: user_id null).
 CREATE TABLE sys_visnote (
@@ -586,17 +687,9 @@ CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i
     trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
     i.par_printed, i.par_date
     FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;
--- The quotes list (ucGridQuotes). Table quote is the records issue's CREATE, copied as it is; the list adds the
--- quote's number, whether and when it was printed, whether it is approved or logged, quoteid (the name its
--- statements use for id) and timenow(), which they call for the time now.
-CREATE TABLE quote (
-    id          bigserial PRIMARY KEY,
-    per_id      bigint REFERENCES per(id),
-    company_id  bigint REFERENCES company(id),
-    status      char(1) NOT NULL DEFAULT 'P',
-    total       numeric(12,2) NOT NULL DEFAULT 0,
-    deleted     boolean NOT NULL DEFAULT false
-);
+-- The quotes list (ucGridQuotes) on the records' table quote: the quote's number, whether and when it was
+-- printed, whether it is approved or logged, quoteid (the name its statements use for id) and timenow(), which
+-- they call for the time now.
 ALTER TABLE quote ADD COLUMN quote_number varchar(30) NOT NULL DEFAULT '', ADD COLUMN isprinted boolean NOT NULL DEFAULT false,
     ADD COLUMN date_printed timestamp, ADD COLUMN isapproved boolean NOT NULL DEFAULT false,
     ADD COLUMN xpdent_quote_logged boolean NOT NULL DEFAULT false, ADD COLUMN quoteid bigint GENERATED ALWAYS AS (id) STORED;
