@@ -162,7 +162,7 @@ namespace ClinicOffice
             // row. The three Open handlers all keep this order.
             PracticeMessenger.InvoicesIntegrationMck.Create(GetRowId());
 
-            SharedOfcFunctions.DPSShowApp(Common.PatientCardTitle, Common.PatientCardPath, Common.operation);
+            SharedOfcFunctions.DPSShowApp(PracticeCommon.Common.PatientCardTitle, PracticeCommon.Common.PatientCardPath, PracticeCommon.Common.operation);
         }
 
         //********************************************************************
@@ -171,7 +171,7 @@ namespace ClinicOffice
         {
             PracticeMessenger.InvoicesIntegrationMck.Create(GetRowId());
 
-            SharedOfcFunctions.DPSShowApp(Common.ClinicalNotesTitle, Common.ClinicalNotesPath, Common.operation);
+            SharedOfcFunctions.DPSShowApp(PracticeCommon.Common.ClinicalNotesTitle, PracticeCommon.Common.ClinicalNotesPath, PracticeCommon.Common.operation);
         }
 
         //********************************************************************
@@ -180,7 +180,7 @@ namespace ClinicOffice
         {
             PracticeMessenger.InvoicesIntegrationMck.Create(GetRowId());
 
-            SharedOfcFunctions.DPSShowApp(Common.PatientFlowSettingsTitle, Common.PatientFlowSettingsPath, Common.operation);
+            SharedOfcFunctions.DPSShowApp(PracticeCommon.Common.PatientFlowSettingsTitle, PracticeCommon.Common.PatientFlowSettingsPath, PracticeCommon.Common.operation);
         }
         //********************************************************************
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
