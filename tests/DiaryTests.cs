@@ -49,6 +49,54 @@ namespace Tests
             return AnswerBoxes(scheduler.CreateNewAppointment, Answers);
         }
 
+        /// <summary>
+        /// Runs Action; while it waits, hands the first T shown (once it has its caption, which the
+        /// form sets when shown) to Answer, and answers message boxes in turn (Cancel once the answers
+        /// run out). After 30 s every open dialog is cancelled, so Action returns and the test fails.
+        /// </summary>
+        private static List<string> WithDialog<T>(Action Action, Action<T> Answer, params DialogResult[] Answers) where T : Form
+        {
+            var texts = new List<string>();
+            var answers = new Queue<DialogResult>(Answers);
+            bool answered = false;
+            Exception failure = null;
+            DateTime end = DateTime.Now.AddSeconds(30);
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    List<Form> open = Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is frmMain)).ToList();
+                    if (DateTime.Now > end)
+                        open.ForEach(f => f.DialogResult = DialogResult.Cancel);
+                    Form box = open.FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.DialogResult == DialogResult.None);
+                    if (box != null)
+                    {
+                        texts.Add((string)Field(box, "msgbox_text"));
+                        box.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.Cancel;
+                        return;
+                    }
+                    T form = open.OfType<T>().FirstOrDefault(f => f.Text != "");
+                    if (form != null && !answered)
+                    {
+                        // Answered from the message loop, not inside this tick: Mono fires no tick
+                        // while one runs, so a box the answer raises could not be answered here.
+                        answered = true;
+                        form.BeginInvoke((Action)(() =>
+                        {
+                            try { Answer(form); }
+                            catch (Exception ex) { failure = ex; form.DialogResult = DialogResult.Cancel; }
+                        }));
+                    }
+                };
+                timer.Start();
+                Action();
+            }
+            if (failure != null)
+                throw failure;
+            Assert.True(answered, typeof(T).Name + " was not shown");
+            return texts;
+        }
+
         private static long AdmID { get { return Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'")); } }
 
         private static long Count(DateTime Start, long StaffID)
@@ -247,6 +295,55 @@ namespace Tests
             finally
             {
                 SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            }
+        }
+    
+        [Fact]
+        public void PatientRecallFromAnAppointmentsMenuSavesTheRecallAndEmptyNotesAsk()
+        {
+            DateTime day = DateTime.Today.AddDays(6), at11 = day.AddHours(11);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Rita', 'Recall') RETURNING id"));
+            long apptype = Convert.ToInt64(SQL.Scalar("INSERT INTO apptype (name, length) VALUES ('Recall check', 45) RETURNING id"));
+            SQL.Execute("INSERT INTO appointment (clinic_id, per_id, staff_id, start, finish) VALUES (1, {0}, {1}, {2}, {3})",
+                        CommandFlags.Parameters, patient, adm, at11, at11.AddMinutes(30));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    scheduler.ActiveView.SelectAppointment(diary.Storage.GetAppointments(day, day.AddDays(1)).Single());
+                    var menu = new PopupMenuShowingEventArgs(new ContextMenuStrip(), SchedulerMenuItemId.AppointmentMenu);
+                    typeof(ucDiaryFrame).GetMethod("schedulerControl1_PopupMenuShowing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(diary, new object[] { scheduler, menu });
+                    ToolStripItem recall = menu.Menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Patient Recall");
+
+                    List<string> asked = WithDialog<frmRecallEditor>(recall.PerformClick, f =>
+                    {
+                        Assert.Equal(patient, ((MyPerLookupEdit)Field(f, "edPatient")).PersonID);
+                        ((MyGridLookupEdit)Field(f, "edAppType")).EditValue = apptype;
+                        ((MyGridLookupEdit)Field(f, "edPractitioner")).EditValue = adm;
+                        ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "edDuration")).Text = "45";
+                        // Empty notes: the code asks, and No keeps the editor open with nothing saved.
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                        Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient)));
+                        f.edNotes.Text = "Yearly check";
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                    }, DialogResult.No);
+                    Assert.Equal(new[] { "Do you want to save even though you havent selected any notes?" }, asked);
+                }
+                System.Data.DataRow saved = SQL.Table("SELECT * FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient).Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(new object[] { apptype, adm, 45, "Yearly check", DateTime.Today.AddYears(1) },
+                             new[] { saved["apptype_id"], saved["staff_id"], saved["duration_mins"], saved["note"], Convert.ToDateTime(saved["recall_date"]).Date });
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
             }
         }
     }

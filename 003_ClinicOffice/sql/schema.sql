@@ -559,3 +559,17 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+
+-- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- appointment menu).
+CREATE TABLE recall (
+    recall_id     bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    apptype_id    bigint REFERENCES apptype(id),
+    staff_id      bigint REFERENCES staff(id),
+    recall_date   timestamp,
+    duration_mins integer,
+    note          text,
+    reminder_sent timestamp,
+    modified      timestamp NOT NULL DEFAULT now()
+);

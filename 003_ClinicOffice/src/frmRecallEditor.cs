@@ -133,6 +133,41 @@ namespace ClinicOffice
                 this.edPatient, this.edAppType, this.edPractitioner, this.edNotes,
                 this.edRecallDate, this.btRecallDate, this.edDuration, this.lbReminderSent });
 
+            // layout: a caption and its editor a row
+            int y = 12;
+            foreach (var row in new System.Tuple<System.Windows.Forms.Label, string, System.Windows.Forms.Control>[] {
+                System.Tuple.Create(this.label8, "Patient", (System.Windows.Forms.Control)this.edPatient),
+                System.Tuple.Create(this.label5, "Appointment type", (System.Windows.Forms.Control)this.edAppType),
+                System.Tuple.Create(this.label1, "Practitioner", (System.Windows.Forms.Control)this.edPractitioner),
+                System.Tuple.Create(this.label3, "Recall date", (System.Windows.Forms.Control)this.edRecallDate),
+                System.Tuple.Create(this.label2, "Duration (mins)", (System.Windows.Forms.Control)this.edDuration),
+                System.Tuple.Create(this.label4, "Notes", (System.Windows.Forms.Control)this.edNotes) })
+            {
+                row.Item1.Text = row.Item2;
+                row.Item1.SetBounds(12, y + 3, 110, 16);
+                row.Item3.SetBounds(128, y, 240, 21);
+                y += 28;
+            }
+            this.edNotes.Height = 80;
+            this.btRecallDate.Text = "Set...";
+            this.btRecallDate.SetBounds(374, 96, 60, 21);
+            this.lbReminderSent.SetBounds(128, 242, 240, 16);
+            this.label6.Visible = this.label9.Visible = this.lbClinic.Visible = false;
+            this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel3.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.panel3.Height = 40;
+            this.btOK.Text = "OK";
+            this.btCancel.Text = "Cancel";
+            this.btDelete.Text = "Delete";
+            this.btDelete.SetBounds(12, 8, 75, 23);
+            this.btOK.SetBounds(278, 8, 75, 23);
+            this.btCancel.SetBounds(359, 8, 75, 23);
+            this.captionBar1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.ClientSize = new System.Drawing.Size(446, 340);
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.AcceptButton = this.btOK;
+            this.CancelButton = this.btCancel;
+
             // frmRecallEditor
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panel3);
@@ -172,7 +207,7 @@ namespace ClinicOffice
 
         private void SetupForExistingRecall(cRecall Recall)
         {
-            this.edPatient.EditValue = Recall.per_id;
+            this.edPatient.PersonID = Recall.per_id;
             this.edAppType.EditValue = Recall.apptype_id;
             this.edNotes.EditValue = Recall.note;
             this.edPractitioner.EditValue = Recall.staff_id;
@@ -203,6 +238,14 @@ namespace ClinicOffice
         {
             if (this.dxValidationProvider1.Validate() == false)
                 return false;
+
+            int duration;
+            this.m_Recall.per_id = this.edPatient.PersonID;
+            this.m_Recall.apptype_id = this.edAppType.EditValue as long?;
+            this.m_Recall.staff_id = this.edPractitioner.EditValue as long?;
+            this.m_Recall.recall_date = this.edRecallDate.DateTime;
+            this.m_Recall.duration_mins = int.TryParse(this.edDuration.Text, out duration) ? duration : (int?)null;
+            this.m_Recall.note = this.edNotes.Text;
 
             if (edNotes.Text.Length == 0)
             {
@@ -274,6 +317,15 @@ namespace ClinicOffice
                     beRecallSixMonths, divider3,
                     beRecallTwelveMonths
                 });
+                this.btRecallDate.DropDownControl = m_popupRecallDate;
+
+                // The look-up lists: appointment types (with their length) and practitioners.
+                this.edAppType.Properties.DataSource = SQL.Table("SELECT id, name, length AS duration_mins FROM apptype ORDER BY name");
+                this.edAppType.Properties.ValueMember = "id";
+                this.edAppType.Properties.DisplayMember = "name";
+                this.edPractitioner.Properties.DataSource = SQL.Table("SELECT id, name FROM staff ORDER BY name");
+                this.edPractitioner.Properties.ValueMember = "id";
+                this.edPractitioner.Properties.DisplayMember = "name";
 
 
                 // The parameterless constructor leaves m_Recall null. The menu handlers that use

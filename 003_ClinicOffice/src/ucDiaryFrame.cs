@@ -1009,9 +1009,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_PopupMenuShowing(object sender, DevExpress.XtraScheduler.PopupMenuShowingEventArgs e)
         {
-            if (e.MenuId == SchedulerMenuItemId.AppointmentMenu)
+            if (e.MenuId == SchedulerMenuItemId.AppointmentMenu) {
                 e.Menu.Items.Add("Cancel Appointment", null, OnAppCancelClick);
-            else
+                e.Menu.Items.Add("Patient Recall", null, OnPatientRecallClick);
+            } else
                 e.Menu.Items.Add("New Appointment", null, (s, a) => schedulerControl1.CreateNewAppointment());
         }
 
@@ -1121,6 +1122,12 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnPatientRecallClick(object sender, EventArgs e)
         {
+            // A new recall for the patient of the selected appointment.
+            if (schedulerControl1.SelectedAppointments.Count == 0)
+                return;
+            Appointment app = schedulerControl1.SelectedAppointments[0];
+            using (frmRecallEditor frm = new frmRecallEditor(app.CustomFields["PatientID"] as long?))
+                frm.ShowDialog(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

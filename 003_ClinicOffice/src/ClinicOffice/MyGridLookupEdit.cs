@@ -10,11 +10,14 @@ namespace ClinicOffice
     /// </summary>
     public class MyGridLookupEdit : DevExpress.XtraEditors.GridLookUpEdit
     {
-        public event EventHandler OnSelectionChanged;
+        /// <summary>A choice in the list; ID is the chosen value.</summary>
+        public delegate void SelectionChangedHandler(object sender, EventArgs e, object ID);
+
+        public event SelectionChangedHandler OnSelectionChanged;
 
         public MyGridLookupEdit()
         {
-            SelectionChangeCommitted += (s, e) => OnSelectionChanged?.Invoke(this, EventArgs.Empty);
+            SelectionChangeCommitted += (s, e) => OnSelectionChanged?.Invoke(this, EventArgs.Empty, EditValue);
         }
 
         /// <summary>The row of the value shown; null when none is chosen.</summary>

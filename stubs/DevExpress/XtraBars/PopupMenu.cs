@@ -22,6 +22,7 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
+        public void AddItems(BarItem[] items) { foreach (BarItem item in items) AddItem(item); }
 
         public void ShowPopup(Point screenPoint)
         {

@@ -12,6 +12,15 @@ namespace DevExpress.XtraEditors
         public ComboBoxEdit() { Properties = new ComboBoxEditProperties(this); }
 
         public ComboBoxEditProperties Properties { get; }
+
+        /// <summary>The item chosen, or the text typed when it is none of them.</summary>
+        public object EditValue
+        {
+            get { return SelectedIndex >= 0 ? SelectedItem : (Text == "" ? null : Text); }
+            set { if (value == null) SelectedIndex = -1; else if (Items.Contains(value)) SelectedItem = value; else Text = value.ToString(); }
+        }
+
+        public bool IsEmpty() { return EditValue == null; }
     }
 
     public class ComboBoxEditProperties : ISupportInitialize

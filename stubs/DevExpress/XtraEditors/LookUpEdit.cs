@@ -14,7 +14,7 @@ namespace DevExpress.XtraEditors
 
         /// <summary>The list's table and its members, set through the editor's properties.</summary>
         public LookUpEditProperties Properties { get; }
-        public object EditValue { get { return SelectedValue; } set { SelectedValue = value; } }
+        public object EditValue { get { return SelectedValue; } set { if (value == null) SelectedIndex = -1; else SelectedValue = value; } }
         public bool IsPopupOpen { get { return DroppedDown; } }
     }
 
