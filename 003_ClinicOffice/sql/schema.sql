@@ -697,3 +697,17 @@ CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAG
 CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
     q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
     FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;
+
+-- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- appointment menu).
+CREATE TABLE recall (
+    recall_id     bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    apptype_id    bigint REFERENCES apptype(id),
+    staff_id      bigint REFERENCES staff(id),
+    recall_date   timestamp,
+    duration_mins integer,
+    note          text,
+    reminder_sent timestamp,
+    modified      timestamp NOT NULL DEFAULT now()
+);
