@@ -164,5 +164,43 @@ namespace Tests
                 ed.Close();
             }
         }
+
+        [Fact]
+        public void PurchaseOrderFromTheFrameIsSavedWithItsPricedLines()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent) VALUES ({0}, 'Gloves', 4.50, 20) RETURNING id", CommandFlags.Parameters, "G" + tag));
+            long supplier = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, address1, towncity) VALUES ('C', 1, 'Sue', {0}, '1 Mill Lane', 'York') RETURNING id",
+                CommandFlags.Parameters, "Supplies" + tag));
+            SQL.Execute("INSERT INTO po (clinic_id, number) VALUES (1, {0})", CommandFlags.Parameters, "PO" + tag);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                ((DevExpress.XtraBars.BarItem)Field(main, "bbiNavPurchaseOrders")).PerformClick();
+                var grid = Assert.IsType<ucGridPOs>(main.CurrentFrame);
+                var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
+                frmEditorPO ed = Application.OpenForms.OfType<frmEditorPO>().Single(f => f.Visible);
+                Pump(700);
+
+                // The supplier gives the address; a line of three of the item is priced from it.
+                ((MyPerLookupEdit)Field(ed, "edSupplier")).PersonID = supplier;
+                Assert.Equal("Sue Supplies" + tag + Environment.NewLine + "1 Mill Lane" + Environment.NewLine + "York", ((MemoEdit)Field(ed, "edAddress")).Text);
+                ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
+                var view = (GridView)Field(ed, "view1");
+                view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                view.SetRowCellValue(view.FocusedRowHandle, "quantity", 3);
+                Assert.Equal(16.20m, Convert.ToDecimal(((TextEdit)Field(ed, "edTotal")).EditValue));
+
+                // A number another order has gets the form's message and the next free number.
+                ((ButtonEdit)Field(ed, "edPONum")).Text = "PO" + tag;
+                string next = CO_DB.cPo.NextNumber();
+                Assert.Equal(new[] { "The PO number \"PO" + tag + "\" is missing or in use by another purchase order. The order is saved as number " + next + "." },
+                    ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord, DialogResult.OK));
+                DataTable po = SQL.Table("SELECT id, number, supplier_id, net, tax, total FROM po WHERE id = {0}", CommandFlags.Parameters, ed.IDData);
+                Assert.Equal(new object[] { next, supplier, 13.50m, 2.70m, 16.20m }, po.Rows[0].ItemArray.Skip(1).ToArray());
+                Assert.Equal("Gloves|3|16.20", string.Join("|", SQL.Table("SELECT description, quantity, total FROM poline WHERE po_id = {0}", CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
+                ed.Close();
+            }
+        }
     }
 }

@@ -537,6 +537,38 @@ CREATE TABLE charge (
     inv_desc       text NOT NULL DEFAULT ''
 );
 
+-- Stock items (what a purchase order's lines buy), and the purchase order editor's columns of po
+-- (the supplier, a contact or patient of per, with the address the order goes to) and its lines.
+CREATE TABLE item (
+    id          bigserial PRIMARY KEY,
+    code        varchar(30) NOT NULL DEFAULT '',
+    description varchar(200) NOT NULL DEFAULT '',
+    category    varchar(100) NOT NULL DEFAULT '',
+    unitcost    numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent  numeric(5,2) NOT NULL DEFAULT 0,
+    active      boolean NOT NULL DEFAULT true
+);
+ALTER TABLE po ADD COLUMN supplier_id bigint REFERENCES per(id);
+ALTER TABLE po ADD COLUMN reference varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN address text NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN net numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN tax numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN printed boolean NOT NULL DEFAULT false;
+ALTER TABLE po ADD COLUMN delivered timestamp;
+CREATE TABLE poline (
+    id         bigserial PRIMARY KEY,
+    po_id      bigint NOT NULL REFERENCES po(id) ON DELETE CASCADE,
+    linenum    integer NOT NULL DEFAULT 1,
+    item_id    bigint REFERENCES item(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    quantity   integer NOT NULL DEFAULT 1,
+    unitcost   numeric(12,2) NOT NULL DEFAULT 0,
+    net        numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent numeric(5,2) NOT NULL DEFAULT 0,
+    tax        numeric(12,2) NOT NULL DEFAULT 0,
+    total      numeric(12,2) NOT NULL DEFAULT 0
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (

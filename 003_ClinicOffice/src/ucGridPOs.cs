@@ -7,6 +7,7 @@ namespace ClinicOffice
     {
         public ucGridPOs() : base()
         {
+            InitializeComponent();
         }
 
         protected override void OnMount()

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Utils.SuperToolTip (DevExpress WinForms suite, not served here): a tool
-// tip made of items, each with its text.
+// tip made of items (a title, lines), each with its text.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -9,6 +9,8 @@ namespace DevExpress.Utils
     {
         public string Text { get; set; }
     }
+
+    public class ToolTipTitleItem : ToolTipItem { }
 
     public class SuperToolTip
     {

@@ -13,6 +13,7 @@ namespace DevExpress.XtraEditors
         public CheckEdit() { Properties = new CheckEditProperties(this); }
 
         public CheckEditProperties Properties { get; }
+        public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
 
         public object EditValue { get { return Checked; } set { Checked = value is bool && (bool)value; } }
 

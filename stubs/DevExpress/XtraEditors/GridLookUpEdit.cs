@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.GridLookUpEdit (DevExpress WinForms suite, not served here):
 // a look-up whose drop-down is a grid view of the data source's rows; EditValue is the chosen
-// row's value member. Opening the list raises Popup.
+// row's value member. Opening the list raises Popup, closing it Closed.
 using System;
 
 namespace DevExpress.XtraEditors
@@ -13,6 +13,7 @@ namespace DevExpress.XtraEditors
         {
             Properties = new Repository.RepositoryItemGridLookUpEdit(this);
             DropDown += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
+            DropDownClosed += (s, e) => Properties.RaiseClosed(this);
         }
 
         public new Repository.RepositoryItemGridLookUpEdit Properties { get; }
@@ -50,5 +51,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ImmediatePopup { get; set; }
         public bool ReadOnly { get { return m_edit != null && !m_edit.Enabled; } set { if (m_edit != null) m_edit.Enabled = !value; } }
         public DevExpress.Utils.AppearanceObject AppearanceFocused { get; } = new DevExpress.Utils.AppearanceObject();
+        /// <summary>Raised as the drop-down closes.</summary>
+        public event Controls.ClosedEventHandler Closed;
+        internal void RaiseClosed(object sender) { Closed?.Invoke(sender, new Controls.ClosedEventArgs(Controls.PopupCloseMode.Normal)); }
     }
 }

@@ -41,6 +41,9 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;
+        public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+        public void Group() { GroupIndex = 0; }
+        public void UnGroup() { GroupIndex = -1; }
 
         /// <summary>The place among the shown columns; a place past the last puts it last.</summary>
         public int VisibleIndex

@@ -58,5 +58,12 @@ namespace DevExpress.XtraGrid.Views.Base
         public Rectangle Bounds { get; }
         public object Info { get; }
         public bool Handled { get; set; }
+        public ObjectPainter Painter { get; } = new ObjectPainter();
+    }
+
+    /// <summary>Draws a grid element; a group row's caption is its GroupText.</summary>
+    public class ObjectPainter
+    {
+        public void DrawObject(object info) { }
     }
 }

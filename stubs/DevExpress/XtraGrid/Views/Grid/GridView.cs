@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -34,6 +35,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowGroupedColumns { get; set; }
+        public GroupDrawMode GroupDrawMode { get; set; }
+    }
+
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+    public class InitNewRowEventArgs : EventArgs
+    {
+        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+    }
+
+    public enum GroupDrawMode { Default, Standard, Office }
+
+    public class GridOptionsMenu
+    {
+        public bool ShowGroupSortSummaryItems { get; set; }
     }
 
     public class GridViewAppearances
@@ -65,6 +83,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event MouseEventHandler MouseUp;
         public event KeyEventHandler KeyDown;
+        public event KeyEventHandler KeyUp;
+        public event InitNewRowEventHandler InitNewRow;
         public event EventHandler DoubleClick;
         public event RowStyleEventHandler RowStyle;
         public event CalcPreviewTextEventHandler CalcPreviewText;
@@ -96,6 +116,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+                value.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
+                value.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
                 value.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
                 // RowStyle: the row's colour and font from the handler's appearance.
                 value.RowPrePaint += (s, e) =>
@@ -132,6 +154,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        /// <summary>How a group row's caption is made ({0} column, {1} value, {2} summary); rows are not grouped here.</summary>
+        public string GroupFormat { get; set; }
+
+        /// <summary>The grid is not redrawn between these two calls.</summary>
+        public void BeginDataUpdate() { m_grid?.SuspendLayout(); }
+        public void EndDataUpdate() { m_grid?.ResumeLayout(); m_grid?.Refresh(); }
+
+        /// <summary>Makes a column for each column of the table shown (the columns it had go).</summary>
+        public void PopulateColumns()
+        {
+            m_columns.Clear();
+            m_autoColumnsTable = null;
+            if (m_grid != null) Bind();
+        }
 
         /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
         public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
@@ -219,6 +256,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
+        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
@@ -227,6 +265,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             m_editingColumn = m_columns[fieldName];
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, m_columns[fieldName], value));
         }
+
+        /// <summary>Adds a row to the list shown, focuses it and raises InitNewRow for its defaults.</summary>
+        public void AddNewRow()
+        {
+            if (Rows == null) return;
+            DataRowView row = Rows.AddNew();
+            row.EndEdit();
+            int handle = Rows.Cast<DataRowView>().ToList().FindIndex(v => v.Row == row.Row);
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(handle));
+            FocusedRowHandle = handle;
+        }
+
+        public void DeleteRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Rows[rowHandle].Delete(); }
+
+        public void MoveLastVisible() { if (Rows != null && Rows.Count > 0) FocusedRowHandle = Rows.Count - 1; }
 
         /// <summary>The handle of the table's row at dataSourceIndex, or -1 where the view does not show it.</summary>
         public override int GetRowHandle(int dataSourceIndex)
@@ -265,6 +318,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
         public int GroupRowHeight { get; set; }
         public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        /// <summary>Rows are not grouped, so no row is an expanded group.</summary>
+        public bool GetRowExpanded(int rowHandle) { return false; }
 
         public bool IsValidRowHandle(int rowHandle) { return Rows != null && rowHandle >= 0 && rowHandle < Rows.Count; }
 

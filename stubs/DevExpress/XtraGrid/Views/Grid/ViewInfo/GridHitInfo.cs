@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo and GridGroupRowInfo (DevExpress
-// WinForms suite, not served here): what lies under a point of a grid, and a group row's caption.
+// WinForms suite, not served here): what lies under a point of a grid (row, cell), and a group row's caption.
 using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
@@ -9,10 +9,14 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridColumn Column { get; internal set; }
         public int RowHandle { get; internal set; } = int.MinValue;
         public bool InRow { get { return RowHandle >= 0; } }
+        public GridHitTest HitTest { get { return !InRow ? GridHitTest.None : Column != null ? GridHitTest.RowCell : GridHitTest.Row; } }
     }
+
+    public enum GridHitTest { None, Row, RowCell }
 
     public class GridGroupRowInfo
     {
         public string CaptionRowText { get; set; }
+        public string GroupText { get; set; }
     }
 }
