@@ -253,7 +253,7 @@ namespace Tests
         /// The ribbon's Emails item mounts the e-mail frame: the tree holds the account's server
         /// folders with the inbox focused, the list its messages, and the first one is fetched into
         /// the reading pane and marked read on the server. Another folder lists its own messages; an
-        /// account whose password is wrong gets the log-in message.
+        /// account whose password is wrong gets the log-in message; the opened mailbox opens again.
         /// </summary>
         [Fact]
         public void EmailsFrameListsTheAccountsInboxAndShowsAMessage()
@@ -284,6 +284,7 @@ namespace Tests
                         Assert.Contains("\\Seen", host.Folders["INBOX"][0].Flags);
                         Assert.True(grid.Enabled);
 
+                        tree.FocusedNode.ParentNode.Expanded = true;
                         tree.FocusedNode = tree.FocusedNode.ParentNode.Nodes[1];
                         Assert.Equal(new object[] { "old one" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subject"].Value));
                     }
@@ -296,6 +297,12 @@ namespace Tests
                         ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
                         var info = (Label)ClinicOfficeDbTests.Field(main.CurrentFrame, "infoSearchResults");
                         Assert.StartsWith("Unable to log in to 127.0.0.1", info.Text);
+                        // The mailbox opened before is open again.
+                        var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(main.CurrentFrame, "treeList1");
+                        DateTime end = DateTime.Now.AddSeconds(10);
+                        while (DateTime.Now < end && !tree.GetNodeList()[1].Expanded)
+                            Application.DoEvents();
+                        Assert.True(tree.GetNodeList()[1].Expanded);
                         Assert.Equal(0, ((DataGridView)ClinicOfficeDbTests.Field(main.CurrentFrame, "gridControl1")).Rows.Count);
                     }
                 }

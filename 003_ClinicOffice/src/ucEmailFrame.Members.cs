@@ -260,6 +260,12 @@ namespace ClinicOffice
                 e.Info = new DevExpress.Utils.ToolTipControlInfo(node, ((EmailFolderTreeListNodeMetaData)node.Tag).Name + " (" + (node.GetValue(colUnread) as string ?? "0") + " unread)");
         }
 
+        /// <summary>The open folders are kept for the next time the frame opens.</summary>
+        private void treeList1_AfterExpandOrCollapse(object sender, TreeViewEventArgs e)
+        {
+            SaveTreeListStateToDB();
+        }
+
         private void IMAPHelper_OnError(object sender, string ErrorMsg)
         {
             infoSearchResults.Text = ErrorMsg;
