@@ -87,22 +87,32 @@ namespace Tests
             Assert.Equal(new[] { "Brown", "Smith", "Smith", "Smith" }, Listed());
         }
 
-        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer.</summary>
+        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer; a stray message
+        /// box is cancelled, and after 30 s every dialog still open is closed so that Action returns.</summary>
         private static void WithDialog<T>(Action Action, Action<T> Answer) where T : Form
         {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            bool answered = false;
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
                 {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+                        box.DialogResult = DialogResult.Cancel;
                     T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (form == null)
-                        return;
-                    timer.Stop();
-                    Answer(form);
+                    if (form != null && !answered)
+                    {
+                        answered = true;
+                        Answer(form);
+                    }
+                    else if (DateTime.Now > end)
+                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                            f.DialogResult = DialogResult.Abort;
                 };
                 timer.Start();
                 Action();
             }
+            Assert.True(answered, typeof(T).Name + " was not shown");
         }
 
         [Fact]
@@ -295,6 +305,122 @@ namespace Tests
             finally
             {
                 SQL.Execute("DELETE FROM staff_setting WHERE name = 'grid_layout_ucGridPatients'");
+            }
+        }
+
+        /// <summary>An invoice of a new patient with two charges (items), one on the invoice and one not yet invoiced.</summary>
+        private long AddInvoiceWithItems(string Number, decimal Total, out long Per)
+        {
+            Per = AddPatient("Smith", "Anne", "Leeds");
+            long inv = Convert.ToInt64(SQL.Scalar("INSERT INTO invoice (per_id, clinic_id, number, total) VALUES ({0}, 1, {1}, {2}) RETURNING id",
+                CommandFlags.Parameters, Per, Number, Total));
+            SQL.Execute("INSERT INTO charge (clinic_id, per_id, description, qty, unitcost, total, inv_id) VALUES (1, {0}, {1}, 2, 10, 20, {2}), (1, {0}, {3}, 1, 10, 10, NULL)",
+                CommandFlags.Parameters, Per, m_tag + "Massage", inv, m_tag + "Assessment");
+            return inv;
+        }
+
+        private static void DeleteFinance(long Per)
+        {
+            SQL.Execute("DELETE FROM charge WHERE per_id = {0}", CommandFlags.Parameters, Per);
+            SQL.Execute("DELETE FROM invoice WHERE per_id = {0}", CommandFlags.Parameters, Per);
+            SQL.Execute("DELETE FROM staff_setting WHERE name LIKE 'grid_layout_ucGrid%' AND name <> 'grid_layout_ucGridPatients'");
+        }
+
+        [Fact]
+        public void ItemsNavigationListsTheChargesByDescriptionInTheItemColumns()
+        {
+            AddInvoiceWithItems(m_tag, 20, out long per);
+            try
+            {
+                Click("bbiNavItems");
+                var grid = Assert.IsType<ucGridItems>(m_main.CurrentFrame);
+                DataRowView[] rows = grid.GridTable.DefaultView.Cast<DataRowView>().Where(r => ((string)r["description"]).StartsWith(m_tag)).ToArray();
+                Assert.Equal(new[] { "Assessment", "Massage" }, rows.Select(r => ((string)r["description"]).Substring(m_tag.Length)));
+                Assert.Equal(m_tag, rows[1]["invoice_number"]);
+                var columns = ((DataGridView)Field(grid, "gridControl1")).Columns;
+                Assert.Equal("Item Price", columns["price"].HeaderText);
+                Assert.Equal("c2", columns["price"].DefaultCellStyle.Format);
+                Assert.False(columns["total_tax"].Visible);
+            }
+            finally
+            {
+                DeleteFinance(per);
+            }
+        }
+
+        [Fact]
+        public void AppointmentsListShowsTheAppointmentInTheDiaryAndDeletesIt()
+        {
+            long per = AddPatient("Smith", "Anne", "Leeds");
+            DateTime at = DateTime.Today.AddDays(3).AddHours(10);
+            long app = Convert.ToInt64(SQL.Scalar("INSERT INTO appointment (clinic_id, per_id, staff_id, start, finish, description) " +
+                "VALUES (1, {0}, (SELECT id FROM staff WHERE username = 'ADM'), {1}, {2}, 'Check-up') RETURNING id", CommandFlags.Parameters, per, at, at.AddMinutes(30)));
+            try
+            {
+                m_main.MountFrame(eFrameType.Diary_Grid);
+                var grid = Assert.IsType<ucGridApps>(m_main.CurrentFrame);
+                DataRow row = grid.GridTable.Select("Unique_ID = " + app).Single();
+                Assert.Equal("Anne " + m_tag + "Smith", row["patient"]);
+
+                // "View in the Diary" shows the focused appointment on its day, selected.
+                grid.SelectRow(app);
+                LinkLabel link = ((Panel)Field(grid, "pnWest")).Controls[0].Controls.OfType<LinkLabel>().Single(l => l.Text == "View in the Diary");
+                typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                for (DateTime end = DateTime.Now.AddSeconds(20); DateTime.Now < end && !(m_main.CurrentFrame is ucDiaryFrame); System.Threading.Thread.Sleep(10))
+                    Application.DoEvents();
+                var diary = Assert.IsType<ucDiaryFrame>(m_main.CurrentFrame);
+                var scheduler = (DevExpress.XtraScheduler.SchedulerControl)Field(diary, "schedulerControl1");
+                Assert.Equal(app, Convert.ToInt64(Assert.Single(scheduler.SelectedAppointments).CustomFields["BookingID"]));
+
+                // Back in the list, Delete asks and removes the appointment.
+                m_main.MountFrame(eFrameType.Diary_Grid);
+                grid.SelectRow(app);
+                Assert.Equal(new[] { "Are you sure you want to delete this appointment?" }, ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete").PerformClick, DialogResult.Yes));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM appointment WHERE id = {0}", CommandFlags.Parameters, app));
+                Assert.Empty(grid.GridTable.Select("Unique_ID = " + app));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, per);
+            }
+        }
+
+        [Fact]
+        public void InvoicesNavigationListsByNameQuickSearchesAndMarksPrinted()
+        {
+            long inv = AddInvoiceWithItems(m_tag + "A", 20, out long anne);
+            long bob = AddPatient("Jones", "Bob", "York");
+            SQL.Execute("INSERT INTO invoice (per_id, clinic_id, number, total) VALUES ({0}, 1, {1}, 5)", CommandFlags.Parameters, bob, m_tag + "B");
+            try
+            {
+                Click("bbiNavInvoices");
+                var grid = Assert.IsType<ucGridInvoices>(m_main.CurrentFrame);
+                Func<string[]> listed = () => grid.GridTable.DefaultView.Cast<DataRowView>()
+                    .Where(r => ((string)r["invoice_number"]).StartsWith(m_tag)).Select(r => (string)r["name"]).ToArray();
+                Assert.Equal(new[] { "Anne " + m_tag + "Smith", "Bob " + m_tag + "Jones" }, listed());
+                Assert.Equal(20m, grid.GridTable.Select("invoice_id = " + inv).Single()["amount_due"]);
+
+                // The quick search matches each word in the first or last name; an empty one lists all.
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "bob " + m_tag + "jones";
+                Click("bbiQSInvoices");
+                Assert.Equal(new[] { "Bob " + m_tag + "Jones" }, listed());
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "";
+                Click("bbiQSInvoices");
+                Assert.Equal(2, listed().Length);
+
+                // Mark as Printed and Mark as Not Printed set the invoice's PAR mark, and the list shows it.
+                grid.SelectRow(inv);
+                PopupItem(grid, "Mark as Printed").PerformClick();
+                Assert.Equal(true, SQL.Scalar("SELECT par_printed FROM invoice WHERE id = {0}", CommandFlags.Parameters, inv));
+                Assert.Equal(true, grid.GridTable.Select("invoice_id = " + inv).Single()["par_printed"]);
+                PopupItem(grid, "Mark as Not Printed").PerformClick();
+                Assert.Equal(false, SQL.Scalar("SELECT par_printed FROM invoice WHERE id = {0}", CommandFlags.Parameters, inv));
+            }
+            finally
+            {
+                DeleteFinance(anne);
+                DeleteFinance(bob);
             }
         }
     }

@@ -242,6 +242,29 @@ CREATE TABLE msg (
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
 );
+-- The entries of the custom lists a person's fields choose from (list: PatCategory, PatStatus,
+-- Occupation, MaritalStatus, ReferredBy, PatNameFields), and a person's quotes (status P pending,
+-- F invoiced) with the invoices they raise as they fall due.
+CREATE TABLE listentry (
+    id      bigserial PRIMARY KEY,
+    list    varchar(50) NOT NULL,
+    name    varchar(100) NOT NULL,
+    active  boolean NOT NULL DEFAULT true
+);
+CREATE TABLE quote (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    status      char(1) NOT NULL DEFAULT 'P',
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    deleted     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE quote_expiry (
+    id          bigserial PRIMARY KEY,
+    quote_id    bigint REFERENCES quote(id),
+    per_id      bigint REFERENCES per(id),
+    invoice_id  bigint REFERENCES invoice(id)
+);
 
 -- reports, dashboard, tasks and messages (issue 19)
 -- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
@@ -264,6 +287,17 @@ ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
     ADD COLUMN reminder_time timestamp,
     ADD COLUMN importance integer NOT NULL DEFAULT 2,
     ADD COLUMN global boolean NOT NULL DEFAULT false;
+-- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
+-- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
+-- record_type/record_id are the linked record (0, 0 for none).
+ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN to_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN subject varchar(200) NOT NULL DEFAULT '',
+    ADD COLUMN urgent_flag char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN request_receipt char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -626,3 +660,30 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+
+-- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
+-- quantity, price, tax and totals).
+CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
+    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
+    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
+    c.app_id AS appointment_id, cl.name AS clinic
+    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
+    LEFT JOIN clinic cl ON cl.id = c.clinic_id;
+-- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
+-- staff member (user), room, type and status.
+CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,
+    (SELECT trim(p.firstname || ' ' || p.lastname) FROM per p WHERE p.id = a.per_id) AS patient,
+    (SELECT s.name FROM staff s WHERE s.id = a.staff_id) AS "user",
+    (SELECT r.name FROM room r WHERE r.id = a.room_id) AS room,
+    (SELECT t.name FROM apptype t WHERE t.id = a.apptype_id) AS type,
+    (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
+    a.description, a.notes
+    FROM appointment a;
+-- The invoices list (ucGridInvoices): whether an invoice's PAR is printed, and when; one row an invoice with its
+-- patient's names and code, the billed total and the balance due.
+ALTER TABLE invoice ADD COLUMN par_printed boolean NOT NULL DEFAULT false, ADD COLUMN par_date timestamp;
+CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i.number AS invoice_number,
+    i.date AS invoice_date, p.code AS patient_id, p.lastname AS last_name, p.firstname AS first_name,
+    trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
+    i.par_printed, i.par_date
+    FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;

@@ -218,7 +218,7 @@ namespace ClinicOffice
 		protected string RestrictSQL(string sql, string ForceSelectTable)
 		{
 			if ((SearchType == eSearchType.QuickSearch || SearchType == eSearchType.SearchFormCustom) && !string.IsNullOrEmpty(m_searchWhere))
-				sql = "SELECT * FROM (" + sql + ") AS q WHERE " + m_searchWhere;
+				sql = "SELECT * FROM (" + sql + ") AS b WHERE " + m_searchWhere;
 			return sql;
 		}
 
@@ -235,6 +235,7 @@ namespace ClinicOffice
 			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
 				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
 			gridView1.Columns?.Clear();
+			AddColumnsFromCols(GridTable);
 			gridControl1.DataSource = GridTable;
 			foreach (DataGridViewColumn col in gridControl1.Columns)
 				col.SortMode = AllowSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
@@ -285,6 +286,222 @@ namespace ClinicOffice
 
 		/// <summary>The progress of a long job on the grid's records (merging), as the status bar shows it.</summary>
 		protected static DevExpress.XtraBars.BarStaticItem BBPStatus { get; } = new DevExpress.XtraBars.BarStaticItem();
+
+		/// <summary>A column that a frame names: its field, caption, width in characters, sort order, whether it
+		/// shows, and its editor, which says how a value shows.</summary>
+		protected class ColSpec
+		{
+			public string FieldName, Caption;
+			public int Width;
+			public ColumnSortOrder SortOrder;
+			public bool Visible;
+			public RepositoryItem Repo;
+		}
+
+		/// <summary>The columns that the frame names; when it names none, the grid shows every column of its rows.</summary>
+		protected readonly List<ColSpec> cols = new List<ColSpec>();
+		protected GridControl grid { get { return gridControl1; } }
+		protected GridView GridView { get { return gridView1; } }
+
+		protected void SetColSpec(string FieldName, string Caption, int Width, ColumnSortOrder sortOrder = ColumnSortOrder.None, bool visible = true, RepositoryItem repo = null)
+		{
+			cols.RemoveAll(c => c.FieldName == FieldName);
+			cols.Add(new ColSpec { FieldName = FieldName, Caption = Caption, Width = Width, SortOrder = sortOrder, Visible = visible, Repo = repo });
+		}
+
+		/// <summary>A column of the record's own details (who edited and created it, where it belongs).</summary>
+		protected void SetBuiltInColSpec(string FieldName, string Caption, bool visible = true, int width = 10)
+		{
+			SetColSpec(FieldName, Caption, width, visible: visible);
+		}
+
+		/// <summary>Lists the rows again in the columns the frame names, sorted by the column given a sort order.</summary>
+		protected void SetupGridFromCols()
+		{
+			ColSpec sort = cols.FirstOrDefault(c => c.SortOrder != ColumnSortOrder.None);
+			if (sort != null)
+				SetSorting(sort.FieldName, sort.SortOrder == ColumnSortOrder.Descending ? SortType.Descending : SortType.Ascending);
+			// The columns shown so far are not the frame's, so they are not kept as the staff member's layout.
+			gridView1.Columns.Clear();
+			RefreshGridData();
+		}
+
+		/// <summary>The grid's columns for the named ones that the rows hold.</summary>
+		private void AddColumnsFromCols(DataTable Table)
+		{
+			foreach (ColSpec spec in cols.Where(c => Table.Columns.Contains(c.FieldName)))
+			{
+				var col = new GridColumn { FieldName = spec.FieldName, Caption = spec.Caption, ColumnEdit = spec.Repo };
+				col.Width = spec.Width * 8;
+				col.Visible = spec.Visible;
+				if (spec.Repo != null)
+					col.DisplayFormat.FormatString = spec.Repo.DisplayFormat.FormatString;
+				gridView1.Columns.AddRange(new[] { col });
+			}
+		}
+
+		/// <summary>The panel at the frame's left, where a frame puts its own links; as wide as what it holds.</summary>
+		protected Panel pnWest;
+		/// <summary>The choices of the list's user column; the frame fills them.</summary>
+		protected RepositoryItemComboBox repositoryItem_luUserColumn = new RepositoryItemComboBox();
+		protected GridControl theGrid { get { return gridControl1; } }
+
+		/// <summary>Reads a row's values.</summary>
+		protected static class db
+		{
+			public static class QandA
+			{
+				/// <summary>The field's value as text; empty for a null.</summary>
+				public static string GetString(DataRow Row, string Field)
+				{
+					return Row == null || Row.IsNull(Field) ? "" : Convert.ToString(Row[Field]);
+				}
+			}
+		}
+
+		/// <summary>Whether a cell of the grid is being edited.</summary>
+		protected bool IsInWriteMode()
+		{
+			return gridControl1.IsCurrentCellInEditMode;
+		}
+
+		/// <summary>The rows selected in the grid (the focused one when none is).</summary>
+		protected DataRow[] getDataRowSelectedActualRows()
+		{
+			return SelectedRowHandles.Where(r => r >= 0).Select(r => gridView1.GetDataRow(r)).Where(r => r != null).ToArray();
+		}
+
+		/// <summary>The page that shows the frame in the program's window.</summary>
+		protected cParentPage ParentPage { get { return new cParentPage(this); } }
+
+		public class cParentPage
+		{
+			private readonly Control m_frame;
+			public cParentPage(Control Frame) { m_frame = Frame; }
+
+			/// <summary>The window that shows the page.</summary>
+			public Control Owner { get { return (Control)m_frame.FindForm() ?? cGlobals.MainForm; } }
+
+			/// <summary>Lets the page go from the front: the program's window shows one frame at a time, so the frame
+			/// that is mounted next takes its place and nothing more is needed.</summary>
+			public void UnPin() { }
+		}
+
+		protected delegate void m_PickOutSingle(string UniqueID);
+
+		/// <summary>Shows the appointment (its id) in the diary, on its day, selected.</summary>
+		protected void PickOutSingle(string UniqueID)
+		{
+			long id;
+			frmMain main = cGlobals.MainForm;
+			if (main == null || !long.TryParse(UniqueID, out id))
+				return;
+			object start = SQL.Scalar("SELECT start FROM appointment WHERE id = {0}", CommandFlags.Parameters, id);
+			main.MountFrame(eFrameType.Diary);
+			(main.CurrentFrame as ucDiaryFrame)?.SelectAppointment(id, start is DateTime ? (DateTime?)start : null);
+		}
+
+		/// <summary>The items of the grid's popup menu.</summary>
+		protected ToolStripItemCollection Items { get { return m_popupMenu.Items; } }
+
+		/// <summary>Adds an item to the popup menu; "-" adds a line between groups of items.</summary>
+		protected void SetMenuItem(string Text, EventHandler OnClick = null)
+		{
+			if (Text == "-")
+				Items.Add(new ToolStripSeparator());
+			else
+				Items.Add(Text, null, OnClick);
+		}
+
+		protected void SetMenuItemEnable(string Text, bool Enabled)
+		{
+			foreach (ToolStripItem item in Items.Cast<ToolStripItem>().Where(i => i.Text == Text))
+				item.Enabled = Enabled;
+		}
+
+		/// <summary>Whether a row is selected.</summary>
+		protected bool HasData { get { return SelectedID > 0; } }
+
+		/// <summary>A record of the list, by its id.</summary>
+		public class RowId
+		{
+			public long id;
+		}
+
+		protected RowId GetRowId()
+		{
+			return new RowId { id = SelectedID };
+		}
+
+		/// <summary>Makes the change that the message carries.</summary>
+		protected void SendMessageToIntegrator(PracticeMessageIntegration.IntegratorMessage Message)
+		{
+			Message.Apply();
+		}
+
+		/// <summary>Lists the invoices again, as they now are.</summary>
+		protected void UpdateInvoices()
+		{
+			long id = SelectedID;
+			RefreshGridData();
+			SelectRow(id);
+		}
+
+		/// <summary>Previews the selected invoice: its lines and total.</summary>
+		protected void OnPrintData(object Sender, EventArgs e)
+		{
+			PreviewReport("Invoice", SQL.Table("SELECT i.number, i.date, c.description, c.qty, c.unitcost, c.total FROM invoice i " +
+				"LEFT JOIN charge c ON c.inv_id = i.id WHERE i.id = {0} ORDER BY c.date_time", CommandFlags.Parameters, SelectedID));
+		}
+
+		/// <summary>Previews the statement of the selected invoice's patient: each invoice, what is paid and what is due.</summary>
+		protected void OnPrintPatientData(object Sender, EventArgs e)
+		{
+			PreviewReport("Patient Statement", SQL.Table("SELECT number, date, total, paid, balance FROM invoice WHERE NOT deleted AND per_id = " +
+				"(SELECT per_id FROM invoice WHERE id = {0}) ORDER BY date, id", CommandFlags.Parameters, SelectedID));
+		}
+
+		private void PreviewReport(string Name, DataTable Rows)
+		{
+			using (var report = new DevExpress.XtraReports.UI.XtraReport { DataSource = Rows, DisplayName = Name })
+			using (var tool = new DevExpress.XtraReports.UI.ReportPrintTool(report))
+				tool.ShowRibbonPreviewDialog();
+		}
+
+		/// <summary>The list's filters: patient_filter, a condition that keeps one patient's rows (none: all).</summary>
+		protected class cGridHelper
+		{
+			public string patient_filter;
+		}
+		protected readonly cGridHelper helper = new cGridHelper();
+
+		/// <summary>The condition that each word of SearchStr is in the first or last name; the words are the values of
+		/// the next LoadData(cond).</summary>
+		protected string CreatePersonNameWhereClause(string FirstNameField, string LastNameField, string SearchStr, PracticeCommon.SearchType Type)
+		{
+			m_searchValues.Clear();
+			string[] words = SearchStr.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+			m_searchValues.AddRange(words.Select(w => (object)("%" + w + "%")));
+			return string.Join(" AND ", words.Select((w, i) => "(" + FirstNameField + " ILIKE {" + i + "} OR " + LastNameField + " ILIKE {" + i + "})"));
+		}
+
+		/// <summary>Lists all the frame's rows.</summary>
+		protected void LoadData()
+		{
+			m_searchValues.Clear();
+			m_searchWhere = null;
+			SearchType = eSearchType.None;
+			RefreshGridData();
+		}
+
+		/// <summary>Lists the frame's rows that meet the condition (its columns under the alias b, its values those that
+		/// CreatePersonNameWhereClause took).</summary>
+		protected void LoadData(string Condition)
+		{
+			m_searchWhere = Condition;
+			SearchType = eSearchType.QuickSearch;
+			RefreshGridData();
+		}
 
 		private void gridControl1_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
 		{
@@ -1175,7 +1392,9 @@ namespace ClinicOffice
 			gridControl1.KeyDown += gridView1_KeyDown;
 			gridControl1.CellFormatting += gridControl1_CellFormatting;
 			m_popupMenu.Opening += (s, e) => PreparePopupMenu();
+			pnWest = new Panel { Dock = DockStyle.Left, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
 			Controls.Add(gridControl1);
+			Controls.Add(pnWest);
 			Controls.Add(pnlHeader);
 			Name = "ucGrid2Base";
 			Size = new Size(800, 500);

@@ -37,3 +37,8 @@ namespace DevExpress.XtraRichEdit.API.Native { }
 namespace dbConnInterface { }
 namespace ZenleVo.Internet { }
 namespace CoreUtils { }
+namespace PracticeMessenger { }
+namespace PracticeMessageIntegration { }
+namespace PracticeMailboxIntegration { }
+namespace DevExpress.XtraGrid.Views.BandedGrid { }
+namespace DevExpress.XtraGrid.Views.BandedGrid.Handler { }
