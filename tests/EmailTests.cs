@@ -312,5 +312,43 @@ namespace Tests
                 }
             }
         }
+            /// <summary>
+        /// An offline folder of the staff member lists its messages from the store (_email); the
+        /// focused one shows in the reading pane with its attached files and is marked read there.
+        /// </summary>
+        [Fact]
+        public void EmailsFrameShowsAMessageOfAnOfflineFolder()
+        {
+            long adm = Convert.ToInt64(CO_DB.SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+            CO_DB.SQL.Execute("DELETE FROM emailacc WHERE owner_staff_id = {0}", CO_DB.CommandFlags.Parameters, adm);
+            long folder = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO emailfolders (staff_id, name) VALUES ({0}, 'Letters') RETURNING id", CO_DB.CommandFlags.Parameters, adm));
+            long email = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO _email (emailfolder_id, sender, subject, body) VALUES ({0}, 'gp@example.com', 'Referral', 'Please see Mr Brown.') RETURNING id", CO_DB.CommandFlags.Parameters, folder));
+            CO_DB.SQL.Execute("INSERT INTO _email_attachment (email_id, filename, name) VALUES ({0}, '/tmp/letter.pdf', 'letter.pdf')", CO_DB.CommandFlags.Parameters, email);
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                    var frame = (ucEmailFrame)main.CurrentFrame;
+                    var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(frame, "treeList1");
+                    tree.FocusedNode = tree.GetNodeList().Single(n => ((EmailFolderTreeListNodeMetaData)n.Tag).Name == "Letters");
+                    var grid = (DataGridView)ClinicOfficeDbTests.Field(frame, "gridControl1");
+                    Assert.Equal("Referral", grid.Rows[0].Cells["Subject"].Value);
+
+                    var preview = (EmailPreviewTextAndHtml)ClinicOfficeDbTests.Field(frame, "previewTextAndHtml");
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    while (DateTime.Now < end && preview.BodyText == "")
+                        Application.DoEvents();
+                    Assert.Equal("Please see Mr Brown.", preview.BodyText);
+                    Assert.Contains("letter.pdf", ((Control)ClinicOfficeDbTests.Field(frame, "previewFooterControl1")).Controls[0].Text);
+                    Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT email_read FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email)));
+                }
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM emailfolders WHERE id = {0}", CO_DB.CommandFlags.Parameters, folder);
+                CO_DB.SQL.Execute("DELETE FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email);
+            }
+        }
     }
 }
