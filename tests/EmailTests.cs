@@ -300,9 +300,10 @@ namespace Tests
                         // The mailbox opened before is open again.
                         var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(main.CurrentFrame, "treeList1");
                         DateTime end = DateTime.Now.AddSeconds(10);
-                        while (DateTime.Now < end && !tree.GetNodeList()[1].Expanded)
+                        var mailbox = tree.GetNodeList().Single(n => ((EmailFolderTreeListNodeMetaData)n.Tag).NodeType == (int)eEmailTreeNodeType.OFFLINE_MAILBOX && Convert.ToInt64(((EmailFolderTreeListNodeMetaData)n.Tag).ID) == adm);
+                        while (DateTime.Now < end && !mailbox.Expanded)
                             Application.DoEvents();
-                        Assert.True(tree.GetNodeList()[1].Expanded);
+                        Assert.True(mailbox.Expanded);
                         Assert.Equal(0, ((DataGridView)ClinicOfficeDbTests.Field(main.CurrentFrame, "gridControl1")).Rows.Count);
                     }
                 }
