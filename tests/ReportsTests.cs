@@ -224,5 +224,55 @@ namespace Tests
                 Sql("DELETE FROM tblReports");
             }
         }
+
+        private static string[] Points(ucChart Chart)
+        {
+            var chart = (DevExpress.XtraCharts.ChartControl)Field(Chart, "chartControl1");
+            return chart.Series.SelectMany(s => s.Points.Select(p => s.Name + " " + p.Argument + " " + p.Value)).ToArray();
+        }
+
+        [Fact]
+        public void ChartDesignerSumsTheValuesByMonthAndTheSavedChartLoadsBack()
+        {
+            const string data = "SELECT d::timestamp AS day, amount FROM (VALUES ('2026-01-05', 10), ('2026-01-20', 5), ('2026-02-03', 7)) v(d, amount)";
+            try
+            {
+                using (var form = new Form())
+                {
+                    var chart = new ucChart { Title = "Takings" };
+                    form.Controls.Add(chart);
+                    form.Show();
+                    chart.CreateDataTable(data);
+                    // By default: the number of rows a day.
+                    Assert.Equal(3, Points(chart).Length);
+
+                    WithWindows(chart.ShowDesigner, frm =>
+                    {
+                        ((ComboBox)Field(frm, "cbValueFields")).SelectedIndex = 1;
+                        ((ComboBox)Field(frm, "cbValueFieldOperation")).SelectedItem = "Sum";
+                        ((ComboBox)Field(frm, "cbDateGrouping")).SelectedItem = "Month";
+                        ((ListView)Field(frm, "lvChartTypes")).Items.Cast<ListViewItem>().First(i => i.Text == "Line").Selected = true;
+                        ((Button)Field(frm, "btClose")).PerformClick();
+                    });
+                    chart.BuildData();
+                    Assert.Equal(new[] { "amount 2026-01 15", "amount 2026-02 7" }, Points(chart));
+                    Assert.False(chart.IsSaved);
+
+                    chart.SaveInDB();
+                    Assert.Equal("Takings", Sql("SELECT title FROM chart WHERE id = {0}", chart.id));
+
+                    var again = new ucChart();
+                    form.Controls.Add(again);
+                    again.LoadFromDB(chart.id);
+                    again.CreateDataTable(data);
+                    Assert.Equal(Points(chart), Points(again));
+                    Assert.Equal(DevExpress.XtraCharts.ViewType.Line, frmChartDesigner.GetViewType((DevExpress.XtraCharts.ChartControl)Field(again, "chartControl1")));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM chart");
+            }
+        }
     }
 }

@@ -275,6 +275,15 @@ ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
     ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
+-- Saved charts (cChart, ucChart): the title, the grid they chart, cChartBuilder's settings, and whether
+-- the chart shows when its grid opens.
+CREATE TABLE chart (
+    id              bigserial PRIMARY KEY,
+    title           varchar(200) NOT NULL DEFAULT '',
+    grid_name       varchar(100) NOT NULL DEFAULT '',
+    settings        text NOT NULL DEFAULT '',
+    show_at_startup boolean NOT NULL DEFAULT false
+);
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is

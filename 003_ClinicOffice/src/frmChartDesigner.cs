@@ -60,9 +60,10 @@ namespace ClinicOffice
             InitializeComponent();
         }
 
+        /// <summary>The view kind of the chart's first series; Bar for a chart with none.</summary>
         public static ViewType GetViewType(ChartControl chartControl)
         {
-            return ViewType.Bar;
+            return chartControl.Series.Count == 0 ? ViewType.Bar : chartControl.Series[0].View.Type;
         }
 
         /// <summary>
@@ -105,6 +106,7 @@ namespace ClinicOffice
                 lvChartTypes.Groups[ctype.ViewType.ToString()].Items.Add(lvi);
                 lvChartTypes.Items.Add(lvi);
             }
+            ReadFromBuilder();
         }
 
         public cChartBuilder Builder

@@ -27,7 +27,9 @@ namespace ClinicOffice
         {
             get
             {
-                return null;
+                if (m_internal_designer == null || m_internal_designer.IsDisposed)
+                    m_internal_designer = new frmChartDesigner();
+                return m_internal_designer;
             }
         }
         frmChartDesigner m_internal_designer = null;
@@ -35,7 +37,7 @@ namespace ClinicOffice
         
         public bool IsSaved
         {
-            get => true;
+            get => m_isSaved;
         }
         public string Title
         {
@@ -50,7 +52,7 @@ namespace ClinicOffice
         {
             get
             {
-                return 0;
+                return m_chart == null ? 0 : m_chart.ID;
             }
 
         } 
@@ -59,6 +61,8 @@ namespace ClinicOffice
         public ucChart()
         {
             InitializeComponent();
+            m_builder = new cChartBuilder();
+            m_chart = new cChart();
         }
 
         public void SetDataTable(System.Data.DataTable value)
@@ -70,6 +74,7 @@ namespace ClinicOffice
 
         public void CreateDataTable(string sql)
         {
+            m_tblSource = CO_DB.SQL.Table(sql);
             BuildData();
         }
 
@@ -78,6 +83,9 @@ namespace ClinicOffice
         /// </summary>
         public void ShowDesigner()
         {
+            m_frmDesigner.Builder = m_builder;
+            m_frmDesigner.ShowDialog(FindForm());
+            m_isSaved = false;
         }
 
         private void showDesignerToolStripMenuItem_Click(object sender, EventArgs e)
@@ -88,13 +96,23 @@ namespace ClinicOffice
             BuildData();
         }
 
+        /// <summary>Draws the chart again from the source table with the builder's settings.</summary>
         public void BuildData()
         {
+            m_builder.DataSource = new DataSet();
+            if (m_tblSource != null)
+                m_builder.DataSource.Tables.Add(m_tblSource.Copy());
+            if (String.IsNullOrEmpty(m_builder.ChartTitle))
+                m_builder.ChartTitle = Title ?? "";
+            m_builder.Build(chartControl1);
         }
 
         DevExpress.XtraBars.Docking.DockPanel GetParentDockPanel()
         {
-            return null;
+            Control c = Parent;
+            while (c != null && !(c is DevExpress.XtraBars.Docking.DockPanel))
+                c = c.Parent;
+            return c as DevExpress.XtraBars.Docking.DockPanel;
         }
 
         /// <summary>
@@ -103,6 +121,11 @@ namespace ClinicOffice
         /// <param name="id">Chart Id</param>
         public void LoadFromDB(long id)
         {
+            m_chart = cChart.Load(id);
+            Title = m_chart.Title;
+            m_builder.LoadSettings(m_chart.Settings);
+            BuildData();
+            m_isSaved = true;
         }
 
         /// <summary>
@@ -110,6 +133,12 @@ namespace ClinicOffice
         /// </summary>
         public void SaveInDB()
         {
+            OnBeforeSaveChart?.Invoke(this, m_chart);
+            m_chart.Title = String.IsNullOrEmpty(m_builder.ChartTitle) ? (Title ?? "") : m_builder.ChartTitle;
+            m_chart.Settings = m_builder.SaveSettings();
+            m_chart.Save();
+            m_isSaved = true;
+            OnAfterSaveChart?.Invoke(this, m_chart);
         }
 
         /// <summary>
@@ -117,6 +146,9 @@ namespace ClinicOffice
         /// </summary>
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
+            miShowLegend.Checked = chartControl1.Legend.Visible;
+            miShowAtStartup.Checked = m_chart.ShowAtStartup;
+            miDeleteChart.Enabled = id != 0;
         }
         /// <summary>
         /// CheckOnClick is set on this item, so Checked has already flipped when Click runs, and
@@ -124,10 +156,14 @@ namespace ClinicOffice
         /// </summary>
         private void miShowAtStartup_Click(object sender, EventArgs e)
         {
+            m_chart.ShowAtStartup = miShowAtStartup.Checked;
+            if (id != 0) m_chart.Save();
         }
 
         private void miShowLegend_Click(object sender, EventArgs e)
         {
+            chartControl1.Legend.Visible = !chartControl1.Legend.Visible;
+            chartControl1.RefreshData();
         }
 
         private void miSaveChart_Click(object sender, EventArgs e)
@@ -137,18 +173,28 @@ namespace ClinicOffice
 
         private void miDeleteChart_Click(object sender, EventArgs e)
         {
+            if (MessageBox.Show("Are you sure you want to delete this chart?", "Delete Chart", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            m_chart.Delete();
+            m_isSaved = false;
+            GetParentDockPanel()?.Close();
         }
 
         private void miPrintChart_Click(object sender, EventArgs e)
         {
+            chartControl1.ShowPrintPreview();
         }
 
         private void ExportThisChart()
         {
+            using (SaveFileDialog dlg = new SaveFileDialog { Filter = "PNG image (*.png)|*.png", FileName = (Title ?? "Chart") + ".png" })
+                if (dlg.ShowDialog(FindForm()) == DialogResult.OK)
+                    chartControl1.ExportToImage(dlg.FileName, System.Drawing.Imaging.ImageFormat.Png);
         }
 
         private void miExportChart_Click(object sender, EventArgs e)
         {
+            ExportThisChart();
         }
 
         protected override void Dispose(bool disposing)

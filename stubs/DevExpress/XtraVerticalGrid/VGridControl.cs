@@ -131,12 +131,15 @@ namespace DevExpress.XtraVerticalGrid
             return y;
         }
 
+        /// <summary>Runs after an edited value went into its row.</summary>
+        protected virtual void OnRowValueChanged(BaseRow row, object value) { }
+
         /// <summary>Takes an edited value into its row without laying the rows out again; empty text is no value.</summary>
         private void SetValue(BaseRow row, object value)
         {
             if (value is string s && s == "") value = null;
             m_updating = true;
-            try { row.Properties.Value = value; }
+            try { row.Properties.Value = value; OnRowValueChanged(row, value); }
             catch (Exception ex)
             {
                 var e = new InvalidValueExceptionEventArgs(ex.Message, value);

@@ -36,6 +36,8 @@ namespace DevExpress.XtraBars.Docking
         public DockPanel() { ControlContainer = new ControlContainer(); Controls.Add(ControlContainer); }
         public ControlContainer ControlContainer { get; }
         public System.Guid ID { get; set; }
+        /// <summary>Hides the panel.</summary>
+        public void Close() { Visible = false; }
     }
 
     public class AutoHideContainer : Panel { }

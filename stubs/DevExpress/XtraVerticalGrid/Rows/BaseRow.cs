@@ -20,6 +20,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
 
         public RowProperties Properties { get; }
         public VGridRows ChildRows { get; }
+        public bool HasChildren => ChildRows.Count > 0;
         public BaseRow ParentRow { get; internal set; }
         public string Name { get; set; }
         public object Tag { get; set; }

@@ -1,0 +1,5 @@
+namespace ClinicOffice.Common
+{
+    /// <summary>A chart is about to be, or has been, saved.</summary>
+    public delegate void del_cChart_Event(object sender, cChart chart);
+}
