@@ -242,6 +242,29 @@ CREATE TABLE msg (
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
 );
+-- The entries of the custom lists a person's fields choose from (list: PatCategory, PatStatus,
+-- Occupation, MaritalStatus, ReferredBy, PatNameFields), and a person's quotes (status P pending,
+-- F invoiced) with the invoices they raise as they fall due.
+CREATE TABLE listentry (
+    id      bigserial PRIMARY KEY,
+    list    varchar(50) NOT NULL,
+    name    varchar(100) NOT NULL,
+    active  boolean NOT NULL DEFAULT true
+);
+CREATE TABLE quote (
+    id          bigserial PRIMARY KEY,
+    per_id      bigint REFERENCES per(id),
+    company_id  bigint REFERENCES company(id),
+    status      char(1) NOT NULL DEFAULT 'P',
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    deleted     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE quote_expiry (
+    id          bigserial PRIMARY KEY,
+    quote_id    bigint REFERENCES quote(id),
+    per_id      bigint REFERENCES per(id),
+    invoice_id  bigint REFERENCES invoice(id)
+);
 
 -- reports, dashboard, tasks and messages (issue 19)
 -- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
@@ -565,6 +588,73 @@ CREATE TABLE email_blackwhite (
     address   varchar(200) NOT NULL
 );
 
+-- email (issue 17): the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
+-- from the server when the account is first opened; shortcut_name 'INBOX' marks the inbox;
+-- unread_count as last listed); emailfolders: offline folders of a staff member; the access tables
+-- give a staff member's permission on a folder (1 read, 2 write, 3 manage); _email: messages of
+-- the offline store, with their files in _email_attachment; staff_props: the folder tree's open
+-- nodes; translog: the transaction log.
+CREATE TABLE emailifolders (
+    id             bigserial PRIMARY KEY,
+    emailacc_id    bigint NOT NULL REFERENCES emailacc(id) ON DELETE CASCADE,
+    owner_staff_id bigint NOT NULL DEFAULT 0,
+    name           varchar(200) NOT NULL,
+    shortcut_name  varchar(50) NOT NULL DEFAULT '',
+    imap_flags     integer NOT NULL DEFAULT 0,
+    fixed_position boolean NOT NULL DEFAULT false,
+    unread_count   integer NOT NULL DEFAULT 0
+);
+CREATE TABLE emailifolderaccess (
+    emailifolder_id bigint NOT NULL REFERENCES emailifolders(id) ON DELETE CASCADE,
+    staff_id        bigint NOT NULL,
+    permission      integer NOT NULL DEFAULT 1
+);
+CREATE TABLE emailfolders (
+    id            bigserial PRIMARY KEY,
+    staff_id      bigint NOT NULL,
+    name          varchar(200) NOT NULL,
+    shortcut_name varchar(50) NOT NULL DEFAULT ''
+);
+CREATE TABLE emailfolderaccess (
+    emailfolder_id bigint NOT NULL REFERENCES emailfolders(id) ON DELETE CASCADE,
+    staff_id       bigint NOT NULL,
+    permission     integer NOT NULL DEFAULT 1
+);
+CREATE TABLE _email (
+    id                  bigserial PRIMARY KEY,
+    emailfolder_id      bigint,
+    base_id             bigint NOT NULL DEFAULT 0,
+    baseemailifolder_id bigint NOT NULL DEFAULT 0,
+    sender              text NOT NULL DEFAULT '',
+    recipients          text NOT NULL DEFAULT '',
+    subject             text NOT NULL DEFAULT '',
+    body                text NOT NULL DEFAULT '',
+    body_html           text NOT NULL DEFAULT '',
+    date_sent           timestamp NOT NULL DEFAULT now(),
+    email_read          integer NOT NULL DEFAULT 0,
+    internal_flag       boolean NOT NULL DEFAULT true,
+    _type               varchar(20) NOT NULL DEFAULT 'EMAIL'
+);
+CREATE TABLE _email_attachment (
+    id       bigserial PRIMARY KEY,
+    email_id bigint NOT NULL REFERENCES _email(id) ON DELETE CASCADE,
+    filename text NOT NULL,
+    name     text NOT NULL
+);
+CREATE TABLE staff_props (
+    owner_staff_id                    bigint PRIMARY KEY,
+    email_treelist_state_archive_prop text NOT NULL DEFAULT '',
+    email_treelist_state_online_prop  text NOT NULL DEFAULT ''
+);
+CREATE TABLE translog (
+    id        bigserial PRIMARY KEY,
+    created   timestamp NOT NULL DEFAULT now(),
+    staff_id  bigint,
+    text      text NOT NULL DEFAULT '',
+    record_id bigint,
+    kind      integer NOT NULL DEFAULT 0
+);
+
 -- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
 -- picture each) and the system parameters it reads the notes' background picture from (all users: user_id null).
 CREATE TABLE sys_visnote (
@@ -579,3 +669,30 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+
+-- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
+-- quantity, price, tax and totals).
+CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
+    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
+    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
+    c.app_id AS appointment_id, cl.name AS clinic
+    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
+    LEFT JOIN clinic cl ON cl.id = c.clinic_id;
+-- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
+-- staff member (user), room, type and status.
+CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,
+    (SELECT trim(p.firstname || ' ' || p.lastname) FROM per p WHERE p.id = a.per_id) AS patient,
+    (SELECT s.name FROM staff s WHERE s.id = a.staff_id) AS "user",
+    (SELECT r.name FROM room r WHERE r.id = a.room_id) AS room,
+    (SELECT t.name FROM apptype t WHERE t.id = a.apptype_id) AS type,
+    (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
+    a.description, a.notes
+    FROM appointment a;
+-- The invoices list (ucGridInvoices): whether an invoice's PAR is printed, and when; one row an invoice with its
+-- patient's names and code, the billed total and the balance due.
+ALTER TABLE invoice ADD COLUMN par_printed boolean NOT NULL DEFAULT false, ADD COLUMN par_date timestamp;
+CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i.number AS invoice_number,
+    i.date AS invoice_date, p.code AS patient_id, p.lastname AS last_name, p.firstname AS first_name,
+    trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
+    i.par_printed, i.par_date
+    FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;

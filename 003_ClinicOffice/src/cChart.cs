@@ -4,6 +4,9 @@ using CO_DB;
 
 namespace ClinicOffice
 {
+    /// <summary>A chart is about to be, or has been, saved.</summary>
+    public delegate void del_cChart_Event(object sender, cChart chart);
+
     /// <summary>
     /// A chart saved for a grid's data (a row of table chart): its title, the grid it belongs to, the
     /// chart builder's settings (cChartBuilder.SaveSettings) and whether it shows when the grid opens.

@@ -434,6 +434,15 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Items:
+					frame = new ucGridItems();
+					break;
+				case eFrameType.Invoices:
+					frame = new ucGridInvoices();
+					break;
+				case eFrameType.Diary_Grid:
+					frame = new ucGridApps();
+					break;
 				case eFrameType.Staff:
 					frame = new ucGridStaff();
 					break;
@@ -442,6 +451,9 @@ namespace ClinicOffice {
 					break;
 				case eFrameType.Reports:
 					frame = new ucReports();
+					break;
+				case eFrameType.Emails:
+					frame = new ucEmailFrame();
 					break;
 			}
 			if (frame == null)
@@ -1333,6 +1345,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEmails_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MountFrame(eFrameType.Emails);
 		}
 
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -1,4 +1,3 @@
-using ClinicOffice.Common;
 using DevExpress.XtraReports.UI;
 using System;
 using System.Collections.Generic;

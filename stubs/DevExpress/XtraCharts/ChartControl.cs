@@ -3,7 +3,6 @@
 // with its title and legend; it exports and prints that drawing. It is a renderer, not rebuilt further.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,7 +16,7 @@ namespace DevExpress.XtraCharts
     public class SeriesViewBase
     {
         public SeriesViewBase(ViewType Type) { this.Type = Type; }
-        [Browsable(false)]
+        [System.ComponentModel.Browsable(false)]
         public ViewType Type { get; }
         public Color Color { get; set; } = Color.Empty;
         public bool ShowLabels { get; set; }
@@ -51,7 +50,7 @@ namespace DevExpress.XtraCharts
         public bool Visible { get; set; } = true;
     }
 
-    public class ChartControl : Control, ISupportInitialize
+    public class ChartControl : Control, System.ComponentModel.ISupportInitialize
     {
         private static readonly Color[] Palette = { Color.SteelBlue, Color.IndianRed, Color.SeaGreen, Color.DarkOrange, Color.MediumPurple, Color.Goldenrod, Color.Teal, Color.SlateGray };
 
