@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using ClinicOffice;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using Xunit;
 using static Tests.ReportsTests;
@@ -94,7 +95,15 @@ namespace Tests
                     Assert.True(frm.IsDisposed, "still open");
                     Assert.Equal("The lab called back", Sql("SELECT text FROM msg WHERE to_staff_id = {0} AND from_staff_id = (SELECT id FROM staff WHERE username = 'ADM')", mary));
 
-                    // Nothing new for ADM yet; a message from Mary then opens, and reads as read.
+                    // A message to ADM sent on tomorrow is not new yet; a message from Mary then opens, and reads as read.
+                    main.FindRibbonItem("bbiSendMessage").PerformClick();
+                    frm = WaitForMessageWindow(1);
+                    frm.SingleRecipient = Convert.ToInt64(Sql("SELECT id FROM staff WHERE username = 'ADM'"));
+                    frm.MessageText = "Tomorrow";
+                    ((RadioGroup)Field(frm, "rgWhenToSend")).SelectedIndex = 1;
+                    ((DateEdit)Field(frm, "edSendDate")).DateTime = DateTime.Now.AddDays(1);
+                    ((Button)Field(frm, "btOK")).PerformClick();
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM msg WHERE text = 'Tomorrow' AND send_date > now()"));
                     boxes = WithWindows(main.FindRibbonItem("bbiCheckMessages").PerformClick);
                     Assert.Equal(new[] { "There are no new messages." }, boxes);
                     CO_DB.SQL.Execute("INSERT INTO msg (record_type, record_id, text, from_staff_id, to_staff_id, urgent_flag) " +
