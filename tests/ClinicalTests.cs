@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ClinicOffice;
 using ObvaNex;
@@ -8,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The clinical side (issue 20): e-doc job descriptions.</summary>
+    /// <summary>The clinical side (issue 20): clinical notes, visual-note templates, e-doc job descriptions.</summary>
     public class ClinicalTests
     {
         private static object Field(object o, string Name) => ReportsTests.Field(o, Name);
@@ -55,6 +56,54 @@ namespace Tests
                 }
             }
             finally { Directory.Delete(dir, true); }
+        }
+
+        [Fact]
+        public void ClinicalNotesFrameListsTheActivePatientsCasesAndSavesANoteAddedToOne()
+        {
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (firstname, lastname) VALUES ('Cora', 'Notewell') RETURNING id"));
+            long type = Convert.ToInt64(ReportsTests.Sql("INSERT INTO cn_casetype (name) VALUES ('Knee') RETURNING id"));
+            Guid open = (Guid)ReportsTests.Sql("INSERT INTO cn_case (per_id, case_type_id, case_ref, notes) VALUES ({0}, {1}, 'K1', 'Pain on stairs') RETURNING uuid", per, type);
+            Guid locked = (Guid)ReportsTests.Sql("INSERT INTO cn_case (per_id, case_type_id, case_ref, notes, lock_on, locked_by) VALUES ({0}, {1}, 'K0', 'Old case', now() - interval '1 day', 'ADM') RETURNING uuid", per, type);
+            try
+            {
+                using (frmMain main = ReportsTests.LogOn())
+                {
+                    main.SetActivePatient(per, "Cora Notewell", false);
+                    main.FindRibbonItem("bbiNavClinicalNotes").PerformClick();
+                    var frame = Assert.IsType<ucClinicalPatient>(main.CurrentFrame);
+                    Assert.Contains("Pain on stairs", frame.HTML.Html);
+                    Assert.Contains("widgetID=" + open, frame.HTML.Html);
+
+                    // The case pops out of the page in its own window; a note added there is saved and listed.
+                    ReportsTests.WithWindows(() => frame.PopOutDiagnosticWidget(open, main, null), frm =>
+                    {
+                        var ctl = frm.Controls.OfType<ucClinicalCase>().Single();
+                        var memo = (Control)Field(ctl, "memoNotes");
+                        memo.Text += "\nFollow-up: better";
+                        ((DevExpress.XtraEditors.SimpleButton)Field(ctl, "m_toolbarSave")).PerformClick();
+                    });
+                    Assert.Contains("Follow-up: better", frame.HTML.Html);
+                    Assert.Contains("Follow-up: better", (string)ReportsTests.Sql("SELECT notes FROM cn_case WHERE uuid = {0}", open));
+
+                    // A locked case is not changed: the code says so (its message box is answered by a timer of its own).
+                    var boxes = new System.Collections.Generic.List<string>();
+                    ReportsTests.WithWindows(() => frame.PopOutDiagnosticWidget(locked, main, null), frm =>
+                    {
+                        var ctl = frm.Controls.OfType<ucClinicalCase>().Single();
+                        ((Control)Field(ctl, "memoNotes")).Text = "Changed";
+                        boxes = ReportsTests.WithWindows(((DevExpress.XtraEditors.SimpleButton)Field(ctl, "m_toolbarSave")).PerformClick);
+                    });
+                    Assert.Contains("This case is locked and cannot be changed.", boxes);
+                    Assert.Equal("Old case", ReportsTests.Sql("SELECT notes FROM cn_case WHERE uuid = {0}", locked));
+                }
+            }
+            finally
+            {
+                ReportsTests.Sql("DELETE FROM cn_case WHERE per_id = {0}", per);
+                ReportsTests.Sql("DELETE FROM cn_casetype WHERE id = {0}", type);
+                ReportsTests.Sql("DELETE FROM per WHERE id = {0}", per);
+            }
         }
 
         [Fact]

@@ -559,3 +559,44 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+-- The clinical notes (ucClinicalPatient, ucClinicalCase): a patient's cases with their type, practitioner, dates,
+-- outcome and notes; lock_on is when a case is locked against changes (by locked_by), except in the appointment
+-- app_id; cn_casesh holds who has a case open.
+CREATE TABLE cn_casetype (
+    id                 bigserial PRIMARY KEY,
+    name               varchar(100) NOT NULL DEFAULT '',
+    default_other      varchar(200),
+    default_other_mins integer,
+    extra_text1        varchar(200),
+    extra_text2        varchar(200),
+    extra_text3        varchar(200)
+);
+CREATE TABLE cn_outcome (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE cn_case (
+    id            bigserial PRIMARY KEY,
+    uuid          uuid NOT NULL DEFAULT gen_random_uuid(),
+    per_id        bigint NOT NULL REFERENCES per(id),
+    case_type_id  bigint REFERENCES cn_casetype(id),
+    staff_id      bigint REFERENCES staff(id),
+    outcome_id    bigint REFERENCES cn_outcome(id),
+    app_id        bigint,
+    case_ref      varchar(50) NOT NULL DEFAULT '',
+    case_consec   integer NOT NULL DEFAULT 1,
+    start_date    timestamp NOT NULL DEFAULT now(),
+    finish_date   timestamp,
+    schedule_date timestamp,
+    notes         text NOT NULL DEFAULT '',
+    lock_on       timestamp,
+    locked_by     varchar(100)
+);
+CREATE TABLE cn_casesh (
+    pk_id      bigserial PRIMARY KEY,
+    case_id    bigint REFERENCES cn_case(id),
+    login_name varchar(100) NOT NULL DEFAULT '',
+    arrival    timestamp,
+    reason     varchar(200) NOT NULL DEFAULT '',
+    comments   text NOT NULL DEFAULT ''
+);

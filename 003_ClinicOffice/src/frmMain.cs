@@ -441,6 +441,10 @@ namespace ClinicOffice {
 				case eFrameType.Reports:
 					frame = new ucReports();
 					break;
+				case eFrameType.Clinical_Notes:
+					// A clinical control starts hidden; its host shows it.
+					frame = new ucClinicalPatient { Visible = true };
+					break;
 			}
 			if (frame == null)
 				return null;

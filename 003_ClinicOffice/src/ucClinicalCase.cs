@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using PracticeManager;
+using ObvaNex;
 
 namespace ClinicOffice
 {
@@ -36,6 +37,7 @@ namespace ClinicOffice
         public ucClinicalCase()
         {
             InitializeComponent();
+            SetupEditors();
         }
 
         #region Designer
@@ -333,16 +335,16 @@ namespace ClinicOffice
                     }
                     // LoadValues fills the array in place. Null entries are skipped, so only
                     // columns that hold values appear as "name: value" lines.
-                    object[] values = new object[ClinicOffice._.Config.Treatment_NumUserConfigableColumns];
-                    if (ClinicOffice._.CfgTreatment.HasUserConfigableColumns)
+                    object[] values = new object[CaseTypeSettings.Config.Treatment_NumUserConfigableColumns];
+                    if (CaseTypeSettings.CfgTreatment.HasUserConfigableColumns)
                     {
-                        ClinicOffice._.CfgTreatment.LoadValues(m_cn, m_cas.CaseTypeID, ref values);
+                        CaseTypeSettings.CfgTreatment.LoadValues(m_cn, m_cas.CaseTypeID, ref values);
                         for (i = 0; i < values.Length; i++)
                         {
                             if (values[i] == null)
                                 continue;
 
-                            txt += "\r\n" + ClinicOffice._.Config.Treatment_GetExtraTextColName(i) + ": " + values[i];
+                            txt += "\r\n" + CaseTypeSettings.Config.Treatment_GetExtraTextColName(i) + ": " + values[i];
                         }
                     }
                     if (txt.Length > 0)

@@ -3,6 +3,7 @@ using System.Linq;
 using DraraTixUserControl;
 using DevExpress.XtraEditors;
 using CO_DB;
+using ObvaNex;
 
 namespace ClinicOffice
 {
@@ -93,6 +94,9 @@ namespace ClinicOffice
         #region LoadRecord(long id)
         public override void LoadRecord(long id)
         {
+            m_per = id > 0 ? new cPer(id) : null;
+            m_HTML = m_per != null && m_per.IsLoaded ? new cHtml_DB(m_per) : null;
+            webBrowser1.DocumentText = m_HTML != null ? m_HTML.Html : "<html><body><p>" + STR_NO_PATIENT + "</p></body></html>";
         }
         #endregion LoadRecord(long id)
     }

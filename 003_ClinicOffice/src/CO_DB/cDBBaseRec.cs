@@ -59,6 +59,28 @@ namespace CO_DB
 
         public void LoadRecord(long ID) { Load(ID); }
 
+        // The names the clinical controls (ObvaNex.ucClinicalBase) use for the same calls.
+        public long id { get { return ID; } }
+        public DataTable tbl { get { return Row == null ? null : Row.Table; } }
+        public void load(long id) { Load(id); }
+        public void Save() { SaveRecord(); }
+        public void Delete() { DeleteRecord(); }
+        /// <summary>Drops the edits: reads the stored row again.</summary>
+        public void reverse() { if (ID > 0) Load(ID); }
+
+        /// <summary>How a linked record (LinkRecord) copies its fields from and to the record it is linked to.</summary>
+        public cRecStateTemplate StateTemplate { get; } = new cRecStateTemplate();
+        /// <summary>Links this record to Master: the mapped fields are copied across (StateTemplate.CopyForwards).</summary>
+        public void LinkRecord(cDBBaseRec Master)
+        {
+            if (StateTemplate.CopyForwards && Master.Row != null && StateTemplate.FieldMap != null)
+            {
+                if (Row == null) LoadNewRecordWithDefaults();
+                foreach (KeyValuePair<string, string> f in StateTemplate.FieldMap)
+                    SetField(f.Value, Master[f.Key]);
+            }
+        }
+
         /// <summary>An empty row of the table; the columns keep their database defaults until set.</summary>
         public void LoadNewRecordWithDefaults()
         {
@@ -142,6 +164,15 @@ namespace CO_DB
     }
 
     /// <summary>A table as the editors name it: its name, key and description.</summary>
+    /// <summary>The field map (source field to target field) and copy directions of a linked record.</summary>
+    public class cRecStateTemplate
+    {
+        public Dictionary<string, string> FieldMap;
+        public bool CopyForwards;
+        public bool CopyBackwards;
+        public bool Penetrate;
+    }
+
     public class cCodeTable
     {
         public string TableName;

@@ -11,6 +11,12 @@ namespace CO_DB
     {
         public const string TABLE = "per";
 
+        /// <summary>Column names of the records that belong to a person.</summary>
+        public static class field
+        {
+            public const string PerID = "per_id";
+        }
+
         public cPer() : base(TABLE) { }
         public cPer(long ID) : this() { if (ID > 0) Load(ID); else LoadNewRecordWithDefaults(); }
         public cPer(DataRow Row) : base(Row) { TableName = TABLE; }

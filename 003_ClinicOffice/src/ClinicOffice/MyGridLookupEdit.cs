@@ -23,6 +23,18 @@ namespace ClinicOffice
             return SelectedItem is DataRowView v ? v.Row : null;
         }
 
+        /// <summary>The chosen row's id; 0 when none is chosen. Setting it chooses that row.</summary>
+        public long SelectedID
+        {
+            get { return StringIDToLong(); }
+            set { EditValue = value; }
+        }
+
+        public long ID { get { return SelectedID; } }
+
+        /// <summary>The text shown for the chosen row.</summary>
+        public string GetTextValue() { return Text; }
+
         /// <summary>The value as a record id; 0 when none is chosen.</summary>
         public long StringIDToLong()
         {

@@ -8,5 +8,10 @@ namespace ClinicOffice
         {
             return MessageBox.Show(Text, Caption, MessageBoxButtons.OK, Icon);
         }
+
+        public static DialogResult show(string Text, string Caption, MessageBoxButtons Buttons, MessageBoxIcon Icon, MessageBoxDefaultButton DefaultButton)
+        {
+            return MessageBox.Show(Text, Caption, Buttons, Icon, DefaultButton);
+        }
     }
 }

@@ -13,13 +13,14 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraBars;
 using CO_Plugin;
 using System.Collections.Generic;
+using ClinicOffice;
 
 namespace ObvaNex
 {
     /// <summary>
     /// Superclass of all table record editing controls
     /// </summary>
-    public partial class ucClinicalBase : DevExpress.XtraEditors.XtraUserControl
+    public partial class ucClinicalBase : HostedFrame
     {
  
         #region PROTECTED FIELDS 
@@ -171,7 +172,7 @@ namespace ObvaNex
         {
             control.Tag = AliasTableName;
             m_layoutHelper = new cLayoutHelper(m_layoutControl);
-            m_layoutHelper.OnCustomizationFormClosed += new cLayoutHelper.ReturnVoid(m_layoutHelper_OnCustomizationFormClosed);
+            m_layoutHelper.OnCustomizationFormClosed += new EventHandler(m_layoutHelper_OnCustomizationFormClosed);
             m_layoutControl.LookAndFeel.ParentLookAndFeel = CO_Client.gUser.LF;
         }
 
@@ -259,7 +260,7 @@ namespace ObvaNex
         {
             // No is the default button, so pressing Enter keeps the record. Returns whether the
             // record was deleted.
-            bool result = ObvaNex.PSMessageBox.show("Are you sure you want to delete this record?", "Delete Record", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
+            bool result = PSMessageBox.show("Are you sure you want to delete this record?", "Delete Record", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
             if (result)
                 m_record.Delete();
             return result;
@@ -282,7 +283,7 @@ namespace ObvaNex
             // The report gets its own copy of the record table. The person id is read from its
             // first row, so an empty table throws here.
             ca.ds.Tables.Add(m_record.tbl.Copy());
-            ca.per_id = Convert.ToInt64(ca.ds.Tables[0].Rows[0][cPerson.field.PerID]);
+            ca.per_id = Convert.ToInt64(ca.ds.Tables[0].Rows[0][cPer.field.PerID]);
             ca.per_id_field = "per_id";
 
             // The WHERE clause is added only when the filter is non-empty.

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Devart.Data.PostgreSql;
 using PostgreSQLDB;
@@ -50,6 +51,27 @@ namespace PracticeManager
                     new PgSqlCommand("RESET default_transaction_read_only", conn).ExecuteNonQuery();
                 }
             }
+        }
+
+        /// <summary>The signed-in user's name, as the rows written here record it.</summary>
+        public string Username { get { return COLib.Staff.Current == null ? "" : COLib.Staff.Current.Str("username"); } }
+
+        /// <summary>Sets one column of the table's row whose KeyField is KeyValue.</summary>
+        public int UpdateValueToDb(string Table, string Column, object Value, string KeyField, object KeyValue)
+        {
+            return UpdateValueToDb(Table, new[] { Column }, new[] { Value }, KeyField, KeyValue, false);
+        }
+
+        /// <summary>Sets the columns of the table's row whose KeyField is KeyValue; with InsertIfMissing a missing row is added.</summary>
+        public int UpdateValueToDb(string Table, string[] Columns, object[] Values, string KeyField, object KeyValue, bool InsertIfMissing)
+        {
+            string set = string.Join(", ", Columns.Select((c, i) => c + " = {" + i + "}"));
+            object[] args = Values.Concat(new[] { KeyValue }).ToArray();
+            int n = CO_DB.SQL.Execute("UPDATE " + Table + " SET " + set + " WHERE " + KeyField + " = {" + Columns.Length + "}", CO_DB.CommandFlags.Parameters, args);
+            if (n == 0 && InsertIfMissing)
+                n = CO_DB.SQL.Execute("INSERT INTO " + Table + " (" + string.Join(", ", Columns) + ", " + KeyField + ") VALUES ("
+                    + string.Join(", ", args.Select((v, i) => "{" + i + "}")) + ")", CO_DB.CommandFlags.Parameters, args);
+            return n;
         }
 
         /// <summary>

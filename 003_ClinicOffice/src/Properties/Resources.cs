@@ -15,6 +15,16 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("layout"); }
         }
 
+        internal static Bitmap Locked
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("Locked"); }
+        }
+
+        internal static Bitmap Unlocked
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("Unlocked"); }
+        }
+
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }

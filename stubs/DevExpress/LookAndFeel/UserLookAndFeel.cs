@@ -18,6 +18,8 @@ namespace DevExpress.LookAndFeel
         public event EventHandler StyleChanged;
         public string SkinName { get; set; } = "";
         public bool UseDefaultLookAndFeel { get; set; } = true;
+        /// <summary>The look and feel this one follows.</summary>
+        public UserLookAndFeel ParentLookAndFeel { get; set; }
 
         public void SetSkinStyle(SkinStyle style) { SetSkinStyle(style.SkinName); }
         public void SetSkinStyle(string skinName)

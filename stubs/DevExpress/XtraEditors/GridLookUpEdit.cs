@@ -33,7 +33,11 @@ namespace DevExpress.XtraEditors.Repository
         public new object DataSource
         {
             get { return m_edit != null ? m_edit.DataSource : base.DataSource; }
-            set { if (m_edit != null) m_edit.DataSource = value is System.Data.DataTable t ? t.DefaultView : value; else base.DataSource = value; }
+            set
+            {
+                if (m_edit != null) m_edit.DataSource = value is System.Data.DataTable t ? t.DefaultView : value; else base.DataSource = value;
+                View.SetLookupRows(value as System.Data.DataView ?? (value as System.Data.DataTable)?.DefaultView);
+            }
         }
         public new string ValueMember
         {

@@ -6,5 +6,8 @@ namespace DevExpress.XtraLayout
 {
     public class LayoutControl : Panel
     {
+        /// <summary>The group at the top of the layout.</summary>
+        public LayoutControlGroup Root { get; set; }
+        public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
     }
 }

@@ -12,6 +12,7 @@ namespace DevExpress.XtraLayout
 
         public List<BaseLayoutItem> Items { get; } = new List<BaseLayoutItem>();
         public Utils.Padding Padding { get; set; }
+        public bool TextVisible { get; set; } = true;
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
         public bool Expanded { get { return m_expanded; } set { m_expanded = value; Apply(); } }
         public override bool Visible { get { return m_visible; } set { m_visible = value; Apply(); } }

@@ -118,6 +118,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal DataView Rows { get; private set; }
+        /// <summary>The rows a look-up's list view shows (its edit's data source).</summary>
+        internal void SetLookupRows(DataView rows) { Rows = rows; }
+        public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
         private DataTable m_autoColumnsTable;
 
         public GridColumnCollection Columns { get { return m_columns; } }
