@@ -73,7 +73,7 @@ namespace Tests
                 // Booked for the active patient.
                 long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ada', 'Diary') RETURNING id"));
                 main.SetActivePatient(patient, "Ada Diary", false);
-                Assert.Empty(Book(diary, at10, 30, adm));
+                Assert.Equal(new[] { "Book an appointment: use the active patient, Ada Diary?" }, Book(diary, at10, 30, adm, DialogResult.Yes));
                 Assert.Equal(patient, Convert.ToInt64(SQL.Scalar("SELECT per_id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at10)));
                 Appointment shown = diary.Storage.GetAppointments(at10, at10.AddMinutes(30)).Single();
                 Assert.Equal(adm, Convert.ToInt64(shown.ResourceId));
@@ -81,9 +81,10 @@ namespace Tests
                 Assert.Same(shown, Scheduler(diary).SelectedAppointments.Single());
 
                 // Over the first one: the code asks, and No books nothing.
-                List<string> asked = Book(diary, at10.AddMinutes(15), 30, adm, DialogResult.No);
-                Assert.StartsWith("Administrator is already booked at this time.", asked.Single());
-                Assert.Contains("Conflicting appointment:", asked.Single());
+                List<string> asked = Book(diary, at10.AddMinutes(15), 30, adm, DialogResult.Yes, DialogResult.No);
+                Assert.Equal(2, asked.Count);
+                Assert.StartsWith("Administrator is already booked at this time.", asked[1]);
+                Assert.Contains("Conflicting appointment:", asked[1]);
                 Assert.Equal(0, Count(at10.AddMinutes(15), adm));
             }
             using (frmMain main = OpenDiary())
@@ -208,6 +209,44 @@ namespace Tests
             finally
             {
                 SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, other);
+                SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            }
+        }
+    
+        [Fact]
+        public void WorkingDayEditorSavesTheShiftsTheDiaryWorksByAndAPractisingDayNeedsAStart()
+        {
+            DateTime day = DateTime.Today.AddDays(4), b = new DateTime(2000, 1, 1);
+            long adm = AdmID;
+            SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            try
+            {
+                using (var editor = new ucWorkingDay())
+                {
+                    editor.Hours = new cHours(adm, 1, (int)day.DayOfWeek);
+                    ((CheckBox)Field(editor, "cbIsWorking")).Checked = true;
+                    Assert.False(editor.ValidateHours());
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart1")).EditValue = b.AddHours(9);
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish1")).EditValue = b.AddHours(13);
+                    ((CheckBox)Field(editor, "cbShift2")).Checked = true;
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart2")).EditValue = b.AddHours(14);
+                    ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish2")).EditValue = b.AddHours(18);
+                    Assert.True(editor.Modified);
+                    editor.SaveHours();
+                    Assert.True(editor.ValidateHours());
+                }
+                cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
+                Assert.True(saved.is_practicing);
+                Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
+                using (frmMain main = OpenDiary())
+                {
+                    cStaffHoursCalc hours = main.GetDiaryFrame().StaffHoursCalc;
+                    Assert.True(hours.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
+                    Assert.False(hours.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
+                }
+            }
+            finally
+            {
                 SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             }
         }

@@ -110,6 +110,7 @@ namespace ClinicOffice {
 		public frmMain() {
 			// Required for Windows Form Designer support
 			InitializeComponent();
+			ZenleVo.cPrefs.Provider = () => Prefs;
 		}
 
 		/// <summary>
@@ -165,8 +166,9 @@ namespace ClinicOffice {
 			get { return null; }
 		}
 
+		private cMessageCentre m_messageCentre;
 		public CO_Plugin.IMessageCentre MessageCentre {
-			get { return null; }
+			get { return m_messageCentre ?? (m_messageCentre = new cMessageCentre()); }
 		}
 
 		/// <summary>
@@ -432,6 +434,15 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Items:
+					frame = new ucGridItems();
+					break;
+				case eFrameType.Invoices:
+					frame = new ucGridInvoices();
+					break;
+				case eFrameType.Diary_Grid:
+					frame = new ucGridApps();
+					break;
 				case eFrameType.Staff:
 					frame = new ucGridStaff();
 					break;
@@ -444,6 +455,9 @@ namespace ClinicOffice {
 				case eFrameType.Clinical_Notes:
 					// A clinical control starts hidden; its host shows it.
 					frame = new ucClinicalPatient { Visible = true };
+					break;
+				case eFrameType.Emails:
+					frame = new ucEmailFrame();
 					break;
 			}
 			if (frame == null)
@@ -793,8 +807,15 @@ namespace ClinicOffice {
 		#endregion
 
 		#region Prefs
+		/// <summary>The session's preferences: the logged-on staff member's name and clinic.</summary>
 		public ZenleVo.cPrefs Prefs {
-			get { return null; }
+			get {
+				return new ZenleVo.cPrefs {
+					StaffName = COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name,
+					ClinicID = COLib.CO.ClinicID,
+					ClinicName = COLib.Staff.Current == null ? "" : Globals.PracticeName
+				};
+			}
 		}
 		#endregion
 
@@ -874,7 +895,8 @@ namespace ClinicOffice {
 		/// <param name="ActivityDesc">Activity description to show to user</param>
 		/// <returns>true if active patient should be used</returns>
 		public bool AskUseActivePatient(string ActivityDesc) {
-			return true;
+			return MessageBox.Show(this, ActivityDesc + ": use the active patient, " + m_activePatientName + "?", "Active patient",
+				MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		/// <summary>
@@ -884,7 +906,7 @@ namespace ClinicOffice {
 		/// <param name="AddFlagsShowToThisList">A list of flags to add to the display if the flags to be ignored changes</param>
 		/// <returns>true if active patient should be used</returns>
 		public bool AskUseActivePatient(string ActivityDesc, List<long> AddFlagsShowToThisList) {
-			return true;
+			return AskUseActivePatient(ActivityDesc);
 		}
 
 		private void FlashActivePatient() {
@@ -1238,9 +1260,12 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSendMsg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MessageCentre.SendMessage();
 		}
 
 		private void bbiCheckMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (COLib.Staff.Current != null && !((cMessageCentre)MessageCentre).ShowNewMessages(COLib.Staff.Current.ID))
+				MessageBox.Show(this, "There are no new messages.", "Check Messages");
 		}
 
 		private void bbiViewUserSessionManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1324,6 +1349,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEmails_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MountFrame(eFrameType.Emails);
 		}
 
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1417,10 +1443,13 @@ namespace ClinicOffice {
 			ShowMyTasks();
 		}
 
+		/// <summary>The task centre, where tasks made from messages are kept.</summary>
 		public void ShowMyMessages() {
+			ShowMyTasks();
 		}
 
 		private void bbiShowMyMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowMyMessages();
 		}
 
 		private DevExpress.XtraEditors.XtraForm test;

@@ -34,11 +34,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
+        public bool ShowViewCaption { get; set; }
     }
 
     public class GridViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class ViewFilter
@@ -135,6 +138,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+
+        /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+
+        /// <summary>The grid is not redrawn between these two calls.</summary>
+        public void BeginDataUpdate() { m_grid?.SuspendLayout(); }
+        public void EndDataUpdate() { m_grid?.ResumeLayout(); m_grid?.Refresh(); }
 
         /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
         public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
@@ -150,7 +162,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Rows are not sorted apart from the list, so a handle is the row's place in it.</summary>
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
-        public void CloseEditor() { m_grid.EndEdit(); }
+        public override void CloseEditor() { m_grid.EndEdit(); }
+
+        public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+
+        /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
+        public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
         internal override void Bind()
         {
@@ -164,7 +181,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
             // Columns made from one table are made again for another table.
-            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
+            if (Rows != null && m_columns.Auto && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
                 m_autoColumnsTable = Rows.Table;
@@ -176,6 +193,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     m_columns.Add(col);
                     m_grid.Columns.Add(cell);
                 }
+                m_columns.Auto = true;
             }
             m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
             m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
