@@ -85,6 +85,7 @@ namespace Tests
                     });
                     Assert.Contains("Follow-up: better", frame.HTML.Html);
                     Assert.Contains("Follow-up: better", (string)ReportsTests.Sql("SELECT notes FROM cn_case WHERE uuid = {0}", open));
+                    Assert.Equal(DBNull.Value, ReportsTests.Sql("SELECT finish_date FROM cn_case WHERE uuid = {0}", open));
 
                     // A locked case is not changed: the code says so (its message box is answered by a timer of its own).
                     var boxes = new System.Collections.Generic.List<string>();

@@ -62,7 +62,8 @@ namespace PracticeManager
         }
 
         private DateTime Date(string Field) { return Row == null || Row[Field] is DBNull ? DateTime.MinValue : Convert.ToDateTime(Row[Field]); }
-        private static object Value(DateTime Date) { return Date == DateTime.MinValue ? (object)DBNull.Value : Date; }
+        /// <summary>No date (DateTime.MinValue, which a date editor shows as its earliest date) is stored as none.</summary>
+        private static object Value(DateTime Date) { return Date <= System.Windows.Forms.DateTimePicker.MinimumDateTime ? (object)DBNull.Value : Date; }
     }
 
     /// <summary>A case's next scheduled visit; JustDate is DateTime.MinValue when none is.</summary>

@@ -1,13 +1,61 @@
 // Stand-in for DevExpress.XtraLayout.LayoutControl (DevExpress WinForms suite, not served here): a
-// panel that holds the screen's controls.
+// panel that holds the screen's controls. With a Root group, it lays the items' controls out one under
+// the other, each with its caption on the left (a tabbed group shows its selected page); a memo takes
+// the room left.
+using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraLayout
 {
     public class LayoutControl : Panel
     {
+        private const int CaptionWidth = 100, Gap = 6;
+
         /// <summary>The group at the top of the layout.</summary>
         public LayoutControlGroup Root { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+        private List<LayoutControlItem> Shown()
+        {
+            var items = new List<LayoutControlItem>();
+            if (Root != null) Collect(Root, items);
+            return items;
+        }
+
+        private static void Collect(LayoutGroup group, List<LayoutControlItem> items)
+        {
+            IEnumerable<BaseLayoutItem> children = group is TabbedControlGroup tabs
+                ? (tabs.SelectedTabPage != null ? new BaseLayoutItem[] { tabs.SelectedTabPage } : new BaseLayoutItem[0]) : group.Items;
+            foreach (BaseLayoutItem i in children)
+                if (i is LayoutControlItem lci && lci.Control != null && lci.Visible) items.Add(lci);
+                else if (i is LayoutGroup g && g.Visible) Collect(g, items);
+        }
+
+        protected override void OnLayout(LayoutEventArgs levent)
+        {
+            base.OnLayout(levent);
+            List<LayoutControlItem> items = Shown();
+            int y = Gap, fixedHeight = 0, memos = 0;
+            foreach (LayoutControlItem i in items)
+                if (i.Control is TextBoxBase t && t.Multiline) memos++; else fixedHeight += i.Control.PreferredSize.Height + Gap;
+            int memoHeight = memos == 0 ? 0 : System.Math.Max(60, (ClientSize.Height - Gap - fixedHeight) / memos - Gap);
+            foreach (LayoutControlItem i in items)
+            {
+                int h = i.Control is TextBoxBase t && t.Multiline ? memoHeight : i.Control.PreferredSize.Height;
+                int x = i.TextVisible ? CaptionWidth + Gap : Gap;
+                i.Control.SetBounds(x, y, System.Math.Max(20, ClientSize.Width - x - Gap), h);
+                y += h + Gap;
+            }
+            Invalidate();
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            foreach (LayoutControlItem i in Shown())
+                if (i.TextVisible && i.Control.Visible)
+                    TextRenderer.DrawText(e.Graphics, i.Text, Font, new Point(Gap, i.Control.Top + 3), ForeColor);
+        }
     }
 }
