@@ -59,10 +59,19 @@ namespace Tests
                     Boxes?.Add((string)Field(box, "msgbox_text"));
                     box.DialogResult = DialogResult.OK;
                 };
+                DateTime end = DateTime.Now.AddSeconds(30);
                 timer.Tick += (s, e) =>
                 {
                     try
                     {
+                        if (DateTime.Now > end)
+                        {
+                            // The deadline: every window but the main form is closed, so the ShowDialog returns.
+                            timer.Stop();
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is frmMain)).ToList())
+                                f.Close();
+                            throw new TimeoutException(typeof(T).Name + " was not done within 30 s.");
+                        }
                         T frm = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
                         if (frm == null || frm.Tag as string == "done")
                             return;
@@ -281,6 +290,126 @@ namespace Tests
                 Assert.Equal("Report Support", title);
                 Assert.Equal("https://remote.vendor-support.example", url);
                 Assert.Equal(url, Clipboard.GetText());
+            }
+        }
+
+        /// <summary>Runs the message loop until Done is true; fails after 30 s.</summary>
+        private static void WaitFor(Func<bool> Done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!Done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        private static T Find<T>(Control Parent) where T : Control
+        {
+            return Parent as T ?? Parent.Controls.Cast<Control>().Select(Find<T>).FirstOrDefault(c => c != null);
+        }
+
+        /// <summary>
+        /// View > Program Settings opens the system options (the admin forms of group 3): a value changed in
+        /// the options form is saved to the options table.
+        /// </summary>
+        [Fact]
+        public void ProgramSettingsSavesASystemOption()
+        {
+            using (var main = LogOn())
+            {
+                Form frm = null;
+                try
+                {
+                    main.FindRibbonItem("bbiViewSettings").PerformClick();
+                    WaitFor(() => (frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "System Options")) != null && Find<ucClinicalForm>(frm) != null);
+                    var grid = (DataGridView)Field(Find<ucClinicalForm>(frm), "m_grid");
+                    DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["name"].Value == "DataNoticeEmail");
+                    grid.CurrentCell = row.Cells["value"];
+                    grid.BeginEdit(true);
+                    grid.EditingControl.Text = "office@clinic.example";
+                    grid.EndEdit();
+                    ((Button)Field(Find<ucAdminFormAdapter>(frm), "btSave")).PerformClick();
+                    Assert.Equal("office@clinic.example", CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'DataNoticeEmail'"));
+                }
+                finally
+                {
+                    frm?.Close();
+                    CO_DB.SQL.Execute("UPDATE options SET value = '' WHERE name = 'DataNoticeEmail'");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The log-on frame's check, with no e-mail settings, tells the user and opens the system options.
+        /// </summary>
+        [Fact]
+        public void CheckWithoutEmailSettingsOpensTheSystemOptions()
+        {
+            using (var main = LogOn())
+            {
+                main.FindRibbonItem("bbiLogOff").PerformClick();
+                var boxes = new System.Collections.Generic.List<string>();
+                using (var timer = new Timer { Interval = 100 })
+                {
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    timer.Tick += (s, e) =>
+                    {
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible && f.DialogResult == DialogResult.None);
+                        if (box != null)
+                        {
+                            boxes.Add((string)Field(box, "msgbox_text"));
+                            box.DialogResult = DialogResult.OK;
+                        }
+                        else if (DateTime.Now > end)
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                                f.Close();
+                    };
+                    timer.Start();
+                    ((ucLogonFrame_PGSQL)main.CurrentFrame).DoCheck(null, null);
+                }
+                Form frm = null;
+                WaitFor(() => (frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "System Options")) != null);
+                frm.Close();
+                Assert.Single(boxes);
+            }
+        }
+
+        /// <summary>
+        /// Tools > Audit Trail: a custom audit with no table ticked is refused with the code's message; with
+        /// tables ticked, OK keeps the pick and writes one audit row a table.
+        /// </summary>
+        [Fact]
+        public void AuditTrailAuditsTheTablesPicked()
+        {
+            var boxes = new System.Collections.Generic.List<string>();
+            try
+            {
+                using (var main = LogOn())
+                {
+                    bool stayedOpen = false;
+                    Work<frmAuditSettings>(main, "bbiToolsAuditTrail", f =>
+                    {
+                        ((CheckBox)Field(f, "rbCustom")).Checked = true;
+                        Call(f, "btOK_Click");
+                        stayedOpen = f.Visible;
+                        var tables = (CheckedListBox)Field(f, "clbTables");
+                        tables.SetItemChecked(tables.Items.IndexOf("per"), true);
+                        tables.SetItemChecked(tables.Items.IndexOf("staff"), true);
+                        Call(f, "btOK_Click");
+                        return true;
+                    }, boxes);
+                    Assert.True(stayedOpen);
+                }
+                Assert.Equal(new[] { "No tables selected." }, boxes);
+                Assert.Equal("per|staff", CO_DB.SQL.Str("SELECT TextValue FROM Settings WHERE Setting = 'AuditTables'"));
+                Assert.Equal("audit_per,audit_staff", CO_DB.SQL.Str("SELECT string_agg(TableName, ',' ORDER BY TableName) FROM config_trans"));
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM config_trans");
+                CO_DB.SQL.Execute("UPDATE Settings SET TextValue = NULL WHERE Setting = 'AuditTables'");
             }
         }
     }

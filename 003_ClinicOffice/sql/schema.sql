@@ -559,3 +559,46 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+
+-- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
+-- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
+-- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.
+CREATE TABLE tblForms (
+    frm_id         serial PRIMARY KEY,
+    frm_group      integer NOT NULL,
+    frm_installed  integer NOT NULL DEFAULT -1,
+    frm_desc_admin varchar(100) NOT NULL,
+    frm_table      varchar(100) NOT NULL,
+    frm_edit       boolean NOT NULL DEFAULT true
+);
+INSERT INTO tblForms (frm_group, frm_desc_admin, frm_table) VALUES (3, 'System Options', 'options');
+
+CREATE SCHEMA ClinicalForms;
+CREATE FUNCTION ClinicalForms.sp_AdminForms_GetForms(per_id bigint)
+    RETURNS TABLE (frm_id integer, frm_desc_admin varchar, frm_table varchar, frm_edit boolean, ch_pk bigint, "PerDesc" text)
+    LANGUAGE sql STABLE
+    AS $$ SELECT f.frm_id, f.frm_desc_admin, f.frm_table, f.frm_edit, NULL::bigint,
+                 coalesce((SELECT p.firstname || ' ' || p.lastname FROM per p WHERE p.id = per_id), '')
+            FROM tblForms f
+           WHERE f.frm_installed = -1 AND f.frm_group = CASE WHEN per_id > 0 THEN 2 ELSE 3 END
+           ORDER BY f.frm_id $$;
+
+-- Empties a form's table (ucAdminFormAdapter's Delete form).
+CREATE FUNCTION sp_ClinicalForm_ClearData(table_name text) RETURNS void
+    LANGUAGE plpgsql
+    AS $$ BEGIN EXECUTE format('DELETE FROM %I', table_name); END $$;
+
+-- The program's own settings, by computer (MachineID 0: every computer's), and the audit configuration that
+-- frmAuditSettings (Tools > Audit Trail) writes: one config_trans row a table audited, audit_<table>.
+CREATE TABLE Settings (
+    Setting   varchar(100) NOT NULL,
+    MachineID integer NOT NULL DEFAULT 0,
+    TextValue text,
+    PRIMARY KEY (Setting, MachineID)
+);
+INSERT INTO Settings (Setting) VALUES ('AuditTables');
+
+CREATE TABLE config_trans (
+    TableName  varchar(100) PRIMARY KEY,
+    StateTable varchar(100) NOT NULL
+);

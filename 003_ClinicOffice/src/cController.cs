@@ -366,6 +366,19 @@ namespace ClinicOffice
 
         public void ShowProgramSettings()
         {
+            COLib.CO.LoadDialogOnce("sys_options");
+        }
+
+        /// <summary>
+        /// The "sys_options" screen: the system's admin forms (ucAdminFormAdapter with no contact) in a window.
+        /// </summary>
+        public static Form CreateSystemOptions()
+        {
+            var options = new ucAdminFormAdapter { Dock = DockStyle.Fill };
+            var frm = new DevExpress.XtraEditors.XtraForm { Text = "System Options", ClientSize = options.Size, StartPosition = FormStartPosition.CenterScreen };
+            frm.Controls.Add(options);
+            frm.Shown += (s, e) => options.RefreshData();
+            return frm;
         }
 
         public void ShowVOIPSetup()
@@ -390,6 +403,8 @@ namespace ClinicOffice
 
         public void ShowAuditSettings()
         {
+            using (var frm = new frmAuditSettings())
+                frm.ShowDialog(cGlobals.MainForm);
         }
 
         public void LaunchReport(long report_id)

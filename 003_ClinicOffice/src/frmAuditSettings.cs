@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using ClinicOffice.Properties;
 
 namespace ClinicOffice
 {
@@ -17,6 +18,9 @@ namespace ClinicOffice
         public frmAuditSettings()
         {
             InitializeComponent();
+            // The tables to pick from for a custom audit.
+            foreach (Maintenance.AuditableTable t in Maintenance.pa)
+                clbTables.Items.Add(t.Table);
         }
 
         /// <summary>

@@ -121,6 +121,7 @@ namespace ClinicOffice {
 			m_lstClinicIDs = new List<long>();
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
 			InitializePlugins();
+			COLib.CO.Dialogs["sys_options"] = cController.CreateSystemOptions;
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
@@ -1355,9 +1356,11 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAuditTrail_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowAuditSettings();
 		}
 
 		private void bbiViewProgramSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowProgramSettings();
 		}
 
 		private void bbiZoomAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -16,6 +16,7 @@ using System.Linq.Expressions;
 using DraraTix;
 using CO_DB;
 using CO_Plugin;
+using COLib;
 
 namespace ClinicOffice
 {

@@ -34,6 +34,14 @@ namespace DraraTix
         /// <summary>The space kept free at the right edge.</summary>
         public int RightIndent { get { return m_rightIndent; } set { m_rightIndent = value; Invalidate(); } }
         public Font CaptionFont { get { return m_captionFont; } set { m_captionFont = value; Invalidate(); } }
+        public Color CaptionForeColor { get { return ForeColor; } set { ForeColor = value; } }
+        public int CaptionHeight { get { return Height; } set { Height = value; } }
+        public Image CaptionImage { get { return Image; } set { Image = value; } }
+        /// <summary>Kept as set; the caption is drawn from the left and the image where ImageLocation says.</summary>
+        public ContentAlignment CaptionAlignment { get; set; }
+        public Control CaptionDropDownControl { get; set; }
+        public ToolStripItemImageAlignment CaptionImageLocation { get; set; }
+        public Size CaptionImageSize { get; set; }
         /// <summary>The bar's colours: its back and fore colours where they are set.</summary>
         public DevExpress.Utils.AppearanceObject CaptionBarAppearance
         {

@@ -13,6 +13,29 @@ namespace DraraTix
 
         public GridControlState(GridView View) { m_view = View; }
 
+        /// <summary>The focused row's value of the field, or Default where there is none.</summary>
+        public object NzGridValue(string FieldName, object Default)
+        {
+            object v = m_view.FocusedRowHandle >= 0 && m_view.GetDataRow(m_view.FocusedRowHandle)?.Table.Columns.Contains(FieldName) == true
+                ? m_view.GetRowCellValue(m_view.FocusedRowHandle, FieldName) : null;
+            return v == null || v is System.DBNull ? Default : v;
+        }
+
+        /// <summary>Shows only the view's own columns: an id column (its name ending in "id" or "pk") is hidden.</summary>
+        public void Initialize()
+        {
+            foreach (DevExpress.XtraGrid.Columns.GridColumn c in m_view.Columns)
+                if (c.FieldName.EndsWith("id") || c.FieldName.EndsWith("pk"))
+                    c.Visible = false;
+        }
+
+        /// <summary>Widens the columns to fill the grid.</summary>
+        public void FitToWindow()
+        {
+            if (m_view.GridControl != null)
+                m_view.GridControl.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+        }
+
         public void SaveViewInfo(string KeyField)
         {
             m_focusedKey = m_view.FocusedRowHandle >= 0 ? m_view.GetRowCellValue(m_view.FocusedRowHandle, KeyField) : null;

@@ -97,6 +97,37 @@ namespace COLib
             f.Show();
         }
 
+        /// <summary>An empty 16 x 16 picture, for a tab or button that shows none.</summary>
+        public static readonly System.Drawing.Image BlankImage16 = new System.Drawing.Bitmap(16, 16);
+
+        /// <summary>The table that keeps the revisions (audit rows) of a table.</summary>
+        public static string RevisionTableName(string TableName)
+        {
+            return "audit_" + TableName;
+        }
+
+        /// <summary>
+        /// Shows the revisions of one record from its revision table, or says that none are kept.
+        /// </summary>
+        public static void RevisionTrackingEnquiry(string RevisionTable, long RecordID)
+        {
+            if (SQL.Scalar("SELECT to_regclass({0})::text", CommandFlags.Parameters, RevisionTable.ToLower()) is DBNull)
+            {
+                SelectMessageBox("No revisions are kept for this form.");
+                return;
+            }
+            using (var frm = new Form { Text = "Revisions", Width = 700, Height = 400 })
+            {
+                frm.Controls.Add(new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, DataSource = SQL.Table("SELECT * FROM " + RevisionTable + " WHERE record_id = {0}", CommandFlags.Parameters, RecordID) });
+                frm.ShowDialog();
+            }
+        }
+
+        public static void InfoMessage(string Msg)
+        {
+            MessageBox.Show(Msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         public static void SelectMessageBox(string Msg)
         {
             MessageBox.Show(Msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);

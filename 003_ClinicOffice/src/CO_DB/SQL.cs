@@ -19,7 +19,14 @@ namespace CO_DB
         private static PgSqlCommand Command(PgSqlConnection conn, string Sql, CommandFlags Flags, object[] Values)
         {
             var cmd = new PgSqlCommand(Sql, conn);
-            if (Flags == CommandFlags.Parameters)
+            if (Flags == CommandFlags.SP)
+            {
+                // A stored procedure: "name 'arg', ..." as written, or the name alone with its values.
+                int sp = Sql.IndexOf(' ');
+                cmd.CommandText = "SELECT * FROM " + (sp < 0 ? Sql + "(" + string.Join(",", Values.Select((v, i) => "{" + i + "}")) + ")"
+                                                             : Sql.Substring(0, sp) + "(" + Sql.Substring(sp + 1) + ")");
+            }
+            if (Flags != CommandFlags.None)
                 for (int i = 0; i < Values.Length; i++)
                 {
                     cmd.CommandText = cmd.CommandText.Replace("{" + i + "}", "@p" + i);
@@ -35,6 +42,24 @@ namespace CO_DB
             using (var cmd = Command(conn, Sql, Flags, Values))
                 new PgSqlDataAdapter(cmd).Fill(tbl);
             return tbl;
+        }
+
+        /// <summary>The rows of a stored procedure called with one value.</summary>
+        public static DataTable Table(string Proc, object Value, CommandFlags Flags)
+        {
+            return Table(Proc, Flags, Value);
+        }
+
+        /// <summary>The first value of a query whose {0}, {1}... are names (of tables) put into its text.</summary>
+        public static bool Boolean(string Sql, params object[] Names)
+        {
+            return Convert.ToBoolean(Scalar(string.Format(Sql, Names)));
+        }
+
+        /// <summary>Text as an SQL string literal.</summary>
+        public static string Quote(string Value)
+        {
+            return "'" + Value.Replace("'", "''") + "'";
         }
 
         /// <summary>The first column of the first row; null when there is no row.</summary>

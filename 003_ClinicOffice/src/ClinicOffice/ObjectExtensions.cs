@@ -17,5 +17,14 @@ namespace ClinicOffice
         {
             return Value.ToStr().Trim() == "";
         }
+
+        /// <summary>True for true, a non-zero number or "true"; null and DBNull read as false.</summary>
+        public static bool ToBool(this object Value)
+        {
+            bool b;
+            double d;
+            string s = Value.ToStr();
+            return bool.TryParse(s, out b) ? b : double.TryParse(s, out d) && d != 0;
+        }
     }
 }

@@ -15,6 +15,11 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("layout"); }
         }
 
+        internal static Bitmap data
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("data"); }
+        }
+
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }

@@ -12,6 +12,21 @@ namespace ClinicOffice.Properties
             get { return defaultInstance; }
         }
 
+        /// <summary>This computer's settings (frmAuditSettings: Settings.This.MachineID).</summary>
+        public static Settings This
+        {
+            get { return defaultInstance; }
+        }
+
+        /// <summary>This computer's rows in the Settings table; 0 is the row every computer shares.</summary>
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("0")]
+        public int MachineID
+        {
+            get { return ((int)(this["MachineID"])); }
+            set { this["MachineID"] = value; }
+        }
+
         /// <summary>The name the error report (frmErrorSend) is sent under; empty sends it anonymously.</summary>
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("")]

@@ -24,6 +24,7 @@ namespace DevExpress.Utils
 
         public Color ForeColor { get { return m_foreColor; } set { m_foreColor = value; Options.UseForeColor = true; OnChanged(); } }
         public Color BackColor { get { return m_backColor; } set { m_backColor = value; Options.UseBackColor = true; OnChanged(); } }
+        public Color BorderColor { get; set; }
         public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
         public int ImageIndex { get; set; } = -1;
         public int FontSizeDelta { get; set; }

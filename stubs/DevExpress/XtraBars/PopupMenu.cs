@@ -15,6 +15,9 @@ namespace DevExpress.XtraBars
 
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
+        public PopupMenu(BarManager manager) { Manager = manager; }
+        public BarManager Manager { get; set; }
+        public void ClearLinks() { ItemLinks.Clear(); }
 
         public event CancelEventHandler BeforePopup;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();

@@ -40,8 +40,10 @@ namespace DevExpress.XtraEditors.Controls
                 if (item == null)
                 {
                     object value = m_box.Items[index];
-                    item = new CheckedListBoxItem(value, Convert.ToString(value), m_box.GetItemCheckState(index));
+                    CheckState state = m_box.GetItemCheckState(index);
+                    item = new CheckedListBoxItem(value, Convert.ToString(value), state);
                     m_box.Items[index] = item;
+                    m_box.SetItemCheckState(index, state);   // replacing an item clears its tick
                 }
                 item.Owner = m_box;
                 return item;
@@ -78,6 +80,7 @@ namespace DevExpress.XtraEditors
         public new event DevExpress.XtraEditors.Controls.ItemCheckEventHandler ItemCheck;
 
         public CheckedListBoxControl() { Items = new CheckedListBoxItemCollection(this); }
+        public int ItemCount { get { return Items.Count; } }
 
         public new CheckedListBoxItemCollection Items { get; }
         public bool HotTrackItems { get; set; }

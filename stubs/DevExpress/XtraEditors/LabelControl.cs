@@ -11,6 +11,8 @@ namespace DevExpress.XtraEditors
 {
     public enum LabelAutoSizeMode { Default, None, Horizontal, Vertical }
 
+    public enum LineLocation { Default, Left, Center, Right, Top, Bottom }
+
     public class LabelControl : Label
     {
         private static readonly Regex s_link = new Regex("<href=([^>]*)>(.*?)</href>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
@@ -20,6 +22,10 @@ namespace DevExpress.XtraEditors
         private bool m_allowHtmlString;
 
         public event HyperlinkClickEventHandler HyperlinkClick;
+        /// <summary>A line beside the text; the stand-in draws none.</summary>
+        public LineLocation LineLocation { get; set; }
+        public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
+        public bool LineVisible { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
 
         public LabelControl()

@@ -32,15 +32,21 @@ namespace DevExpress.XtraEditors
         }
 
         public ImageLocation ImageLocation { get; set; }
+        private readonly ToolTip m_toolTip = new ToolTip();
+        public string ToolTip { get { return m_toolTip.GetToolTip(this); } set { m_toolTip.SetToolTip(this, value); } }
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     }
 
-    /// <summary>The button's image: the ImageIndex of its ImageList.</summary>
+    public enum ImageAlignToText { None, LeftCenter, RightCenter, TopCenter, BottomCenter }
+
+    /// <summary>The button's image: the ImageIndex of its ImageList, or the image itself.</summary>
     public class SimpleButtonImageOptions
     {
         private readonly Button m_button;
         internal SimpleButtonImageOptions(Button button) { m_button = button; }
         public int ImageIndex { get { return m_button.ImageIndex; } set { m_button.ImageIndex = value; } }
         public ImageList ImageList { get { return m_button.ImageList; } set { m_button.ImageList = value; } }
+        public System.Drawing.Image Image { get { return m_button.Image; } set { m_button.Image = value; } }
+        public ImageAlignToText ImageToTextAlignment { get; set; }
     }
 }

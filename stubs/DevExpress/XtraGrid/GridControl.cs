@@ -14,6 +14,13 @@ namespace DevExpress.XtraGrid
     {
     }
 
+    /// <summary>The grid's record navigator; it is not shown.</summary>
+    public class GridControlNavigator
+    {
+        public string Name { get; set; }
+        public DevExpress.XtraEditors.NavigatorButtonsTextLocation TextLocation { get; set; }
+    }
+
     public class GridControl : DataGridView
     {
         private object m_dataSource;
@@ -29,6 +36,7 @@ namespace DevExpress.XtraGrid
         public const int InvalidRowHandle = -2147483648;
 
         public BaseView MainView { get; set; }
+        public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
         /// <summary>The views of the grid: its main view.</summary>
         public IEnumerable<BaseView> Views { get { if (MainView != null) yield return MainView; } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();

@@ -25,10 +25,32 @@ namespace DevExpress.XtraTab
     }
     public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
+    public class XtraTabPageAppearance
+    {
+        public AppearanceObject HeaderActive { get; } = new AppearanceObject();
+        public AppearanceObject Hovered { get; } = new AppearanceObject();
+    }
+
+    public class XtraTabPageImageOptions
+    {
+        public Image Image { get; set; }
+    }
+
     public class XtraTabPage : TabPage
     {
         public XtraTabPage() { }
         public XtraTabPage(string text) : base(text) { }
+        public XtraTabPageAppearance Appearance { get; } = new XtraTabPageAppearance();
+        public XtraTabPageImageOptions ImageOptions { get; } = new XtraTabPageImageOptions();
+        /// <summary>Kept as set; the page's tab stays shown.</summary>
+        public bool PageVisible { get; set; } = true;
+    }
+
+    /// <summary>The control's pages, read as XtraTabPage.</summary>
+    public class XtraTabPageCollection : TabControl.TabPageCollection
+    {
+        public XtraTabPageCollection(TabControl owner) : base(owner) { }
+        public new XtraTabPage this[int index] { get { return (XtraTabPage)base[index]; } }
     }
 
     public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
@@ -43,6 +65,11 @@ namespace DevExpress.XtraTab
         public event TabPageChangedEventHandler SelectedPageChanged;
 
         public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
+        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public new XtraTabPageCollection TabPages { get { return m_pages ?? (m_pages = new XtraTabPageCollection(this)); } }
+        private XtraTabPageCollection m_pages;
+        /// <summary>Room around the pages; the tabs keep TabControl's own padding.</summary>
+        public new Padding Padding { get; set; }
 
         public DefaultBoolean ShowTabHeader
         {

@@ -22,8 +22,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get; set; }
     }
 
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowFilter { get; set; } = true;
+    }
+
+    public class GridOptionsFind
+    {
+        public bool AlwaysVisible { get; set; }
+    }
+
     public class GridOptionsSelection
     {
+        public bool InvertSelection { get; set; }
         public bool MultiSelect { get; set; }
     }
 
@@ -72,6 +85,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowCellStyleEventHandler RowCellStyle;
+        /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public void MoveFirst() { FocusedRowHandle = 0; }
+        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+        public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < m_grid.Rows.Count) m_grid.Rows[rowHandle].Selected = true; }
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -93,6 +114,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                };
+                value.RowValidating += (s, e) =>
+                {
+                    var a = new RowAllowEventArgs(e.RowIndex);
+                    BeforeLeaveRow?.Invoke(this, a);
+                    e.Cancel = !a.Allow;
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
