@@ -412,5 +412,44 @@ namespace Tests
                 CO_DB.SQL.Execute("UPDATE Settings SET TextValue = NULL WHERE Setting = 'AuditTables'");
             }
         }
+
+        /// <summary>
+        /// Tools > Access Codes shows the active patient with a new access code; the customer reference typed is
+        /// saved, the code button makes another code, and with no patient the window keeps the patient and
+        /// clears the code.
+        /// </summary>
+        [Fact]
+        public void AccessCodesShowTheActivePatientsCodeAndKeepTheReference()
+        {
+            long id = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO per (kind, clinic_id, code, firstname, lastname, dob) VALUES ('P', 1, 'AC1', 'Ann', 'Code', '1980-02-01') RETURNING id"));
+            try
+            {
+                using (var main = LogOn())
+                {
+                    main.SetActivePatient(id, "Ann Code", false);
+                    main.FindRibbonItem("bbiAccessCodeGen").PerformClick();
+                    var frm = Application.OpenForms.OfType<frmAccessCodeGen>().Single();
+                    string code = ((Control)Field(frm, "edAccessCode")).Text;
+                    Assert.StartsWith("AC1 Ann Code  (", ((Control)Field(frm, "lbPerName")).Text);
+                    Assert.Matches("^[0-9A-F]{8}$", code);
+                    ((Control)Field(frm, "edCustRef")).Text = "REF9";
+                    Assert.Equal("REF9", CO_DB.SQL.Str("SELECT ref_customer FROM per WHERE id = {0}", CO_DB.CommandFlags.Parameters, id));
+                    HealthcodeJoinTests.Call(frm, "edAccessCode_ButtonClick");
+                    Assert.NotEqual(code, ((Control)Field(frm, "edAccessCode")).Text);
+
+                    main.SetNoActivePatient();
+                    main.FindRibbonItem("bbiAccessCodeGen").PerformClick();
+                    Assert.Same(frm, Application.OpenForms.OfType<frmAccessCodeGen>().Single());
+                    Assert.Equal("", ((Control)Field(frm, "edAccessCode")).Text);
+                    Assert.StartsWith("AC1 Ann Code  (", ((Control)Field(frm, "lbPerName")).Text);
+                    frmAccessCodeGen.CloseAccessCodeGen();
+                    Assert.Empty(Application.OpenForms.OfType<frmAccessCodeGen>());
+                }
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM per WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+            }
+        }
     }
 }

@@ -602,3 +602,12 @@ CREATE TABLE config_trans (
     TableName  varchar(100) PRIMARY KEY,
     StateTable varchar(100) NOT NULL
 );
+
+-- Access codes (frmAccessCodeGen, Tools > Access Codes): a patient's customer reference, the person as that
+-- screen reads it, and a new access code made from the patient's number and name.
+ALTER TABLE per ADD COLUMN ref_customer varchar(10) NOT NULL DEFAULT '';
+CREATE VIEW tblPerson AS SELECT id AS per_id, lastname AS per_sname, title AS per_salutation, ref_customer AS per_ref_customer FROM per;
+CREATE VIEW person_view AS SELECT id, knownas, dob AS dateofbirth, trim(code || ' ' || firstname || ' ' || lastname) AS numbername FROM per;
+CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
+    LANGUAGE sql VOLATILE
+    AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;

@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using CO_DB;
+using COLib;
 
 namespace ClinicOffice
 {

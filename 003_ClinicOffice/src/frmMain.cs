@@ -1431,6 +1431,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			frmAccessCodeGen.ShowAccessCodeGen(ActivePatientID);
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

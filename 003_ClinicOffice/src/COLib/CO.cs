@@ -123,6 +123,16 @@ namespace COLib
             }
         }
 
+        /// <summary>The standard buttons of a button editor: Count plain buttons with the caption and image given.</summary>
+        public static DevExpress.XtraEditors.Controls.EditorButton[] ButtonEdit_Buttons_Standard(int Count, string Caption, System.Drawing.Image Image)
+        {
+            var buttons = new DevExpress.XtraEditors.Controls.EditorButton[Count];
+            for (int i = 0; i < Count; i++)
+                buttons[i] = new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, Caption, -1, true, true, false,
+                                                                             DevExpress.XtraEditors.ImageLocation.Default, Image, null, null);
+            return buttons;
+        }
+
         public static void InfoMessage(string Msg)
         {
             MessageBox.Show(Msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -44,6 +44,22 @@ namespace CO_DB
             return tbl;
         }
 
+        /// <summary>What Row gives when the query finds no row: No gives an empty row (every value null).</summary>
+        public enum Return { No }
+
+        /// <summary>The first row of the query; with none, an empty row of its columns.</summary>
+        public static DataRow Row(string Sql, Return IfNone, CommandFlags Flags = CommandFlags.None, params object[] Values)
+        {
+            DataTable tbl = Table(Sql, Flags, Values);
+            return tbl.Rows.Count > 0 ? tbl.Rows[0] : tbl.NewRow();
+        }
+
+        /// <summary>The query as this database runs it; the program's SQL is already PostgreSQL's.</summary>
+        public static string ParseSQL(string Sql)
+        {
+            return Sql;
+        }
+
         /// <summary>The rows of a stored procedure called with one value.</summary>
         public static DataTable Table(string Proc, object Value, CommandFlags Flags)
         {

@@ -7,6 +7,12 @@ namespace ClinicOffice
     /// </summary>
     public static class Number
     {
+        public static DateTime NzDate(object Value, DateTime Default)
+        {
+            DateTime v;
+            return Value == null || Value is DBNull || !DateTime.TryParse(Convert.ToString(Value), out v) ? Default : v;
+        }
+
         public static long NzLong(object Value, long Default = 0)
         {
             long v;

@@ -20,6 +20,11 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("data"); }
         }
 
+        internal static Bitmap deletered
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("deletered"); }
+        }
+
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }

@@ -48,5 +48,6 @@ namespace DevExpress.XtraEditors
         public ImageList ImageList { get { return m_button.ImageList; } set { m_button.ImageList = value; } }
         public System.Drawing.Image Image { get { return m_button.Image; } set { m_button.Image = value; } }
         public ImageAlignToText ImageToTextAlignment { get; set; }
+        public System.Drawing.Size SvgImageSize { get; set; }
     }
 }

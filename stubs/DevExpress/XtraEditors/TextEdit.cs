@@ -73,6 +73,10 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public string NullValuePrompt { get; set; }
+        /// <summary>Shown for an empty value; the stand-in shows NullValuePrompt's text as the box's own.</summary>
+        public string NullText { get; set; }
+        public DevExpress.Utils.AppearanceObject AppearanceFocused { get; } = new DevExpress.Utils.AppearanceObject();
+        public DevExpress.Utils.AppearanceObject AppearanceReadOnly { get; } = new DevExpress.Utils.AppearanceObject();
         public bool NullValuePromptShowForEmptyValue { get; set; }
         public bool ShowNullValuePromptWhenFocused { get; set; }
         public bool ValidateOnEnterKey { get; set; }
