@@ -150,7 +150,7 @@ namespace ClinicOffice
             }
             this.edNotes.Height = 80;
             this.btRecallDate.Text = "Set...";
-            this.btRecallDate.SetBounds(374, 96, 60, 21);
+            this.btRecallDate.SetBounds(374, 95, 60, 23);
             this.lbReminderSent.SetBounds(128, 242, 240, 16);
             this.label6.Visible = this.label9.Visible = this.lbClinic.Visible = false;
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
