@@ -24,7 +24,7 @@ namespace ClinicOffice
     /// Shows a contact's clinical admin forms, with the list in the grid on the left and the
     /// selected form on a single reused tab page on the right.
     /// </summary>
-    public class ucAdminFormAdapter : XtraUserControl, IClinicalFrameHost
+    public partial class ucAdminFormAdapter : XtraUserControl, IClinicalFrameHost
     {
         private long m_per_id;
         /// <summary>

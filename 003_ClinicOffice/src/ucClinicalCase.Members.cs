@@ -29,7 +29,7 @@ namespace ClinicOffice
             SetupLookup(edCaseType, "SELECT id, name, default_other, default_other_mins FROM cn_casetype ORDER BY name");
             SetupLookup(edPractitioner, "SELECT id, name FROM staff ORDER BY name");
             SetupLookup(edOutcome, "SELECT id, name FROM cn_outcome ORDER BY name");
-            edCaseType.OnSelectionChanged += (s, e) => edCaseType_OnSelectionChanged(s, e, edCaseType.ID);
+            edCaseType.OnSelectionChanged += (s, e, id) => edCaseType_OnSelectionChanged(s, e, edCaseType.ID);
             m_toolbarSave = new DevExpress.XtraEditors.SimpleButton { Text = "Save", Dock = DockStyle.Bottom, Name = "btSave" };
             m_toolbarSave.Click += (s, e) => SaveRecord();
             Controls.Add(m_toolbarSave);

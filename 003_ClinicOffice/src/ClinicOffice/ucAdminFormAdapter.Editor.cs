@@ -1,10 +1,8 @@
 namespace ClinicOffice
 {
-    // The member of the admin forms panel the person editors call (its own file, ucAdminFormAdapter.cs,
-    // is not in the build yet; see the README).
-    public partial class ucAdminFormAdapter : DevExpress.XtraEditors.XtraUserControl
+    // The member of the admin forms panel that the person editors call and ucAdminFormAdapter.cs lacks.
+    public partial class ucAdminFormAdapter
     {
-        public long PerID { get; private set; }
         public void UpdateFor(long PerID) { this.PerID = PerID; }
     }
 }

@@ -28,7 +28,6 @@ namespace DevExpress.Utils
         public Font Font { get { return m_font; } set { m_font = value; Options.UseFont = true; OnChanged(); } }
         public int ImageIndex { get; set; } = -1;
         public int FontSizeDelta { get; set; }
-        public Color BorderColor { get; set; }
         public FontStyle FontStyleDelta { get; set; }
         public void DrawString(Drawing.GraphicsCache cache, string text, Rectangle bounds)
         {

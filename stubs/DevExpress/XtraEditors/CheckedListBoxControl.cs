@@ -92,7 +92,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Kept as set; the list itself always selects one item (a checked list can't select none).</summary>
         public new SelectionMode SelectionMode { get { return m_selectionMode; } set { m_selectionMode = value; } }
 
-        public int ItemCount => base.Items.Count;
         public new System.Collections.Generic.List<object> CheckedItems => new System.Collections.Generic.List<object>(System.Linq.Enumerable.Cast<object>(base.CheckedItems));
         public CheckedListBoxItem GetItem(int index) { return Items[index]; }
         public void CheckAll() { for (int i = 0; i < ItemCount; i++) SetItemChecked(i, true); }

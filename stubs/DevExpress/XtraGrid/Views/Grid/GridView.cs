@@ -23,7 +23,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get; set; }
     }
 
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
 
     public class GridOptionsCustomization
     {
@@ -110,11 +109,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellStyleEventHandler RowCellStyle;
         /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
         public event RowAllowEventHandler BeforeLeaveRow;
-        public DrawFocusRectStyle FocusRectStyle { get; set; }
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public void MoveFirst() { FocusedRowHandle = 0; }
-        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
         public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < m_grid.Rows.Count) m_grid.Rows[rowHandle].Selected = true; }
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
