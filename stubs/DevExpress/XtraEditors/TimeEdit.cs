@@ -51,12 +51,11 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Repository
 {
-    /// <summary>The time editor's settings: its formats and mask, read-only, buttons.</summary>
+    /// <summary>The time editor's settings: its edit format and mask (the display format is every item's), read-only, buttons.</summary>
     public class RepositoryItemTimeEdit : RepositoryItemTextEdit
     {
         internal RepositoryItemTimeEdit(TextBox Owner) : base(Owner) { }
 
-        public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
         public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
         public MaskProperties Mask { get; } = new MaskProperties();
     }
