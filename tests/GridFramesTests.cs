@@ -468,5 +468,45 @@ namespace Tests
                 SQL.Execute("DELETE FROM quote WHERE per_id = {0}", CommandFlags.Parameters, anne);
             }
         }
+
+        [Fact]
+        public void PaymentsNavigationListsThePeriodQuickSearchListsAPayersPaymentsAndDeleteRemovesAllocations()
+        {
+            long anne = AddPatient("Smith", "Anne", "Leeds"), bob = AddPatient("Jones", "Bob", "York");
+            SQL.Execute("UPDATE per SET code = {0} WHERE id = {1}", CommandFlags.Parameters, m_tag + "P1", anne);
+            Func<long, int, decimal, long> pay = (per, daysAgo, amount) => Convert.ToInt64(SQL.Scalar(
+                "INSERT INTO payment (per_id, clinic_id, date, amount) VALUES ({0}, 1, current_date - {1}, {2}) RETURNING id", CommandFlags.Parameters, per, daysAgo, amount));
+            pay(anne, 0, 10);
+            long old = pay(anne, 90, 20);
+            pay(bob, 0, 5);
+            SQL.Execute("INSERT INTO paymentalloc (pay_id, per_id, value) VALUES ({0}, {1}, 20)", CommandFlags.Parameters, old, anne);
+            try
+            {
+                Click("bbiNavPayments");
+                var grid = Assert.IsType<ucGridPayments>(m_main.CurrentFrame);
+                Func<decimal[]> listed = () => grid.GridTable.DefaultView.Cast<DataRowView>()
+                    .Where(r => (long)r["per_id"] == anne || (long)r["per_id"] == bob).Select(r => (decimal)r["amount"]).ToArray();
+                // The last month's payments.
+                Assert.Equal(new[] { 5m, 10m }, listed().OrderBy(a => a));
+
+                // A payer's code lists all the payer's payments, newest first.
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = m_tag + "P1";
+                Click("bbiQSPayments");
+                Assert.Equal(new[] { 20m, 10m }, listed());
+
+                // Delete asks, and Yes removes the payment with its allocations.
+                grid.SelectRow(old);
+                Assert.Equal(new[] { "Are you sure?", "Are you sure you want to delete this payment?" },
+                    ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete").PerformClick, DialogResult.Yes, DialogResult.Yes));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM payment WHERE id = {0}", CommandFlags.Parameters, old));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM paymentalloc WHERE pay_id = {0}", CommandFlags.Parameters, old));
+                Assert.Equal(new[] { 10m }, listed());
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM paymentalloc WHERE per_id IN ({0}, {1})", CommandFlags.Parameters, anne, bob);
+                SQL.Execute("DELETE FROM payment WHERE per_id IN ({0}, {1})", CommandFlags.Parameters, anne, bob);
+            }
+        }
     }
 }

@@ -697,3 +697,10 @@ CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAG
 CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
     q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
     FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;
+-- The payments list (ucGridPayments): one row a payment, Unique_ID and Ex_Tx_ID its id, System_Generated the
+-- payer's code (the list of one patient's payments), Ca_Category its kind.
+CREATE VIEW payments_list AS SELECT p.id AS unique_id, p.clinic_id, p.date, p.amount, p.method, p.reference,
+    (SELECT trim(r.firstname || ' ' || r.lastname) FROM per r WHERE r.id = p.per_id) AS payer,
+    (SELECT r.code FROM per r WHERE r.id = p.per_id) AS system_generated,
+    p.id AS ex_tx_id, 'PAYMENT'::text AS ca_category, p.notes, p.per_id
+    FROM payment p WHERE NOT p.deleted;

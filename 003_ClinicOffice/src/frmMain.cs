@@ -443,6 +443,9 @@ namespace ClinicOffice {
 				case eFrameType.Quotes:
 					frame = new ucGridQuotes();
 					break;
+				case eFrameType.Payments:
+					frame = new ucGridPayments();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;

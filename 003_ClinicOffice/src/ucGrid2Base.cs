@@ -234,6 +234,10 @@ namespace ClinicOffice
 			GridTable = table;
 			if (m_sortField != null && GridTable.Columns.Contains(m_sortField))
 				GridTable.DefaultView.Sort = "[" + m_sortField + "]" + (m_sortType == SortType.Descending ? " DESC" : "");
+			// The order the user sorted the rows in stays when the frame sets none.
+			string userSort = (((DataGridView)gridControl1).DataSource as DataView)?.Sort;
+			if (m_sortField == null && !string.IsNullOrEmpty(userSort) && userSort.Split(',').All(f => GridTable.Columns.Contains(f.Trim().Split(']')[0].Trim('['))))
+				GridTable.DefaultView.Sort = userSort;
 			gridView1.Columns?.Clear();
 			AddColumnsFromCols(GridTable);
 			gridControl1.DataSource = GridTable;
@@ -588,6 +592,8 @@ namespace ClinicOffice
 				return ex.Message;
 			}
 		}
+
+		protected const string constUnKnown = New.constUnknown;
 
 		/// <summary>Lists all the frame's rows.</summary>
 		protected void LoadData()
@@ -1032,7 +1038,25 @@ namespace ClinicOffice
 			string sql = GetBaseSQL();
 			if (string.IsNullOrEmpty(sql))
 				return;
-			LoadGridData(RestrictSQL(AdjustSQLForClinics(sql), ""));
+			sql = RestrictSQL(AdjustSQLForClinics(sql), "");
+			if (m_dateFrom == null || string.IsNullOrEmpty(FinancialDateField))
+			{
+				LoadGridData(sql);
+				return;
+			}
+			int n = m_searchValues.Count;
+			LoadGridData("SELECT * FROM (" + sql + ") AS d WHERE \"" + FinancialDateField + "\" >= {" + n + "} AND \"" + FinancialDateField + "\" < {" + (n + 1) + "}",
+				m_searchValues.Concat(new object[] { m_dateFrom.Value.Date, m_dateTo.Value.Date.AddDays(1) }).ToArray());
+		}
+
+		private DateTime? m_dateFrom, m_dateTo;
+
+		/// <summary>Lists the rows whose FinancialDateField falls on the days From to To; null lists every date.</summary>
+		protected void SetDateFilter(DateTime? From, DateTime? To)
+		{
+			m_dateFrom = From;
+			m_dateTo = To ?? From;
+			RefreshGridData();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -16,7 +16,7 @@ using CO_DB;
 
 namespace ClinicOffice
 {
-	public class ucGridPayments : ucGridBase
+	public partial class ucGridPayments : ucGrid2Base
 	{
 		public ucGridPayments()
 		{
@@ -93,6 +93,43 @@ namespace ClinicOffice
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
+			this.repositoryItem_luMedicalCode = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+			this.luMedicalCode = new TextEdit();
+			this.lbDate_Filter = new LabelControl();
+			this.scDateFilter = new ucDateFilter();
+			this.bandedGridViewEvents1 = new cEventsView();
+			this.pnFilter = new Panel();
+			// 
+			// pnFilter: the period the list shows
+			// 
+			this.lbDate_Filter.Text = "Date:";
+			this.lbDate_Filter.AutoSize = true;
+			this.lbDate_Filter.Dock = DockStyle.Left;
+			this.scDateFilter.Dock = DockStyle.Left;
+			this.pnFilter.Dock = DockStyle.Top;
+			this.pnFilter.Height = this.scDateFilter.Height + 4;
+			this.pnFilter.Controls.Add( this.scDateFilter );
+			this.pnFilter.Controls.Add( this.lbDate_Filter );
+			this.Controls.Add( this.pnFilter );
+			this.Controls.SetChildIndex( this.pnFilter, 1 );
+			this.scDateFilter.PeriodChanged += ( s, e ) => {
+				this.CustomWhereSQL = "";
+				this.SetDateFilter( this.scDateFilter.From, this.scDateFilter.To );
+			};
+			this.bandedGridViewEvents1.ConstraintChanged += ( s, e ) => {
+				this.CustomWhereSQL = this.bandedGridViewEvents1.InitialConstraint;
+				this.SetDateFilter( null, null );
+			};
+			// 
+			// ucGridPayments
+			// 
+			this.Name = "ucGridPayments";
+			this.BaseCaption = "Payments";
+			this.BaseRecordTableName = "payments_list";
+			this.RecordType = eRecordType.Payment;
+			this.RecordDesc = "payment";
+			this.FinancialDateField = "date";
+			this.SuppressOpenRecord = this.SuppressDelRecord = false;
 		}
 	}
 }

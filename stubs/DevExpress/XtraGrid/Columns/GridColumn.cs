@@ -42,6 +42,19 @@ namespace DevExpress.XtraGrid.Columns
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;
 
+        /// <summary>The order the grid's rows are sorted in by this column (the rows shown now).</summary>
+        public DevExpress.Data.ColumnSortOrder SortOrder
+        {
+            get { return m_sortOrder; }
+            set
+            {
+                m_sortOrder = value;
+                if (Cell.DataGridView?.DataSource is System.Data.DataView rows && rows.Table.Columns.Contains(FieldName))
+                    rows.Sort = value == DevExpress.Data.ColumnSortOrder.None ? "" : "[" + FieldName + "]" + (value == DevExpress.Data.ColumnSortOrder.Descending ? " DESC" : "");
+            }
+        }
+        private DevExpress.Data.ColumnSortOrder m_sortOrder;
+
         /// <summary>The place among the shown columns; a place past the last puts it last.</summary>
         public int VisibleIndex
         {
@@ -91,6 +104,9 @@ namespace DevExpress.XtraGrid.Columns
 
         /// <summary>The column over the field, null when there is none.</summary>
         public GridColumn this[string fieldName] { get { return Find(c => c.FieldName == fieldName); } }
+
+        /// <summary>The column over the field, its name in any case (the database's may differ); null when there is none.</summary>
+        public GridColumn ColumnByFieldName(string fieldName) { return Find(c => string.Equals(c.FieldName, fieldName, System.StringComparison.OrdinalIgnoreCase)); }
 
         public new void Clear()
         {

@@ -6,6 +6,7 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         public abstract int FocusedRowHandle { get; set; }
         public abstract int GetRowHandle(int dataSourceIndex);
+        public abstract DevExpress.XtraGrid.Columns.GridColumnCollection Columns { get; }
         /// <summary>Ends the edit of the focused cell, keeping its value.</summary>
         public abstract void CloseEditor();
         /// <summary>The data row of the focused row; null when none is focused.</summary>

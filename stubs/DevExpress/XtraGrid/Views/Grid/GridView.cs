@@ -123,7 +123,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal DataView Rows { get; private set; }
         private DataTable m_autoColumnsTable;
 
-        public GridColumnCollection Columns { get { return m_columns; } }
+        public override GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public ViewFilter ActiveFilter { get; }
