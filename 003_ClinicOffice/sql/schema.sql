@@ -704,3 +704,17 @@ CREATE VIEW payments_list AS SELECT p.id AS unique_id, p.clinic_id, p.date, p.am
     (SELECT r.code FROM per r WHERE r.id = p.per_id) AS system_generated,
     p.id AS ex_tx_id, 'PAYMENT'::text AS ca_category, p.notes, p.per_id
     FROM payment p WHERE NOT p.deleted;
+
+-- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- appointment menu).
+CREATE TABLE recall (
+    recall_id     bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    apptype_id    bigint REFERENCES apptype(id),
+    staff_id      bigint REFERENCES staff(id),
+    recall_date   timestamp,
+    duration_mins integer,
+    note          text,
+    reminder_sent timestamp,
+    modified      timestamp NOT NULL DEFAULT now()
+);

@@ -66,7 +66,7 @@ namespace ClinicOffice
 					if( row[ "Ca_Category" ].ToString() == "PAYMENT" ) {
 						CO_DB.Data_Payment_ReceivableSummary hist = new CO_DB.Data_Payment_ReceivableSummary();
 						string error = null;
-						if( !hist.DeleteDataRow( Common.GridSortName.Caladium.ToString(),
+						if( !hist.DeleteDataRow( PracticeCommon.Common.GridSortName.Caladium.ToString(),
 							 row[ "Unique_ID" ].ToString(), out error ) ) {
 							DialogResult Choice = MessageBox.Show( error, "Problem deleting status history", MessageBoxButtons.OKCancel, MessageBoxIcon.Error );
 							// Cancel stops removing summaries for the remaining rows, but the grid
