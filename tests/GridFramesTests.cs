@@ -445,13 +445,19 @@ namespace Tests
                 ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "o'brien";
                 Click("bbiQSQuotes");
                 Assert.Empty(listed());
+                // The menu of the empty list offers neither mark.
+                var files = (ToolStripMenuItem)PopupItem(grid, "Forms and Files");
+                ((ContextMenuStrip)files.Owner).Show(grid, new System.Drawing.Point(10, 40));
+                ((ContextMenuStrip)files.Owner).Close();
+                Assert.False(files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Mark as Printed").Enabled);
                 ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = "";
                 Click("bbiQSQuotes");
                 Assert.Equal(2, listed().Length);
 
                 // Forms and Files > Mark as Printed marks the quote, says so, and the list shows it.
                 grid.SelectRow(q1);
-                var files = (ToolStripMenuItem)PopupItem(grid, "Forms and Files");
+                ((ContextMenuStrip)files.Owner).Show(grid, new System.Drawing.Point(10, 40));
+                ((ContextMenuStrip)files.Owner).Close();
                 var printed = files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Mark as Printed");
                 Assert.Equal(new[] { "Marked as Printed" }, ClinicOfficeDbTests.AnswerBoxes(printed.PerformClick, DialogResult.OK));
                 Assert.Equal(true, SQL.Scalar("SELECT isprinted FROM quote WHERE id = {0}", CommandFlags.Parameters, q1));

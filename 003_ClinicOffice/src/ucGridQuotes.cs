@@ -94,10 +94,10 @@ namespace ClinicOffice
             // Called on Popup
             // Enables or disabled popup options
 
-            PopupSubMenus[3].Enabled = Grid.GetRowCellValue(Grid.FocusedRowHandle, "isprinted").ToString() == false.ToString();
+            PopupSubMenus[3].Enabled = Convert.ToString(Grid.GetRowCellValue(Grid.FocusedRowHandle, "isprinted")) == false.ToString();
             // bool.ToString() gives "True" or "False", so a boolean cell enables exactly one of
             // the two items; a cell whose text is neither, such as an empty value, disables both.
-            PopupSubMenus[4].Enabled = Grid.GetRowCellValue(Grid.FocusedRowHandle, "isprinted").ToString() == true.ToString();
+            PopupSubMenus[4].Enabled = Convert.ToString(Grid.GetRowCellValue(Grid.FocusedRowHandle, "isprinted")) == true.ToString();
         }
 
         // ****************** Events ************************
