@@ -172,7 +172,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
         private DataTable m_autoColumnsTable;
 
-        public GridColumnCollection Columns { get { return m_columns; } }
+        public override GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public ViewFilter ActiveFilter { get; }
