@@ -29,15 +29,22 @@ namespace Tests
             }
         }
 
+        /// <summary>Clicks New › Patient and gives the editor it opens, once its new record is set up.</summary>
+        private static frmEditorPatient NewPatient(frmMain Main)
+        {
+            Main.FindRibbonItem("bbiNewPatient").PerformClick();
+            frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible);
+            WaitFor(() => ed.GetRecord().Row != null, "the new record");
+            return ed;
+        }
+
         [Fact]
         public void NewPatientFromTheRibbonIsSavedToPerAndListedInThePatientsGrid()
         {
             string surname = "Newpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
             using (frmMain main = AdminToolsTests.LogOn())
             {
-                main.FindRibbonItem("bbiNewPatient").PerformClick();
-                frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible);
-                WaitFor(() => ed.GetRecord().Row != null, "the new record");
+                frmEditorPatient ed = NewPatient(main);
                 ((TextBox)ClinicOfficeDbTests.Field(ed, "edTitle")).Text = "Ms";
                 ((TextBox)ClinicOfficeDbTests.Field(ed, "edFirstname")).Text = "Grace";
                 ((TextBox)ClinicOfficeDbTests.Field(ed, "edLastname")).Text = surname;
@@ -99,6 +106,44 @@ namespace Tests
                 Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
                 Assert.Equal("Hull", SQL.Str("SELECT towncity FROM per WHERE id = {0}", CommandFlags.Parameters, id));
                 Assert.Equal("Ida", SQL.Str("SELECT firstname FROM per WHERE id = {0}", CommandFlags.Parameters, id));
+                ed.Close();
+            }
+        }
+
+        [Fact]
+        public void CustomListsEditorFromThePatientEditorsDesignPageAddsAChoiceThePatientCanPick()
+        {
+            string choice = "Teacher" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorPatient ed = NewPatient(main);
+                string seen = null;
+                DateTime end = DateTime.Now.AddSeconds(30);
+                using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        Form lists = Application.OpenForms.OfType<frmCustomListsEditor>().FirstOrDefault(f => f.Visible);
+                        if (lists != null && seen == null)
+                        {
+                            seen = lists.Text;
+                            var view1 = (DevExpress.XtraGrid.Views.Grid.GridView)ClinicOfficeDbTests.Field(lists, "view1");
+                            var view2 = (DevExpress.XtraGrid.Views.Grid.GridView)ClinicOfficeDbTests.Field(lists, "view2");
+                            var tbl1 = (DataTable)ClinicOfficeDbTests.Field(lists, "tbl1");
+                            view1.FocusedRowHandle = tbl1.Rows.IndexOf(tbl1.Rows.Cast<DataRow>().Single(r => (string)r["listname"] == "Occupation"));
+                            view2.AddNewRow();
+                            view2.SetRowCellValue(view2.FocusedRowHandle, "optiontext", choice);
+                            lists.DialogResult = DialogResult.Cancel;
+                        }
+                        else if (DateTime.Now > end)
+                            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel;
+                    };
+                    timer.Start();
+                    ((DevExpress.XtraBars.BarButtonItem)typeof(frmEditorBaseRec).GetField("bbiDesignCustomListEditor",
+                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ed)).PerformClick();
+                }
+                Assert.Equal("Custom Lists", seen);
+                Assert.Equal("Occupation", SQL.Str("SELECT list FROM listentry WHERE name = {0}", CommandFlags.Parameters, choice));
                 ed.Close();
             }
         }

@@ -242,15 +242,21 @@ CREATE TABLE msg (
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
 );
--- The entries of the custom lists a person's fields choose from (list: PatCategory, PatStatus,
--- Occupation, MaritalStatus, ReferredBy, PatNameFields), and a person's quotes (status P pending,
--- F invoiced) with the invoices they raise as they fall due.
-CREATE TABLE listentry (
-    id      bigserial PRIMARY KEY,
-    list    varchar(50) NOT NULL,
-    name    varchar(100) NOT NULL,
-    active  boolean NOT NULL DEFAULT true
+-- The custom lists (List_Form) and their choices (List_Choice), edited in the Custom Lists editor; the
+-- lists a person's fields choose from are seeded. listentry names each choice with its list's name.
+-- A person's quotes (status P pending, F invoiced) and the invoices they raise as they fall due.
+CREATE TABLE list_form (
+    idu       bigserial PRIMARY KEY,
+    listname  varchar(50) NOT NULL DEFAULT ''
 );
+CREATE TABLE list_choice (
+    ida          bigserial PRIMARY KEY,
+    formlist_id  bigint NOT NULL REFERENCES list_form(idu) ON DELETE CASCADE,
+    optiontext   varchar(100) NOT NULL DEFAULT ''
+);
+INSERT INTO list_form (listname) VALUES ('PatCategory'), ('PatStatus'), ('Occupation'), ('MaritalStatus'), ('ReferredBy');
+CREATE VIEW listentry AS SELECT c.ida AS id, f.listname AS list, c.optiontext AS name, true AS active
+    FROM list_choice c JOIN list_form f ON f.idu = c.formlist_id;
 CREATE TABLE quote (
     id          bigserial PRIMARY KEY,
     per_id      bigint REFERENCES per(id),

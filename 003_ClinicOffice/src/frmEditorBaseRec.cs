@@ -1460,6 +1460,8 @@ namespace ClinicOffice
 
         private void bbiDesignCustomListEditor_ItemClick(object sender, ItemClickEventArgs e)
         {
+            using (frmCustomListsEditor frm = new frmCustomListsEditor())
+                frm.ShowDialog(this);
         }
 
         private void bbiSaveAndClose_ItemClick(object sender, ItemClickEventArgs e)

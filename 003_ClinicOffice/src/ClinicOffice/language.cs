@@ -23,6 +23,13 @@ namespace ClinicOffice
                 Localize(Frm, words);
         }
 
+        /// <summary>The clinic's word for the text (table words); the text itself when it has none.</summary>
+        public static string GetText(string Text)
+        {
+            string word = SQL.Str("SELECT text FROM words WHERE word = {0}", CommandFlags.Parameters, Text);
+            return word == "" ? Text : word;
+        }
+
         private static void Localize(Control Ctl, Dictionary<string, string> Words)
         {
             string text;

@@ -29,6 +29,9 @@ namespace DevExpress.XtraGrid
         public const int InvalidRowHandle = -2147483648;
 
         public BaseView MainView { get; set; }
+        /// <summary>The record navigator of the grid (its buttons are not drawn).</summary>
+        public DevExpress.XtraEditors.ControlNavigator EmbeddedNavigator { get; } = new DevExpress.XtraEditors.ControlNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
         /// <summary>The views of the grid: its main view.</summary>
         public IEnumerable<BaseView> Views { get { if (MainView != null) yield return MainView; } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();

@@ -72,6 +72,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowCellStyleEventHandler RowCellStyle;
+        /// <summary>Raised as a cell's edited value is about to be stored; a handler that finds it not valid keeps the edit open.</summary>
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -93,6 +95,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                };
+                value.CellValidating += (s, e) =>
+                {
+                    if (ValidatingEditor == null || e.RowIndex < 0 || !value.IsCurrentCellInEditMode) return;
+                    var args = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(e.FormattedValue);
+                    ValidatingEditor(this, args);
+                    e.Cancel = !args.Valid;
+                    value.Rows[e.RowIndex].ErrorText = args.Valid ? "" : args.ErrorText;
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
@@ -220,6 +230,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Rows == null || rowHandle < 0 || rowHandle >= Rows.Count) return null;
             return Rows[rowHandle][fieldName];
+        }
+
+        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
+
+        /// <summary>Adds an empty row to the list shown and focuses it.</summary>
+        public void AddNewRow()
+        {
+            if (Rows == null) return;
+            Rows.AddNew().EndEdit();
+            FocusedRowHandle = Rows.Count - 1;
+        }
+
+        public void DeleteRow(int rowHandle)
+        {
+            if (Rows != null && rowHandle >= 0 && rowHandle < Rows.Count) Rows[rowHandle].Delete();
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
