@@ -293,6 +293,26 @@ ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
     ADD COLUMN reminder_time timestamp,
     ADD COLUMN importance integer NOT NULL DEFAULT 2,
     ADD COLUMN global boolean NOT NULL DEFAULT false;
+-- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
+-- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
+-- record_type/record_id are the linked record (0, 0 for none).
+ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN to_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN subject varchar(200) NOT NULL DEFAULT '',
+    ADD COLUMN urgent_flag char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN request_receipt char(1) NOT NULL DEFAULT 'N',
+    ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
+    ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
+-- Saved charts (cChart, ucChart): the title, the grid they chart, cChartBuilder's settings, and whether
+-- the chart shows when its grid opens.
+CREATE TABLE chart (
+    id              bigserial PRIMARY KEY,
+    title           varchar(200) NOT NULL DEFAULT '',
+    grid_name       varchar(100) NOT NULL DEFAULT '',
+    settings        text NOT NULL DEFAULT '',
+    show_at_startup boolean NOT NULL DEFAULT false
+);
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -566,12 +586,111 @@ CREATE TABLE charge (
     inv_desc       text NOT NULL DEFAULT ''
 );
 
+-- Stock items (what a purchase order's lines buy), and the purchase order editor's columns of po
+-- (the supplier, a contact or patient of per, with the address the order goes to) and its lines.
+CREATE TABLE item (
+    id          bigserial PRIMARY KEY,
+    code        varchar(30) NOT NULL DEFAULT '',
+    description varchar(200) NOT NULL DEFAULT '',
+    category    varchar(100) NOT NULL DEFAULT '',
+    unitcost    numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent  numeric(5,2) NOT NULL DEFAULT 0,
+    active      boolean NOT NULL DEFAULT true
+);
+ALTER TABLE po ADD COLUMN supplier_id bigint REFERENCES per(id);
+ALTER TABLE po ADD COLUMN reference varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN address text NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN net numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN tax numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN printed boolean NOT NULL DEFAULT false;
+ALTER TABLE po ADD COLUMN delivered timestamp;
+CREATE TABLE poline (
+    id         bigserial PRIMARY KEY,
+    po_id      bigint NOT NULL REFERENCES po(id) ON DELETE CASCADE,
+    linenum    integer NOT NULL DEFAULT 1,
+    item_id    bigint REFERENCES item(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    quantity   integer NOT NULL DEFAULT 1,
+    unitcost   numeric(12,2) NOT NULL DEFAULT 0,
+    net        numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent numeric(5,2) NOT NULL DEFAULT 0,
+    tax        numeric(12,2) NOT NULL DEFAULT 0,
+    total      numeric(12,2) NOT NULL DEFAULT 0
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (
     id        bigserial PRIMARY KEY,
     list_type integer NOT NULL,
     address   varchar(200) NOT NULL
+);
+
+-- email (issue 17): the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
+-- from the server when the account is first opened; shortcut_name 'INBOX' marks the inbox;
+-- unread_count as last listed); emailfolders: offline folders of a staff member; the access tables
+-- give a staff member's permission on a folder (1 read, 2 write, 3 manage); _email: messages of
+-- the offline store, with their files in _email_attachment; staff_props: the folder tree's open
+-- nodes; translog: the transaction log.
+CREATE TABLE emailifolders (
+    id             bigserial PRIMARY KEY,
+    emailacc_id    bigint NOT NULL REFERENCES emailacc(id) ON DELETE CASCADE,
+    owner_staff_id bigint NOT NULL DEFAULT 0,
+    name           varchar(200) NOT NULL,
+    shortcut_name  varchar(50) NOT NULL DEFAULT '',
+    imap_flags     integer NOT NULL DEFAULT 0,
+    fixed_position boolean NOT NULL DEFAULT false,
+    unread_count   integer NOT NULL DEFAULT 0
+);
+CREATE TABLE emailifolderaccess (
+    emailifolder_id bigint NOT NULL REFERENCES emailifolders(id) ON DELETE CASCADE,
+    staff_id        bigint NOT NULL,
+    permission      integer NOT NULL DEFAULT 1
+);
+CREATE TABLE emailfolders (
+    id            bigserial PRIMARY KEY,
+    staff_id      bigint NOT NULL,
+    name          varchar(200) NOT NULL,
+    shortcut_name varchar(50) NOT NULL DEFAULT ''
+);
+CREATE TABLE emailfolderaccess (
+    emailfolder_id bigint NOT NULL REFERENCES emailfolders(id) ON DELETE CASCADE,
+    staff_id       bigint NOT NULL,
+    permission     integer NOT NULL DEFAULT 1
+);
+CREATE TABLE _email (
+    id                  bigserial PRIMARY KEY,
+    emailfolder_id      bigint,
+    base_id             bigint NOT NULL DEFAULT 0,
+    baseemailifolder_id bigint NOT NULL DEFAULT 0,
+    sender              text NOT NULL DEFAULT '',
+    recipients          text NOT NULL DEFAULT '',
+    subject             text NOT NULL DEFAULT '',
+    body                text NOT NULL DEFAULT '',
+    body_html           text NOT NULL DEFAULT '',
+    date_sent           timestamp NOT NULL DEFAULT now(),
+    email_read          integer NOT NULL DEFAULT 0,
+    internal_flag       boolean NOT NULL DEFAULT true,
+    _type               varchar(20) NOT NULL DEFAULT 'EMAIL'
+);
+CREATE TABLE _email_attachment (
+    id       bigserial PRIMARY KEY,
+    email_id bigint NOT NULL REFERENCES _email(id) ON DELETE CASCADE,
+    filename text NOT NULL,
+    name     text NOT NULL
+);
+CREATE TABLE staff_props (
+    owner_staff_id                    bigint PRIMARY KEY,
+    email_treelist_state_archive_prop text NOT NULL DEFAULT '',
+    email_treelist_state_online_prop  text NOT NULL DEFAULT ''
+);
+CREATE TABLE translog (
+    id        bigserial PRIMARY KEY,
+    created   timestamp NOT NULL DEFAULT now(),
+    staff_id  bigint,
+    text      text NOT NULL DEFAULT '',
+    record_id bigint,
+    kind      integer NOT NULL DEFAULT 0
 );
 
 -- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
@@ -588,3 +707,147 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+-- The clinical notes (ucClinicalPatient, ucClinicalCase): a patient's cases with their type, practitioner, dates,
+-- outcome and notes; lock_on is when a case is locked against changes (by locked_by), except in the appointment
+-- app_id; cn_casesh holds who has a case open.
+CREATE TABLE cn_casetype (
+    id                 bigserial PRIMARY KEY,
+    name               varchar(100) NOT NULL DEFAULT '',
+    default_other      varchar(200),
+    default_other_mins integer,
+    extra_text1        varchar(200),
+    extra_text2        varchar(200),
+    extra_text3        varchar(200)
+);
+CREATE TABLE cn_outcome (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE cn_case (
+    id            bigserial PRIMARY KEY,
+    uuid          uuid NOT NULL DEFAULT gen_random_uuid(),
+    per_id        bigint NOT NULL REFERENCES per(id),
+    case_type_id  bigint REFERENCES cn_casetype(id),
+    staff_id      bigint REFERENCES staff(id),
+    outcome_id    bigint REFERENCES cn_outcome(id),
+    app_id        bigint,
+    case_ref      varchar(50) NOT NULL DEFAULT '',
+    case_consec   integer NOT NULL DEFAULT 1,
+    start_date    timestamp NOT NULL DEFAULT now(),
+    finish_date   timestamp,
+    schedule_date timestamp,
+    notes         text NOT NULL DEFAULT '',
+    lock_on       timestamp,
+    locked_by     varchar(100)
+);
+CREATE TABLE cn_casesh (
+    pk_id      bigserial PRIMARY KEY,
+    case_id    bigint REFERENCES cn_case(id),
+    login_name varchar(100) NOT NULL DEFAULT '',
+    arrival    timestamp,
+    reason     varchar(200) NOT NULL DEFAULT '',
+    comments   text NOT NULL DEFAULT ''
+);
+
+-- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
+-- quantity, price, tax and totals).
+CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
+    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
+    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
+    c.app_id AS appointment_id, cl.name AS clinic
+    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
+    LEFT JOIN clinic cl ON cl.id = c.clinic_id;
+-- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
+-- staff member (user), room, type and status.
+CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,
+    (SELECT trim(p.firstname || ' ' || p.lastname) FROM per p WHERE p.id = a.per_id) AS patient,
+    (SELECT s.name FROM staff s WHERE s.id = a.staff_id) AS "user",
+    (SELECT r.name FROM room r WHERE r.id = a.room_id) AS room,
+    (SELECT t.name FROM apptype t WHERE t.id = a.apptype_id) AS type,
+    (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
+    a.description, a.notes
+    FROM appointment a;
+-- The invoices list (ucGridInvoices): whether an invoice's PAR is printed, and when; one row an invoice with its
+-- patient's names and code, the billed total and the balance due.
+ALTER TABLE invoice ADD COLUMN par_printed boolean NOT NULL DEFAULT false, ADD COLUMN par_date timestamp;
+CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i.number AS invoice_number,
+    i.date AS invoice_date, p.code AS patient_id, p.lastname AS last_name, p.firstname AS first_name,
+    trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
+    i.par_printed, i.par_date
+    FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;
+-- The quotes list (ucGridQuotes) on the records' table quote: the quote's number, whether and when it was
+-- printed, whether it is approved or logged, quoteid (the name its statements use for id) and timenow(), which
+-- they call for the time now.
+ALTER TABLE quote ADD COLUMN quote_number varchar(30) NOT NULL DEFAULT '', ADD COLUMN isprinted boolean NOT NULL DEFAULT false,
+    ADD COLUMN date_printed timestamp, ADD COLUMN isapproved boolean NOT NULL DEFAULT false,
+    ADD COLUMN xpdent_quote_logged boolean NOT NULL DEFAULT false, ADD COLUMN quoteid bigint GENERATED ALWAYS AS (id) STORED;
+CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAGE sql;
+CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
+    q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
+    FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;
+
+-- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- appointment menu).
+CREATE TABLE recall (
+    recall_id     bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    apptype_id    bigint REFERENCES apptype(id),
+    staff_id      bigint REFERENCES staff(id),
+    recall_date   timestamp,
+    duration_mins integer,
+    note          text,
+    reminder_sent timestamp,
+    modified      timestamp NOT NULL DEFAULT now()
+);
+
+-- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
+-- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
+-- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.
+CREATE TABLE tblForms (
+    frm_id         serial PRIMARY KEY,
+    frm_group      integer NOT NULL,
+    frm_installed  integer NOT NULL DEFAULT -1,
+    frm_desc_admin varchar(100) NOT NULL,
+    frm_table      varchar(100) NOT NULL,
+    frm_edit       boolean NOT NULL DEFAULT true
+);
+INSERT INTO tblForms (frm_group, frm_desc_admin, frm_table) VALUES (3, 'System Options', 'options');
+
+CREATE SCHEMA ClinicalForms;
+CREATE FUNCTION ClinicalForms.sp_AdminForms_GetForms(per_id bigint)
+    RETURNS TABLE (frm_id integer, frm_desc_admin varchar, frm_table varchar, frm_edit boolean, ch_pk bigint, "PerDesc" text)
+    LANGUAGE sql STABLE
+    AS $$ SELECT f.frm_id, f.frm_desc_admin, f.frm_table, f.frm_edit, NULL::bigint,
+                 coalesce((SELECT p.firstname || ' ' || p.lastname FROM per p WHERE p.id = per_id), '')
+            FROM tblForms f
+           WHERE f.frm_installed = -1 AND f.frm_group = CASE WHEN per_id > 0 THEN 2 ELSE 3 END
+           ORDER BY f.frm_id $$;
+
+-- Empties a form's table (ucAdminFormAdapter's Delete form).
+CREATE FUNCTION sp_ClinicalForm_ClearData(table_name text) RETURNS void
+    LANGUAGE plpgsql
+    AS $$ BEGIN EXECUTE format('DELETE FROM %I', table_name); END $$;
+
+-- The program's own settings, by computer (MachineID 0: every computer's), and the audit configuration that
+-- frmAuditSettings (Tools > Audit Trail) writes: one config_trans row a table audited, audit_<table>.
+CREATE TABLE Settings (
+    Setting   varchar(100) NOT NULL,
+    MachineID integer NOT NULL DEFAULT 0,
+    TextValue text,
+    PRIMARY KEY (Setting, MachineID)
+);
+INSERT INTO Settings (Setting) VALUES ('AuditTables');
+
+CREATE TABLE config_trans (
+    TableName  varchar(100) PRIMARY KEY,
+    StateTable varchar(100) NOT NULL
+);
+
+-- Access codes (frmAccessCodeGen, Tools > Access Codes): a patient's customer reference, the person as that
+-- screen reads it, and a new access code made from the patient's number and name.
+ALTER TABLE per ADD COLUMN ref_customer varchar(10) NOT NULL DEFAULT '';
+CREATE VIEW tblPerson AS SELECT id AS per_id, lastname AS per_sname, title AS per_salutation, ref_customer AS per_ref_customer FROM per;
+CREATE VIEW person_view AS SELECT id, knownas, dob AS dateofbirth, trim(code || ' ' || firstname || ' ' || lastname) AS numbername FROM per;
+CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
+    LANGUAGE sql VOLATILE
+    AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;

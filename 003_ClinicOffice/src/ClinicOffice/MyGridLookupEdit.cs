@@ -10,11 +10,14 @@ namespace ClinicOffice
     /// </summary>
     public class MyGridLookupEdit : DevExpress.XtraEditors.GridLookUpEdit
     {
-        public event EventHandler OnSelectionChanged;
+        /// <summary>A choice in the list; ID is the chosen value.</summary>
+        public delegate void SelectionChangedHandler(object sender, EventArgs e, object ID);
+
+        public event SelectionChangedHandler OnSelectionChanged;
 
         public MyGridLookupEdit()
         {
-            SelectionChangeCommitted += (s, e) => OnSelectionChanged?.Invoke(this, EventArgs.Empty);
+            SelectionChangeCommitted += (s, e) => OnSelectionChanged?.Invoke(this, EventArgs.Empty, EditValue);
         }
 
         /// <summary>The row of the value shown; null when none is chosen.</summary>
@@ -22,6 +25,18 @@ namespace ClinicOffice
         {
             return SelectedItem is DataRowView v ? v.Row : null;
         }
+
+        /// <summary>The chosen row's id; 0 when none is chosen. Setting it chooses that row.</summary>
+        public long SelectedID
+        {
+            get { return StringIDToLong(); }
+            set { EditValue = value; }
+        }
+
+        public long ID { get { return SelectedID; } }
+
+        /// <summary>The text shown for the chosen row.</summary>
+        public string GetTextValue() { return Text; }
 
         /// <summary>The value as a record id; 0 when none is chosen.</summary>
         public long StringIDToLong()

@@ -15,6 +15,9 @@ namespace DevExpress.XtraBars
 
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
+        public PopupMenu(BarManager manager) { Manager = manager; }
+        public BarManager Manager { get; set; }
+        public void ClearLinks() { ItemLinks.Clear(); }
 
         public event CancelEventHandler BeforePopup;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
@@ -22,6 +25,7 @@ namespace DevExpress.XtraBars
         public string Name { get; set; }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
+        public void AddItems(BarItem[] items) { foreach (BarItem item in items) AddItem(item); }
 
         public void ShowPopup(Point screenPoint)
         {

@@ -14,6 +14,13 @@ namespace DevExpress.XtraGrid
     {
     }
 
+    /// <summary>The grid's record navigator; it is not shown.</summary>
+    public class GridControlNavigator : DevExpress.XtraEditors.ControlNavigator
+    {
+        public string Name { get; set; }
+        public DevExpress.XtraEditors.NavigatorButtonsTextLocation TextLocation { get; set; }
+    }
+
     public class GridControl : DataGridView
     {
         private object m_dataSource;
@@ -30,11 +37,13 @@ namespace DevExpress.XtraGrid
 
         public BaseView MainView { get; set; }
         /// <summary>The record navigator of the grid (its buttons are not drawn).</summary>
-        public DevExpress.XtraEditors.ControlNavigator EmbeddedNavigator { get; } = new DevExpress.XtraEditors.ControlNavigator();
+        public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
         public bool UseEmbeddedNavigator { get; set; }
         /// <summary>The views of the grid: its main view.</summary>
         public IEnumerable<BaseView> Views { get { if (MainView != null) yield return MainView; } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();
+        /// <summary>The editors of the grid's columns.</summary>
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
 
         public new object DataSource
         {

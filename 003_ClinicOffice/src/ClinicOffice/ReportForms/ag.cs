@@ -19,13 +19,6 @@ namespace ClinicOffice.ReportForms
 
     public enum FormIDs { Form_9200 = 9200 }
 
-    /// <summary>Texts of the list editors' messages (language.GetText gives the clinic's word for each).</summary>
-    public static class Strings
-    {
-        public const string str_notavailablefromthisscreen = "Not available from this screen";
-        public const string str_explainrequired = "A text is required";
-    }
-
     /// <summary>The lists are read from the database as they are used, so there are no enums to fetch again.</summary>
     public static class uf2
     {

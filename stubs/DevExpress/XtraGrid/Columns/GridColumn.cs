@@ -41,6 +41,9 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;
+        public DevExpress.Data.ColumnSortOrder SortOrder { get; set; }
+        public void Group() { GroupIndex = 0; }
+        public void UnGroup() { GroupIndex = -1; }
 
         /// <summary>The place among the shown columns; a place past the last puts it last.</summary>
         public int VisibleIndex
@@ -67,6 +70,9 @@ namespace DevExpress.XtraGrid.Columns
 
         internal GridColumnCollection(DataGridView grid) { m_grid = grid; }
 
+        /// <summary>Whether the view made the columns from its data source's table (and makes them again for another).</summary>
+        internal bool Auto { get; set; }
+
         /// <summary>The grid that shows the columns; columns added before it was set go into it now.</summary>
         internal DataGridView Grid
         {
@@ -77,6 +83,7 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>Columns made in a designer, shown in the grid in this order.</summary>
         public void AddRange(GridColumn[] columns)
         {
+            Auto = false;
             foreach (GridColumn c in columns)
             {
                 c.AbsoluteIndex = Count;
@@ -91,6 +98,7 @@ namespace DevExpress.XtraGrid.Columns
         public new void Clear()
         {
             base.Clear();
+            Auto = false;
             m_grid?.Columns.Clear();
         }
     }

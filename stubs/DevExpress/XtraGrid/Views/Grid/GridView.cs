@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -22,8 +23,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get; set; }
     }
 
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowFilter { get; set; } = true;
+    }
+
+    public class GridOptionsFind
+    {
+        public bool AlwaysVisible { get; set; }
+    }
+
     public class GridOptionsSelection
     {
+        public bool InvertSelection { get; set; }
         public bool MultiSelect { get; set; }
     }
 
@@ -34,11 +47,31 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
+        public bool ShowViewCaption { get; set; }
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowGroupedColumns { get; set; }
+        public GroupDrawMode GroupDrawMode { get; set; }
+    }
+
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+    public class InitNewRowEventArgs : EventArgs
+    {
+        public InitNewRowEventArgs(int rowHandle) { RowHandle = rowHandle; }
+        public int RowHandle { get; }
+    }
+
+    public enum GroupDrawMode { Default, Standard, Office }
+
+    public class GridOptionsMenu
+    {
+        public bool ShowGroupSortSummaryItems { get; set; }
     }
 
     public class GridViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class ViewFilter
@@ -65,6 +98,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
         public event MouseEventHandler MouseUp;
         public event KeyEventHandler KeyDown;
+        public event KeyEventHandler KeyUp;
+        public event InitNewRowEventHandler InitNewRow;
         public event EventHandler DoubleClick;
         public event RowStyleEventHandler RowStyle;
         public event CalcPreviewTextEventHandler CalcPreviewText;
@@ -74,6 +109,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellStyleEventHandler RowCellStyle;
         /// <summary>Raised as a cell's edited value is about to be stored; a handler that finds it not valid keeps the edit open.</summary>
         public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
+        /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public void MoveFirst() { FocusedRowHandle = 0; }
+        public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < m_grid.Rows.Count) m_grid.Rows[rowHandle].Selected = true; }
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -104,8 +145,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Cancel = !args.Valid;
                     value.Rows[e.RowIndex].ErrorText = args.Valid ? "" : args.ErrorText;
                 };
+                value.RowValidating += (s, e) =>
+                {
+                    var a = new RowAllowEventArgs(e.RowIndex);
+                    BeforeLeaveRow?.Invoke(this, a);
+                    e.Cancel = !a.Allow;
+                };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+                value.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
+                value.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
                 value.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
                 // RowStyle: the row's colour and font from the handler's appearance.
                 value.RowPrePaint += (s, e) =>
@@ -128,6 +177,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal DataView Rows { get; private set; }
+        /// <summary>The rows a look-up's list view shows (its edit's data source).</summary>
+        internal void SetLookupRows(DataView rows) { Rows = rows; }
+        public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
         private DataTable m_autoColumnsTable;
 
         public GridColumnCollection Columns { get { return m_columns; } }
@@ -142,10 +194,26 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+
+        /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+        /// <summary>How a group row's caption is made ({0} column, {1} value, {2} summary); rows are not grouped here.</summary>
+        public string GroupFormat { get; set; }
 
         /// <summary>The grid is not redrawn between these two calls.</summary>
         public void BeginDataUpdate() { m_grid?.SuspendLayout(); }
         public void EndDataUpdate() { m_grid?.ResumeLayout(); m_grid?.Refresh(); }
+
+        /// <summary>Makes a column for each column of the table shown (the columns it had go).</summary>
+        public void PopulateColumns()
+        {
+            m_columns.Clear();
+            m_autoColumnsTable = null;
+            if (m_grid != null) Bind();
+        }
 
         /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
         public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
@@ -161,7 +229,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Rows are not sorted apart from the list, so a handle is the row's place in it.</summary>
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
-        public void CloseEditor() { m_grid.EndEdit(); }
+        public override void CloseEditor() { m_grid.EndEdit(); }
+
+        public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+
+        /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
+        public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
         internal override void Bind()
         {
@@ -175,7 +248,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
             // Columns made from one table are made again for another table.
-            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
+            if (Rows != null && m_columns.Auto && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
                 m_autoColumnsTable = Rows.Table;
@@ -187,6 +260,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     m_columns.Add(col);
                     m_grid.Columns.Add(cell);
                 }
+                m_columns.Auto = true;
             }
             m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
             m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
@@ -232,22 +306,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             return Rows[rowHandle][fieldName];
         }
 
-        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
-
-        /// <summary>Adds an empty row to the list shown and focuses it.</summary>
-        public void AddNewRow()
-        {
-            if (Rows == null) return;
-            Rows.AddNew().EndEdit();
-            FocusedRowHandle = Rows.Count - 1;
-        }
-
-        public void DeleteRow(int rowHandle)
-        {
-            if (Rows != null && rowHandle >= 0 && rowHandle < Rows.Count) Rows[rowHandle].Delete();
-        }
-
         public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
+        public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
         {
@@ -256,6 +316,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             m_editingColumn = m_columns[fieldName];
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, m_columns[fieldName], value));
         }
+
+        /// <summary>Adds a row to the list shown, focuses it and raises InitNewRow for its defaults.</summary>
+        public void AddNewRow()
+        {
+            if (Rows == null) return;
+            DataRowView row = Rows.AddNew();
+            row.EndEdit();
+            int handle = Rows.Cast<DataRowView>().ToList().FindIndex(v => v.Row == row.Row);
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(handle));
+            FocusedRowHandle = handle;
+        }
+
+        public void DeleteRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) Rows[rowHandle].Delete(); }
+
+        public void MoveLastVisible() { if (Rows != null && Rows.Count > 0) FocusedRowHandle = Rows.Count - 1; }
 
         /// <summary>The handle of the table's row at dataSourceIndex, or -1 where the view does not show it.</summary>
         public override int GetRowHandle(int dataSourceIndex)
@@ -294,6 +369,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridGroupSummaryItemCollection GroupSummary { get; } = new GridGroupSummaryItemCollection();
         public int GroupRowHeight { get; set; }
         public void ExpandAllGroups() { }
+        public void CollapseAllGroups() { }
+        /// <summary>Rows are not grouped, so no row is an expanded group.</summary>
+        public bool GetRowExpanded(int rowHandle) { return false; }
 
         public bool IsValidRowHandle(int rowHandle) { return Rows != null && rowHandle >= 0 && rowHandle < Rows.Count; }
 

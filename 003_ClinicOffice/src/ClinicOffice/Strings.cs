@@ -1,0 +1,13 @@
+namespace ClinicOffice
+{
+    /// <summary>
+    /// Messages the screens show.
+    /// </summary>
+    public static class Strings
+    {
+        public const string ce_deleted_form = "The form has been deleted.";
+        // The custom lists editor's (language.GetText gives the clinic's word for each).
+        public const string str_notavailablefromthisscreen = "Not available from this screen";
+        public const string str_explainrequired = "A text is required";
+    }
+}
