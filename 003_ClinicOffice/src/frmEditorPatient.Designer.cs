@@ -10,7 +10,8 @@ using DevExpress.XtraLayout;
 namespace ClinicOffice
 {
     // The patient editor's controls (its first-commit file has their fields and no InitializeComponent):
-    // tabs Name, Address, Info, Finances, Documents and Appointments, each a column of captioned edits.
+    // the name above tabs Name fields, Address, Info, Finances, Documents and Appointments, each a column of
+    // captioned edits.
     public partial class frmEditorPatient
     {
         private MyLabelInvDueDays invDueDays;
@@ -19,20 +20,23 @@ namespace ClinicOffice
         private MyGridView m_gridAppsView;
         private Panel dockHost1;
         private TabControl dockSidebarControl1;
+        private Panel pnlName;
 
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
             layoutControl1 = new LayoutControl { Dock = DockStyle.Fill, Name = "layoutControl1" };
             xtraTabControl1 = new DevExpress.XtraTab.XtraTabControl { Dock = DockStyle.Fill, Name = "xtraTabControl1" };
-            xtraTabPage6 = new DevExpress.XtraTab.XtraTabPage("Name");
+            xtraTabPage6 = new DevExpress.XtraTab.XtraTabPage("Name fields");
+            pnlName = new Panel { Dock = DockStyle.Top, Height = 230, Name = "pnlName" };
             xtraTabPage1 = new DevExpress.XtraTab.XtraTabPage("Address");
             xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage("Info");
             xtraTabPage3 = new DevExpress.XtraTab.XtraTabPage("Finances");
             xtraTabPage4 = new DevExpress.XtraTab.XtraTabPage("Documents");
             xtraTabPage5 = new DevExpress.XtraTab.XtraTabPage("Appointments");
-            xtraTabControl1.TabPages.AddRange(new TabPage[] { xtraTabPage6, xtraTabPage1, xtraTabPage2, xtraTabPage3, xtraTabPage4, xtraTabPage5 });
+            xtraTabControl1.TabPages.AddRange(new TabPage[] { xtraTabPage1, xtraTabPage2, xtraTabPage3, xtraTabPage4, xtraTabPage5, xtraTabPage6 });
             layoutControl1.Controls.Add(xtraTabControl1);
+            layoutControl1.Controls.Add(pnlName);
             dockManager1 = new DevExpress.XtraBars.Docking.DockManager(components) { Form = this };
             dockHost1 = new Panel { Dock = DockStyle.Right, Width = 0, Name = "dockHost1" };
             dockSidebarControl1 = new TabControl { Dock = DockStyle.Fill, Name = "dockSidebarControl1" };
@@ -51,15 +55,15 @@ namespace ClinicOffice
             edCompany = new ButtonEdit { Name = "edCompany", ReadOnly = true };
             edCompany.Properties.Buttons.AddRange(new[] { new EditorButton(ButtonPredefines.OK), new EditorButton(ButtonPredefines.Close), new EditorButton(ButtonPredefines.Delete) });
             edPortrait = new PictureEdit { Name = "edPortrait", Size = new Size(120, 140) };
-            lciCode = Item(xtraTabPage6, "Code", edCode);
-            layoutControlItem1 = Item(xtraTabPage6, "Title", edTitle);
-            layoutControlItem2 = Item(xtraTabPage6, "First name", edFirstname);
-            layoutControlItem3 = Item(xtraTabPage6, "Middle name", edMiddlename);
-            layoutControlItem4 = Item(xtraTabPage6, "Last name", edLastname);
-            layoutControlItem20 = Item(xtraTabPage6, "Known as", edKnownAs);
-            layoutControlItem18 = Item(xtraTabPage6, "Company", edCompany);
+            lciCode = Item(pnlName, "Code", edCode);
+            layoutControlItem1 = Item(pnlName, "Title", edTitle);
+            layoutControlItem2 = Item(pnlName, "First name", edFirstname);
+            layoutControlItem3 = Item(pnlName, "Middle name", edMiddlename);
+            layoutControlItem4 = Item(pnlName, "Last name", edLastname);
+            layoutControlItem20 = Item(pnlName, "Known as", edKnownAs);
+            layoutControlItem18 = Item(pnlName, "Company", edCompany);
             edPortrait.Location = new Point(400, 12);
-            xtraTabPage6.Controls.Add(edPortrait);
+            pnlName.Controls.Add(edPortrait);
 
             // Address
             edAddress1 = new TextEdit { Name = "edAddress1" };
@@ -188,7 +192,7 @@ namespace ClinicOffice
             infoCharges.OnLinkClicked += infoCharges_OnLinkClicked;
             infoOtherInvoices.OnLinkClicked += infoOtherInvoices_OnLinkClicked;
 
-            ClientSize = new Size(900, 640);
+            ClientSize = new Size(900, 760);
             Controls.Add(layoutControl1);
             Controls.Add(dockHost1);
             layoutControl1.BringToFront();
@@ -199,15 +203,16 @@ namespace ClinicOffice
         }
 
         private int m_nextItemTop;
-        private TabPage m_itemPage;
+        private Control m_itemPage;
 
-        /// <summary>A captioned control below the last one of the tab page, as a layout item.</summary>
-        private LayoutControlItem Item(TabPage Page, string Caption, Control Ctrl)
+        /// <summary>A captioned control below the last one of the page, as a layout item.</summary>
+        private LayoutControlItem Item(Control Page, string Caption, Control Ctrl)
         {
             if (m_itemPage != Page) { m_itemPage = Page; m_nextItemTop = 12; }
             if (Caption != "") Page.Controls.Add(new Label { Text = Caption, Location = new Point(12, m_nextItemTop + 3), AutoSize = true });
+            if (Page is TabPage) ((TabPage)Page).AutoScroll = true;
             Ctrl.Location = new Point(140, m_nextItemTop);
-            if (!Ctrl.AutoSize) Ctrl.Width = 240;
+            if (!(Ctrl is Label)) Ctrl.Width = 240;
             Page.Controls.Add(Ctrl);
             m_nextItemTop += Math.Max(Ctrl.Height, 20) + 8;
             return new LayoutControlItem(layoutControl1, Ctrl) { Text = Caption };
