@@ -569,6 +569,17 @@ CREATE TABLE poline (
     total      numeric(12,2) NOT NULL DEFAULT 0
 );
 
+-- Teams of staff (Admin › Teams: frmMembership) and their members.
+CREATE TABLE team (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL
+);
+CREATE TABLE team_member (
+    team_id  bigint NOT NULL REFERENCES team(id),
+    staff_id bigint NOT NULL REFERENCES staff(id),
+    PRIMARY KEY (team_id, staff_id)
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (

@@ -1426,6 +1426,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewTeamMembership_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			cTeamMembership.ShowForm(this);
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -1055,6 +1055,9 @@ public class frmMembership : XtraForm
 
     private void frmMembership_Shown(object sender, EventArgs e)
     {
+        // The first group's lists are shown as the form opens.
+        if (lbxGroups.SelectedIndex < 0 && lbxGroups.Items.Count > 0)
+            lbxGroups.SelectedIndex = 0;
     }
 
     private void btCancel_Click(object sender, EventArgs e)

@@ -15,6 +15,12 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("layout"); }
         }
 
+        /// <summary>The NHS mark the membership form's question shows; its picture is not in the first commit, so none.</summary>
+        internal static Bitmap nhs_small
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("nhs_small"); }
+        }
+
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }

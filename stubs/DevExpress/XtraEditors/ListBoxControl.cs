@@ -4,8 +4,10 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors
 {
-    public class ListBoxControl : ListBox
+    public class ListBoxControl : ListBox, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 

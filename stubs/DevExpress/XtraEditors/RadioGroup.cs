@@ -47,6 +47,8 @@ namespace DevExpress.XtraEditors
             for (int i = 0; i < Properties.Items.Count; i++)
             {
                 var rb = new RadioButton { Text = Properties.Items[i].Description, Left = 4, Top = 4 + i * 24, Width = Width - 8 };
+                Properties.Items[i].Button = rb;
+                rb.Enabled = Properties.Items[i].Enabled;
                 int idx = i;
                 rb.CheckedChanged += (s, e) =>
                 {
@@ -68,6 +70,9 @@ namespace DevExpress.XtraEditors.Controls
         public RadioGroupItem(object Value, string Description) { this.Value = Value; this.Description = Description; }
         public object Value { get; set; }
         public string Description { get; set; }
+        private bool m_enabled = true;
+        internal System.Windows.Forms.Control Button;
+        public bool Enabled { get { return m_enabled; } set { m_enabled = value; if (Button != null) Button.Enabled = value; } }
     }
 
     public class RadioGroupItemCollection : Collection<RadioGroupItem>
@@ -83,8 +88,10 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemRadioGroup : RepositoryItem
+    public class RepositoryItemRadioGroup : RepositoryItem, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         internal RepositoryItemRadioGroup(RadioGroup Owner) { Items = new Controls.RadioGroupItemCollection(Owner); }
         public Controls.RadioGroupItemCollection Items { get; }
         public int Columns { get; set; }
