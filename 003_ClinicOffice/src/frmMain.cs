@@ -1467,6 +1467,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewTeamMembership_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			cTeamMembership.ShowForm(this);
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
