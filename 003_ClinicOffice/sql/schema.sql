@@ -298,6 +298,15 @@ ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
     ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
+-- Saved charts (cChart, ucChart): the title, the grid they chart, cChartBuilder's settings, and whether
+-- the chart shows when its grid opens.
+CREATE TABLE chart (
+    id              bigserial PRIMARY KEY,
+    title           varchar(200) NOT NULL DEFAULT '',
+    grid_name       varchar(100) NOT NULL DEFAULT '',
+    settings        text NOT NULL DEFAULT '',
+    show_at_startup boolean NOT NULL DEFAULT false
+);
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -571,6 +580,38 @@ CREATE TABLE charge (
     inv_desc       text NOT NULL DEFAULT ''
 );
 
+-- Stock items (what a purchase order's lines buy), and the purchase order editor's columns of po
+-- (the supplier, a contact or patient of per, with the address the order goes to) and its lines.
+CREATE TABLE item (
+    id          bigserial PRIMARY KEY,
+    code        varchar(30) NOT NULL DEFAULT '',
+    description varchar(200) NOT NULL DEFAULT '',
+    category    varchar(100) NOT NULL DEFAULT '',
+    unitcost    numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent  numeric(5,2) NOT NULL DEFAULT 0,
+    active      boolean NOT NULL DEFAULT true
+);
+ALTER TABLE po ADD COLUMN supplier_id bigint REFERENCES per(id);
+ALTER TABLE po ADD COLUMN reference varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN address text NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN net numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN tax numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN printed boolean NOT NULL DEFAULT false;
+ALTER TABLE po ADD COLUMN delivered timestamp;
+CREATE TABLE poline (
+    id         bigserial PRIMARY KEY,
+    po_id      bigint NOT NULL REFERENCES po(id) ON DELETE CASCADE,
+    linenum    integer NOT NULL DEFAULT 1,
+    item_id    bigint REFERENCES item(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    quantity   integer NOT NULL DEFAULT 1,
+    unitcost   numeric(12,2) NOT NULL DEFAULT 0,
+    net        numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent numeric(5,2) NOT NULL DEFAULT 0,
+    tax        numeric(12,2) NOT NULL DEFAULT 0,
+    total      numeric(12,2) NOT NULL DEFAULT 0
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (
@@ -728,3 +769,79 @@ CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i
     trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
     i.par_printed, i.par_date
     FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;
+-- The quotes list (ucGridQuotes) on the records' table quote: the quote's number, whether and when it was
+-- printed, whether it is approved or logged, quoteid (the name its statements use for id) and timenow(), which
+-- they call for the time now.
+ALTER TABLE quote ADD COLUMN quote_number varchar(30) NOT NULL DEFAULT '', ADD COLUMN isprinted boolean NOT NULL DEFAULT false,
+    ADD COLUMN date_printed timestamp, ADD COLUMN isapproved boolean NOT NULL DEFAULT false,
+    ADD COLUMN xpdent_quote_logged boolean NOT NULL DEFAULT false, ADD COLUMN quoteid bigint GENERATED ALWAYS AS (id) STORED;
+CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAGE sql;
+CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
+    q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
+    FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;
+
+-- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- appointment menu).
+CREATE TABLE recall (
+    recall_id     bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    apptype_id    bigint REFERENCES apptype(id),
+    staff_id      bigint REFERENCES staff(id),
+    recall_date   timestamp,
+    duration_mins integer,
+    note          text,
+    reminder_sent timestamp,
+    modified      timestamp NOT NULL DEFAULT now()
+);
+
+-- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
+-- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
+-- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.
+CREATE TABLE tblForms (
+    frm_id         serial PRIMARY KEY,
+    frm_group      integer NOT NULL,
+    frm_installed  integer NOT NULL DEFAULT -1,
+    frm_desc_admin varchar(100) NOT NULL,
+    frm_table      varchar(100) NOT NULL,
+    frm_edit       boolean NOT NULL DEFAULT true
+);
+INSERT INTO tblForms (frm_group, frm_desc_admin, frm_table) VALUES (3, 'System Options', 'options');
+
+CREATE SCHEMA ClinicalForms;
+CREATE FUNCTION ClinicalForms.sp_AdminForms_GetForms(per_id bigint)
+    RETURNS TABLE (frm_id integer, frm_desc_admin varchar, frm_table varchar, frm_edit boolean, ch_pk bigint, "PerDesc" text)
+    LANGUAGE sql STABLE
+    AS $$ SELECT f.frm_id, f.frm_desc_admin, f.frm_table, f.frm_edit, NULL::bigint,
+                 coalesce((SELECT p.firstname || ' ' || p.lastname FROM per p WHERE p.id = per_id), '')
+            FROM tblForms f
+           WHERE f.frm_installed = -1 AND f.frm_group = CASE WHEN per_id > 0 THEN 2 ELSE 3 END
+           ORDER BY f.frm_id $$;
+
+-- Empties a form's table (ucAdminFormAdapter's Delete form).
+CREATE FUNCTION sp_ClinicalForm_ClearData(table_name text) RETURNS void
+    LANGUAGE plpgsql
+    AS $$ BEGIN EXECUTE format('DELETE FROM %I', table_name); END $$;
+
+-- The program's own settings, by computer (MachineID 0: every computer's), and the audit configuration that
+-- frmAuditSettings (Tools > Audit Trail) writes: one config_trans row a table audited, audit_<table>.
+CREATE TABLE Settings (
+    Setting   varchar(100) NOT NULL,
+    MachineID integer NOT NULL DEFAULT 0,
+    TextValue text,
+    PRIMARY KEY (Setting, MachineID)
+);
+INSERT INTO Settings (Setting) VALUES ('AuditTables');
+
+CREATE TABLE config_trans (
+    TableName  varchar(100) PRIMARY KEY,
+    StateTable varchar(100) NOT NULL
+);
+
+-- Access codes (frmAccessCodeGen, Tools > Access Codes): a patient's customer reference, the person as that
+-- screen reads it, and a new access code made from the patient's number and name.
+ALTER TABLE per ADD COLUMN ref_customer varchar(10) NOT NULL DEFAULT '';
+CREATE VIEW tblPerson AS SELECT id AS per_id, lastname AS per_sname, title AS per_salutation, ref_customer AS per_ref_customer FROM per;
+CREATE VIEW person_view AS SELECT id, knownas, dob AS dateofbirth, trim(code || ' ' || firstname || ' ' || lastname) AS numbername FROM per;
+CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
+    LANGUAGE sql VOLATILE
+    AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;

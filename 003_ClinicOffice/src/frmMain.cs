@@ -122,6 +122,7 @@ namespace ClinicOffice {
 			m_lstClinicIDs = new List<long>();
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
 			InitializePlugins();
+			COLib.CO.Dialogs["sys_options"] = cController.CreateSystemOptions;
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
@@ -439,6 +440,9 @@ namespace ClinicOffice {
 					break;
 				case eFrameType.Invoices:
 					frame = new ucGridInvoices();
+					break;
+				case eFrameType.Quotes:
+					frame = new ucGridQuotes();
 					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
@@ -1385,9 +1389,11 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAuditTrail_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowAuditSettings();
 		}
 
 		private void bbiViewProgramSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowProgramSettings();
 		}
 
 		private void bbiZoomAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1461,6 +1467,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			frmAccessCodeGen.ShowAccessCodeGen(ActivePatientID);
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -40,8 +40,10 @@ namespace DevExpress.XtraEditors.Controls
                 if (item == null)
                 {
                     object value = m_box.Items[index];
-                    item = new CheckedListBoxItem(value, Convert.ToString(value), m_box.GetItemCheckState(index));
+                    CheckState state = m_box.GetItemCheckState(index);
+                    item = new CheckedListBoxItem(value, Convert.ToString(value), state);
                     m_box.Items[index] = item;
+                    m_box.SetItemCheckState(index, state);   // replacing an item clears its tick
                 }
                 item.Owner = m_box;
                 return item;
@@ -82,6 +84,7 @@ namespace DevExpress.XtraEditors
         public new event ListBoxDrawItemEventHandler DrawItem;
 
         public CheckedListBoxControl() { Items = new CheckedListBoxItemCollection(this); }
+        public int ItemCount { get { return Items.Count; } }
 
         public new CheckedListBoxItemCollection Items { get; }
         public bool HotTrackItems { get; set; }
@@ -89,7 +92,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Kept as set; the list itself always selects one item (a checked list can't select none).</summary>
         public new SelectionMode SelectionMode { get { return m_selectionMode; } set { m_selectionMode = value; } }
 
-        public int ItemCount => base.Items.Count;
         public new System.Collections.Generic.List<object> CheckedItems => new System.Collections.Generic.List<object>(System.Linq.Enumerable.Cast<object>(base.CheckedItems));
         public CheckedListBoxItem GetItem(int index) { return Items[index]; }
         public void CheckAll() { for (int i = 0; i < ItemCount; i++) SetItemChecked(i, true); }
