@@ -108,6 +108,28 @@ namespace Tests
         }
 
         [Fact]
+        public void ACaseIsLockedOnceItsLockTimeHasPassedExceptInTheAppointmentItWasOpenedFor()
+        {
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (firstname, lastname) VALUES ('Lock', 'Rule') RETURNING id"));
+            Func<string, long> add = lockOn => Convert.ToInt64(ReportsTests.Sql("INSERT INTO cn_case (per_id, lock_on, app_id) VALUES ({0}, " + lockOn + ", 42) RETURNING id", per));
+            try
+            {
+                long past = add("now() - interval '1 hour'"), future = add("now() + interval '1 hour'"), never = add("NULL");
+                var cn = PracticeManager.cConnection.Default;
+                Assert.True(PracticeManager.cCas.CheckLock(cn, past, 0));
+                Assert.True(PracticeManager.cCas.CheckLock(cn, past, 7));
+                Assert.False(PracticeManager.cCas.CheckLock(cn, past, 42));
+                Assert.False(PracticeManager.cCas.CheckLock(cn, future, 0));
+                Assert.False(PracticeManager.cCas.CheckLock(cn, never, 0));
+            }
+            finally
+            {
+                ReportsTests.Sql("DELETE FROM cn_case WHERE per_id = {0}", per);
+                ReportsTests.Sql("DELETE FROM per WHERE id = {0}", per);
+            }
+        }
+
+        [Fact]
         public void EDocsJobKeepsItsLettersAndFormsThroughXml()
         {
             var job = new cEDocs_JobMeta { JobName = "Consent pack", PerID = 7 };
