@@ -18,7 +18,7 @@ namespace ClinicOffice
 	/// <summary>
 	/// Holds the process-wide startup state. DesignMode stays true until Main runs.
 	/// </summary>
-	static class Program
+	static partial class Program
 	{
 		/// <summary>
 		/// Stays true when this type is reached without Main running, as in the form designer. Main
@@ -264,6 +264,12 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void DebugException(Exception E, string InRoutine = "")
 		{
+		}
+
+		/// <summary>A line for the debugger's output, in debug builds.</summary>
+		public static void DebugMsg(string s)
+		{
+			System.Diagnostics.Debug.WriteLine(s);
 		}
 	}
 }

@@ -110,6 +110,7 @@ namespace ClinicOffice {
 		public frmMain() {
 			// Required for Windows Form Designer support
 			InitializeComponent();
+			ZenleVo.cPrefs.Provider = () => Prefs;
 		}
 
 		/// <summary>
@@ -166,8 +167,9 @@ namespace ClinicOffice {
 			get { return null; }
 		}
 
+		private cMessageCentre m_messageCentre;
 		public CO_Plugin.IMessageCentre MessageCentre {
-			get { return null; }
+			get { return m_messageCentre ?? (m_messageCentre = new cMessageCentre()); }
 		}
 
 		/// <summary>
@@ -433,6 +435,15 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Items:
+					frame = new ucGridItems();
+					break;
+				case eFrameType.Invoices:
+					frame = new ucGridInvoices();
+					break;
+				case eFrameType.Diary_Grid:
+					frame = new ucGridApps();
+					break;
 				case eFrameType.Staff:
 					frame = new ucGridStaff();
 					break;
@@ -441,6 +452,9 @@ namespace ClinicOffice {
 					break;
 				case eFrameType.Reports:
 					frame = new ucReports();
+					break;
+				case eFrameType.Emails:
+					frame = new ucEmailFrame();
 					break;
 			}
 			if (frame == null)
@@ -790,8 +804,15 @@ namespace ClinicOffice {
 		#endregion
 
 		#region Prefs
+		/// <summary>The session's preferences: the logged-on staff member's name and clinic.</summary>
 		public ZenleVo.cPrefs Prefs {
-			get { return null; }
+			get {
+				return new ZenleVo.cPrefs {
+					StaffName = COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name,
+					ClinicID = COLib.CO.ClinicID,
+					ClinicName = COLib.Staff.Current == null ? "" : Globals.PracticeName
+				};
+			}
 		}
 		#endregion
 
@@ -871,7 +892,8 @@ namespace ClinicOffice {
 		/// <param name="ActivityDesc">Activity description to show to user</param>
 		/// <returns>true if active patient should be used</returns>
 		public bool AskUseActivePatient(string ActivityDesc) {
-			return true;
+			return MessageBox.Show(this, ActivityDesc + ": use the active patient, " + m_activePatientName + "?", "Active patient",
+				MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
 		}
 
 		/// <summary>
@@ -881,7 +903,7 @@ namespace ClinicOffice {
 		/// <param name="AddFlagsShowToThisList">A list of flags to add to the display if the flags to be ignored changes</param>
 		/// <returns>true if active patient should be used</returns>
 		public bool AskUseActivePatient(string ActivityDesc, List<long> AddFlagsShowToThisList) {
-			return true;
+			return AskUseActivePatient(ActivityDesc);
 		}
 
 		private void FlashActivePatient() {
@@ -1235,9 +1257,12 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSendMsg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MessageCentre.SendMessage();
 		}
 
 		private void bbiCheckMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (COLib.Staff.Current != null && !((cMessageCentre)MessageCentre).ShowNewMessages(COLib.Staff.Current.ID))
+				MessageBox.Show(this, "There are no new messages.", "Check Messages");
 		}
 
 		private void bbiViewUserSessionManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1321,6 +1346,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEmails_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MountFrame(eFrameType.Emails);
 		}
 
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1416,10 +1442,13 @@ namespace ClinicOffice {
 			ShowMyTasks();
 		}
 
+		/// <summary>The task centre, where tasks made from messages are kept.</summary>
 		public void ShowMyMessages() {
+			ShowMyTasks();
 		}
 
 		private void bbiShowMyMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowMyMessages();
 		}
 
 		private DevExpress.XtraEditors.XtraForm test;

@@ -22,8 +22,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get; set; }
     }
 
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
-
     public class GridOptionsCustomization
     {
         public bool AllowFilter { get; set; } = true;
@@ -47,11 +45,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
+        public bool ShowViewCaption { get; set; }
     }
 
     public class GridViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class ViewFilter
@@ -87,11 +88,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellStyleEventHandler RowCellStyle;
         /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
         public event RowAllowEventHandler BeforeLeaveRow;
-        public DrawFocusRectStyle FocusRectStyle { get; set; }
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public void MoveFirst() { FocusedRowHandle = 0; }
-        public DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
         public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < m_grid.Rows.Count) m_grid.Rows[rowHandle].Selected = true; }
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
@@ -159,6 +158,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+
+        /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+
+        /// <summary>The grid is not redrawn between these two calls.</summary>
+        public void BeginDataUpdate() { m_grid?.SuspendLayout(); }
+        public void EndDataUpdate() { m_grid?.ResumeLayout(); m_grid?.Refresh(); }
 
         /// <summary>The list the grid shows: its DataView, or the list of objects it was given.</summary>
         public object DataSource { get { return (object)Rows ?? m_grid?.DataSource; } }
@@ -174,7 +182,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Rows are not sorted apart from the list, so a handle is the row's place in it.</summary>
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
-        public void CloseEditor() { m_grid.EndEdit(); }
+        public override void CloseEditor() { m_grid.EndEdit(); }
+
+        public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+
+        /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
+        public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
         internal override void Bind()
         {
@@ -188,7 +201,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
             // Columns made from one table are made again for another table.
-            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
+            if (Rows != null && m_columns.Auto && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
                 m_autoColumnsTable = Rows.Table;
@@ -200,6 +213,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     m_columns.Add(col);
                     m_grid.Columns.Add(cell);
                 }
+                m_columns.Auto = true;
             }
             m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
             m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
