@@ -298,6 +298,15 @@ ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
     ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
+-- Saved charts (cChart, ucChart): the title, the grid they chart, cChartBuilder's settings, and whether
+-- the chart shows when its grid opens.
+CREATE TABLE chart (
+    id              bigserial PRIMARY KEY,
+    title           varchar(200) NOT NULL DEFAULT '',
+    grid_name       varchar(100) NOT NULL DEFAULT '',
+    settings        text NOT NULL DEFAULT '',
+    show_at_startup boolean NOT NULL DEFAULT false
+);
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -571,6 +580,38 @@ CREATE TABLE charge (
     inv_desc       text NOT NULL DEFAULT ''
 );
 
+-- Stock items (what a purchase order's lines buy), and the purchase order editor's columns of po
+-- (the supplier, a contact or patient of per, with the address the order goes to) and its lines.
+CREATE TABLE item (
+    id          bigserial PRIMARY KEY,
+    code        varchar(30) NOT NULL DEFAULT '',
+    description varchar(200) NOT NULL DEFAULT '',
+    category    varchar(100) NOT NULL DEFAULT '',
+    unitcost    numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent  numeric(5,2) NOT NULL DEFAULT 0,
+    active      boolean NOT NULL DEFAULT true
+);
+ALTER TABLE po ADD COLUMN supplier_id bigint REFERENCES per(id);
+ALTER TABLE po ADD COLUMN reference varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN address text NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN net numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN tax numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN printed boolean NOT NULL DEFAULT false;
+ALTER TABLE po ADD COLUMN delivered timestamp;
+CREATE TABLE poline (
+    id         bigserial PRIMARY KEY,
+    po_id      bigint NOT NULL REFERENCES po(id) ON DELETE CASCADE,
+    linenum    integer NOT NULL DEFAULT 1,
+    item_id    bigint REFERENCES item(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    quantity   integer NOT NULL DEFAULT 1,
+    unitcost   numeric(12,2) NOT NULL DEFAULT 0,
+    net        numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent numeric(5,2) NOT NULL DEFAULT 0,
+    tax        numeric(12,2) NOT NULL DEFAULT 0,
+    total      numeric(12,2) NOT NULL DEFAULT 0
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (
@@ -660,6 +701,98 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+-- The clinical notes (ucClinicalPatient, ucClinicalCase): a patient's cases with their type, practitioner, dates,
+-- outcome and notes; lock_on is when a case is locked against changes (by locked_by), except in the appointment
+-- app_id; cn_casesh holds who has a case open.
+CREATE TABLE cn_casetype (
+    id                 bigserial PRIMARY KEY,
+    name               varchar(100) NOT NULL DEFAULT '',
+    default_other      varchar(200),
+    default_other_mins integer,
+    extra_text1        varchar(200),
+    extra_text2        varchar(200),
+    extra_text3        varchar(200)
+);
+CREATE TABLE cn_outcome (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE cn_case (
+    id            bigserial PRIMARY KEY,
+    uuid          uuid NOT NULL DEFAULT gen_random_uuid(),
+    per_id        bigint NOT NULL REFERENCES per(id),
+    case_type_id  bigint REFERENCES cn_casetype(id),
+    staff_id      bigint REFERENCES staff(id),
+    outcome_id    bigint REFERENCES cn_outcome(id),
+    app_id        bigint,
+    case_ref      varchar(50) NOT NULL DEFAULT '',
+    case_consec   integer NOT NULL DEFAULT 1,
+    start_date    timestamp NOT NULL DEFAULT now(),
+    finish_date   timestamp,
+    schedule_date timestamp,
+    notes         text NOT NULL DEFAULT '',
+    lock_on       timestamp,
+    locked_by     varchar(100)
+);
+CREATE TABLE cn_casesh (
+    pk_id      bigserial PRIMARY KEY,
+    case_id    bigint REFERENCES cn_case(id),
+    login_name varchar(100) NOT NULL DEFAULT '',
+    arrival    timestamp,
+    reason     varchar(200) NOT NULL DEFAULT '',
+    comments   text NOT NULL DEFAULT ''
+);
+
+-- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
+-- quantity, price, tax and totals).
+CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
+    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
+    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
+    c.app_id AS appointment_id, cl.name AS clinic
+    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
+    LEFT JOIN clinic cl ON cl.id = c.clinic_id;
+-- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
+-- staff member (user), room, type and status.
+CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,
+    (SELECT trim(p.firstname || ' ' || p.lastname) FROM per p WHERE p.id = a.per_id) AS patient,
+    (SELECT s.name FROM staff s WHERE s.id = a.staff_id) AS "user",
+    (SELECT r.name FROM room r WHERE r.id = a.room_id) AS room,
+    (SELECT t.name FROM apptype t WHERE t.id = a.apptype_id) AS type,
+    (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
+    a.description, a.notes
+    FROM appointment a;
+-- The invoices list (ucGridInvoices): whether an invoice's PAR is printed, and when; one row an invoice with its
+-- patient's names and code, the billed total and the balance due.
+ALTER TABLE invoice ADD COLUMN par_printed boolean NOT NULL DEFAULT false, ADD COLUMN par_date timestamp;
+CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i.number AS invoice_number,
+    i.date AS invoice_date, p.code AS patient_id, p.lastname AS last_name, p.firstname AS first_name,
+    trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
+    i.par_printed, i.par_date
+    FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;
+-- The quotes list (ucGridQuotes) on the records' table quote: the quote's number, whether and when it was
+-- printed, whether it is approved or logged, quoteid (the name its statements use for id) and timenow(), which
+-- they call for the time now.
+ALTER TABLE quote ADD COLUMN quote_number varchar(30) NOT NULL DEFAULT '', ADD COLUMN isprinted boolean NOT NULL DEFAULT false,
+    ADD COLUMN date_printed timestamp, ADD COLUMN isapproved boolean NOT NULL DEFAULT false,
+    ADD COLUMN xpdent_quote_logged boolean NOT NULL DEFAULT false, ADD COLUMN quoteid bigint GENERATED ALWAYS AS (id) STORED;
+CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAGE sql;
+CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
+    q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
+    FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;
+
+-- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- appointment menu).
+CREATE TABLE recall (
+    recall_id     bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    apptype_id    bigint REFERENCES apptype(id),
+    staff_id      bigint REFERENCES staff(id),
+    recall_date   timestamp,
+    duration_mins integer,
+    note          text,
+    reminder_sent timestamp,
+    modified      timestamp NOT NULL DEFAULT now()
+);
 
 -- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
 -- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
@@ -712,30 +845,3 @@ CREATE VIEW person_view AS SELECT id, knownas, dob AS dateofbirth, trim(code || 
 CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
     LANGUAGE sql VOLATILE
     AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;
-
--- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
--- quantity, price, tax and totals).
-CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
-    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
-    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
-    c.app_id AS appointment_id, cl.name AS clinic
-    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
-    LEFT JOIN clinic cl ON cl.id = c.clinic_id;
--- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
--- staff member (user), room, type and status.
-CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,
-    (SELECT trim(p.firstname || ' ' || p.lastname) FROM per p WHERE p.id = a.per_id) AS patient,
-    (SELECT s.name FROM staff s WHERE s.id = a.staff_id) AS "user",
-    (SELECT r.name FROM room r WHERE r.id = a.room_id) AS room,
-    (SELECT t.name FROM apptype t WHERE t.id = a.apptype_id) AS type,
-    (SELECT st.name FROM appstatus st WHERE st.id = a.appstatus_id) AS status,
-    a.description, a.notes
-    FROM appointment a;
--- The invoices list (ucGridInvoices): whether an invoice's PAR is printed, and when; one row an invoice with its
--- patient's names and code, the billed total and the balance due.
-ALTER TABLE invoice ADD COLUMN par_printed boolean NOT NULL DEFAULT false, ADD COLUMN par_date timestamp;
-CREATE VIEW invoices_list AS SELECT i.id AS invoice_id, i.clinic_id, i.per_id, i.number AS invoice_number,
-    i.date AS invoice_date, p.code AS patient_id, p.lastname AS last_name, p.firstname AS first_name,
-    trim(p.firstname || ' ' || p.lastname) AS name, i.total AS gross_total, i.balance AS amount_due,
-    i.par_printed, i.par_date
-    FROM invoice i LEFT JOIN per p ON p.id = i.per_id WHERE NOT i.deleted;

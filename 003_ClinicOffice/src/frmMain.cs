@@ -441,6 +441,9 @@ namespace ClinicOffice {
 				case eFrameType.Invoices:
 					frame = new ucGridInvoices();
 					break;
+				case eFrameType.Quotes:
+					frame = new ucGridQuotes();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;
@@ -452,6 +455,10 @@ namespace ClinicOffice {
 					break;
 				case eFrameType.Reports:
 					frame = new ucReports();
+					break;
+				case eFrameType.Clinical_Notes:
+					// A clinical control starts hidden; its host shows it.
+					frame = new ucClinicalPatient { Visible = true };
 					break;
 				case eFrameType.Emails:
 					frame = new ucEmailFrame();

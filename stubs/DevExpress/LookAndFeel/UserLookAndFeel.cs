@@ -19,6 +19,8 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public string ActiveSkinName { get { return SkinName; } }
         public bool UseDefaultLookAndFeel { get; set; } = true;
+        /// <summary>The look and feel this one follows.</summary>
+        public UserLookAndFeel ParentLookAndFeel { get; set; }
 
         public void SetSkinStyle(SkinStyle style) { SetSkinStyle(style.SkinName); }
         public void SetSkinStyle(string skinName)
