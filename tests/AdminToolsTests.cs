@@ -312,7 +312,7 @@ namespace Tests
 
         /// <summary>
         /// View > Program Settings opens the system options (the admin forms of group 3): a value changed in
-        /// the options form is saved to the options table.
+        /// the options form is saved to the options table; a form whose table is missing says it is unavailable.
         /// </summary>
         [Fact]
         public void ProgramSettingsSavesASystemOption()
@@ -320,6 +320,7 @@ namespace Tests
             using (var main = LogOn())
             {
                 Form frm = null;
+                CO_DB.SQL.Execute("INSERT INTO tblForms (frm_group, frm_desc_admin, frm_table) VALUES (3, 'Missing', 'no_such_table')");
                 try
                 {
                     main.FindRibbonItem("bbiViewSettings").PerformClick();
@@ -332,10 +333,18 @@ namespace Tests
                     grid.EndEdit();
                     ((Button)Field(Find<ucAdminFormAdapter>(frm), "btSave")).PerformClick();
                     Assert.Equal("office@clinic.example", CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'DataNoticeEmail'"));
+
+                    var forms = (DataGridView)Field(Find<ucAdminFormAdapter>(frm), "gridControl1");
+                    forms.CurrentCell = forms.Rows[1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                    var status = (Label)Field(Find<ucAdminFormAdapter>(frm), "lbStatusText");
+                    Assert.True(status.Visible);
+                    Assert.Equal("This form is unavailable until you save at least one contact.", status.Text);
+                    Assert.False(((Button)Field(Find<ucAdminFormAdapter>(frm), "btSave")).Visible);
                 }
                 finally
                 {
                     frm?.Close();
+                    CO_DB.SQL.Execute("DELETE FROM tblForms WHERE frm_table = 'no_such_table'");
                     CO_DB.SQL.Execute("UPDATE options SET value = '' WHERE name = 'DataNoticeEmail'");
                 }
             }
