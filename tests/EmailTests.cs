@@ -236,5 +236,120 @@ namespace Tests
                 Assert.True(form.DataWasChanged);
             }
         }
+            /// <summary>Waits, with a deadline, until the frame's reading pane shows something in its title.</summary>
+        private static string WaitForPreviewTitle(ucEmailFrame frame)
+        {
+            var title = (Label)ClinicOfficeDbTests.Field(frame, "lblPreviewTitle");
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < end && (title.Text == "" || title.Text == "Fetching email..."))
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            return title.Text;
+        }
+
+        /// <summary>
+        /// The ribbon's Emails item mounts the e-mail frame: the tree holds the account's server
+        /// folders with the inbox focused, the list its messages, and the first one is fetched into
+        /// the reading pane and marked read on the server. Another folder lists its own messages; an
+        /// account whose password is wrong gets the log-in message; the opened mailbox opens again.
+        /// </summary>
+        [Fact]
+        public void EmailsFrameListsTheAccountsInboxAndShowsAMessage()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Archive"))
+            {
+                host.Folders["INBOX"].Add(new LocalImapHost.Message { Uid = 50, Text = "From: Ann Smith <ann@example.com>\r\nSubject: Appointment\r\nDate: Mon, 7 Dec 2026 10:00:00 +0000\r\n\r\nSee you at ten.\r\n" });
+                host.Add("Archive", "old one");
+                long adm = Convert.ToInt64(CO_DB.SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                CO_DB.SQL.Execute("DELETE FROM emailacc WHERE owner_staff_id = {0}", CO_DB.CommandFlags.Parameters, adm);
+                long id = new cEmailacc { owner_staff_id = adm, name = "Reception", email_address = "reception@example.com", imap_server = "127.0.0.1", imap_port = host.Port, username = "reception", password = "secret" }.Save();
+                try
+                {
+                    using (frmMain main = AdminToolsTests.LogOn())
+                    {
+                        ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                        var frame = Assert.IsType<ucEmailFrame>(main.CurrentFrame);
+                        var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(frame, "treeList1");
+                        Assert.Equal("INBOX", ((EmailFolderTreeListNodeMetaData)tree.FocusedNode.Tag).Name);
+                        Assert.Equal(new[] { "INBOX", "Archive" }, tree.FocusedNode.ParentNode.Nodes.Select(n => ((EmailFolderTreeListNodeMetaData)n.Tag).Name));
+
+                        var grid = (DataGridView)ClinicOfficeDbTests.Field(frame, "gridControl1");
+                        Assert.Equal("Appointment", grid.Rows[0].Cells["Subject"].Value);
+                        Assert.Equal("Ann Smith", grid.Rows[0].Cells["From"].Value);
+                        Assert.Equal("Appointment", WaitForPreviewTitle(frame));
+                        var preview = (EmailPreviewTextAndHtml)ClinicOfficeDbTests.Field(frame, "previewTextAndHtml");
+                        Assert.Equal("See you at ten.", preview.BodyText.Trim());
+                        Assert.Contains("\\Seen", host.Folders["INBOX"][0].Flags);
+                        Assert.True(grid.Enabled);
+
+                        tree.FocusedNode.ParentNode.Expanded = true;
+                        tree.FocusedNode = tree.FocusedNode.ParentNode.Nodes[1];
+                        Assert.Equal(new object[] { "old one" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["Subject"].Value));
+                    }
+
+                    // A new account (the first one's connection stays open) whose password is wrong.
+                    CO_DB.SQL.Execute("DELETE FROM emailacc WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+                    id = new cEmailacc { owner_staff_id = adm, name = "Reception", imap_server = "127.0.0.1", imap_port = host.Port, username = "reception", password = "wrong" }.Save();
+                    using (frmMain main = AdminToolsTests.LogOn())
+                    {
+                        ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                        var info = (Label)ClinicOfficeDbTests.Field(main.CurrentFrame, "infoSearchResults");
+                        Assert.StartsWith("Unable to log in to 127.0.0.1", info.Text);
+                        // The mailbox opened before is open again.
+                        var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(main.CurrentFrame, "treeList1");
+                        DateTime end = DateTime.Now.AddSeconds(10);
+                        var mailbox = tree.GetNodeList().Single(n => ((EmailFolderTreeListNodeMetaData)n.Tag).NodeType == (int)eEmailTreeNodeType.OFFLINE_MAILBOX && Convert.ToInt64(((EmailFolderTreeListNodeMetaData)n.Tag).ID) == adm);
+                        while (DateTime.Now < end && !mailbox.Expanded)
+                            Application.DoEvents();
+                        Assert.True(mailbox.Expanded);
+                        Assert.Equal(0, ((DataGridView)ClinicOfficeDbTests.Field(main.CurrentFrame, "gridControl1")).Rows.Count);
+                    }
+                }
+                finally
+                {
+                    CO_DB.SQL.Execute("DELETE FROM emailacc WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+                }
+            }
+        }
+            /// <summary>
+        /// An offline folder of the staff member lists its messages from the store (_email); the
+        /// focused one shows in the reading pane with its attached files and is marked read there.
+        /// </summary>
+        [Fact]
+        public void EmailsFrameShowsAMessageOfAnOfflineFolder()
+        {
+            long adm = Convert.ToInt64(CO_DB.SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+            CO_DB.SQL.Execute("DELETE FROM emailacc WHERE owner_staff_id = {0}", CO_DB.CommandFlags.Parameters, adm);
+            long folder = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO emailfolders (staff_id, name) VALUES ({0}, 'Letters') RETURNING id", CO_DB.CommandFlags.Parameters, adm));
+            long email = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO _email (emailfolder_id, sender, subject, body) VALUES ({0}, 'gp@example.com', 'Referral', 'Please see Mr Brown.') RETURNING id", CO_DB.CommandFlags.Parameters, folder));
+            CO_DB.SQL.Execute("INSERT INTO _email_attachment (email_id, filename, name) VALUES ({0}, '/tmp/letter.pdf', 'letter.pdf')", CO_DB.CommandFlags.Parameters, email);
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                    var frame = (ucEmailFrame)main.CurrentFrame;
+                    var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(frame, "treeList1");
+                    tree.FocusedNode = tree.GetNodeList().Single(n => ((EmailFolderTreeListNodeMetaData)n.Tag).Name == "Letters");
+                    var grid = (DataGridView)ClinicOfficeDbTests.Field(frame, "gridControl1");
+                    Assert.Equal("Referral", grid.Rows[0].Cells["Subject"].Value);
+
+                    var preview = (EmailPreviewTextAndHtml)ClinicOfficeDbTests.Field(frame, "previewTextAndHtml");
+                    DateTime end = DateTime.Now.AddSeconds(30);
+                    while (DateTime.Now < end && preview.BodyText == "")
+                        Application.DoEvents();
+                    Assert.Equal("Please see Mr Brown.", preview.BodyText);
+                    Assert.Contains("letter.pdf", ((Control)ClinicOfficeDbTests.Field(frame, "previewFooterControl1")).Controls[0].Text);
+                    Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT email_read FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email)));
+                }
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM emailfolders WHERE id = {0}", CO_DB.CommandFlags.Parameters, folder);
+                CO_DB.SQL.Execute("DELETE FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email);
+            }
+        }
     }
 }

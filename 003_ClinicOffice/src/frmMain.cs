@@ -110,6 +110,7 @@ namespace ClinicOffice {
 		public frmMain() {
 			// Required for Windows Form Designer support
 			InitializeComponent();
+			ZenleVo.cPrefs.Provider = () => Prefs;
 		}
 
 		/// <summary>
@@ -121,6 +122,7 @@ namespace ClinicOffice {
 			m_lstClinicIDs = new List<long>();
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
 			InitializePlugins();
+			COLib.CO.Dialogs["sys_options"] = cController.CreateSystemOptions;
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
@@ -165,8 +167,9 @@ namespace ClinicOffice {
 			get { return null; }
 		}
 
+		private cMessageCentre m_messageCentre;
 		public CO_Plugin.IMessageCentre MessageCentre {
-			get { return null; }
+			get { return m_messageCentre ?? (m_messageCentre = new cMessageCentre()); }
 		}
 
 		/// <summary>
@@ -432,6 +435,18 @@ namespace ClinicOffice {
 				case eFrameType.POs:
 					frame = new ucGridPOs();
 					break;
+				case eFrameType.Items:
+					frame = new ucGridItems();
+					break;
+				case eFrameType.Invoices:
+					frame = new ucGridInvoices();
+					break;
+				case eFrameType.Quotes:
+					frame = new ucGridQuotes();
+					break;
+				case eFrameType.Diary_Grid:
+					frame = new ucGridApps();
+					break;
 				case eFrameType.Staff:
 					frame = new ucGridStaff();
 					break;
@@ -440,6 +455,13 @@ namespace ClinicOffice {
 					break;
 				case eFrameType.Reports:
 					frame = new ucReports();
+					break;
+				case eFrameType.Clinical_Notes:
+					// A clinical control starts hidden; its host shows it.
+					frame = new ucClinicalPatient { Visible = true };
+					break;
+				case eFrameType.Emails:
+					frame = new ucEmailFrame();
 					break;
 			}
 			if (frame == null)
@@ -789,8 +811,15 @@ namespace ClinicOffice {
 		#endregion
 
 		#region Prefs
+		/// <summary>The session's preferences: the logged-on staff member's name and clinic.</summary>
 		public ZenleVo.cPrefs Prefs {
-			get { return null; }
+			get {
+				return new ZenleVo.cPrefs {
+					StaffName = COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name,
+					ClinicID = COLib.CO.ClinicID,
+					ClinicName = COLib.Staff.Current == null ? "" : Globals.PracticeName
+				};
+			}
 		}
 		#endregion
 
@@ -1235,9 +1264,12 @@ namespace ClinicOffice {
 		}
 
 		private void bbiSendMsg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MessageCentre.SendMessage();
 		}
 
 		private void bbiCheckMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (COLib.Staff.Current != null && !((cMessageCentre)MessageCentre).ShowNewMessages(COLib.Staff.Current.ID))
+				MessageBox.Show(this, "There are no new messages.", "Check Messages");
 		}
 
 		private void bbiViewUserSessionManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1321,6 +1353,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEmails_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			MountFrame(eFrameType.Emails);
 		}
 
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1356,9 +1389,11 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAuditTrail_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowAuditSettings();
 		}
 
 		private void bbiViewProgramSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowProgramSettings();
 		}
 
 		private void bbiZoomAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1414,10 +1449,13 @@ namespace ClinicOffice {
 			ShowMyTasks();
 		}
 
+		/// <summary>The task centre, where tasks made from messages are kept.</summary>
 		public void ShowMyMessages() {
+			ShowMyTasks();
 		}
 
 		private void bbiShowMyMessages_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			ShowMyMessages();
 		}
 
 		private DevExpress.XtraEditors.XtraForm test;
@@ -1430,6 +1468,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			frmAccessCodeGen.ShowAccessCodeGen(ActivePatientID);
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -24,8 +24,10 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>The grid look-up's settings: its rows, members, list view and buttons.</summary>
-    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit
+    public class RepositoryItemGridLookUpEdit : RepositoryItemLookUpEdit, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private readonly GridLookUpEdit m_edit;
 
         public RepositoryItemGridLookUpEdit() { }
@@ -34,7 +36,11 @@ namespace DevExpress.XtraEditors.Repository
         public new object DataSource
         {
             get { return m_edit != null ? m_edit.DataSource : base.DataSource; }
-            set { if (m_edit != null) m_edit.DataSource = value is System.Data.DataTable t ? t.DefaultView : value; else base.DataSource = value; }
+            set
+            {
+                if (m_edit != null) m_edit.DataSource = value is System.Data.DataTable t ? t.DefaultView : value; else base.DataSource = value;
+                View.SetLookupRows(value as System.Data.DataView ?? (value as System.Data.DataTable)?.DefaultView);
+            }
         }
         public new string ValueMember
         {

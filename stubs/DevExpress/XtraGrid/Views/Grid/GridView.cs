@@ -23,8 +23,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AutoExpandAllGroups { get; set; }
     }
 
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowFilter { get; set; } = true;
+    }
+
+    public class GridOptionsFind
+    {
+        public bool AlwaysVisible { get; set; }
+    }
+
     public class GridOptionsSelection
     {
+        public bool InvertSelection { get; set; }
         public bool MultiSelect { get; set; }
     }
 
@@ -35,6 +47,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
+        public bool ShowViewCaption { get; set; }
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
@@ -57,6 +70,8 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridViewAppearances
     {
         public AppearanceObject Row { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class ViewFilter
@@ -92,6 +107,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowCellStyleEventHandler RowCellStyle;
+        /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
+        public event RowAllowEventHandler BeforeLeaveRow;
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+        public void MoveFirst() { FocusedRowHandle = 0; }
+        public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < m_grid.Rows.Count) m_grid.Rows[rowHandle].Selected = true; }
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
 
@@ -113,6 +134,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                };
+                value.RowValidating += (s, e) =>
+                {
+                    var a = new RowAllowEventArgs(e.RowIndex);
+                    BeforeLeaveRow?.Invoke(this, a);
+                    e.Cancel = !a.Allow;
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
@@ -140,6 +167,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         internal DataView Rows { get; private set; }
+        /// <summary>The rows a look-up's list view shows (its edit's data source).</summary>
+        internal void SetLookupRows(DataView rows) { Rows = rows; }
+        public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
         private DataTable m_autoColumnsTable;
 
         public GridColumnCollection Columns { get { return m_columns; } }
@@ -154,6 +184,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
+
+        /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
+        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         /// <summary>How a group row's caption is made ({0} column, {1} value, {2} summary); rows are not grouped here.</summary>
         public string GroupFormat { get; set; }
@@ -184,7 +219,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Rows are not sorted apart from the list, so a handle is the row's place in it.</summary>
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
-        public void CloseEditor() { m_grid.EndEdit(); }
+        public override void CloseEditor() { m_grid.EndEdit(); }
+
+        public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
+
+        /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
+        public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
         internal override void Bind()
         {
@@ -198,7 +238,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             Rows = src as DataView ?? (src as DataTable)?.DefaultView;
             // Columns made from one table are made again for another table.
-            if (Rows != null && m_autoColumnsTable != null && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
+            if (Rows != null && m_columns.Auto && m_autoColumnsTable != Rows.Table) { m_columns.Clear(); m_autoColumnsTable = null; }
             if (Rows != null && m_columns.Count == 0)
             {
                 m_autoColumnsTable = Rows.Table;
@@ -210,6 +250,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     m_columns.Add(col);
                     m_grid.Columns.Add(cell);
                 }
+                m_columns.Auto = true;
             }
             m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
             m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
