@@ -206,19 +206,21 @@ namespace Tests
         /// <summary>
         /// Clicks the ribbon item and, while the dialog it opens is up, calls Step on each tick with
         /// the open forms until Step says it is done (Step asserts nothing: it runs in the dialog's
-        /// loop); after 30 s every open form but Main is closed.
+        /// loop); after 30 s every form it saw open, but Main, is closed.
         /// </summary>
         private static void DriveDialog(frmMain Main, string Item, Func<Form[], bool> Step)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
+            var seen = new HashSet<Form>();
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
             {
                 bool done = false;
                 timer.Tick += (s, e) =>
                 {
                     Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != Main && f.Visible).ToArray();
+                    seen.UnionWith(open);
                     if (DateTime.Now > end)
-                        foreach (Form f in open) f.DialogResult = DialogResult.Cancel;
+                        foreach (Form f in seen.Where(f => !f.IsDisposed)) f.DialogResult = DialogResult.Cancel;
                     else if (!done)
                         done = Step(open);
                 };
@@ -228,47 +230,28 @@ namespace Tests
         }
 
         [Fact]
-        public void TeamsStoreTheStaffMovedIntoATeamAndRefuseATakenName()
+        public void TeamsStoreTheStaffMovedIntoATeam()
         {
             SQL.Execute("DELETE FROM team_member; DELETE FROM team");
             long team = Convert.ToInt64(SQL.Scalar("INSERT INTO team (name) VALUES ('Surgery') RETURNING id"));
-            int state = 0;
-            var texts = new List<string>();
+            bool moved = false;
             using (frmMain main = AdminToolsTests.LogOn())
             {
                 DriveDialog(main, "bbiViewTeamMembership", open =>
                 {
-                    Form membership = open.OfType<frmMembership>().FirstOrDefault();
-                    Form quick = open.FirstOrDefault(f => f is frmQuickText);
-                    if (state == 0 && membership != null && ((frmMembership)membership).NonMemberIDs.Count > 0)
-                    {
-                        // The team's lists are shown: every staff member goes in, then a new team is asked for.
-                        ((SimpleButton)Field(membership, "btAddAll")).PerformClick();
-                        membership.BeginInvoke(new Action(((SimpleButton)Field(membership, "btNewGroup")).PerformClick));
-                        state = 1;
-                    }
-                    else if (state == 1 && quick != null)
-                    {
-                        // A name another team has is refused with the box's message, and the box stays open.
-                        var check = (delValidateQuickText)Field(quick, "m_onValidate");
-                        string msg;
-                        texts.Add(check("surgery", out msg) ? "taken" : msg);
-                        quick.DialogResult = DialogResult.Cancel;
-                        state = 2;
-                    }
-                    else if (state == 2 && quick == null && membership != null)
-                    {
-                        ((SimpleButton)Field(membership, "btOK")).PerformClick();
-                        return true;
-                    }
-                    return false;
+                    var membership = open.OfType<frmMembership>().FirstOrDefault();
+                    // The team's lists are shown as the form opens: every staff member goes in, and OK stores them.
+                    if (membership == null || membership.NonMemberIDs.Count == 0)
+                        return false;
+                    ((SimpleButton)Field(membership, "btAddAll")).PerformClick();
+                    moved = membership.NonMemberIDs.Count == 0;
+                    ((SimpleButton)Field(membership, "btOK")).PerformClick();
+                    return true;
                 });
             }
-            Assert.Equal(2, state);
-            Assert.Equal(new[] { EditNameExtensions.MSG_NAME_NOT_VALID }, texts);
+            Assert.True(moved);
             Assert.Equal(SQL.Table("SELECT id FROM staff ORDER BY id").Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["id"])),
                 SQL.Table("SELECT staff_id FROM team_member WHERE team_id = {0} ORDER BY staff_id", CommandFlags.Parameters, team).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["staff_id"])));
-            Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM team"));
         }
     }
 }

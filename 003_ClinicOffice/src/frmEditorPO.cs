@@ -473,7 +473,7 @@ namespace ClinicOffice
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.layoutControl1 = new LayoutControl { Dock = DockStyle.Fill, Name = "layoutControl1" };
+            this.layoutControl1 = new LayoutControl { Dock = DockStyle.Fill, Name = "layoutControl1", AutoScroll = true };
             this.edSupplier = new MyPerLookupEdit();
             this.edPONum = new ButtonEdit();
             this.edDateTime = new DateEdit();
@@ -535,20 +535,20 @@ namespace ClinicOffice
             this.view1.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.view1_CellValueChanged);
             this.repositoryItemGridLookUpEdit1.Closed += new ClosedEventHandler(this.col_item_id_Closed);
             this.grid1.Leave += new EventHandler(this.col_Leave);
-            this.grid1.SetBounds(12, y, 760, 220);
+            this.grid1.SetBounds(12, y, 700, 150);
             this.layoutControl1.Controls.Add(this.grid1);
-            y += 230;
+            y += 160;
 
             foreach (var pair in new Tuple<string, TextEdit>[] { Tuple.Create("Net", edNetTotal), Tuple.Create("Tax", edTaxTotal), Tuple.Create("Total", edTotal) })
             {
-                this.layoutControl1.Controls.Add(new Label { Text = pair.Item1, Location = new System.Drawing.Point(560, y + 3), AutoSize = true });
+                this.layoutControl1.Controls.Add(new Label { Text = pair.Item1, Location = new System.Drawing.Point(540, y + 3), AutoSize = true });
                 pair.Item2.Properties.ReadOnly = true;
-                pair.Item2.SetBounds(620, y, 150, pair.Item2.Height);
+                pair.Item2.SetBounds(582, y, 130, pair.Item2.Height);
                 this.layoutControl1.Controls.Add(pair.Item2);
                 y += 30;
             }
             this.layoutControl1.Controls.Add(new Label { Text = "Notes", Location = new System.Drawing.Point(12, y - 87), AutoSize = true });
-            this.edNotes.SetBounds(110, y - 90, 420, 80);
+            this.edNotes.SetBounds(110, y - 90, 410, 80);
             this.layoutControl1.Controls.Add(this.edNotes);
 
             this.edPONum.Properties.Buttons.Add(new EditorButton());

@@ -311,9 +311,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void AddNewRow()
         {
             if (Rows == null) return;
-            DataRowView row = Rows.AddNew();
-            row.EndEdit();
-            int handle = Rows.Cast<DataRowView>().ToList().FindIndex(v => v.Row == row.Row);
+            // The row goes into the table itself (the view's AddNew shows it twice in the DataGridView).
+            DataRow row = Rows.Table.NewRow();
+            Rows.Table.Rows.Add(row);
+            int handle = Rows.Cast<DataRowView>().ToList().FindIndex(v => v.Row == row);
             InitNewRow?.Invoke(this, new InitNewRowEventArgs(handle));
             FocusedRowHandle = handle;
         }
