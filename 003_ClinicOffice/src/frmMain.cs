@@ -444,6 +444,9 @@ namespace ClinicOffice {
 				case eFrameType.Quotes:
 					frame = new ucGridQuotes();
 					break;
+				case eFrameType.Payments:
+					frame = new ucGridPayments();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;

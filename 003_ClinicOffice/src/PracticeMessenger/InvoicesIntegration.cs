@@ -60,7 +60,8 @@ namespace PracticeCommon
 		Words
 	}
 
-	/// <summary>The screens another list can open for the record it hands over (InvoicesIntegrationMck).</summary>
+	/// <summary>The screens another list can open for the record it hands over (InvoicesIntegrationMck), and the lists'
+	/// names.</summary>
 	public static class Common
 	{
 		public const string PatientCardTitle = "Patient";
@@ -70,6 +71,12 @@ namespace PracticeCommon
 		public const string PatientFlowSettingsTitle = "Clinical Summary";
 		public const string PatientFlowSettingsPath = "clinical_summary";
 		public const string operation = "open";
+
+		/// <summary>The lists whose rows carry a receivable summary (Data_Payment_ReceivableSummary): the payments.</summary>
+		public enum GridSortName
+		{
+			Caladium
+		}
 	}
 
 	public static class SharedOfcFunctions

@@ -15,12 +15,6 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("layout"); }
         }
 
-        /// <summary>The NHS mark the membership form's question shows; its picture is not in the first commit, so none.</summary>
-        internal static Bitmap nhs_small
-        {
-            get { return (Bitmap)m_resourceManager.GetObject("nhs_small"); }
-        }
-
         internal static Bitmap Locked
         {
             get { return (Bitmap)m_resourceManager.GetObject("Locked"); }
@@ -39,6 +33,12 @@ namespace ClinicOffice.Properties
         internal static Bitmap deletered
         {
             get { return (Bitmap)m_resourceManager.GetObject("deletered"); }
+        }
+
+        /// <summary>The NHS mark the membership form's question shows; its picture is not in the first commit, so none.</summary>
+        internal static Bitmap nhs_small
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("nhs_small"); }
         }
 
         internal static Icon Zoom_14x14
