@@ -23,6 +23,22 @@ namespace Tests
             .GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
 
         /// <summary>
+        /// Answers Yes to an open question until the deadline, and closes every other box (all of them after
+        /// it); gives the closed boxes' text, a line each. frmMain and the terminal screen are left open.
+        /// </summary>
+        static string AnswerBoxes(Type Terminal, DateTime End)
+        {
+            string boxes = "";
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is frmMain) && !Terminal.IsInstanceOfType(f)).ToList())
+            {
+                Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                if (yes != null && DateTime.Now < End) yes.PerformClick();
+                else { boxes += BoxText(box) + "\n"; box.Close(); }
+            }
+            return boxes;
+        }
+
+        /// <summary>
         /// Opens the terminal from the ribbon, types the card and the amount, presses Sale, answers Yes to
         /// the confirmation and closes the terminal; returns the other message boxes' text.
         /// </summary>
@@ -42,15 +58,8 @@ namespace Tests
             using (var timer = new Timer { Interval = 50 })
             {
                 // One timer answers the message boxes (Yes to a question), the other works the terminal.
-                boxTimer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is frmMain) && !(f is frmPaydooTerminal)).ToList())
-                    {
-                        Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
-                        if (yes != null) yes.PerformClick();
-                        else { boxes += BoxText(box) + "\n"; box.Close(); }
-                    }
-                };
+                DateTime end = DateTime.Now.AddSeconds(30);
+                boxTimer.Tick += (s, e) => boxes += AnswerBoxes(typeof(frmPaydooTerminal), end);
                 timer.Tick += (s, e) =>
                 {
                     try
@@ -118,6 +127,102 @@ namespace Tests
                 Assert.Contains("Please enter the cardholder's name, the card number", boxes);
                 Assert.Empty(stand.Requests);
                 Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from paylog")));
+            }
+        }
+
+        /// <summary>
+        /// With the option CardTerminal "Worldpay", Process Payment opens frmWorldpayTerminal, whose cWorldpay talks to
+        /// the terminal (a local stand-in) at WorldpayTerminalAddress. The person (when PerID is given), card and amount
+        /// are typed, Sale is confirmed; returns the other message boxes' text and the terminal's previous-card line.
+        /// </summary>
+        static string WorldpaySaleFromRibbon(long? PerID, string Outcome, out LocalHttpHost Stand, out string PrevCard)
+        {
+            Stand = new LocalHttpHost(r => (200, "application/json", r.Path == "/status" ? "{}" :
+                "{\"outcome\":\"" + Outcome + "\",\"orderCode\":\"wp-1\",\"authCode\":\"A7\",\"cardType\":\"VISA\"" +
+                (Outcome == "REFUSED" ? ",\"refusalCode\":5,\"refusalReason\":\"REFUSED\"" : "") + "}"));
+            SQL.Execute("delete from options where name in ('CardTerminal', 'WorldpayTerminalAddress')");
+            SQL.Execute("insert into options (name, value) values ('CardTerminal', 'Worldpay'), ('WorldpayTerminalAddress', {0})", CommandFlags.Parameters, Stand.Url);
+            SQL.Execute("delete from pyworldpay_logs");
+            string boxes = "", fault = null, prev = null;
+            DateTime end = DateTime.Now.AddSeconds(30);
+            try
+            {
+                using (var main = new frmMain())
+                using (var boxTimer = new Timer { Interval = 50 })
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    // One timer answers the message boxes (Yes to a question until the deadline), the other works the terminal.
+                    boxTimer.Tick += (s, e) => boxes += AnswerBoxes(typeof(frmWorldpayTerminal), end);
+                    timer.Tick += (s, e) =>
+                    {
+                        try
+                        {
+                            var terminal = Application.OpenForms.OfType<frmWorldpayTerminal>().FirstOrDefault();
+                            if (terminal == null || !terminal.Visible || terminal.Tag as string == "busy") return;
+                            if (terminal.Tag == null)
+                            {
+                                terminal.Tag = "busy";
+                                if (PerID != null) ((MyPerLookupEdit)Field(terminal, "edPer")).PersonID = PerID;
+                                ((Control)Field(terminal, "edCardholderName")).Text = "Mr John Smith";
+                                ((Control)Field(terminal, "edCardNum")).Text = "4111 1111 1111 1111";
+                                ((Control)Field(terminal, "edExpiryDate")).Text = "12/30";
+                                ((Control)Field(terminal, "edCVC")).Text = "123";
+                                ((Control)Field(terminal, "edAmount")).Text = "12.50";
+                                ((Control)Field(terminal, "btProcess")).GetType().GetMethod("PerformClick").Invoke(Field(terminal, "btProcess"), null);
+                                prev = ((Control)Field(terminal, "lbPrevTrans")).Text;
+                                terminal.Tag = "done";
+                                terminal.Close();
+                            }
+                            else if (DateTime.Now > end) terminal.Close();
+                        }
+                        catch (Exception ex) { fault = ex.ToString(); }
+                    };
+                    boxTimer.Start();
+                    timer.Start();
+                    main.FindRibbonItem("bbiProcessPayment").PerformClick();
+                }
+            }
+            finally { SQL.Execute("delete from options where name in ('CardTerminal', 'WorldpayTerminalAddress')"); }
+            Assert.Null(fault);
+            PrevCard = prev;
+            return boxes;
+        }
+
+        // A sale at the Worldpay terminal: the order goes to the terminal, is logged, and the card shows as the person's previous card.
+        [Fact]
+        public void WorldpaySaleIsSentLoggedAndShownAsThePersonsCard()
+        {
+            long per = Convert.ToInt64(SQL.Scalar("insert into per (kind, firstname, lastname) values ('P', 'Cara', 'Card') returning id"));
+            LocalHttpHost stand;
+            string prev;
+            string boxes = WorldpaySaleFromRibbon(per, "AUTHORISED", out stand, out prev);
+            using (stand)
+            {
+                Assert.Equal("", boxes);
+                var order = stand.Requests.Single(r => r.Path == "/orders");
+                Assert.Contains("\"amount\": 1250", order.Body);
+                Assert.Contains("\"cardNumber\": \"4111111111111111\"", order.Body);
+                var row = SQL.Table("select * from pyworldpay_logs").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(per, row["per_id"]);
+                Assert.Equal("SALE", row["pwld_transaction_type"]);
+                Assert.Equal("wp-1", row["pwld_order_code"]);
+                Assert.Contains("4111111111111111", prev);
+                Assert.Contains("VISA", prev);
+            }
+        }
+
+        // No person chosen: the Worldpay terminal asks for one and sends nothing to the terminal.
+        [Fact]
+        public void WorldpaySaleWithoutACustomerIsRefused()
+        {
+            LocalHttpHost stand;
+            string prev;
+            string boxes = WorldpaySaleFromRibbon(null, "AUTHORISED", out stand, out prev);
+            using (stand)
+            {
+                Assert.Contains("You must select a customer to use the worldpay terminal", boxes);
+                Assert.DoesNotContain(stand.Requests, r => r.Path == "/orders");
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from pyworldpay_logs")));
             }
         }
     }

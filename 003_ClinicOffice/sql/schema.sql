@@ -869,3 +869,75 @@ CREATE VIEW person_view AS SELECT id, knownas, dob AS dateofbirth, trim(code || 
 CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
     LANGUAGE sql VOLATILE
     AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;
+
+-- card terminals: Worldpay (issue 18)
+-- The Worldpay terminal's log (frmWorldpayTerminal, cWorldpay): a person's previous cards are read from it.
+CREATE TABLE pyworldpay_logs (
+    pwld_id                    bigserial PRIMARY KEY,
+    user_id                    bigint,
+    per_id                     bigint,
+    paylog_id                  bigint,
+    pwld_cardholder            text NOT NULL DEFAULT '',
+    pwld_address1              text NOT NULL DEFAULT '',
+    pwld_address2              text NOT NULL DEFAULT '',
+    pwld_address3              text NOT NULL DEFAULT '',
+    pwld_towncity              text NOT NULL DEFAULT '',
+    pwld_county                text NOT NULL DEFAULT '',
+    pwld_postcode              text NOT NULL DEFAULT '',
+    pwld_countrycode           text NOT NULL DEFAULT '',
+    pwld_cardnum               text NOT NULL DEFAULT '',
+    pwld_cardstartdate         text NOT NULL DEFAULT '',
+    pwld_cardexpirydate        text NOT NULL DEFAULT '',
+    pwld_issuenum              integer NOT NULL DEFAULT -1,
+    pwld_cvc                   text NOT NULL DEFAULT '',
+    pwld_cardtype              text NOT NULL DEFAULT '',
+    pwld_transaction_amount    numeric(12,2) NOT NULL DEFAULT 0,
+    pwld_transaction_type      text NOT NULL DEFAULT '',
+    pwld_ignore_dupes          boolean NOT NULL DEFAULT false,
+    pwld_ignore_avs            boolean NOT NULL DEFAULT false,
+    pwld_paylog_amount_before  numeric(12,2),
+    pwld_paylog_amount_after   numeric(12,2),
+    pwld_paylog_reused         boolean NOT NULL DEFAULT false,
+    label_id                   bigint,
+    paylog_entry_type          text NOT NULL DEFAULT '',
+    paylog_reused              boolean NOT NULL DEFAULT false,
+    paylog_payment_method      text NOT NULL DEFAULT '',
+    paylog_comment             text NOT NULL DEFAULT '',
+    paylog_label               text NOT NULL DEFAULT '',
+    clinic_id                  bigint,
+    paylog_datestart           date,
+    paylog_datefinish          date,
+    paylog_departed_datefinish date,
+    paylog_dataset             text NOT NULL DEFAULT '',
+    paylog_ctrl                text NOT NULL DEFAULT '',
+    paylog_uniqueid            text NOT NULL DEFAULT '',
+    paylog_knockup_ids         text NOT NULL DEFAULT '',
+    paylog_knockup_sales       boolean NOT NULL DEFAULT false,
+    paylog_ref                 text NOT NULL DEFAULT '',
+    paylog_amount              numeric(12,2) NOT NULL DEFAULT 0,
+    paylog_result_code         integer NOT NULL DEFAULT 0,
+    paylog_result_msg          text NOT NULL DEFAULT '',
+    paylog_session_id          text NOT NULL DEFAULT '',
+    machine_description        text NOT NULL DEFAULT '',
+    paylog_ip_address          text NOT NULL DEFAULT '',
+    paylog_card_uniqueid       text NOT NULL DEFAULT '',
+    isprn_id                   bigint,
+    paylog_cancelled           boolean NOT NULL DEFAULT false,
+    paylog_cancel_user_id      bigint,
+    paylog_cancel_when         timestamp,
+    pwld_message               text NOT NULL DEFAULT '',
+    pwld_eci                   text NOT NULL DEFAULT '',
+    pwld_cvv_result            text NOT NULL DEFAULT '',
+    pwld_avs_result            text NOT NULL DEFAULT '',
+    pwld_order_code            text NOT NULL DEFAULT '',
+    pwld_refusal_code          integer NOT NULL DEFAULT 0,
+    pwld_refusal_reason        text NOT NULL DEFAULT '',
+    pwld_dok                   timestamp NOT NULL DEFAULT now()
+);
+-- The card log (paylog) under the names the Worldpay screen reads: pypaylog/pylog by paylog_id, pytran its pre-auths.
+CREATE VIEW pypaylog AS SELECT id AS paylog_id, per_id, pay_id, amount AS paylog_amount, created AS paylog_when_complete FROM paylog;
+CREATE VIEW pylog AS SELECT * FROM pypaylog;
+CREATE VIEW pytran AS SELECT p.id AS tran_id, p.per_id, p.amount AS tran_agreedamount, p.created AS tran_create_dateandtime,
+    p.created + interval '7 days' AS tran_effectuntil_datetime, p.removed::int AS tran_cancelled, 'PREAUTH'::text AS tran_type,
+    (EXISTS (SELECT 1 FROM paylog c WHERE c.ref_paylog_id = p.id AND c.success))::int AS tran_iscollected
+    FROM paylog p WHERE p.trans_type = 'PreAuth' AND p.provider = 'Worldpay';

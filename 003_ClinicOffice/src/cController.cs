@@ -504,12 +504,17 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// The card terminal screen of the provider: Paydoo's, the one built. It implements
-        /// IPayTerminal, through which the caller sets it up and reads the result.
+        /// The card terminal screen of the provider that the option CardTerminal names ("Worldpay";
+        /// Paydoo's when it names none). It implements IPayTerminal, through which the caller sets it
+        /// up and reads the result.
         /// </summary>
         public Form GetPaymentTerminalForm(IWin32Window Owner = null)
         {
-            return new frmPaydooTerminal();
+            switch (CO_DB.SQL.Str("select value from options where name = {0}", CO_DB.CommandFlags.Parameters, "CardTerminal"))
+            {
+                case "Worldpay": return new frmWorldpayTerminal();
+                default: return new frmPaydooTerminal();
+            }
         }
 
         public void ShowPaymentTerminal(IWin32Window Owner, long? ClinicID, long? PerID = null)

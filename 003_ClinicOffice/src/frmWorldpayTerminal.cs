@@ -25,11 +25,12 @@ using ZenleVo;
 using PSMail;
 using FenleRel;
 using PSTaskDialog;
+using COLib;
 
 //The three lines below have been added to resolve the MessageBox issue between v12.1 and v14.1
 using MsgBox = DevExpress.XtraEditors.XtraMessageBox;
 using DialogResult = System.Windows.Forms.DialogResult;
-using TaskDialog = PSTaskDialog.cTaskDialog;
+using TaskDialog = PracticeManager.cTaskDialog;
 
 
 namespace ClinicOffice

@@ -7,6 +7,25 @@ namespace COLib
     {
         public const string TABLE_NAME = "payment", _table = TABLE_NAME, _tid = "id", _per_id = "per_id", _clinic_id = "clinic_id",
             _date_time = "date_time", _is_cashup = "is_cashup";
+
+        public enum eSearchMode { TopOne }
+        public enum ePayType { Person }
+        public enum ePaymentMethod { CreditCard, DebitCard }
+
+        /// <summary>A payment method: its id in clinicmethod.</summary>
+        public class cPayMethod { public long? PayMethodID; }
+
+        /// <summary>
+        /// The first payment method of the clinic (any clinic when none is given) named for the kind of
+        /// card ("Credit Card", "Debit Card"); no id when the practice has none.
+        /// </summary>
+        public static cPayMethod GetPayMethod(eSearchMode Mode, long? ClinicID, ePayType PayType, ePaymentMethod Method, bool ForPayment)
+        {
+            string name = Method == ePaymentMethod.CreditCard ? "credit card" : "debit card";
+            object id = CO_DB.SQL.Scalar("select method_id from clinicmethod where lower(name) = {0} and ({1}::bigint is null or clinic_id = {1})" +
+                " and (use_for_payment = 1 or not {2}) order by is_default desc, id limit 1", CO_DB.CommandFlags.Parameters, name, ClinicID, ForPayment);
+            return new cPayMethod { PayMethodID = id == null || id == System.DBNull.Value ? (long?)null : System.Convert.ToInt64(id) };
+        }
     }
 
     /// <summary>The invoice table: the payer is per_id; balance is its total less what is paid.</summary>

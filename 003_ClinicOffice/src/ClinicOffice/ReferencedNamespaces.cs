@@ -30,7 +30,6 @@ namespace DevExpress.XtraSpellChecker.Native { }
 namespace DevExpress.XtraGauges.Win { }
 namespace DevExpress.XtraGauges.Core.Model { }
 namespace ClinicOffice.Plugin { }
-namespace PSMail { }
 namespace DevExpress.XtraPrinting { }
 namespace DevExpress.XtraReports.Parameters { }
 namespace DevExpress.XtraRichEdit.API.Native { }
@@ -42,3 +41,6 @@ namespace PracticeMessageIntegration { }
 namespace PracticeMailboxIntegration { }
 namespace DevExpress.XtraGrid.Views.BandedGrid { }
 namespace DevExpress.XtraGrid.Views.BandedGrid.Handler { }
+namespace DevExpress.Utils.Extensions { }
+namespace DevExpress.XtraGauges.Win.Base { }
+namespace DevExpress.XtraGauges.Core.Base { }

@@ -41,6 +41,24 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("nhs_small"); }
         }
 
+        /// <summary>The card terminal's gateway connected (a green light).</summary>
+        internal static Bitmap green50538_32
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("green50538_32"); }
+        }
+
+        /// <summary>The card terminal's gateway not connected (a red light).</summary>
+        internal static Bitmap red50531_32
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("red50531_32"); }
+        }
+
+        /// <summary>A card, beside the previous card payments in the Worldpay terminal.</summary>
+        internal static Bitmap worldpay_c32
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("worldpay_c32"); }
+        }
+
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }

@@ -4,6 +4,10 @@ namespace DevExpress.XtraEditors
 {
     public class CalcEdit : TextEdit
     {
+        public CalcEdit() { Properties = new Repository.RepositoryItemCalcEdit(); }
+        /// <summary>The calculator's settings: the largest value it takes.</summary>
+        public new Repository.RepositoryItemCalcEdit Properties { get; }
+
         public decimal Value
         {
             get { decimal d; return decimal.TryParse(Text, out d) ? d : 0; }
@@ -17,5 +21,6 @@ namespace DevExpress.XtraEditors.Repository
     /// <summary>A grid column's number editor.</summary>
     public class RepositoryItemCalcEdit : RepositoryItem
     {
+        public decimal MaxValue { get; set; }
     }
 }

@@ -1,0 +1,16 @@
+namespace PSMail
+{
+    /// <summary>An e-mail to send: body and sender set first, sent through the program's mail (COLib.cEmail).</summary>
+    public class cMail
+    {
+        private string m_body = "", m_from = "";
+
+        public void SetBody(string Body, bool IsHtml, string Css) { m_body = Body; }
+        public void SetFrom(string Address, string Name) { m_from = Address; }
+
+        public void SendMail(string To, string Subject, string[] Attachments, string Title, string Cc, string Bcc)
+        {
+            COLib.cEmail.SendEmailToOne(m_body, m_from, To, Subject);
+        }
+    }
+}
