@@ -298,6 +298,15 @@ ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
     ADD COLUMN send_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN create_date timestamp NOT NULL DEFAULT now(),
     ADD COLUMN received_state char(1) NOT NULL DEFAULT 'U';
+-- Saved charts (cChart, ucChart): the title, the grid they chart, cChartBuilder's settings, and whether
+-- the chart shows when its grid opens.
+CREATE TABLE chart (
+    id              bigserial PRIMARY KEY,
+    title           varchar(200) NOT NULL DEFAULT '',
+    grid_name       varchar(100) NOT NULL DEFAULT '',
+    settings        text NOT NULL DEFAULT '',
+    show_at_startup boolean NOT NULL DEFAULT false
+);
 
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
@@ -571,6 +580,38 @@ CREATE TABLE charge (
     inv_desc       text NOT NULL DEFAULT ''
 );
 
+-- Stock items (what a purchase order's lines buy), and the purchase order editor's columns of po
+-- (the supplier, a contact or patient of per, with the address the order goes to) and its lines.
+CREATE TABLE item (
+    id          bigserial PRIMARY KEY,
+    code        varchar(30) NOT NULL DEFAULT '',
+    description varchar(200) NOT NULL DEFAULT '',
+    category    varchar(100) NOT NULL DEFAULT '',
+    unitcost    numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent  numeric(5,2) NOT NULL DEFAULT 0,
+    active      boolean NOT NULL DEFAULT true
+);
+ALTER TABLE po ADD COLUMN supplier_id bigint REFERENCES per(id);
+ALTER TABLE po ADD COLUMN reference varchar(50) NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN address text NOT NULL DEFAULT '';
+ALTER TABLE po ADD COLUMN net numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN tax numeric(12,2) NOT NULL DEFAULT 0;
+ALTER TABLE po ADD COLUMN printed boolean NOT NULL DEFAULT false;
+ALTER TABLE po ADD COLUMN delivered timestamp;
+CREATE TABLE poline (
+    id         bigserial PRIMARY KEY,
+    po_id      bigint NOT NULL REFERENCES po(id) ON DELETE CASCADE,
+    linenum    integer NOT NULL DEFAULT 1,
+    item_id    bigint REFERENCES item(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    quantity   integer NOT NULL DEFAULT 1,
+    unitcost   numeric(12,2) NOT NULL DEFAULT 0,
+    net        numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent numeric(5,2) NOT NULL DEFAULT 0,
+    tax        numeric(12,2) NOT NULL DEFAULT 0,
+    total      numeric(12,2) NOT NULL DEFAULT 0
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (
@@ -660,6 +701,47 @@ CREATE TABLE syspars (
     string_data text,
     blob_data   bytea
 );
+-- The clinical notes (ucClinicalPatient, ucClinicalCase): a patient's cases with their type, practitioner, dates,
+-- outcome and notes; lock_on is when a case is locked against changes (by locked_by), except in the appointment
+-- app_id; cn_casesh holds who has a case open.
+CREATE TABLE cn_casetype (
+    id                 bigserial PRIMARY KEY,
+    name               varchar(100) NOT NULL DEFAULT '',
+    default_other      varchar(200),
+    default_other_mins integer,
+    extra_text1        varchar(200),
+    extra_text2        varchar(200),
+    extra_text3        varchar(200)
+);
+CREATE TABLE cn_outcome (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE cn_case (
+    id            bigserial PRIMARY KEY,
+    uuid          uuid NOT NULL DEFAULT gen_random_uuid(),
+    per_id        bigint NOT NULL REFERENCES per(id),
+    case_type_id  bigint REFERENCES cn_casetype(id),
+    staff_id      bigint REFERENCES staff(id),
+    outcome_id    bigint REFERENCES cn_outcome(id),
+    app_id        bigint,
+    case_ref      varchar(50) NOT NULL DEFAULT '',
+    case_consec   integer NOT NULL DEFAULT 1,
+    start_date    timestamp NOT NULL DEFAULT now(),
+    finish_date   timestamp,
+    schedule_date timestamp,
+    notes         text NOT NULL DEFAULT '',
+    lock_on       timestamp,
+    locked_by     varchar(100)
+);
+CREATE TABLE cn_casesh (
+    pk_id      bigserial PRIMARY KEY,
+    case_id    bigint REFERENCES cn_case(id),
+    login_name varchar(100) NOT NULL DEFAULT '',
+    arrival    timestamp,
+    reason     varchar(200) NOT NULL DEFAULT '',
+    comments   text NOT NULL DEFAULT ''
+);
 
 -- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
 -- quantity, price, tax and totals).
@@ -718,3 +800,55 @@ CREATE TABLE recall (
     reminder_sent timestamp,
     modified      timestamp NOT NULL DEFAULT now()
 );
+
+-- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
+-- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
+-- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.
+CREATE TABLE tblForms (
+    frm_id         serial PRIMARY KEY,
+    frm_group      integer NOT NULL,
+    frm_installed  integer NOT NULL DEFAULT -1,
+    frm_desc_admin varchar(100) NOT NULL,
+    frm_table      varchar(100) NOT NULL,
+    frm_edit       boolean NOT NULL DEFAULT true
+);
+INSERT INTO tblForms (frm_group, frm_desc_admin, frm_table) VALUES (3, 'System Options', 'options');
+
+CREATE SCHEMA ClinicalForms;
+CREATE FUNCTION ClinicalForms.sp_AdminForms_GetForms(per_id bigint)
+    RETURNS TABLE (frm_id integer, frm_desc_admin varchar, frm_table varchar, frm_edit boolean, ch_pk bigint, "PerDesc" text)
+    LANGUAGE sql STABLE
+    AS $$ SELECT f.frm_id, f.frm_desc_admin, f.frm_table, f.frm_edit, NULL::bigint,
+                 coalesce((SELECT p.firstname || ' ' || p.lastname FROM per p WHERE p.id = per_id), '')
+            FROM tblForms f
+           WHERE f.frm_installed = -1 AND f.frm_group = CASE WHEN per_id > 0 THEN 2 ELSE 3 END
+           ORDER BY f.frm_id $$;
+
+-- Empties a form's table (ucAdminFormAdapter's Delete form).
+CREATE FUNCTION sp_ClinicalForm_ClearData(table_name text) RETURNS void
+    LANGUAGE plpgsql
+    AS $$ BEGIN EXECUTE format('DELETE FROM %I', table_name); END $$;
+
+-- The program's own settings, by computer (MachineID 0: every computer's), and the audit configuration that
+-- frmAuditSettings (Tools > Audit Trail) writes: one config_trans row a table audited, audit_<table>.
+CREATE TABLE Settings (
+    Setting   varchar(100) NOT NULL,
+    MachineID integer NOT NULL DEFAULT 0,
+    TextValue text,
+    PRIMARY KEY (Setting, MachineID)
+);
+INSERT INTO Settings (Setting) VALUES ('AuditTables');
+
+CREATE TABLE config_trans (
+    TableName  varchar(100) PRIMARY KEY,
+    StateTable varchar(100) NOT NULL
+);
+
+-- Access codes (frmAccessCodeGen, Tools > Access Codes): a patient's customer reference, the person as that
+-- screen reads it, and a new access code made from the patient's number and name.
+ALTER TABLE per ADD COLUMN ref_customer varchar(10) NOT NULL DEFAULT '';
+CREATE VIEW tblPerson AS SELECT id AS per_id, lastname AS per_sname, title AS per_salutation, ref_customer AS per_ref_customer FROM per;
+CREATE VIEW person_view AS SELECT id, knownas, dob AS dateofbirth, trim(code || ' ' || firstname || ' ' || lastname) AS numbername FROM per;
+CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
+    LANGUAGE sql VOLATILE
+    AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;

@@ -122,6 +122,7 @@ namespace ClinicOffice {
 			m_lstClinicIDs = new List<long>();
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
 			InitializePlugins();
+			COLib.CO.Dialogs["sys_options"] = cController.CreateSystemOptions;
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
@@ -457,6 +458,10 @@ namespace ClinicOffice {
 					break;
 				case eFrameType.Reports:
 					frame = new ucReports();
+					break;
+				case eFrameType.Clinical_Notes:
+					// A clinical control starts hidden; its host shows it.
+					frame = new ucClinicalPatient { Visible = true };
 					break;
 				case eFrameType.Emails:
 					frame = new ucEmailFrame();
@@ -1387,9 +1392,11 @@ namespace ClinicOffice {
 		}
 
 		private void bbiToolsAuditTrail_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowAuditSettings();
 		}
 
 		private void bbiViewProgramSettings_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowProgramSettings();
 		}
 
 		private void bbiZoomAccounts_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1463,6 +1470,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			frmAccessCodeGen.ShowAccessCodeGen(ActivePatientID);
 		}
 
 		private void bbiProcessPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

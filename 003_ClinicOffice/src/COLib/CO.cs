@@ -97,6 +97,47 @@ namespace COLib
             f.Show();
         }
 
+        /// <summary>An empty 16 x 16 picture, for a tab or button that shows none.</summary>
+        public static readonly System.Drawing.Image BlankImage16 = new System.Drawing.Bitmap(16, 16);
+
+        /// <summary>The table that keeps the revisions (audit rows) of a table.</summary>
+        public static string RevisionTableName(string TableName)
+        {
+            return "audit_" + TableName;
+        }
+
+        /// <summary>
+        /// Shows the revisions of one record from its revision table, or says that none are kept.
+        /// </summary>
+        public static void RevisionTrackingEnquiry(string RevisionTable, long RecordID)
+        {
+            if (SQL.Scalar("SELECT to_regclass({0})::text", CommandFlags.Parameters, RevisionTable.ToLower()) is DBNull)
+            {
+                SelectMessageBox("No revisions are kept for this form.");
+                return;
+            }
+            using (var frm = new Form { Text = "Revisions", Width = 700, Height = 400 })
+            {
+                frm.Controls.Add(new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, DataSource = SQL.Table("SELECT * FROM " + RevisionTable + " WHERE record_id = {0}", CommandFlags.Parameters, RecordID) });
+                frm.ShowDialog();
+            }
+        }
+
+        /// <summary>The standard buttons of a button editor: Count plain buttons with the caption and image given.</summary>
+        public static DevExpress.XtraEditors.Controls.EditorButton[] ButtonEdit_Buttons_Standard(int Count, string Caption, System.Drawing.Image Image)
+        {
+            var buttons = new DevExpress.XtraEditors.Controls.EditorButton[Count];
+            for (int i = 0; i < Count; i++)
+                buttons[i] = new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph, Caption, -1, true, true, false,
+                                                                             DevExpress.XtraEditors.ImageLocation.Default, Image, null, null);
+            return buttons;
+        }
+
+        public static void InfoMessage(string Msg)
+        {
+            MessageBox.Show(Msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
         public static void SelectMessageBox(string Msg)
         {
             MessageBox.Show(Msg, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -41,6 +41,8 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;
+        public void Group() { GroupIndex = 0; }
+        public void UnGroup() { GroupIndex = -1; }
 
         /// <summary>The order the grid's rows are sorted in by this column (the rows shown now).</summary>
         public DevExpress.Data.ColumnSortOrder SortOrder
