@@ -58,6 +58,34 @@ namespace Tests
             finally { Directory.Delete(dir, true); }
         }
 
+        /// <summary>
+        /// Runs Action while one timer answers each message box (keeping its text) and hands each other modal window
+        /// to Work once; after 30 s it closes every modal window, so Action returns.
+        /// </summary>
+        private static System.Collections.Generic.List<string> WorkWindows(Action Action, Action<Form> Work)
+        {
+            var boxes = new System.Collections.Generic.List<string>();
+            var seen = new System.Collections.Generic.HashSet<Form>();
+            DateTime end = DateTime.Now.AddSeconds(30);
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                        if (DateTime.Now > end) f.DialogResult = DialogResult.Cancel;
+                        else if (seen.Add(f))
+                        {
+                            if (f.GetType().Name != "MessageBoxForm") { Work(f); continue; }
+                            boxes.Add((string)Field(f, "msgbox_text"));
+                            f.DialogResult = DialogResult.OK;
+                        }
+                };
+                timer.Start();
+                Action();
+            }
+            return boxes;
+        }
+
         [Fact]
         public void ClinicalNotesFrameListsTheActivePatientsCasesAndSavesANoteAddedToOne()
         {
@@ -87,13 +115,13 @@ namespace Tests
                     Assert.Contains("Follow-up: better", (string)ReportsTests.Sql("SELECT notes FROM cn_case WHERE uuid = {0}", open));
                     Assert.Equal(DBNull.Value, ReportsTests.Sql("SELECT finish_date FROM cn_case WHERE uuid = {0}", open));
 
-                    // A locked case is not changed: the code says so (its message box is answered by a timer of its own).
-                    var boxes = new System.Collections.Generic.List<string>();
-                    ReportsTests.WithWindows(() => frame.PopOutDiagnosticWidget(locked, main, null), frm =>
+                    // A locked case is not changed: the code says so.
+                    var boxes = WorkWindows(() => frame.PopOutDiagnosticWidget(locked, main, null), frm =>
                     {
                         var ctl = frm.Controls.OfType<ucClinicalCase>().Single();
                         ((Control)Field(ctl, "memoNotes")).Text = "Changed";
-                        boxes = ReportsTests.WithWindows(((DevExpress.XtraEditors.SimpleButton)Field(ctl, "m_toolbarSave")).PerformClick);
+                        // Saved once this tick is done, so the same timer answers the box; then the window closes.
+                        frm.BeginInvoke(new Action(() => { ((DevExpress.XtraEditors.SimpleButton)Field(ctl, "m_toolbarSave")).PerformClick(); frm.Close(); }));
                     });
                     Assert.Contains("This case is locked and cannot be changed.", boxes);
                     Assert.Equal("Old case", ReportsTests.Sql("SELECT notes FROM cn_case WHERE uuid = {0}", locked));
