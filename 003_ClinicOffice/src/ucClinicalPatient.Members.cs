@@ -80,8 +80,8 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Pops the case the widget stands for out in a window of its own (frmClinicalNotes), with the
-        /// resolution it names, if any; the page shows the case as saved when the window closes.
+        /// Pops the case the widget stands for out in a window of its own (frmClinicalNotes); the page shows the
+        /// case as saved when the window closes. A case has no resolutions, so resolutionID picks nothing.
         /// </summary>
         public void PopOutDiagnosticWidget(Guid widgetID, System.Windows.Forms.IWin32Window Owner, Guid? resolutionID)
         {
