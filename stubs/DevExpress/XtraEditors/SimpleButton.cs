@@ -44,8 +44,16 @@ namespace DevExpress.XtraEditors
     {
         private readonly Button m_button;
         internal SimpleButtonImageOptions(Button button) { m_button = button; }
-        public int ImageIndex { get { return m_button.ImageIndex; } set { m_button.ImageIndex = value; } }
-        public ImageList ImageList { get { return m_button.ImageList; } set { m_button.ImageList = value; } }
+        private int m_imageIndex = -1;
+        private ImageList m_imageList;
+        /// <summary>An index the list does not hold shows no image (the button itself would fail to draw).</summary>
+        public int ImageIndex { get { return m_imageIndex; } set { m_imageIndex = value; Apply(); } }
+        public ImageList ImageList { get { return m_imageList; } set { m_imageList = value; Apply(); } }
+        private void Apply()
+        {
+            m_button.ImageList = m_imageList;
+            m_button.ImageIndex = m_imageList != null && m_imageIndex < m_imageList.Images.Count ? m_imageIndex : -1;
+        }
         public System.Drawing.Image Image { get { return m_button.Image; } set { m_button.Image = value; } }
         public ImageAlignToText ImageToTextAlignment { get; set; }
         public System.Drawing.Size SvgImageSize { get; set; }
