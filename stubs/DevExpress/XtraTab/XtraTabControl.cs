@@ -64,7 +64,8 @@ namespace DevExpress.XtraTab
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event TabPageChangedEventHandler SelectedPageChanged;
 
-        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
+        /// <summary>The page shown; a page not among the control's pages is not selected.</summary>
+        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { if (value == null || TabPages.Contains(value)) SelectedTab = value; } }
         public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
         public new XtraTabPageCollection TabPages { get { return m_pages ?? (m_pages = new XtraTabPageCollection(this)); } }
         private XtraTabPageCollection m_pages;
