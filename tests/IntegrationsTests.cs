@@ -1,0 +1,128 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using DevExpress.XtraEditors;
+using PSLoqate;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The program's links to outside services as its screens join them: the postcode lookup of the patient
+    /// editor (Loqate, served by a local host).
+    /// </summary>
+    public class IntegrationsTests : IDisposable
+    {
+        public void Dispose() { COLib.CO.LoggedOn = false; cLoqateAPI.BaseAddress = "https://api.addressy.com"; cLoqateAPI.Key = ""; }
+
+        private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
+
+        private static void WaitFor(Func<bool> Condition, string What)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!Condition())
+            {
+                Assert.True(DateTime.Now < end, "Timed out waiting for " + What);
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        /// <summary>Loqate's answers for one postcode: a group of two addresses, then their lines.</summary>
+        private static LocalHttpHost LoqateHost()
+        {
+            return new LocalHttpHost(r =>
+            {
+                string q = Uri.UnescapeDataString(r.Query);
+                if (!q.Contains("Key=TEST-KEY"))
+                    return (200, "application/json", "{\"Items\":[{\"Error\":\"2\",\"Description\":\"Unknown key\",\"Cause\":\"The key was not found.\",\"Resolution\":\"Please check that the key is correct\"}]}");
+                if (r.Path.EndsWith("/Find/v1.10/json3.ws") && !q.Contains("Container="))
+                    return (200, "application/json", "{\"Items\":[{\"Id\":\"GB|RM|LS1-4AP\",\"Type\":\"Postcode\",\"Text\":\"LS1 4AP\",\"Highlight\":\"\",\"Description\":\"Park Row, Leeds - 2 Addresses\"}]}");
+                if (r.Path.EndsWith("/Find/v1.10/json3.ws") && q.Contains("Container=GB|RM|LS1-4AP"))
+                    return (200, "application/json", "{\"Items\":[{\"Id\":\"GB|1\",\"Type\":\"Address\",\"Text\":\"1 Park Row\",\"Description\":\"Leeds, LS1 4AP\"},"
+                        + "{\"Id\":\"GB|2\",\"Type\":\"Address\",\"Text\":\"Bank House, 2 Park Row\",\"Description\":\"Leeds, LS1 4AP\"}]}");
+                if (r.Path.EndsWith("/Retrieve/v1.00/json3.ws") && q.Contains("Id=GB|2"))
+                    return (200, "application/json", "{\"Items\":[{\"Id\":\"GB|2\",\"Company\":\"\",\"Line1\":\"Bank House\",\"Line2\":\"2 Park Row\",\"Line3\":\"\","
+                        + "\"City\":\"Leeds\",\"ProvinceName\":\"West Yorkshire\",\"PostalCode\":\"LS1 4AP\",\"CountryName\":\"United Kingdom\"}]}");
+                return (404, null, null);
+            });
+        }
+
+        private static ButtonEdit OpenNewPatient(frmMain Main, out frmEditorPatient Editor)
+        {
+            var before = Application.OpenForms.OfType<frmEditorPatient>().ToList();
+            Main.FindRibbonItem("bbiNewPatient").PerformClick();
+            frmEditorPatient ed = Editor = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && !before.Contains(f));
+            WaitFor(() => ed.GetRecord().Row != null, "the new record");
+            return (ButtonEdit)Field(ed, "edPostcode");
+        }
+
+        [Fact]
+        public void APostcodeLooksUpItsAddressesAndThePickedOneFillsTheNewPatientsAddress()
+        {
+            using (LocalHttpHost host = LoqateHost())
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                cLoqateAPI.BaseAddress = host.Url;
+                cLoqateAPI.Key = "TEST-KEY";
+                ButtonEdit edPostcode = OpenNewPatient(main, out frmEditorPatient ed);
+                ((TextBox)Field(ed, "edLastname")).Text = "Lookup" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                edPostcode.Text = "ls1 4ap";
+                edPostcode.PerformClick(edPostcode.Properties.Buttons[0]);
+
+                frmLoqateLookup popup = Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed);
+                ListBox list = popup.Lookup.lbAddresses;
+                Assert.Equal(new[] { "1 Park Row, Leeds, LS1 4AP", "Bank House, 2 Park Row, Leeds, LS1 4AP" }, list.Items.Cast<object>().Select(o => o.ToString()));
+                list.SelectedIndex = 1;
+                typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+                WaitFor(() => !Application.OpenForms.OfType<frmLoqateLookup>().Any(f => f.Owner == ed), "the lookup to close");
+
+                Assert.Equal("Bank House", ((TextBox)Field(ed, "edAddress1")).Text);
+                Assert.Equal("West Yorkshire", ((TextBox)Field(ed, "edCounty")).Text);
+                Assert.Equal("LS1 4AP", edPostcode.Text);
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                DataRow row = SQL.Table("SELECT * FROM per WHERE id = {0}", CommandFlags.Parameters, ed.RecordID).Rows[0];
+                Assert.Equal("2 Park Row", row["address2"]);
+                Assert.Equal("Leeds", row["towncity"]);
+                Assert.Equal("United Kingdom", row["country"]);
+                ed.Close();
+            }
+        }
+
+        [Fact]
+        public void ALookupTheServiceRefusesIsShownAndTheEditorTellsWhy()
+        {
+            using (LocalHttpHost host = LoqateHost())
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                cLoqateAPI.BaseAddress = host.Url;
+                cLoqateAPI.Key = "WRONG";
+                ButtonEdit edPostcode = OpenNewPatient(main, out frmEditorPatient ed);
+                ((TextBox)Field(ed, "edLastname")).Text = "Refused";
+                edPostcode.Text = "LS1 4AP";
+                edPostcode.PerformClick(edPostcode.Properties.Buttons[0]);
+                frmLoqateLookup popup = Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed);
+                Assert.Empty(popup.Lookup.lbAddresses.Items);
+                Assert.StartsWith("Unknown key", popup.Lookup.lblStatus.Text);
+                popup.Close();
+
+                // The new record is stored; saving it again, the editor tells why the lookup failed.
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.StartsWith("Unknown key", Assert.Single(ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                // An empty postcode asks for one and sends nothing.
+                int sent = host.Requests.Count;
+                edPostcode.Text = "";
+                edPostcode.PerformClick(edPostcode.Properties.Buttons[0]);
+                Assert.Equal("Enter a postcode to look up.", Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed).Lookup.lblStatus.Text);
+                Assert.Equal(sent, host.Requests.Count);
+                Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed).Close();
+                ed.Close();
+            }
+        }
+    }
+}
