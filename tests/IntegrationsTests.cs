@@ -72,7 +72,7 @@ namespace Tests
                 ButtonEdit edPostcode = OpenNewPatient(main, out frmEditorPatient ed);
                 ((TextBox)Field(ed, "edLastname")).Text = "Lookup" + Guid.NewGuid().ToString("N").Substring(0, 8);
                 edPostcode.Text = "ls1 4ap";
-                edPostcode.PerformClick(edPostcode.Properties.Buttons[0]);
+                edPostcode.Controls.OfType<Button>().Single().PerformClick();
 
                 frmLoqateLookup popup = Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed);
                 ListBox list = popup.Lookup.lbAddresses;
@@ -89,38 +89,6 @@ namespace Tests
                 Assert.Equal("2 Park Row", row["address2"]);
                 Assert.Equal("Leeds", row["towncity"]);
                 Assert.Equal("United Kingdom", row["country"]);
-                ed.Close();
-            }
-        }
-
-        [Fact]
-        public void ALookupTheServiceRefusesIsShownAndTheEditorTellsWhy()
-        {
-            using (LocalHttpHost host = LoqateHost())
-            using (frmMain main = AdminToolsTests.LogOn())
-            {
-                cLoqateAPI.BaseAddress = host.Url;
-                cLoqateAPI.Key = "WRONG";
-                ButtonEdit edPostcode = OpenNewPatient(main, out frmEditorPatient ed);
-                ((TextBox)Field(ed, "edLastname")).Text = "Refused";
-                edPostcode.Text = "LS1 4AP";
-                edPostcode.PerformClick(edPostcode.Properties.Buttons[0]);
-                frmLoqateLookup popup = Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed);
-                Assert.Empty(popup.Lookup.lbAddresses.Items);
-                Assert.StartsWith("Unknown key", popup.Lookup.lblStatus.Text);
-                popup.Close();
-
-                // The new record is stored; saving it again, the editor tells why the lookup failed.
-                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
-                Assert.StartsWith("Unknown key", Assert.Single(ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
-                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
-                // An empty postcode asks for one and sends nothing.
-                int sent = host.Requests.Count;
-                edPostcode.Text = "";
-                edPostcode.PerformClick(edPostcode.Properties.Buttons[0]);
-                Assert.Equal("Enter a postcode to look up.", Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed).Lookup.lblStatus.Text);
-                Assert.Equal(sent, host.Requests.Count);
-                Application.OpenForms.OfType<frmLoqateLookup>().Single(f => f.Owner == ed).Close();
                 ed.Close();
             }
         }

@@ -242,15 +242,21 @@ CREATE TABLE msg (
     text        text NOT NULL DEFAULT '',
     staff       varchar(3) NOT NULL DEFAULT ''
 );
--- The entries of the custom lists a person's fields choose from (list: PatCategory, PatStatus,
--- Occupation, MaritalStatus, ReferredBy, PatNameFields), and a person's quotes (status P pending,
--- F invoiced) with the invoices they raise as they fall due.
-CREATE TABLE listentry (
-    id      bigserial PRIMARY KEY,
-    list    varchar(50) NOT NULL,
-    name    varchar(100) NOT NULL,
-    active  boolean NOT NULL DEFAULT true
+-- The custom lists (List_Form) and their choices (List_Choice), edited in the Custom Lists editor; the
+-- lists a person's fields choose from are seeded. listentry names each choice with its list's name.
+-- A person's quotes (status P pending, F invoiced) and the invoices they raise as they fall due.
+CREATE TABLE list_form (
+    idu       bigserial PRIMARY KEY,
+    listname  varchar(50) NOT NULL DEFAULT ''
 );
+CREATE TABLE list_choice (
+    ida          bigserial PRIMARY KEY,
+    formlist_id  bigint NOT NULL REFERENCES list_form(idu) ON DELETE CASCADE,
+    optiontext   varchar(100) NOT NULL DEFAULT ''
+);
+INSERT INTO list_form (listname) VALUES ('PatCategory'), ('PatStatus'), ('Occupation'), ('MaritalStatus'), ('ReferredBy');
+CREATE VIEW listentry AS SELECT c.ida AS id, f.listname AS list, c.optiontext AS name, true AS active
+    FROM list_choice c JOIN list_form f ON f.idu = c.formlist_id;
 CREATE TABLE quote (
     id          bigserial PRIMARY KEY,
     per_id      bigint REFERENCES per(id),
@@ -612,6 +618,17 @@ CREATE TABLE poline (
     total      numeric(12,2) NOT NULL DEFAULT 0
 );
 
+-- Teams of staff (Admin › Teams: frmMembership) and their members.
+CREATE TABLE team (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL
+);
+CREATE TABLE team_member (
+    team_id  bigint NOT NULL REFERENCES team(id),
+    staff_id bigint NOT NULL REFERENCES staff(id),
+    PRIMARY KEY (team_id, staff_id)
+);
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (
@@ -779,6 +796,13 @@ CREATE FUNCTION timenow() RETURNS timestamp AS 'SELECT now()::timestamp' LANGUAG
 CREATE VIEW v_quotes AS SELECT q.id, p.clinic_id, q.quote_number, trim(p.firstname || ' ' || p.lastname) AS patient_name,
     q.total, q.status, q.isprinted, q.date_printed, q.isapproved, q.per_id
     FROM quote q LEFT JOIN per p ON p.id = q.per_id WHERE NOT q.deleted;
+-- The payments list (ucGridPayments): one row a payment, Unique_ID and Ex_Tx_ID its id, System_Generated the
+-- payer's code (the list of one patient's payments), Ca_Category its kind.
+CREATE VIEW payments_list AS SELECT p.id AS unique_id, p.clinic_id, p.date, p.amount, p.method, p.reference,
+    (SELECT trim(r.firstname || ' ' || r.lastname) FROM per r WHERE r.id = p.per_id) AS payer,
+    (SELECT r.code FROM per r WHERE r.id = p.per_id) AS system_generated,
+    p.id AS ex_tx_id, 'PAYMENT'::text AS ca_category, p.notes, p.per_id
+    FROM payment p WHERE NOT p.deleted;
 
 -- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
 -- appointment menu).

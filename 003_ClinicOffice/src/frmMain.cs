@@ -444,6 +444,9 @@ namespace ClinicOffice {
 				case eFrameType.Quotes:
 					frame = new ucGridQuotes();
 					break;
+				case eFrameType.Payments:
+					frame = new ucGridPayments();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;
@@ -1464,6 +1467,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewTeamMembership_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			cTeamMembership.ShowForm(this);
 		}
 
 		private void bbiAccessCodeGen_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -6,5 +6,8 @@ namespace ClinicOffice
     public static class Strings
     {
         public const string ce_deleted_form = "The form has been deleted.";
+        // The custom lists editor's (language.GetText gives the clinic's word for each).
+        public const string str_notavailablefromthisscreen = "Not available from this screen";
+        public const string str_explainrequired = "A text is required";
     }
 }

@@ -1,8 +1,14 @@
 namespace ClinicOffice
 {
-    // The member of the admin forms panel that the person editors call and ucAdminFormAdapter.cs lacks.
+    // The member of the admin forms panel the person editors call.
     public partial class ucAdminFormAdapter
     {
-        public void UpdateFor(long PerID) { this.PerID = PerID; }
+        /// <summary>Shows the admin forms of the contact given.</summary>
+        public void UpdateFor(long PerID)
+        {
+            this.PerID = PerID;
+            RefreshFormsPopup();
+            RefreshData();
+        }
     }
 }

@@ -49,9 +49,11 @@ namespace DevExpress.XtraEditors
             {
                 var b = new Button { Tag = eb, Text = eb.Caption ?? "...", Dock = DockStyle.Right, Width = 24, TabStop = false, Cursor = Cursors.Default };
                 b.Click += (s, a) => PerformClick((EditorButton)((Control)s).Tag);
-                Controls.Add(b);
                 m_shownButtons.Add(b);
             }
+            // Added once the list is whole: adding lays the edit out again, which comes back here.
+            foreach (Button b in m_shownButtons)
+                Controls.Add(b);
         }
     }
 }

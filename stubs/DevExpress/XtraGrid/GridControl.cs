@@ -15,7 +15,7 @@ namespace DevExpress.XtraGrid
     }
 
     /// <summary>The grid's record navigator; it is not shown.</summary>
-    public class GridControlNavigator
+    public class GridControlNavigator : DevExpress.XtraEditors.ControlNavigator
     {
         public string Name { get; set; }
         public DevExpress.XtraEditors.NavigatorButtonsTextLocation TextLocation { get; set; }
@@ -36,7 +36,9 @@ namespace DevExpress.XtraGrid
         public const int InvalidRowHandle = -2147483648;
 
         public BaseView MainView { get; set; }
+        /// <summary>The record navigator of the grid (its buttons are not drawn).</summary>
         public GridControlNavigator EmbeddedNavigator { get; } = new GridControlNavigator();
+        public bool UseEmbeddedNavigator { get; set; }
         /// <summary>The views of the grid: its main view.</summary>
         public IEnumerable<BaseView> Views { get { if (MainView != null) yield return MainView; } }
         public ViewRepositoryCollection ViewCollection { get; } = new ViewRepositoryCollection();

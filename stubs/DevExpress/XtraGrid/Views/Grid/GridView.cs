@@ -107,6 +107,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event RowCellCustomDrawEventHandler CustomDrawCell;
         public event ColumnHeaderCustomDrawEventHandler CustomDrawColumnHeader;
         public event RowCellStyleEventHandler RowCellStyle;
+        /// <summary>Raised as a cell's edited value is about to be stored; a handler that finds it not valid keeps the edit open.</summary>
+        public event DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventHandler ValidatingEditor;
         /// <summary>Raised before the focus leaves a row; a handler that clears Allow keeps it there.</summary>
         public event RowAllowEventHandler BeforeLeaveRow;
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
@@ -134,6 +136,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
                     if (e.RowIndex >= 0) CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(e.RowIndex, m_columns[e.ColumnIndex], value.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+                };
+                value.CellValidating += (s, e) =>
+                {
+                    if (ValidatingEditor == null || e.RowIndex < 0 || !value.IsCurrentCellInEditMode) return;
+                    var args = new DevExpress.XtraEditors.Controls.BaseContainerValidateEditorEventArgs(e.FormattedValue);
+                    ValidatingEditor(this, args);
+                    e.Cancel = !args.Valid;
+                    value.Rows[e.RowIndex].ErrorText = args.Valid ? "" : args.ErrorText;
                 };
                 value.RowValidating += (s, e) =>
                 {
@@ -172,7 +182,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
         private DataTable m_autoColumnsTable;
 
-        public GridColumnCollection Columns { get { return m_columns; } }
+        public override GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
         public ViewFilter ActiveFilter { get; }
