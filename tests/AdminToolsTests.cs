@@ -293,17 +293,7 @@ namespace Tests
             }
         }
 
-        /// <summary>Runs the message loop until Done is true; fails after 30 s.</summary>
-        private static void WaitFor(Func<bool> Done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!Done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
+        private static void WaitFor(Func<bool> Done) => RecordsTests.WaitFor(Done, "the screen");
 
         private static T Find<T>(Control Parent) where T : Control
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using ClinicOffice;
 using CO_DB;
@@ -21,16 +20,7 @@ namespace Tests
 
         private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
 
-        private static void WaitFor(Func<bool> Condition, string What)
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            while (!Condition())
-            {
-                Assert.True(DateTime.Now < end, "Timed out waiting for " + What);
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
+        private static void WaitFor(Func<bool> Condition, string What) => RecordsTests.WaitFor(Condition, What);
 
         /// <summary>Loqate's answers for one postcode: a group of two addresses, then their lines.</summary>
         private static LocalHttpHost LoqateHost()

@@ -18,7 +18,7 @@ namespace Tests
         public void Dispose() { COLib.CO.LoggedOn = false; }
 
         /// <summary>Runs the screen until the condition holds; fails after 30 s.</summary>
-        private static void WaitFor(Func<bool> Condition, string What)
+        internal static void WaitFor(Func<bool> Condition, string What)
         {
             DateTime end = DateTime.Now.AddSeconds(30);
             while (!Condition())
