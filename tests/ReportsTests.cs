@@ -89,16 +89,9 @@ namespace Tests
         {
             return frm =>
             {
-                // On a slow machine the dialog may still be filling its list and refuse the first try
-                // (its message box is answered by WithWindows): try again while it stays open.
                 var dlg = Field(frm, "owner");
-                for (int i = 0; i < 10 && frm.Visible; i++)
-                {
-                    ((ComboBox)Field(dlg, "fileNameComboBox")).Text = Path;
-                    ((Button)Field(dlg, "openSaveButton")).PerformClick();
-                    for (DateTime end = DateTime.Now.AddMilliseconds(300); frm.Visible && DateTime.Now < end; System.Threading.Thread.Sleep(10))
-                        Application.DoEvents();
-                }
+                ((ComboBox)Field(dlg, "fileNameComboBox")).Text = Path;
+                ((Button)Field(dlg, "openSaveButton")).PerformClick();
             };
         }
 
