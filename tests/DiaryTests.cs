@@ -54,7 +54,7 @@ namespace Tests
         /// form sets when shown) to Answer, and answers message boxes in turn (Cancel once the answers
         /// run out). After 30 s every open dialog is cancelled, so Action returns and the test fails.
         /// </summary>
-        private static List<string> WithDialog<T>(Action Action, Action<T> Answer, params DialogResult[] Answers) where T : Form
+        internal static List<string> WithDialog<T>(Action Action, Action<T> Answer, params DialogResult[] Answers) where T : Form
         {
             var texts = new List<string>();
             var answers = new Queue<DialogResult>(Answers);

@@ -87,33 +87,9 @@ namespace Tests
             Assert.Equal(new[] { "Brown", "Smith", "Smith", "Smith" }, Listed());
         }
 
-        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer; a stray message
-        /// box is cancelled, and after 30 s every dialog still open is closed so that Action returns.</summary>
-        private static void WithDialog<T>(Action Action, Action<T> Answer) where T : Form
-        {
-            DateTime end = DateTime.Now.AddSeconds(30);
-            bool answered = false;
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
-                        box.DialogResult = DialogResult.Cancel;
-                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                    if (form != null && !answered)
-                    {
-                        answered = true;
-                        Answer(form);
-                    }
-                    else if (DateTime.Now > end)
-                        foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                            f.DialogResult = DialogResult.Abort;
-                };
-                timer.Start();
-                Action();
-            }
-            Assert.True(answered, typeof(T).Name + " was not shown");
-        }
+        /// <summary>Runs Action and, while it waits in a dialog of type T, hands the dialog to Answer (stray message
+        /// boxes are cancelled).</summary>
+        private static void WithDialog<T>(Action Action, Action<T> Answer) where T : Form { DiaryTests.WithDialog(Action, Answer); }
 
         [Fact]
         public void SearchPatientsOpensTheSearchFormAndListsTheMatches()
