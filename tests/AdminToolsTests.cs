@@ -17,17 +17,17 @@ namespace Tests
         private static void Call(object o, string Method) => HealthcodeJoinTests.Call(o, Method);
 
         /// <summary>
-        /// Shows the main form and logs on through the log-on frame as ADM / admin.
+        /// Shows the main form and logs on through the log-on frame as ADM / admin (or the staff member given).
         /// </summary>
-        internal static frmMain LogOn()
+        internal static frmMain LogOn(string User = "ADM", string Password = "admin")
         {
             var main = new frmMain();
             cGlobals.MainForm = main;
             main.Show();
             main.MountFrame(eFrameType.Logon);
             var logon = main.CurrentFrame;
-            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = "ADM";
-            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = "admin";
+            ((TextBox)Field(logon, "STAFF_USERNAME")).Text = User;
+            ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = Password;
             ((Button)Field(logon, "btLogon")).PerformClick();
             Assert.IsType<ucHomeFrame>(main.CurrentFrame);
             return main;
@@ -448,6 +448,94 @@ namespace Tests
             finally
             {
                 CO_DB.SQL.Execute("DELETE FROM per WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+            }
+        }
+            /// <summary>
+        /// View > Access Groups: a new group (an empty name is refused first) gets No Access to the patients'
+        /// screen and a member; logged on, that member gets the insufficient-access message there, and other screens open.
+        /// </summary>
+        [Fact]
+        public void AccessGroupRightKeepsItsMemberOutOfAScreen()
+        {
+            CO_DB.SQL.Execute("INSERT INTO staff (clinic_id, username, name, last_password) VALUES (1, 'AG1', 'Group Member', encode(sha256(convert_to('pw', 'UTF8')), 'hex'))");
+            try
+            {
+                System.Collections.Generic.List<string> boxes;
+                using (var main = LogOn())
+                    boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiViewAccessGroups").PerformClick(), f =>
+                    {
+                        ((Button)Field(f, "btAddGroup")).PerformClick();
+                        ((TextBox)Field(f, "txtNewGroup")).Text = "Reception AG";
+                        ((Button)Field(f, "btAddGroup")).PerformClick();
+                        var grid = Find<DevExpress.XtraVerticalGrid.VGridControl>((Control)Field(f, "ucAccess"));
+                        grid.Controls.OfType<ComboBox>().Single(c => ((DevExpress.XtraVerticalGrid.Rows.BaseRow)c.Tag).Name == "LookUpFrameType_Patients").SelectedItem = "No_Access";
+                        var members = (CheckedListBox)Field(f, "clbMembers");
+                        members.SetItemChecked(members.Items.IndexOf("AG1 - Group Member"), true);
+                        ((Button)Field(f, "btSave")).PerformClick();
+                    });
+                Assert.Equal(new[] { "Please enter a new, unique name for the group." }, boxes);
+                long group = Convert.ToInt64(CO_DB.SQL.Scalar("SELECT id FROM access_group WHERE name = 'Reception AG'"));
+                Assert.Equal(group, Convert.ToInt64(CO_DB.SQL.Scalar("SELECT access_group_id FROM staff WHERE username = 'AG1'")));
+                Assert.Equal((int)eAccessLevel.No_Access, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT resource FROM systabs WHERE group_id = {0} AND lookupframetype = {1}",
+                    CO_DB.CommandFlags.Parameters, group, (int)eFrameType.Patients)));
+
+                using (var main = LogOn("AG1", "pw"))
+                {
+                    boxes = ReportsTests.WithWindows(() => main.MountFrame(eFrameType.Patients));
+                    Assert.Equal(new[] { "You have insufficient access rights to open the Patients folder." }, boxes);
+                    Assert.IsType<ucHomeFrame>(main.CurrentFrame);
+                    main.MountFrame(eFrameType.Items);
+                    Assert.IsType<ucGridItems>(main.CurrentFrame);
+                }
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM staff WHERE username = 'AG1'");
+                CO_DB.SQL.Execute("DELETE FROM access_group WHERE name = 'Reception AG'");
+            }
+        }
+            /// <summary>
+        /// Tools > Script Editor: the supervisor writes the terminate script and saves it to user_scripts, where the
+        /// editor finds it again; a staff member who is no supervisor may not edit or save.
+        /// </summary>
+        [Fact]
+        public void ScriptEditorSavesAScriptAndOnlyTheSupervisorMayEdit()
+        {
+            const string script = "MessageBox.Show(\"Goodbye\");";
+            DevExpress.XtraTreeList.Nodes.TreeListNode Terminate(Form f)
+            {
+                var tree = (DevExpress.XtraTreeList.TreeList)Field(f, "treeList1");
+                return tree.FocusedNode = tree.Nodes.Single(n => (string)n.GetValue("class_name") == ScriptManager.EventClassTerminate);
+            }
+            CO_DB.SQL.Execute("INSERT INTO staff (clinic_id, username, name, last_password) VALUES (1, 'SC1', 'Not Supervisor', encode(sha256(convert_to('pw', 'UTF8')), 'hex'))");
+            try
+            {
+                string shown = null;
+                using (var main = LogOn())
+                {
+                    ReportsTests.WithWindows(() => main.FindRibbonItem("bbiToolsScriptEditor").PerformClick(), f =>
+                    {
+                        Terminate(f);
+                        ((Control)Field(f, "memoScript")).Text = script;
+                        ((Button)Field(f, "btSave")).PerformClick();
+                    });
+                    Assert.Equal(script, CO_DB.SQL.Str("SELECT data_desc FROM user_scripts WHERE class_name = {0}", CO_DB.CommandFlags.Parameters, ScriptManager.EventClassTerminate));
+                    ReportsTests.WithWindows(() => main.FindRibbonItem("bbiToolsScriptEditor").PerformClick(), f =>
+                    {
+                        Terminate(f);
+                        shown = ((Control)Field(f, "memoScript")).Text;
+                    });
+                    Assert.Equal(script, shown);
+                }
+                bool saveEnabled = true;
+                using (var main = LogOn("SC1", "pw"))
+                    ReportsTests.WithWindows(() => main.FindRibbonItem("bbiToolsScriptEditor").PerformClick(), f => saveEnabled = ((Control)Field(f, "btSave")).Enabled);
+                Assert.False(saveEnabled);
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("DELETE FROM staff WHERE username = 'SC1'");
+                CO_DB.SQL.Execute("DELETE FROM user_scripts");
             }
         }
     }

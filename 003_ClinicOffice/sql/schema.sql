@@ -870,6 +870,47 @@ CREATE FUNCTION sp_Access_CreatePatientCode(numbername text) RETURNS text
     LANGUAGE sql VOLATILE
     AS $$ SELECT upper(substr(md5(numbername || clock_timestamp()::text || random()::text), 1, 8)) $$;
 
+-- Access groups (View > Access Groups, ucAccessManagerUI through cAccessManager): a staff member's group, and
+-- the group's rights (systabs): one row a resource, for a screen (lookupframetype, eFrameType), an editor
+-- (lookupeditortype, eEditorType) or another right (lookupexaccess, eExAccess); resource is the access level
+-- (eAccessLevel) of a screen or editor, active whether another right is given. clinic_id 0 holds the defaults.
+CREATE TABLE access_group (
+    id   bigserial PRIMARY KEY,
+    name varchar(100) NOT NULL UNIQUE
+);
+ALTER TABLE staff ADD COLUMN access_group_id bigint REFERENCES access_group(id) ON DELETE SET NULL;
+CREATE TABLE systabs (
+    id                bigserial PRIMARY KEY,
+    group_id          bigint NOT NULL REFERENCES access_group(id) ON DELETE CASCADE,
+    clinic_id         bigint NOT NULL DEFAULT 0,
+    lookupresource    integer,
+    lookupframetype   integer,
+    lookupeditortype  integer,
+    lookupexaccess    integer,
+    lookupexstaff     integer,
+    lookupexfinance   integer,
+    lookupexpei       integer,
+    resource          integer NOT NULL DEFAULT 0,
+    active            boolean NOT NULL DEFAULT false,
+    distinct_resource boolean NOT NULL DEFAULT false,
+    this_row_disabled boolean NOT NULL DEFAULT false,
+    clinic_stored     boolean NOT NULL DEFAULT false
+);
+
+-- Scripts (Tools > Script Editor, frmScriptEditor): a staff member's user level (group_level, 999 the
+-- supervisor's, who may edit scripts) and the supervisor's data2 ("Disable_Scripts"), read as the table users;
+-- user_scripts holds a script a class and event.
+ALTER TABLE staff ADD COLUMN group_level integer NOT NULL DEFAULT 0, ADD COLUMN data2 text NOT NULL DEFAULT '';
+CREATE VIEW users AS SELECT id, username, name, group_level, data2 FROM staff;
+CREATE TABLE user_scripts (
+    row_num       bigserial PRIMARY KEY,
+    class_name    varchar(100) NOT NULL,
+    event_name    varchar(100) NOT NULL DEFAULT '',
+    script_module varchar(100) NOT NULL DEFAULT '',
+    data_val      integer NOT NULL DEFAULT 0,
+    data_desc     text NOT NULL DEFAULT ''
+);
+
 -- card terminals: Worldpay (issue 18)
 -- The Worldpay terminal's log (frmWorldpayTerminal, cWorldpay): a person's previous cards are read from it.
 CREATE TABLE pyworldpay_logs (

@@ -28,6 +28,9 @@ namespace ClinicOffice
 
 		MAX_eEditorType,
 
+		/// <summary>An editor that is none of the built-in ones (the access manager sorts it first).</summary>
+		CustomEditor = -1,
+
 		Unassigned = Unknown
 	}
 }

@@ -7,6 +7,8 @@ namespace ClinicOffice
     /// </summary>
     public enum eExAccess
     {
+        /// <summary>No right (the access manager sorts it first); -1, so no right is renumbered.</summary>
+        None = -1,
         Settings__Global,
         Settings__Clinic,
         Settings__User,

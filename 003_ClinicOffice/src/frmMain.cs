@@ -130,6 +130,8 @@ namespace ClinicOffice {
 		}
 
 		private void ShowInsufficientAccessMsg(string Folder, Exception E) {
+			Program.ShowMessageBox(this, "You have insufficient access rights to open the " + Folder + " folder." + (E == null ? "" : Environment.NewLine + E.Message),
+				cGlobals.PROP_APP_PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1, this);
 		}
 
 		/// <summary>
@@ -583,6 +585,12 @@ namespace ClinicOffice {
 				return;
 			m_isMountingFrame = true;
 			try {
+				// A screen the staff member's access group has no access to is not opened.
+				if (COLib.CO.LoggedOn && NewFrameID > 0 && NewFrameID < (int)eFrameType.MAX_eFrameType
+						&& ObvaNex.cAccessManager.FrameAccess((eFrameType)NewFrameID) == eAccessLevel.No_Access) {
+					ShowInsufficientAccessMsg(((eFrameType)NewFrameID).ToString().Replace('_', ' '), null);
+					return;
+				}
 				HostedFrame frame = GetFrame(NewFrameID);
 				if (frame == null)
 					return;
@@ -1065,6 +1073,8 @@ namespace ClinicOffice {
 
 
 		private void bbiToolsScriptEditor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmScriptEditor frm = new frmScriptEditor())
+				frm.ShowDialog(this);
 		}
 
 		public DevExpress.XtraBars.BarButtonItem AddCustomScriptButton(String Caption, String Hint){
@@ -1383,6 +1393,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewAccessGroups_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (ObvaNex.frmAccessGroups frm = new ObvaNex.frmAccessGroups())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiViewStockManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -189,6 +189,12 @@ namespace ClinicOffice
             // 
             this.treeList1.Dock = System.Windows.Forms.DockStyle.Left;
             this.treeList1.Location = new System.Drawing.Point(0, 80);
+            this.treeList1.Columns.AddRange(new DevExpress.XtraTreeList.Columns.TreeListColumn[] {
+                new DevExpress.XtraTreeList.Columns.TreeListColumn { FieldName = "class_name", Caption = "Class" },
+                new DevExpress.XtraTreeList.Columns.TreeListColumn { FieldName = "event_name", Caption = "Event" },
+                new DevExpress.XtraTreeList.Columns.TreeListColumn { FieldName = "script_module", Visible = false },
+                new DevExpress.XtraTreeList.Columns.TreeListColumn { FieldName = "order_num", Visible = false },
+                new DevExpress.XtraTreeList.Columns.TreeListColumn { FieldName = "data_desc", Visible = false } });
             this.treeList1.Name = "treeList1";
             this.treeList1.OptionsBehavior.Editable = false;
             this.treeList1.Size = new System.Drawing.Size(300, 480);

@@ -93,6 +93,8 @@ namespace ClinicOffice
             // row_num is the key used to find rows. The is_default column is always 0 in this
             // query.
             m_tblScript.PrimaryKey = new DataColumn[] { m_tblScript.Columns["row_num"] };
+            // Save writes the table back through this adapter (a new script's row gets its number from the database).
+            m_adapScript = Disc.CreateAdapter("user_scripts", "row_num", "class_name", "event_name", "script_module", "data_val", "data_desc");
 
 
             this.RefreshTreeList();
@@ -355,8 +357,21 @@ namespace ClinicOffice
             if (n == null)
                 return m_tblScript.NewRow();
 
-
-            return (DataRow)treeList1.GetDataRecordByNode(n);
+            // The tree is not bound to the table: a node's row is the script of its class and event, or a new
+            // row (added to the table when a script is written into it).
+            string className = Convert.ToString(n.GetValue("class_name")), eventName = Convert.ToString(n.GetValue("event_name"));
+            DataRow[] rows = m_tblScript.Select("class_name = '" + className.Replace("'", "''") + "' and event_name = '" + eventName.Replace("'", "''") + "'");
+            if (rows.Length > 0)
+                return rows[0];
+            DataRow row = m_tblScript.NewRow();
+            row["row_num"] = -1 - m_tblScript.Rows.Count;
+            row["is_default"] = 0;
+            row["class_name"] = className;
+            row["event_name"] = eventName;
+            row["script_module"] = Convert.ToString(n.GetValue("script_module"));
+            row["data_val"] = 0;
+            row["data_desc"] = "";
+            return row;
         }
 
         private void SaveToDB()
@@ -374,6 +389,8 @@ namespace ClinicOffice
             DataRow row = GetSelectedRow();
 
             row["data_desc"] = memoScript.Text;
+            if (row.RowState == DataRowState.Detached)
+                m_tblScript.Rows.Add(row);
 
             m_memoChanged = true;
             m_saveNeeded = false;

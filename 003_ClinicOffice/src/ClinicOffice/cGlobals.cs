@@ -67,6 +67,22 @@ namespace ClinicOffice
 		/// </summary>
 		public static string LicenseServerAddress = Environment.GetEnvironmentVariable("CO_LICENSE_SERVER") ?? "http://localhost:8733/LicenseServer/";
 
+		/// <summary>Development mode: the script editor registers the script methods (PasteSpecial). Off.</summary>
+		public static bool ModDevel = false;
+
+		/// <summary>The database's connection string.</summary>
+		public static string DBConn { get { return PostgreSQLDB.SystemUtils.dbConnectionString; } }
+
+		/// <summary>The rows of a query.</summary>
+		public static System.Data.DataTable Execute(string Sql) { return CO_DB.SQL.Table(Sql); }
+
+		/// <summary>The database server's time now.</summary>
+		public static DateTime GetDateTimeFromDB() { return Convert.ToDateTime(CO_DB.SQL.Scalar("SELECT localtimestamp")); }
+
+		/// <summary>The logged-on staff member's user name and user level (staff.group_level; ConstantsUserLevel).</summary>
+		public static string UserName { get { return COLib.Staff.Current == null ? "" : Convert.ToString(COLib.Staff.Current["username"]); } }
+		public static int CurrUserLevel { get { return COLib.Staff.Current == null ? 0 : Convert.ToInt32(CO_DB.SQL.Scalar("SELECT group_level FROM staff WHERE id = {0}", CO_DB.CommandFlags.Parameters, COLib.Staff.Current.ID)); } }
+
 		public static void Initialize()
 		{
 			STR_PATH_DATA = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), PROP_APP_PRODUCT_NAME) + Path.DirectorySeparatorChar;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid.Events;
 using ZenleVo;
 using CO_DB;
+using ClinicOffice;
 
 namespace ObvaNex
 {
@@ -58,12 +60,29 @@ namespace ObvaNex
 		#region windows designer code
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.vGridControl1 = new DevExpress.XtraVerticalGrid.VGridControl();
+            this.repositoryItemComboBox_AccessLevel = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            this.repositoryItemComboBox_FinanceRestriction = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.repositoryItemComboBox_PractitionerRestriction = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            this.repositoryItemComboBox_AccessLevel.Items.AddRange(Enum.GetNames(typeof(eAccessLevel)));
+            this.vGridControl1.Dock = DockStyle.Fill;
+            this.vGridControl1.Name = "vGridControl1";
+            this.vGridControl1.RowHeaderWidth = 260;
+            this.vGridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
+                repositoryItemComboBox_AccessLevel, repositoryItemCheckEdit1, repositoryItemComboBox_FinanceRestriction, repositoryItemComboBox_PractitionerRestriction });
+            this.vGridControl1.CellValueChanged += new CellValueChangedEventHandler(vGridControl1_CellValueChanged);
+            this.Controls.Add(this.vGridControl1);
+            this.Name = "ucAccessManagerUI";
+            this.Size = new System.Drawing.Size(520, 480);
         }
         #endregion
 
 		#region constructor
 		public ucAccessManagerUI()
 		{
+			InitializeComponent();
 		}
 		#endregion
 	 	
@@ -165,7 +184,7 @@ namespace ObvaNex
 			[System.Diagnostics.DebuggerStepThrough()]
 			get
 			{
-				return true;
+				return m_dataTableInitialized;
 			}
 		}
 		
@@ -175,13 +194,79 @@ namespace ObvaNex
 		/// </summary>
 		public void InitializeDataTable() 
 		{
+			// The snapshot of the group's rows; a resource without a row gets one with full access (the defaults, clinic 0).
+			m_tbl = m_accessMan.AccessData.Copy();
+			ClearVGridRows();
+			var frames = new List<eFrameType>();
+			foreach (eFrameType t in Enum.GetValues(typeof(eFrameType)))
+				if (t != eFrameType.Unknown && t != eFrameType.MAX_eFrameType && !frames.Contains(t))
+					frames.Add(t);
+			frames.Sort(frameTypeComparison);
+			var editors = new List<eEditorType>();
+			foreach (eEditorType t in Enum.GetValues(typeof(eEditorType)))
+				if (t > eEditorType.Unknown && t != eEditorType.MAX_eEditorType && !editors.Contains(t))
+					editors.Add(t);
+			editors.Sort(editorTypeComparison);
+			var others = new List<eExAccess>();
+			foreach (eExAccess t in Enum.GetValues(typeof(eExAccess)))
+				if (t != eExAccess.None && t != eExAccess.MAX_eAccessOther)
+					others.Add(t);
+			others.Sort(exAccessComparison);
+
+			vGridControl1.BeginInit();
+			AddCategory("Screens", eTableRole.LookUpFrameType, frames.ConvertAll(t => (int)t), i => ((eFrameType)i).ToString());
+			AddCategory("Editors", eTableRole.LookUpEditorType, editors.ConvertAll(t => (int)t), i => ((eEditorType)i).ToString());
+			AddCategory("Other rights", eTableRole.LookUpExAccess, others.ConvertAll(t => (int)t), i => ((eExAccess)i).ToString());
+			vGridControl1.EndInit();
+			m_modified = false;
+			m_dataTableInitialized = true;
+		}
+
+		/// <summary>
+		/// A category row with an editor row a resource: an access level for screens and editors, a tick for other rights.
+		/// </summary>
+		private void AddCategory(string Caption, eTableRole Role, List<int> Values, Func<int, string> Name)
+		{
+			var category = new CategoryRow { Name = "cat" + Role };
+			category.Properties.Caption = Caption;
+			foreach (int value in Values)
+			{
+				DataRow[] found = m_tbl.Select("clinic_id=0 AND " + Role + "=" + value);
+				DataRow row = found.Length > 0 ? found[0] : null;
+				if (row == null)
+				{
+					row = m_tbl.NewRow();
+					row["clinic_id"] = 0;
+					row[Role.ToString()] = value;
+					row["resource"] = (int)eAccessLevel.Full_Access;
+					row["active"] = true;
+					row["distinct_resource"] = false;
+					row["this_row_disabled"] = false;
+					row["clinic_stored"] = false;
+					m_tbl.Rows.Add(row);
+				}
+				var editor = new EditorRow { Name = Role + "_" + Name(value), Tag = row };
+				editor.Properties.Caption = Name(value).Replace("__", " - ").Replace('_', ' ');
+				if (Role == eTableRole.LookUpExAccess)
+				{
+					editor.Properties.RowEdit = repositoryItemCheckEdit1;
+					editor.Properties.Value = Convert.ToBoolean(row["active"]);
+				}
+				else
+				{
+					editor.Properties.RowEdit = repositoryItemComboBox_AccessLevel;
+					editor.Properties.Value = ((eAccessLevel)Convert.ToInt32(row["resource"])).ToString();
+				}
+				category.ChildRows.Add(editor);
+			}
+			vGridControl1.Rows.Add(category);
 		}
 		#endregion
 		
 		#region private methods
 		private void ClearVGridRows()
 		{
-			foreach( BaseRow topRow in  vGridControl1.Rows )
+			foreach( BaseRow topRow in new List<BaseRow>(vGridControl1.Rows) )
                 DeleteRowAndChildren(topRow);
 		}
 
@@ -248,6 +333,15 @@ namespace ObvaNex
 
         private void vGridControl1_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
+            // The edited value goes into the resource's row of the snapshot.
+            DataRow row = e.Row.Tag as DataRow;
+            if (row == null || e.Value == null)
+                return;
+            if (e.Value is bool)
+                row["active"] = (bool)e.Value;
+            else
+                row["resource"] = (int)(eAccessLevel)Enum.Parse(typeof(eAccessLevel), e.Value.ToString());
+            m_modified = true;
         }
 
         private void repositoryItemComboBox1_SelectedValueChanged(object sender, EventArgs e)

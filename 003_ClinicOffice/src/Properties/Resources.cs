@@ -35,6 +35,12 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("deletered"); }
         }
 
+        /// <summary>The information sign (the script editor's module note); the system's own, as the picture is not in the first commit.</summary>
+        internal static Bitmap information_icon
+        {
+            get { return SystemIcons.Information.ToBitmap(); }
+        }
+
         /// <summary>The NHS mark the membership form's question shows; its picture is not in the first commit, so none.</summary>
         internal static Bitmap nhs_small
         {

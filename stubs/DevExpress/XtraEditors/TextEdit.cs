@@ -54,6 +54,12 @@ namespace DevExpress.XtraEditors.Repository
             set { if (m_owner != null) m_owner.ScrollBars = value; }
         }
 
+        public bool WordWrap
+        {
+            get { return m_owner == null || m_owner.WordWrap; }
+            set { if (m_owner != null) m_owner.WordWrap = value; }
+        }
+
         public bool ReadOnly
         {
             get { return m_owner != null && m_owner.ReadOnly; }

@@ -54,7 +54,7 @@ namespace DevExpress.XtraTreeList
         private int m_nextId;
         private ToolTipController m_toolTips;
 
-        public List<TreeListColumn> Columns { get; } = new List<TreeListColumn>();
+        public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
         public TreeListOptionsMenu OptionsMenu { get; } = new TreeListOptionsMenu();
@@ -68,14 +68,14 @@ namespace DevExpress.XtraTreeList
         public event CellValueChangedEventHandler CellValueChanged;
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
 
-        public new IEnumerable<TreeListNode> Nodes { get { return base.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList(); } }
+        public new TreeListNodes Nodes { get { return new TreeListNodes(this, base.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag)); } }
         public DevExpress.XtraTreeList.Nodes.Operations.TreeListNodesIterator NodesIterator { get { return new DevExpress.XtraTreeList.Nodes.Operations.TreeListNodesIterator(this); } }
         public TreeListNode FocusedNode { get { return (TreeListNode)SelectedNode?.Tag; } set { SelectedNode = value?.TreeNode; } }
         public ToolTipController ToolTipController { get { return m_toolTips; } set { m_toolTips = value; value?.Attach(this); } }
 
         public TreeListNode AppendNode(object nodeData, TreeListNode parentNode = null)
         {
-            var node = new TreeListNode(this, m_nextId++, (object[])nodeData);
+            var node = new TreeListNode(this, m_nextId++, (object[])nodeData ?? new object[0]);
             (parentNode == null ? base.Nodes : parentNode.TreeNode.Nodes).Add(node.TreeNode);
             node.TreeNode.EnsureVisible();
             return node;
@@ -84,6 +84,8 @@ namespace DevExpress.XtraTreeList
         public ImageList StateImageList { get { return StateImageList_; } set { StateImageList_ = value; } }
         private ImageList StateImageList_;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        /// <summary>Asked for a node's look; Mono's tree view draws its nodes itself, so it is not raised.</summary>
+        public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event BeforeDragNodeEventHandler BeforeDragNode;
 
         /// <summary>Every node, parents before their children.</summary>
@@ -141,8 +143,27 @@ namespace DevExpress.XtraTreeList
     }
 }
 
+namespace DevExpress.XtraTreeList.Columns
+{
+    /// <summary>A tree's columns, also found by field name.</summary>
+    public class TreeListColumnCollection : List<TreeListColumn>
+    {
+        public TreeListColumn this[string fieldName] { get { return Find(c => c.FieldName == fieldName); } }
+    }
+}
+
 namespace DevExpress.XtraTreeList.Nodes
 {
+    /// <summary>The nodes of one level at the time they are asked for; Clear empties the tree.</summary>
+    public class TreeListNodes : List<TreeListNode>
+    {
+        private readonly TreeList m_owner;
+        internal TreeListNodes(TreeList owner, IEnumerable<TreeListNode> nodes) : base(nodes) { m_owner = owner; }
+        public void BeginUpdate() { m_owner.BeginUpdate(); }
+        public void EndUpdate() { m_owner.EndUpdate(); }
+        public new void Clear() { m_owner.ClearNodes(); base.Clear(); }
+    }
+
     public class TreeListNode
     {
         private readonly TreeList m_owner;

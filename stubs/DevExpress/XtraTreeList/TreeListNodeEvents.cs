@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraTreeList's node focus and drag event arguments (DevExpress WinForms
-// suite, not served here): a handler may cancel the focus or the drag.
+// suite, not served here): a handler may cancel the focus or the drag, or set a node's look.
 using System;
 using DevExpress.XtraTreeList.Nodes;
 
@@ -18,4 +18,12 @@ namespace DevExpress.XtraTreeList
         public bool CanDrag { get; set; } = true;
     }
     public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
+
+    public class GetCustomNodeCellStyleEventArgs : EventArgs
+    {
+        public TreeListNode Node { get; set; }
+        public DevExpress.XtraTreeList.Columns.TreeListColumn Column { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+    }
+    public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
 }

@@ -17,7 +17,7 @@ namespace DevExpress.XtraVerticalGrid
 
         public event CancelEventHandler ShowingEditor;
         public event CustomDrawRowValueCellEventHandler CustomDrawRowValueCell;
-        public event CellValueChangedEventHandler CellValueChanged;
+        public new event CellValueChangedEventHandler CellValueChanged;
 
         public object SelectedObject
         {

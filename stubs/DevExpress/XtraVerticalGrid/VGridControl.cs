@@ -40,6 +40,7 @@ namespace DevExpress.XtraVerticalGrid
 
         public event InvalidValueExceptionEventHandler InvalidValueException;
         public event EventHandler HiddenEditor;
+        public event DevExpress.XtraVerticalGrid.Events.CellValueChangedEventHandler CellValueChanged;
 
         public VGridControl()
         {
@@ -131,8 +132,8 @@ namespace DevExpress.XtraVerticalGrid
             return y;
         }
 
-        /// <summary>Runs after an edited value went into its row.</summary>
-        protected virtual void OnRowValueChanged(BaseRow row, object value) { }
+        /// <summary>Runs after an edited value went into its row: raises CellValueChanged.</summary>
+        protected virtual void OnRowValueChanged(BaseRow row, object value) { CellValueChanged?.Invoke(this, new DevExpress.XtraVerticalGrid.Events.CellValueChangedEventArgs(row, value)); }
 
         /// <summary>Takes an edited value into its row without laying the rows out again; empty text is no value.</summary>
         private void SetValue(BaseRow row, object value)

@@ -13,7 +13,10 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raises CheckStateChanged for a value the grid has set.</summary>
         public void RaiseCheckStateChanged(object sender) { CheckStateChanged?.Invoke(sender, EventArgs.Empty); }
 
-        protected override Control CreateEditorControl() { return new CheckBox(); }
+        /// <summary>Whether the check boxes it makes can be ticked.</summary>
+        public bool Enabled { get; set; } = true;
+
+        protected override Control CreateEditorControl() { return new CheckBox { Enabled = Enabled }; }
 
         internal override void SetEditorValue(Control editor, object value) { ((CheckBox)editor).Checked = value is bool b && b; }
 

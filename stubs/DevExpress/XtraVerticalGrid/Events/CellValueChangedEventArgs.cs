@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraVerticalGrid.Events (DevExpress WinForms suite, not served here): a row's
-// value changed, and the drawing of a row's value cell.
+// value changed, and the drawing of a row's value and header cells.
 using System.Drawing;
 using DevExpress.XtraVerticalGrid.Rows;
 
@@ -21,4 +21,9 @@ namespace DevExpress.XtraVerticalGrid.Events
         public Rectangle Bounds { get; }
     }
     public delegate void CustomDrawRowValueCellEventHandler(object sender, CustomDrawRowValueCellEventArgs e);
+
+    public class CustomDrawRowHeaderCellEventArgs : CustomDrawRowValueCellEventArgs
+    {
+        public CustomDrawRowHeaderCellEventArgs(BaseRow Row, Graphics Graphics, Rectangle Bounds) : base(Row, Graphics, Bounds) { }
+    }
 }

@@ -22,6 +22,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public VGridRows ChildRows { get; }
         public bool HasChildren => ChildRows.Count > 0;
         public BaseRow ParentRow { get; internal set; }
+        public BaseRow Parent => ParentRow;
         public string Name { get; set; }
         public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();

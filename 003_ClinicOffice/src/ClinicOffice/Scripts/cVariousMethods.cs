@@ -1,0 +1,27 @@
+using System;
+using System.Globalization;
+using System.Windows.Forms;
+
+namespace ClinicOffice
+{
+    /// <summary>
+    /// Helpers of the script editor and the scripts: the culture scripts are read in, the type whose assembly
+    /// holds the script classes, and the information box.
+    /// </summary>
+    public static class cVariousMethods
+    {
+        public static readonly CultureInfo ci = CultureInfo.InvariantCulture;
+
+        public static Type CI_Data { get { return typeof(ConstData); } }
+
+        public static void MessageInfo(string Msg, bool IsError = false)
+        {
+            MessageBox.Show(Msg, cGlobals.PROP_APP_PRODUCT_NAME, MessageBoxButtons.OK, IsError ? MessageBoxIcon.Error : MessageBoxIcon.Information);
+        }
+    }
+
+    /// <summary>The script classes by number (user_scripts.data_val); the program has none yet.</summary>
+    public enum ConstData
+    {
+    }
+}
