@@ -348,7 +348,6 @@ namespace Tests
         {
             using (var main = LogOn())
             {
-                main.FindRibbonItem("bbiLogOff").PerformClick();
                 var boxes = new System.Collections.Generic.List<string>();
                 using (var timer = new Timer { Interval = 100 })
                 {
@@ -366,7 +365,7 @@ namespace Tests
                                 f.Close();
                     };
                     timer.Start();
-                    ((ucLogonFrame_PGSQL)main.CurrentFrame).DoCheck(null, null);
+                    main.FindRibbonItem("bbiToolsCheckDB").PerformClick();
                 }
                 Form frm = null;
                 WaitFor(() => (frm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "System Options")) != null);
@@ -536,6 +535,35 @@ namespace Tests
             {
                 CO_DB.SQL.Execute("DELETE FROM staff WHERE username = 'SC1'");
                 CO_DB.SQL.Execute("DELETE FROM user_scripts");
+            }
+        }
+            /// <summary>
+        /// Tools > Restore puts back a backup of the database, and a change made since is gone; answering No to
+        /// its question leaves the data as it is.
+        /// </summary>
+        [Fact]
+        public void RestoreFromToolsPutsBackABackup()
+        {
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".backup");
+            Func<long> changes = () => Convert.ToInt64(CO_DB.SQL.Scalar("SELECT count(*) FROM options WHERE name = 'AfterBackup21'"));
+            try
+            {
+                PostgreSQLDB.cPgBackup.Backup(file);
+                CO_DB.SQL.Execute("INSERT INTO options (name, value) VALUES ('AfterBackup21', 'x')");
+                using (var main = LogOn())
+                {
+                    var boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiToolsRestore").PerformClick(), ReportsTests.FileName(file), box => box.DialogResult = DialogResult.No);
+                    Assert.Equal(new[] { "Replace the data in " + cGlobals.DBName + " with this backup?" }, boxes);
+                    Assert.Equal(1, changes());
+                    boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiToolsRestore").PerformClick(), ReportsTests.FileName(file));
+                    Assert.Equal("The backup has been restored.", boxes.Last());
+                    Assert.Equal(0, changes());
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(file);
+                CO_DB.SQL.Execute("DELETE FROM options WHERE name = 'AfterBackup21'");
             }
         }
     }

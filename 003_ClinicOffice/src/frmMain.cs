@@ -1158,13 +1158,17 @@ namespace ClinicOffice {
 		public void MRUItem_Clicked(object sender, DevExpress.XtraNavBar.NavBarLinkEventArgs e) {
 		}
 
+		// The database commands go to the log-on frame, which handles them (DoCommand).
 		private void bbiToolsBackup_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			GetFrame(eFrameType.Logon).DoCommand(cMenuFileAdmin.Cmd.Backup);
 		}
 		
 		private void bbiToolsRestore_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			GetFrame(eFrameType.Logon).DoCommand(cMenuFileAdmin.Cmd.Restore);
 		}
 
 		private void bbiToolsCheckDB_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			GetFrame(eFrameType.Logon).DoCommand(cMenuFileAdmin.Cmd.Check);
 		}
 
 		private void bbiRaiseInvoices_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
