@@ -351,5 +351,66 @@ namespace Tests
                 CO_DB.SQL.Execute("DELETE FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email);
             }
         }
+        /// <summary>
+        /// Write and send: the SMS Message Centre's "Switch to e-mail" opens the e-mail form; a message
+        /// with no text gets the editor's own message and nothing is sent; a patient added as recipient
+        /// is mailed the subject and text from the clinic's address through the EmailSettings server (a
+        /// local stand-in) and the row shows Sent.
+        /// </summary>
+        [Fact]
+        public void EmailFromTheMessageCentreIsSentToTheAddedPatient()
+        {
+            CO_DB.SQL.Execute("DELETE FROM per WHERE lastname = 'Mailer'");
+            CO_DB.SQL.Execute("INSERT INTO per (kind, firstname, lastname, email) VALUES ('P', 'Ann', 'Mailer', 'ann@example.com')");
+            var (listener, server, mail) = ClinicOfficeDbTests.StartSmtpStandIn();
+            string emailSettings = CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'EmailSettings'");
+            CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+            ObvaNex.frmSendSMS centre = null;
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    main.FindRibbonItem("bbiNavSMSMsgCentre").PerformClick();
+                    RecordsTests.WaitFor(() => (centre = Application.OpenForms.OfType<ObvaNex.frmSendSMS>().FirstOrDefault(f => f.Visible)) != null, "the message centre");
+                    string noText = null;
+                    System.Data.DataTable rows = null;
+                    ReportsTests.WithWindows(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(ClinicOfficeDbTests.Field(centre, "lbSwitchToEmail"), new object[] { EventArgs.Empty }),
+                        form =>
+                        {
+                            var editor = (ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1");
+                            ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(form, "btAddRecipient")).PerformClick();
+                            rows = (System.Data.DataTable)((DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "grid1")).DataSource;
+                            editor.Subject = "Your visit";
+                            ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(form, "btSend")).PerformClick();
+                            var errors = (ErrorProvider)ClinicOfficeDbTests.Field(ClinicOfficeDbTests.Field(editor, "dxValidationProvider1"), "errors");
+                            noText = errors.GetError((Control)ClinicOfficeDbTests.Field(editor, "memoEdit1"));
+                            Assert.Equal("", rows.Rows[0]["Status"]);
+                            editor.Body = "See you on Monday.";
+                            ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(form, "btSend")).PerformClick();
+                        },
+                        picker =>
+                        {
+                            var list = (CheckedListBox)ClinicOfficeDbTests.Field(picker, "lstPatients");
+                            list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Ann Mailer  ann@example.com"), true);
+                            ((ObvaNex.frmSendSMS_AddRecipientsTo)picker).btAdd.PerformClick();
+                        });
+                    Assert.Equal("Please enter the message.", noText);
+                    Assert.Equal("Ann Mailer", rows.Rows.Cast<System.Data.DataRow>().Single()["name"]);
+                    Assert.Equal("Sent", rows.Rows[0]["Status"]);
+                    Assert.True(server.Join(5000));
+                    Assert.Contains("MAIL FROM:<" + COLib.CO.GetClinicEmail(false) + ">", mail.ToString());
+                    Assert.Contains("RCPT TO:<ann@example.com>", mail.ToString());
+                    Assert.Contains("Subject: Your visit", mail.ToString());
+                    Assert.Contains("See you on Monday.", mail.ToString());
+                }
+            }
+            finally
+            {
+                centre?.Close();
+                CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
+                listener.Stop();
+            }
+        }
     }
 }

@@ -941,3 +941,12 @@ CREATE VIEW pytran AS SELECT p.id AS tran_id, p.per_id, p.amount AS tran_agreeda
     p.created + interval '7 days' AS tran_effectuntil_datetime, p.removed::int AS tran_cancelled, 'PREAUTH'::text AS tran_type,
     (EXISTS (SELECT 1 FROM paylog c WHERE c.ref_paylog_id = p.id AND c.success))::int AS tran_iscollected
     FROM paylog p WHERE p.trans_type = 'PreAuth' AND p.provider = 'Worldpay';
+
+-- email (issue 17): the e-mail editor's templates (ucEmailEditor, MsgParser, cMailMessage), one a title and kind of message (eMsgSrcType).
+CREATE TABLE emessage_template (
+    memotitle   varchar(100) NOT NULL,
+    msg_type    integer NOT NULL,
+    subject     text NOT NULL DEFAULT '',
+    memomessage text NOT NULL DEFAULT '',
+    PRIMARY KEY (memotitle, msg_type)
+);

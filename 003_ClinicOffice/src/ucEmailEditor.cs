@@ -26,7 +26,7 @@ namespace ClinicOffice
         PopupMenu m_popupInsert;
         List<string> m_mergeFields = null;
         string m_selTemplate = "";
-        eMsgSrcType m_emailType = eMsgSrcType.eNotSet;
+        eMsgSrcType m_emailType = eMsgSrcType.Unknown;
 
         public List<string> MergeFields
         {
@@ -157,7 +157,7 @@ namespace ClinicOffice
             }
 
             // The templates are reloaded only when SaveTemplate returns 120.
-            if (MailMessage.SaveTemplate(title, Subject, Body, (int)m_emailType) == 120)
+            if (cMailMessage.SaveTemplate(title, Subject, Body, (int)m_emailType) == 120)
             {
                 RefreshTemplates();
             }
@@ -174,7 +174,7 @@ namespace ClinicOffice
         {
             // The field name is appended at the end of the text, not at the caret.
             memoEdit1.SelectionLength = 0;
-            memoEdit1.EditValue = memoEdit1.EditValue + e.Item.Links[0].BarItem.Tag;
+            memoEdit1.EditValue = memoEdit1.Text + e.Item.Links[0].BarItem.Tag;
         }
 
         void bbi_TemplateClicked(object sender, ItemClickEventArgs e)
@@ -268,6 +268,7 @@ namespace ClinicOffice
             this.memoEdit1.Location = new System.Drawing.Point(3, 31);
             this.memoEdit1.Name = "memoEdit1";
             this.memoEdit1.Size = new System.Drawing.Size(444, 216);
+            this.dxValidationProvider1.SetValidationRule(this.memoEdit1, new cValidationRuleForEmailMemo { ErrorText = "Please enter the message." });
             // 
             // ucEmailEditor
             // 

@@ -7,7 +7,7 @@ using CO_DB;
 namespace JalveLor.DBSchema
 {
     /// <summary>A table of the schema as the list editors name it: its name and key column.</summary>
-    public class DbTable
+    public partial class DbTable
     {
         public string TableName { get; }
         public string KeyColumn { get; }
@@ -15,7 +15,7 @@ namespace JalveLor.DBSchema
     }
 
     /// <summary>The custom lists (List_Form) and their choices (List_Choice).</summary>
-    public static class DbTables
+    public static partial class DbTables
     {
         public static readonly DbTable List_Form = new DbTable("List_Form", "idu");
         public static readonly DbTable List_Choice = new DbTable("List_Choice", "ida");

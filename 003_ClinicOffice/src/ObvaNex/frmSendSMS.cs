@@ -392,7 +392,7 @@ namespace ObvaNex
 
         void lbSwitchToEmail_Click(object sender, EventArgs e)
         {
-            frmSendEmail frm = new frmSendEmail();
+            frmSendSimpleEmail frm = new frmSendSimpleEmail();
             DialogResult dr2 = frm.ShowDialog();
         }
 

@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 namespace ObvaNex
 {
     /// <summary>
-    /// Picks the patients to text: those with a mobile number, found by name; the ticked ones are handed
+    /// Picks the patients to text or e-mail: those with a mobile number (or an e-mail address), found by name; the ticked ones are handed
     /// on through Helper.GetSelectedbjNums("per_id").
     /// </summary>
     public class frmSendSMS_AddRecipientsTo : XtraForm
@@ -18,8 +18,12 @@ namespace ObvaNex
         private readonly TextEdit edFind = new TextEdit { Location = new Point(10, 34), Width = 300 };
         private readonly CheckedListBox lstPatients = new CheckedListBox { Location = new Point(10, 62), Size = new Size(380, 260), CheckOnClick = true };
 
-        public frmSendSMS_AddRecipientsTo()
+        /// <summary>The column the picked patients must have filled: mobile for a text, email for an e-mail.</summary>
+        private readonly string m_contactColumn;
+
+        public frmSendSMS_AddRecipientsTo(string ContactColumn = "mobile")
         {
+            m_contactColumn = ContactColumn;
             this.Text = "Recipients";
             this.ClientSize = new Size(400, 370);
             this.StartPosition = FormStartPosition.CenterParent;
@@ -39,11 +43,11 @@ namespace ObvaNex
 
         private void ReadPatients()
         {
-            DataTable tbl = COLib.CDBMisc.ExecSql("SELECT id, " + COLib.CDBMisc.FullNameSqlFrag() + " AS name, mobile FROM patient " +
-                "WHERE mobile <> '' AND " + COLib.CDBMisc.FullNameSqlFrag() + " ILIKE :find ORDER BY lastname, firstname", "find", "%" + edFind.Text.Trim() + "%");
+            DataTable tbl = COLib.CDBMisc.ExecSql("SELECT id, " + COLib.CDBMisc.FullNameSqlFrag() + " AS name, " + m_contactColumn + " AS contact FROM patient " +
+                "WHERE " + m_contactColumn + " <> '' AND " + COLib.CDBMisc.FullNameSqlFrag() + " ILIKE :find ORDER BY lastname, firstname", "find", "%" + edFind.Text.Trim() + "%");
             lstPatients.Items.Clear();
             foreach (DataRow r in tbl.Rows)
-                lstPatients.Items.Add(new Recipient { ID = (long)r["id"], Text = r["name"] + "  " + r["mobile"] });
+                lstPatients.Items.Add(new Recipient { ID = (long)r["id"], Text = r["name"] + "  " + r["contact"] });
         }
 
         private void btAdd_Click(object sender, EventArgs e)

@@ -28,8 +28,9 @@ namespace DevExpress.XtraBars
 
     public class BarItemLink
     {
-        public BarItemLink(BarItem item) { Item = item; }
+        public BarItemLink(BarItem item) { Item = item; item?.Links.Add(this); }
         public BarItem Item { get; }
+        public BarItem BarItem { get { return Item; } }
         public bool BeginGroup { get; set; }
     }
 
@@ -75,6 +76,9 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
         public event ItemClickEventHandler ItemDoubleClick;
+
+        /// <summary>The places (links) that show the item.</summary>
+        public List<BarItemLink> Links { get; } = new List<BarItemLink>();
 
         public BarItem() { }
         /// <summary>An item of the manager's items, with its caption.</summary>
