@@ -352,10 +352,31 @@ namespace Tests
             }
         }
         /// <summary>
-        /// Write and send: the SMS Message Centre's "Switch to e-mail" opens the e-mail form; a message
-        /// with no text gets the editor's own message and nothing is sent; a patient added as recipient
-        /// is mailed the subject and text from the clinic's address through the EmailSettings server (a
-        /// local stand-in) and the row shows Sent.
+        /// Logs on, opens View › SMS Message Centre and its "Switch to e-mail", and hands the e-mail
+        /// form, then each further window, to the steps.
+        /// </summary>
+        private static void WithEmailForm(params Action<Form>[] Work)
+        {
+            ObvaNex.frmSendSMS centre = null;
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                try
+                {
+                    main.FindRibbonItem("bbiNavSMSMsgCentre").PerformClick();
+                    RecordsTests.WaitFor(() => (centre = Application.OpenForms.OfType<ObvaNex.frmSendSMS>().FirstOrDefault(f => f.Visible)) != null, "the message centre");
+                    ReportsTests.WithWindows(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(ClinicOfficeDbTests.Field(centre, "lbSwitchToEmail"), new object[] { EventArgs.Empty }), Work);
+                }
+                finally { centre?.Close(); }
+            }
+        }
+
+        private static void Click(Form Form, string Button) => ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(Form, Button)).PerformClick();
+
+        /// <summary>
+        /// Write and send: the e-mail form; a message with no text gets the editor's own message and
+        /// nothing is sent; a patient added as recipient is mailed the subject and text from the
+        /// clinic's address through the EmailSettings server (a local stand-in) and the row shows Sent.
         /// </summary>
         [Fact]
         public void EmailFromTheMessageCentreIsSentToTheAddedPatient()
@@ -365,52 +386,87 @@ namespace Tests
             var (listener, server, mail) = ClinicOfficeDbTests.StartSmtpStandIn();
             string emailSettings = CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'EmailSettings'");
             CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
-            ObvaNex.frmSendSMS centre = null;
             try
             {
-                using (frmMain main = AdminToolsTests.LogOn())
-                {
-                    main.FindRibbonItem("bbiNavSMSMsgCentre").PerformClick();
-                    RecordsTests.WaitFor(() => (centre = Application.OpenForms.OfType<ObvaNex.frmSendSMS>().FirstOrDefault(f => f.Visible)) != null, "the message centre");
-                    string noText = null;
-                    System.Data.DataTable rows = null;
-                    ReportsTests.WithWindows(() => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                        .Invoke(ClinicOfficeDbTests.Field(centre, "lbSwitchToEmail"), new object[] { EventArgs.Empty }),
-                        form =>
-                        {
-                            var editor = (ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1");
-                            ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(form, "btAddRecipient")).PerformClick();
-                            rows = (System.Data.DataTable)((DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "grid1")).DataSource;
-                            editor.Subject = "Your visit";
-                            ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(form, "btSend")).PerformClick();
-                            var errors = (ErrorProvider)ClinicOfficeDbTests.Field(ClinicOfficeDbTests.Field(editor, "dxValidationProvider1"), "errors");
-                            noText = errors.GetError((Control)ClinicOfficeDbTests.Field(editor, "memoEdit1"));
-                            Assert.Equal("", rows.Rows[0]["Status"]);
-                            editor.Body = "See you on Monday.";
-                            ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(form, "btSend")).PerformClick();
-                        },
-                        picker =>
-                        {
-                            var list = (CheckedListBox)ClinicOfficeDbTests.Field(picker, "lstPatients");
-                            list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Ann Mailer  ann@example.com"), true);
-                            ((ObvaNex.frmSendSMS_AddRecipientsTo)picker).btAdd.PerformClick();
-                        });
-                    Assert.Equal("Please enter the message.", noText);
-                    Assert.Equal("Ann Mailer", rows.Rows.Cast<System.Data.DataRow>().Single()["name"]);
-                    Assert.Equal("Sent", rows.Rows[0]["Status"]);
-                    Assert.True(server.Join(5000));
-                    Assert.Contains("MAIL FROM:<" + COLib.CO.GetClinicEmail(false) + ">", mail.ToString());
-                    Assert.Contains("RCPT TO:<ann@example.com>", mail.ToString());
-                    Assert.Contains("Subject: Your visit", mail.ToString());
-                    Assert.Contains("See you on Monday.", mail.ToString());
-                }
+                string noText = null;
+                System.Data.DataTable rows = null;
+                WithEmailForm(form =>
+                    {
+                        var editor = (ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1");
+                        Click(form, "btAddRecipient");
+                        rows = (System.Data.DataTable)((DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "grid1")).DataSource;
+                        editor.Subject = "Your visit";
+                        editor.Body = "";
+                        Click(form, "btSend");
+                        var errors = (ErrorProvider)ClinicOfficeDbTests.Field(ClinicOfficeDbTests.Field(editor, "dxValidationProvider1"), "errors");
+                        noText = errors.GetError((Control)ClinicOfficeDbTests.Field(editor, "memoEdit1"));
+                        Assert.Equal("", rows.Rows[0]["Status"]);
+                        editor.Body = "See you on Monday.";
+                        Click(form, "btSend");
+                    },
+                    picker =>
+                    {
+                        var list = (CheckedListBox)ClinicOfficeDbTests.Field(picker, "lstPatients");
+                        list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Ann Mailer  ann@example.com"), true);
+                        ((ObvaNex.frmSendSMS_AddRecipientsTo)picker).btAdd.PerformClick();
+                    });
+                Assert.Equal("Please enter the message.", noText);
+                Assert.Equal("Ann Mailer", rows.Rows.Cast<System.Data.DataRow>().Single()["name"]);
+                Assert.Equal("Sent", rows.Rows[0]["Status"]);
+                Assert.True(server.Join(5000));
+                Assert.Contains("MAIL FROM:<" + COLib.CO.GetClinicEmail(false) + ">", mail.ToString());
+                Assert.Contains("RCPT TO:<ann@example.com>", mail.ToString());
+                Assert.Contains("Subject: Your visit", mail.ToString());
+                Assert.Contains("See you on Monday.", mail.ToString());
             }
             finally
             {
-                centre?.Close();
                 CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
                 listener.Stop();
             }
+        }
+
+        /// <summary>
+        /// The e-mail editor's templates: Templates › Save Template asks for a title (a blank one
+        /// can't be OK'd) and stores the subject and text; the form opened again starts with it and
+        /// lists it.
+        /// </summary>
+        [Fact]
+        public void EmailTemplateIsSavedAndLoadedByTheNextEmail()
+        {
+            CO_DB.SQL.Execute("DELETE FROM emessage_template");
+            bool blankRefused = false;
+            try
+            {
+                WithEmailForm(form =>
+                    {
+                        var editor = (ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1");
+                        editor.Subject = "Check-up due";
+                        editor.Body = "Time for your check-up.";
+                        var menu = ((DevExpress.XtraEditors.DropDownButton)ClinicOfficeDbTests.Field(editor, "btTemplates")).DropDownControl;
+                        menu.ItemLinks.Single(l => l.Item.Caption == "Save Template").Item.PerformClick();
+                    },
+                    memo =>
+                    {
+                        var text = (Control)ClinicOfficeDbTests.Field(memo, "memoEdit1");
+                        text.Text = "";
+                        blankRefused = !((Control)ClinicOfficeDbTests.Field(memo, "btOK")).Enabled;
+                        text.Text = "Check-up";
+                        Click(memo, "btOK");
+                    });
+                Assert.True(blankRefused);
+                Assert.Equal("Check-up due", CO_DB.SQL.Str("SELECT subject FROM emessage_template WHERE memotitle = 'Check-up'"));
+
+                WithEmailForm(form =>
+                {
+                    var editor = (ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1");
+                    Assert.Equal("Time for your check-up.", editor.Body);
+                    Assert.Equal("Check-up due", editor.Subject);
+                    var menu = ((DevExpress.XtraEditors.DropDownButton)ClinicOfficeDbTests.Field(editor, "btTemplates")).DropDownControl;
+                    Assert.Equal(new[] { "Check-up", "Save Template" }, menu.ItemLinks.Select(l => l.Item.Caption));
+                });
+            }
+            finally { CO_DB.SQL.Execute("DELETE FROM emessage_template"); }
         }
     }
 }

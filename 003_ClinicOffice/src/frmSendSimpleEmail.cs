@@ -36,6 +36,7 @@ namespace ClinicOffice
             m_tbl.Columns.Add("staff_name", typeof(string));
             m_tbl.Columns.Add("A", typeof(DateTime));
             grid1.DataSource = m_tbl;
+            ucEmailEditor1.EmailType = m_emailType;
             CheckEmailSetup();
             label2.Text = ucEmailEditor1.From;
             pnlSetup.Visible = lbSetupAccount.Visible = ucEmailEditor1.From.Length == 0;
@@ -333,6 +334,7 @@ namespace ClinicOffice
         #region private void btPrint_Click(object sender, System.EventArgs e)
         private void btPrint_Click(object sender, System.EventArgs e)
         {
+            grid1.ShowRibbonPrintPreview();
         }
         #endregion private void btPrint_Click(object sender, System.EventArgs e)
     }

@@ -134,6 +134,7 @@ namespace ClinicOffice
                 // true starts a new group, drawing a separator above Save Template.
                 m_popupTemplates.ItemLinks.Add(bbiTemplateSave, true);
                 bbiTemplateSave.ItemClick += new ItemClickEventHandler(bbiTemplateSave_ItemClick);
+                btTemplates.DropDownControl = m_popupTemplates;
 
                 // Load the first Template
                 if (m_tblTemplates.Rows.Count > 0)
