@@ -490,5 +490,46 @@ namespace Tests
                 SQL.Execute("DELETE FROM payment WHERE per_id IN ({0}, {1})", CommandFlags.Parameters, anne, bob);
             }
         }
+    
+        [Fact]
+        public void CreditNotesNavigationListsCreditsAndOnlyTheAdministratorDeletes()
+        {
+            long keep = Convert.ToInt64(SQL.Scalar("INSERT INTO credit (clinic_id, number, total) VALUES (1, {0}, 10) RETURNING id", CommandFlags.Parameters, m_tag + "C1"));
+            long gone = Convert.ToInt64(SQL.Scalar("INSERT INTO credit (clinic_id, number, total) VALUES (1, {0}, 20) RETURNING id", CommandFlags.Parameters, m_tag + "C2"));
+            try
+            {
+                Click("bbiNavCredits");
+                var grid = Assert.IsType<ucGridCreditNotes>(m_main.CurrentFrame);
+                Assert.Equal(2, grid.GridTable.Select("number LIKE '" + m_tag + "%'").Length);
+
+                // The quick search's Credit Notes mode filters this frame.
+                ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = m_tag + "C2";
+                Click("bbiQSCreditNotes");
+                Assert.Same(grid, m_main.CurrentFrame);
+                Assert.Equal(new[] { gone }, grid.GridTable.Rows.Cast<DataRow>().Select(r => (long)r["id"]));
+
+                // A staff member below the administrator's level is told so and the credit note stays.
+                grid.SelectRow(gone);
+                SQL.Execute("UPDATE staff SET group_level = 0 WHERE username = 'ADM'");
+                try
+                {
+                    Assert.Equal(new[] { "You cannot delete credit notes" }, ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete").PerformClick, DialogResult.OK));
+                }
+                finally
+                {
+                    SQL.Execute("UPDATE staff SET group_level = 999 WHERE username = 'ADM'");
+                }
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM credit WHERE id = {0}", CommandFlags.Parameters, gone));
+
+                // The administrator is asked, and Yes deletes it.
+                Assert.Equal(new[] { "Are you sure you want to delete this credit note?" }, ClinicOfficeDbTests.AnswerBoxes(PopupItem(grid, "Delete").PerformClick, DialogResult.Yes));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM credit WHERE id = {0}", CommandFlags.Parameters, gone));
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM credit WHERE id = {0}", CommandFlags.Parameters, keep));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM credit WHERE number LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            }
+        }
     }
 }

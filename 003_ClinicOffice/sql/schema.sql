@@ -991,3 +991,14 @@ CREATE TABLE emessage_template (
     memomessage text NOT NULL DEFAULT '',
     PRIMARY KEY (memotitle, msg_type)
 );
+
+-- Grid frames (issue 13): credit notes, listed by Finances > Credit Notes (ucGridCreditNotes).
+CREATE TABLE credit (
+    id         bigserial PRIMARY KEY,
+    per_id     bigint REFERENCES per(id),
+    clinic_id  bigint REFERENCES clinic(id),
+    number     varchar(30) NOT NULL DEFAULT '',
+    date       date NOT NULL DEFAULT current_date,
+    total      numeric(12,2) NOT NULL DEFAULT 0,
+    notes      text NOT NULL DEFAULT ''
+);

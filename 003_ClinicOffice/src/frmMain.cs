@@ -449,6 +449,9 @@ namespace ClinicOffice {
 				case eFrameType.Payments:
 					frame = new ucGridPayments();
 					break;
+				case eFrameType.Credits:
+					frame = new ucGridCreditNotes();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;

@@ -5,10 +5,11 @@ namespace ClinicOffice
     /// <summary>
     /// Summary description for ucGridCreditNotes.
     /// </summary>
-    public partial class ucGridCreditNotes : ucGridBase
+    public partial class ucGridCreditNotes : ucGrid2Base
     {
         public ucGridCreditNotes() : base()
         {
+            InitializeComponent();
         }
 
         protected override void OnMount()
@@ -32,10 +33,10 @@ namespace ClinicOffice
 
         public override void QuickSearch(string SearchStr)
         {
-            long LastID = dgCreditNote.RowId;
-            dgCreditNote.QuickSearch(SearchStr);
+            long LastID = SelectedID;
+            base.QuickSearch(SearchStr);
             if (LastID >= 0)
-                dgCreditNote.SelectRow(LastID, false, false);
+                SelectRow(LastID);
         }
 
         #region Dispose
@@ -70,6 +71,11 @@ namespace ClinicOffice
             // ucGridCreditNotes
             // 
             this.Name = "ucGridCreditNotes";
+            this.BaseCaption = "Credit Notes";
+            this.BaseRecordTableName = "credit";
+            this.RecordType = eRecordType.Credit;
+            this.RecordDesc = "credit note";
+            this.SuppressDelRecord = false;
             this.ResumeLayout(false);
 
         }

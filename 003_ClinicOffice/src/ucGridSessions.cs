@@ -3,11 +3,11 @@ namespace ClinicOffice
     /// <summary>
     /// Summary description for ucGridSessions.
     /// </summary>
-    public partial class ucGridSessions : ucGridBase
+    public partial class ucGridSessions : ucGrid2Base
     {
         public ucGridSessions() : base()
         {
-            
+            InitializeComponent();
         }
 
         protected override void OnMount()
@@ -18,15 +18,24 @@ namespace ClinicOffice
 
         protected override void OpenRecord()
         {
-            OpenSessionWizard(dgSession.RowId); 
+            OpenSessionWizard(SelectedID); 
 
-            DevExpress.XtraGrid.Columns.GridColumn gridcol = dgSession.DefaultView.Columns["Acquired"];
+            DevExpress.XtraGrid.Columns.GridColumn gridcol = gridView1.Columns["Acquired"];
             if (gridcol != null)
             {
-                bool read_only = (bool)dgSession.VisibleRowValue("Acquired");
+                bool read_only = (bool)gridView1.GetFocusedRowCellValue("Acquired");
 
-                dgSession.ReadOnly = read_only;
+                gridControl1.ReadOnly = read_only;
             }
+        }
+
+        /// <summary>
+        /// Opens the session's record through the controller (the program has no session editor, so nothing opens yet).
+        /// </summary>
+        private void OpenSessionWizard(long ID)
+        {
+            if (ID > 0)
+                (cGlobals.MainForm?.Controller as cController)?.ShowEditor(eRecordType.Session, ID);
         }
 
         protected override void Dispose(bool disposing)
@@ -55,6 +64,8 @@ namespace ClinicOffice
             // ucGridSessions
             // 
             this.Name = "ucGridSessions";
+            this.RecordType = eRecordType.Session;
+            this.RecordDesc = "session";
 		}
         #endregion
     }

@@ -2,6 +2,11 @@ namespace ClinicOffice
 {
     public static class GlobalSettings
     {
+        /// <summary>
+        /// The logged-on staff member's user level (staff.group_level).
+        /// </summary>
+        public static UserLevel UserLevel { get { return (UserLevel)cGlobals.CurrUserLevel; } }
+
         public static string ApplicationTitle { get { return cGlobals.PROP_APP_PRODUCT_NAME; } }
 
         /// <summary>
@@ -19,5 +24,13 @@ namespace ClinicOffice
                 msg += System.Environment.NewLine + inner.Message;
             return msg;
         }
+    }
+
+    /// <summary>
+    /// The staff user levels that the code checks; the supervisor's level (ADM's) is the administrator.
+    /// </summary>
+    public enum UserLevel
+    {
+        Administrator = ConstantsUserLevel._LEVEL_SUPERVISOR
     }
 }
