@@ -63,6 +63,84 @@ namespace Tests
             }
         }
 
+        /// <summary>Clicks New › Staff and gives the editor it opens, once its new record is set up.</summary>
+        private static frmEditorStaff NewStaff(frmMain Main)
+        {
+            Main.FindRibbonItem("bbiNewStaff").PerformClick();
+            frmEditorStaff ed = Application.OpenForms.OfType<frmEditorStaff>().Last(f => f.Visible);
+            WaitFor(() => ed.GetRecord().Row != null, "the new staff record");
+            return ed;
+        }
+
+        [Fact]
+        public void NewStaffFromTheRibbonIsSavedWithItsPersonAndListedInTheStaffGrid()
+        {
+            string surname = "Newstaff" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorStaff ed = NewStaff(main);
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edFirstname")).Text = "Rosa";
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edLastname")).Text = surname;
+                ((TextBox)ClinicOfficeDbTests.Field(ed, "edJobTitle")).Text = "Receptionist";
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.True(ed.RecordID > 0);
+                DataRow row = SQL.Table("SELECT s.name, s.job_title, p.kind, p.firstname FROM staff s JOIN per p ON p.id = s.per_id WHERE s.id = {0}", CommandFlags.Parameters, ed.RecordID).Rows[0];
+                Assert.Equal("Rosa " + surname, row["name"]);
+                Assert.Equal("Receptionist", row["job_title"]);
+                Assert.Equal("S", row["kind"]);
+                ed.Close();
+
+                try
+                {
+                    main.FindRibbonItem("bbiNavStaff").PerformClick();
+                    var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
+                    WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["lastname"] == surname), "the staff member in the list");
+                }
+                finally
+                {
+                    // Other tests count the staff: the one added goes again.
+                    SQL.Execute("WITH s AS (DELETE FROM staff WHERE lastname = {0} RETURNING per_id) DELETE FROM per WHERE id IN (SELECT per_id FROM s)", CommandFlags.Parameters, surname);
+                }
+            }
+        }
+
+        [Fact]
+        public void TickingIsPractitionerWithoutALicenceIsUndoneByThePractitionerCheck()
+        {
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorStaff ed = NewStaff(main);
+                var practitioner = (DevExpress.XtraEditors.CheckEdit)ClinicOfficeDbTests.Field(ed, "cbIsPractitioner");
+                practitioner.Checked = true;
+                Assert.False(practitioner.Checked);
+                ed.Close();
+            }
+        }
+
+        [Fact]
+        public void TypesAndCategoriesAddsAStaffCategoryAndKeepsItWhenTheDeleteIsAnsweredNo()
+        {
+            string name = "Cat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var boxes = DiaryTests.WithDialog<frmTypeEditor>(() => main.FindRibbonItem("bbiTypesAndCats").PerformClick(), f =>
+                {
+                    f.SelectPageFromCacheType(cCache.eCacheType.staffcat);
+                    var tabs = (DevExpress.XtraTab.XtraTabControl)ClinicOfficeDbTests.Field(f, "tabControl1");
+                    Assert.Equal("Staff categories", tabs.SelectedTabPage.Text);
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)((DevExpress.XtraGrid.GridControl)tabs.SelectedTabPage.Controls[0]).MainView;
+                    view.AddNewRow();
+                    view.SetRowCellValue(view.FocusedRowHandle, "name", name);
+                    Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name));
+                    // Delete, answered No: the category stays.
+                    ((ToolStripMenuItem)ClinicOfficeDbTests.Field(f, "miDeleteRecord")).PerformClick();
+                    f.DialogResult = DialogResult.OK;
+                }, DialogResult.No);
+                Assert.Equal(new[] { "Are you sure you want to delete this staff category?" }, boxes);
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name));
+            }
+        }
+
         [Fact]
         public void NewPersonIsInsertedThenUpdatedAndShowsInThePatientViews()
         {

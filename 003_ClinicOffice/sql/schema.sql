@@ -941,3 +941,19 @@ CREATE VIEW pytran AS SELECT p.id AS tran_id, p.per_id, p.amount AS tran_agreeda
     p.created + interval '7 days' AS tran_effectuntil_datetime, p.removed::int AS tran_cancelled, 'PREAUTH'::text AS tran_type,
     (EXISTS (SELECT 1 FROM paylog c WHERE c.ref_paylog_id = p.id AND c.success))::int AS tran_iscollected
     FROM paylog p WHERE p.trans_type = 'PreAuth' AND p.provider = 'Worldpay';
+
+-- Records and editors: staff (issue 14): a staff member's person is a row of per of kind S, which the
+-- staff editor (frmEditorStaff) writes with the staff row; its category, job title and portrait (the
+-- index of an image of staff_portrait). A staff member who is no practitioner may have no log-on name.
+CREATE TABLE staff_cat (
+    id    bigserial PRIMARY KEY,
+    name  varchar(100) NOT NULL
+);
+CREATE TABLE staff_portrait (
+    id    bigserial PRIMARY KEY,
+    image bytea NOT NULL
+);
+ALTER TABLE per ADD COLUMN company varchar(100) NOT NULL DEFAULT '', ADD COLUMN is_practitioner boolean NOT NULL DEFAULT false,
+    ADD COLUMN online_booking boolean, ADD COLUMN pref_app_length integer, ADD COLUMN diary_interval integer;
+ALTER TABLE staff ALTER COLUMN username DROP NOT NULL, ADD COLUMN per_id bigint REFERENCES per(id), ADD COLUMN staffcat_id bigint REFERENCES staff_cat(id),
+    ADD COLUMN job_title varchar(100) NOT NULL DEFAULT '', ADD COLUMN portrait integer, ADD COLUMN archive boolean NOT NULL DEFAULT false;

@@ -348,16 +348,22 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Both overloads return true without showing anything, whatever the cache type.
+        /// The types and categories editor (frmTypeEditor), on the page of the cache type when one is given.
         /// </summary>
         public bool ShowTypesEditor()
         {
-            return true;
+            return ShowTypesEditor(cCache.eCacheType.unknown);
         }
 
         public bool ShowTypesEditor(cCache.eCacheType CacheType)
         {
-            return true;
+            using (var frm = new frmTypeEditor())
+            {
+                if (CacheType != cCache.eCacheType.unknown)
+                    frm.SelectPageFromCacheType(CacheType);
+                frm.ShowDialog(cGlobals.MainForm);
+                return frm.Modified;
+            }
         }
 
         public void ShowUserSessionManager()

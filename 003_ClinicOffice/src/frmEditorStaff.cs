@@ -6,6 +6,8 @@ using System.Data;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors;
 using ZenleVo;
+using CO_DB;
+using PSMail;
 using LannoTec;
 using DevExpress.Utils;
 using DevExpress.XtraTab;
@@ -110,6 +112,7 @@ public partial class frmEditorStaff : frmEditorBaseRec
 	public frmEditorStaff()
 	{
 	    InitializeComponent();
+	    SetupParts();
 	    m_staffAccess	= new ucStaffAccess();
 	    m_workingHours	= new ucWorkSchedule();
 	    m_staffAccess.Parent= xtraTabPage2;
@@ -396,8 +399,9 @@ public partial class frmEditorStaff : frmEditorBaseRec
 	{
 	    cLookupData			lookupm	= new cLookupData();
 	    DataTable			tbl	= new DataTable();
-	    System.Data.SqlClient.SqlConnection tmpcon = new SqlConnection(cAppVars.GetSQLConnectionStr());
+	    SqlConnection tmpcon = new SqlConnection(cAppVars.GetSQLConnectionStr());
 	    tmpcon.Open();
+	    m_Per.per_id	= GetRecord().Long("per_id");
 	    SqlCommand			cmd	= new SqlCommand(cQueldortUtils.Preprocess(SQLStatements.LookupPer.Sql, true), tmpcon);
 
 	    cmd.Parameters.AddWithValue("per_id", m_Per.per_id);

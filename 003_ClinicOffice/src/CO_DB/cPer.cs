@@ -11,7 +11,7 @@ namespace CO_DB
     /// A person: a patient, a contact or a staff member's person record (table per; patients and
     /// contacts are its views by kind).
     /// </summary>
-    public class cPer : cDBBaseRec
+    public partial class cPer : cDBBaseRec
     {
         public const string TABLE = "per";
 

@@ -50,5 +50,18 @@ namespace ClinicOffice
             long id;
             return Edit.Tag != null && long.TryParse(Edit.Tag.ToString(), out id) ? id : 0;
         }
+
+        /// <summary>The link the edit shows and opens.</summary>
+        public static void AssignUrl(this HyperLinkEdit Edit, string Url) { Edit.Text = Url ?? ""; }
+
+        /// <summary>The addresses at the postcode the edit holds, in the address finder.</summary>
+        public static void PerformFind(this ButtonEdit Edit)
+        {
+            using (var frm = new PSLoqate.frmLoqateLookup())
+            {
+                frm.Shown += (s, e) => frm.Lookup.Lookup(Edit.Text);
+                frm.ShowDialog(Edit.FindForm());
+            }
+        }
     }
 }

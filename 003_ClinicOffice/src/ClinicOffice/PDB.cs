@@ -33,7 +33,7 @@ namespace ClinicOffice
     }
 
     /// <summary>A staff member as the message screens name them.</summary>
-    public class cStaff
+    public partial class cStaff
     {
         public long UserID;
         public string Username = "";

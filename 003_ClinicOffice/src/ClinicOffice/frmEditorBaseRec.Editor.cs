@@ -32,6 +32,7 @@ namespace ClinicOffice
         // navigation, search, deleted-record view or shredding, so those stand alone; sending a
         // message is the Tasks menu's Send message.
         protected BarButtonItem m_bbiNewRecord { get { return bbiNew; } }
+        protected BarButtonItem SaveButton { get { return bbiSave; } }
         protected BarButtonItem m_bbiSendInMsg { get { return bbiSendMessage; } }
         protected BarButtonItem m_bbiPreviousRecord = new BarButtonItem();
         protected BarButtonItem m_bbiNextRecord = new BarButtonItem();

@@ -14,14 +14,15 @@ namespace JalveLor.DBSchema
         public DbTable(string TableName, string KeyColumn) { this.TableName = TableName; this.KeyColumn = KeyColumn; }
     }
 
-    /// <summary>The custom lists (List_Form) and their choices (List_Choice).</summary>
+    /// <summary>The custom lists (List_Form) and their choices (List_Choice); other tables by name.</summary>
     public static class DbTables
     {
         public static readonly DbTable List_Form = new DbTable("List_Form", "idu");
         public static readonly DbTable List_Choice = new DbTable("List_Choice", "ida");
         public static DbTable ByName(string TableName)
         {
-            return new[] { List_Form, List_Choice }.First(t => string.Equals(t.TableName, TableName, StringComparison.OrdinalIgnoreCase));
+            // Any other table (the types that frmTypeEditor lists) is keyed by id.
+            return new[] { List_Form, List_Choice }.FirstOrDefault(t => string.Equals(t.TableName, TableName, StringComparison.OrdinalIgnoreCase)) ?? new DbTable(TableName, "id");
         }
     }
 

@@ -12,5 +12,11 @@ namespace PSMail
         {
             COLib.cEmail.SendEmailToOne(m_body, m_from, To, Subject);
         }
+
+        /// <summary>A new e-mail to the address (the last value) in the computer's mail program.</summary>
+        public static void DraftMail(string Subject, string Body, string Cc, string Bcc, string Attachment, string Title, string To)
+        {
+            System.Diagnostics.Process.Start("mailto:" + To);
+        }
     }
 }

@@ -236,6 +236,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
         public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
+        /// <summary>Shows the data source's rows again.</summary>
+        public void RefreshData() { if (m_grid != null) Bind(); }
+
         internal override void Bind()
         {
             object src = m_grid.DataSource;

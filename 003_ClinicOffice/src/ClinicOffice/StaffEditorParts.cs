@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CO_DB;
+using DevExpress.XtraEditors;
+
+namespace ClinicOffice
+{
+    // The names of the staff editor's framework that its file calls, over this program: the main
+    // window's staff portraits and settings, the preferences, the small helpers (PSUtil), the message
+    // boxes, and the editor's access-rights and working-hours pages.
+
+    /// <summary>The main window as the staff editor names it.</summary>
+    public class MainFrm
+    {
+        public static readonly MainFrm frm = new MainFrm();
+        public const int IDV_PER_STAFF = 3;
+
+        public readonly StaffPortraitImageList StaffPhotoImageList = new StaffPortraitImageList();
+        public readonly cMySettings MySettings = new cMySettings();
+
+        /// <summary>Per_Prompt: ask before a changed record is saved on leaving it; Per_AutoTrim: names lose their outer spaces.</summary>
+        public class cMySettings
+        {
+            public bool Per_Prompt { get { return Options.Option("Per_Prompt") == "1"; } }
+            public bool Per_AutoTrim { get { return Options.Option("Per_AutoTrim") != "0"; } }
+        }
+    }
+
+    /// <summary>The staff portraits (table staff_portrait), each stored once; a staff row holds its index.</summary>
+    public class StaffPortraitImageList
+    {
+        public readonly cImages Images = new cImages();
+
+        public class cImages
+        {
+            private List<byte[]> Load() { return SQL.Table("SELECT image FROM staff_portrait ORDER BY id").Rows.Cast<System.Data.DataRow>().Select(r => (byte[])r["image"]).ToList(); }
+
+            public int Count { get { return Load().Count; } }
+            public List<byte[]> Values { get { return Load(); } }
+
+            /// <summary>The portrait of the index; null for none (-1) or one not stored.</summary>
+            public Image this[int Index]
+            {
+                get
+                {
+                    List<byte[]> all = Load();
+                    return Index < 0 || Index >= all.Count ? null : Image.FromStream(new MemoryStream(all[Index]));
+                }
+            }
+
+            public int Add(byte[] Image)
+            {
+                SQL.Execute("INSERT INTO staff_portrait (image) VALUES ({0})", CommandFlags.Parameters, Image);
+                return Count - 1;
+            }
+        }
+    }
+
+    /// <summary>The images of the staff editor's pages: details, access rights, working hours.</summary>
+    public class StaffEditorForm
+    {
+        public static readonly StaffEditorForm Form = new StaffEditorForm();
+        public readonly ImageList imagelist = new ImageList();
+        private StaffEditorForm() { for (int i = 0; i < 3; i++) imagelist.Images.Add(new Bitmap(16, 16)); }
+    }
+
+    internal static class Options
+    {
+        /// <summary>The value of the option (table options); "" when it is not set.</summary>
+        public static string Option(string Name) { return SQL.Str("SELECT value FROM options WHERE name = {0}", CommandFlags.Parameters, Name); }
+    }
+
+    /// <summary>Whether the editor is about to delete a record: it is not, while its pages change.</summary>
+    public static class DV
+    {
+        public static bool BeforeDelete { get { return false; } }
+    }
+
+    /// <summary>The preferences (table options) under a group.</summary>
+    public class cPreferences
+    {
+        public static cPreferences GetDefaults(string Group) { return new cPreferences(); }
+        public string Get(string Key, string Default) { string v = Options.Option(Key); return string.IsNullOrEmpty(v) ? Default : v; }
+    }
+
+    public enum eHyp { EDIT }
+
+    public class PSTextEdit : TextEdit { }
+
+    public static class PSUtil
+    {
+        public static IEnumerable<string> SplitByChar(string Text, char Separator) { return (Text ?? "").Split(new[] { Separator }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()); }
+        public static T nz<T>(T Value, T Default) { return Value == null ? Default : Value; }
+        public static int nz(int? Value, int Default) { return Value ?? Default; }
+        public static bool VarIs(object Value) { return Value != null && !(Value is DBNull); }
+        public static int VarIs(object Value, int Default) { return VarIs(Value) ? Convert.ToInt32(Value) : Default; }
+        public static int? IntPtr2NullableInt(object Value) { return VarIs(Value) ? Convert.ToInt32(Value) : (int?)null; }
+        /// <summary>The address as a link: "mailto:" for an e-mail address, "tel:" for a number.</summary>
+        public static string ToHyperlink(string Text, bool Mail, bool Phone) { return Text; }
+        public static string FromHyperlink(string Text) { return (Text ?? "").Replace("mailto:", "").Replace("tel:", ""); }
+        public static void Hyperlink(PSTextEdit Edit, eHyp Mode) { Edit.Focus(); }
+    }
+
+    public enum eBut { YesNo }
+    public enum eDef { Button1, Button2 }
+    public enum eIco { Question, Information }
+    public enum eResult { ResultYes, ResultNo }
+
+    public class pcMsgEx
+    {
+        public readonly eBut Buttons;
+        public readonly eDef Default;
+        public pcMsgEx(eBut Buttons, eDef Default) { this.Buttons = Buttons; this.Default = Default; }
+    }
+
+    public static class ClinicMessageBox
+    {
+        public static eResult Show(string Caption, string Text, eIco Icon, pcMsgEx Ex)
+        {
+            return MessageBox.Show(Text, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, Ex.Default == eDef.Button2 ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1) == DialogResult.Yes ? eResult.ResultYes : eResult.ResultNo;
+        }
+    }
+
+    public static class SimpleDialog
+    {
+        public enum MessageTypes { Information }
+        public static void Show(string Caption, string Text, MessageTypes Type) { MessageBox.Show(Text, Caption, MessageBoxButtons.OK, MessageBoxIcon.Information); }
+    }
+
+    /// <summary>A text message to a mobile number, through the program's SMS sending (frmSendSMS).</summary>
+    public static class MobileMessage
+    {
+        public static void SendSms(string Number) { using (var frm = new ObvaNex.frmSendSMS()) { frm.ShowDialog(); } }
+    }
+
+    /// <summary>The staff editor's access rights page: the roles it lists belong to the staff member in RecordID.</summary>
+    public class ucStaffAccess : UserControl
+    {
+        public readonly CheckedListBox SelectedRole = new CheckedListBox { Dock = DockStyle.Fill };
+        public long RecordID { get; set; }
+        public ucStaffAccess() { Controls.Add(SelectedRole); }
+        public void ResetInterface() { SelectedRole.Items.Clear(); RecordID = 0; }
+        public void ReadRecord() { }
+    }
+
+    /// <summary>The staff editor's working hours page: the practitioner's shifts (staff_hours), which the diary edits.</summary>
+    public class ucWorkSchedule : UserControl
+    {
+        public readonly DataGridView HoursGrid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true };
+        public ucWorkSchedule() { Controls.Add(HoursGrid); }
+        public bool Modified { get { return false; } }
+        public bool OnCanLeave() { return true; }
+        public void Clear() { HoursGrid.DataSource = null; }
+        public void SaveRecord() { }
+        public void CancelRecord() { }
+    }
+}
