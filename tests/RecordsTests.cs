@@ -105,6 +105,40 @@ namespace Tests
         }
 
         [Fact]
+        public void StaffMemberOpenedFromTheStaffGridShowsItsNamesAndAChangeIsSaved()
+        {
+            string surname = "Openstaff" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // Added as other screens add staff: the person comes with it.
+            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name, firstname, lastname) VALUES (1, NULL, {0}, 'Ola', {1}) RETURNING id",
+                CommandFlags.Parameters, "Ola " + surname, surname));
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    main.FindRibbonItem("bbiNavStaff").PerformClick();
+                    var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
+                    WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["lastname"] == surname), "the staff member in the list");
+                    grid.SelectRow(id);
+                    typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                    frmEditorStaff ed = Application.OpenForms.OfType<frmEditorStaff>().Single(f => f.Visible && f.RecordID == id);
+                    Assert.Equal("Ola", ((TextBox)ClinicOfficeDbTests.Field(ed, "edFirstname")).Text);
+                    ((TextBox)ClinicOfficeDbTests.Field(ed, "edJobTitle")).Text = "Physiotherapist";
+                    ((TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity")).Text = "Bath";
+                    Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                    DataRow row = SQL.Table("SELECT s.name, s.job_title, p.towncity FROM staff s JOIN per p ON p.id = s.per_id WHERE s.id = {0}", CommandFlags.Parameters, id).Rows[0];
+                    Assert.Equal("Ola " + surname, row["name"]);
+                    Assert.Equal("Physiotherapist", row["job_title"]);
+                    Assert.Equal("Bath", row["towncity"]);
+                    ed.Close();
+                }
+            }
+            finally
+            {
+                SQL.Execute("WITH s AS (DELETE FROM staff WHERE id = {0} RETURNING per_id) DELETE FROM per WHERE id IN (SELECT per_id FROM s)", CommandFlags.Parameters, id);
+            }
+        }
+
+        [Fact]
         public void TickingIsPractitionerWithoutALicenceIsUndoneByThePractitionerCheck()
         {
             using (frmMain main = AdminToolsTests.LogOn())

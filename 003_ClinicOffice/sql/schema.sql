@@ -1005,5 +1005,16 @@ CREATE TABLE staff_portrait (
 );
 ALTER TABLE per ADD COLUMN company varchar(100) NOT NULL DEFAULT '', ADD COLUMN is_practitioner boolean NOT NULL DEFAULT false,
     ADD COLUMN online_booking boolean, ADD COLUMN pref_app_length integer, ADD COLUMN diary_interval integer;
-ALTER TABLE staff ALTER COLUMN username DROP NOT NULL, ADD COLUMN per_id bigint REFERENCES per(id), ADD COLUMN staffcat_id bigint REFERENCES staff_cat(id),
+ALTER TABLE staff ALTER COLUMN username DROP NOT NULL, ADD COLUMN per_id bigint REFERENCES per(id) ON DELETE SET NULL, ADD COLUMN staffcat_id bigint REFERENCES staff_cat(id),
     ADD COLUMN job_title varchar(100) NOT NULL DEFAULT '', ADD COLUMN portrait integer, ADD COLUMN archive boolean NOT NULL DEFAULT false;
+-- A staff row added without its person (the first log-on's, other screens') gets one, so the staff
+-- editor shows its names; a name alone stands as the surname.
+CREATE FUNCTION staff_person() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    IF NEW.per_id IS NULL THEN
+        INSERT INTO per (kind, clinic_id, firstname, lastname)
+            VALUES ('S', NEW.clinic_id, NEW.firstname, COALESCE(NULLIF(NEW.lastname, ''), NEW.name)) RETURNING id INTO NEW.per_id;
+    END IF;
+    RETURN NEW;
+END $$;
+CREATE TRIGGER staff_person BEFORE INSERT ON staff FOR EACH ROW EXECUTE FUNCTION staff_person();

@@ -34,7 +34,8 @@ namespace ClinicOffice
         {
             m_Per = new cPer();
             m_Staff = new cStaff();
-            Records.Add(new cStaffRecord(() => m_Staff.staff_id));
+            // Once the editor's statement has written the row, no change is left to save.
+            Records.Add(new cStaffRecord(() => { HasChanged = false; return m_Staff.staff_id; }));
             setRecordType(eRecordType.Staff);
             edSex.Properties.Items.AddRange(new object[] { "", "Male", "Female" });
             edSex.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
@@ -89,6 +90,14 @@ namespace ClinicOffice
             if (many)
                 cError.ShowWarning("Please enter one e-mail address only.", Text);
             return many;
+        }
+
+        /// <summary>The record lock makes the editor read-only or not and rebuilds the ribbon as the base
+        /// does; the editor's own ResetInterface clears its record for a new one, which a lock must not.</summary>
+        protected override void EnableDisableControlsForRecordLock(bool Enable)
+        {
+            m_isReadOnly = !Enable;
+            base.ResetInterface();
         }
 
         // The details page shows the record's layout; the access and hours pages stand alone.

@@ -104,14 +104,14 @@ namespace ClinicOffice
     {
         private const string PerValues = "@per_clinic_id, @per_title, @per_firstname, @per_middlename, @per_lastname, @per_knownas, @per_company, @per_address1, @per_address2, @per_address3, @per_towncity, @per_county, @per_country, @per_postcode, @per_telephone, @per_worktel, @per_mobile, @per_fax, @per_email, @per_webpage, @per_sex, @per_notes, @per_is_contact, @per_is_practitioner, @per_online_booking, @per_pref_app_length, @per_diary_interval";
         private const string PerColumns = "clinic_id, title, firstname, middlename, lastname, knownas, company, address1, address2, address3, towncity, county, country, postcode, telephone, worktel, mobile, fax, email, webpage, sex, notes, is_contact, is_practitioner, online_booking, pref_app_length, diary_interval";
-        private const string StaffValues = "trim(@per_firstname || ' ' || @per_lastname), @per_firstname, @per_lastname, @per_is_practitioner, @staffcat_id, @job_title, @portrait, @archive";
+        private const string StaffValues = "COALESCE(NULLIF(trim(@per_firstname || ' ' || @per_lastname), ''), @FullName), @per_firstname, @per_lastname, @per_is_practitioner, @staffcat_id, @job_title, @portrait, @archive";
 
         public static readonly cStatement StaffIns = new cStatement(
             "WITH p AS (INSERT INTO per (kind, " + PerColumns + ") VALUES ('S', " + PerValues + ") RETURNING id) " +
             "INSERT INTO staff (clinic_id, per_id, username, name, firstname, lastname, doctor, staffcat_id, job_title, portrait, archive) " +
             "SELECT COALESCE(@clinic_id, (SELECT min(id) FROM clinic)), p.id, NULLIF(@per_Username, ''), " + StaffValues + " FROM p RETURNING id AS staff_id, per_id");
 
-        /// <summary>An empty username keeps the stored one, which is the staff member's log-on.</summary>
+        /// <summary>An empty username keeps the stored one, which is the staff member's log-on; empty names keep the stored name.</summary>
         public static readonly cStatement StaffUpd = new cStatement(
             "WITH p AS (UPDATE per SET (" + PerColumns + ") = (" + PerValues + ") WHERE id = @per_id RETURNING id) " +
             "UPDATE staff SET (clinic_id, username, name, firstname, lastname, doctor, staffcat_id, job_title, portrait, archive) = " +
