@@ -104,6 +104,17 @@ namespace Tests
             return Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, Start, StaffID));
         }
 
+        /// <summary>A new patient with a half-hour appointment with ADM at At, the day's other appointments gone.</summary>
+        private static long PatientBookedAt(DateTime At, string First, string Last, string Notes)
+        {
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, At.Date, At.Date.AddDays(1));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, notes) VALUES ('P', 1, {0}, {1}, {2}) RETURNING id",
+                                                      CommandFlags.Parameters, First, Last, Notes));
+            SQL.Execute("INSERT INTO appointment (clinic_id, per_id, staff_id, start, finish) VALUES (1, {0}, {1}, {2}, {3})",
+                        CommandFlags.Parameters, patient, AdmID, At, At.AddMinutes(30));
+            return patient;
+        }
+
         [Fact]
         public void BookedAppointmentForThePatientIsSavedShowsAfterReopeningAndAClashAsks()
         {
@@ -304,11 +315,8 @@ namespace Tests
         {
             DateTime day = DateTime.Today.AddDays(6), at11 = day.AddHours(11);
             long adm = AdmID;
-            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
-            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Rita', 'Recall') RETURNING id"));
+            long patient = PatientBookedAt(at11, "Rita", "Recall", "");
             long apptype = Convert.ToInt64(SQL.Scalar("INSERT INTO apptype (name, length) VALUES ('Recall check', 45) RETURNING id"));
-            SQL.Execute("INSERT INTO appointment (clinic_id, per_id, staff_id, start, finish) VALUES (1, {0}, {1}, {2}, {3})",
-                        CommandFlags.Parameters, patient, adm, at11, at11.AddMinutes(30));
             try
             {
                 using (frmMain main = OpenDiary())
@@ -345,6 +353,44 @@ namespace Tests
                 SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
+            }
+        }
+
+        [Fact]
+        public void SelectingAnAppointmentShowsItsPatientsNotesFlagsAndVisitsAndOneWithoutAPatientShowsNone()
+        {
+            DateTime day = DateTime.Today.AddDays(7), at9 = day.AddHours(9);
+            long adm = AdmID;
+            long patient = PatientBookedAt(at9, "Ida", "Info", "Knee pain since May");
+            SQL.Execute("INSERT INTO flag (record_type, record_id, text, alert_type) VALUES (2, {0}, 'Prefers mornings', 0)", CommandFlags.Parameters, patient);
+            SQL.Execute("INSERT INTO appointment (clinic_id, staff_id, start, finish, description) VALUES (1, {0}, {1}, {2}, 'Staff meeting')",
+                        CommandFlags.Parameters, adm, at9.AddHours(2), at9.AddHours(3));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    Func<string> page = () => ((ClinicOffice.cHtml_DB)Field(diary.PatientInfo, "m_HTML")).Finish();
+                    scheduler.ActiveView.SelectAppointment(diary.Storage.GetAppointments(at9, at9.AddMinutes(30)).Single());
+                    RecordsTests.WaitFor(() => page().Contains("Knee pain since May"), "the patient's notes in the panel");
+                    Assert.Contains("Prefers mornings", page());
+                    Assert.Contains(at9.ToString("ddd d MMM yyyy HH:mm") + ", Administrator", page());
+                    Assert.Same(diary, diary.dpPatientInfo.Parent);
+                    Assert.True(diary.dpPatientInfo.Visible);
+
+                    // An appointment with no patient: the panel shows no one's notes.
+                    scheduler.ActiveView.SelectAppointment(diary.Storage.GetAppointments(at9.AddHours(2), at9.AddHours(3)).Single());
+                    RecordsTests.WaitFor(() => !page().Contains("Knee pain"), "the panel emptied");
+                    Assert.DoesNotContain("Prefers mornings", page());
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+                SQL.Execute("DELETE FROM flag WHERE record_type = 2 AND record_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
             }
         }
     }

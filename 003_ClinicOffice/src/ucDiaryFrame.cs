@@ -43,6 +43,10 @@ namespace ClinicOffice
         private DataTable m_tblApps, m_tblStaff, m_tblRoom;
         private cStaffHoursCalc m_staffHoursCalc;
         private bool m_forceRefreshWorkingHours;
+        private DockManager m_dockManager;
+        private DockPanel m_dpPatientInfo;
+        private Timer m_timerUpdateQuickInfo;
+        private bool m_forceUpdateQuickInfo;
 
         /// <summary>The diary's appointments and staff, as its scheduler shows them.</summary>
         public SchedulerStorage Storage { get { return schedulerStorage1; } }
@@ -94,13 +98,33 @@ namespace ClinicOffice
             }
         }
 
+        /// <summary>
+        /// The patient panel below the diary, made the first time it is asked for: the patient of
+        /// the selected appointment (ucDiaryPatientInfo).
+        /// </summary>
         public DockPanel dpPatientInfo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return null;
+                if (m_dpPatientInfo == null)
+                {
+                    if (m_dockManager == null)
+                        m_dockManager = new DockManager(components) { Form = this };
+                    m_dpPatientInfo = m_dockManager.AddPanel(DockingStyle.Bottom);
+                    m_dpPatientInfo.Name = "dpPatientInfo";
+                    m_dpPatientInfo.Text = "Patient Information";
+                    m_dpPatientInfo.Height = ObvaNex.ucDiaryPatientInfo.HEIGHT;
+                    m_dpPatientInfo.ControlContainer.Controls.Add(new ObvaNex.ucDiaryPatientInfo { Dock = DockStyle.Fill });
+                }
+                return m_dpPatientInfo;
             }
+        }
+
+        /// <summary>The patient panel's page.</summary>
+        public ObvaNex.ucDiaryPatientInfo PatientInfo
+        {
+            get { return (ObvaNex.ucDiaryPatientInfo)dpPatientInfo.ControlContainer.Controls[0]; }
         }
 
         public DockPanel dpWaitingList
@@ -1403,21 +1427,42 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerControl1_SelectionChanged(object sender, System.EventArgs e)
         {
+            TriggerUpdateQuickInfoTimer();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TriggerUpdateQuickInfoTimer()
         {
+            TriggerUpdateQuickInfoTimer(false);
         }
 
+        /// <summary>
+        /// The patient panel follows the selection once it has rested a moment, so that moving
+        /// through the appointments reads each patient only once.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TriggerUpdateQuickInfoTimer(bool ForceUpdate)
         {
+            if (m_timerUpdateQuickInfo == null)
+            {
+                m_timerUpdateQuickInfo = new Timer(components) { Interval = 250 };
+                m_timerUpdateQuickInfo.Tick += m_timerUpdateQuickInfo_Tick;
+            }
+            m_forceUpdateQuickInfo |= ForceUpdate;
+            m_timerUpdateQuickInfo.Stop();
+            m_timerUpdateQuickInfo.Start();
         }
 
+        /// <summary>Shows the patient of the selected appointment; with none selected the panel keeps the last.</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_timerUpdateQuickInfo_Tick(object sender, EventArgs e)
         {
+            m_timerUpdateQuickInfo.Stop();
+            if (schedulerControl1.SelectedAppointments.Count == 0)
+                return;
+            long? per_id = schedulerControl1.SelectedAppointments[0].CustomFields["PatientID"] as long?;
+            PatientInfo.RefreshData(per_id ?? 0, m_forceUpdateQuickInfo);
+            m_forceUpdateQuickInfo = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,7 +12,7 @@ namespace ClinicOffice
     /// type, reference, dates, practitioner and notes. Each case links to itself as a widget
     /// ("?widgetID=" its uuid), which the page's viewer pops out. Pictures the page names lie under ImageAbsolutePath.
     /// </summary>
-    public class cHtml_DB
+    public partial class cHtml_DB
     {
         public cPer Per { get; }
         public string Html { get; }

@@ -7,6 +7,7 @@ using DevExpress.XtraNavBar;
 
 using ZenleVo;
 using cnt;
+using cHtml_DB = ClinicOffice.cHtml_DB;
 
 namespace ObvaNex
 {
