@@ -406,7 +406,8 @@ CREATE TABLE po (
 CREATE TABLE room (
     id        bigserial PRIMARY KEY,
     clinic_id bigint NOT NULL REFERENCES clinic(id),
-    name      varchar(100) NOT NULL
+    name      varchar(100) NOT NULL,
+    active    boolean NOT NULL DEFAULT true
 );
 
 CREATE TABLE apptype (

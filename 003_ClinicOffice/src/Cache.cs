@@ -52,6 +52,12 @@ namespace ClinicOffice
         public System.Data.DataTable Table
         { get { return m_table; } }
 
+        private object m_item;
+
+        /// <summary>The item a caller keeps in the cache (a list it fetched), else the table.</summary>
+        public object GetItem() { return m_item ?? m_table; }
+        public void SetItem(object Item) { m_item = Item; }
+
         public cCachedItem(cCache Owner, cCache.eCacheType cacheType)
         {
             m_owner = Owner;

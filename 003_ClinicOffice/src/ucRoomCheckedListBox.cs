@@ -6,8 +6,9 @@ using System.Linq;
 
 using CyreVel.Controls;
 
-using CO.Service.Entities;
-using CO.Service.Inquiry;
+// The room service's types are the program's CO_DB classes: a namespace CO would hide COLib.CO from its callers.
+using ms_Room = CO_DB.ms_Room;
+using ms_RoomInquiry = CO_DB.ms_RoomInquiry;
 using DevExpress.XtraEditors;
 
 namespace ClinicOffice {
@@ -229,9 +230,9 @@ namespace ClinicOffice {
         private void miInvertSelection_Click(object sender, EventArgs e) {
             clbRoom.ItemCheck -= new DevExpress.XtraEditors.Controls.ItemCheckEventHandler(clbRoom_ItemCheck);
             try {
-                List<DevExpress.XtraEditors.CheckedListBoxItem> items = new List<DevExpress.XtraEditors.CheckedListBoxItem>();
+                List<DevExpress.XtraEditors.Controls.CheckedListBoxItem> items = new List<DevExpress.XtraEditors.Controls.CheckedListBoxItem>();
                 int iCount = 0;
-                foreach (DevExpress.XtraEditors.CheckedListBoxItem checkItem in clbRoom.Items) {
+                foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem checkItem in clbRoom.Items) {
                     if (checkItem.CheckState == CheckState.Checked) {
                         iCount++;
                         items.Add(checkItem);
