@@ -175,11 +175,7 @@ namespace Tests
             SQL.Execute("INSERT INTO po (clinic_id, number) VALUES (1, {0})", CommandFlags.Parameters, "PO" + tag);
             using (frmMain main = AdminToolsTests.LogOn())
             {
-                ((DevExpress.XtraBars.BarItem)Field(main, "bbiNavPurchaseOrders")).PerformClick();
-                var grid = Assert.IsType<ucGridPOs>(main.CurrentFrame);
-                var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
-                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
-                frmEditorPO ed = Application.OpenForms.OfType<frmEditorPO>().Single(f => f.Visible);
+                frmEditorPO ed = NewFromList<ucGridPOs, frmEditorPO>(main, "bbiNavPurchaseOrders");
                 Pump(700);
 
                 // The supplier gives the address; a line of three of the item is priced from it.
@@ -201,6 +197,53 @@ namespace Tests
                 Assert.Equal("Gloves|3|16.20", string.Join("|", SQL.Table("SELECT description, quantity, total FROM poline WHERE po_id = {0}", CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
                 ed.Close();
             }
+        }
+
+        [Fact]
+        public void QuoteFromTheQuotesListIsSavedWithItsLinesAndListed()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent) VALUES ({0}, 'Crown', 200, 20) RETURNING id", CommandFlags.Parameters, "Q" + tag));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Quin', {0}) RETURNING id", CommandFlags.Parameters, "Quote" + tag));
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorQuote ed = NewFromList<ucGridQuotes, frmEditorQuote>(main, "bbiNavQuotes");
+                var grid = (ucGridQuotes)main.CurrentFrame;
+                RecordsTests.WaitFor(() => ed.tblLines != null && ed.Text.StartsWith("New"), "the new quote set up");
+
+                // An invoice of a quote not yet saved gets the editor's message.
+                var raise = ed.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarItem>().Single(i => i.Caption == "Raise Invoice");
+                Assert.Equal(new[] { "Quote must be saved first" }, ClinicOfficeDbTests.AnswerBoxes(raise.PerformClick, DialogResult.OK));
+
+                // The patient is the recipient too; a line of two of the item is priced from it.
+                ((MyPerLookupEdit)Field(ed, "edPatient")).PersonID = patient;
+                ((ButtonEdit)Field(ed, "edQuoteNum")).PerformClick(new DevExpress.XtraEditors.Controls.EditorButton());
+                ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
+                var view = (GridView)Field(ed, "view1");
+                view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
+                ed.UpdateLineRow(view.GetFocusedDataRow(), true);
+                Assert.Equal("480.00", ((TextEdit)Field(ed, "edTotal")).Text);
+                ed.SaveRecord();
+
+                DataRow q = SQL.Row("SELECT per_id, recipient_per_id, total, taxtotal, quote_number FROM quote WHERE id = {0}", SQL.Return.No, CommandFlags.Parameters, ed.IDData);
+                Assert.Equal(new object[] { patient, patient, 480.00m, 80.00m }, q.ItemArray.Take(4).ToArray());
+                Assert.Equal("Crown|2.00|400.00|480.00", string.Join("|", SQL.Table("SELECT description, quantity, net, total FROM quoteline WHERE quote_id = {0}",
+                    CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
+                ed.Close();
+                grid.OnActivated();
+                RecordsTests.WaitFor(() => grid.GridTable.Select("patient_name = 'Quin Quote" + tag + "'").Length == 1, "the quote in the list");
+            }
+        }
+
+        /// <summary>Mounts the list of the navigation item and clicks New in its menu; gives the editor it opens.</summary>
+        private static TEditor NewFromList<TGrid, TEditor>(frmMain Main, string NavItem) where TEditor : Form
+        {
+            ((DevExpress.XtraBars.BarItem)Field(Main, NavItem)).PerformClick();
+            var grid = Assert.IsType<TGrid>(Main.CurrentFrame);
+            var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
+            return Application.OpenForms.OfType<TEditor>().Single(f => f.Visible);
         }
 
         /// <summary>

@@ -629,6 +629,42 @@ CREATE TABLE team_member (
     PRIMARY KEY (team_id, staff_id)
 );
 
+-- Quotes (frmEditorQuote): the quote editor's columns of quote (its date, clinic, practitioner, room and
+-- appointment type, the patient and who it is sent to, address, discount and totals) and its lines
+-- (quoteline); the days an appointment type's quotes stand (conddetailslabel, by sectionid the type);
+-- a clinic's default room and appointment type; the quotes' item list (custom.view_fee_desc) and the
+-- practitioner an item belongs to (fee.feeownerid, custom.view_per_user) as views over item and staff.
+ALTER TABLE quote ADD COLUMN date_time timestamp NOT NULL DEFAULT now(), ADD COLUMN clinic_id bigint REFERENCES clinic(id),
+    ADD COLUMN staff_id bigint REFERENCES staff(id), ADD COLUMN room_id bigint REFERENCES room(id),
+    ADD COLUMN apptype_id bigint REFERENCES apptype(id), ADD COLUMN expiry_date date, ADD COLUMN recipient_per_id bigint REFERENCES per(id),
+    ADD COLUMN address text NOT NULL DEFAULT '', ADD COLUMN customer_ref varchar(50) NOT NULL DEFAULT '',
+    ADD COLUMN notes text NOT NULL DEFAULT '', ADD COLUMN discperc numeric(5,2) NOT NULL DEFAULT 0,
+    ADD COLUMN discamt numeric(12,2) NOT NULL DEFAULT 0, ADD COLUMN nettotal numeric(12,2) NOT NULL DEFAULT 0,
+    ADD COLUMN taxtotal numeric(12,2) NOT NULL DEFAULT 0, ADD COLUMN from_app_id bigint;
+CREATE TABLE quoteline (
+    id          bigserial PRIMARY KEY,
+    quote_id    bigint NOT NULL REFERENCES quote(id) ON DELETE CASCADE,
+    linenum     integer NOT NULL DEFAULT 0,
+    item_id     bigint REFERENCES item(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    quantity    numeric(10,2) NOT NULL DEFAULT 1,
+    unitcost    numeric(12,2) NOT NULL DEFAULT 0,
+    net         numeric(12,2) NOT NULL DEFAULT 0,
+    taxpercent  numeric(5,2) NOT NULL DEFAULT 0,
+    tax         numeric(12,2) NOT NULL DEFAULT 0,
+    total       numeric(12,2) NOT NULL DEFAULT 0,
+    staff_id    bigint REFERENCES staff(id)
+);
+ALTER TABLE apptype ADD COLUMN quote_expiry_days integer NOT NULL DEFAULT 0;
+CREATE VIEW conddetailslabel AS SELECT id AS sectionid, quote_expiry_days FROM apptype;
+ALTER TABLE clinic ADD COLUMN default_room_id bigint, ADD COLUMN default_apptype_id bigint;
+ALTER TABLE item ADD COLUMN owner_staff_id bigint REFERENCES staff(id);
+CREATE SCHEMA custom;
+CREATE VIEW custom.view_fee_desc AS SELECT id, unitcost AS fee, taxpercent, description AS full_desc, NULL::bigint AS typeid,
+    NULL::bigint AS instructor_id, CASE WHEN active THEN 0 ELSE 1 END AS discontinued, category || ' ' || code AS fee_list_order FROM item;
+CREATE VIEW fee AS SELECT id, owner_staff_id AS feeownerid FROM item;
+CREATE VIEW custom.view_per_user AS SELECT id AS per_id, id AS user_id FROM staff;
+
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (

@@ -14,7 +14,7 @@ namespace ClinicOffice
     /// Base window for record editors. Subclasses override the MyOnForm* hooks and the record
     /// members; the base versions do nothing or return placeholder values.
     /// </summary>
-    public class frmEditorBase : DevExpress.XtraBars.Ribbon.RibbonForm, IEditorBase
+    public partial class frmEditorBase : DevExpress.XtraBars.Ribbon.RibbonForm, IEditorBase
     {
         protected eEditorType   m_editorType;
         protected bool          m_dataChanged;

@@ -4,11 +4,9 @@ using System.Data.Common;
 using System.Windows.Forms;
 using System.IO;
 using DevExpress.XtraGrid.Columns;
-using Elevate.ElevateDB.Data;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using Devart.Data.PostgreSql;
-using Cassia;
 using System.Text;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -116,6 +114,9 @@ namespace ClinicOffice
         public frmEditorQuote()
         {
             InitializeComponent();
+            m_Quote = new cQuote();
+            Records.Add(m_Quote);
+            setRecordType(eRecordType.Quote);
         }
 
         /// <summary>
@@ -183,8 +184,8 @@ namespace ClinicOffice
             edAppType.EditValue = null;
 
             edCustomerRef.Text = "";
-            edPatient.PerID = null;
-            edRecipient.PerID = null;
+            edPatient.PersonID = null;
+            edRecipient.PersonID = null;
             edAddress.Text = "";
             cbPrinted.Checked = false;
             
@@ -198,7 +199,7 @@ namespace ClinicOffice
             edTotal.Text = "0.00";
             edTaxTotal.Text = "0.00";
             edNetTotal.Text = "0.00";
-            labelAccBalance1.Balance = 0;
+            labelAccBalance1.UpdatePanel(0);
 
             m_perID_OnLoad = null;
 
@@ -214,6 +215,7 @@ namespace ClinicOffice
         /// </summary>
         protected override void MyOnFormShown()
         {
+            base.MyOnFormShown();
             prepareAppointmentTypesEdit(edAppType);
             prepareClinicsEdit(edClinic);
             prepareRoomsEdit(edRoom);
@@ -223,14 +225,10 @@ namespace ClinicOffice
             LoadQuoteLines();
 
             m_itemGridHelper = new cItemGridLookupHelper(
-                this,
                 repositoryItemGridLookUpEdit1,
                 repositoryItemGridLookUpEdit1View,
-                this.GetItemLookupDataSource,
-                new GridColumn[] { col_id, col_description, col_unitcost, col_taxpercent },
-                col_id,
-                null,
-                "id");
+                view1);
+            m_itemGridHelper.SetupDataSource(GetItemLookupDataSource());
 
             m_itemGridHelper.OnShowInactiveClicked += m_itemGridHelper_OnShowInactiveClicked;
 
@@ -260,7 +258,7 @@ namespace ClinicOffice
         void m_itemGridHelper_OnShowInactiveClicked(object sender, EventArgs e)
         {
             Refresh_tblItems();
-            m_itemGridHelper.setDataSource(GetItemLookupDataSource());
+            m_itemGridHelper.SetupDataSource(GetItemLookupDataSource());
 
             col_id.UnboundDataType = typeof(long); // temp fix for itemID column not showing in grid.
                                                         // cause: the call to setDataSource deletes cols of this grid,
@@ -276,7 +274,7 @@ namespace ClinicOffice
         /// </summary>
         private void Refresh_tblItems()
         {
-            var inactive_flag = m_itemGridHelper != null && m_itemGridHelper.ShowInactiveFlag;
+            var inactive_flag = m_itemGridHelper != null && m_itemGridHelper.ShowInactiveChecked;
 
             var q = cFees.GetSchema();
 
@@ -382,7 +380,7 @@ namespace ClinicOffice
         {
             if (m_Quote == null) return;
 
-            labelAccBalance1.Balance = m_Quote.getAccBalance();
+            labelAccBalance1.UpdatePanel(m_Quote.getAccBalance());
             UpdateQuoteStatus();
             UpdatePatientDetails();   
         }
@@ -423,7 +421,7 @@ namespace ClinicOffice
                         }
                     case "perID":
                         {
-                            edRecipient.PerID = Convert.ToInt64(val);
+                            edRecipient.PersonID = Convert.ToInt64(val);
                             break;
                         }
                     case "taskID":
@@ -501,7 +499,7 @@ namespace ClinicOffice
             base.SetupValuesFromString(Values);
 
             // Captured after every key and the base setup have been applied.
-            m_perID_OnLoad = edRecipient.PerID;
+            m_perID_OnLoad = edRecipient.PersonID;
         }
 
         protected override string getRecordName()
@@ -521,8 +519,8 @@ namespace ClinicOffice
             edRoom.EditValue = m_Quote.RoomID;
             edAppType.EditValue = m_Quote.AppTypeID;
             edExpiryDate.DateTime = m_Quote.Expiry_Date;
-            edRecipient.PerID = m_Quote.Recipient_PerID;
-            edPatient.PerID = m_Quote.Patient_PerID;
+            edRecipient.PersonID = m_Quote.Recipient_PerID;
+            edPatient.PersonID = m_Quote.Patient_PerID;
             edAddress.Text = m_Quote.Address;
             cbPrinted.Checked = m_Quote.Printed;
             edCustomerRef.Text = m_Quote.Customer_Ref;
@@ -556,6 +554,10 @@ namespace ClinicOffice
         /// </summary>
         protected override void OnAfterSaveRecord()
         {
+            // A new quote's lines get its id once it is stored.
+            foreach (DataRow r in m_tblLines.Rows)
+                if (r.RowState != DataRowState.Deleted)
+                    r[col_quote_id.FieldName] = m_Quote.ID;
             m_adapLines.Update(m_tblLines);
             m_tblLines.AcceptChanges();
         }
@@ -573,6 +575,8 @@ namespace ClinicOffice
 
         protected override void ClearModified()
         {
+            // A quote is cleared before its lines are read (when it is shown); a new one's lines wait for it to be stored.
+            if (m_adapLines == null || m_Quote.isNew) return;
             m_adapLines.Update(m_tblLines);
             m_tblLines.AcceptChanges();
         }
@@ -686,9 +690,8 @@ namespace ClinicOffice
 
 
             var tbl = m_Dataface.loadSelect(
-                "select @fee_desc = dbo.customgetfeedesc(@fee_id)",
-                "fee_id", item_id, DbType.Int64,
-                "-fee_desc", DbType.String).getSqlCmd().executeReturnDataTable();
+                "select full_desc from custom.view_fee_desc where id = @fee_id",
+                "fee_id", item_id, DbType.Int64).getDataTable();
 
             // The description is applied only when exactly one row comes back.
             if (tbl.Rows.Count == 1)
@@ -853,7 +856,7 @@ namespace ClinicOffice
 
             if (m_Quote.Patient_PerID == null)
             {
-                edPatient.PerID = per_id;
+                edPatient.PersonID = per_id;
                 UpdatePatientDetails();
             }
         }
@@ -867,9 +870,9 @@ namespace ClinicOffice
             if (m_Quote.Recipient_PerID == null)
             {
                 if (patient_per_id == null)
-                    edRecipient.PerID = m_Quote.Patient_PerID;
+                    edRecipient.PersonID = m_Quote.Patient_PerID;
                 else
-                    edRecipient.PerID = patient_per_id;
+                    edRecipient.PersonID = patient_per_id;
             }
         }
 

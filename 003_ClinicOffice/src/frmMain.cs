@@ -1295,6 +1295,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewQuote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Quote);
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -237,7 +237,7 @@ namespace ClinicOffice
             this.BaseCaption = "Quotes";
             this.RecordType = eRecordType.Quote;
             this.RecordDesc = "quote";
-            this.SuppressOpenRecord = this.SuppressDelRecord = false;
+            this.SuppressOpenRecord = this.SuppressNewRecord = this.SuppressDelRecord = false;
             this.ResumeLayout(false);
 
         }

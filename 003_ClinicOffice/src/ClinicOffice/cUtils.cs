@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace ClinicOffice
 {
     /// <summary>Small helpers of the person editors.</summary>
-    public static class cUtils
+    public static partial class cUtils
     {
         public static void SetClipboardText(string Text)
         {

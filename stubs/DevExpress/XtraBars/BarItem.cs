@@ -108,6 +108,7 @@ namespace DevExpress.XtraBars
         protected bool HasItemClickHandlers { get { return ItemClick != null; } }
 
         protected virtual void OnClick(BarItemLink link) { ItemClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
+        protected void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
         protected void OnDoubleClick(BarItemLink link) { ItemDoubleClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
 
         /// <summary>Creates the control that shows this item in a ribbon group or status bar.</summary>
@@ -201,6 +202,14 @@ namespace DevExpress.XtraBars
         public MenuDrawMode MenuDrawMode { get; set; }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
+        /// <summary>Adds a button of the caption; its click is the sub-item's ItemClick.</summary>
+        public BarItemLink AddItem(string caption)
+        {
+            var bbi = new BarButtonItem(null, caption);
+            bbi.ItemClick += (s, e) => RaiseItemClick(e);
+            return ItemLinks.Add(bbi);
+        }
+        public void ClearLinks() { ItemLinks.Clear(); }
 
         protected override Control CreateControl(BarItemLink link)
         {

@@ -15,6 +15,9 @@ namespace DevExpress.XtraEditors
         /// <summary>True when no number is typed in.</summary>
         public bool IsEmpty() { return Text.Trim() == ""; }
 
+        /// <summary>Raised when the value changes.</summary>
+        public event EventHandler EditValueChanged { add { ValueChanged += value; } remove { ValueChanged -= value; } }
+
         public object EditValue
         {
             get { return Value; }

@@ -38,6 +38,8 @@ namespace DevExpress.XtraGrid.Columns
         public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
 
         public string Caption { get { return Cell.HeaderText; } set { Cell.HeaderText = value; } }
+        /// <summary>The type of an unbound column's values.</summary>
+        public System.Type UnboundDataType { get; set; }
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;
