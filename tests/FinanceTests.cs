@@ -236,6 +236,39 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void QuickTransactionRecordsTheInvoiceAndThePartPayment()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent, stock) VALUES ({0}, 'Splint', 100, 20, 1) RETURNING id", CommandFlags.Parameters, "T" + tag));
+            long client = PatientWithInvoice(0m)[0];
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                // Two of an item with one in stock get the form's question; No leaves the form open and nothing stored.
+                var boxes = DiaryTests.WithDialog<frmQuickTransaction>(main.FindRibbonItem("bbiNewQuickTransaction").PerformClick, f =>
+                {
+                    f.edClient.PersonID = client;
+                    ((ToolStripMenuItem)Field(f, "miNewLine")).PerformClick();
+                    var view = (GridView)Field(f, "view1");
+                    view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                    view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
+                    ((SimpleButton)Field(f, "btOK")).PerformClick();
+                    if (f.DialogResult == DialogResult.OK) return;
+                    view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);
+                    f.rgPayOptions.SelectedIndex = 2;
+                    f.edPayAmt.Value = 50m;
+                    f.edPayMethod.EditValue = 1L;
+                    ((SimpleButton)Field(f, "btOK")).PerformClick();
+                }, DialogResult.No);
+                Assert.Equal(new[] { "Insufficient stock to save. Do you want to use negative stock?" }, boxes);
+            }
+            DataRow inv = SQL.Row("SELECT id, total, paid, balance FROM invoice WHERE per_id = {0} AND notes = 'Quick transaction'", SQL.Return.No, CommandFlags.Parameters, client);
+            Assert.Equal(new object[] { 120.00m, 50.00m, 70.00m }, inv.ItemArray.Skip(1).ToArray());
+            Assert.Equal("Splint|1.00|120.00", string.Join("|", SQL.Table("SELECT description, qty, total FROM charge WHERE inv_id = {0}", CommandFlags.Parameters, inv["id"]).Rows[0].ItemArray));
+            Assert.Equal(50.00m, SQL.Scalar("SELECT amount FROM payment WHERE invoice_id = {0}", CommandFlags.Parameters, inv["id"]));
+            Assert.Equal(0, SQL.Scalar("SELECT stock FROM item WHERE id = {0}", CommandFlags.Parameters, item));
+        }
+
         /// <summary>Mounts the list of the navigation item and clicks New in its menu; gives the editor it opens.</summary>
         private static TEditor NewFromList<TGrid, TEditor>(frmMain Main, string NavItem) where TEditor : Form
         {

@@ -664,6 +664,11 @@ CREATE VIEW custom.view_fee_desc AS SELECT id, unitcost AS fee, taxpercent, desc
     NULL::bigint AS instructor_id, CASE WHEN active THEN 0 ELSE 1 END AS discontinued, category || ' ' || code AS fee_list_order FROM item;
 CREATE VIEW fee AS SELECT id, owner_staff_id AS feeownerid FROM item;
 CREATE VIEW custom.view_per_user AS SELECT id AS per_id, id AS user_id FROM staff;
+-- Quick transactions (frmQuickTransaction): the days a clinic gives to pay an invoice (clinicdetails, the first
+-- clinic's), and an item's stock (none: not kept in stock), which a sale takes from.
+ALTER TABLE clinic ADD COLUMN account_period integer NOT NULL DEFAULT 30;
+CREATE VIEW clinicdetails AS SELECT account_period FROM clinic ORDER BY id;
+ALTER TABLE item ADD COLUMN stock integer;
 
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.

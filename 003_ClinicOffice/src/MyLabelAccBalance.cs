@@ -13,7 +13,7 @@ namespace ClinicOffice
     /// Shows the account balance of the person whose PerMediID is the parent control's text, and
     /// colours itself by whether the balance is zero.
     /// </summary>
-    public class MyLabelAccBalance : DevExpress.XtraEditors.LabelControl
+    public partial class MyLabelAccBalance : DevExpress.XtraEditors.LabelControl
     {
         long? m_per_id;
         decimal m_balance;

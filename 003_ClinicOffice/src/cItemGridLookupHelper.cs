@@ -44,6 +44,11 @@ namespace ClinicOffice {
         }
 
         public event EventHandler OnShowInactiveClicked;
+        /// <summary>Whether the lines are priced at their items' own prices (no discount is given).</summary>
+        public bool CalcState { get; set; }
+
+        /// <summary>Lets go of the look-up's menu as its form closes.</summary>
+        public void Close() { m_cmsPopup.Dispose(); }
         public bool ShowInactiveChecked {
             get { return cbShowInactive.Checked; }
             set { cbShowInactive.Checked = value; }

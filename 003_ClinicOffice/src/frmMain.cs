@@ -1326,6 +1326,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewQuickInv_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (ActivePatientID.HasValue && AskUseActivePatient("Quick Transaction"))
+				frmQuickTransaction.Execute(ActivePatientID.Value);
+			else
+				frmQuickTransaction.Execute();
 		}
 
 		private void bbiNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

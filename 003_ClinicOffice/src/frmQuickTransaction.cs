@@ -294,6 +294,80 @@ namespace ClinicOffice
         public frmQuickTransaction()
         {
             InitializeComponent();
+            SetupForm();
+        }
+
+        /// <summary>
+        /// What the designer half leaves out: the transaction's invoice and its lines, the look-ups'
+        /// lists, the payment options, the captions and where each control stands.
+        /// </summary>
+        private void SetupForm()
+        {
+            m_Inv = new cInv();
+            m_tblLines = m_Inv.NewLinesTable();
+            m_tblLines.RowDeleted += m_tblLines_RowDeleted;
+            grid1.DataSource = m_tblLines;
+            view1.CellValueChanged += (s, e) =>
+            {
+                if (m_loadingLines || e.RowHandle < 0 || !(view1.GetDataRow(e.RowHandle) is DataRow r) || r["item_id"] is DBNull) return;
+                m_loadingLines = true;
+                try { UpdateLineRow(r, e.Column.FieldName == "item_id"); } finally { m_loadingLines = false; }
+            };
+            foreach (var ed in new[] { Tuple.Create(edClinic, "SELECT id, name FROM clinic ORDER BY name"), Tuple.Create(edStaff, "SELECT id, name FROM staff ORDER BY name"),
+                Tuple.Create(edRoom, "SELECT id, name, id AS room_id FROM room ORDER BY name"), Tuple.Create(edAppStatus, "SELECT id, name FROM appstatus ORDER BY name"),
+                Tuple.Create(edPayMethod, "SELECT DISTINCT method_id AS id, name FROM clinicmethod ORDER BY name") })
+            {
+                ed.Item1.Properties.DisplayMember = "name";
+                ed.Item1.Properties.ValueMember = "id";
+                ed.Item1.Properties.DataSource = SQL.Table(ed.Item2);
+            }
+            if (COLib.Staff.Current != null)
+                edClinic.EditValue = m_Inv.m_InvDoc.clinic_id = COLib.Staff.Current.ClinicID;
+            edDateTime.DateTime = m_Inv.m_InvDoc.InvoiceDate;
+            rgPayOptions.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Pay in full"));
+            rgPayOptions.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "On account"));
+            rgPayOptions.Properties.Items.Add(new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "Part payment"));
+            foreach (var t in new[] { Tuple.Create(cbUnallocCredits, "Use unallocated credits"), Tuple.Create(cbUnallocPayments, "Use unallocated payments"),
+                Tuple.Create(cbPrintInvoice, "Print invoice"), Tuple.Create(cbPrintReceipt, "Print receipt"), Tuple.Create(cbSetAppStatus, "Set appointment paid"),
+                Tuple.Create(cbQuickPrint, "Quick print") })
+                t.Item1.Properties.Caption = t.Item2;
+            foreach (TextEdit total in new[] { edNetTotal, edTaxTotal, edInvoiceTotal, edDiscAmt })
+                total.Properties.ReadOnly = true;
+            var items = new Tuple<string, Control>[] { Tuple.Create("Client", (Control)edClient), Tuple.Create("", (Control)lbAccBalance1),
+                Tuple.Create("Date", (Control)edDateTime), Tuple.Create("Due", (Control)edDueDate), Tuple.Create("Clinic", (Control)edClinic),
+                Tuple.Create("Practitioner", (Control)edStaff), Tuple.Create("Room", (Control)edRoom), Tuple.Create("", (Control)grid1),
+                Tuple.Create("Discount %", (Control)edDiscPerc), Tuple.Create("Discount", (Control)edDiscAmt), Tuple.Create("Net", (Control)edNetTotal),
+                Tuple.Create("Tax", (Control)edTaxTotal), Tuple.Create("Total", (Control)edInvoiceTotal), Tuple.Create("", (Control)cbUnallocCredits),
+                Tuple.Create("", (Control)cbUnallocPayments), Tuple.Create("Payment", (Control)rgPayOptions), Tuple.Create("Amount", (Control)edPayAmt),
+                Tuple.Create("Method", (Control)edPayMethod), Tuple.Create("Reference", (Control)edPayRef), Tuple.Create("", (Control)cbSetAppStatus),
+                Tuple.Create("App. status", (Control)edAppStatus), Tuple.Create("", (Control)cbPrintInvoice), Tuple.Create("Invoice form", (Control)edInvoiceTemplate),
+                Tuple.Create("", (Control)cbPrintReceipt), Tuple.Create("Receipt form", (Control)edReceiptTemplate) };
+            foreach (var i in items)
+            {
+                var lci = new[] { lciUnallocCredits, lciUnallocPayments, lciSetAppStatus, lciAppStatus }.FirstOrDefault(l => l.Control == i.Item2)
+                    ?? new DevExpress.XtraLayout.LayoutControlItem { Control = i.Item2 };
+                lci.Text = i.Item1;
+                lci.TextVisible = i.Item1 != "";
+                layoutControlGroup1.AddItem(lci);
+            }
+            rgPayOptions.Height = 28;
+            grid1.MinimumSize = new System.Drawing.Size(0, 150);
+            btOK.Text = "OK";
+            btCancel.Text = "Cancel";
+            btOK.SetBounds(430, 8, 80, 26);
+            btCancel.SetBounds(520, 8, 80, 26);
+            pnlBottom.Height = 42;
+            pnlBottom.Dock = DockStyle.Bottom;
+            captionBar1.Dock = DockStyle.Top;
+            captionBar1.Height = 30;
+            layoutControl1.Dock = DockStyle.Fill;
+            layoutControl1.AutoScroll = true;
+            layoutControl1.BringToFront();
+            AcceptButton = btOK;
+            CancelButton = btCancel;
+            Text = "Quick Transaction";
+            StartPosition = FormStartPosition.CenterParent;
+            ClientSize = new System.Drawing.Size(620, 900);
         }
         public static bool Execute()
         {
@@ -370,7 +444,7 @@ namespace ClinicOffice
         {
             if (m_tblItems != null)
             {
-                if(m_itemGridHelper.ShowInactive)
+                if(m_itemGridHelper.ShowInactiveChecked)
                     return (from row in m_tblItems.AsEnumerable() orderby row.Field<string>("itemfullname") select row).CopyToDataTable();
                 else
                     return (from row in m_tblItems.AsEnumerable() where row.Field<bool>("active") == true orderby row.Field<string>("itemfullname") select row).CopyToDataTable();
@@ -414,9 +488,9 @@ namespace ClinicOffice
             m_tblItems = (DataTable)Common.CachedItemsLookupTable().Copy();
             // The helper is created in Shown, not in the constructor. Until then m_itemGridHelper
             // is null, and UpdateControls dereferences it without a check.
-            m_itemGridHelper = new cItemGridLookupHelper(this.repositoryItemGridLookUpEdit1View,
-                                this.repositoryItemGridLookUpEdit1,
-                                GetItemLookupDataSource(), PlugInAPI.Main.GetPlugInFile(GridLayouts.GRID_ITEMASSIST));
+            m_itemGridHelper = new cItemGridLookupHelper(this.repositoryItemGridLookUpEdit1,
+                                this.repositoryItemGridLookUpEdit1View, view1);
+            m_itemGridHelper.SetupDataSource(GetItemLookupDataSource());
             m_itemGridHelper.OnShowInactiveClicked += m_itemGridHelper_OnShowInactiveClicked;
 
             UpdateAppStatus();
@@ -491,7 +565,7 @@ namespace ClinicOffice
                              orderby row.Field<string>("invdoc_desc")
                              select row).CopyToDataTable();
             string sql = string.Format(@"select invdoc_id from [invoicedocument] where invdoctype_id in ({0})", CO_DB.CommonCore.DOCTYPE_INVOICE);
-            m_InvoiceTemplates = (from DataRow drow in CO_DB.DBAPI.ExecuteSelectTable(sql).Rows select Convert.ToInt64(drow["invdoc_id"])).ToList();
+            m_InvoiceTemplates = (from DataRow drow in DBAPI.ExecuteSelectTable(sql).Rows select Convert.ToInt64(drow["invdoc_id"])).ToList();
 
             ComboBoxHelper.SetupCombo(edInvoiceTemplate, tbl, @"invdoc_id", @"invdoc_desc", @"",null);
 
@@ -500,7 +574,7 @@ namespace ClinicOffice
                 CO_DB.CommonCore.DOCTYPE_RECEPTIONRETURN + "," + CO_DB.CommonCore.DOCTYPE_CASHREFUNDTHROUGHPRACTICE + "," +
                 CO_DB.CommonCore.DOCTYPE_BACSPAYMENTTOCLIENT + "," + CO_DB.CommonCore.DOCTYPE_BACSPAYMENTFROMCLIENT
                 );
-            m_ReceiptTemplates = (from DataRow drow in CO_DB.DBAPI.ExecuteSelectTable(sql).Rows select Convert.ToInt64(drow["invdoc_id"])).ToList();
+            m_ReceiptTemplates = (from DataRow drow in DBAPI.ExecuteSelectTable(sql).Rows select Convert.ToInt64(drow["invdoc_id"])).ToList();
 
 
             filter = string.Format(@"invdoctype_id in ({0},{1},{2},{3}, {4}, {5})",
@@ -631,9 +705,7 @@ namespace ClinicOffice
                         // total is negative.
                         this.edPayAmt.EditValue = 0;
                         // if unallocated transactions then append to grid so not overwritten
-                        DataView dv = m_tblLines.DefaultView;
-                        // This RowFilter stays on the table's DefaultView after this method
-                        // returns, so every later use of DefaultView still sees only these lines.
+                        DataView dv = new DataView(m_tblLines);
                         dv.RowFilter = string.Format(@"item_id={0}", CommonCore.ITEM_CB_REMOVE_UNALLOC);
                         if ((dv.Count > 0) && (!(this.Inv.m_InvDoc.NetTotal < 0)))
                         {
@@ -673,7 +745,7 @@ namespace ClinicOffice
         {
             // Reads the first row of clinicdetails. An empty table throws IndexOutOfRangeException
             // here.
-            this.Inv.m_InvDoc.account_period = Convert.ToInt64((CO_DB.DBAPI.ExecuteSelectTable("SELECT account_period FROM [clinicdetails]", CO_DB.DBAPI.Settings, null)).Rows[0][0]);
+            this.Inv.m_InvDoc.account_period = Convert.ToInt64((DBAPI.ExecuteSelectTable("SELECT account_period FROM [clinicdetails]", DBAPI.Settings, null)).Rows[0][0]);
             this.Inv.m_InvDoc.duedate = Invoice.CalcDueDate(this.Inv.m_InvDoc.InvoiceDate, this.Inv.m_InvDoc.account_period, this.edClient.EditValue);
             this.edDueDate.EditValue = this.Inv.m_InvDoc.duedate;
         }
@@ -694,7 +766,8 @@ namespace ClinicOffice
             //Display the client doc flags if not already shown
             if (per_id != null)
             {
-                string sql = string.Format(@"SELECT flags FROM [person] WHERE per_id={0};", per_id);
+                string sql = string.Format(@"SELECT string_agg(text, ' ') AS flags FROM flag WHERE record_id={0} AND record_type IN ({1},{2}) AND NOT removed;",
+                    per_id, (int)eRecordType.Patient, (int)eRecordType.Contact);
                 DataTable tb = DBAPI.ExecuteSelectTable(sql, DBAPI.Settings, null);
                 // A per_id with no matching person row returns early. The invoice then keeps its
                 // previous client, names and totals.
@@ -716,12 +789,12 @@ namespace ClinicOffice
             if (per_id != null)
             {
                 string sql = String.Format(@"SELECT c.title, c.forename, c.middlename, c.surname, (CASE WHEN p.company_id IS null AND p.person_type <> 'B' THEN '' ELSE c1.companyname END) AS companyname
-                FROM person p
-                LEFT OUTER JOIN contact c ON c.per_id = p.per_id
-                LEFT OUTER JOIN company c1 ON c1.company_id = p.company_id
+                FROM (SELECT id AS per_id, kind AS person_type, company_id FROM per) p
+                LEFT OUTER JOIN (SELECT id AS per_id, title, firstname AS forename, middlename, lastname AS surname FROM per) c ON c.per_id = p.per_id
+                LEFT OUTER JOIN (SELECT id AS company_id, name AS companyname FROM company) c1 ON c1.company_id = p.company_id
                 WHERE p.per_id={0}", per_id);
 
-                DataRow dr = CO_DB.DBAPI.ExecuteSelectRow(sql);
+                DataRow dr = DBAPI.ExecuteSelectRow(sql);
 
                 if (dr != null)
                 {
@@ -760,12 +833,12 @@ namespace ClinicOffice
                                              c.middlename, 
                                              c.surname, 
                                              (CASE WHEN p.company_id IS null AND p.person_type <> 'B' THEN '' ELSE c1.companyname END) AS companyname
-                FROM person p
-                LEFT OUTER JOIN contact c ON c.per_id = p.per_id
-                LEFT OUTER JOIN company c1 ON c1.company_id = p.company_id
+                FROM (SELECT id AS per_id, kind AS person_type, company_id FROM per) p
+                LEFT OUTER JOIN (SELECT id AS per_id, title, firstname AS forename, middlename, lastname AS surname FROM per) c ON c.per_id = p.per_id
+                LEFT OUTER JOIN (SELECT id AS company_id, name AS companyname FROM company) c1 ON c1.company_id = p.company_id
                 WHERE p.per_id={0}", per_id);
 
-                DataRow dr = CO_DB.DBAPI.ExecuteSelectRow(sql);
+                DataRow dr = DBAPI.ExecuteSelectRow(sql);
 
                 if (dr != null)
                 {
@@ -793,7 +866,7 @@ namespace ClinicOffice
             {       
                 m_tblItems = (DataTable)Common.CachedItemsLookupTable().Copy();
                 if (m_itemGridHelper != null)
-                    m_itemGridHelper.ItemsTable = GetItemLookupDataSource();
+                    m_itemGridHelper.SetupDataSource(GetItemLookupDataSource());
             }
             finally
             {
@@ -1075,6 +1148,14 @@ namespace ClinicOffice
         private void btOK_Click(object sender, EventArgs e)
         {
             DoValidate();
+            // The transaction is recorded: the invoice of the lines to the client, with the payment taken.
+            view1.CloseEditor();
+            if (!CheckStockBeforeSave())
+                return;
+            m_Inv.m_InvDoc.clinic_id = edClinic.EditValue == null ? (long?)null : Convert.ToInt64(edClinic.EditValue);
+            m_Inv.m_InvDoc.staff_id = edStaff.EditValue == null ? (long?)null : Convert.ToInt64(edStaff.EditValue);
+            m_Inv.Save(m_tblLines, edPayAmt.Value, edPayMethod.EditValue, edPayRef.Text);
+            AdjustStockAfterSave();
             DialogResult = DialogResult.OK;
         }
 
@@ -1171,7 +1252,7 @@ namespace ClinicOffice
                     // OldEditValue is cast directly, so a null or non-decimal old value throws.
                     decimal d = (decimal)((CalcEdit)sender).OldEditValue;
                     if (d != 0)
-                        drv.Row.SetField<Decimal>("unitcost", (Decimal)Helper.RoundToPlaces(d / ((int)edDiscPerc.Value) * 100.0M));
+                        drv.Row.SetField<Decimal>("unitcost", (Decimal)ObvaNex.Helper.RoundToPlaces(d / ((int)edDiscPerc.Value) * 100.0M));
                     else
                         drv.Row.SetField<Decimal>("unitcost", d);
                     UpdateLineRow((DataRow)drv.Row, true);
@@ -1230,7 +1311,7 @@ namespace ClinicOffice
             }
             return true;
         }
-        private Dictionary<Int64,Int32> m_invStockItems;
+        private Dictionary<Int64,Int32> m_invStockItems = new Dictionary<Int64, Int32>();
 
         /// <summary>
         /// Lines that were already on the invoice are not reduced again. Lines that are new reduce

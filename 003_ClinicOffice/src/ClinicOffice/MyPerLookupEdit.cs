@@ -29,6 +29,13 @@ namespace ClinicOffice
             }
         }
 
+        /// <summary>The person's id as the edit's value (null when none); setting it sets the person.</summary>
+        public new object EditValue
+        {
+            get { return PersonID; }
+            set { PersonID = value == null || value is DBNull ? (long?)null : Convert.ToInt64(value); }
+        }
+
         /// <summary>The person's id; 0 when none is set.</summary>
         public long StringIDToLong() { return PersonID ?? 0; }
         public void SetAndShowStringID(long PerID) { PersonID = PerID; }

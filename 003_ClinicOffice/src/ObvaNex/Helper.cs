@@ -8,6 +8,9 @@ namespace ObvaNex
         /// <summary>The ids picked last, by the name of their field ("per_id"), in a selection dialog.</summary>
         internal static readonly Dictionary<string, long[]> Selected = new Dictionary<string, long[]>();
 
+        /// <summary>The amount rounded to two places.</summary>
+        public static decimal RoundToPlaces(decimal Amount) { return System.Math.Round(Amount, 2); }
+
         public static long[] GetSelectedbjNums(string FieldName)
         {
             long[] ids;

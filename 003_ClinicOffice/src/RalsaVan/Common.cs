@@ -4,7 +4,7 @@ using CO_DB;
 namespace RalsaVan
 {
 	/// <summary>The program's common values: the names of its parts, the server's clock, the clinic's day.</summary>
-	public static class Common
+	public static partial class Common
 	{
 		public const int APP_RECALL = 0;
 
@@ -26,7 +26,7 @@ namespace RalsaVan
 	}
 
 	/// <summary>Runs a statement on the program's database.</summary>
-	public static class DBAPI
+	public static partial class DBAPI
 	{
 		public static int ExecuteNonQuery(string Sql)
 		{

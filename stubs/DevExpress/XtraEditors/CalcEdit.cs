@@ -13,6 +13,11 @@ namespace DevExpress.XtraEditors
             get { decimal d; return decimal.TryParse(Text, out d) ? d : 0; }
             set { Text = value.ToString("0.00"); }
         }
+
+        /// <summary>The value the edit had when it was entered.</summary>
+        public object OldEditValue { get; private set; }
+
+        protected override void OnEnter(System.EventArgs e) { OldEditValue = Value; base.OnEnter(e); }
     }
 }
 
@@ -22,5 +27,14 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCalcEdit : RepositoryItem
     {
         public decimal MaxValue { get; set; }
+        public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
+        /// <summary>Raised when a button of the editor is pressed.</summary>
+        public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonPressed;
     }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>When an editor raises EditValueChanged: at each change, or once typing pauses.</summary>
+    public enum EditValueChangedFiringMode { Default, Buffered }
 }

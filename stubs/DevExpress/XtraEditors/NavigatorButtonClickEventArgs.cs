@@ -4,12 +4,13 @@ using System;
 
 namespace DevExpress.XtraEditors
 {
-    public enum NavigatorButtonType { First, Prev, Next, Last, Append, Remove, EndEdit, CancelEdit }
+    public enum NavigatorButtonType { First, Prev, Next, Last, Append, Remove, EndEdit, CancelEdit, Custom }
 
     public class NavigatorButton
     {
         public NavigatorButton(NavigatorButtonType type) { ButtonType = type; }
         public NavigatorButtonType ButtonType { get; }
+        public object Tag { get; set; }
     }
 
     public class NavigatorButtonClickEventArgs : EventArgs

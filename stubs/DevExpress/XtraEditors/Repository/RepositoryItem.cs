@@ -15,6 +15,9 @@ namespace DevExpress.XtraEditors.Repository
         public event KeyEventHandler KeyDown;
         public event KeyEventHandler KeyUp;
         public event KeyPressEventHandler KeyPress;
+        /// <summary>Raised as an editor of the item is entered and left.</summary>
+        public event EventHandler Enter;
+        public event EventHandler Leave;
         public string Name { get; set; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public bool AutoHeight { get; set; } = true;
@@ -29,6 +32,8 @@ namespace DevExpress.XtraEditors.Repository
             keys.KeyDown += (s, e) => KeyDown?.Invoke(c, e);
             keys.KeyUp += (s, e) => KeyUp?.Invoke(c, e);
             keys.KeyPress += (s, e) => KeyPress?.Invoke(c, e);
+            keys.Enter += (s, e) => Enter?.Invoke(c, e);
+            keys.Leave += (s, e) => Leave?.Invoke(c, e);
             return c;
         }
 

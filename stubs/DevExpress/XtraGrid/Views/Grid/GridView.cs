@@ -230,6 +230,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
         public override void CloseEditor() { m_grid.EndEdit(); }
+        /// <summary>Stores the cell being edited.</summary>
+        public void CommitEditing() { m_grid.EndEdit(); }
 
         public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
