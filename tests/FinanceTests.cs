@@ -175,11 +175,7 @@ namespace Tests
             SQL.Execute("INSERT INTO po (clinic_id, number) VALUES (1, {0})", CommandFlags.Parameters, "PO" + tag);
             using (frmMain main = AdminToolsTests.LogOn())
             {
-                ((DevExpress.XtraBars.BarItem)Field(main, "bbiNavPurchaseOrders")).PerformClick();
-                var grid = Assert.IsType<ucGridPOs>(main.CurrentFrame);
-                var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
-                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
-                frmEditorPO ed = Application.OpenForms.OfType<frmEditorPO>().Single(f => f.Visible);
+                frmEditorPO ed = NewFromList<ucGridPOs, frmEditorPO>(main, "bbiNavPurchaseOrders");
                 Pump(700);
 
                 // The supplier gives the address; a line of three of the item is priced from it.
@@ -201,6 +197,86 @@ namespace Tests
                 Assert.Equal("Gloves|3|16.20", string.Join("|", SQL.Table("SELECT description, quantity, total FROM poline WHERE po_id = {0}", CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
                 ed.Close();
             }
+        }
+
+        [Fact]
+        public void QuoteFromTheQuotesListIsSavedWithItsLinesAndListed()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent) VALUES ({0}, 'Crown', 200, 20) RETURNING id", CommandFlags.Parameters, "Q" + tag));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Quin', {0}) RETURNING id", CommandFlags.Parameters, "Quote" + tag));
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorQuote ed = NewFromList<ucGridQuotes, frmEditorQuote>(main, "bbiNavQuotes");
+                var grid = (ucGridQuotes)main.CurrentFrame;
+                RecordsTests.WaitFor(() => ed.tblLines != null && ed.Text.StartsWith("New"), "the new quote set up");
+
+                // An invoice of a quote not yet saved gets the editor's message.
+                var raise = ed.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarItem>().Single(i => i.Caption == "Raise Invoice");
+                Assert.Equal(new[] { "Quote must be saved first" }, ClinicOfficeDbTests.AnswerBoxes(raise.PerformClick, DialogResult.OK));
+
+                // The patient is the recipient too; a line of two of the item is priced from it.
+                ((MyPerLookupEdit)Field(ed, "edPatient")).PersonID = patient;
+                ((ButtonEdit)Field(ed, "edQuoteNum")).PerformClick(new DevExpress.XtraEditors.Controls.EditorButton());
+                ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
+                var view = (GridView)Field(ed, "view1");
+                view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
+                ed.UpdateLineRow(view.GetFocusedDataRow(), true);
+                Assert.Equal("480.00", ((TextEdit)Field(ed, "edTotal")).Text);
+                ed.SaveRecord();
+
+                DataRow q = SQL.Row("SELECT per_id, recipient_per_id, total, taxtotal, quote_number FROM quote WHERE id = {0}", SQL.Return.No, CommandFlags.Parameters, ed.IDData);
+                Assert.Equal(new object[] { patient, patient, 480.00m, 80.00m }, q.ItemArray.Take(4).ToArray());
+                Assert.Equal("Crown|2.00|400.00|480.00", string.Join("|", SQL.Table("SELECT description, quantity, net, total FROM quoteline WHERE quote_id = {0}",
+                    CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
+                ed.Close();
+                grid.OnActivated();
+                RecordsTests.WaitFor(() => grid.GridTable.Select("patient_name = 'Quin Quote" + tag + "'").Length == 1, "the quote in the list");
+            }
+        }
+
+        [Fact]
+        public void QuickTransactionRecordsTheInvoiceAndThePartPayment()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent, stock) VALUES ({0}, 'Splint', 100, 20, 1) RETURNING id", CommandFlags.Parameters, "T" + tag));
+            long client = PatientWithInvoice(0m)[0];
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                // Two of an item with one in stock get the form's question; No leaves the form open and nothing stored.
+                var boxes = DiaryTests.WithDialog<frmQuickTransaction>(main.FindRibbonItem("bbiNewQuickTransaction").PerformClick, f =>
+                {
+                    f.edClient.PersonID = client;
+                    ((ToolStripMenuItem)Field(f, "miNewLine")).PerformClick();
+                    var view = (GridView)Field(f, "view1");
+                    view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                    view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
+                    ((SimpleButton)Field(f, "btOK")).PerformClick();
+                    if (f.DialogResult == DialogResult.OK) return;
+                    view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);
+                    f.rgPayOptions.SelectedIndex = 2;
+                    f.edPayAmt.Value = 50m;
+                    f.edPayMethod.EditValue = 1L;
+                    ((SimpleButton)Field(f, "btOK")).PerformClick();
+                }, DialogResult.No);
+                Assert.Equal(new[] { "Insufficient stock to save. Do you want to use negative stock?" }, boxes);
+            }
+            DataRow inv = SQL.Row("SELECT id, total, paid, balance FROM invoice WHERE per_id = {0} AND notes = 'Quick transaction'", SQL.Return.No, CommandFlags.Parameters, client);
+            Assert.Equal(new object[] { 120.00m, 50.00m, 70.00m }, inv.ItemArray.Skip(1).ToArray());
+            Assert.Equal("Splint|1.00|120.00", string.Join("|", SQL.Table("SELECT description, qty, total FROM charge WHERE inv_id = {0}", CommandFlags.Parameters, inv["id"]).Rows[0].ItemArray));
+            Assert.Equal(50.00m, SQL.Scalar("SELECT amount FROM payment WHERE invoice_id = {0}", CommandFlags.Parameters, inv["id"]));
+            Assert.Equal(0, SQL.Scalar("SELECT stock FROM item WHERE id = {0}", CommandFlags.Parameters, item));
+        }
+
+        /// <summary>Mounts the list of the navigation item and clicks New in its menu; gives the editor it opens.</summary>
+        private static TEditor NewFromList<TGrid, TEditor>(frmMain Main, string NavItem) where TEditor : Form
+        {
+            ((DevExpress.XtraBars.BarItem)Field(Main, NavItem)).PerformClick();
+            var grid = Assert.IsType<TGrid>(Main.CurrentFrame);
+            var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
+            return Application.OpenForms.OfType<TEditor>().Single(f => f.Visible);
         }
 
         /// <summary>

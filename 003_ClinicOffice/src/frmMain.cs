@@ -1312,6 +1312,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewQuote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Quote);
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1328,6 +1329,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewQuickInv_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (ActivePatientID.HasValue && AskUseActivePatient("Quick Transaction"))
+				frmQuickTransaction.Execute(ActivePatientID.Value);
+			else
+				frmQuickTransaction.Execute();
 		}
 
 		private void bbiNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
