@@ -468,5 +468,52 @@ namespace Tests
             }
             finally { CO_DB.SQL.Execute("DELETE FROM emessage_template"); }
         }
+        /// <summary>
+        /// The templates screen (nothing in the program opens it yet): New asks for a name, the
+        /// subject, text and a dropped file are saved with the template (the file compressed); an
+        /// edit left unsaved is asked about on closing, and No drops it.
+        /// </summary>
+        [Fact]
+        public void EmailTemplatesScreenSavesATemplateWithItsAttachment()
+        {
+            CO_DB.SQL.Execute("DELETE FROM emailtemp");
+            string file = Path.Combine(Path.GetTempPath(), "price list.txt");
+            File.WriteAllText(file, "Prices for 2027");
+            try
+            {
+                var form = new frmEmailTemplates();
+                form.Show();
+                ReportsTests.WithWindows(() => Click(form, "btNew"), memo =>
+                {
+                    ((Control)ClinicOfficeDbTests.Field(memo, "memoEdit1")).Text = "Welcome";
+                    Click(memo, "btOK");
+                });
+                Assert.Equal(new object[] { "Welcome" }, ((DevExpress.XtraEditors.ListBoxControl)ClinicOfficeDbTests.Field(form, "lbxTemplates")).Items.Cast<object>());
+                ((Control)ClinicOfficeDbTests.Field(form, "edSubject")).Text = "Welcome to the clinic";
+                var rtf = (ucRTFEditor)ClinicOfficeDbTests.Field(form, "ucRTFEditor1");
+                ((Control)ClinicOfficeDbTests.Field(rtf, "m_box")).Text = "We look forward to seeing you.";
+                form.GetType().GetMethod("AttachFiles", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { new[] { file } });
+                Click(form, "btSave");
+
+                var row = CO_DB.SQL.Table("SELECT * FROM emailtemp").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal("Welcome to the clinic", row["subject"]);
+                Assert.Contains("We look forward to seeing you.", (string)row["body"]);
+                var att = CO_DB.SQL.Table("SELECT * FROM emailtempatt WHERE emailtemp_id = {0}", CO_DB.CommandFlags.Parameters, row["id"]).Rows[0];
+                Assert.Equal("price list.txt", att["filename"]);
+                Assert.Equal("Prices for 2027", LannoTec.cZip.DecompressFieldtoText(att, "data"));
+                Assert.Equal(new[] { "price list.txt" }, ((ListView)ClinicOfficeDbTests.Field(form, "lvAttachments")).Items.Cast<ListViewItem>().Select(i => i.Text));
+
+                ((Control)ClinicOfficeDbTests.Field(form, "edSubject")).Text = "Changed";
+                var boxes = ReportsTests.WithWindows(() => form.Close(), box => box.DialogResult = DialogResult.No);
+                Assert.Equal(new[] { "Save the changes to the template 'Welcome'?" }, boxes);
+                Assert.True(form.IsDisposed);
+                Assert.Equal("Welcome to the clinic", CO_DB.SQL.Str("SELECT subject FROM emailtemp"));
+            }
+            finally
+            {
+                File.Delete(file);
+                CO_DB.SQL.Execute("DELETE FROM emailtemp");
+            }
+        }
     }
 }

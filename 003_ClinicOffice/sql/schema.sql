@@ -950,3 +950,19 @@ CREATE TABLE emessage_template (
     memomessage text NOT NULL DEFAULT '',
     PRIMARY KEY (memotitle, msg_type)
 );
+-- email (issue 17): the templates of frmEmailTemplates (cEmailtemp; body in RTF) and their attached files (cEmailtempatt, gzip data by LannoTec.cZip).
+CREATE TABLE emailtemp (
+    id      bigserial PRIMARY KEY,
+    name    varchar(100) NOT NULL,
+    subject text NOT NULL DEFAULT '',
+    body    text NOT NULL DEFAULT ''
+);
+CREATE TABLE emailtempatt (
+    id           bigserial PRIMARY KEY,
+    emailtemp_id bigint NOT NULL REFERENCES emailtemp(id) ON DELETE CASCADE,
+    idx          integer NOT NULL DEFAULT 0,
+    filename     varchar(260) NOT NULL DEFAULT '',
+    data         bytea,
+    size         bigint,
+    size_c       bigint
+);

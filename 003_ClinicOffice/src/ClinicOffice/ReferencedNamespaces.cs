@@ -44,3 +44,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.Handler { }
 namespace DevExpress.Utils.Extensions { }
 namespace DevExpress.XtraGauges.Win.Base { }
 namespace DevExpress.XtraGauges.Core.Base { }
+namespace ZenleVo.Math { }
+namespace ZenleVo.OS { }
+namespace DevExpress.Office.Model { }
+namespace DevExpress.Office.Utils { }
+namespace DevExpress.XtraRichEdit.Export.Html { }
