@@ -515,5 +515,24 @@ namespace Tests
                 CO_DB.SQL.Execute("DELETE FROM emailtemp");
             }
         }
+        /// <summary>
+        /// The address editor (nothing in the program opens it yet) joins the main address and the
+        /// alternatives with ";"; an alternative that is no address gets the form's message first.
+        /// </summary>
+        [Fact]
+        public void AddressEditorJoinsTheAddressesAndRefusesABadOne()
+        {
+            string result = null;
+            var boxes = ReportsTests.WithWindows(() => result = frmEmailAddrEditor.ShowEmailEditor("ann@example.com"), form =>
+            {
+                var second = (Control)ClinicOfficeDbTests.Field(form, "edEmail2");
+                second.Text = "not an address";
+                Click(form, "btOK");
+                second.Text = "ann@work.example.com";
+                Click(form, "btOK");
+            });
+            Assert.Equal(new[] { "One or more email addresses are not in valid format" }, boxes);
+            Assert.Equal("ann@example.com;ann@work.example.com", result);
+        }
     }
 }

@@ -354,28 +354,28 @@ namespace ClinicOffice
             // filled.
             if (Config.strict_email_validation)
             {
-                bIsValid = bIsValid && General.IsValidEmail(edEmail1.Text.Trim());
+                bIsValid = bIsValid && Validator.ValidateEmail(edEmail1.Text.Trim());
                 if (!String.IsNullOrEmpty(edEmail2.Text.Trim()))
                 {
-                    bIsValid = bIsValid && General.IsValidEmail(edEmail2.Text.Trim());
+                    bIsValid = bIsValid && Validator.ValidateEmail(edEmail2.Text.Trim());
                 }
 
                 if (!String.IsNullOrEmpty(edEmail3.Text.Trim()))
                 {
-                    bIsValid = bIsValid && General.IsValidEmail(edEmail3.Text.Trim());
+                    bIsValid = bIsValid && Validator.ValidateEmail(edEmail3.Text.Trim());
                 }
             }
             else
             {
-                bIsValid = bIsValid && General.IsPossibleValidEmail(edEmail1.Text.Trim());
+                bIsValid = bIsValid && Validator.IsPossibleValidEmail(edEmail1.Text.Trim());
                 if (!String.IsNullOrEmpty(edEmail2.Text.Trim()))
                 {
-                    bIsValid = bIsValid && General.IsPossibleValidEmail(edEmail2.Text.Trim());
+                    bIsValid = bIsValid && Validator.IsPossibleValidEmail(edEmail2.Text.Trim());
                 }
 
                 if (!String.IsNullOrEmpty(edEmail3.Text.Trim()))
                 {
-                    bIsValid = bIsValid && General.IsPossibleValidEmail(edEmail3.Text.Trim());
+                    bIsValid = bIsValid && Validator.IsPossibleValidEmail(edEmail3.Text.Trim());
                 }
             }
 
@@ -387,7 +387,7 @@ namespace ClinicOffice
             {
                 // None keeps the dialog open so the user can correct the entry.
                 this.DialogResult = DialogResult.None;
-                MessageBox.Show("One or more email addresses are not in valid format", AppInfo.AppTitle,
+                MessageBox.Show("One or more email addresses are not in valid format", cGlobals.PROP_APP_PRODUCT_NAME,
                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -31,6 +31,12 @@ namespace ClinicOffice
             return Regex.IsMatch((Email ?? "").Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s]+$");
         }
 
+        /// <summary>Could be an address: something on each side of one "@", no spaces (the check when strict_email_validation is off).</summary>
+        public static bool IsPossibleValidEmail(string Email)
+        {
+            return Regex.IsMatch((Email ?? "").Trim(), @"^[^@\s]+@[^@\s]+$");
+        }
+
         /// <summary>Digits, spaces, brackets, dashes and a leading "+"; at least 6 digits.</summary>
         public static bool ValidateTelNum(string Tel)
         {
