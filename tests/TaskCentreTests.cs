@@ -61,6 +61,38 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void NewTaskSavesTheTaskForTheCheckedStaffMemberAndMyTasksListsIt()
+        {
+            try
+            {
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiShowMyTasks").PerformClick();
+                    var grid = (GridControl)Field(main.TaskCentre, "gridControl1");
+                    var boxes = WithWindows(main.FindRibbonItem("bbiNewTask").PerformClick, editor =>
+                    {
+                        var task = Assert.IsType<frmMiniEditorTask>(editor);
+                        task.edName.Text = "Ring the lab";
+                        ((DateEdit)Field(task, "edReminder")).EditValue = DateTime.Now.AddMinutes(-5);
+                        // No staff member chosen: the editor's own message, and it stays open.
+                        ((Button)Field(task, "btOK")).PerformClick();
+                        Assert.False(task.IsDisposed);
+                        var list = task.ucStaffCheckedListBox1.lbxStaffList;
+                        list.SetItemChecked(list.Items.Cast<ListBoxItem>().ToList().FindIndex(i => i.Text == "ADM"), true);
+                        ((Button)Field(task, "btOK")).PerformClick();
+                    });
+                    Assert.Equal(new[] { "Please correct highlighted data and re-save." }, boxes);
+                    Assert.Equal(new[] { "Ring the lab" }, Names(grid));
+                    Assert.Equal("ADM", Sql("SELECT s.username FROM task_staff ts JOIN staff s ON s.id = ts.staff_id JOIN task t ON t.id = ts.task_id WHERE t.text = 'Ring the lab'"));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM task");
+            }
+        }
+
         private static frmMsgEditor WaitForMessageWindow(int Count)
         {
             for (DateTime end = DateTime.Now.AddSeconds(30); cMsgs.MsgEditorForms.Count < Count || !cMsgs.MsgEditorForms.Last().Visible; Application.DoEvents())

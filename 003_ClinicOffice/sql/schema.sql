@@ -293,6 +293,18 @@ ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
     ADD COLUMN reminder_time timestamp,
     ADD COLUMN importance integer NOT NULL DEFAULT 2,
     ADD COLUMN global boolean NOT NULL DEFAULT false;
+-- The task editor (frmMiniEditorTask, cTask): the task's due date, whether it is for one user (0) or
+-- several (1), the staff member it is from, its patient and clinic (0 for none), and its recipients.
+ALTER TABLE task ADD COLUMN due_date timestamp,
+    ADD COLUMN assignment integer NOT NULL DEFAULT 0,
+    ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN per_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN clinic_id bigint NOT NULL DEFAULT 0;
+CREATE TABLE task_staff (
+    task_id  bigint NOT NULL REFERENCES task(id) ON DELETE CASCADE,
+    staff_id bigint NOT NULL REFERENCES staff(id),
+    PRIMARY KEY (task_id, staff_id)
+);
 -- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
 -- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
 -- record_type/record_id are the linked record (0, 0 for none).

@@ -1207,7 +1207,10 @@ namespace ClinicOffice {
 				MountFrame(m_frame_history.Pop(), "", true);
 		}
 
+		/// <summary>A new task in the task editor; once saved, the task centre (when shown) lists it.</summary>
 		private void bbiNewTask_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (cTasks.NewTask(false).Edit() == DialogResult.OK)
+				TaskCentre?.RefreshData();
 		}
 
 		private void bbiHelpUserGuide_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

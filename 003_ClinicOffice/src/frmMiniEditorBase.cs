@@ -5,7 +5,7 @@ using CO_DB;
 
 namespace ClinicOffice
 {
-    public partial class frmMiniEditorBase : DevExpress.XtraEditors.XtraForm, IEditorBase, CO_DB.IChangeObserver
+    public partial class frmMiniEditorBase : DevExpress.XtraEditors.XtraForm, IEditorBase, IChangeObserver
     {
         protected eEditorType m_editorType;        // editor type
         public cDBBaseRec Record;
@@ -13,7 +13,7 @@ namespace ClinicOffice
         protected eFormCloseMode m_closingMode;	// special status indicating form closing reason
         protected bool m_isNewRecord;					// indicates if this is a new patient record
         protected bool m_isReadOnly;					// indicates if the editor is read-only
-        protected CO_DB.eRecordType m_recordType;
+        protected eRecordType m_recordType;
 
         private bool m_allControlsDisabled;
 
@@ -25,8 +25,17 @@ namespace ClinicOffice
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The caption bar, its divider and the buttons take the form's edges before the editor's own
+        /// panels fill the rest; the caption shows the record.
+        /// </summary>
         private void frmMiniEditorBase_Load(object sender, EventArgs e)
         {
+            captionBar1.Dock = DockStyle.Top;
+            pnlBottom.SendToBack();
+            pnlDivider.SendToBack();
+            captionBar1.SendToBack();
+            captionBar1.Text = CurrentRecordDesc;
         }
 
 
@@ -116,7 +125,7 @@ namespace ClinicOffice
             {
                 // Patient editors get a fixed date message instead of the generic one, and the
                 // save stops here.
-                if (m_editorType == CO_DB.eEditorType.etPatient)
+                if (m_editorType == eEditorType.Patient)
                 {
                     XtraMessageBox.Show("Please select a start date and end date before saving", "Input data not valid",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -140,16 +149,16 @@ namespace ClinicOffice
                 WriteCtrlsToRec();
 
                 // verify the record can be saved
-                CO_DB.eConflictResolution Res = CheckRecordConflict(Record) ;
+                eConflictResolution Res = CheckRecordConflict(Record) ;
                 // crCancel abandons the save before anything is stamped or written.
-                if( Res  == CO_DB.eConflictResolution.crCancel )
+                if( Res  == eConflictResolution.Cancel )
                 {
                     t.Stop();
                     return;
                 }
 
                 // if overiting an existing record - write it to the log files for recovery
-                if( Res == CO_DB.eConflictResolution.crOverwrite )
+                if( Res == eConflictResolution.Overwrite )
                 {
                     // load the old record
                     Record.Id = id;
@@ -170,7 +179,7 @@ namespace ClinicOffice
                 Record.CurAttributes.ModifiedUserId = cDBConnector.GetUtils().GetCurrentUserNumber();
 
                 // write out the record
-                if (Record.Save() == false)
+                if (Record.SaveRecord() == false)
                 {
                     cDBConnector.GetUtils().ShowErrorMessage("Record was unable to be updated."); ;
                     t.Stop();
@@ -194,9 +203,9 @@ namespace ClinicOffice
             }
         }
 
-        private CO_DB.eConflictResolution CheckRecordConflict(CO_DB.cDBBaseRec Rec)
+        private eConflictResolution CheckRecordConflict(cDBBaseRec Rec)
         {
-            return CO_DB.eConflictResolution.crCancel;
+            return eConflictResolution.Cancel;
         }
 
         /// <summary>
@@ -367,7 +376,7 @@ namespace ClinicOffice
         {
             get
             {
-                return(eRecordType.erPatient);
+                return(eRecordType.Patient);
             }
         }
 
@@ -416,7 +425,7 @@ namespace ClinicOffice
             // Invalid input leaves the form open with no closing mode set.
             if (Controls.Validate() == false)
             {
-                if (m_editorType == CO_DB.eEditorType.etPatient)
+                if (m_editorType == eEditorType.Patient)
                 {
                     XtraMessageBox.Show("Please select a start date and end date before saving", "Input data not valid",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);

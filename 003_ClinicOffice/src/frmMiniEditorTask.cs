@@ -18,7 +18,7 @@ namespace ClinicOffice
     /// Mini editor for one task: title, recipients, due date, reminder with snooze, priority,
     /// clinic, patient, notes and linked records.
     /// </summary>
-    public class frmMiniEditorTask : frmMiniEditorBase
+    public partial class frmMiniEditorTask : frmMiniEditorBase
     {
         private System.ComponentModel.IContainer components = null;
         private Label lbDescription;
@@ -116,6 +116,17 @@ namespace ClinicOffice
 
             edPriority.Properties.Items.Clear();
             language.FillEnumToItems<eTaskPriority>(edPriority.Properties.Items);
+
+            // The controls show the task's fields (nothing else sets them from the task).
+            if (m_task != null)
+            {
+                edName.Text = m_task.Title;
+                edNotes.Text = m_task.Notes;
+                edPriority.EditValue = m_task.Priority;
+                edDue.EditValue = m_task.DueDate;
+                if (m_task.ReminderDateTime != null) edReminder.EditValue = m_task.ReminderDateTime;
+                cbCompleted.Checked = m_task.Completed;
+            }
 
             ag.FillStaffToEdit(edClinic.Properties, false);
 
@@ -440,7 +451,7 @@ namespace ClinicOffice
             int linkCount = 0;
 
             using (ZenleVo.BO.RdMgr rd = m_link.DataMgrSelectWhereCustom(m_link.DBTable, m_link.TableName,
-                global::ag.csnPSCommon))
+                ag.csnPSCommon))
             {
                 PSCmd<cLink> lnkCmd = LinkCollaring.Select_LinkCollar(rd.CmdSQL);
 
@@ -478,8 +489,8 @@ namespace ClinicOffice
 
                 // Removing the handler before adding it keeps a single subscription across
                 // repeated refreshes.
-                infoLinks.OnLinkClicked -= new EventHandler(infoLinks_OnLinkClicked);
-                infoLinks.OnLinkClicked += new EventHandler(infoLinks_OnLinkClicked);
+                infoLinks.OnLinkClicked -= infoLinks_OnLinkClicked;
+                infoLinks.OnLinkClicked += infoLinks_OnLinkClicked;
             }
 
 
@@ -496,7 +507,7 @@ namespace ClinicOffice
             cbCompleted.Enabled = rgAssignment.SelectedIndex == 1 && m_task.Assignment != 0;
         }
 
-        void infoLinks_OnLinkClicked(object sender, EventArgs e)
+        void infoLinks_OnLinkClicked(object sender, string LinkText)
         {
             cLink.ShowForm(ref m_link, images16);
         }

@@ -76,6 +76,56 @@ namespace ClinicOffice
             if (Checked) SelectAll(); else SelectNone();
         }
 
+        /// <summary>The staff member last checked in the list (the task's one user); 0 when none is.</summary>
+        public long Last_FromId { get { List<long> ids = SelectedIDs; return ids.Count == 0 ? 0 : ids[ids.Count - 1]; } }
+
+        public int CheckedItemCount => SelectedCount;
+
+        /// <summary>The checked staff members' ids; setting it checks those staff members.</summary>
+        public long[] Last_ToId_Array
+        {
+            get { return SelectedIDs.ToArray(); }
+            set { SelectedIDs = (value ?? new long[0]).ToList(); }
+        }
+
+        /// <summary>Lists the table's staff members (tostaff_id, name), each checked.</summary>
+        public void RefreshListFromDataTable(DataTable Staff)
+        {
+            FillList(Staff, 0, 1, true);
+        }
+
+        /// <summary>Lists every row of the table, by its id and text columns, none checked.</summary>
+        public void RefreshListFromTable(JalveLor.DBSchema.DbTable Table, string IDColumn, string TextColumn)
+        {
+            FillList(SQL.Table("SELECT " + IDColumn + ", " + TextColumn + " FROM " + Table.TableName + " ORDER BY " + TextColumn), 0, 1, false);
+        }
+
+        private void FillList(DataTable Staff, int IDColumn, int TextColumn, bool Checked)
+        {
+            BeginUpdate();
+            try
+            {
+                clbStaff.Items.Clear();
+                foreach (DataRow row in Staff.Rows)
+                    clbStaff.Items.Add(new ListBoxItem(Convert.ToInt64(row[IDColumn]), Convert.ToString(row[TextColumn])), Checked);
+            }
+            finally
+            {
+                EndUpdate(true);
+            }
+            m_initialized = true;
+        }
+
+        /// <summary>The checked staff members' ids (column tostaff_id).</summary>
+        public DataTable GetCheckedValuesAsDataTable()
+        {
+            DataTable tbl = new DataTable();
+            tbl.Columns.Add(JalveLor.DBSchema.DbTables.Task.ToStaff_Id, typeof(long));
+            foreach (long id in SelectedIDs)
+                tbl.Rows.Add(id);
+            return tbl;
+        }
+
         public void SetStaffChecked(long StaffID, bool Checked)
         {
             EnsureLoaded();

@@ -37,6 +37,11 @@ namespace DraraTix
         public Color CaptionForeColor { get { return ForeColor; } set { ForeColor = value; } }
         public int CaptionHeight { get { return Height; } set { Height = value; } }
         public Image CaptionImage { get { return Image; } set { Image = value; } }
+        public Image CaptionIcon { get { return Image; } set { Image = value; } }
+        /// <summary>The bar's colours: its top border and its background's gradient (drawn in its back colour).</summary>
+        public Color BorderColorTop { get; set; }
+        public Color GradienStartColor { get { return BackColor; } set { BackColor = value; } }
+        public Color GradienEndColor { get; set; }
         /// <summary>Kept as set; the caption is drawn from the left and the image where ImageLocation says.</summary>
         public ContentAlignment CaptionAlignment { get; set; }
         public Control CaptionDropDownControl { get; set; }

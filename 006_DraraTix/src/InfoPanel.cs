@@ -92,6 +92,14 @@ namespace DraraTix
             set { m_messageType = value; pbImage.Visible = value == eMessageType.SystemImage; }
         }
 
+        /// <summary>The caption shown (the message).</summary>
+        public string Caption { get { return InfoText; } set { InfoText = value; } }
+        /// <summary>The button at the right (the link) and whether it shows.</summary>
+        public string ButtonText { get { return m_buttonText; } set { m_buttonText = value; if (ButtonTextVisible) LinkText = value; } }
+        public bool ButtonTextVisible { get { return lbLink.Visible; } set { LinkText = value ? m_buttonText : null; } }
+        private string m_buttonText;
+        /// <summary>The panel draws attention to itself (it shows its link).</summary>
+        public bool HasAnimation { get; set; }
         /// <summary>The text of the link at the right; null or empty hides it.</summary>
         public string LinkText
         {

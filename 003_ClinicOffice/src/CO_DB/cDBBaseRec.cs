@@ -11,7 +11,7 @@ namespace CO_DB
     /// A record of one table row, read by its id. A new record has no id until it is saved; saving
     /// inserts it (the table's defaults fill the columns left empty) or updates it.
     /// </summary>
-    public class cDBBaseRec
+    public partial class cDBBaseRec
     {
         public string TableName;
         public long ID;
@@ -43,7 +43,9 @@ namespace CO_DB
             return Row != null;
         }
 
-        public virtual eRecordType RecordType { get { return eRecordType.Unknown; } }
+        private eRecordType m_recordType;
+        /// <summary>The record's kind; a record class gives its own, a mini editor sets it.</summary>
+        public virtual eRecordType RecordType { get { return m_recordType; } set { m_recordType = value; } }
         public virtual cImageManager.ImageIndex Image16 { get { return frmEditorBase.GetRecordImageIndex(RecordType); } }
         public cCodeTable CodeTable { get { return new cCodeTable(TableName, PKField, frmEditorBase.GetRecordDesc(RecordType)); } }
         public string PKField { get { return "id"; } }

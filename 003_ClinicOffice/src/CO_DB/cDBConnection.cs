@@ -12,7 +12,7 @@ namespace CO_DB
     /// by table and filter, the logged-on clinic and the server's time. A "callName \"arg\"" statement
     /// runs the database function Name with its arguments. The change kinds are cChangeInfo's.
     /// </summary>
-    public class cDBConnection
+    public partial class cDBConnection
     {
         public const string NOTIFY_ADD = "ctAdded";
         public const string NOTIFY_EDIT = "ctChanged";

@@ -17,14 +17,21 @@ namespace CO_DB
         private readonly string m_holder = Guid.NewGuid().ToString("N");
         private string m_description = "";
 
+        private readonly eRecordType m_recordType;
+        private readonly long m_recordID;
+
         public cRecLock(frmEditorBaseRec Editor) { m_editor = Editor; }
+        /// <summary>The lock of a record that a mini editor (frmMiniEditorBase) has open.</summary>
+        public cRecLock(eRecordType RecordType, long RecordID) { m_recordType = RecordType; m_recordID = RecordID; }
+
+        private long RecordID { get { return m_editor == null ? m_recordID : m_editor.id; } }
 
         public string IPAddress { get; set; }
 
         /// <summary>A record not yet saved has nothing to lock.</summary>
-        public bool IsMock { get { return m_editor.id <= 0; } }
+        public bool IsMock { get { return RecordID <= 0; } }
 
-        private int RecordType { get { return (int)m_editor.RecordType; } }
+        private int RecordType { get { return (int)(m_editor == null ? m_recordType : m_editor.RecordType); } }
 
         /// <summary>
         /// Takes the lock when no one holds it; true when another editor holds it.
@@ -38,7 +45,7 @@ namespace CO_DB
                 if (HolderRow() is DataRow old && (string)old["host"] == LocalAddress() && !IsRunning(Convert.ToInt32(old["pid"])))
                     SQL.Execute("DELETE FROM rec_lock WHERE holder = {0}", CommandFlags.Parameters, (string)old["holder"]);
                 SQL.Execute("INSERT INTO rec_lock (record_type, record_id, holder, staff, ip, description, host, pid) VALUES ({0}, {1}, {2}, {3}, {4}, {5}, {6}, {7}) ON CONFLICT DO NOTHING",
-                    CommandFlags.Parameters, RecordType, m_editor.id, m_holder, COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name, LocalAddress(), "",
+                    CommandFlags.Parameters, RecordType, RecordID, m_holder, COLib.Staff.Current == null ? "" : COLib.Staff.Current.Name, LocalAddress(), "",
                     LocalAddress(), Process.GetCurrentProcess().Id);
                 return HolderRow() is DataRow r && (string)r["holder"] != m_holder;
             }
@@ -46,7 +53,7 @@ namespace CO_DB
 
         private DataRow HolderRow()
         {
-            DataTable t = SQL.Table("SELECT * FROM rec_lock WHERE record_type = {0} AND record_id = {1}", CommandFlags.Parameters, RecordType, m_editor.id);
+            DataTable t = SQL.Table("SELECT * FROM rec_lock WHERE record_type = {0} AND record_id = {1}", CommandFlags.Parameters, RecordType, RecordID);
             return t.Rows.Count > 0 ? t.Rows[0] : null;
         }
 
@@ -79,7 +86,7 @@ namespace CO_DB
         public bool Save()
         {
             return SQL.Execute("UPDATE rec_lock SET description = {0}, ip = {1} WHERE record_type = {2} AND record_id = {3} AND holder = {4}",
-                CommandFlags.Parameters, m_description, IPAddress ?? LocalAddress(), RecordType, m_editor.id, m_holder) == 1;
+                CommandFlags.Parameters, m_description, IPAddress ?? LocalAddress(), RecordType, RecordID, m_holder) == 1;
         }
 
         /// <summary>Gives up the lock if this editor holds it.</summary>

@@ -7,6 +7,20 @@ namespace ClinicOffice
     public static class ControlExt
     {
         /// <summary>
+        /// Validates the owner's controls (their Validating handlers) and the rules of the owner's
+        /// validation providers; false when any fails.
+        /// </summary>
+        public static bool Validate(this Control.ControlCollection Controls)
+        {
+            Control owner = Controls.Owner;
+            bool valid = !(owner is ContainerControl container) || container.ValidateChildren();
+            foreach (System.Reflection.FieldInfo field in owner.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic))
+                if (field.GetValue(owner) is DevExpress.XtraEditors.DXErrorProvider.DXValidationProvider provider)
+                    valid &= provider.Validate();
+            return valid;
+        }
+
+        /// <summary>
         /// Moves into Target the controls under Source (at any depth, Target's own left out) that are
         /// of type Include and not of type Exclude.
         /// </summary>

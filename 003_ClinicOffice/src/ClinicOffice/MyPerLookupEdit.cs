@@ -30,6 +30,12 @@ namespace ClinicOffice
         }
 
         /// <summary>The person's id; 0 when none is set.</summary>
+        public long SelectedID => PersonID ?? 0;
+
+        /// <summary>The clinic whose patients are looked up; 0 for every clinic.</summary>
+        public long ClinicId { get; set; }
+
+        /// <summary>The person's id; 0 when none is set.</summary>
         public long StringIDToLong() { return PersonID ?? 0; }
         public void SetAndShowStringID(long PerID) { PersonID = PerID; }
         /// <summary>The hint shown over the edit.</summary>
@@ -38,8 +44,8 @@ namespace ClinicOffice
         protected override void OnValidated(EventArgs e)
         {
             base.OnValidated(e);
-            var found = SQL.Table("SELECT id FROM per WHERE NOT deleted AND (code = {0} OR trim(firstname || ' ' || lastname) ILIKE {0}) LIMIT 2",
-                CommandFlags.Parameters, Text.Trim());
+            var found = SQL.Table("SELECT id FROM per WHERE NOT deleted AND (code = {0} OR trim(firstname || ' ' || lastname) ILIKE {0}) AND ({1} = 0 OR clinic_id = {1}) LIMIT 2",
+                CommandFlags.Parameters, Text.Trim(), ClinicId);
             if (found.Rows.Count == 1) PersonID = Convert.ToInt64(found.Rows[0][0]);
         }
     }

@@ -9,5 +9,8 @@ namespace ClinicOffice
         // The custom lists editor's (language.GetText gives the clinic's word for each).
         public const string str_notavailablefromthisscreen = "Not available from this screen";
         public const string str_explainrequired = "A text is required";
+        // The task editor's links panel.
+        public const string strCaptionLink = "Linked to";
+        public const string str_No_Linked_Item = "No linked item";
     }
 }

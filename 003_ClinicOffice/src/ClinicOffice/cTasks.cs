@@ -8,7 +8,7 @@ namespace ClinicOffice
     public static class cTasks
     {
         /// <summary>
-        /// The logged-on staff member's tasks (id, name, notes, reminder_time, completed, importance
+        /// The logged-on staff member's tasks (theirs, or those sent to them; id, name, notes, reminder_time, completed, importance
         /// and condition, the importance's name), with the global tasks when ShowGlobal is set and
         /// the done ones when ShowCompleted is set; those due first.
         /// </summary>
@@ -16,7 +16,7 @@ namespace ClinicOffice
         {
             DataTable tbl = SQL.Table("SELECT id, text AS name, notes, reminder_time, done AS completed, importance, " +
                 "CASE importance WHEN 3 THEN 'High' WHEN 1 THEN 'Low' WHEN 0 THEN 'None' ELSE 'Normal' END AS condition " +
-                "FROM task WHERE (staff = {0} OR (global AND {1})) AND (NOT done OR {2}) ORDER BY reminder_time NULLS FIRST, id",
+                "FROM task WHERE (staff = {0} OR (global AND {1}) OR id IN (SELECT ts.task_id FROM task_staff ts JOIN staff s ON s.id = ts.staff_id WHERE s.username = {0})) AND (NOT done OR {2}) ORDER BY reminder_time NULLS FIRST, id",
                 CommandFlags.Parameters, Username, ShowGlobal || IncludeGlobal, ShowCompleted);
             tbl.Columns["importance"].ColumnName = "importance_value";
             tbl.Columns.Add("importance", typeof(eImportance));

@@ -30,6 +30,13 @@ namespace ClinicOffice
             return word == "" ? Text : word;
         }
 
+        /// <summary>Lists the enum's values, in order, as the items to choose from.</summary>
+        public static void FillEnumToItems<T>(System.Collections.IList Items) where T : struct
+        {
+            foreach (T value in System.Enum.GetValues(typeof(T)))
+                Items.Add(value);
+        }
+
         private static void Localize(Control Ctl, Dictionary<string, string> Words)
         {
             string text;

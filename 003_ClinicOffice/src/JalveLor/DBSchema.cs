@@ -15,7 +15,7 @@ namespace JalveLor.DBSchema
     }
 
     /// <summary>The custom lists (List_Form) and their choices (List_Choice).</summary>
-    public static class DbTables
+    public static partial class DbTables
     {
         public static readonly DbTable List_Form = new DbTable("List_Form", "idu");
         public static readonly DbTable List_Choice = new DbTable("List_Choice", "ida");
@@ -27,7 +27,7 @@ namespace JalveLor.DBSchema
 
     public enum DbAlias { DbCommon }
 
-    public static class DataUtils
+    public static partial class DataUtils
     {
         /// <summary>Writes the rows' changes to their table (added, changed, deleted), with parameters; the rows then hold no changes.</summary>
         public static void CommitRowChanges(DataRowCollection Rows, DbAlias Alias)

@@ -19,11 +19,21 @@ namespace DevExpress.XtraBars
         public BarPaintStyleKind PaintStyleKind { get; set; }
         public bool Visible { get; set; } = true;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
+        public string Text { get; set; }
+        public BarCanDockStyle CanDockStyle { get; set; } = BarCanDockStyle.All;
+        public bool CanFloat { get; set; } = true;
+        public BarDockStyle DockStyle { get; set; }
+        /// <summary>The bar's item links as the designer lists them.</summary>
+        public List<LinkPersistInfo> LinksPersistInfo { get; } = new List<LinkPersistInfo>();
+        public BarOptions OptionsBar { get; } = new BarOptions();
     }
 
     public class BarsCollection : List<Bar> { }
 
-    public class BarDockControl : Control { }
+    public class BarDockControl : Control
+    {
+        public BarManager Manager { get; set; }
+    }
 
     public class BarManager : Component, ISupportInitialize
     {
@@ -37,6 +47,9 @@ namespace DevExpress.XtraBars
         public Bar MainMenu { get; set; }
         public Bar StatusBar { get; set; }
         public int MaxItemId { get; set; }
+        public BarAndDockingController Controller { get; set; }
+        /// <summary>The bars are set up as they are added, so there is nothing left to set up.</summary>
+        public void ForceInitialize() { }
 
         public void BeginInit() { }
         public void EndInit() { }

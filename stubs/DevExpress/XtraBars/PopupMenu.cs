@@ -43,8 +43,10 @@ namespace DevExpress.XtraBars
         public RibbonControl Ribbon { get; set; }
     }
 
-    public class BarAndDockingController : Component
+    public class BarAndDockingController : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public BarAndDockingController() { }
         public BarAndDockingController(IContainer container) { container?.Add(this); }
     }

@@ -41,6 +41,8 @@ namespace DevExpress.XtraEditors
         }
 
         public bool AutoHeight { get; set; } = true;
+        /// <summary>The pictures an image combo's items may show (the list shows their text).</summary>
+        public object SmallImages { get; set; }
         public bool PopupSizeable { get; set; }
         public ShowDropDown ShowDropDown { get; set; }
         public void BeginInit() { }

@@ -20,8 +20,28 @@ namespace DevExpress.XtraEditors
         /// <summary>Raised by PerformClick for one of Properties.Buttons (the picker draws only its drop button).</summary>
         public event Controls.ButtonPressedEventHandler ButtonClick;
 
-        public void PerformClick(Controls.EditorButton button) { ButtonClick?.Invoke(this, new Controls.ButtonPressedEventArgs(button)); }
+        public void PerformClick(Controls.EditorButton button)
+        {
+            button.Index = Properties.Buttons.IndexOf(button);
+            var args = new Controls.ButtonPressedEventArgs(button);
+            ButtonClick?.Invoke(this, args);
+            Properties.RaiseButtonClick(this, args);
+        }
 
-        public object EditValue { get { return Value; } set { DateTime = value is System.DateTime d ? d : System.DateTime.Now; } }
+        /// <summary>Raised before EditValue takes a new value; a handler may cancel it.</summary>
+        public event Controls.ChangingEventHandler EditValueChanging;
+
+        /// <summary>The date; a date written as text is read as that date.</summary>
+        public object EditValue
+        {
+            get { return Value; }
+            set
+            {
+                object newValue = value is string s && System.DateTime.TryParse(s, out System.DateTime parsed) ? parsed : value;
+                var args = new Controls.ChangingEventArgs(Value, newValue);
+                EditValueChanging?.Invoke(this, args);
+                if (!args.Cancel) DateTime = newValue is System.DateTime d ? d : System.DateTime.Now;
+            }
+        }
     }
 }

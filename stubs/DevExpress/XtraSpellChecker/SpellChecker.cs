@@ -6,5 +6,9 @@ namespace DevExpress.XtraSpellChecker
 {
     public class SpellChecker : Component
     {
+        public SpellChecker() { }
+        public SpellChecker(IContainer container) { container?.Add(this); }
+        /// <summary>The control whose editors are checked (none: nothing is checked).</summary>
+        public System.Windows.Forms.Control ParentContainer { get; set; }
     }
 }

@@ -7,7 +7,29 @@ namespace ClinicOffice.ReportForms
     /// <summary>The form helpers the list editors call: form captions, new list ids, table caches.</summary>
     public static class ag
     {
-        public static string GetForm(FormIDs Form) { return Form == FormIDs.Form_9200 ? "Custom Lists" : Form.ToString(); }
+        public static string GetForm(FormIDs Form) { return Form == FormIDs.Form_9200 ? "Custom Lists" : Form == FormIDs.Form_1508 ? "Open" : Form.ToString(); }
+
+        /// <summary>The program's message of that id.</summary>
+        public static string GetMessage(MessageIDs Message)
+        {
+            return Message == MessageIDs.Message_2250 ? "Please choose the staff member(s) the task is for." : Message.ToString();
+        }
+
+        /// <summary>The name of the common database's connection (the program's one connection, CO_DB.SQL).</summary>
+        public const string csnPSCommon = "PSCommon";
+
+        /// <summary>How long a reminder is snoozed when no time is chosen.</summary>
+        public const int DefaultSnoozeMinutes = 15;
+
+        /// <summary>Lists the staff members (id, name) to choose from; with All, a first row "All" of id 0.</summary>
+        public static void FillStaffToEdit(DevExpress.XtraEditors.Repository.RepositoryItemGridLookUpEdit Properties, bool All)
+        {
+            System.Data.DataTable staff = SQL.Table("SELECT id, name FROM staff ORDER BY name");
+            if (All) staff.Rows.InsertAt(staff.Rows.Add(0L, "All"), 0);
+            Properties.DataSource = staff;
+            Properties.ValueMember = "id";
+            Properties.DisplayMember = "name";
+        }
 
         /// <summary>A new id for a custom list.</summary>
         public static long NewUID() { return Convert.ToInt64(SQL.Scalar("SELECT nextval(pg_get_serial_sequence('list_form', 'idu'))")); }
@@ -17,7 +39,9 @@ namespace ClinicOffice.ReportForms
         public static void CloseTableCache(string TableName) { }
     }
 
-    public enum FormIDs { Form_9200 = 9200 }
+    public enum FormIDs { Form_1508 = 1508, Form_9200 = 9200 }
+
+    public enum MessageIDs { Message_2250 = 2250 }
 
     /// <summary>The lists are read from the database as they are used, so there are no enums to fetch again.</summary>
     public static class uf2

@@ -27,6 +27,8 @@ namespace DevExpress.XtraEditors.Controls
         }
         public ButtonPredefines Kind { get; set; }
         public object Tag { get; set; }
+        /// <summary>The button's place among its editor's buttons (set when it is pressed).</summary>
+        public int Index { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; } = true;
         public string ToolTip { get; set; }

@@ -31,6 +31,15 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         /// <summary>Clears the error shown beside the control.</summary>
         public void RemoveControlError(Control control) { errors.SetError(control, ""); }
 
+        /// <summary>The controls whose rule failed when last checked.</summary>
+        public IList<Control> GetInvalidControls()
+        {
+            List<Control> invalid = new List<Control>();
+            foreach (Control control in rules.Keys)
+                if (!string.IsNullOrEmpty(errors.GetError(control))) invalid.Add(control);
+            return invalid;
+        }
+
         public bool Validate()
         {
             bool valid = true;

@@ -6,6 +6,9 @@ namespace DevExpress.XtraEditors.Repository
     {
         public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
         public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton>();
+        /// <summary>Raised when one of Buttons is pressed (DateEdit.PerformClick).</summary>
+        public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonClick;
+        internal void RaiseButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -1,0 +1,11 @@
+namespace ZenleVo.BO
+{
+    public static class BOProcs
+    {
+        /// <summary>A caption and what follows it, one space apart (either may be empty).</summary>
+        public static string BuildCaption(string Caption, string Extra)
+        {
+            return string.IsNullOrEmpty(Extra) ? Caption : string.IsNullOrEmpty(Caption) ? Extra : Caption + " " + Extra;
+        }
+    }
+}
