@@ -108,7 +108,7 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
-            Sql("INSERT INTO tblReports (report_name, report_sql, category) VALUES ('Staff list', 'SELECT username, name FROM staff', 'Staff')");
+            Sql("INSERT INTO tblReports (report_name, report_sql, category, output_format) VALUES ('Staff list', 'SELECT username, name FROM staff', 'Staff', 'Layout')");
             try
             {
                 using (frmMain main = LogOn())
@@ -145,6 +145,52 @@ namespace Tests
             {
                 Sql("DELETE FROM tblReports");
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void RunningAGridReportOpensItsWindowWhoseSearchFiltersTheRows()
+        {
+            Sql("INSERT INTO tblReports (report_name, report_sql, search_fld, category) VALUES ('Staff grid', 'SELECT username, name FROM staff', 'username', 'Staff')");
+            try
+            {
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiNavReports").PerformClick();
+                    var frame = Assert.IsType<ucReports>(main.CurrentFrame);
+                    Select((GridControl)Field(frame, "gridControl"), "Staff grid");
+                    ((ToolStripMenuItem)Field(frame, "miRunReport")).PerformClick();
+                    frmGridReport window = Assert.Single(frmGridReport.GridReportForms);
+                    try
+                    {
+                        Assert.StartsWith("Staff grid (", window.Text);
+                        var rows = (GridControl)Field(window.GridFrame, "gridControl1");
+                        Assert.Contains(rows.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["username"].Value == "ADM");
+
+                        // A value no username starts with leaves the grid empty; "AD" finds ADM.
+                        var search = window.GridFrame.ucSearchCriteria1;
+                        Assert.Equal(new object[] { "username", "name" }, search.cbSearchField.Items.Cast<object>());
+                        search.cbSearchField.Text = "username";
+                        search.txtSearchValue.Text = "ZZ";
+                        ((Button)Field(search, "btSearch")).PerformClick();
+                        Assert.Empty(rows.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow));
+                        search.txtSearchValue.Text = "AD";
+                        ((Button)Field(search, "btSearch")).PerformClick();
+                        Assert.Equal(new[] { "ADM" }, rows.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells["username"].Value));
+
+                        // Run again brings the same window to the front.
+                        ((ToolStripMenuItem)Field(frame, "miRunReport")).PerformClick();
+                        Assert.Single(frmGridReport.GridReportForms);
+                    }
+                    finally
+                    {
+                        window.Close();
+                    }
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM tblReports");
             }
         }
 
@@ -186,7 +232,7 @@ namespace Tests
         [Fact]
         public void ReportWhoseSqlFailsAndARenameToATakenNameGetTheirMessages()
         {
-            Sql("INSERT INTO tblReports (report_name, report_sql) VALUES ('Broken', 'SELECT nothing FROM nowhere'), ('Other', 'SELECT 1')");
+            Sql("INSERT INTO tblReports (report_name, report_sql, output_format) VALUES ('Broken', 'SELECT nothing FROM nowhere', 'Layout'), ('Other', 'SELECT 1', 'Layout')");
             try
             {
                 using (frmMain main = LogOn())

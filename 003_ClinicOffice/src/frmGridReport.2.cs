@@ -16,6 +16,7 @@ using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraBars.Docking;
 using DevExpress.Data.Filtering;
 using PSExc;
+using ZenleVo;
 using DevExpress.XtraPivotGrid;
 
 
@@ -53,18 +54,18 @@ namespace ClinicOffice
 		}
 
 		/// <summary>
-		/// Returns the first ucGridBase among the form's direct controls, or null before
+		/// Returns the first ucGrid2Base among the form's direct controls, or null before
 		/// SetupGridReport has added one.
 		/// </summary>
-		public ucGridBase GridFrame
+		public ucGrid2Base GridFrame
 		{
 			get
 			{
 				foreach (Control ctrl in Controls)
 				{
-					if (ctrl is ucGridBase)
+					if (ctrl is ucGrid2Base)
 					{
-						return (ucGridBase)ctrl;
+						return (ucGrid2Base)ctrl;
 					}
 				}
 				return null;
@@ -355,7 +356,7 @@ namespace ClinicOffice
 			m_report = (cReport)Report.Clone();
 			m_report.OutputFormat = "Grid";
 			
-			ucGridBase crf = new ucGridBase();
+			ucGrid2Base crf = new ucGrid2Base();
 			crf.GridReportForm = this;
 			crf.Dock = DockStyle.Fill;
 			crf.LoadReport(m_report);
@@ -422,7 +423,7 @@ namespace ClinicOffice
 
 			SuspendLayout();
 
-			ucGridBase crf = GridFrame;
+			ucGrid2Base crf = GridFrame;
 
 			if (WhereSQL == "")
 			{

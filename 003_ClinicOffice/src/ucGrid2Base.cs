@@ -31,7 +31,7 @@ namespace ClinicOffice
 	/// Shared base view for record lists. The protected virtual hooks below are the points where
 	/// derived views change how rows are loaded, searched, opened, created, deleted and styled.
 	/// </summary>
-	public class ucGrid2Base : ucFrameBase
+	public partial class ucGrid2Base : ucFrameBase
 	{
 		public DataTable GridTable { get; private set; }
 		public DataTable ChildTable { get; }
@@ -227,7 +227,12 @@ namespace ClinicOffice
 		/// </summary>
 		protected void LoadGridData(string sql, params object[] Values)
 		{
-			DataTable table = SQL.Table(sql, CommandFlags.Parameters, Values.Length > 0 ? Values : m_searchValues.ToArray());
+			ShowGridTable(SQL.Table(sql, CommandFlags.Parameters, Values.Length > 0 ? Values : m_searchValues.ToArray()));
+		}
+
+		/// <summary>Shows the rows in the grid.</summary>
+		protected void ShowGridTable(DataTable table)
+		{
 			// The columns as the user left them come back after the new rows are shown.
 			if (gridControl1.Columns.Count > 0)
 				SaveGridSettings();

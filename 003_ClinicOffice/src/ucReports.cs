@@ -179,16 +179,31 @@ namespace ClinicOffice
         {
         }
         /// <summary>
-        /// Runs each selected report on the database and shows its rows in the report preview.
+        /// Runs each selected report on the database: a grid report in its grid report window (the one
+        /// open for it comes to the front), any other in the report preview.
         /// </summary>
         private void miRunReport_Click(object sender, EventArgs e)
         {
             foreach (long id in SelectedIDs)
                 using (cReport report = new cReport(id, ""))
-                using (ReportPrintTool tool = new ReportPrintTool(CreateXtraReport(report)))
                 {
-                    if (tool.Report.DataSource != null)
-                        tool.ShowRibbonPreviewDialog();
+                    if (report.OutputFormat == cReport.OUTPUT_GRID)
+                    {
+                        frmGridReport frm = frmGridReport.FindGridReportForm(id);
+                        if (frm == null)
+                        {
+                            frm = new frmGridReport();
+                            frm.SetupGridReport(report);
+                        }
+                        frm.Show();
+                        frm.Activate();
+                        continue;
+                    }
+                    using (ReportPrintTool tool = new ReportPrintTool(CreateXtraReport(report)))
+                    {
+                        if (tool.Report.DataSource != null)
+                            tool.ShowRibbonPreviewDialog();
+                    }
                 }
         }
 

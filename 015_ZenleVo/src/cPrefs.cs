@@ -18,5 +18,8 @@ namespace ZenleVo
         public string ClinicName = "";
         public bool MsgShowReminders = true;
         public int ToolbarHeight = 24;
+        /// <summary>The staff member's user level (0 the highest); the staff table keeps no levels, so each has 0.</summary>
+        public int UserLevel;
+        public bool IsClinicAdmin;
     }
 }

@@ -18,6 +18,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
 namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
 namespace PSTaskDialogLib { }
+namespace DevExpress.XtraPivotGrid { }
 namespace PSTaskDialog { }
 namespace PSBias { }
 namespace PSRuleSet { }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Docking;
 
@@ -21,6 +22,21 @@ namespace ClinicOffice
 
 		private readonly Dictionary<int, DockManager> m_dockManagers = new Dictionary<int, DockManager>();
 		private readonly List<ucDockSidebar> m_sidebars = new List<ucDockSidebar>();
+
+		/// <summary>The hosted control's inputs: Enter in one of them presses the control's default (Search) button.</summary>
+		public void SetupInputHostedControls(Control Hosted)
+		{
+			foreach (Control input in Hosted.Controls)
+				if (input is TextBoxBase || input is ComboBox)
+					input.KeyDown += (s, e) =>
+					{
+						if (e.KeyCode == Keys.Enter && Hosted.Controls.OfType<Button>().FirstOrDefault() is Button search)
+						{
+							e.SuppressKeyPress = true;
+							search.PerformClick();
+						}
+					};
+		}
 
 		/// <summary>Puts each sidebar (those that exist) on a tab of the sidebar control, which stands in the dock host.</summary>
 		public void Setup(Control DockHost, TabControl SidebarControl, List<ucDockSidebar> Sidebars)

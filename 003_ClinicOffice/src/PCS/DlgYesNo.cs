@@ -24,6 +24,11 @@ namespace PCS
     /// <summary>Message boxes whose text is a format with its values.</summary>
     public static class DlgMessage
     {
+        public static void ShowWarning(string Text)
+        {
+            MessageBox.Show(Text, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
         public static void ShowWarning(IWin32Window Owner, string Format, params object[] Args)
         {
             MessageBox.Show(Owner, string.Format(Format, Args), "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);

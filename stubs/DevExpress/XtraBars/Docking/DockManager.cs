@@ -8,14 +8,18 @@ namespace DevExpress.XtraBars.Docking
 {
     public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
 
-    public class DockManager : Component
+    public class DockManager : Component, ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         public DockManager() { }
         public DockManager(IContainer container) { container?.Add(this); }
 
         public ContainerControl Form { get; set; }
         public List<DockPanel> Panels { get; } = new List<DockPanel>();
         public BarAndDockingController Controller { get; set; }
+        /// <summary>How the panels slide in and out (the stand-in's panels show at once).</summary>
+        public DockingController DockController { get; } = new DockingController();
 
         /// <summary>Panels may be moved and docked only while the manager is enabled.</summary>
         public bool Enabled { get; private set; } = true;

@@ -111,6 +111,8 @@ namespace DevExpress.XtraBars.Ribbon
         public string ApplicationButtonText { get { return m_appButton.Text; } set { m_appButton.Text = value; } }
         public int MaxItemId { get; set; }
         public RibbonStatusBar StatusBar { get; set; }
+        /// <summary>Where the quick access toolbar sits (the stand-in draws none).</summary>
+        public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
         public object Images { get; set; }
         public object LargeImages { get; set; }
         public DevExpress.XtraEditors.TextAlignment Alignment { get; set; }
