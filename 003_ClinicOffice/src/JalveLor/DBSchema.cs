@@ -7,7 +7,7 @@ using CO_DB;
 namespace JalveLor.DBSchema
 {
     /// <summary>A table of the schema as the list editors name it: its name and key column.</summary>
-    public class DbTable
+    public partial class DbTable
     {
         public string TableName { get; }
         public string KeyColumn { get; }
