@@ -28,7 +28,7 @@ namespace JalveLor.DBSchema
 
     public enum DbAlias { DbCommon }
 
-    public static class DataUtils
+    public static partial class DataUtils
     {
         /// <summary>Writes the rows' changes to their table (added, changed, deleted), with parameters; the rows then hold no changes.</summary>
         public static void CommitRowChanges(DataRowCollection Rows, DbAlias Alias)
