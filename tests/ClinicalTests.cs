@@ -135,6 +135,76 @@ namespace Tests
             }
         }
 
+        /// <summary>Opens the patient's editor from the patients grid, as a double click does.</summary>
+        private static frmEditorPatient OpenPatient(frmMain Main, long ID, string Surname)
+        {
+            Main.bbiNavPatients.PerformClick();
+            var grid = Assert.IsType<ucGridPatients>(Main.CurrentFrame);
+            RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(r => (string)r["SURNAME"] == Surname), "the patient in the list");
+            grid.SelectRow(ID);
+            typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+            return Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == ID);
+        }
+
+        [Fact]
+        public void DocumentsPageOfThePatientEditorAddsAFileListsOpensAndRemovesIt()
+        {
+            string surname = "Docs" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Dora', {0}) RETURNING id", surname));
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "referral.txt"), empty = Path.Combine(dir, "empty.txt");
+            File.WriteAllText(file, "Referral letter");
+            File.WriteAllText(empty, "");
+            try
+            {
+                using (frmMain main = ReportsTests.LogOn())
+                {
+                    frmEditorPatient ed = OpenPatient(main, per, surname);
+                    var docs = (ucDocsAndFiles)Field(ed, "m_docsAndFiles");
+                    Assert.Equal("Documents", docs.Parent.Text);
+                    var list = (ListView)Field(docs, "listView1");
+                    // On the Documents tab, as a click on it shows it.
+                    Action add = () => { ((TabControl)docs.Parent.Parent).SelectedTab = (TabPage)docs.Parent; ((Button)Field(docs, "btAddFiles")).PerformClick(); };
+                    // A command of the list's context menu, as a right click shows it.
+                    var cms = (ContextMenuStrip)Field(docs, "cmsListView");
+                    Func<string, Action> menu = name => () => { cms.Show(list, new Point(10, 10)); ((ToolStripMenuItem)Field(docs, name)).PerformClick(); cms.Close(); };
+
+                    // A file is stored as a copy (the first answer), listed with its size, and its copy opens.
+                    ReportsTests.WithWindows(add, ReportsTests.FileName(file), box => { });
+                    Assert.Single(list.Items);
+                    Assert.Equal("referral.txt", list.Items[0].Text);
+                    Assert.Equal("15 bytes", list.Items[0].SubItems[2].Text);
+                    Assert.Equal(15L, ReportsTests.Sql("SELECT size FROM doc WHERE per_id = {0}", per));
+                    list.Items[0].Selected = true;
+                    string opened = Path.Combine(Path.GetTempPath(), "ClinicOffice", "Docs");
+                    Func<string[]> copies = () => Directory.Exists(opened) ? Directory.GetFiles(opened, "referral.txt", SearchOption.AllDirectories) : new string[0];
+                    string[] known = copies();
+                    ReportsTests.WithWindows(menu("miOpenCopy"));
+                    Assert.Equal("Referral letter", File.ReadAllText(copies().Except(known).Single()));
+
+                    // An empty file is not added: the code says why.
+                    var boxes = ReportsTests.WithWindows(add, ReportsTests.FileName(empty), box => { });
+                    Assert.Contains(boxes, b => b.StartsWith("'empty.txt' was not added: The file length reads as zero bytes!"));
+                    Assert.Single(list.Items);
+
+                    // Removing it asks first, then the list and the table are empty.
+                    list.Items[0].Selected = true;
+                    boxes = ReportsTests.WithWindows(menu("miDelete"));
+                    Assert.Equal(new[] { "Delete the 1 selected document(s)?" }, boxes);
+                    Assert.Empty(list.Items);
+                    Assert.Equal(0L, ReportsTests.Sql("SELECT count(*) FROM doc WHERE per_id = {0}", per));
+                    ed.Close();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                ReportsTests.Sql("DELETE FROM doc WHERE per_id = {0}", per);
+                ReportsTests.Sql("DELETE FROM per WHERE id = {0}", per);
+            }
+        }
+
         [Fact]
         public void ACaseIsLockedOnceItsLockTimeHasPassedExceptInTheAppointmentItWasOpenedFor()
         {

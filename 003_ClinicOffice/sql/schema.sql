@@ -759,6 +759,21 @@ CREATE TABLE cn_casesh (
     reason     varchar(200) NOT NULL DEFAULT '',
     comments   text NOT NULL DEFAULT ''
 );
+-- A person's documents and files (ucDocsAndFiles, the patient editor's Documents page): a stored file
+-- (data, gzip-compressed; size is the file's own) or a shortcut to one (link), who added and changed it and when.
+CREATE TABLE doc (
+    id         bigserial PRIMARY KEY,
+    per_id     bigint NOT NULL REFERENCES per(id),
+    name       varchar(255) NOT NULL DEFAULT '',
+    filetype   varchar(50) NOT NULL DEFAULT '',
+    size       bigint NOT NULL DEFAULT 0,
+    data       bytea,
+    link       text,
+    created_on timestamp NOT NULL DEFAULT now(),
+    created_by varchar(100) NOT NULL DEFAULT '',
+    updated_on timestamp NOT NULL DEFAULT now(),
+    updated_by varchar(100) NOT NULL DEFAULT ''
+);
 
 -- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
 -- quantity, price, tax and totals).

@@ -33,6 +33,8 @@ namespace ClinicOffice
             xtraTabPage2 = new DevExpress.XtraTab.XtraTabPage("Info");
             xtraTabPage3 = new DevExpress.XtraTab.XtraTabPage("Finances");
             xtraTabPage4 = new DevExpress.XtraTab.XtraTabPage("Documents");
+            m_docsAndFiles = new ucDocsAndFiles { Dock = DockStyle.Fill };
+            xtraTabPage4.Controls.Add(m_docsAndFiles);
             xtraTabPage5 = new DevExpress.XtraTab.XtraTabPage("Appointments");
             xtraTabControl1.TabPages.AddRange(new TabPage[] { xtraTabPage1, xtraTabPage2, xtraTabPage3, xtraTabPage4, xtraTabPage5, xtraTabPage6 });
             layoutControl1.Controls.Add(xtraTabControl1);

@@ -705,6 +705,8 @@ namespace ClinicOffice
 			SetupGridSources();
 
 			if( m_docsAndFiles != null )
+				m_docsAndFiles.Per_ID = m_Per.RecordIdentity;
+			if( m_docsAndFiles != null )
 				m_docsAndFiles.PostNewRecord();
 
 			if( m_smsChatSidebar != null )
