@@ -1,10 +1,11 @@
-namespace ClinicOffice.EDS
+namespace ClinicOffice
 {
 	using System.Diagnostics;
 	using System.Xml.Serialization;
 	using System;
 	using System.ServiceModel;
 	using System.Threading.Tasks;
+	public static partial class EDS {
 	
 	
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.8.4084.0")]
@@ -535,4 +536,4 @@ namespace ClinicOffice.EDS
 			return ((IEDocsServer)(this)).DeleteJobAsync(inValue);
 		}
 	}
-}
+}}

@@ -1,4 +1,4 @@
-namespace ClinicOffice.EDS {
+namespace ClinicOffice { public static partial class EDS {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.MessageContractAttribute(WrapperName="UploadJobRequestMsg", WrapperNamespace="http://tempuri.org/", IsWrapped=true)]
@@ -24,6 +24,10 @@ namespace ClinicOffice.EDS {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public UploadJobRequestMsg(string CustRef, int JobCode, string Webcode, System.IO.Stream TheStream) {
+            this.CustRef = CustRef;
+            this.JobCode = JobCode;
+            this.Webcode = Webcode;
+            this.TheStream = TheStream;
         }
     }
-}
+}}
