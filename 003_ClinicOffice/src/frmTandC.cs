@@ -37,6 +37,7 @@ namespace ClinicOffice
 
         void SetTitle( string Value ) 
         { 
+            lbTitle.Text = Value;
         }
 
         /// <summary>

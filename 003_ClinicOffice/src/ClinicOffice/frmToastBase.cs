@@ -32,6 +32,12 @@ namespace ClinicOffice
             closeTimer.Tick += (s, e) => { closeTimer.Stop(); Close(); };
         }
 
+        /// <summary>What kind of message the window shows: its caption.</summary>
+        public string Description { get { return Text; } set { Text = value; } }
+
+        /// <summary>The name under which a user turns this kind of message off (a cRegistryBase.ctDblFunctionID).</summary>
+        public string DisableAction { get; set; }
+
         /// <summary>Closes the window after the given number of seconds.</summary>
         protected void CloseTimerSeconds(int seconds)
         {

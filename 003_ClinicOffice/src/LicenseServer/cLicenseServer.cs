@@ -13,6 +13,19 @@ namespace ClinicOffice.LicenseServer {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         DataProcessing = 2,
+        
+        // The agreements of the licence server's earlier contract, which frmTandC shows.
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PARTNER = 3,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TRIAL = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DEMO = 5,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        OutOfTrialTaC = 6,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
