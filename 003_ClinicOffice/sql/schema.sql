@@ -910,6 +910,11 @@ CREATE TABLE user_scripts (
     data_val      integer NOT NULL DEFAULT 0,
     data_desc     text NOT NULL DEFAULT ''
 );
+-- The database folders that the ElevateDB database manager (frmEDBManagerFS) lists and adds to.
+CREATE TABLE databasefolders (
+    dbindex integer PRIMARY KEY,
+    path    text NOT NULL
+);
 
 -- card terminals: Worldpay (issue 18)
 -- The Worldpay terminal's log (frmWorldpayTerminal, cWorldpay): a person's previous cards are read from it.

@@ -68,6 +68,45 @@ namespace ClinicOffice
             MessageBox.Show(Owner, Message, Title, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
+        /// <summary>Shows a warning; YesNo asks it with Yes and No, else with OK. The answer is returned.</summary>
+        public static DialogResult XShowWarningDialog(string Message, bool YesNo)
+        {
+            return XShowWarningDialog(Message, YesNo ? MessageBoxButtons.YesNo : MessageBoxButtons.OK);
+        }
+
+        public static DialogResult XShowWarningDialog(string Message, MessageBoxButtons Buttons)
+        {
+            return MessageBox.Show(Message, GlobalSettings.ApplicationTitle, Buttons, MessageBoxIcon.Warning);
+        }
+
+        /// <summary>Runs the SQL as one transaction; false, after showing the error, when it fails.</summary>
+        public static bool PS_ExecuteTransSql(string Sql)
+        {
+            try
+            {
+                SQL.Execute(Sql);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                XShowWarningDialog(ex.Message, false);
+                return false;
+            }
+        }
+
+        /// <summary>True for the sample database that comes with the program (its name starts with "demo").</summary>
+        public static bool IsDemoDB(string Name)
+        {
+            return (Name ?? "").StartsWith("demo", StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>The folder the user picks; "" when the dialog is cancelled.</summary>
+        public static string PS_BrowseForFolder(IWin32Window Owner)
+        {
+            using (FolderBrowserDialog dlg = new FolderBrowserDialog())
+                return dlg.ShowDialog(Owner) == DialogResult.OK ? dlg.SelectedPath : "";
+        }
+
         /// <summary>The form's caption, as the code set it, is kept: language.localizeform leaves it alone.</summary>
         public static void PS_LockWindowTitle(Form Frm)
         {
