@@ -172,6 +172,7 @@ namespace Tests
                 }, DialogResult.No);
                 Assert.Equal(new[] { "Are you sure you want to delete this staff category?" }, boxes);
                 Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name));
+                SQL.Execute("DELETE FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name);
             }
         }
 

@@ -45,6 +45,8 @@ namespace ClinicOffice
             SetList(edClinic, "SELECT id, name FROM clinic ORDER BY name");
             SetList(edStaffCat, "SELECT id, name FROM staff_cat ORDER BY name");
             SetupLayoutControl(layoutControl1, "staff");
+            // The pages fill what the ribbon, status bar and record name leave.
+            xtraTabControl1.BringToFront();
             foreach (Control c in layoutControl1.Controls)
                 c.TextChanged += (s, e) => { if (!m_filling) HasChanged = true; };
             cbIsContact.CheckedChanged += (s, e) => { if (!m_filling) HasChanged = true; };
