@@ -22,12 +22,11 @@ namespace JalveLor.DBSchema
         public string StaffCode => "username";
     }
 
-    /// <summary>The tables the task editor reads and links to.</summary>
+    /// <summary>The tables the task editor reads (its patient is the e-mail editor's Person).</summary>
     public static partial class DbTables
     {
         public static readonly DbTaskTable Task = new DbTaskTable();
         public static readonly DbStaffTable Staff = new DbStaffTable();
-        public static readonly DbTable Person = new DbTable("per", "id");
     }
 
     public static partial class DataUtils
