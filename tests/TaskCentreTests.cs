@@ -85,6 +85,20 @@ namespace Tests
                     Assert.Equal(new[] { "Please correct highlighted data and re-save." }, boxes);
                     Assert.Equal(new[] { "Ring the lab" }, Names(grid));
                     Assert.Equal("ADM", Sql("SELECT s.username FROM task_staff ts JOIN staff s ON s.id = ts.staff_id JOIN task t ON t.id = ts.task_id WHERE t.text = 'Ring the lab'"));
+
+                    // Edit: the editor shows the stored task; a new description is stored in its place.
+                    grid.CurrentCell = grid.Rows[0].Cells["name"];
+                    WithWindows(((ToolStripMenuItem)Field(main.TaskCentre, "miEditTask")).PerformClick, editor =>
+                    {
+                        var task = (frmMiniEditorTask)editor;
+                        Assert.Equal("Ring the lab", task.edName.Text);
+                        task.edName.Text = "Ring the lab again";
+                        var list = task.ucStaffCheckedListBox1.lbxStaffList;
+                        list.SetItemChecked(list.Items.Cast<ListBoxItem>().ToList().FindIndex(i => i.Text == "ADM"), true);
+                        ((Button)Field(task, "btOK")).PerformClick();
+                    });
+                    Assert.Equal(new[] { "Ring the lab again" }, Names(grid));
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM task"));
                 }
             }
             finally
