@@ -22,7 +22,7 @@ namespace JalveLor.DBSchema
         public string StaffCode => "username";
     }
 
-    /// <summary>The tables the task editor reads (its patient is the e-mail editor's Person).</summary>
+    /// <summary>The tables the task editor reads and links to (its Person is the e-mail schema's).</summary>
     public static partial class DbTables
     {
         public static readonly DbTaskTable Task = new DbTaskTable();

@@ -40,6 +40,18 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>The items stand one under another; in a group too short for that, side by side.</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            int n = Controls.Count;
+            if (n == 0) return;
+            bool row = Height < 4 + n * 24;
+            int width = row ? (Width - 8) / n : Width - 8;
+            for (int i = 0; i < n; i++)
+                Controls[i].SetBounds(row ? 4 + i * width : 4, row ? 2 : 4 + i * 24, width, 22);
+        }
+
         internal void Rebuild()
         {
             Controls.Clear();

@@ -230,11 +230,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int GetDataSourceRowIndex(int rowHandle) { return rowHandle; }
 
         public override void CloseEditor() { m_grid.EndEdit(); }
+        /// <summary>Stores the cell being edited.</summary>
+        public void CommitEditing() { m_grid.EndEdit(); }
 
         public override DataRow GetFocusedDataRow() { return GetDataRow(FocusedRowHandle); }
 
         /// <summary>Sizes each column to the widest of its header and shown cells.</summary>
         public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
+
+        /// <summary>Shows the data source's rows again.</summary>
+        public void RefreshData() { if (m_grid != null) Bind(); }
 
         internal override void Bind()
         {
