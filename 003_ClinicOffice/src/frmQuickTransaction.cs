@@ -341,7 +341,7 @@ namespace ClinicOffice
                 Tuple.Create("", (Control)cbUnallocPayments), Tuple.Create("Payment", (Control)rgPayOptions), Tuple.Create("Amount", (Control)edPayAmt),
                 Tuple.Create("Method", (Control)edPayMethod), Tuple.Create("Reference", (Control)edPayRef), Tuple.Create("", (Control)cbSetAppStatus),
                 Tuple.Create("App. status", (Control)edAppStatus), Tuple.Create("", (Control)cbPrintInvoice), Tuple.Create("Invoice form", (Control)edInvoiceTemplate),
-                Tuple.Create("", (Control)cbPrintReceipt), Tuple.Create("Receipt form", (Control)edReceiptTemplate) };
+                Tuple.Create("", (Control)cbPrintReceipt), Tuple.Create("Receipt form", (Control)edReceiptTemplate), Tuple.Create("", (Control)cbQuickPrint) };
             foreach (var i in items)
             {
                 var lci = new[] { lciUnallocCredits, lciUnallocPayments, lciSetAppStatus, lciAppStatus }.FirstOrDefault(l => l.Control == i.Item2)
@@ -350,7 +350,14 @@ namespace ClinicOffice
                 lci.TextVisible = i.Item1 != "";
                 layoutControlGroup1.AddItem(lci);
             }
-            rgPayOptions.Height = 28;
+            foreach (var c in new[] { Tuple.Create(col_quantity, "Qty"), Tuple.Create(col_item_id, "Item"), Tuple.Create(col_description, "Description"),
+                Tuple.Create(col_unitcost, "Unit Cost"), Tuple.Create(col_net, "Net"), Tuple.Create(col_taxpercent, "Tax %"), Tuple.Create(col_tax, "Tax"),
+                Tuple.Create(col_total, "Total") })
+                c.Item1.Caption = c.Item2;
+            col_id.Visible = col_inv_id.Visible = col_linenum.Visible = false;
+            repositoryItemGridLookUpEdit1.DisplayMember = "itemfullname";
+            repositoryItemGridLookUpEdit1.ValueMember = "item_id";
+            lbAccBalance1.AutoSizeMode = LabelAutoSizeMode.Horizontal;
             grid1.MinimumSize = new System.Drawing.Size(0, 150);
             btOK.Text = "OK";
             btCancel.Text = "Cancel";
