@@ -230,6 +230,14 @@ namespace Tests
                 Assert.Equal(new object[] { patient, patient, 480.00m, 80.00m }, q.ItemArray.Take(4).ToArray());
                 Assert.Equal("Crown|2.00|400.00|480.00", string.Join("|", SQL.Table("SELECT description, quantity, net, total FROM quoteline WHERE quote_id = {0}",
                     CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
+
+                // The saved quote's lines go on an invoice to the patient, which opens; the quote then reads as accepted.
+                raise.PerformClick();
+                frmEditorInvoice inv = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);
+                Assert.Equal(480.00m, SQL.Scalar("SELECT total FROM invoice WHERE id = {0} AND per_id = {1}", CommandFlags.Parameters, inv.IDData, patient));
+                Assert.Equal("Crown|2.00|480.00", string.Join("|", SQL.Table("SELECT description, qty, total FROM charge WHERE inv_id = {0}", CommandFlags.Parameters, inv.IDData).Rows[0].ItemArray));
+                RecordsTests.WaitFor(() => ((LabelControl)Field(ed, "lbQuoteStatus")).Text.StartsWith("Accepted (transfered to invoice #"), "the quote accepted");
+                inv.Close();
                 ed.Close();
                 grid.OnActivated();
                 RecordsTests.WaitFor(() => grid.GridTable.Select("patient_name = 'Quin Quote" + tag + "'").Length == 1, "the quote in the list");
