@@ -293,6 +293,18 @@ ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
     ADD COLUMN reminder_time timestamp,
     ADD COLUMN importance integer NOT NULL DEFAULT 2,
     ADD COLUMN global boolean NOT NULL DEFAULT false;
+-- The task editor (frmMiniEditorTask, cTask): the task's due date, whether it is for one user (0) or
+-- several (1), the staff member it is from, its patient and clinic (0 for none), and its recipients.
+ALTER TABLE task ADD COLUMN due_date timestamp,
+    ADD COLUMN assignment integer NOT NULL DEFAULT 0,
+    ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN per_id bigint NOT NULL DEFAULT 0,
+    ADD COLUMN clinic_id bigint NOT NULL DEFAULT 0;
+CREATE TABLE task_staff (
+    task_id  bigint NOT NULL REFERENCES task(id) ON DELETE CASCADE,
+    staff_id bigint NOT NULL REFERENCES staff(id),
+    PRIMARY KEY (task_id, staff_id)
+);
 -- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
 -- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
 -- record_type/record_id are the linked record (0, 0 for none).
@@ -406,7 +418,8 @@ CREATE TABLE po (
 CREATE TABLE room (
     id        bigserial PRIMARY KEY,
     clinic_id bigint NOT NULL REFERENCES clinic(id),
-    name      varchar(100) NOT NULL
+    name      varchar(100) NOT NULL,
+    active    boolean NOT NULL DEFAULT true
 );
 
 CREATE TABLE apptype (
@@ -800,6 +813,21 @@ CREATE TABLE cn_casesh (
     reason     varchar(200) NOT NULL DEFAULT '',
     comments   text NOT NULL DEFAULT ''
 );
+-- A person's documents and files (ucDocsAndFiles, the patient editor's Documents page): a stored file
+-- (data, gzip-compressed; size is the file's own) or a shortcut to one (link), who added and changed it and when.
+CREATE TABLE doc (
+    id         bigserial PRIMARY KEY,
+    per_id     bigint NOT NULL REFERENCES per(id),
+    name       varchar(255) NOT NULL DEFAULT '',
+    filetype   varchar(50) NOT NULL DEFAULT '',
+    size       bigint NOT NULL DEFAULT 0,
+    data       bytea,
+    link       text,
+    created_on timestamp NOT NULL DEFAULT now(),
+    created_by varchar(100) NOT NULL DEFAULT '',
+    updated_on timestamp NOT NULL DEFAULT now(),
+    updated_by varchar(100) NOT NULL DEFAULT ''
+);
 
 -- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
 -- quantity, price, tax and totals).
@@ -951,6 +979,11 @@ CREATE TABLE user_scripts (
     data_val      integer NOT NULL DEFAULT 0,
     data_desc     text NOT NULL DEFAULT ''
 );
+-- The database folders that the ElevateDB database manager (frmEDBManagerFS) lists and adds to.
+CREATE TABLE databasefolders (
+    dbindex integer PRIMARY KEY,
+    path    text NOT NULL
+);
 
 -- card terminals: Worldpay (issue 18)
 -- The Worldpay terminal's log (frmWorldpayTerminal, cWorldpay): a person's previous cards are read from it.
@@ -1031,4 +1064,58 @@ CREATE TABLE emessage_template (
     subject     text NOT NULL DEFAULT '',
     memomessage text NOT NULL DEFAULT '',
     PRIMARY KEY (memotitle, msg_type)
+);
+
+-- Grid frames (issue 13): credit notes, listed by Finances > Credit Notes (ucGridCreditNotes).
+CREATE TABLE credit (
+    id         bigserial PRIMARY KEY,
+    per_id     bigint REFERENCES per(id),
+    clinic_id  bigint REFERENCES clinic(id),
+    number     varchar(30) NOT NULL DEFAULT '',
+    date       date NOT NULL DEFAULT current_date,
+    total      numeric(12,2) NOT NULL DEFAULT 0,
+    notes      text NOT NULL DEFAULT ''
+);
+
+-- Records and editors: staff (issue 14): a staff member's person is a row of per of kind S, which the
+-- staff editor (frmEditorStaff) writes with the staff row; its category, job title and portrait (the
+-- index of an image of staff_portrait). A staff member who is no practitioner may have no log-on name.
+CREATE TABLE staff_cat (
+    id    bigserial PRIMARY KEY,
+    name  varchar(100) NOT NULL
+);
+CREATE TABLE staff_portrait (
+    id    bigserial PRIMARY KEY,
+    image bytea NOT NULL
+);
+ALTER TABLE per ADD COLUMN company varchar(100) NOT NULL DEFAULT '', ADD COLUMN is_practitioner boolean NOT NULL DEFAULT false,
+    ADD COLUMN online_booking boolean, ADD COLUMN pref_app_length integer, ADD COLUMN diary_interval integer;
+ALTER TABLE staff ALTER COLUMN username DROP NOT NULL, ADD COLUMN per_id bigint REFERENCES per(id) ON DELETE SET NULL, ADD COLUMN staffcat_id bigint REFERENCES staff_cat(id),
+    ADD COLUMN job_title varchar(100) NOT NULL DEFAULT '', ADD COLUMN portrait integer, ADD COLUMN archive boolean NOT NULL DEFAULT false;
+-- A staff row added without its person (the first log-on's, other screens') gets one, so the staff
+-- editor shows its names; a name alone stands as the surname.
+CREATE FUNCTION staff_person() RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    IF NEW.per_id IS NULL THEN
+        INSERT INTO per (kind, clinic_id, firstname, lastname)
+            VALUES ('S', NEW.clinic_id, NEW.firstname, COALESCE(NULLIF(NEW.lastname, ''), NEW.name)) RETURNING id INTO NEW.per_id;
+    END IF;
+    RETURN NEW;
+END $$;
+CREATE TRIGGER staff_person BEFORE INSERT ON staff FOR EACH ROW EXECUTE FUNCTION staff_person();
+-- email (issue 17): the templates of frmEmailTemplates (cEmailtemp; body in RTF) and their attached files (cEmailtempatt, gzip data by LannoTec.cZip).
+CREATE TABLE emailtemp (
+    id      bigserial PRIMARY KEY,
+    name    varchar(100) NOT NULL,
+    subject text NOT NULL DEFAULT '',
+    body    text NOT NULL DEFAULT ''
+);
+CREATE TABLE emailtempatt (
+    id           bigserial PRIMARY KEY,
+    emailtemp_id bigint NOT NULL REFERENCES emailtemp(id) ON DELETE CASCADE,
+    idx          integer NOT NULL DEFAULT 0,
+    filename     varchar(260) NOT NULL DEFAULT '',
+    data         bytea,
+    size         bigint,
+    size_c       bigint
 );

@@ -18,6 +18,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo { }
 namespace DevExpress.XtraGrid.Registrator { }
 namespace DevExpress.XtraLayout { }
 namespace PSTaskDialogLib { }
+namespace DevExpress.XtraPivotGrid { }
 namespace PSTaskDialog { }
 namespace PSBias { }
 namespace PSRuleSet { }
@@ -44,3 +45,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.Handler { }
 namespace DevExpress.Utils.Extensions { }
 namespace DevExpress.XtraGauges.Win.Base { }
 namespace DevExpress.XtraGauges.Core.Base { }
+namespace ZenleVo.Math { }
+namespace ZenleVo.OS { }
+namespace DevExpress.Office.Model { }
+namespace DevExpress.Office.Utils { }
+namespace DevExpress.XtraRichEdit.Export.Html { }
