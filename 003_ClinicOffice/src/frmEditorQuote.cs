@@ -390,6 +390,7 @@ namespace ClinicOffice
             // Both timers are stopped so no tick runs against a closing form.
             m_timerUpdateControls.Enabled = false;
             m_timerStaffConsistency.Enabled = false;
+            base.MyOnFormClosing();
         }
 
         public override void OnChangeNotification(cChangeInfo[] Infos)
