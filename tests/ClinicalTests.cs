@@ -164,8 +164,9 @@ namespace Tests
                     var docs = (ucDocsAndFiles)Field(ed, "m_docsAndFiles");
                     Assert.Equal("Documents", docs.Parent.Text);
                     var list = (ListView)Field(docs, "listView1");
-                    // On the Documents tab, as a click on it shows it.
-                    Action add = () => { ((TabControl)docs.Parent.Parent).SelectedTab = (TabPage)docs.Parent; ((Button)Field(docs, "btAddFiles")).PerformClick(); };
+                    // A button of the Documents tab, as a click on the tab shows it.
+                    Func<string, Action> button = name => () => { ((TabControl)docs.Parent.Parent).SelectedTab = (TabPage)docs.Parent; ((Button)Field(docs, name)).PerformClick(); };
+                    Action add = button("btAddFiles");
                     // A command of the list's context menu, as a right click shows it.
                     var cms = (ContextMenuStrip)Field(docs, "cmsListView");
                     Func<string, Action> menu = name => () => { cms.Show(list, new Point(10, 10)); ((ToolStripMenuItem)Field(docs, name)).PerformClick(); cms.Close(); };
@@ -182,6 +183,15 @@ namespace Tests
                     string[] known = copies();
                     ReportsTests.WithWindows(menu("miOpenCopy"));
                     Assert.Equal("Referral letter", File.ReadAllText(copies().Except(known).Single()));
+
+                    // Opened for editing, the changed file is stored back by Save files.
+                    ReportsTests.WithWindows(menu("miOpenForEditing"));
+                    string edited = ((System.Collections.Generic.Dictionary<long, string>)Field(docs, "m_dicOpenedFiles2")).Values.Single();
+                    File.WriteAllText(edited, "Referral letter, amended");
+                    File.SetLastWriteTimeUtc(edited, DateTime.UtcNow.AddMinutes(1));
+                    Assert.Equal(new[] { "1 changed file(s) saved." }, ReportsTests.WithWindows(button("btSaveFiles")));
+                    Assert.Equal(24L, ReportsTests.Sql("SELECT size FROM doc WHERE per_id = {0}", per));
+                    Assert.Equal("24 bytes", list.Items[0].SubItems[2].Text);
 
                     // An empty file is not added: the code says why.
                     var boxes = ReportsTests.WithWindows(add, ReportsTests.FileName(empty), box => { });
