@@ -119,5 +119,41 @@ namespace ClinicOffice.Properties
         {
             get { return m_resourceManager.GetString("ClinicalPatientNotesGridUCError"); }
         }
+
+        /// <summary>A button picture of the document signing form; not in the first commit, so none.</summary>
+        internal static Bitmap save
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("save"); }
+        }
+
+        /// <summary>A button picture of the document signing form; not in the first commit, so none.</summary>
+        internal static Bitmap print16x161
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("print16x161"); }
+        }
+
+        /// <summary>A button picture of the document signing form; not in the first commit, so none.</summary>
+        internal static Bitmap Cancel_16
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("Cancel_16"); }
+        }
+
+        /// <summary>A button picture of the document signing form; not in the first commit, so none.</summary>
+        internal static Bitmap ZoomIn_16x16
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("ZoomIn_16x16"); }
+        }
+
+        /// <summary>A button picture of the document signing form; not in the first commit, so none.</summary>
+        internal static Bitmap Previous_16
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("Previous_16"); }
+        }
+
+        /// <summary>A button picture of the document signing form; not in the first commit, so none.</summary>
+        internal static Bitmap Next_16
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("Next_16"); }
+        }
     }
 }

@@ -93,6 +93,7 @@ namespace DevExpress.XtraBars
         public int LargeImageIndex { get; set; } = -1;
         public RibbonItemStyles RibbonStyle { get; set; }
         public DevExpress.Utils.DxImageUri ImageUri { get; } = new DevExpress.Utils.DxImageUri();
+        public BarItemImageOptions ImageOptions { get; } = new BarItemImageOptions();
         public BarShortcut ItemShortcut { get; set; }
         public string ItemShortcutDisplayText { get; set; }
         public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
@@ -144,6 +145,13 @@ namespace DevExpress.XtraBars
             mi.Click += (s, e) => OnClick(link);
             return mi;
         }
+    }
+
+    /// <summary>A bar item's pictures (kept; the stand-in's links show their captions).</summary>
+    public class BarItemImageOptions
+    {
+        public Image Image { get; set; }
+        public Image LargeImage { get; set; }
     }
 
     public class BarButtonItem : BarItem
@@ -256,6 +264,8 @@ namespace DevExpress.XtraBars
         private object m_editValue;
 
         public event EventHandler EditValueChanged;
+        /// <summary>Raised before the value changes; a handler may cancel the change.</summary>
+        public event DevExpress.XtraEditors.Controls.ChangingEventHandler EditValueChanging;
         public RepositoryItem Edit { get; set; }
         public int EditWidth { get; set; } = 120;
 
@@ -265,6 +275,9 @@ namespace DevExpress.XtraBars
             set
             {
                 if (Equals(m_editValue, value)) return;
+                var changing = new DevExpress.XtraEditors.Controls.ChangingEventArgs(m_editValue, value);
+                EditValueChanging?.Invoke(this, changing);
+                if (changing.Cancel) return;
                 m_editValue = value;
                 foreach (Control c in LinkControls) Edit?.SetEditorValue(c, value);
                 EditValueChanged?.Invoke(this, EventArgs.Empty);

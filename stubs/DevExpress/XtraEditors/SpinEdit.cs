@@ -35,6 +35,7 @@ namespace DevExpress.XtraEditors
         public bool IsFloatValue { get { return spin.DecimalPlaces > 0; } set { spin.DecimalPlaces = value ? 2 : 0; } }
         public decimal MinValue { get { return spin.Minimum; } set { spin.Minimum = value; } }
         public decimal MaxValue { get { return spin.Maximum; } set { spin.Maximum = value; } }
+        public DevExpress.XtraEditors.Repository.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Repository.MaskProperties();
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -110,6 +110,12 @@ namespace DevExpress.XtraBars.Ribbon
         public PopupMenu ApplicationButtonDropDownControl { get; set; }
         public string ApplicationButtonText { get { return m_appButton.Text; } set { m_appButton.Text = value; } }
         public int MaxItemId { get; set; }
+        /// <summary>True shows only the page tabs (the stand-in keeps the flag).</summary>
+        public bool Minimized { get; set; }
+        public bool TransparentEditors { get; set; }
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(); }
         public RibbonStatusBar StatusBar { get; set; }
         /// <summary>Where the quick access toolbar sits (the stand-in draws none).</summary>
         public RibbonQuickAccessToolbarLocation ToolbarLocation { get; set; }
