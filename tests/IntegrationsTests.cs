@@ -6,17 +6,21 @@ using ClinicOffice;
 using CO_DB;
 using DevExpress.XtraEditors;
 using PSLoqate;
+using AlneMex;
+using Google.Apis.Auth.OAuth2;
+using Google.Apis.Auth.OAuth2.Responses;
+using Google.Apis.Util.Store;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
     /// The program's links to outside services as its screens join them: the postcode lookup of the patient
-    /// editor (Loqate, served by a local host).
+    /// editor (Loqate, served by a local host), the diary's Google calendar sync (Google's sign-in on a local host).
     /// </summary>
     public class IntegrationsTests : IDisposable
     {
-        public void Dispose() { COLib.CO.LoggedOn = false; cLoqateAPI.BaseAddress = "https://api.addressy.com"; cLoqateAPI.Key = ""; }
+        public void Dispose() { COLib.CO.LoggedOn = false; cLoqateAPI.BaseAddress = "https://api.addressy.com"; cLoqateAPI.Key = ""; cGoogleCalendar.ServiceBaseUri = null; }
 
         private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
 
@@ -80,6 +84,40 @@ namespace Tests
                 Assert.Equal("Leeds", row["towncity"]);
                 Assert.Equal("United Kingdom", row["country"]);
                 ed.Close();
+            }
+        }
+
+        [Fact]
+        public void TheDiarysGoogleSyncSendsAStaffMembersAppointmentToTheChosenCalendar()
+        {
+            new FileDataStore(GoogleWebAuthorizationBroker.Folder).StoreAsync(Environment.UserName, new TokenResponse
+            {
+                AccessToken = "tok1", RefreshToken = "ref1", ExpiresInSeconds = 3600, IssuedUtc = DateTime.UtcNow
+            }).Wait();
+            using (var host = new LocalHttpHost(r => r.Path == "/oauth2/v2/userinfo" ? (200, "application/json", "{\"name\":\"Ann Smith\",\"email\":\"ann@example.com\"}") : (404, null, null)))
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                cGoogleCalendar.ServiceBaseUri = host.Url + "/";
+                ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
+                long adm = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                long app = Convert.ToInt64(SQL.Scalar("INSERT INTO appointment (clinic_id, staff_id, start, finish, description) SELECT clinic_id, id, {1}, {2}, 'Google sync' FROM staff WHERE id = {0} RETURNING id",
+                    CommandFlags.Parameters, adm, DateTime.Today.AddDays(1).AddHours(9), DateTime.Today.AddDays(1).AddHours(10)));
+                string status = null;
+                var boxes = DiaryTests.WithDialog<frmCalendarGoogleSync>(
+                    () => typeof(ucDiaryFrame).GetMethod("OnGoogleSync_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(main.GetDiaryFrame(), new object[] { null, EventArgs.Empty }),
+                    frm =>
+                    {
+                        ((SimpleButton)Field(frm, "btConnect")).PerformClick();
+                        status = ((Label)Field(frm, "lbConnectionStatus")).Text;
+                        ((CheckEdit)Field(frm, "cbOnlyForStaff")).Checked = true;
+                        ((MyGridLookupEdit)Field(frm, "edOnlyStaff")).SelectedID = adm;
+                        ((SimpleButton)Field(frm, "btSync")).PerformClick();
+                        frm.Close();
+                    }, DialogResult.OK);
+                Assert.Equal("Connected to Ann Smith (ann@example.com)", status);
+                Assert.StartsWith("Sync done: ", string.Join("|", boxes));
+                Assert.NotEqual("", SQL.Str("SELECT google_entry_id FROM appointment WHERE id = {0}", CommandFlags.Parameters, app));
             }
         }
     }

@@ -1119,3 +1119,5 @@ CREATE TABLE emailtempatt (
     size         bigint,
     size_c       bigint
 );
+-- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
+ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();

@@ -1526,6 +1526,8 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnGoogleSync_Click(object sender, EventArgs e)
         {
+            using (var frm = new frmCalendarGoogleSync())
+                frm.ShowDialog(this);
         }
 
         /// <summary>

@@ -31,6 +31,9 @@ namespace DevExpress.XtraEditors
 
         public ComboBox.ObjectCollection Items => combo.Items;
 
+        /// <summary>How many items the drop-down list shows at once.</summary>
+        public int DropDownRows { get { return combo.MaxDropDownItems; } set { combo.MaxDropDownItems = value; } }
+
         /// <summary>The buttons the editor shows beside its text; the combo box draws its own drop-down button.</summary>
         public List<EditorButton> Buttons { get; } = new List<EditorButton>();
 

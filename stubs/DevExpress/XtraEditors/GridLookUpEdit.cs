@@ -33,6 +33,9 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemGridLookUpEdit() { }
         internal RepositoryItemGridLookUpEdit(GridLookUpEdit edit) { m_edit = edit; }
 
+        /// <summary>The column that typing searches.</summary>
+        public int AutoSearchColumnIndex { get; set; }
+
         public new object DataSource
         {
             get { return m_edit != null ? m_edit.DataSource : base.DataSource; }
