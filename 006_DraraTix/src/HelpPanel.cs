@@ -274,6 +274,14 @@ namespace DraraTix
             m_history.Insert(0, item);
         }
 
+        /// <summary>Sets the places listed to the links' targets, in order.</summary>
+        public void SetItems(System.Collections.Generic.List<ZenleVo.cHyperLink> Items)
+        {
+            m_history.Clear();
+            foreach (ZenleVo.cHyperLink link in Items)
+                m_history.Add(link.Link);
+        }
+
         public System.Collections.Generic.List<string> GetHistory()
         {
             return new System.Collections.Generic.List<string>(m_history);

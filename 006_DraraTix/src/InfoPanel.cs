@@ -61,6 +61,13 @@ namespace DraraTix
         /// <summary>The message; with AllowHtmlString, "&lt;href=value&gt;text&lt;/href&gt;" parts are links.</summary>
         public string InfoText { get { return lbInfo.Text; } set { lbInfo.Text = value; } }
 
+        /// <summary>Empties the message.</summary>
+        public void Clear() { InfoText = ""; }
+
+        private readonly ToolTip m_tip = new ToolTip();
+        /// <summary>The tip shown over the message; empty shows none.</summary>
+        public void SetTip(string Tip) { m_tip.SetToolTip(lbInfo, Tip ?? ""); }
+
         public override string Text { get { return InfoText; } set { InfoText = value; } }
 
         public bool AllowHtmlString { get { return lbInfo.AllowHtmlString; } set { lbInfo.AllowHtmlString = value; } }

@@ -17,6 +17,21 @@ namespace ZenleVo
             View.SmallImageList = m_images;
         }
 
+        public SysImageListHelper(TreeView View)
+        {
+            View.ImageList = m_images;
+        }
+
+        /// <summary>The index of the icon of a file, or of a folder (Attributes Directory).</summary>
+        public int GetImageListIndex(string Path, FileAttributes Attributes, bool Selected)
+        {
+            if ((Attributes & FileAttributes.Directory) == 0)
+                return GetImageIndex(Path);
+            if (!m_images.Images.ContainsKey("\\folder"))
+                m_images.Images.Add("\\folder", SystemIcons.Application.ToBitmap());
+            return m_images.Images.IndexOfKey("\\folder");
+        }
+
         /// <summary>The index of the file's icon in the list view's small images.</summary>
         public int GetImageIndex(string FileName)
         {

@@ -15,6 +15,15 @@ namespace ClinicOffice
             MessageBox.Show(Info, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
+        /// <summary>
+        /// A value the code keeps hidden (Data under Mask, such as an app key). It stays hidden: no decoder is
+        /// written, so this gives an empty string.
+        /// </summary>
+        public static string DecodeString(string Data, string Mask)
+        {
+            return "";
+        }
+
         /// <summary>The date format that SQL and DataTable filters read, with the time when WithTime is set.</summary>
         public static string SQLDateFormat(bool WithTime)
         {

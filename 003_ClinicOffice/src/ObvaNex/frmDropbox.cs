@@ -178,8 +178,8 @@ namespace ObvaNex
             show.Text = @"
 <div class=""intro"">
 To access Dropbox, please use the link below.<br><br>
-<a href=""https://www.dropbox.com/oauth2/authorize?client_id=" + MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token\">" +
-"https://www.dropbox.com/oauth2/authorize?client_id=" + MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token" + @"</a>
+<a href=""https://www.dropbox.com/oauth2/authorize?client_id=" + ClinicOffice.MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token\">" +
+"https://www.dropbox.com/oauth2/authorize?client_id=" + ClinicOffice.MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token" + @"</a>
 <br><br>
 
 <form name = ""input"" action = ""#"" method = ""POST"">
@@ -254,8 +254,8 @@ Paste your Dropbox security code here:<br>
 @"<br><br>"
 + @"
 To access Dropbox, please use the link below.<br><br>
-<a href=""https://www.dropbox.com/oauth2/authorize?client_id=" + MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token\">" +
-"https://www.dropbox.com/oauth2/authorize?client_id=" + MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token" + @"</a>
+<a href=""https://www.dropbox.com/oauth2/authorize?client_id=" + ClinicOffice.MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token\">" +
+"https://www.dropbox.com/oauth2/authorize?client_id=" + ClinicOffice.MiscFunc.DecodeString(m_appKeyData, m_appKeyMask) + "&response_type=token" + @"</a>
 <br><br>
 
 <form name = ""input"" action = ""#"" method = ""POST"">
