@@ -1119,3 +1119,9 @@ CREATE TABLE emailtempatt (
     size         bigint,
     size_c       bigint
 );
+
+-- Grid frames (issue 13): the search panel's names (ucSearchPanel): the patients' columns it lists, and a person's
+-- e-mail address.
+CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_name, firstname AS first_name,
+    concat_ws(' ', NULLIF(firstname, ''), NULLIF(lastname, '')) AS display_name, email AS email_address FROM per WHERE kind = 'P';
+CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;

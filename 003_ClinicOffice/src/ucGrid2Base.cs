@@ -633,6 +633,11 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void DoCommand(string CommandStr)
 		{
+			// "viewMode,ID" (the search panel's tiles): the record with the ID is selected where the list shows it.
+			string[] parts = CommandStr.Split(',');
+			long id;
+			if (parts.Length == 2 && parts[0] == eFrameMode.viewMode.ToString() && long.TryParse(parts[1], out id))
+				SelectRow(id);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,6 +22,7 @@ using PelroVo;
 using System.IO;
 using Elevate.AzureCommunication.Containers;
 using Elevate.AzureCommunication.Containers.SearchIndex;
+using cImageManager = ZenleVo.cImageManager;
 
 namespace ClinicOffice
 {
@@ -216,12 +217,12 @@ namespace ClinicOffice
                 // group overwrites the bar size, so the last group's type wins.
                 switch (SearchTypeToRecordType((eSearchGroup)i.tblResults.GetFirstRow().GetInt32("DataGroupID")))
                 {
-                    case eRecordType.None:
+                    case eRecordType.Unknown:
                     case eRecordType.Payment:
                     case eRecordType.Credit:
                     case eRecordType.Refund:
-                    case eRecordType.Purchase:
-                    case eRecordType.Bill:
+                    case eRecordType.PO:
+                    case eRecordType.Invoice:
                         tileBar1.Size = new Size(350, 350);
                         group.TileSize = new Size(320, 110);
                         group.Items.AddRange(i.tblResults.AsEnumerable().Select(o => CreateTile(new cTileTagInfo()
@@ -252,12 +253,12 @@ namespace ClinicOffice
                 {
                     switch (SearchTypeToRecordType((eSearchGroup)i.tblResults.GetFirstRow().GetInt32("DataGroupID")))
                     {
-                        case eRecordType.None:
+                        case eRecordType.Unknown:
                         case eRecordType.Payment:
                         case eRecordType.Credit:
                         case eRecordType.Refund:
-                        case eRecordType.Purchase:
-                        case eRecordType.Bill:
+                        case eRecordType.PO:
+                        case eRecordType.Invoice:
                             tileBar1.Size = new Size(380, 380);
                             group.TileSize = new Size(350, 110);
                             break;
@@ -281,12 +282,12 @@ namespace ClinicOffice
                 // for the rest.
                 switch (SearchTypeToRecordType((eSearchGroup)m_groupInfos[0].tblResults.GetFirstRow().GetInt32("DataGroupID")))
                 {
-                    case eRecordType.None:
+                    case eRecordType.Unknown:
                     case eRecordType.Payment:
                     case eRecordType.Credit:
                     case eRecordType.Refund:
-                    case eRecordType.Purchase:
-                    case eRecordType.Bill:
+                    case eRecordType.PO:
+                    case eRecordType.Invoice:
                         tileBar1.Groups[0].AppearanceItem.Normal.ImageOptions.ImageSize = new Size(36, 36);
                         break;
                     default:
@@ -970,7 +971,7 @@ namespace ClinicOffice
                 case eSearchGroup.Company:
                     return eRecordType.Company;
                 case eSearchGroup.Invoice:
-                    return eRecordType.Bill;
+                    return eRecordType.Invoice;
                 case eSearchGroup.Payment:
                     return eRecordType.Payment;
                 case eSearchGroup.Credit:
@@ -978,13 +979,13 @@ namespace ClinicOffice
                 case eSearchGroup.Refund:
                     return eRecordType.Refund;
                 case eSearchGroup.Purchase:
-                    return eRecordType.Purchase;
+                    return eRecordType.PO;
                 case eSearchGroup.Item:
-                    return eRecordType.StockItem;
+                    return eRecordType.Item;
                 case eSearchGroup.Ticket:
                     return eRecordType.Ticket;
                 default:
-                    return eRecordType.None;
+                    return eRecordType.Unknown;
             }
         }
         private eFrameType SearchTypeToFrameType(eSearchGroup aSearchType)
@@ -992,29 +993,29 @@ namespace ClinicOffice
             switch (aSearchType)
             {
                 case eSearchGroup.Patient:
-                    return eFrameType.Patient;
+                    return eFrameType.Patients;
                 case eSearchGroup.Contact:
-                    return eFrameType.Contact;
+                    return eFrameType.Contacts;
                 case eSearchGroup.Staff:
-                    return eFrameType.Contact;
+                    return eFrameType.Staff;
                 case eSearchGroup.Company:
-                    return eFrameType.Contact;
+                    return eFrameType.Companies;
                 case eSearchGroup.Invoice:
-                    return eFrameType.Billing;
+                    return eFrameType.Finances;
                 case eSearchGroup.Payment:
-                    return eFrameType.Billing;
+                    return eFrameType.Finances;
                 case eSearchGroup.Credit:
-                    return eFrameType.Billing;
+                    return eFrameType.Finances;
                 case eSearchGroup.Refund:
-                    return eFrameType.Billing;
+                    return eFrameType.Finances;
                 case eSearchGroup.Purchase:
-                    return eFrameType.Billing;
+                    return eFrameType.Finances;
                 case eSearchGroup.Item:
-                    return eFrameType.Inventory;
+                    return eFrameType.Items;
                 case eSearchGroup.Ticket:
-                    return eFrameType.Tickets;
+                    return eFrameType.HelpDesk;
                 default:
-                    return eFrameType.None;
+                    return eFrameType.Unknown;
             }
         }
         #endregion

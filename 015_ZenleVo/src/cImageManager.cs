@@ -6,6 +6,15 @@ namespace ZenleVo
     /// </summary>
     public class cImageManager
     {
+        /// <summary>The standard image set.</summary>
+        public static cImageManager AzStandard { get; } = new cImageManager();
+
+        /// <summary>The image of the index at the size. The program's image sets are not in the repository, so there is none.</summary>
+        public System.Threading.Tasks.Task<System.Drawing.Image> GetImage(ImageIndex Index, ImgRes Size)
+        {
+            return System.Threading.Tasks.Task.FromResult<System.Drawing.Image>(null);
+        }
+
         public enum ImageIndex
         {
             EMPTY = -1,
@@ -18,4 +27,7 @@ namespace ZenleVo
             billAll, billCash, billCredit, billInvoice, billPurchase, billRefund
         }
     }
+
+    /// <summary>The sizes of an image set.</summary>
+    public enum ImgRes { _16px, _22px, _32px }
 }

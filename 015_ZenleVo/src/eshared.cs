@@ -14,5 +14,13 @@ namespace ZenleVo
         {
             return !String.IsNullOrWhiteSpace(Convert.ToString(value));
         }
+
+        /// <summary>
+        /// The texts that hold something, joined by blanks.
+        /// </summary>
+        public static string CombineStrings(params string[] values)
+        {
+            return String.Join(" ", Array.FindAll(values, v => ContainsString(v)));
+        }
     }
 }

@@ -13,10 +13,17 @@ namespace DevExpress.Utils
         public event FlyoutPanelEventHandler Shown;
         public event FlyoutPanelEventHandler Hiding;
         public Control OwnerControl { get; set; }
+        public FlyoutPanelOptions Properties { get; } = new FlyoutPanelOptions();
 
         public void ShowPopup() { Visible = true; BringToFront(); Shown?.Invoke(this, new FlyoutPanelEventArgs()); }
         public void HidePopup() { Hiding?.Invoke(this, new FlyoutPanelEventArgs()); Visible = false; }
     }
 
     public class FlyoutPanelControl : Panel { }
+
+    public class FlyoutPanelOptions
+    {
+        /// <summary>Whether a click in the owner hides the panel.</summary>
+        public bool CloseOnClickInOwner { get; set; }
+    }
 }

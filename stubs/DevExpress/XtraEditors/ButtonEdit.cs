@@ -49,6 +49,7 @@ namespace DevExpress.XtraEditors
             {
                 var b = new Button { Tag = eb, Text = eb.Caption ?? "...", Dock = DockStyle.Right, Width = 24, TabStop = false, Cursor = Cursors.Default };
                 b.Click += (s, a) => PerformClick((EditorButton)((Control)s).Tag);
+                b.Layout += (s, a) => eb.Bounds = b.Bounds;
                 m_shownButtons.Add(b);
             }
             // Added once the list is whole: adding lays the edit out again, which comes back here.

@@ -87,7 +87,7 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowNullValuePromptWhenFocused { get; set; }
         public bool ValidateOnEnterKey { get; set; }
         /// <summary>The buttons of a button editor.</summary>
-        public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton>();
+        public DevExpress.XtraEditors.Controls.EditorButtonCollection Buttons { get; } = new DevExpress.XtraEditors.Controls.EditorButtonCollection();
         /// <summary>Raised when a button of a button editor is pressed.</summary>
         public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonClick;
 

@@ -27,11 +27,20 @@ namespace DevExpress.XtraEditors.Controls
         }
         public ButtonPredefines Kind { get; set; }
         public object Tag { get; set; }
-        /// <summary>The button's place among its editor's buttons (set when it is pressed).</summary>
+        /// <summary>The button's place among its editor's buttons (set when it is added to them).</summary>
         public int Index { get; set; }
+        /// <summary>Where the button is drawn in its editor.</summary>
+        public System.Drawing.Rectangle Bounds { get; set; }
         public string Caption { get; set; }
         public bool Visible { get; set; } = true;
         public string ToolTip { get; set; }
+    }
+
+    /// <summary>An editor's buttons; each added button learns its place (Index).</summary>
+    public class EditorButtonCollection : System.Collections.Generic.List<EditorButton>
+    {
+        public new void Add(EditorButton Button) { Button.Index = Count; base.Add(Button); }
+        public new void AddRange(System.Collections.Generic.IEnumerable<EditorButton> Buttons) { foreach (EditorButton b in Buttons) Add(b); }
     }
 
     public class ButtonPressedEventArgs : EventArgs
