@@ -531,5 +531,47 @@ namespace Tests
                 SQL.Execute("DELETE FROM credit WHERE number LIKE {0}", CommandFlags.Parameters, m_tag + "%");
             }
         }
+    
+        [Fact]
+        public void FindShowsTheSearchPanelWhichSearchesAcrossTypesAndATileSelectsTheRecord()
+        {
+            long patient = AddPatient("Tilly", "Anne", "Leeds");
+            long company = Convert.ToInt64(SQL.Scalar("INSERT INTO company (clinic_id, name) VALUES (1, {0}) RETURNING id", CommandFlags.Parameters, m_tag + "Co"));
+            try
+            {
+                Click("bbiSearch");
+                Assert.True(((Control)Field(m_main, "flyoutPanel1")).Visible);
+                var panel = (ucSearchPanel)Field(m_main, "m_searchPanel");
+                var edit = (DevExpress.XtraEditors.ButtonEdit)Field(panel, "edSearch");
+                var tiles = (DevExpress.XtraBars.Navigation.TileBar)Field(panel, "tileBar1");
+                Func<string[]> shown = () => tiles.Groups.SelectMany(g => g.Items.Select(i => g.Text.Split(' ')[1] + ": " + i.Text.Split('\n')[0].Trim())).ToArray();
+
+                // Search All: the company matches (patients come from the search index only when Patient is chosen).
+                edit.Text = m_tag;
+                Assert.Empty(ClinicOfficeDbTests.AnswerBoxes(() => edit.PerformClick(edit.Properties.Buttons[0])));
+                Assert.Equal(new[] { "Company: " + m_tag + "Co" }, shown());
+
+                // Its tile lists the companies with this one selected.
+                tiles.PerformItemClick(tiles.Groups[0].Items[0]);
+                var grid = Assert.IsType<ucGridCompanies>(m_main.CurrentFrame);
+                Assert.Equal(company, grid.SelectedID);
+
+                // The Patient search asks the index (here the local patients) and lists the patient.
+                ((ContextMenuStrip)Field(panel, "cmsSearchType")).Items["tsmiPatient"].PerformClick();
+                edit.PerformClick(edit.Properties.Buttons[0]);
+                Assert.Equal(new[] { "Patient: Anne " + m_tag + "Tilly" }, shown());
+                Assert.Equal(patient, (long)Field(tiles.Groups[0].Items[0].Tag, "id"));
+
+                // Two characters are too few: the panel says so and shows nothing.
+                edit.Text = "ab";
+                Assert.Equal(new[] { "Please type 3 or more characters into the Search Box and press enter to commence your search..." },
+                    ClinicOfficeDbTests.AnswerBoxes(() => edit.PerformClick(edit.Properties.Buttons[0]), DialogResult.OK));
+                Assert.Empty(shown());
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM company WHERE name LIKE {0}", CommandFlags.Parameters, m_tag + "%");
+            }
+        }
     }
 }

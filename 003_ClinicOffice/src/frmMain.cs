@@ -1557,10 +1557,31 @@ namespace ClinicOffice {
 		}
 		#endregion
 
+		/// <summary>
+		/// Find shows the search panel in its flyout at the right, under the ribbon, or hides it when shown.
+		/// </summary>
 		private void bbiSearch_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (flyoutPanel1 == null) {
+				m_searchPanel = new ucSearchPanel { Dock = DockStyle.Fill };
+				flyoutPanelControl1 = new DevExpress.Utils.FlyoutPanelControl { Dock = DockStyle.Fill };
+				flyoutPanelControl1.Controls.Add(m_searchPanel);
+				flyoutPanel1 = new DevExpress.Utils.FlyoutPanel { OwnerControl = this, Visible = false, Size = new Size(730, 600), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+				flyoutPanel1.Controls.Add(flyoutPanelControl1);
+				flyoutPanel1.Shown += flyoutPanel1_Shown;
+				flyoutPanel1.Hiding += flyoutPanel1_Hiding;
+				Controls.Add(flyoutPanel1);
+			}
+			if (flyoutPanel1.Visible) {
+				flyoutPanel1.HidePopup();
+				return;
+			}
+			flyoutPanel1.Location = new Point(Math.Max(0, ClientSize.Width - flyoutPanel1.Width), ribbonControl1.Bottom);
+			flyoutPanel1.ShowPopup();
 		}
 
 		private void flyoutPanel1_Shown(object sender, DevExpress.Utils.FlyoutPanelEventArgs e) {
+			m_searchPanel.Initialize();
+			m_searchPanel.InitFocus();
 		}
 
 		private void flyoutPanel1_Hiding(object sender, DevExpress.Utils.FlyoutPanelEventArgs e) {
