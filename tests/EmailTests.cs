@@ -534,5 +534,50 @@ namespace Tests
             Assert.Equal(new[] { "One or more email addresses are not in valid format" }, boxes);
             Assert.Equal("ann@example.com;ann@work.example.com", result);
         }
+        /// <summary>
+        /// A send the SMTP server refuses (nothing listens on the port the option names) marks the
+        /// row Failed with the error, which a double-click shows.
+        /// </summary>
+        [Fact]
+        public void EmailThatCannotBeSentIsMarkedFailedWithItsError()
+        {
+            CO_DB.SQL.Execute("DELETE FROM per WHERE lastname = 'Mailer'");
+            CO_DB.SQL.Execute("INSERT INTO per (kind, firstname, lastname, email) VALUES ('P', 'Ann', 'Mailer', 'ann@example.com')");
+            var closed = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((System.Net.IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            string emailSettings = CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'EmailSettings'");
+            CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, "127.0.0.1:" + port);
+            try
+            {
+                System.Data.DataTable rows = null;
+                string shown = null;
+                WithEmailForm(form =>
+                    {
+                        Click(form, "btAddRecipient");
+                        rows = (System.Data.DataTable)((DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "grid1")).DataSource;
+                        ((ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1")).Body = "See you on Monday.";
+                        Click(form, "btSend");
+                        ((DevExpress.XtraGrid.Views.Grid.GridView)ClinicOfficeDbTests.Field(form, "view1")).FocusedRowHandle = 0;
+                        form.GetType().GetMethod("view1_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                    },
+                    picker =>
+                    {
+                        var list = (CheckedListBox)ClinicOfficeDbTests.Field(picker, "lstPatients");
+                        list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == "Ann Mailer  ann@example.com"), true);
+                        ((ObvaNex.frmSendSMS_AddRecipientsTo)picker).btAdd.PerformClick();
+                    },
+                    error => shown = string.Join("\n", error.Controls.Cast<Control>().Select(c => c.Text)));
+                Assert.Equal("Failed", rows.Rows[0]["Status"]);
+                Assert.NotEqual("", rows.Rows[0]["ErrorMsg"]);
+                Assert.Contains((string)rows.Rows[0]["ErrorMsg"], shown);
+                Assert.Equal(rows.Rows[0]["ErrorMsg"], frmSendSimpleEmail.LastError);
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
+            }
+        }
     }
 }
