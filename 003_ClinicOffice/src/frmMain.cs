@@ -449,6 +449,9 @@ namespace ClinicOffice {
 				case eFrameType.Payments:
 					frame = new ucGridPayments();
 					break;
+				case eFrameType.Credits:
+					frame = new ucGridCreditNotes();
+					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;
@@ -1221,7 +1224,10 @@ namespace ClinicOffice {
 				MountFrame(m_frame_history.Pop(), "", true);
 		}
 
+		/// <summary>A new task in the task editor; once saved, the task centre (when shown) lists it.</summary>
 		private void bbiNewTask_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (cTasks.NewTask(false).Edit() == DialogResult.OK)
+				TaskCentre?.RefreshData();
 		}
 
 		private void bbiHelpUserGuide_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1309,6 +1315,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewQuote_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Quote);
 		}
 
 		private void bbiNewPayment_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1325,6 +1332,10 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewQuickInv_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (ActivePatientID.HasValue && AskUseActivePatient("Quick Transaction"))
+				frmQuickTransaction.Execute(ActivePatientID.Value);
+			else
+				frmQuickTransaction.Execute();
 		}
 
 		private void bbiNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
