@@ -35,9 +35,11 @@ namespace JalveLor.DBSchema
         public DbColumn this[string ColumnName] { get { return Columns.First(c => c.ColumnName == ColumnName); } }
     }
 
-    /// <summary>The e-mail templates (table emessage_template); the e-mail editor's merge fields are the columns of Person.</summary>
+    /// <summary>The patients (the e-mail editor's merge fields) and the e-mail templates (table emessage_template).</summary>
     public static partial class DbTables
     {
+        public static readonly DbTable Person = new DbTable("patient", "id");
+
         public static class Re_EMessages_Subject
         {
             public const string TableName = "emessage_template";
