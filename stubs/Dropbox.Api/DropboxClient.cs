@@ -189,3 +189,47 @@ namespace Dropbox.Api.Files
         }
     }
 }
+
+namespace Dropbox.Api
+{
+    public enum OAuthResponseType { Code, Token }
+
+    /// <summary>The token (or code) that a sign-in's redirect carries, with the request's state.</summary>
+    public class OAuth2Response
+    {
+        public string AccessToken { get; set; }
+        public string State { get; set; }
+        public string Uid { get; set; }
+    }
+
+    /// <summary>The browser sign-in's addresses: the page to open, and the token read back from the redirect.</summary>
+    public static class DropboxOAuth2Helper
+    {
+        /// <summary>The sign-in page (on www.dropbox.com) for the app, answering at RedirectUri.</summary>
+        public static Uri GetAuthorizeUri(OAuthResponseType ResponseType, string ClientId, Uri RedirectUri, string State = null, bool ForceReapprove = false)
+        {
+            string query = "response_type=" + (ResponseType == OAuthResponseType.Token ? "token" : "code") +
+                "&client_id=" + Uri.EscapeDataString(ClientId) + "&redirect_uri=" + Uri.EscapeDataString(RedirectUri.ToString()) +
+                (State != null ? "&state=" + Uri.EscapeDataString(State) : "") + (ForceReapprove ? "&force_reapprove=true" : "");
+            return new Uri("https://www.dropbox.com/oauth2/authorize?" + query);
+        }
+
+        /// <summary>The token that a redirect's fragment (#access_token=...&amp;state=...) carries; null when it has none.</summary>
+        public static OAuth2Response ParseTokenFragment(Uri RedirectedUri)
+        {
+            string fragment = RedirectedUri.Fragment.TrimStart('#');
+            var values = new Dictionary<string, string>();
+            foreach (string pair in fragment.Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int eq = pair.IndexOf('=');
+                if (eq > 0)
+                    values[pair.Substring(0, eq)] = Uri.UnescapeDataString(pair.Substring(eq + 1));
+            }
+            if (!values.ContainsKey("access_token"))
+                return null;
+            values.TryGetValue("state", out string state);
+            values.TryGetValue("uid", out string uid);
+            return new OAuth2Response { AccessToken = values["access_token"], State = state, Uid = uid };
+        }
+    }
+}
