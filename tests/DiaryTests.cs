@@ -115,6 +115,17 @@ namespace Tests
             return patient;
         }
 
+        /// <summary>The item of the right-click menu of the day's one appointment, selected in the diary.</summary>
+        private static ToolStripItem AppointmentMenuItem(ucDiaryFrame diary, DateTime Day, string Text)
+        {
+            SchedulerControl scheduler = Scheduler(diary);
+            scheduler.Start = Day;
+            scheduler.ActiveView.SelectAppointment(diary.Storage.GetAppointments(Day, Day.AddDays(1)).Single());
+            var menu = new PopupMenuShowingEventArgs(new ContextMenuStrip(), SchedulerMenuItemId.AppointmentMenu);
+            typeof(ucDiaryFrame).GetMethod("schedulerControl1_PopupMenuShowing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(diary, new object[] { scheduler, menu });
+            return menu.Menu.Items.Cast<ToolStripItem>().Single(i => i.Text == Text);
+        }
+
         [Fact]
         public void BookedAppointmentForThePatientIsSavedShowsAfterReopeningAndAClashAsks()
         {
@@ -321,13 +332,7 @@ namespace Tests
             {
                 using (frmMain main = OpenDiary())
                 {
-                    ucDiaryFrame diary = main.GetDiaryFrame();
-                    SchedulerControl scheduler = Scheduler(diary);
-                    scheduler.Start = day;
-                    scheduler.ActiveView.SelectAppointment(diary.Storage.GetAppointments(day, day.AddDays(1)).Single());
-                    var menu = new PopupMenuShowingEventArgs(new ContextMenuStrip(), SchedulerMenuItemId.AppointmentMenu);
-                    typeof(ucDiaryFrame).GetMethod("schedulerControl1_PopupMenuShowing", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(diary, new object[] { scheduler, menu });
-                    ToolStripItem recall = menu.Menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Patient Recall");
+                    ToolStripItem recall = AppointmentMenuItem(main.GetDiaryFrame(), day, "Patient Recall");
 
                     List<string> asked = WithDialog<frmRecallEditor>(recall.PerformClick, f =>
                     {
@@ -390,6 +395,51 @@ namespace Tests
             {
                 SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
                 SQL.Execute("DELETE FROM flag WHERE record_type = 2 AND record_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+            }
+        }
+
+
+        [Fact]
+        public void CopyInAdvanceFromAnAppointmentsMenuBooksTheWeeklyCopiesAndNoOccurrencesIsRefused()
+        {
+            DateTime day = DateTime.Today.AddDays(9), at14 = day.AddHours(14);
+            long adm = AdmID;
+            long patient = PatientBookedAt(at14, "Cora", "Copy", "");
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    ToolStripItem copy = AppointmentMenuItem(diary, day, "Copy in Advance...");
+
+                    List<string> asked = WithDialog<frmBlockCopyAppt>(copy.PerformClick, f =>
+                    {
+                        Assert.StartsWith(day.ToString("ddd d MMM yyyy") + ", Cora Copy", ((Label)Field(f, "lbAppDescription")).Text);
+                        ((DevExpress.XtraEditors.RadioGroup)Field(f, "rgDateRecurrence")).SelectedIndex = 2;
+                        ((DevExpress.XtraEditors.CheckEdit)Field(f, "cb" + day.DayOfWeek)).Checked = true;
+                        ((ucStaffCheckedListBox)Field(f, "ucStaffCheckedListBox1")).SetStaffChecked(adm, true);
+                        // No occurrences: the code refuses, and nothing is copied.
+                        var occurrences = (DevExpress.XtraEditors.SpinEdit)Field(f, "edEndAfterXOccurrences");
+                        occurrences.Value = 0;
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                        Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient)));
+                        occurrences.Value = 3;
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                    }, DialogResult.OK);
+                    Assert.Equal(new[] { "Please enter how many times the appointment is to be copied." }, asked);
+
+                    // The copies are the three weeks after, with ADM, and the diary shows them.
+                    Assert.Equal(new[] { at14, at14.AddDays(7), at14.AddDays(14), at14.AddDays(21) },
+                        SQL.Table("SELECT start FROM appointment WHERE per_id = {0} AND staff_id = {1} ORDER BY start", CommandFlags.Parameters, patient, adm)
+                           .Rows.Cast<System.Data.DataRow>().Select(r => (DateTime)r[0]));
+                    Scheduler(diary).Start = day.AddDays(14);
+                    Assert.Equal("Cora Copy", diary.Storage.GetAppointments(at14.AddDays(14), at14.AddDays(14).AddMinutes(30)).Single().Subject);
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
             }
         }

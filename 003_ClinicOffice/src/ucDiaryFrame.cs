@@ -1036,6 +1036,7 @@ namespace ClinicOffice
             if (e.MenuId == SchedulerMenuItemId.AppointmentMenu) {
                 e.Menu.Items.Add("Cancel Appointment", null, OnAppCancelClick);
                 e.Menu.Items.Add("Patient Recall", null, OnPatientRecallClick);
+                e.Menu.Items.Add("Copy in Advance...", null, OnAppBlockCopyClick);
             } else
                 e.Menu.Items.Add("New Appointment", null, (s, a) => schedulerControl1.CreateNewAppointment());
         }
@@ -1098,6 +1099,16 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnAppBlockCopyClick(object sender, EventArgs e)
         {
+            // The selected appointment copied to the days and staff picked in the block copy.
+            if (schedulerControl1.SelectedAppointments.Count == 0)
+                return;
+            cApp app = new cApp(cApp.LastRecordSelectByID(Convert.ToInt64(schedulerControl1.SelectedAppointments[0].CustomFields["BookingID"])));
+            using (frmBlockCopyAppt frm = new frmBlockCopyAppt())
+            {
+                frm.SetSourceApp(app);
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    Fill_tblApps();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -82,5 +82,15 @@ namespace ClinicOffice
             ListBoxItem item = clbStaff.Items.Cast<object>().OfType<ListBoxItem>().FirstOrDefault(x => x.ItemID == StaffID);
             if (item != null) item.Checked = Checked;
         }
+
+        /// <summary>The checked staff members' ids (the block copy's name for SelectedIDs).</summary>
+        public List<long> GetCheckedIDList() { EnsureLoaded(); return SelectedIDs; }
+
+        /// <summary>Hands the checks on to the list's owner, as a change of them does.</summary>
+        public void CommitSelection()
+        {
+            if (OnStaffSelChanged != null)
+                OnStaffSelChanged(this, EventArgs.Empty);
+        }
     }
 }

@@ -16,8 +16,12 @@ namespace DraraTix
     /// A label whose whole text is one link. A click raises Click and HyperlinkClick; the link value
     /// is LinkArgument, or the text when no argument is set.
     /// </summary>
-    public class HyperlinkLabel : LabelControl
+    public class HyperlinkLabel : LabelControl, System.ComponentModel.ISupportInitialize
     {
+        /// <summary>Designers bracket the label's set-up with these; it needs nothing done.</summary>
+        public void BeginInit() { }
+        public void EndInit() { }
+
         private FontStyle m_textDecoration = FontStyle.Underline;
         private bool m_buttonMode;
         private string m_toolTip, m_forceToolTipText;

@@ -21,6 +21,9 @@ namespace CO_DB
         public string description = "";
 
         public cApp() : base("appointment") { }
+
+        /// <summary>The appointment's start (the block copy's name for it).</summary>
+        public DateTime ApptStartDate { get { return start; } }
         public cApp(long ID) : this() { if (ID > 0) Load(ID); else LoadNewRecordWithDefaults(); }
 
         public override ClinicOffice.eRecordType RecordType { get { return ClinicOffice.eRecordType.Appointment; } }

@@ -26,6 +26,12 @@ namespace ClinicOffice
             set { m_anchor = value; if (value != null) m_toolTip.SetToolTip(value, m_helpText); }
         }
 
+        /// <summary>The tip's title and text; the tool tip shows both.</summary>
+        public string Caption { get { return m_caption; } set { m_caption = value; HelpText = Join(); } }
+        public string Description { get { return m_description; } set { m_description = value; HelpText = Join(); } }
+        private string m_caption = "", m_description = "";
+        private string Join() { return m_caption == "" ? m_description : m_description == "" ? m_caption : m_caption + "\n" + m_description; }
+
         public Size IconSize { get; set; }
 
         public int InitialShowDelay

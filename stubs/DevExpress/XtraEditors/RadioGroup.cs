@@ -21,9 +21,13 @@ namespace DevExpress.XtraEditors
             get { return m_selectedIndex; }
             set
             {
+                bool changed = m_selectedIndex != value;
                 m_selectedIndex = value;
                 for (int i = 0; i < Controls.Count; i++)
                     ((RadioButton)Controls[i]).Checked = i == value;
+                // A change from code is told as one from a click is.
+                if (changed)
+                    SelectedIndexChanged?.Invoke(this, EventArgs.Empty);
             }
         }
 
