@@ -443,5 +443,23 @@ namespace Tests
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
             }
         }
+
+
+        [Fact]
+        public void CopyPatternsGiveTheDatesAfterTheAppointmentsDayWithinTheMonthAndTheCount()
+        {
+            DateTime fri = new DateTime(2026, 1, 30);
+            // Every weekday skips the weekend; the appointment's own day is not among the copies.
+            Assert.Equal(new[] { 2, 3, 4 }, PSUtils.CalcDaysOfWeek(fri, DateTime.MaxValue, true, true, true, true, true, false, false, false, 3).Select(d => d.Day));
+            int months, days;
+            // Day 31 falls on a shorter month's last day.
+            Assert.Equal(new[] { new DateTime(2026, 1, 31), new DateTime(2026, 2, 28) },
+                PSUtils.CalcMonthlyDatesByDayNumber(1, 31, fri, DateTime.MaxValue, out months, out days, 2));
+            // The last Friday of each month: the appointment's own is left out.
+            Assert.Equal(new[] { new DateTime(2026, 2, 27), new DateTime(2026, 3, 27) },
+                PSUtils.CalcMonthlyDatesByDayOfWeek(1, DayOfWeek.Friday, 4, fri, DateTime.MaxValue, out months, out days, 2));
+            Assert.Empty(PSUtils.CalcWeeklyDates(1, new bool[7], fri, DateTime.MaxValue, 5));
+            Assert.Equal(new[] { new DateTime(2026, 2, 1), new DateTime(2026, 2, 3) }, PSUtils.CalcDailyDates(2, fri, new DateTime(2026, 2, 4), 10));
+        }
     }
 }

@@ -14,6 +14,21 @@ namespace ClinicOffice
             return Value.Replace("'", "''");
         }
 
+        /// <summary>The value, or Default where it is null or DBNull.</summary>
+        public static T DataRow_Value<T>(object Value, T Default)
+        {
+            return Value == null || Value is System.DBNull ? Default : (T)System.Convert.ChangeType(Value, typeof(T));
+        }
+
+        /// <summary>The first column of the query's rows as text, [Name] quoting read as plain names.</summary>
+        public static System.Collections.Generic.List<string> LoadIntoList(string SQLString)
+        {
+            var list = new System.Collections.Generic.List<string>();
+            foreach (System.Data.DataRow r in SQL.Table(Regex.Replace(SQLString, @"\[(\w+)\]", "$1")).Rows)
+                list.Add(System.Convert.ToString(r[0]));
+            return list;
+        }
+
         /// <summary>
         /// Runs the statement and gives the rows changed. [Name] quoting and DELETE * are read as PostgreSQL
         /// has them (plain names, DELETE FROM).

@@ -11,6 +11,9 @@ namespace ClinicOffice
     {
         public const string tbl_Settings = "Settings";
         public const string tbl_ConfigTrans = "config_trans";
+        /// <summary>The appointments' and the patients' tables (the appointment flyout's field settings name them).</summary>
+        public const string tbl_apps = "appointment";
+        public const string tbl_patients = "per";
 
         public static class FN_Settings
         {
