@@ -461,5 +461,45 @@ namespace Tests
             Assert.Empty(PSUtils.CalcWeeklyDates(1, new bool[7], fri, DateTime.MaxValue, 5));
             Assert.Equal(new[] { new DateTime(2026, 2, 1), new DateTime(2026, 2, 3) }, PSUtils.CalcDailyDates(2, fri, new DateTime(2026, 2, 4), 10));
         }
+
+
+        [Fact]
+        public void WaitingListEditorSavesTheEntryWithItsPractitionerAndADurationThatIsNoNumberKeepsTheLast()
+        {
+            long apptype = Convert.ToInt64(SQL.Scalar("INSERT INTO apptype (name, length) VALUES ('Waiting check', 20) RETURNING id"));
+            long doctor = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name, doctor) VALUES (1, 'WLD', 'Wendy Waiting', true) RETURNING id"));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Walt', 'Waiting') RETURNING id"));
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    var entry = new CDBN.cAppwait();
+                    entry.SetAppTypeID(apptype);
+                    entry.SetStaffID(patient);
+                    entry.SetDuration(30);
+                    using (var editor = new frmWaitingListEditor(entry))
+                        WithDialog<frmWaitingListEditor>(() => editor.ShowDialog(main), f =>
+                        {
+                            ((DevExpress.XtraEditors.CheckEdit)Field(f, "rbSelectedPracs")).Checked = true;
+                            ((ucStaffCheckedListBox)Field(f, "ucStaffCheckedListBox1")).SetStaffChecked(doctor, true);
+                            f.edNotes.Text = "Any morning";
+                            ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "edDuration")).Text = "4o";
+                            ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                        });
+                }
+                System.Data.DataRow saved = SQL.Table("SELECT * FROM appwait WHERE per_id = {0}", CommandFlags.Parameters, patient).Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(new object[] { apptype, "Any morning", "", 30 }, new[] { saved["apptype_id"], saved["notes"], saved["rooms"], saved["duration"] });
+                var again = new CDBN.cAppwait(Convert.ToInt64(saved["id"]));
+                Assert.Equal(1, again.GetPractitionerCount());
+                Assert.Equal(doctor, again.GetPractitionerIDbyIndex(0));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appwait WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, doctor);
+                SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
+            }
+        }
     }
 }

@@ -887,6 +887,27 @@ CREATE TABLE recall (
     modified      timestamp NOT NULL DEFAULT now()
 );
 
+-- diary waiting list (issue 15): an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the
+-- type wanted, its priority, the person, the rooms (names, comma separated; empty is any) and the practitioners
+-- (appwait_staff; none is any).
+CREATE TABLE appwait (
+    id         bigserial PRIMARY KEY,
+    clinic_id  bigint REFERENCES clinic(id),
+    per_id     bigint REFERENCES per(id),
+    apptype_id bigint NOT NULL REFERENCES apptype(id),
+    systype    varchar(100) NOT NULL DEFAULT '',
+    priority   bigint,
+    notes      text NOT NULL DEFAULT '',
+    rooms      varchar(500) NOT NULL DEFAULT '',
+    duration   integer NOT NULL DEFAULT 0,
+    created    timestamp NOT NULL DEFAULT now()
+);
+CREATE TABLE appwait_staff (
+    appwait_id bigint NOT NULL REFERENCES appwait(id) ON DELETE CASCADE,
+    staff_id   bigint NOT NULL REFERENCES staff(id),
+    PRIMARY KEY (appwait_id, staff_id)
+);
+
 -- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
 -- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
 -- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.

@@ -31,6 +31,10 @@ namespace ClinicOffice
         {
             m_isLoading = true;
             m_appwait = Appwait;
+            // The look-up list: the appointment types, each with its description as the system type.
+            edAppType.Properties.DataSource = CO_DB.SQL.Table("SELECT id, name, name AS systype FROM apptype ORDER BY name");
+            edAppType.Properties.ValueMember = "id";
+            edAppType.Properties.DisplayMember = "name";
 
             edAppType.SelectedID = m_appwait.Get_AppType_id();
             edPriority.EditValue = m_appwait.GetPriority();
@@ -159,7 +163,7 @@ namespace ClinicOffice
             ValidateChildren();
             dxValidationProvider1.RaiseValidationFailedEvents();
             // Closes only when no control fails its rule. Both custom rules always pass.
-            bool noErrors = dxValidationProvider1.GetInvalidControls().Length == 0;
+            bool noErrors = dxValidationProvider1.GetInvalidControls().Count == 0;
 
             if (noErrors)
             {

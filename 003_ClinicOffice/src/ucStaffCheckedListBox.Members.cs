@@ -133,6 +133,12 @@ namespace ClinicOffice
             if (item != null) item.Checked = Checked;
         }
 
+        /// <summary>The clinic listed (the waiting-list editor's name for Clinic_ID).</summary>
+        public long ClinicID { get { return Clinic_ID; } set { Clinic_ID = value; } }
+
+        /// <summary>The role listed: the practitioner role is OnlyPractitioners (which the list's loading does not narrow by).</summary>
+        public long RoleID { get { return OnlyPractitioners ? CDBN.CDL.CDL_Practitioner : 0; } set { OnlyPractitioners = value == CDBN.CDL.CDL_Practitioner; } }
+
         /// <summary>The checked staff members' ids (the block copy's name for SelectedIDs).</summary>
         public List<long> GetCheckedIDList() { EnsureLoaded(); return SelectedIDs; }
 

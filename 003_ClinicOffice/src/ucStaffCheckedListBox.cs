@@ -54,7 +54,7 @@ namespace ClinicOffice
       Utils.ApplyPopUpStyles(m_popup);
     }
 
-    private void RefreshData()
+    public void RefreshData()
     {
       // This only checks cbAllClinics when the list is empty in ShowAll mode. Setting Checked here
       // can raise CheckedChanged again, and that handler calls this method.

@@ -35,6 +35,9 @@ namespace ClinicOffice
 
         public long ID { get { return SelectedID; } }
 
+        /// <summary>The drop-down's grid view (its rows are the lookup's).</summary>
+        public DevExpress.XtraGrid.Views.Grid.GridView View { get { return Properties.View; } }
+
         /// <summary>The text shown for the chosen row.</summary>
         public string GetTextValue() { return Text; }
 

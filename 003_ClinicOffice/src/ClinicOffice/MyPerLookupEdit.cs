@@ -44,6 +44,8 @@ namespace ClinicOffice
 
         /// <summary>The person's id; 0 when none is set.</summary>
         public long StringIDToLong() { return PersonID ?? 0; }
+        /// <summary>The person's id, 0 for none.</summary>
+        public long Person_ID { get { return PersonID ?? 0; } set { PersonID = value > 0 ? value : (long?)null; } }
         public void SetAndShowStringID(long PerID) { PersonID = PerID; }
         /// <summary>The hint shown over the edit.</summary>
         public string ToolTip { get; set; } = "";

@@ -40,6 +40,9 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             return invalid;
         }
 
+        /// <summary>Checks every control with its rule, showing the errors of those that fail.</summary>
+        public void RaiseValidationFailedEvents() { Validate(); }
+
         public bool Validate()
         {
             bool valid = true;
