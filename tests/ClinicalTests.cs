@@ -180,10 +180,9 @@ namespace Tests
                     list.Items[0].Selected = true;
                     string opened = Path.Combine(Path.GetTempPath(), "ClinicOffice", "Docs");
                     Func<string[]> copies = () => Directory.Exists(opened) ? Directory.GetFiles(opened, "referral.txt", SearchOption.AllDirectories) : new string[0];
-                    // A copy left by an earlier run (document ids start again with a new database) would be written over.
-                    foreach (string old in copies()) File.Delete(old);
+                    string[] known = copies();
                     ReportsTests.WithWindows(menu("miOpenCopy"));
-                    Assert.Equal("Referral letter", File.ReadAllText(copies().Single()));
+                    Assert.Equal("Referral letter", File.ReadAllText(copies().Except(known).Single()));
 
                     // Opened for editing, the changed file is stored back by Save files.
                     ReportsTests.WithWindows(menu("miOpenForEditing"));
