@@ -139,6 +139,47 @@ namespace Tests
         }
 
         [Fact]
+        public void CompanyOpenedFromTheCompaniesGridIsSavedByOKAndAnEmptyNameGetsTheEditorsMessage()
+        {
+            string name = "Acme" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO company (name, telephone) VALUES ({0}, '01225 111111') RETURNING id", CommandFlags.Parameters, name));
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    main.FindRibbonItem("bbiNavCompanies").PerformClick();
+                    var grid = Assert.IsType<ucGridCompanies>(main.CurrentFrame);
+                    WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["name"] == name), "the company in the list");
+                    grid.SelectRow(id);
+                    typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                    frmEditorCompany ed = Application.OpenForms.OfType<frmEditorCompany>().Single(f => f.Visible);
+                    var ok = (Button)ClinicOfficeDbTests.Field(ed, "btOK");
+                    WaitFor(() => ok.Visible, "the editor's OK");
+                    var edCompany = (TextBox)ClinicOfficeDbTests.Field(ed, "edCompany");
+                    Assert.Equal(name, edCompany.Text);
+                    Assert.Equal("01225 111111", ((TextBox)ClinicOfficeDbTests.Field(ed, "edTel")).Text);
+
+                    // An empty name: the editor's own message; it stays open and nothing is written.
+                    edCompany.Text = "";
+                    Assert.Equal(new[] { "Please correct highlighted data and re-save." }, ClinicOfficeDbTests.AnswerBoxes(ok.PerformClick));
+                    Assert.False(ed.IsDisposed);
+                    Assert.Equal(name, SQL.Str("SELECT name FROM company WHERE id = {0}", CommandFlags.Parameters, id));
+
+                    edCompany.Text = name + " Ltd";
+                    ((TextBox)ClinicOfficeDbTests.Field(ed, "edWorkTel")).Text = "01225 222222";
+                    Assert.Empty(ClinicOfficeDbTests.AnswerBoxes(ok.PerformClick));
+                    Assert.True(ed.IsDisposed);
+                    Assert.Equal("01225 222222", SQL.Str("SELECT tel2 FROM company WHERE id = {0}", CommandFlags.Parameters, id));
+                    WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["name"] == name + " Ltd"), "the new name in the list");
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM company WHERE id = {0}", CommandFlags.Parameters, id);
+            }
+        }
+
+        [Fact]
         public void TickingIsPractitionerWithoutALicenceIsUndoneByThePractitionerCheck()
         {
             using (frmMain main = AdminToolsTests.LogOn())

@@ -1119,3 +1119,17 @@ CREATE TABLE emailtempatt (
     size         bigint,
     size_c       bigint
 );
+
+-- Records and editors: the company mini editor (issue 14). Its contact name, mobile, work telephone and
+-- occupation; the view its duplicate-name check reads; fcompany: a company's row (centre 2600: its
+-- primary contact, coyempid) and its employees' links (centre 2604: companyid, personid).
+ALTER TABLE company ADD COLUMN tel2 varchar(50) NOT NULL DEFAULT '', ADD COLUMN freetext1 varchar(200) NOT NULL DEFAULT '',
+    ADD COLUMN freetext3 varchar(200) NOT NULL DEFAULT '', ADD COLUMN freetext5 varchar(200) NOT NULL DEFAULT '';
+CREATE VIEW vcompanies AS SELECT id AS oricoyid, name AS oricoyname FROM company WHERE NOT deleted;
+CREATE TABLE fcompany (
+    centreid  integer NOT NULL,
+    coyid     bigint REFERENCES company(id) ON DELETE CASCADE,
+    coyempid  varchar(20) NOT NULL DEFAULT '',
+    companyid bigint REFERENCES company(id) ON DELETE CASCADE,
+    personid  bigint REFERENCES per(id) ON DELETE CASCADE
+);

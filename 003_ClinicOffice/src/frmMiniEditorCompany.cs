@@ -10,6 +10,7 @@ using EntityLayer;
 using DataLayer;
 
 using ZenleVo;
+using ZensaNo;
 using ZenleVo.Forms;
 using PSExc.Forms;
 using DraraTix.Validation;
@@ -20,7 +21,7 @@ namespace ClinicOffice
     /// Quick editor for one company record and the list of people linked to it as employees. The
     /// bold entry in the list marks the primary contact.
     /// </summary>
-    public class frmMiniEditorCompany : frmMiniEditorBase
+    public partial class frmEditorCompany : frmMiniEditorBase
     {
         #region Controls
         private System.ComponentModel.IContainer components;
@@ -72,7 +73,7 @@ namespace ClinicOffice
         #endregion
 
         #region Constructor
-        public frmMiniEditorCompany()
+        public frmEditorCompany()
             : base()
         {
             InitializeComponent();
@@ -193,6 +194,8 @@ namespace ClinicOffice
             this.Text = "Company";
             this.Shown += new System.EventHandler(this.frmCompanyEditor_Shown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmCompanyEditor_FormClosing);
+            this.dxValidationProvider1.SetValidationRule(this.edCompany, new NotBlankRule { ErrorText = "Please enter the company's name" });
+            LayOutFields();
         }
         #endregion
 
@@ -282,6 +285,9 @@ namespace ClinicOffice
                         e.Cancel = true;
                 }
             }
+            // OK saves the company (the base's OK only closes).
+            if (!e.Cancel && m_closingMode == eFormCloseMode.fmOK)
+                SaveRecord();
         }
         #endregion
 
@@ -325,6 +331,8 @@ namespace ClinicOffice
         {
             // load record
             m_Company = new cCompany(Program.GetNewDataLayer, id);
+            m_RecId = m_Company.CoyID;
+            Record = m_Company;
 
             // populate controls
             ReadCtrlsFromRec();

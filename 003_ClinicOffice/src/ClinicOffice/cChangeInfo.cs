@@ -28,6 +28,12 @@ namespace ClinicOffice
 		public bool isDataChange() { return Data != null && Change == ChangeType.ctChanged; }
 		public bool isDeleteChange() { return Change == ChangeType.ctDeleted; }
 
+		// The names the company mini editor reads (its module is the table).
+		public string ModuleName { get { return TableName; } }
+		public long RecordId { get { return RecordID; } }
+		public bool IsUpdate { get { return Change == ChangeType.ctChanged; } }
+		public bool IsDelete { get { return isDeleteChange(); } }
+
 		public cChangeInfo(string TableName, long RecordID)
 		{
 			this.TableName = TableName;

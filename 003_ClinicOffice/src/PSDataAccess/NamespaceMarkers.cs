@@ -9,3 +9,5 @@ namespace PSService { internal static class NamespaceMarker { } }
 namespace PSDataAccess { internal static class NamespaceMarker { } }
 namespace PSDataDTO { internal static class NamespaceMarker { } }
 namespace PSDataModel { internal static class NamespaceMarker { } }
+// The company mini editor names PSExc.Forms in a using directive and calls nothing of it.
+namespace PSExc.Forms { internal static class NamespaceMarker { } }

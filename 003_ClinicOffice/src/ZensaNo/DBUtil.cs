@@ -68,6 +68,9 @@ namespace ZensaNo
             return SQL.Execute("UPDATE " + Table + " SET " + sets + " WHERE " + KeyField + " = {" + cols.Count + "}", CommandFlags.Parameters, values.ToArray());
         }
 
+        /// <summary>The logged-on user's database, as the company editor's data classes are given it.</summary>
+        public static cDBase CurrentUserDataset { get { return cDBase.Default; } }
+
         /// <summary>A write's result: anything but a negative count is no error.</summary>
         public static bool IsNotError(this int Result) { return Result >= 0; }
     }
