@@ -180,6 +180,43 @@ namespace Tests
         }
 
         [Fact]
+        public void AnEmployeeAddedToACompanyIsLinkedByOKAndListedWhenItIsOpenedAgain()
+        {
+            string surname = "Employee" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO company (name) VALUES ({0}) RETURNING id", CommandFlags.Parameters, "Co " + surname));
+            long per = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, code, firstname, lastname) VALUES ('C', 'E1', 'Eve', {0}) RETURNING id", CommandFlags.Parameters, surname));
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    var controller = (cController)main.Controller;
+                    var ed = (frmEditorCompany)controller.ShowEditor(eRecordType.Company, id);
+                    WaitFor(() => ((Control)ClinicOfficeDbTests.Field(ed, "btOK")).Visible, "the editor's OK");
+                    var add = ed.GetType().GetMethod("miAdd_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                    DiaryTests.WithDialog<frmModalPersonSelector>(() => add.Invoke(ed, new object[] { null, EventArgs.Empty }), picker =>
+                    {
+                        var list = (CheckedListBox)ClinicOfficeDbTests.Field(picker, "m_list");
+                        list.SetItemChecked(list.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains(surname)), true);
+                        picker.DialogResult = DialogResult.OK;
+                    });
+                    ((Button)ClinicOfficeDbTests.Field(ed, "btOK")).PerformClick();
+                    Assert.Equal(per, Convert.ToInt64(SQL.Scalar("SELECT personid FROM fcompany WHERE centreid = 2604 AND companyid = {0}", CommandFlags.Parameters, id)));
+
+                    ed = (frmEditorCompany)controller.ShowEditor(eRecordType.Company, id);
+                    var employees = (ListView)ClinicOfficeDbTests.Field(ed, "lvEmployees");
+                    WaitFor(() => employees.Items.Count == 1, "the employee in the list");
+                    Assert.Equal("Eve " + surname, employees.Items[0].SubItems[1].Text);
+                    ed.Close();
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM company WHERE id = {0}", CommandFlags.Parameters, id);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, per);
+            }
+        }
+
+        [Fact]
         public void TickingIsPractitionerWithoutALicenceIsUndoneByThePractitionerCheck()
         {
             using (frmMain main = AdminToolsTests.LogOn())

@@ -49,10 +49,10 @@ namespace ClinicOffice
                 Control label = panel1.Controls[2 * i], edit = panel1.Controls[2 * i + 1];
                 label.Text = captions[i];
                 label.SetBounds(8, 12 + 28 * i, 100, 20);
-                edit.SetBounds(112, 10 + 28 * i, 300, edit == edNotes ? 24 : edit.Height);
+                edit.SetBounds(112, 10 + 28 * i, 380, edit == edNotes ? 24 : edit.Height);
             }
             panel2.Height = 140;
-            ClientSize = new System.Drawing.Size(430, 560);
+            ClientSize = new System.Drawing.Size(509, 560);
         }
     }
 }
