@@ -682,6 +682,13 @@ CREATE VIEW custom.view_per_user AS SELECT id AS per_id, id AS user_id FROM staf
 ALTER TABLE clinic ADD COLUMN account_period integer NOT NULL DEFAULT 30;
 CREATE VIEW clinicdetails AS SELECT account_period FROM clinic ORDER BY id;
 ALTER TABLE item ADD COLUMN stock integer;
+-- The item picker (ucItemList) reads items and their categories under its own names: item's itm*
+-- columns follow id, code, description and category, and a category is named by its text.
+ALTER TABLE item ADD COLUMN itmid bigint GENERATED ALWAYS AS (id) STORED;
+ALTER TABLE item ADD COLUMN itmcode varchar(30) GENERATED ALWAYS AS (code) STORED;
+ALTER TABLE item ADD COLUMN itmdesc varchar(200) GENERATED ALWAYS AS (description) STORED;
+ALTER TABLE item ADD COLUMN itmcatid varchar(100) GENERATED ALWAYS AS (category) STORED;
+CREATE VIEW itemcategory AS SELECT DISTINCT category AS itmcatid, category AS itmcatdesc FROM item;
 
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.

@@ -3,6 +3,7 @@ using ZenleVo;
 using ZenleVo.BO;
 using System.Diagnostics;
 using DevExpress.XtraEditors;
+using ClinicOffice.ReportForms;
 
 namespace ClinicOffice
 {
@@ -41,6 +42,15 @@ namespace ClinicOffice
                     Process.Start(info);
                 }
 
+            }
+        }
+
+        /// <summary>The form's question box: Yes / No.</summary>
+        private static class MsgBox
+        {
+            public static DialogResult Confirm(string Text)
+            {
+                return XtraMessageBox.Show(Text, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             }
         }
 

@@ -12,5 +12,7 @@ namespace ClinicOffice
         // The task editor's links panel.
         public const string strCaptionLink = "Linked to";
         public const string str_No_Linked_Item = "No linked item";
+        // The promotions page (frmPromo).
+        public const string str_promopopup = "Open this page in your web browser?";
     }
 }

@@ -10,5 +10,14 @@ namespace ClinicOffice.Properties
             get { return (bool)this["UseAppStatus"]; }
             set { this["UseAppStatus"] = value; }
         }
+
+        /// <summary>The promotions page that frmPromo offers to open in the browser.</summary>
+        [global::System.Configuration.UserScopedSetting]
+        [global::System.Configuration.DefaultSettingValue("")]
+        public string PromoUrl
+        {
+            get { return (string)this["PromoUrl"]; }
+            set { this["PromoUrl"] = value; }
+        }
     }
 }

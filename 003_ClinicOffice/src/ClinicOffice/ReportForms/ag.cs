@@ -7,7 +7,10 @@ namespace ClinicOffice.ReportForms
     /// <summary>The form helpers the list editors call: form captions, new list ids, table caches.</summary>
     public static class ag
     {
-        public static string GetForm(FormIDs Form) { return Form == FormIDs.Form_9200 ? "Custom Lists" : Form == FormIDs.Form_1508 ? "Open" : Form.ToString(); }
+        public static string GetForm(FormIDs Form) { return Form == FormIDs.Form_9200 ? "Custom Lists" : Form == FormIDs.Form_1508 ? "Open" : Form == FormIDs.Form_8000 ? "Promotions" : Form.ToString(); }
+
+        /// <summary>The promotions page that frmPromo offers to open in the browser (setting PromoUrl; empty: none).</summary>
+        public static string csPromo { get { return Properties.Settings.Default.PromoUrl; } }
 
         /// <summary>The program's message of that id.</summary>
         public static string GetMessage(MessageIDs Message)
@@ -39,7 +42,7 @@ namespace ClinicOffice.ReportForms
         public static void CloseTableCache(string TableName) { }
     }
 
-    public enum FormIDs { Form_1508 = 1508, Form_9200 = 9200 }
+    public enum FormIDs { Form_1508 = 1508, Form_8000 = 8000, Form_9200 = 9200 }
 
     public enum MessageIDs { Message_2250 = 2250 }
 

@@ -112,6 +112,9 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>The column over the field, its name in any case (the database's may differ); null when there is none.</summary>
         public GridColumn ColumnByFieldName(string fieldName) { return Find(c => string.Equals(c.FieldName, fieldName, System.StringComparison.OrdinalIgnoreCase)); }
 
+        /// <summary>The column of that Name, null when there is none.</summary>
+        public GridColumn ColumnByName(string name) { return Find(c => c.Name == name); }
+
         public new void Clear()
         {
             base.Clear();

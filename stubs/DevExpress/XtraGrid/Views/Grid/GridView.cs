@@ -114,6 +114,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
         public void MoveFirst() { FocusedRowHandle = 0; }
+
+        /// <summary>Shows only the rows where a column of the table holds the text (any case); empty shows all.</summary>
+        public void ApplyFindFilter(string text)
+        {
+            if (Rows == null) return;
+            string like = (text ?? "").Replace("'", "''").Replace("[", "[[]").Replace("*", "[*]").Replace("%", "[%]");
+            var parts = new System.Collections.Generic.List<string>();
+            foreach (DataColumn c in Rows.Table.Columns)
+                parts.Add("Convert([" + c.ColumnName + "], 'System.String') LIKE '%" + like + "%'");
+            Rows.RowFilter = like == "" || parts.Count == 0 ? "" : string.Join(" OR ", parts);
+        }
         public void SelectRow(int rowHandle) { if (rowHandle >= 0 && rowHandle < m_grid.Rows.Count) m_grid.Rows[rowHandle].Selected = true; }
 
         public GridView() { ActiveFilter = new ViewFilter(this); }
