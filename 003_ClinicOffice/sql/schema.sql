@@ -894,6 +894,27 @@ CREATE TABLE recall (
     modified      timestamp NOT NULL DEFAULT now()
 );
 
+-- diary waiting list (issue 15): an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the
+-- type wanted, its priority, the person, the rooms (names, comma separated; empty is any) and the practitioners
+-- (appwait_staff; none is any).
+CREATE TABLE appwait (
+    id         bigserial PRIMARY KEY,
+    clinic_id  bigint REFERENCES clinic(id),
+    per_id     bigint REFERENCES per(id),
+    apptype_id bigint NOT NULL REFERENCES apptype(id),
+    systype    varchar(100) NOT NULL DEFAULT '',
+    priority   bigint,
+    notes      text NOT NULL DEFAULT '',
+    rooms      varchar(500) NOT NULL DEFAULT '',
+    duration   integer NOT NULL DEFAULT 0,
+    created    timestamp NOT NULL DEFAULT now()
+);
+CREATE TABLE appwait_staff (
+    appwait_id bigint NOT NULL REFERENCES appwait(id) ON DELETE CASCADE,
+    staff_id   bigint NOT NULL REFERENCES staff(id),
+    PRIMARY KEY (appwait_id, staff_id)
+);
+
 -- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
 -- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
 -- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.
@@ -1132,3 +1153,5 @@ CREATE TABLE emailtempatt (
 CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_name, firstname AS first_name,
     concat_ws(' ', NULLIF(firstname, ''), NULLIF(lastname, '')) AS display_name, email AS email_address FROM per WHERE kind = 'P';
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
+-- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
+ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
