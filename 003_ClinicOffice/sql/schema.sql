@@ -689,6 +689,18 @@ ALTER TABLE item ADD COLUMN itmcode varchar(30) GENERATED ALWAYS AS (code) STORE
 ALTER TABLE item ADD COLUMN itmdesc varchar(200) GENERATED ALWAYS AS (description) STORED;
 ALTER TABLE item ADD COLUMN itmcatid varchar(100) GENERATED ALWAYS AS (category) STORED;
 CREATE VIEW itemcategory AS SELECT DISTINCT category AS itmcatid, category AS itmcatdesc FROM item;
+-- An item's stock at a clinic (ucStockDetails' cStock; cStockController's table): monitored or not, how many
+-- are in stock (qty), how many to reorder and the level that reminds.
+CREATE TABLE tblstockitems (
+    stockitem_id bigserial PRIMARY KEY,
+    item_id      bigint NOT NULL REFERENCES item(id) ON DELETE CASCADE,
+    clinic_id    bigint NOT NULL,
+    monitor      boolean NOT NULL DEFAULT false,
+    qty          integer NOT NULL DEFAULT 0,
+    reorderqty   integer NOT NULL DEFAULT 0,
+    reorderrem   integer NOT NULL DEFAULT 0,
+    UNIQUE (item_id, clinic_id)
+);
 
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.

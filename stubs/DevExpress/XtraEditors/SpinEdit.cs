@@ -35,6 +35,11 @@ namespace DevExpress.XtraEditors
         public bool IsFloatValue { get { return spin.DecimalPlaces > 0; } set { spin.DecimalPlaces = value ? 2 : 0; } }
         public decimal MinValue { get { return spin.Minimum; } set { spin.Minimum = value; } }
         public decimal MaxValue { get { return spin.Maximum; } set { spin.Maximum = value; } }
+        public DevExpress.XtraEditors.Repository.MaskProperties Mask { get; } = new DevExpress.XtraEditors.Repository.MaskProperties();
+        public DevExpress.Utils.FormatInfo EditFormat { get; } = new DevExpress.Utils.FormatInfo();
+        /// <summary>Kept: the wheel and typed length are left to the spin box.</summary>
+        public bool AllowMouseWheel { get; set; } = true;
+        public int MaxLength { get; set; }
 
         public void BeginInit() { }
         public void EndInit() { }
