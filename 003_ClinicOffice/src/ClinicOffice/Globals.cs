@@ -5,6 +5,9 @@ namespace ClinicOffice
 {
     public static class Globals
     {
+        /// <summary>The step factor of the mail-scan notice's progress bar; null when none is set.</summary>
+        public static int? mainFormFactor { get; set; }
+
         /// <summary>The id of the staff member logged on; null before the log-on.</summary>
         public static long? SessionStaffID
         {

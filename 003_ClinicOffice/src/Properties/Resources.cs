@@ -10,6 +10,11 @@ namespace ClinicOffice.Properties
     {
         private static ResourceManager m_resourceManager = new ResourceManager("ClinicOffice.Properties.Resources", typeof(Resources).Assembly);
 
+        internal static Bitmap eicon
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("eicon"); }
+        }
+
         internal static Bitmap layout
         {
             get { return (Bitmap)m_resourceManager.GetObject("layout"); }

@@ -34,6 +34,7 @@ namespace DevExpress.XtraEditors
         public ImageLocation ImageLocation { get; set; }
         private readonly ToolTip m_toolTip = new ToolTip();
         public string ToolTip { get { return m_toolTip.GetToolTip(this); } set { m_toolTip.SetToolTip(this, value); } }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     }
 

@@ -7,5 +7,7 @@ namespace DevExpress.XtraEditors
     public class XtraForm : Form
     {
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        /// <summary>The base size a designer recorded for scaling (kept only).</summary>
+        public System.Drawing.Size AutoScaleSize { get; set; }
     }
 }
