@@ -180,7 +180,7 @@ namespace Tests
                     list.Items[0].Selected = true;
                     string opened = Path.Combine(Path.GetTempPath(), "ClinicOffice", "Docs");
                     Func<string[]> copies = () => Directory.Exists(opened) ? Directory.GetFiles(opened, "referral.txt", SearchOption.AllDirectories) : new string[0];
-                    // A copy left by an earlier run (document ids start again with a new database) would be written over.
+                    // Copies left by an earlier run (the same document id after a new database) go first.
                     foreach (string old in copies()) File.Delete(old);
                     ReportsTests.WithWindows(menu("miOpenCopy"));
                     Assert.Equal("Referral letter", File.ReadAllText(copies().Single()));
