@@ -180,10 +180,10 @@ namespace Tests
                     list.Items[0].Selected = true;
                     string opened = Path.Combine(Path.GetTempPath(), "ClinicOffice", "Docs");
                     Func<string[]> copies = () => Directory.Exists(opened) ? Directory.GetFiles(opened, "referral.txt", SearchOption.AllDirectories) : new string[0];
-                    // Copies left by an earlier run (the same document id after a new database) go first.
-                    foreach (string old in copies()) File.Delete(old);
+                    string[] known = copies();
                     ReportsTests.WithWindows(menu("miOpenCopy"));
-                    Assert.Equal("Referral letter", File.ReadAllText(copies().Single()));
+                    // Other runs on the machine may add copies of their own to the shared folder.
+                    Assert.Contains(copies().Except(known), f => File.ReadAllText(f) == "Referral letter");
 
                     // Opened for editing, the changed file is stored back by Save files.
                     ReportsTests.WithWindows(menu("miOpenForEditing"));
@@ -210,6 +210,9 @@ namespace Tests
             }
             finally
             {
+                // A failed step leaves the editor open; later tests would find it.
+                foreach (frmEditorPatient open in Application.OpenForms.OfType<frmEditorPatient>().ToList())
+                    open.Close();
                 Directory.Delete(dir, true);
                 ReportsTests.Sql("DELETE FROM doc WHERE per_id = {0}", per);
                 ReportsTests.Sql("DELETE FROM per WHERE id = {0}", per);
