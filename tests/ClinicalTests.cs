@@ -167,9 +167,9 @@ namespace Tests
                     // A button of the Documents tab, as a click on the tab shows it.
                     Func<string, Action> button = name => () => { ((TabControl)docs.Parent.Parent).SelectedTab = (TabPage)docs.Parent; ((Button)Field(docs, name)).PerformClick(); };
                     Action add = button("btAddFiles");
-                    // A command of the list's context menu, as a right click shows it.
+                    // A command of the list's context menu on the first file, as a right click on it selects it and shows the menu.
                     var cms = (ContextMenuStrip)Field(docs, "cmsListView");
-                    Func<string, Action> menu = name => () => { cms.Show(list, new Point(10, 10)); ((ToolStripMenuItem)Field(docs, name)).PerformClick(); cms.Close(); };
+                    Func<string, Action> menu = name => () => { list.Items[0].Selected = true; cms.Show(list, new Point(10, 10)); ((ToolStripMenuItem)Field(docs, name)).PerformClick(); cms.Close(); };
 
                     // A file is stored as a copy (the first answer), listed with its size, and its copy opens.
                     ReportsTests.WithWindows(add, ReportsTests.FileName(file), box => { });
