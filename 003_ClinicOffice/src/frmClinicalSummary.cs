@@ -21,13 +21,9 @@ using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraSplashScreen;
 using DevExpress.Utils;
-using CO.DB;
 using PennyLib;
 using CO_Forms;
 using ClinicDB;
-using CO.CO_CTL;
-using CO.CO_CTL2;
-using CO.CO_DAL;
 
 namespace ClinicOffice
 {

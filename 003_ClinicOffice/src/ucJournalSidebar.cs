@@ -24,7 +24,7 @@ using System.Drawing;
 namespace ClinicOffice
 {
   // Unified Journal Sidebar — combines ActLog, Ticket, and Email into one grid.
-  public class ucJournalSidebar : DevExpress.XtraEditors.XtraUserControl, IChangeObserver
+  public partial class ucJournalSidebar : ucDockSidebar, IChangeObserver
   {
     DataTable m_tbl;
     bool      m_suppressRefresh;

@@ -84,6 +84,29 @@ namespace DevExpress.XtraTreeList
         public ImageList StateImageList { get { return StateImageList_; } set { StateImageList_ = value; } }
         private ImageList StateImageList_;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
+        /// <summary>Raised before a node opens; a handler may fill its children or refuse.</summary>
+        public event BeforeExpandEventHandler BeforeExpand;
+        /// <summary>Raised before a node closes.</summary>
+        public event BeforeCollapseEventHandler BeforeCollapse;
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        {
+            BeforeCollapse?.Invoke(this, new BeforeCollapseEventArgs { Node = (TreeListNode)e.Node.Tag });
+            base.OnBeforeCollapse(e);
+        }
+        /// <summary>The column headers' height (0 hides them); the tree view shows no headers.</summary>
+        public int ColumnPanelRowHeight { get; set; }
+        public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
+        /// <summary>The horizontal scroll position.</summary>
+        public int LeftCoord { get; set; }
+        protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
+        {
+            var args = new BeforeExpandEventArgs { Node = (TreeListNode)e.Node.Tag };
+            BeforeExpand?.Invoke(this, args);
+            e.Cancel = !args.CanExpand;
+            base.OnBeforeExpand(e);
+        }
+        /// <summary>Draws the node again.</summary>
+        public void RefreshNode(TreeListNode node) { Invalidate(); }
         /// <summary>Asked for a node's look; Mono's tree view draws its nodes itself, so it is not raised.</summary>
         public event GetCustomNodeCellStyleEventHandler NodeCellStyle;
         public event BeforeDragNodeEventHandler BeforeDragNode;
@@ -149,6 +172,8 @@ namespace DevExpress.XtraTreeList.Columns
     public class TreeListColumnCollection : List<TreeListColumn>
     {
         public TreeListColumn this[string fieldName] { get { return Find(c => c.FieldName == fieldName); } }
+        /// <summary>Adds a new column and gives it.</summary>
+        public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
     }
 }
 
@@ -162,6 +187,8 @@ namespace DevExpress.XtraTreeList.Nodes
         public void BeginUpdate() { m_owner.BeginUpdate(); }
         public void EndUpdate() { m_owner.EndUpdate(); }
         public new void Clear() { m_owner.ClearNodes(); base.Clear(); }
+        /// <summary>Adds a top-level node with the values (one a column).</summary>
+        public TreeListNode Add(object nodeData) { TreeListNode n = m_owner.AppendNode(nodeData, null); base.Add(n); return n; }
     }
 
     public class TreeListNode
@@ -169,6 +196,7 @@ namespace DevExpress.XtraTreeList.Nodes
         private readonly TreeList m_owner;
         private readonly object[] m_values;
         internal readonly TreeNode TreeNode;
+        public TreeList TreeList { get { return m_owner; } }
 
         internal TreeListNode(TreeList owner, int id, object[] values)
         {
@@ -183,6 +211,12 @@ namespace DevExpress.XtraTreeList.Nodes
         public int Id { get; }
         public object Tag { get; set; }
         public int ImageIndex { get { return TreeNode.ImageIndex; } set { TreeNode.ImageIndex = value; } }
+        public int SelectImageIndex { get { return TreeNode.SelectedImageIndex; } set { TreeNode.SelectedImageIndex = value; } }
+        public int StateImageIndex { get { return TreeNode.StateImageIndex; } set { TreeNode.StateImageIndex = value; } }
+        private bool m_hasChildren;
+        /// <summary>Whether the node has children, or is marked to have them before they are loaded.</summary>
+        public bool HasChildren { get { return m_hasChildren || TreeNode.Nodes.Count > 0; } set { m_hasChildren = value; } }
+        public bool Selected { get { return TreeNode.IsSelected; } set { if (value) TreeNode.TreeView.SelectedNode = TreeNode; } }
         public List<TreeListNode> Nodes { get { return TreeNode.Nodes.Cast<TreeNode>().Select(n => (TreeListNode)n.Tag).ToList(); } }
         public TreeListNode ParentNode { get { return (TreeListNode)TreeNode.Parent?.Tag; } }
         public int Level { get { return TreeNode.Level; } }

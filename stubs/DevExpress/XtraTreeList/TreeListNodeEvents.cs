@@ -1,4 +1,4 @@
-// Stand-in for DevExpress.XtraTreeList's node focus and drag event arguments (DevExpress WinForms
+// Stand-in for DevExpress.XtraTreeList's node focus, drag and collapse event arguments (DevExpress WinForms
 // suite, not served here): a handler may cancel the focus or the drag, or set a node's look.
 using System;
 using DevExpress.XtraTreeList.Nodes;
@@ -18,6 +18,13 @@ namespace DevExpress.XtraTreeList
         public bool CanDrag { get; set; } = true;
     }
     public delegate void BeforeDragNodeEventHandler(object sender, BeforeDragNodeEventArgs e);
+
+    /// <summary>The node about to close.</summary>
+    public class BeforeCollapseEventArgs : EventArgs
+    {
+        public TreeListNode Node { get; set; }
+    }
+    public delegate void BeforeCollapseEventHandler(object sender, BeforeCollapseEventArgs e);
 
     public class GetCustomNodeCellStyleEventArgs : EventArgs
     {

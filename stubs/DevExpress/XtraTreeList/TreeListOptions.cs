@@ -15,7 +15,9 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject VertLine { get; } = new AppearanceObject();
     }
 
-    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; }
+    public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool KeepSelectedOnClick { get; set; } = true; }
+
+    public class TreeListOptionsNavigation { public bool AutoMoveRowFocus { get; set; } public bool EnterMoveNextColumn { get; set; } }
 
     public class TreeListOptionsMenu
     {
