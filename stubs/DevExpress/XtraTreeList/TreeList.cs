@@ -86,6 +86,15 @@ namespace DevExpress.XtraTreeList
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
         /// <summary>Raised before a node opens; a handler may fill its children or refuse.</summary>
         public event BeforeExpandEventHandler BeforeExpand;
+        /// <summary>Raised before a node closes.</summary>
+        public event BeforeCollapseEventHandler BeforeCollapse;
+        protected override void OnBeforeCollapse(TreeViewCancelEventArgs e)
+        {
+            BeforeCollapse?.Invoke(this, new BeforeCollapseEventArgs { Node = (TreeListNode)e.Node.Tag });
+            base.OnBeforeCollapse(e);
+        }
+        /// <summary>The column headers' height (0 hides them); the tree view shows no headers.</summary>
+        public int ColumnPanelRowHeight { get; set; }
         public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
         /// <summary>The horizontal scroll position.</summary>
         public int LeftCoord { get; set; }
@@ -187,6 +196,7 @@ namespace DevExpress.XtraTreeList.Nodes
         private readonly TreeList m_owner;
         private readonly object[] m_values;
         internal readonly TreeNode TreeNode;
+        public TreeList TreeList { get { return m_owner; } }
 
         internal TreeListNode(TreeList owner, int id, object[] values)
         {
