@@ -194,6 +194,25 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void QuotesMenuOpensTheClinicalSummaryOnceAndClosingItForgetsIt()
+        {
+            using (frmMain main = LogOn())
+            {
+                main.FindRibbonItem("bbiNavQuotes").PerformClick();
+                var grid = Assert.IsType<ucGridQuotes>(main.CurrentFrame);
+                var files = ((ContextMenuStrip)Field(grid, "m_popupMenu")).Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Forms and Files");
+                var summary = files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Clinical Summary");
+                summary.PerformClick();
+                frmClinicalSummary window = frmClinicalSummary.CSForm;
+                Assert.True(window != null && window.Visible);
+                summary.PerformClick();
+                Assert.Same(window, frmClinicalSummary.CSForm);
+                window.Close();
+                Assert.False(frmClinicalSummary.CSFormExists);
+            }
+        }
+
         /// <summary>
         /// A report's options are stored with it (written back when the options are disposed, read
         /// again unchanged however often) and set the properties of the report they name.

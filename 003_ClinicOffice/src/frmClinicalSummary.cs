@@ -73,6 +73,14 @@ namespace ClinicOffice
 		private System.Windows.Forms.Form m_invokedBy;
 		public static void ShowForm(System.Windows.Forms.Form aInvokedBy)
 		{
+			if (m_frm == null)
+			{
+				m_frm = new frmClinicalSummary();
+				m_frm.InvokedBy = aInvokedBy;
+				m_frm.Show(aInvokedBy);
+			}
+			else
+				m_frm.Activate();
 		}
 
 		public static void EnableForm()

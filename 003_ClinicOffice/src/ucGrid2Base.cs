@@ -577,9 +577,10 @@ namespace ClinicOffice
 				cGlobals.MainForm.MountFrame(eFrameType.Clinical_Notes, Code);
 			}
 
-			/// <summary>The clinical summary (frmClinicalSummary) is out of the build: nothing opens.</summary>
+			/// <summary>Shows the clinical summary window (frmClinicalSummary), or brings the open one forward.</summary>
 			public void OpenClinicalSummary()
 			{
+				frmClinicalSummary.ShowForm(cGlobals.MainForm);
 			}
 		}
 
