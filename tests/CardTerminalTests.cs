@@ -225,5 +225,113 @@ namespace Tests
                 Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from pyworldpay_logs")));
             }
         }
+            /// <summary>
+        /// With the option CardTerminal "CardSave", Process Payment opens frmCardSaveTerminal, whose PSCardSave.cCardSave
+        /// hands the card on to cIngenium_Cardsave, which posts it to the gateway (a local stand-in answering StatusCode).
+        /// The card and
+        /// amount are typed and Sale pressed; returns the message boxes' text (Yes answers the receipt question).
+        /// </summary>
+        static string CardSaveSaleFromRibbon(int StatusCode, string Amount, out LocalHttpHost Stand)
+        {
+            Stand = new LocalHttpHost(r => (200, "text/xml", "<GatewayOutput><StatusCode>" + StatusCode + "</StatusCode><Message>" +
+                (StatusCode == 0 ? "AuthCode: 778" : "Card declined") + "</Message><AuthCode>778</AuthCode><CrossReference>xr-1</CrossReference></GatewayOutput>"));
+            string gateway = cIngenium_Cardsave.GatewayURLFormat;
+            cIngenium_Cardsave.GatewayURLFormat = Stand.Url + "/gw{0}";
+            SQL.Execute("delete from options where name = 'CardTerminal'");
+            SQL.Execute("insert into options (name, value) values ('CardTerminal', 'CardSave')");
+            SQL.Execute("delete from cardsave");
+            var settings = typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings");
+            var config = (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null);
+            config["CardSaveConfigured"] = true;
+            string boxes = "", fault = null;
+            DateTime end = DateTime.Now.AddSeconds(30);
+            try
+            {
+                using (var main = new frmMain())
+                using (var boxTimer = new Timer { Interval = 50 })
+                using (var timer = new Timer { Interval = 50 })
+                {
+                    boxTimer.Tick += (s, e) => boxes += AnswerBoxes(typeof(frmCardSaveTerminal), end);
+                    timer.Tick += (s, e) =>
+                    {
+                        try
+                        {
+                            var terminal = Application.OpenForms.OfType<frmCardSaveTerminal>().FirstOrDefault();
+                            if (terminal == null || !terminal.Visible || terminal.Tag as string == "busy") return;
+                            if (terminal.Tag == null)
+                            {
+                                terminal.Tag = "busy";
+                                ((Control)Field(terminal, "edCardholderName")).Text = "Mr John Smith";
+                                ((Control)Field(terminal, "edCardNum")).Text = "4111 1111 1111 1111";
+                                ((Control)Field(terminal, "edExpiryDate")).Text = "12/30";
+                                ((Control)Field(terminal, "edAmount")).Text = Amount;
+                                ((DevExpress.XtraEditors.SimpleButton)Field(terminal, "btSale")).PerformClick();
+                                if (!terminal.IsDisposed) { terminal.Tag = "done"; terminal.Close(); }
+                            }
+                            else if (DateTime.Now > end) terminal.Close();
+                        }
+                        catch (Exception ex) { fault = ex.ToString(); }
+                    };
+                    boxTimer.Start();
+                    timer.Start();
+                    main.FindRibbonItem("bbiProcessPayment").PerformClick();
+                }
+            }
+            finally
+            {
+                config["CardSaveConfigured"] = false;
+                cIngenium_Cardsave.GatewayURLFormat = gateway;
+                SQL.Execute("delete from options where name = 'CardTerminal'");
+            }
+            Assert.Null(fault);
+            return boxes;
+        }
+
+        // A CardSave sale: the card goes to the gateway, and the transaction is kept as paid with its authorisation code.
+        [Fact]
+        public void CardSaveSaleIsSentAndKept()
+        {
+            LocalHttpHost stand;
+            string boxes = CardSaveSaleFromRibbon(0, "12.50", out stand);
+            using (stand)
+            {
+                Assert.Equal("", boxes);
+                string request = System.Net.WebUtility.UrlDecode(stand.Requests.Single().Body);
+                foreach (string field in new[] { "CardNumber=4111111111111111", "Amount=1250", "TransactionType=SALE", "ExpiryDateYear=30" })
+                    Assert.Contains(field, request);
+                var row = SQL.Table("select * from cardsave").Rows.Cast<System.Data.DataRow>().Single();
+                Assert.True((bool)row["paid"]);
+                Assert.Equal("778", row["auth_code"]);
+                Assert.Equal("xr-1", row["cross_ref"]);
+            }
+        }
+
+        // A declined card: the gateway's message is shown and the transaction is kept unpaid.
+        [Fact]
+        public void CardSaveDeclinedCardShowsTheGatewaysMessage()
+        {
+            LocalHttpHost stand;
+            string boxes = CardSaveSaleFromRibbon(5, "12.50", out stand);
+            using (stand)
+            {
+                Assert.Contains("Card declined", boxes);
+                Assert.Contains("Transaction Declined", boxes);
+                Assert.Equal(false, SQL.Scalar("select paid from cardsave"));
+            }
+        }
+
+        // No amount: the CardSave terminal asks for one and sends nothing.
+        [Fact]
+        public void CardSaveSaleWithoutAnAmountIsAskedFor()
+        {
+            LocalHttpHost stand;
+            string boxes = CardSaveSaleFromRibbon(0, "0", out stand);
+            using (stand)
+            {
+                Assert.Contains("Please enter an amount.", boxes);
+                Assert.Empty(stand.Requests);
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from cardsave")));
+            }
+        }
     }
 }

@@ -326,6 +326,29 @@ CREATE TABLE chart (
     show_at_startup boolean NOT NULL DEFAULT false
 );
 
+-- card terminals: CardSave (issue 18)
+-- frmCardSaveTerminal's transactions (ClinicOffice.cCardsave): the request sent, the gateway's answer, paid or not.
+CREATE TABLE cardsave (
+    id                      bigserial PRIMARY KEY,
+    merchant_id             text NOT NULL DEFAULT '',
+    order_id                text NOT NULL DEFAULT '',
+    transaction_type        integer NOT NULL DEFAULT 0,
+    request_sent            text NOT NULL DEFAULT '',
+    response_received       text NOT NULL DEFAULT '',
+    response_code           integer NOT NULL DEFAULT 0,
+    reason_code             integer NOT NULL DEFAULT 0,
+    reason_code_description text NOT NULL DEFAULT '',
+    message                 text NOT NULL DEFAULT '',
+    auth_code               text NOT NULL DEFAULT '',
+    cross_ref               text NOT NULL DEFAULT '',
+    paid                    boolean NOT NULL DEFAULT false,
+    ref_pay_id              bigint,
+    ref_per_id              bigint,
+    created                 timestamp NOT NULL DEFAULT now()
+);
+-- The ids DBUtil.GetNewRecordID hands out for a completed card transaction.
+CREATE SEQUENCE financialtransactions_id_seq;
+
 -- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
 -- cEmailaccExtData's XML.

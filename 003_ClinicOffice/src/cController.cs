@@ -510,15 +510,16 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// The card terminal screen of the provider that the option CardTerminal names ("Worldpay";
-        /// Paydoo's when it names none). It implements IPayTerminal, through which the caller sets it
-        /// up and reads the result.
+        /// The card terminal screen of the provider that the option CardTerminal names ("Worldpay",
+        /// "CardSave"; Paydoo's when it names none). The terminals implement IPayTerminal, through which
+        /// the caller sets them up and reads the result; CardSave's card screen takes only the person.
         /// </summary>
         public Form GetPaymentTerminalForm(IWin32Window Owner = null)
         {
             switch (CO_DB.SQL.Str("select value from options where name = {0}", CO_DB.CommandFlags.Parameters, "CardTerminal"))
             {
                 case "Worldpay": return new frmWorldpayTerminal();
+                case "CardSave": return new frmCardSaveTerminal();
                 default: return new frmPaydooTerminal();
             }
         }
@@ -527,9 +528,14 @@ namespace ClinicOffice
         {
             using (Form frm = GetPaymentTerminalForm(Owner))
             {
-                IPayTerminal terminal = (IPayTerminal)frm;
-                terminal.ClinicID = ClinicID;
-                terminal.PerID = PerID;
+                IPayTerminal terminal = frm as IPayTerminal;
+                if (terminal == null)
+                    ((frmCardSaveTerminal)frm).PerID = PerID;
+                else
+                {
+                    terminal.ClinicID = ClinicID;
+                    terminal.PerID = PerID;
+                }
                 frm.ShowDialog(Owner);
             }
         }

@@ -13,7 +13,7 @@ using DevExpress.XtraGauges.Core.Drawing;
 using DevExpress.XtraGauges.Core.Model;
 using DraraTix.LinkLabelControl;
 using DraraTix.Validation;
-using DataLayer;
+using ZensaNo;
 
 namespace ClinicOffice
 {
@@ -1122,7 +1122,7 @@ namespace ClinicOffice
             }
 
             // Reached both on success and on a declined or failed response.
-            CreateCardSaveRec();
+            CreateCardSaveRec().Save();
             ShowTransactionResult(res);
         }
 
@@ -1167,7 +1167,7 @@ namespace ClinicOffice
                 }
             }
 
-            CreateCardSaveRec();
+            CreateCardSaveRec().Save();
 
             ShowTransactionResult(res);
         }
@@ -1214,7 +1214,7 @@ namespace ClinicOffice
                 }
             }
 
-            CreateCardSaveRec();
+            CreateCardSaveRec().Save();
 
             ShowTransactionResult(res);
         }

@@ -68,6 +68,12 @@ namespace ZensaNo
             return SQL.Execute("UPDATE " + Table + " SET " + sets + " WHERE " + KeyField + " = {" + cols.Count + "}", CommandFlags.Parameters, values.ToArray());
         }
 
+        /// <summary>A new id for a record of the table, from the table's sequence (name_id_seq).</summary>
+        public static long GetNewRecordID(string Table)
+        {
+            return System.Convert.ToInt64(SQL.Scalar("select nextval({0})", CommandFlags.Parameters, Table.ToLowerInvariant() + "_id_seq"));
+        }
+
         /// <summary>A write's result: anything but a negative count is no error.</summary>
         public static bool IsNotError(this int Result) { return Result >= 0; }
     }

@@ -6,5 +6,7 @@ namespace DevExpress.XtraEditors
 {
     public class BaseEdit : TextBox
     {
+        /// <summary>The error the editor shows; a validation provider sets it when the editor's rule fails.</summary>
+        public string ErrorText { get; set; } = "";
     }
 }

@@ -27,6 +27,8 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemCalcEdit : RepositoryItem
     {
         public decimal MaxValue { get; set; }
+        /// <summary>The digits after the decimal point.</summary>
+        public int Precision { get; set; } = 2;
         public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         /// <summary>Raised when a button of the editor is pressed.</summary>
         public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonPressed;

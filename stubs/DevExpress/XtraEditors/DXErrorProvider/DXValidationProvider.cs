@@ -28,6 +28,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             if (rule == null) rules.Remove(control); else rules[control] = rule;
         }
 
+        public void AddValidationRule(Control control, ValidationRule rule) { SetValidationRule(control, rule); }
+
         /// <summary>Clears the error shown beside the control.</summary>
         public void RemoveControlError(Control control) { errors.SetError(control, ""); }
 
@@ -55,6 +57,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             object value = control.GetType().GetProperty("EditValue")?.GetValue(control) ?? control.Text;
             bool valid = rule.Validate(control, value);
             errors.SetError(control, valid ? "" : rule.ErrorText ?? "");
+            if (control is BaseEdit) ((BaseEdit)control).ErrorText = valid ? "" : rule.ErrorText ?? "";
             return valid;
         }
     }

@@ -18,6 +18,19 @@ namespace DevExpress.XtraGauges.Win.Gauges.Digital
         public int DigitCount { get; set; }
         public List<DigitalBackgroundLayerComponent> BackgroundLayers { get; } = new List<DigitalBackgroundLayerComponent>();
         public DigitalGaugeAppearance AppearanceOn { get; }
+        public DisplaySettingsObject DisplaySettings { get; } = new DisplaySettingsObject();
+
+        /// <summary>Where the text stands in the display, and each digit in its cell.</summary>
+        public class DisplaySettingsObject
+        {
+            public DevExpress.Utils.HorzAlignment HorizontalAlignment { get; set; }
+            public DigitSettingsObject DigitSettings { get; } = new DigitSettingsObject();
+        }
+
+        public class DigitSettingsObject
+        {
+            public DevExpress.Utils.HorzAlignment DigitHorizontalAlignment { get; set; }
+        }
 
         public DigitalGauge() { AppearanceOn = new DigitalGaugeAppearance(this); }
 
@@ -43,5 +56,13 @@ namespace DevExpress.XtraGauges.Win.Gauges.Digital
     public class DigitalBackgroundLayerComponent : Component
     {
         public string Name { get; set; }
+        public LineStyle BorderLineStyle { get; } = new LineStyle();
+        public Color BorderColor { get; set; }
+        public int ShadowThickness { get; set; }
+
+        public class LineStyle
+        {
+            public int Thickness { get; set; }
+        }
     }
 }
