@@ -22,6 +22,9 @@ namespace Tests
         static string BoxText(Form box) => box.Text + " " + string.Join(" ", box.GetType()
             .GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(box)));
 
+        // The windows open before a test began (another test's leftovers), which AnswerBoxes leaves alone.
+        static Form[] Before = new Form[0];
+
         /// <summary>
         /// Answers Yes to an open question until the deadline, and closes every other box (all of them after
         /// it); gives the closed boxes' text, a line each. frmMain and the terminal screen are left open.
@@ -29,7 +32,7 @@ namespace Tests
         static string AnswerBoxes(Type Terminal, DateTime End)
         {
             string boxes = "";
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is frmMain) && !Terminal.IsInstanceOfType(f)).ToList())
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => !(f is frmMain) && !Terminal.IsInstanceOfType(f) && !Before.Contains(f)).ToList())
             {
                 Button yes = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
                 if (yes != null && DateTime.Now < End) yes.PerformClick();
@@ -52,6 +55,7 @@ namespace Tests
             SQL.Execute("delete from options where name like 'Paydoo%'");
             SQL.Execute("insert into options (name, value) values ('PaydooMerchantID', 'm-1'), ('PaydooUsername', 'user'), ('PaydooPassword', 'pw')");
             SQL.Execute("delete from paylog");
+            Before = Application.OpenForms.Cast<Form>().ToArray();
             string boxes = "", fault = null;
             using (var main = new frmMain())
             using (var boxTimer = new Timer { Interval = 50 })
@@ -143,6 +147,7 @@ namespace Tests
             SQL.Execute("delete from options where name in ('CardTerminal', 'WorldpayTerminalAddress')");
             SQL.Execute("insert into options (name, value) values ('CardTerminal', 'Worldpay'), ('WorldpayTerminalAddress', {0})", CommandFlags.Parameters, Stand.Url);
             SQL.Execute("delete from pyworldpay_logs");
+            Before = Application.OpenForms.Cast<Form>().ToArray();
             string boxes = "", fault = null, prev = null;
             DateTime end = DateTime.Now.AddSeconds(30);
             try
@@ -243,6 +248,7 @@ namespace Tests
             var settings = typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings");
             var config = (System.Configuration.ApplicationSettingsBase)settings.GetProperty("Default").GetValue(null);
             config["CardSaveConfigured"] = true;
+            Before = Application.OpenForms.Cast<Form>().ToArray();
             string boxes = "", fault = null;
             DateTime end = DateTime.Now.AddSeconds(30);
             try

@@ -161,5 +161,27 @@ namespace Tests
             Assert.Contains("Patient doesn't have a mobile number. Continue?", asked);
             Assert.Empty(Application.OpenForms.OfType<frmSendSMS>());
         }
+            // The SMS editor (ucSMSEditor2) refuses a message too long for one SMS, and a patient without a mobile, with its own
+        // messages; neither reaches the program's SMS sender.
+        [Fact]
+        public void SMSEditorRefusesTooLongMessagesAndMissingMobiles()
+        {
+            int posted = 0;
+            var poster = CO_Plugin.AppSession.SMSPoster;
+            CO_Plugin.AppSession.SMSPoster = (mobile, msg, src, source) => posted++;
+            try
+            {
+                using (var editor = new ucSMSEditor2())
+                {
+                    var boxes = ReportsTests.WithWindows(() => editor.SendMsg(new string('x', 161), "07700900123", ""));
+                    Assert.Contains(boxes, b => b.Contains("too long to send as an SMS"));
+                    boxes = ReportsTests.WithWindows(() => editor.SendMsg("See you soon", "", ""));
+                    Assert.Contains(boxes, b => b.Contains("no mobile phone number on record"));
+                    editor.SendMsg("See you soon", "07700900123", "");
+                    Assert.Equal(1, posted);
+                }
+            }
+            finally { CO_Plugin.AppSession.SMSPoster = poster; }
+        }
     }
 }

@@ -34,6 +34,7 @@ namespace ClinicOffice
 		static void Main()
 		{
 			DesignMode = false;
+			CO_Plugin.AppSession.SMSPoster = (mobile, msg, src, source) => new cSMSController().SendSMS(msg, mobile, "", null, null, null);
 			bool NewMutex = false;
 
 			try

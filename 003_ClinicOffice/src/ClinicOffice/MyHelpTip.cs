@@ -28,6 +28,27 @@ namespace ClinicOffice
 
         public Size IconSize { get; set; }
 
+        public enum eMode { Collapsed, Expanded }
+        public enum eShowMode { Simple, Rich }
+
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+        public ButtonAppearance AppearanceButton { get; } = new ButtonAppearance();
+        public eMode Mode { get; set; }
+        public eShowMode ShowMode { get; set; }
+
+        /// <summary>The help text as a designer stores it.</summary>
+        public string Data
+        {
+            get { return HelpText; }
+            set { HelpText = value; }
+        }
+
+        /// <summary>How the tip's button looks.</summary>
+        public class ButtonAppearance
+        {
+            public DevExpress.Utils.AppearanceObject Normal { get; } = new DevExpress.Utils.AppearanceObject();
+        }
+
         public int InitialShowDelay
         {
             get { return m_toolTip.InitialDelay; }

@@ -50,3 +50,5 @@ namespace ZenleVo.OS { }
 namespace DevExpress.Office.Model { }
 namespace DevExpress.Office.Utils { }
 namespace DevExpress.XtraRichEdit.Export.Html { }
+namespace PSLookUp { }
+namespace VDSelect { }

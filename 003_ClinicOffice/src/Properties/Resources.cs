@@ -41,6 +41,17 @@ namespace ClinicOffice.Properties
             get { return SystemIcons.Information.ToBitmap(); }
         }
 
+        /// <summary>The SMS editor's Save and Delete template pictures; not in the first commit, so none.</summary>
+        internal static Bitmap save16
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("save16"); }
+        }
+
+        internal static Bitmap delete16
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("delete16"); }
+        }
+
         /// <summary>The NHS mark the membership form's question shows; its picture is not in the first commit, so none.</summary>
         internal static Bitmap nhs_small
         {

@@ -19,6 +19,8 @@ namespace DevExpress.XtraBars
         public ItemClickEventArgs(BarItem item, BarItemLink link) { Item = item; Link = link; }
         public BarItem Item { get; }
         public BarItemLink Link { get; }
+        /// <summary>Whether the click closes the menu the item is in (a menu item's click always does).</summary>
+        public bool CloseMenuOnClick { get; set; } = true;
     }
 
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
@@ -62,7 +64,7 @@ namespace DevExpress.XtraBars
             {
                 if (link.Item.Visibility == BarItemVisibility.Never) continue;
                 if (link.BeginGroup && menu.Count > 0) menu.Add(new ToolStripSeparator());
-                menu.Add(link.Item.CreateMenuItem(link));
+                menu.Add(link.Item is BarSeparatorLinkListItem ? new ToolStripSeparator() : link.Item.CreateMenuItem(link));
             }
         }
     }
@@ -96,6 +98,8 @@ namespace DevExpress.XtraBars
         public BarShortcut ItemShortcut { get; set; }
         public string ItemShortcutDisplayText { get; set; }
         public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+        public System.Guid CategoryGuid { get; set; }
+        public System.Drawing.Image Glyph { get; set; }
 
         public string Caption { get { return m_caption; } set { m_caption = value; foreach (Control c in m_linkControls) UpdateLinkControl(c); } }
         public bool Enabled { get { return m_enabled; } set { m_enabled = value; foreach (Control c in m_linkControls) c.Enabled = value; } }
@@ -144,6 +148,11 @@ namespace DevExpress.XtraBars
             mi.Click += (s, e) => OnClick(link);
             return mi;
         }
+    }
+
+    /// <summary>A separator line in a menu's links.</summary>
+    public class BarSeparatorLinkListItem : BarItem
+    {
     }
 
     public class BarButtonItem : BarItem

@@ -34,7 +34,17 @@ namespace DevExpress.XtraBars
             if (e.Cancel) return;
             var menu = new ContextMenuStrip();
             ItemLinks.FillMenu(menu.Items);
+            m_shown = menu;
             menu.Show(screenPoint);
+        }
+
+        private ContextMenuStrip m_shown;
+
+        /// <summary>Closes the menu ShowPopup opened.</summary>
+        public void HidePopup()
+        {
+            m_shown?.Close();
+            m_shown = null;
         }
     }
 
