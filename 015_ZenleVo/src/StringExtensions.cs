@@ -1,10 +1,8 @@
 namespace ZenleVo
 {
-    /// <summary>Emptiness of a string as the SMS editor asks it.</summary>
+    /// <summary>Whether a string holds anything, as the SMS editor asks it (VDSelect's IsNullOrEmpty asks the other way).</summary>
     public static class StringExtensions
     {
-        public static bool IsNullOrEmpty(this string Value) { return string.IsNullOrEmpty(Value); }
-
         /// <summary>True when the string holds more than white space.</summary>
         public static bool ContainsString(this string Value) { return !string.IsNullOrWhiteSpace(Value); }
     }

@@ -51,4 +51,3 @@ namespace DevExpress.Office.Model { }
 namespace DevExpress.Office.Utils { }
 namespace DevExpress.XtraRichEdit.Export.Html { }
 namespace PSLookUp { }
-namespace VDSelect { }
