@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace ClinicOffice
 {
-	/// <summary>The program-wide data the search panel reads.</summary>
+	/// <summary>The program-wide data the search panel and the SMS editor read.</summary>
 	public static class GlobalData
 	{
 		/// <summary>
@@ -12,6 +12,30 @@ namespace ClinicOffice
 		public static bool MSCognitiveServices { get { return false; } }
 
 		public static MainFormLink mainForm { get; } = new MainFormLink();
+
+		/// <summary>The program's settings as the SMS editor reads them: each an option of the database.</summary>
+		public class cConfig
+		{
+			/// <summary>The option's value; "" when it is not set.</summary>
+			public string GetString(string Name)
+			{
+				return CO_DB.SQL.Str("select coalesce((select value from options where name = {0}), '')", CO_DB.CommandFlags.Parameters, Name);
+			}
+
+			public void SetString(string Name, string Value)
+			{
+				CO_DB.SQL.Execute("delete from options where name = {0}", CO_DB.CommandFlags.Parameters, Name);
+				CO_DB.SQL.Execute("insert into options (name, value) values ({0}, {1})", CO_DB.CommandFlags.Parameters, Name, Value ?? "");
+			}
+		}
+
+		public static readonly cConfig Config = new cConfig();
+
+		/// <summary>The number messages are sent from.</summary>
+		public static string SMSMobile { get { return Config.GetString(ConfigSettings.SMSMobile); } }
+
+		/// <summary>The country code numbers are dialled with.</summary>
+		public static string SMSCountry { get { return Config.GetString(ConfigSettings.SMSCountry); } }
 	}
 
 	/// <summary>The main form as the search panel uses it.</summary>
@@ -26,6 +50,16 @@ namespace ClinicOffice
 		{
 			cGlobals.MainForm?.MountFrame(FrameType, CommandStr);
 		}
+	}
+
+	/// <summary>The SMS account's settings, by the names of the options that cSMSController reads.</summary>
+	public static class ConfigSettings
+	{
+		public const string SMSAccountUsername = "SMSUsername";
+		public const string SMSAccountPassword = "SMSPassword";
+		public const string SMSLandline = "SMSLandline";
+		public const string SMSMobile = "SMSOriginator";
+		public const string SMSCountry = "SMSCountryCode";
 	}
 
 	public enum eScreenLocation { InNewPanelTab }
