@@ -7,8 +7,8 @@ using DataLayer;
 
 namespace ClinicOffice
 {
-    // What the company mini editor (frmEditorCompany) calls of its program: the people picker, the
-    // contact list for an e-mail address, mail, custom fields and opening a person.
+    // What the company mini editor (frmEditorCompany) calls of its program: the people picker, custom fields
+    // and opening a person (the contact list for an e-mail address is CalendarUtils, mail is Utilities).
 
     /// <summary>
     /// A modal list of people (the HDR rows of cCompanies' employee query that the filter keeps); shown when
@@ -43,31 +43,6 @@ namespace ClinicOffice
                 PersonIDList.AddRange(m_list.CheckedIndices.Cast<int>().Select(i => System.Convert.ToInt64(m_people.Rows[i]["emp_id"])));
             UserSelectedPerson = PersonIDList.Count > 0;
         }
-    }
-
-    /// <summary>The calendar's contact list for an e-mail box: the address of the person chosen.</summary>
-    public static class CalendarUtils
-    {
-        public static string CalendarCtrlSelectedEmailAddress { get; private set; } = "";
-
-        public static DialogResult CallContactForm(Control EmailBox)
-        {
-            using (frmModalPersonSelector select = new frmModalPersonSelector("WHERE HDR.EMAIL <> '' ORDER BY HDR.FORENAME, HDR.SURNAME", false))
-            {
-                if (!select.UserSelectedPerson) return DialogResult.Cancel;
-                CalendarCtrlSelectedEmailAddress = SQL.Str("SELECT email FROM per WHERE id = {0}", CommandFlags.Parameters, select.PersonIDList[0]);
-                return DialogResult.OK;
-            }
-        }
-    }
-
-    public static class Utilities
-    {
-        /// <summary>True for a text with something in it.</summary>
-        public static bool bTestString(string Value) { return !string.IsNullOrWhiteSpace(Value); }
-
-        /// <summary>Starts a new message to the address in the user's mail program.</summary>
-        public static void SendEmail(string Address) { System.Diagnostics.Process.Start("mailto:" + Address); }
     }
 
     public static class frmMainMDI
