@@ -416,9 +416,7 @@ namespace Tests
                     List<string> asked = WithDialog<frmBlockCopyAppt>(copy.PerformClick, f =>
                     {
                         Assert.StartsWith(day.ToString("ddd d MMM yyyy") + ", Cora Copy", ((Label)Field(f, "lbAppDescription")).Text);
-                        ((DevExpress.XtraEditors.RadioGroup)Field(f, "rgDateRecurrence")).SelectedIndex = 2;
-                        ((DevExpress.XtraEditors.CheckEdit)Field(f, "cb" + day.DayOfWeek)).Checked = true;
-                        ((ucStaffCheckedListBox)Field(f, "ucStaffCheckedListBox1")).SetStaffChecked(adm, true);
+                        PickWeeklyCopies(f, day, adm);
                         // No occurrences: the code refuses, and nothing is copied.
                         var occurrences = (DevExpress.XtraEditors.SpinEdit)Field(f, "edEndAfterXOccurrences");
                         occurrences.Value = 0;
@@ -435,6 +433,47 @@ namespace Tests
                            .Rows.Cast<System.Data.DataRow>().Select(r => (DateTime)r[0]));
                     Scheduler(diary).Start = day.AddDays(14);
                     Assert.Equal("Cora Copy", diary.Storage.GetAppointments(at14.AddDays(14), at14.AddDays(14).AddMinutes(30)).Single().Subject);
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+            }
+        }
+
+
+        /// <summary>Weekly on the appointment's weekday, for the staff member.</summary>
+        private static void PickWeeklyCopies(frmBlockCopyAppt f, DateTime day, long staff)
+        {
+            ((DevExpress.XtraEditors.RadioGroup)Field(f, "rgDateRecurrence")).SelectedIndex = 2;
+            ((DevExpress.XtraEditors.CheckEdit)Field(f, "cb" + day.DayOfWeek)).Checked = true;
+            ((ucStaffCheckedListBox)Field(f, "ucStaffCheckedListBox1")).SetStaffChecked(staff, true);
+        }
+
+        [Fact]
+        public void CopyInAdvanceWithShowTheCopiesListsThemAndUndoRemovesThem()
+        {
+            DateTime at15 = DateTime.Today.AddDays(10).AddHours(15);
+            long patient = PatientBookedAt(at15, "Rhea", "Results", "");
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    WithDialog<frmBlockCopyAppt>(AppointmentMenuItem(main.GetDiaryFrame(), at15.Date, "Copy in Advance...").PerformClick, f =>
+                    {
+                        PickWeeklyCopies(f, at15.Date, AdmID);
+                        ((DevExpress.XtraEditors.SpinEdit)Field(f, "edEndAfterXOccurrences")).Value = 2;
+                        ((DevExpress.XtraEditors.CheckEdit)Field(f, "cbShowResults")).Checked = true;
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                    });
+                    // The panel lists the two copies, with the appointment type.
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    var rows = (System.Data.DataView)((DevExpress.XtraGrid.GridControl)Field(diary.BlockCopyResults, "gridControl1")).DataSource;
+                    Assert.Equal(new[] { at15.AddDays(7), at15.AddDays(14) }, rows.Cast<System.Data.DataRowView>().Select(r => (DateTime)r["appstart"]).OrderBy(d => d));
+                    ((DevExpress.XtraEditors.SimpleButton)Field(diary.BlockCopyResults, "btUndoCopy")).PerformClick();
+                    Assert.Null(diary.BlockCopyResults);
+                    Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient)));
                 }
             }
             finally

@@ -908,6 +908,17 @@ CREATE TABLE appwait_staff (
     PRIMARY KEY (appwait_id, staff_id)
 );
 
+-- diary block copy results (issue 15): the names the results panel (ucBlockApptCopyResults) reads the
+-- copied appointments by: views over appointment, apptype and staff. Staff have no state here.
+CREATE VIEW diary AS SELECT id AS appid, start AS appstart, coalesce(apptype_id, 0) AS appaptid, staff_id AS appstaffid,
+    appstatus_id AS appstatusid, 0::smallint AS appinfbar FROM appointment;
+-- Type 0 is an appointment's with no type, so that it is listed too.
+CREATE VIEW appointmenttype AS SELECT id AS aptid, name AS aptname, length AS aptlen FROM apptype
+    UNION ALL SELECT 0, '', 30;
+CREATE VIEW staff_occurrence AS SELECT id AS stfocc_id, name AS stfocc_name, id AS stfocc_stfid FROM staff;
+CREATE VIEW staff_table AS SELECT id AS stfid, NULL::bigint AS stfstaid FROM staff;
+CREATE VIEW state AS SELECT NULL::bigint AS stateid, NULL::varchar(100) AS statename WHERE false;
+
 -- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
 -- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
 -- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.

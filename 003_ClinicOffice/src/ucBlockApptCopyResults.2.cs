@@ -11,6 +11,7 @@ using Elevate.ElevateDB.Data;
 using ZenleVo;
 using ZenleVo._ZenleVoApp;
 using LannoTec;
+using CO_DB;
 
 namespace ClinicOffice {
     /// <summary>

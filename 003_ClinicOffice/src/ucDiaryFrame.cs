@@ -45,6 +45,7 @@ namespace ClinicOffice
         private bool m_forceRefreshWorkingHours;
         private DockManager m_dockManager;
         private DockPanel m_dpPatientInfo;
+        private DockPanel m_dpBlockCopyResults;
         private Timer m_timerUpdateQuickInfo;
         private bool m_forceUpdateQuickInfo;
 
@@ -525,11 +526,32 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateBlockCopyResultsDockPanel()
         {
+            if (m_dpBlockCopyResults != null)
+                return;
+            if (m_dockManager == null)
+                m_dockManager = new DockManager(components) { Form = this };
+            m_dpBlockCopyResults = m_dockManager.AddPanel(DockingStyle.Right);
+            m_dpBlockCopyResults.Name = "dpBlockCopyResults";
+            m_dpBlockCopyResults.Text = "Copied Appointments";
+            m_dpBlockCopyResults.Width = 400;
+            m_dpBlockCopyResults.ControlContainer.Controls.Add(new ucBlockApptCopyResults { Dock = DockStyle.Fill });
+            m_dpBlockCopyResults.ClosedPanel += m_dpBlockCopyResults_ClosedPanel;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void m_dpBlockCopyResults_ClosedPanel(object sender, DockPanelEventArgs e)
         {
+            // The panel is made again for the next copy; an undo has removed appointments.
+            m_dockManager.Panels.Remove(m_dpBlockCopyResults);
+            m_dpBlockCopyResults.Dispose();
+            m_dpBlockCopyResults = null;
+            Fill_tblApps();
+        }
+
+        /// <summary>The block copy's results panel, when it is open.</summary>
+        public ucBlockApptCopyResults BlockCopyResults
+        {
+            get { return m_dpBlockCopyResults?.ControlContainer.Controls[0] as ucBlockApptCopyResults; }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -1106,8 +1128,19 @@ namespace ClinicOffice
             using (frmBlockCopyAppt frm = new frmBlockCopyAppt())
             {
                 frm.SetSourceApp(app);
-                if (frm.ShowDialog(this) == DialogResult.OK)
+                // The form sets its result back to None once it has closed after OK (its close
+                // handler), so the copies made are what says that it was OK.
+                frm.ShowDialog(this);
+                if (frm.CopiedAppIDs != null)
+                {
                     Fill_tblApps();
+                    if (frm.ShowResults)
+                    {
+                        CreateBlockCopyResultsDockPanel();
+                        BlockCopyResults.SetSrcApp(app);
+                        BlockCopyResults.AppIDs = frm.CopiedAppIDs;
+                    }
+                }
             }
         }
 

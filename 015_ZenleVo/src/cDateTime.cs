@@ -34,5 +34,8 @@ namespace ZenleVo
         {
             return (DateTime.Now - since).TotalSeconds;
         }
+    
+        /// <summary>The last moment of yesterday (the start of today).</summary>
+        public static DateTime EndOfYesterday { get { return DateTime.Today; } }
     }
 }

@@ -74,5 +74,14 @@ namespace ZenleVo
         {
             return ((char)code).ToString();
         }
+    
+        /// <summary>
+        /// The print templates of a class as a menu. The schema holds no print templates, so for
+        /// every class the answer is the one given when none is found.
+        /// </summary>
+        public static void BuildPrintMenuForClass(object Ribbon, object Menu, string ClassName, object OnClick)
+        {
+            System.Windows.Forms.MessageBox.Show("No templates found.", "Document Templates", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Exclamation);
+        }
     }
 }

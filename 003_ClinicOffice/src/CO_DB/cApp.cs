@@ -24,6 +24,8 @@ namespace CO_DB
 
         /// <summary>The appointment's start (the block copy's name for it).</summary>
         public DateTime ApptStartDate { get { return start; } }
+        /// <summary>The appointment's text (the block copy's results name it so).</summary>
+        public string Description { get { return description; } }
         public cApp(long ID) : this() { if (ID > 0) Load(ID); else LoadNewRecordWithDefaults(); }
 
         public override ClinicOffice.eRecordType RecordType { get { return ClinicOffice.eRecordType.Appointment; } }

@@ -41,6 +41,16 @@ namespace CO_DB
 
     public class cDBUtils
     {
+        /// <summary>
+        /// The rows of SELECT Columns FROM From [WHERE Where] [ORDER BY OrderBy]; names quoted in
+        /// brackets ([name]) are read as plain names.
+        /// </summary>
+        public static System.Data.DataTable cDBSelect(string Columns, string From, string Where, string OrderBy = "")
+        {
+            string sql = "SELECT " + Columns + " FROM " + From + (Where == "" ? "" : " WHERE " + Where) + (OrderBy == "" ? "" : " ORDER BY " + OrderBy);
+            return SQL.Table(System.Text.RegularExpressions.Regex.Replace(sql, @"\[(\w+)\]", "$1"));
+        }
+
         /// <summary>The logged-on staff member's id (0 before log-on).</summary>
         public long GetCurrentUserNumber() { return COLib.Staff.Current == null ? 0 : COLib.Staff.Current.ID; }
 

@@ -44,8 +44,9 @@ namespace DevExpress.XtraBars.Docking
         public DockPanel() { ControlContainer = new ControlContainer(); Controls.Add(ControlContainer); }
         public ControlContainer ControlContainer { get; }
         public System.Guid ID { get; set; }
-        /// <summary>Hides the panel.</summary>
-        public void Close() { Visible = false; }
+        /// <summary>Hides the panel and raises ClosedPanel.</summary>
+        public void Close() { Visible = false; ClosedPanel?.Invoke(this, new DockPanelEventArgs(this)); }
+        public event DockPanelEventHandler ClosedPanel;
     }
 
     public class AutoHideContainer : Panel { }

@@ -43,6 +43,8 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;
+        /// <summary>The place of this column among the sort columns (-1: not sorted by it).</summary>
+        public int SortIndex { get; set; } = -1;
         public void Group() { GroupIndex = 0; }
         public void UnGroup() { GroupIndex = -1; }
 
@@ -76,6 +78,7 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         public bool AllowShowHide { get; set; } = true;
+        public bool AllowEdit { get; set; } = true;
     }
 
     public class GridColumnCollection : List<GridColumn>

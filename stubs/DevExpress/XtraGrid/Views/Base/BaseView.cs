@@ -16,6 +16,8 @@ namespace DevExpress.XtraGrid.Views.Base
 
         /// <summary>Takes the grid's DataSource into the view.</summary>
         internal abstract void Bind();
+        /// <summary>Reads the rows again from the data source.</summary>
+        public abstract void RefreshData();
 
         public void BeginInit() { }
         public void EndInit() { }

@@ -11,5 +11,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public abstract void CloseEditor();
         /// <summary>The data row of the focused row; null when none is focused.</summary>
         public abstract System.Data.DataRow GetFocusedDataRow();
+        /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
+        public abstract object GetFocusedRow();
     }
 }

@@ -198,7 +198,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
 
         /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
-        public object GetFocusedRow() { return GetRow(FocusedRowHandle); }
+        public override object GetFocusedRow() { return GetRow(FocusedRowHandle); }
         public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
         /// <summary>How a group row's caption is made ({0} column, {1} value, {2} summary); rows are not grouped here.</summary>
         public string GroupFormat { get; set; }
@@ -239,7 +239,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void BestFitColumns() { m_grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells); }
 
         /// <summary>Shows the data source's rows again.</summary>
-        public void RefreshData() { if (m_grid != null) Bind(); }
+        public override void RefreshData() { if (m_grid != null) Bind(); }
 
         internal override void Bind()
         {

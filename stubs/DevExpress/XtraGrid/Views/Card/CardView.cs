@@ -1,0 +1,55 @@
+// Stand-in for DevExpress.XtraGrid.Views.Card.CardView and its caption events (DevExpress WinForms
+// suite, not served here): the card layout of a grid's rows; this stand-in shows them as the grid
+// view does, and the card-drawing events are never raised.
+using System;
+using System.Drawing;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Views.Base;
+
+namespace DevExpress.XtraGrid.Views.Card
+{
+    public class CardView : DevExpress.XtraGrid.Views.Grid.GridView
+    {
+        public int FocusedCardTopFieldIndex { get; set; }
+        public ScrollVisibility VertScrollVisibility { get; set; }
+        public int RowCount { get { return DataRowCount; } }
+        public event CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
+        public event RowCellCustomDrawEventHandler CustomDrawCardField;
+        public event RowCellCustomDrawEventHandler CustomDrawCardFieldValue;
+        public event RowCellCustomDrawEventHandler CustomDrawCardFieldCaption;
+        public event CardCaptionImageEventHandler CustomCardCaptionImage;
+        public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+    }
+
+    public delegate void CardCaptionCustomDrawEventHandler(object sender, CardCaptionCustomDrawEventArgs e);
+
+    public class CardCaptionCustomDrawEventArgs : EventArgs
+    {
+        public int RowHandle { get; set; }
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public bool Handled { get; set; }
+    }
+
+    public delegate void CardCaptionImageEventHandler(object sender, CardCaptionImageEventArgs e);
+
+    public class CardCaptionImageEventArgs : EventArgs
+    {
+        public int RowHandle { get; set; }
+        public Image Image { get; set; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    public enum ScrollVisibility { Never, Always, Auto }
+
+    public delegate void CustomColumnDisplayTextEventHandler(object sender, CustomColumnDisplayTextEventArgs e);
+
+    public class CustomColumnDisplayTextEventArgs : EventArgs
+    {
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+        public object Value { get; set; }
+        public string DisplayText { get; set; }
+        public int ListSourceRowIndex { get; set; }
+    }
+}
