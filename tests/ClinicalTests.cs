@@ -167,9 +167,9 @@ namespace Tests
                     // A button of the Documents tab, as a click on the tab shows it.
                     Func<string, Action> button = name => () => { ((TabControl)docs.Parent.Parent).SelectedTab = (TabPage)docs.Parent; ((Button)Field(docs, name)).PerformClick(); };
                     Action add = button("btAddFiles");
-                    // A command of the list's context menu, as a right click shows it.
+                    // A command of the list's context menu on the first file, as a right click on it selects it and shows the menu.
                     var cms = (ContextMenuStrip)Field(docs, "cmsListView");
-                    Func<string, Action> menu = name => () => { cms.Show(list, new Point(10, 10)); ((ToolStripMenuItem)Field(docs, name)).PerformClick(); cms.Close(); };
+                    Func<string, Action> menu = name => () => { list.Items[0].Selected = true; cms.Show(list, new Point(10, 10)); ((ToolStripMenuItem)Field(docs, name)).PerformClick(); cms.Close(); };
 
                     // A file is stored as a copy (the first answer), listed with its size, and its copy opens.
                     ReportsTests.WithWindows(add, ReportsTests.FileName(file), box => { });
@@ -182,7 +182,8 @@ namespace Tests
                     Func<string[]> copies = () => Directory.Exists(opened) ? Directory.GetFiles(opened, "referral.txt", SearchOption.AllDirectories) : new string[0];
                     string[] known = copies();
                     ReportsTests.WithWindows(menu("miOpenCopy"));
-                    Assert.Equal("Referral letter", File.ReadAllText(copies().Except(known).Single()));
+                    // Other runs on the machine may add copies of their own to the shared folder.
+                    Assert.Contains(copies().Except(known), f => File.ReadAllText(f) == "Referral letter");
 
                     // Opened for editing, the changed file is stored back by Save files.
                     ReportsTests.WithWindows(menu("miOpenForEditing"));
@@ -209,6 +210,9 @@ namespace Tests
             }
             finally
             {
+                // A failed step leaves the editor open; later tests would find it.
+                foreach (frmEditorPatient open in Application.OpenForms.OfType<frmEditorPatient>().ToList())
+                    open.Close();
                 Directory.Delete(dir, true);
                 ReportsTests.Sql("DELETE FROM doc WHERE per_id = {0}", per);
                 ReportsTests.Sql("DELETE FROM per WHERE id = {0}", per);

@@ -682,6 +682,25 @@ CREATE VIEW custom.view_per_user AS SELECT id AS per_id, id AS user_id FROM staf
 ALTER TABLE clinic ADD COLUMN account_period integer NOT NULL DEFAULT 30;
 CREATE VIEW clinicdetails AS SELECT account_period FROM clinic ORDER BY id;
 ALTER TABLE item ADD COLUMN stock integer;
+-- The item picker (ucItemList) reads items and their categories under its own names: item's itm*
+-- columns follow id, code, description and category, and a category is named by its text.
+ALTER TABLE item ADD COLUMN itmid bigint GENERATED ALWAYS AS (id) STORED;
+ALTER TABLE item ADD COLUMN itmcode varchar(30) GENERATED ALWAYS AS (code) STORED;
+ALTER TABLE item ADD COLUMN itmdesc varchar(200) GENERATED ALWAYS AS (description) STORED;
+ALTER TABLE item ADD COLUMN itmcatid varchar(100) GENERATED ALWAYS AS (category) STORED;
+CREATE VIEW itemcategory AS SELECT DISTINCT category AS itmcatid, category AS itmcatdesc FROM item;
+-- An item's stock at a clinic (ucStockDetails' cStock; cStockController's table): monitored or not, how many
+-- are in stock (qty), how many to reorder and the level that reminds.
+CREATE TABLE tblstockitems (
+    stockitem_id bigserial PRIMARY KEY,
+    item_id      bigint NOT NULL REFERENCES item(id) ON DELETE CASCADE,
+    clinic_id    bigint NOT NULL,
+    monitor      boolean NOT NULL DEFAULT false,
+    qty          integer NOT NULL DEFAULT 0,
+    reorderqty   integer NOT NULL DEFAULT 0,
+    reorderrem   integer NOT NULL DEFAULT 0,
+    UNIQUE (item_id, clinic_id)
+);
 
 -- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
@@ -1150,6 +1169,20 @@ CREATE TABLE emailtempatt (
     data         bytea,
     size         bigint,
     size_c       bigint
+);
+
+-- Records and editors: the company mini editor (issue 14). Its contact name, mobile, work telephone and
+-- occupation; the view its duplicate-name check reads; fcompany: a company's row (centre 2600: its
+-- primary contact, coyempid) and its employees' links (centre 2604: companyid, personid).
+ALTER TABLE company ADD COLUMN tel2 varchar(50) NOT NULL DEFAULT '', ADD COLUMN freetext1 varchar(200) NOT NULL DEFAULT '',
+    ADD COLUMN freetext3 varchar(200) NOT NULL DEFAULT '', ADD COLUMN freetext5 varchar(200) NOT NULL DEFAULT '';
+CREATE VIEW vcompanies AS SELECT id AS oricoyid, name AS oricoyname FROM company WHERE NOT deleted;
+CREATE TABLE fcompany (
+    centreid  integer NOT NULL,
+    coyid     bigint REFERENCES company(id) ON DELETE CASCADE,
+    coyempid  varchar(20) NOT NULL DEFAULT '',
+    companyid bigint REFERENCES company(id) ON DELETE CASCADE,
+    personid  bigint REFERENCES per(id) ON DELETE CASCADE
 );
 
 -- Grid frames (issue 13): the search panel's names (ucSearchPanel): the patients' columns it lists, and a person's
