@@ -2,7 +2,9 @@
 // served here): a grid cell's editor for several lines of text; a cell shows the text as it is.
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemMemoEdit : RepositoryItem
+    public class RepositoryItemMemoEdit : RepositoryItem, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }
