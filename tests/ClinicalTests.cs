@@ -177,7 +177,6 @@ namespace Tests
                     Assert.Equal("referral.txt", list.Items[0].Text);
                     Assert.Equal("15 bytes", list.Items[0].SubItems[2].Text);
                     Assert.Equal(15L, ReportsTests.Sql("SELECT size FROM doc WHERE per_id = {0}", per));
-                    list.Items[0].Selected = true;
                     string opened = Path.Combine(Path.GetTempPath(), "ClinicOffice", "Docs");
                     Func<string[]> copies = () => Directory.Exists(opened) ? Directory.GetFiles(opened, "referral.txt", SearchOption.AllDirectories) : new string[0];
                     string[] known = copies();
@@ -200,7 +199,6 @@ namespace Tests
                     Assert.Single(list.Items);
 
                     // Removing it asks first, then the list and the table are empty.
-                    list.Items[0].Selected = true;
                     boxes = ReportsTests.WithWindows(menu("miDelete"));
                     Assert.Equal(new[] { "Delete the 1 selected document(s)?" }, boxes);
                     Assert.Empty(list.Items);
