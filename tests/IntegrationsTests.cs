@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -10,13 +11,15 @@ using AlneMex;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Auth.OAuth2.Responses;
 using Google.Apis.Util.Store;
+using DevExpress.XtraScheduler.Outlook.Interop;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
     /// The program's links to outside services as its screens join them: the postcode lookup of the patient
-    /// editor (Loqate, served by a local host), the diary's Google calendar sync (Google's sign-in on a local host).
+    /// editor (Loqate, served by a local host), the diary's Google calendar sync (Google's sign-in on a local host),
+    /// the diary's Outlook calendar sync (Outlook's calendar kept in memory).
     /// </summary>
     public class IntegrationsTests : IDisposable
     {
@@ -118,6 +121,41 @@ namespace Tests
                 Assert.Equal("Connected to Ann Smith (ann@example.com)", status);
                 Assert.StartsWith("Sync done: ", string.Join("|", boxes));
                 Assert.NotEqual("", SQL.Str("SELECT google_entry_id FROM appointment WHERE id = {0}", CommandFlags.Parameters, app));
+            }
+        }
+
+        [Fact]
+        public void TheDiarysOutlookSyncExportsOneStaffMembersAppointmentsAndImportsNoneTheDiaryHolds()
+        {
+            OutlookCalendar.Items.Clear();
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
+                long adm = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                SQL.Execute("INSERT INTO staff (clinic_id, username, name) SELECT clinic_id, 'OSY', 'Outlook Other' FROM staff WHERE id = {0} AND NOT EXISTS (SELECT 1 FROM staff WHERE username = 'OSY')", CommandFlags.Parameters, adm);
+                DateTime at = DateTime.Today.AddDays(2).AddHours(9);
+                SQL.Execute("DELETE FROM appointment WHERE start = {0}", CommandFlags.Parameters, at);
+                long app = Convert.ToInt64(SQL.Scalar("INSERT INTO appointment (clinic_id, staff_id, start, finish, description) SELECT clinic_id, id, {1}, {2}, 'Outlook sync' FROM staff WHERE id = {0} RETURNING id",
+                    CommandFlags.Parameters, adm, at, at.AddHours(1)));
+                SQL.Execute("INSERT INTO appointment (clinic_id, staff_id, start, finish, description) SELECT clinic_id, id, {0}, {1}, 'Not this staff' FROM staff WHERE username = 'OSY'", CommandFlags.Parameters, at, at.AddHours(1));
+                long apps = Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment"));
+                typeof(ucDiaryFrame).GetMethod("OnOutlookSync_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(main.GetDiaryFrame(), new object[] { null, EventArgs.Empty });
+                var frm = Application.OpenForms.OfType<frmCalendarOutlookSync>().Single();
+                WaitFor(() => Field(frm, "m_thisLog") != null, "the sync run when the window shows");
+                OutlookCalendar.Items.Clear();
+                var staff = (MyGridLookupEdit)Field(frm, "edOnlyStaff");
+                staff.SelectedID = adm;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(staff, new object[] { EventArgs.Empty });
+                ((RadioGroup)Field(frm, "rgType")).SelectedIndex = 1;
+                ((SimpleButton)Field(frm, "btSync")).PerformClick();
+                ((RadioGroup)Field(frm, "rgType")).SelectedIndex = 2;
+                ((SimpleButton)Field(frm, "btSync")).PerformClick();
+                var log = (List<string>)Field(frm, "m_thisLog");
+                frm.Close();
+                Assert.Equal(new[] { "Outlook sync|" + app }, OutlookCalendar.Items.Select(i => i.Subject + "|" + i.Body).Where(t => t.StartsWith("Outlook sync") || t.StartsWith("Not this")).ToArray());
+                Assert.Contains("NOT imported, because ClinicOffice data takes precedence.", log);
+                Assert.Equal(apps, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment")));
             }
         }
     }

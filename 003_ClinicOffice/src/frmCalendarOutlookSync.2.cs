@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 
 using PracticeManager;
+using CO_DB;
 
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.Exchange;
@@ -941,6 +942,7 @@ namespace ClinicOffice
             idx_description = tblApps.Columns.IndexOf(cCasualApp._.Col.Description);
             idx_patientname = tblApps.Columns.IndexOf(cPatientBookingType._.Alias.PatientName);
             idx_per_id = tblApps.Columns.IndexOf(cPeriod._.Col.ID);
+            BindStorage();
         }
 
         void ProcessRow(DataRow row)

@@ -1565,6 +1565,8 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnOutlookSync_Click(object sender, EventArgs e)
         {
+            // Not modal: the window shows the staff member chosen in this diary while it syncs.
+            new frmCalendarOutlookSync { DiaryFrame = this }.Show(FindForm());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,7 +3,7 @@ using CO_DB;
 namespace ClinicOffice
 {
     /// <summary>Settings of the program kept in the options table.</summary>
-    public static class Config
+    public static partial class Config
     {
         /// <summary>Option StrictEmailValidation ("1" or "true"): addresses must have a domain with a dot, not only an "@".</summary>
         public static bool strict_email_validation

@@ -8,7 +8,7 @@ namespace ClinicOffice
     /// The program's look-up box: a drop-down list of a table's rows (Properties.DataSource), showing
     /// DisplayMember and holding ValueMember as its EditValue. A choice raises OnSelectionChanged.
     /// </summary>
-    public class MyGridLookupEdit : DevExpress.XtraEditors.GridLookUpEdit
+    public partial class MyGridLookupEdit : DevExpress.XtraEditors.GridLookUpEdit
     {
         /// <summary>A choice in the list; ID is the chosen value.</summary>
         public delegate void SelectionChangedHandler(object sender, EventArgs e, object ID);

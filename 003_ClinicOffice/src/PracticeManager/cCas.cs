@@ -74,7 +74,7 @@ namespace PracticeManager
     }
 
     /// <summary>Formats the clinical screens show dates in.</summary>
-    public static class cDB
+    public static partial class cDB
     {
         public const string SqlDateTimeFmtPretty2k = "d MMM yyyy HH:mm";
     }

@@ -11,7 +11,7 @@ namespace PracticeManager
     /// The program's database as the tool screens reach it (frmAdvDBOperation's cn): queries typed by the
     /// user run read-only unless AsAdmin is set, and a database error is kept until ShowErrorMessageIfAny.
     /// </summary>
-    public class cConnection
+    public partial class cConnection
     {
         /// <summary>The one connection the screens share, so its settings last for the session.</summary>
         public static readonly cConnection Default = new cConnection();

@@ -11,8 +11,8 @@ namespace PracticeManager
     /// </summary>
     public static class cTaskDialog
     {
-        public static DialogResult ShowMessageBox(string Title, string MainInstruction, string Content, string ExpandedInfo,
-            eTaskDialogButtons Buttons, eSysIcons MainIcon, eSysIcons FooterIcon)
+        public static DialogResult ShowMessageBox(string Title, string MainInstruction, string Content, string ExpandedInfo = "",
+            eTaskDialogButtons Buttons = eTaskDialogButtons.OK, eSysIcons MainIcon = eSysIcons.Information, eSysIcons FooterIcon = eSysIcons.Information)
         {
             string text = MainInstruction + "\n\n" + Content + (string.IsNullOrEmpty(ExpandedInfo) ? "" : "\n\n" + ExpandedInfo);
             return MessageBox.Show(text.Trim(), Title, Buttons == eTaskDialogButtons.OK ? MessageBoxButtons.OK : MessageBoxButtons.OKCancel,

@@ -37,6 +37,7 @@ namespace DevExpress.XtraScheduler
         public object ResourceId { get; set; }
         public bool IsRecurring { get { return Type != AppointmentType.Normal; } }
         public CustomFieldCollection CustomFields { get; } = new CustomFieldCollection();
+        public object Tag { get; set; }
 
         /// <summary>The data row the appointment was read from, when its storage is bound.</summary>
         public object GetSourceObject(ISchedulerStorage storage) { return SourceObject; }

@@ -63,6 +63,7 @@ namespace DevExpress.XtraScheduler
             return res;
         }
 
+        public Resource SelectedResource { get { return Control.SelectedResource; } }
         public void SetSelection(TimeInterval interval, Resource resource) { Control.SetSelection(interval, resource); }
         public void SelectAppointment(Appointment apt) { Control.SelectAppointment(apt); }
         public void LayoutChanged() { Control.Invalidate(); }
