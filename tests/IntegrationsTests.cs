@@ -132,12 +132,12 @@ namespace Tests
             {
                 ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
                 long adm = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
-                SQL.Execute("INSERT INTO staff (clinic_id, username, name) SELECT clinic_id, 'OSY', 'Outlook Other' FROM staff WHERE id = {0} AND NOT EXISTS (SELECT 1 FROM staff WHERE username = 'OSY')", CommandFlags.Parameters, adm);
                 DateTime at = DateTime.Today.AddDays(2).AddHours(9);
                 SQL.Execute("DELETE FROM appointment WHERE start = {0}", CommandFlags.Parameters, at);
                 long app = Convert.ToInt64(SQL.Scalar("INSERT INTO appointment (clinic_id, staff_id, start, finish, description) SELECT clinic_id, id, {1}, {2}, 'Outlook sync' FROM staff WHERE id = {0} RETURNING id",
                     CommandFlags.Parameters, adm, at, at.AddHours(1)));
-                SQL.Execute("INSERT INTO appointment (clinic_id, staff_id, start, finish, description) SELECT clinic_id, id, {0}, {1}, 'Not this staff' FROM staff WHERE username = 'OSY'", CommandFlags.Parameters, at, at.AddHours(1));
+                // An appointment of no staff member: in no staff column, so not exported.
+                SQL.Execute("INSERT INTO appointment (clinic_id, start, finish, description) SELECT clinic_id, {1}, {2}, 'Not this staff' FROM staff WHERE id = {0}", CommandFlags.Parameters, adm, at, at.AddHours(1));
                 long apps = Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment"));
                 typeof(ucDiaryFrame).GetMethod("OnOutlookSync_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(main.GetDiaryFrame(), new object[] { null, EventArgs.Empty });
