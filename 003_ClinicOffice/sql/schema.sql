@@ -1215,3 +1215,13 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
+
+-- Records and editors: the contact editor (issue 14). Its info panels count a person's open invoices and
+-- charges in the ledger ("Acc_Ledger": type I an invoice, C a charge; open: not fully paid, not invoiced)
+-- and quotes by status ("Quotes": 0 pending, 1 invoiced; Void a deleted one) under the names its SQL uses.
+CREATE VIEW "Acc_Ledger" AS
+    SELECT id, 'I'::char(1) AS type, per_id AS perid, total AS totnet, paid <> total AS isopen FROM invoice WHERE NOT deleted
+    UNION ALL SELECT id, 'C'::char(1), per_id, net, inv_id IS NULL FROM charge;
+CREATE VIEW "Quotes" AS SELECT id AS "ID", per_id AS perid, date_time::date AS "QuoteDate", total AS "ExclusiveTotTax",
+    quote_number AS "RefNo", CASE status WHEN 'F' THEN 1 ELSE 0 END AS "Status", CASE status WHEN 'F' THEN 1 ELSE 0 END AS status,
+    deleted::int AS "Void", deleted::int AS void, 0 AS "inAccount", 0 AS inaccount FROM quote;

@@ -1469,10 +1469,7 @@ namespace ClinicOffice
             // && binds tighter than ||, so non-patient records save without asking, while patients
             // need confirmation; the question names the record type ("Patient").
             if (m_records.Count > 0 && m_records[0].RecordType != eRecordType.Patient || cError.ShowQuestion("Are you sure you want to save this '" + m_records[0].RecordType.ToString() + "'?") == System.Windows.Forms.DialogResult.Yes)
-            {
-                SaveRecord();
-                Close();
-            }
+                SaveAndClose();
         }
 
         private void bbiCancel_ItemClick(object sender, ItemClickEventArgs e)

@@ -1,5 +1,6 @@
 namespace ClinicOffice {
     using cSharpUtilities;
+    using CO_DB;
 
     using DraraTix;
 

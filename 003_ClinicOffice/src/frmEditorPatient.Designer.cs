@@ -203,37 +203,5 @@ namespace ClinicOffice
             SetupParts();
             SetupLayoutControl(layoutControl1, "per");
         }
-
-        private int m_nextItemTop;
-        private Control m_itemPage;
-
-        /// <summary>A captioned control below the last one of the page, as a layout item.</summary>
-        private LayoutControlItem Item(Control Page, string Caption, Control Ctrl)
-        {
-            if (m_itemPage != Page) { m_itemPage = Page; m_nextItemTop = 12; }
-            if (Caption != "") Page.Controls.Add(new Label { Text = Caption, Location = new Point(12, m_nextItemTop + 3), AutoSize = true });
-            if (Page is TabPage) ((TabPage)Page).AutoScroll = true;
-            Ctrl.Location = new Point(140, m_nextItemTop);
-            if (!(Ctrl is Label)) Ctrl.Width = 240;
-            Page.Controls.Add(Ctrl);
-            m_nextItemTop += Math.Max(Ctrl.Height, 20) + 8;
-            return new LayoutControlItem(layoutControl1, Ctrl) { Text = Caption };
-        }
-
-        /// <summary>A drop-down of a custom list's entries (table listentry).</summary>
-        private MyGridLookupEdit List(string ListName)
-        {
-            return Lookup("ed" + ListName, SQL.Table("SELECT id, name FROM listentry WHERE list = {0} AND active ORDER BY name", CommandFlags.Parameters, ListName));
-        }
-
-        /// <summary>A drop-down of the rows (id, name).</summary>
-        private static MyGridLookupEdit Lookup(string Name, System.Data.DataTable Rows)
-        {
-            MyGridLookupEdit ed = new MyGridLookupEdit { Name = Name };
-            ed.Properties.DataSource = Rows;
-            ed.Properties.DisplayMember = "name";
-            ed.Properties.ValueMember = "id";
-            return ed;
-        }
     }
 }

@@ -18,7 +18,7 @@ using DevExpress.XtraGrid.Columns;
 
 namespace ClinicOffice
 {
-    public class frmQuickTransaction : XtraForm, IClinicContext, IScriptable
+    public partial class frmQuickTransaction : XtraForm, IClinicContext, IScriptable
     {
         #region Designer
 

@@ -64,6 +64,9 @@ namespace DraraTix
         /// <summary>Empties the message.</summary>
         public void Clear() { InfoText = ""; }
 
+        /// <summary>The panel as an alert: the warning picture, shown.</summary>
+        public void DefaultAlertState() { SystemImage = eSystemImage.Exclamation; Visible = true; }
+
         private readonly ToolTip m_tip = new ToolTip();
         /// <summary>The tip shown over the message; empty shows none.</summary>
         public void SetTip(string Tip) { m_tip.SetToolTip(lbInfo, Tip ?? ""); }

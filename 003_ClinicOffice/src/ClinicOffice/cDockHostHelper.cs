@@ -63,6 +63,12 @@ namespace ClinicOffice
 			m_sidebars.Clear();
 		}
 
+		/// <summary>The host's dock manager docks its panels on the host.</summary>
+		public void InitDockPanel(Form Host) { if (DockManager != null) DockManager.Form = Host; }
+
+		/// <summary>The host's dockable commands (float, dock) are enabled with the dock manager.</summary>
+		public void UpdateDockableFormCommandStates(bool Enable) { DockManager?.SetEnabled(Enable); }
+
 		public DockPanel FindDockPanel(Control aControl)
 		{
 			for (Control c = aControl; c != null; c = c.Parent)

@@ -11,9 +11,9 @@ namespace ClinicOffice
     /// </summary>
     public class frmCompanyPopup : Form
     {
-        public event EventHandler OnOpenCompanyRecord;
-        public event EventHandler OnClearCompany;
-        public event EventHandler OnCopyDetails;
+        public event cOnCompanyPopupHandler OnOpenCompanyRecord;
+        public event cOnCompanyPopupHandler OnClearCompany;
+        public event cOnCompanyPopupHandler OnCopyDetails;
 
         private readonly Label lbDetails = new Label { Dock = DockStyle.Fill };
         private long m_companyID;
@@ -38,6 +38,28 @@ namespace ClinicOffice
         }
 
         public void SetupFor(long CompanyID) { m_companyID = CompanyID; }
+
+        /// <summary>The popup of the company, shown below its placement control.</summary>
+        public frmCompanyPopup(long CompanyID) : this() { LoadData(CompanyID); }
+
+        public void LoadData(long CompanyID) { UpdateFor(new Per_Comp_LinkRec { CompanyID = CompanyID }); }
+
+        public Control OwnerControl { get; set; }
+
+        /// <summary>The popup shows below this control.</summary>
+        public Control PlacementControl
+        {
+            get { return m_placement; }
+            set
+            {
+                m_placement = value;
+                if (value == null) return;
+                StartPosition = FormStartPosition.Manual;
+                Location = value.PointToScreen(new System.Drawing.Point(0, value.Height));
+                if (!Visible) Show(value.FindForm());
+            }
+        }
+        private Control m_placement;
 
         public void UpdateFor(Per_Comp_LinkRec Link)
         {

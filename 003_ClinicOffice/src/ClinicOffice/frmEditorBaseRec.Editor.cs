@@ -1,9 +1,11 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Windows.Forms;
 using CO_DB;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using DevExpress.XtraLayout;
 
 namespace ClinicOffice
 {
@@ -40,6 +42,39 @@ namespace ClinicOffice
         protected BarButtonItem m_bbiFind = new BarButtonItem();
         protected BarButtonItem m_bbiShredRecord = new BarButtonItem();
 
+        // The person editors' designer parts lay their edits out with these: a captioned column of edits a page.
+        private int m_nextItemTop;
+        private Control m_itemPage;
+
+        /// <summary>A captioned control below the last one of the page, as a layout item.</summary>
+        protected LayoutControlItem Item(Control Page, string Caption, Control Ctrl)
+        {
+            if (m_itemPage != Page) { m_itemPage = Page; m_nextItemTop = 12; }
+            if (Caption != "") Page.Controls.Add(new Label { Text = Caption, Location = new Point(12, m_nextItemTop + 3), AutoSize = true });
+            if (Page is TabPage) ((TabPage)Page).AutoScroll = true;
+            Ctrl.Location = new Point(140, m_nextItemTop);
+            if (!(Ctrl is Label)) Ctrl.Width = 240;
+            Page.Controls.Add(Ctrl);
+            m_nextItemTop += Math.Max(Ctrl.Height, 20) + 8;
+            return new LayoutControlItem { Control = Ctrl, Text = Caption };
+        }
+
+        /// <summary>A drop-down of a custom list's entries (table listentry).</summary>
+        protected static MyGridLookupEdit List(string ListName)
+        {
+            return Lookup("ed" + ListName, SQL.Table("SELECT id, name FROM listentry WHERE list = {0} AND active ORDER BY name", CommandFlags.Parameters, ListName));
+        }
+
+        /// <summary>A drop-down of the rows (id, name).</summary>
+        protected static MyGridLookupEdit Lookup(string Name, System.Data.DataTable Rows)
+        {
+            MyGridLookupEdit ed = new MyGridLookupEdit { Name = Name };
+            ed.Properties.DataSource = Rows;
+            ed.Properties.DisplayMember = "name";
+            ed.Properties.ValueMember = "id";
+            return ed;
+        }
+
         protected cEditorItemController layoutItemController() { return new cEditorItemController(ribbonControl1.Manager); }
 
         /// <summary>Saves the record (asking first when Ask), then does what the function says.</summary>
@@ -55,6 +90,15 @@ namespace ClinicOffice
         }
 
         protected void SetModified() { Modified = true; }
+
+        /// <summary>Save && Close: saves the record, then closes the editor (the contact editor checks its consents between).</summary>
+        public virtual void SaveAndClose()
+        {
+            SaveRecord();
+            BaseClose();
+        }
+
+        protected void BaseClose() { Close(); }
 
         /// <summary>A command for the other windows of the program (the main form and its open editors).</summary>
         protected void PostRecordCommand(object CommandObj)

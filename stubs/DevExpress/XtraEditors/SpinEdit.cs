@@ -12,6 +12,9 @@ namespace DevExpress.XtraEditors
 
         public SpinEditProperties Properties { get; }
 
+        private readonly ToolTip m_toolTip = new ToolTip();
+        public string ToolTip { get { return m_toolTip.GetToolTip(this); } set { m_toolTip.SetToolTip(this, value); } }
+
         /// <summary>True when no number is typed in.</summary>
         public bool IsEmpty() { return Text.Trim() == ""; }
 
@@ -21,7 +24,12 @@ namespace DevExpress.XtraEditors
         public object EditValue
         {
             get { return Value; }
-            set { Value = Math.Min(Maximum, Math.Max(Minimum, Convert.ToDecimal(value))); }
+            set
+            {
+                // No value (null, DBNull) leaves the edit blank.
+                if (value == null || value is DBNull) { Text = ""; return; }
+                Value = Math.Min(Maximum, Math.Max(Minimum, Convert.ToDecimal(value)));
+            }
         }
     }
 

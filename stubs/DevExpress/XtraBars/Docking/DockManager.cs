@@ -29,8 +29,17 @@ namespace DevExpress.XtraBars.Docking
         {
             var panel = new DockPanel { Dock = dock == DockingStyle.Float ? DockStyle.None : (DockStyle)dock };
             Panels.Add(panel);
+            panel.DockManager = this;
             Form?.Controls.Add(panel);
             return panel;
+        }
+
+        /// <summary>Takes a floating panel off its form, as dragging it away does.</summary>
+        public void RemoveFloatingPageViaDrag(DockPanel panel)
+        {
+            if (panel == null) return;
+            Panels.Remove(panel);
+            panel.Parent?.Controls.Remove(panel);
         }
     }
 
@@ -44,6 +53,8 @@ namespace DevExpress.XtraBars.Docking
         public DockPanel() { ControlContainer = new ControlContainer(); Controls.Add(ControlContainer); }
         public ControlContainer ControlContainer { get; }
         public System.Guid ID { get; set; }
+        /// <summary>The manager that added the panel.</summary>
+        public DockManager DockManager { get; internal set; }
         /// <summary>Hides the panel and raises ClosedPanel.</summary>
         public void Close() { Visible = false; ClosedPanel?.Invoke(this, new DockPanelEventArgs(this)); }
         public event DockPanelEventHandler ClosedPanel;

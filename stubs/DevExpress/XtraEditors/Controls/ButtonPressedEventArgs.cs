@@ -27,6 +27,8 @@ namespace DevExpress.XtraEditors.Controls
         }
         public ButtonPredefines Kind { get; set; }
         public object Tag { get; set; }
+        /// <summary>The id the button is given, which its editor's handler tells the buttons apart by.</summary>
+        public object ID { get; set; }
         /// <summary>The button's place among its editor's buttons (set when it is added to them).</summary>
         public int Index { get; set; }
         /// <summary>Where the button is drawn in its editor.</summary>
