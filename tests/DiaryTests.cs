@@ -540,5 +540,64 @@ namespace Tests
                 SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
             }
         }
+        [Fact]
+        public void WaitingListEntryAddedBesideTheDiaryIsBookedWhereItIsDropped()
+        {
+            DateTime day = DateTime.Today.AddDays(4), at11 = day.AddHours(11);
+            long adm = AdmID;
+            long apptype = Convert.ToInt64(SQL.Scalar("INSERT INTO apptype (name, length) VALUES ('Wait and book', 20) RETURNING id"));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Wanda', 'Listed') RETURNING id"));
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    ObvaNex.ucWaitingList list = diary.WaitingList;
+                    WithDialog<frmWaitingListEditor>(((ToolStripItem)Field(list, "miNew")).PerformClick, f =>
+                    {
+                        var ok = (DevExpress.XtraEditors.SimpleButton)Field(f, "btOK");
+                        // No appointment type: the entry is not saved, and the form says so.
+                        ok.PerformClick();
+                        Assert.Equal("Save of Whiting List failed! ", ((ToolStripItem)Field(f, "lbStatusBar")).Text);
+                        ((MyGridLookupEdit)Field(f, "edAppType")).SelectedID = apptype;
+                        ((MyPerLookupEdit)Field(f, "perLookupEdit1")).Person_ID = patient;
+                        ((DevExpress.XtraEditors.CheckEdit)Field(f, "rbSelectedPracs")).Checked = true;
+                        ((ucStaffCheckedListBox)Field(f, "ucStaffCheckedListBox1")).SetStaffChecked(adm, true);
+                        ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "edDuration")).Text = "20";
+                        ok.PerformClick();
+                    });
+                    // The list follows the practitioner chosen and shows the entry's card.
+                    var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(list, "cardView1");
+                    int card = Enumerable.Range(0, view.DataRowCount).Single(h => Equals(view.GetDataRow(h)["person_id"], patient));
+                    Assert.Equal("Wait and book", view.GetDataRow(card)["detail"]);
+                    Assert.Equal(adm, Convert.ToInt64(((DevExpress.XtraEditors.ComboBoxEdit)Field(list, "edStaffFilter")).EditValue));
+
+                    // Dragged onto 11:00 in ADM's column, it is booked there for the patient, and its card goes.
+                    view.ClearSelection();
+                    view.SelectRow(card);
+                    var data = (SchedulerDragData)typeof(ObvaNex.ucWaitingList).GetMethod("GetDragData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { card });
+                    System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
+                        .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == at11 && Convert.ToString(c.Item2.Id) == adm.ToString(); });
+                    System.Drawing.Point at = scheduler.PointToScreen(cell);
+                    var drop = new DragEventArgs(new DataObject(data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
+                    Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
+                    Assert.Equal(DragDropEffects.Move, drop.Effect);
+                    System.Data.DataRow booked = SQL.Table("SELECT * FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, at11, adm).Rows.Cast<System.Data.DataRow>().Single();
+                    Assert.Equal(new object[] { patient, at11.AddMinutes(20) }, new[] { booked["per_id"], booked["finish"] });
+                    Assert.DoesNotContain(Enumerable.Range(0, view.DataRowCount), h => Equals(view.GetDataRow(h)["person_id"], patient));
+                    RecordsTests.WaitFor(() => diary.Storage.GetAppointments(at11, at11.AddMinutes(20)).Any(a => a.Subject == "Wanda Listed"), "the booked appointment in the diary");
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM appwait WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
+            }
+        }
     }
 }

@@ -950,6 +950,21 @@ CREATE TABLE appwait_staff (
     PRIMARY KEY (appwait_id, staff_id)
 );
 
+-- diary waiting list, the list's names (issue 15): ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
+-- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named;
+-- with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
+CREATE VIEW waitinglists AS SELECT id, (SELECT name FROM apptype t WHERE t.id = apptype_id) AS detail, notes, duration,
+    (SELECT colour FROM apptype t WHERE t.id = apptype_id) AS color, 0 AS list, per_id AS person_id, NULL::bigint AS person_id_2,
+    (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS who_book,
+    (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS staff_id,
+    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path
+    FROM appwait;
+CREATE VIEW people AS SELECT id FROM per;
+CREATE VIEW entity AS SELECT id, trim(firstname || ' ' || lastname) AS name FROM per WHERE kind <> 'P';
+CREATE VIEW notes AS SELECT NULL::bigint AS per_id, NULL::varchar(100) AS name, NULL::text AS note_1 WHERE false;
+CREATE VIEW repos_mt_path AS SELECT NULL::varchar(500) AS full_path_l, NULL::boolean AS row_view, NULL::bigint AS row_id WHERE false;
+CREATE VIEW file_details AS SELECT NULL::bigint AS row_id, NULL::varchar(500) AS row_name_l WHERE false;
+
 -- diary block copy results (issue 15): the names the results panel (ucBlockApptCopyResults) reads the
 -- copied appointments by: views over appointment, apptype and staff. Staff have no state here.
 CREATE VIEW diary AS SELECT id AS appid, start AS appstart, coalesce(apptype_id, 0) AS appaptid, staff_id AS appstaffid,

@@ -22,6 +22,36 @@ namespace ClinicOffice
         {
             InitializeComponent();
         }
+        long m_staffFilter = -1;
+
+        /// <summary>The staff member the waiting list shows (-1 is all); a new entry is for them.</summary>
+        public void SetStaffFilter(long StaffID)
+        {
+            m_staffFilter = StaffID;
+        }
+
+        /// <summary>
+        /// The practitioner the entry is for: the first one ticked, else the list's staff member
+        /// before the form is set up; -1 for any.
+        /// </summary>
+        public long SelectedStaff
+        {
+            get
+            {
+                if (m_appwait == null)
+                    return m_staffFilter;
+                return rbSelectedPracs.Checked && ucStaffCheckedListBox1.SelectedIDs.Count > 0 ? ucStaffCheckedListBox1.SelectedIDs[0] : -1;
+            }
+        }
+
+        /// <summary>Sets the form up for a new entry, for the practitioner StaffID (-1 for any).</summary>
+        public void NewMode(long StaffID)
+        {
+            cAppwait appwait = new cAppwait();
+            if (StaffID != -1)
+                appwait.AddPractitioner(StaffID);
+            SetupForExistingAppWait(appwait);
+        }
         bool m_isLoading;
         /// <summary>
         /// m_isLoading stops rb_CheckedChanged from validating while the radios are set up from the

@@ -34,6 +34,7 @@ namespace ClinicOffice
     using CO_DB;
     using CO4_Skin;
     using ucRecalls = ObvaNex.ucRecalls;
+    using ucWaitingList = ObvaNex.ucWaitingList;
 
     public partial class ucDiaryFrame: 
         global::ClinicOffice.ucFrameBase,
@@ -45,6 +46,7 @@ namespace ClinicOffice
         private bool m_forceRefreshWorkingHours;
         private DockManager m_dockManager;
         private DockPanel m_dpPatientInfo;
+        private DockPanel m_dpWaitingList;
         private DockPanel m_dpBlockCopyResults;
         private Timer m_timerUpdateQuickInfo;
         private bool m_forceUpdateQuickInfo;
@@ -128,13 +130,33 @@ namespace ClinicOffice
             get { return (ObvaNex.ucDiaryPatientInfo)dpPatientInfo.ControlContainer.Controls[0]; }
         }
 
+        /// <summary>
+        /// The waiting list beside the diary, made the first time it is asked for; its entries are
+        /// dragged onto the diary to book them.
+        /// </summary>
         public DockPanel dpWaitingList
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return null;
+                if (m_dpWaitingList == null)
+                    m_dpWaitingList = AddSidePanel("dpWaitingList", "Waiting List", new ucWaitingList());
+                return m_dpWaitingList;
             }
+        }
+
+        /// <summary>A panel docked at the diary's right, holding Page.</summary>
+        private DockPanel AddSidePanel(string Name, string Text, Control Page)
+        {
+            if (m_dockManager == null)
+                m_dockManager = new DockManager(components) { Form = this };
+            DockPanel panel = m_dockManager.AddPanel(DockingStyle.Right);
+            panel.Name = Name;
+            panel.Text = Text;
+            panel.Width = 260;
+            Page.Dock = DockStyle.Fill;
+            panel.ControlContainer.Controls.Add(Page);
+            return panel;
         }
 
         public ucWaitingList WaitingList
@@ -142,7 +164,7 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return null;
+                return (ucWaitingList)dpWaitingList.ControlContainer.Controls[0];
             }
         }
 
@@ -234,6 +256,8 @@ namespace ClinicOffice
             schedulerStorage1.Resources.Mappings.Assign(mResources);
             schedulerStorage1.AppointmentsChanged += schedulerStorage1_AppointmentsChanged;
             schedulerStorage1.AppointmentDeleting += schedulerStorage1_AppointmentDeleting;
+            schedulerStorage1.AppointmentInserting += schedulerStorage1_AppointmentInserting;
+            schedulerStorage1.AppointmentsInserted += schedulerStorage1_AppointmentsInserted;
             schedulerStorage1.FilterAppointment += schedulerStorage1_FilterAppointment;
             schedulerStorage1.FetchAppointments += schedulerStorage1_FetchAppointments;
             dateNavigator1.SchedulerControl = schedulerControl1;
@@ -258,6 +282,7 @@ namespace ClinicOffice
                 Refresh_tblRoom();
                 schedulerControl1.Start = DateTime.Today;
                 ViewType = eViewType.Day;
+                WaitingList.RefreshData();
             }
             Fill_tblApps();
         }
@@ -836,6 +861,23 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerStorage1_AppointmentInserting(object sender, PersistentObjectCancelEventArgs e)
         {
+            // An appointment dropped on the diary (a waiting-list entry) is booked where it fell,
+            // after the same checks as a new one; refused, it is not added.
+            Appointment app = (Appointment)e.Object;
+            cApp App = new cApp();
+            App.clinic_id = COLib.CO.ClinicID;
+            App.per_id = app.CustomFields["PatientID"] as long?;
+            App.appstaffid = app.ResourceId == null ? (long?)null : Convert.ToInt64(app.ResourceId);
+            App.approomid = app.CustomFields["RoomID"] as long? ?? (App.appstaffid.HasValue ? cDiaryFuncs.GetStaffRoom(App.appstaffid.Value, app.CreateInterval()) : null);
+            App.start = app.Start;
+            App.finish = app.End;
+            App.description = app.Description;
+            cDiaryFuncs.FixAppBeforeSaving(App);
+            e.Cancel = !cDiaryFuncs.PromptCheckAppConflicts(App) || !cDiaryFuncs.PromptCheckStaffWorkingHours(App);
+            if (e.Cancel)
+                return;
+            App.Save();
+            app.CustomFields["BookingID"] = App.ID;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -851,6 +893,7 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void schedulerStorage1_AppointmentsInserted(object sender, PersistentObjectsEventArgs e)
         {
+            Delayed_Fill_tblApps();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

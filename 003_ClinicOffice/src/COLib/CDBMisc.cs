@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Linq;
 using System.Text.RegularExpressions;
 using Devart.Data.PostgreSql;
 using PostgreSQLDB;
@@ -8,13 +9,15 @@ namespace COLib
 {
     /// <summary>
     /// SQL on the program's database with named parameters (":name" in the text), given as name, value
-    /// pairs after the SQL.
+    /// pairs after the SQL (or in an ArrayList among them).
     /// </summary>
     public static class CDBMisc
     {
         private static PgSqlCommand Command(PgSqlConnection conn, string Sql, object[] NameValues)
         {
             var cmd = new PgSqlCommand(Regex.Replace(Sql, @"(?<![:\w]):(\w+)", "@$1"), conn);
+            // A list among the pairs (an ArrayList of more pairs) gives its pairs too.
+            NameValues = NameValues.SelectMany(v => v is System.Collections.ArrayList more ? more.Cast<object>() : new[] { v }).ToArray();
             for (int i = 0; i + 1 < NameValues.Length; i += 2)
                 cmd.Parameters.AddWithValue("@" + NameValues[i], NameValues[i + 1] ?? DBNull.Value);
             return cmd;

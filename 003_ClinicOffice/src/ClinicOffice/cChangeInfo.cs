@@ -24,6 +24,10 @@ namespace ClinicOffice
 		public string Data;
 		public string Info;
 
+		/// <summary>The object that made the change, when it says so; it need not hear of it again.</summary>
+		public object Source;
+		public bool isOpaqueSrc(object Src) { return Source != null && ReferenceEquals(Source, Src); }
+
 		public bool isRecordChange(long ID) { return RecordID == ID; }
 		public bool isDataChange() { return Data != null && Change == ChangeType.ctChanged; }
 		public bool isDeleteChange() { return Change == ChangeType.ctDeleted; }

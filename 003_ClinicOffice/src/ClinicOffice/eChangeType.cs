@@ -6,6 +6,7 @@ namespace ClinicOffice
 		Update,
 		Create,
 		Delete,
-		DataRestored
+		DataRestored,
+		EditWaitingList
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
@@ -14,6 +15,7 @@ using DevExpress.XtraBars.Docking;
 using System.ComponentModel;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraScheduler;
+using ClinicOffice;
 
 namespace ObvaNex
 {
@@ -152,7 +154,7 @@ namespace ObvaNex
         /// </summary>
         void miNew_Click(object sender, EventArgs e)
         {
-            frmWaitingList frm = new frmWaitingList();
+            frmWaitingListEditor frm = new frmWaitingListEditor();
             frm.SetStaffFilter(StaffFilter);
             frm.NewMode(frm.SelectedStaff);
             frm.ShowDialog();
@@ -221,9 +223,9 @@ namespace ObvaNex
             ArrayList MoreParams = new ArrayList();
 
             sql = "select a.id,a.detail,a.notes,a.duration,f.note_1,a.color, " +
-                "a.list, a.person_id as person_id, " +
+                "a.list, a.person_id as person_id, a.staff_id, a.room_id, " +
                 "row_name_l img_filename, " +
-                "coalesce(p.forenames, e.name) forenames, surname, coalesce(p2.forenames, e2.name) forenames_2, surname_2 " +
+                "coalesce(p.forenames, e.name) forenames, p.surname, coalesce(p2.forenames, e2.name) forenames_2, p2.surname surname_2 " +
                 "from waitinglists a " +
                 "left outer join people subj on (case when a.list=0 then a.person_id else a.person_id_2 end)= subj.id " +
                 "left outer join patient p on a.person_id=p.id " +
@@ -241,7 +243,7 @@ namespace ObvaNex
                 MoreParams.Add("staff_id1"); MoreParams.Add(STAFFFILTER);
             }
             sql = sql + " order by a.created";
-            Tbl = COLib.CDBMisc.ExecSql(sql, "userid", COLib.Globals.SessionUserID,MoreParams);
+            Tbl = COLib.CDBMisc.ExecSql(sql, "userid", ClinicOffice.Globals.SessionStaffID,MoreParams);
             return Tbl;
         }
 
@@ -359,9 +361,8 @@ namespace ObvaNex
                         DesktopForm dtf = this.GetParentDockPanel().FindForm() as DesktopForm;
                         if (dtf != null)
                             dtf.ShowDesktop();
-                        // Relies on the scheduler control sitting three levels down the dock
-                        // panel's first children.
-                        SchedulerDragHelper.DoDragDrop((this.GetParentDockPanel().Controls[0].Controls[0].Controls[0] as XtraUserControlSchedulerOnly).Scheduler, data, dragButton);
+                        // The scheduler is the one beside the dock panel, in the diary that holds both.
+                        SchedulerDragHelper.DoDragDrop(this.GetParentDockPanel().Parent.Controls.OfType<SchedulerControl>().First(), data, dragButton);
                             
                         // We're done with the drag, throw away the data we saved
                         hitInfo = null;

@@ -9,16 +9,29 @@ namespace DevExpress.XtraEditors
 {
     public class ComboBoxEdit : ComboBox
     {
+        private object m_value;
+
         public ComboBoxEdit() { Properties = new ComboBoxEditProperties(this); }
 
         public ComboBoxEditProperties Properties { get; }
 
-        /// <summary>The item chosen, or the text typed when it is none of them.</summary>
+        /// <summary>
+        /// The item chosen, else the value set from code while its text shows, else the text typed
+        /// (null when empty).
+        /// </summary>
         public object EditValue
         {
-            get { return SelectedIndex >= 0 ? SelectedItem : (Text == "" ? null : Text); }
-            set { if (value == null) SelectedIndex = -1; else if (Items.Contains(value)) SelectedItem = value; else Text = value.ToString(); }
+            get { return SelectedIndex >= 0 ? SelectedItem : m_value != null && Text == m_value.ToString() ? m_value : (Text == "" ? null : Text); }
+            set
+            {
+                object old = EditValue;
+                m_value = value;
+                if (value == null) SelectedIndex = -1; else if (Items.Contains(value)) SelectedItem = value; else Text = value.ToString();
+                if (!Equals(old, EditValue)) EditValueChanged?.Invoke(this, System.EventArgs.Empty);
+            }
         }
+
+        public event System.EventHandler EditValueChanged;
 
         public bool IsEmpty() { return EditValue == null; }
     }

@@ -14,6 +14,7 @@ namespace DevExpress.XtraEditors
             Properties = new Repository.RepositoryItemGridLookUpEdit(this);
             DropDown += (s, e) => Popup?.Invoke(this, EventArgs.Empty);
             DropDownClosed += (s, e) => Properties.RaiseClosed(this);
+            SelectedIndexChanged += (s, e) => Properties.View.FocusedRowHandle = SelectedIndex;
         }
 
         public new Repository.RepositoryItemGridLookUpEdit Properties { get; }

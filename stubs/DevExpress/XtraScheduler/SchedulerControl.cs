@@ -3,7 +3,8 @@
 // resource (grouped by resource), with a row a time slot; draws the storage's appointments in their
 // cells; selects a cell or an appointment with the mouse; moves an appointment by dragging it and
 // resizes it by dragging its bottom edge (asking AllowAppointmentDrag / AllowAppointmentResize);
-// and on a double click raises EditAppointmentFormShowing for the appointment or a new one.
+// on a double click raises EditAppointmentFormShowing for the appointment or a new one; and adds
+// appointment data dragged onto a cell (SchedulerDragData) to the storage.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -103,6 +104,7 @@ namespace DevExpress.XtraScheduler
             Views = new SchedulerViewRepository(this);
             DoubleBuffered = true;
             SetStyle(ControlStyles.Selectable, true);
+            AllowDrop = true;
             SelectedInterval = new TimeInterval(DateTime.Today, TimeSpan.FromMinutes(30));
         }
 
@@ -500,6 +502,38 @@ namespace DevExpress.XtraScheduler
         }
 
         protected override void OnResize(EventArgs e) { base.OnResize(e); Invalidate(); }
+
+        protected override void OnDragOver(DragEventArgs e)
+        {
+            base.OnDragOver(e);
+            if (e.Data.GetDataPresent(typeof(SchedulerDragData)) && CellAt(PointToClient(new Point(e.X, e.Y))) != null)
+                e.Effect = DragDropEffects.Move;
+        }
+
+        /// <summary>
+        /// Dragged appointment data dropped on a cell is added to the storage there (in that staff
+        /// member's column); once added, the data's callback hears where it went.
+        /// </summary>
+        protected override void OnDragDrop(DragEventArgs e)
+        {
+            base.OnDragDrop(e);
+            var data = e.Data.GetData(typeof(SchedulerDragData)) as SchedulerDragData;
+            var cell = CellAt(PointToClient(new Point(e.X, e.Y)));
+            e.Effect = DragDropEffects.None;
+            if (data == null || cell == null || m_storage == null)
+                return;
+            Appointment apt = data.PrimaryAppointment;
+            TimeSpan length = apt.Duration > TimeSpan.Zero ? apt.Duration : ActiveView.TimeScale;
+            apt.Start = cell.Item1.Start;
+            apt.End = apt.Start + length;
+            if (cell.Item2 != ResourceEmpty.Resource)
+                apt.ResourceId = cell.Item2.Id;
+            if (m_storage.Appointments.Add(apt) < 0)
+                return;
+            e.Effect = DragDropEffects.Move;
+            object room = apt.CustomFields["RoomID"];
+            data.Callback?.Invoke(apt.Start, apt.ResourceId == null ? -1 : Convert.ToInt64(apt.ResourceId), room == null ? -1 : Convert.ToInt64(room));
+        }
         #endregion
     }
 }

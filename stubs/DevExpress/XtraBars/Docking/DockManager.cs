@@ -47,6 +47,19 @@ namespace DevExpress.XtraBars.Docking
         /// <summary>Hides the panel and raises ClosedPanel.</summary>
         public void Close() { Visible = false; ClosedPanel?.Invoke(this, new DockPanelEventArgs(this)); }
         public event DockPanelEventHandler ClosedPanel;
+
+        /// <summary>How long Flash highlights the panel, in milliseconds.</summary>
+        public int FlashTimes { get; set; } = 500;
+
+        /// <summary>Highlights the panel for FlashTimes milliseconds, to draw the eye to it.</summary>
+        public void Flash()
+        {
+            System.Drawing.Color back = BackColor;
+            BackColor = System.Drawing.SystemColors.Highlight;
+            var timer = new Timer { Interval = System.Math.Max(1, FlashTimes) };
+            timer.Tick += (s, e) => { timer.Dispose(); BackColor = back; };
+            timer.Start();
+        }
     }
 
     public class AutoHideContainer : Panel { }

@@ -19,6 +19,15 @@ namespace DevExpress.XtraReports.UI
         public string DisplayName { get; set; } = "";
         public bool Landscape { get; set; }
         public PaperKind PaperKind { get; set; } = PaperKind.A4;
+        public bool ShowPrintMarginsWarning { get; set; } = true;
+        public bool ShowPrintStatusDialog { get; set; } = true;
+
+        /// <summary>Shows the document in the preview window (ReportPrintTool's).</summary>
+        public void ShowPreview()
+        {
+            using (var tool = new ReportPrintTool(this))
+                tool.ShowPreviewDialog();
+        }
 
         /// <summary>The rows of the document that CreateDocument last built.</summary>
         public DataTable Document { get; private set; }

@@ -19,6 +19,12 @@ namespace DevExpress.XtraGrid.Views.Card
         public event RowCellCustomDrawEventHandler CustomDrawCardFieldCaption;
         public event CardCaptionImageEventHandler CustomCardCaptionImage;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
+
+        public new ViewInfo.CardHitInfo CalcHitInfo(Point pt)
+        {
+            var hit = base.CalcHitInfo(pt);
+            return new ViewInfo.CardHitInfo { Column = hit.Column, RowHandle = hit.RowHandle, HitPoint = pt };
+        }
     }
 
     public delegate void CardCaptionCustomDrawEventHandler(object sender, CardCaptionCustomDrawEventArgs e);

@@ -51,6 +51,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
+        public bool ShowQuickCustomizeButton { get; set; } = true;
     }
 
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
@@ -286,9 +287,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override int FocusedRowHandle
         {
-            get { return m_grid.CurrentCell?.RowIndex ?? -1; }
-            set { if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()]; }
+            get { return m_grid == null ? m_lookupFocused : m_grid.CurrentCell?.RowIndex ?? -1; }
+            set
+            {
+                if (m_grid == null) m_lookupFocused = value;
+                else if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()];
+            }
         }
+
+        /// <summary>A look-up's list view (no grid of its own) focuses its edit's chosen row.</summary>
+        private int m_lookupFocused = -1;
 
         public GridColumn FocusedColumn
         {

@@ -1,0 +1,32 @@
+// Stand-in for DevExpress.XtraScheduler.SchedulerDragData (DevExpress WinForms suite, not served
+// here): what is dragged onto a scheduler: an appointment for a person, with its subject, notes,
+// length, staff member and room; the scheduler that it is dropped on adds it at the cell under the
+// mouse and then calls the callback with where it went.
+using System;
+
+namespace DevExpress.XtraScheduler
+{
+    public delegate bool SchedulerDropCallback(DateTime start, long staff_id, long room_id);
+
+    public class SchedulerDragData
+    {
+        /// <summary>
+        /// An appointment for the person PersonID; a staff member or room of -1 is none, and
+        /// the cell it is dropped on gives the staff member.
+        /// </summary>
+        public SchedulerDragData(long PersonID, string Name, string Subject, string Notes, TimeSpan Duration, long StaffID, long RoomID, SchedulerDropCallback Callback)
+        {
+            PrimaryAppointment = new Appointment { Subject = Subject ?? "", Description = Notes ?? "", ResourceId = StaffID == -1 ? null : (object)StaffID };
+            PrimaryAppointment.End = PrimaryAppointment.Start + Duration;
+            PrimaryAppointment.CustomFields["PatientID"] = PersonID;
+            if (RoomID != -1)
+                PrimaryAppointment.CustomFields["RoomID"] = RoomID;
+            this.Name = Name;
+            this.Callback = Callback;
+        }
+
+        public Appointment PrimaryAppointment { get; }
+        public string Name { get; }
+        public SchedulerDropCallback Callback { get; }
+    }
+}
