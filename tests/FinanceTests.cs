@@ -337,5 +337,50 @@ namespace Tests
             Assert.Equal(SQL.Table("SELECT id FROM staff ORDER BY id").Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["id"])),
                 SQL.Table("SELECT staff_id FROM team_member WHERE team_id = {0} ORDER BY staff_id", CommandFlags.Parameters, team).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["staff_id"])));
         }
-    }
+    
+        [Fact]
+        public void ChargeAddedFromThePatientsUnbilledChargesIsSavedToTheAccountAndListed()
+        {
+            long per = PatientWithInvoice(1m)[0];
+            long c1 = Charge(per, per, "Consultation", 40m);
+            string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            SQL.Execute("INSERT INTO item (code, description, unitcost, taxpercent) VALUES ({0}, 'Splint', 10, 20)", CommandFlags.Parameters, code);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.bbiNavPatients.PerformClick();
+                var grid = Assert.IsType<ucGridPatients>(main.CurrentFrame);
+                string surname = SQL.Str("SELECT lastname FROM per WHERE id = {0}", CommandFlags.Parameters, per);
+                RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["SURNAME"] == surname), "the patient in the list");
+                grid.SelectRow(per);
+                typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == per);
+                RecordsTests.WaitFor(() => ((Control)Field(ed, "infoCharges")).Text.Contains("1 unbilled charges"), "the unbilled charges link");
+                List<long> listed = null;
+                var boxes = ReportsTests.WithWindows(
+                    () => ed.GetType().GetMethod("infoCharges_OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ed, new object[] { null, "" }),
+                    charges =>
+                    {
+                        var uc = (ucCharges)Field(charges, "ucCharges1");
+                        Assert.Equal(new[] { c1 }, ((DataTable)Field(uc, "m_tblCharges")).Rows.Cast<DataRow>().Select(r => (long)r["id"]));
+                        ((SimpleButton)Field(uc, "btAddCharge")).PerformClick();
+                        listed = ((DataTable)Field(uc, "m_tblCharges")).Rows.Cast<DataRow>().Select(r => (long)r["id"]).ToList();
+                    },
+                    add =>
+                    {
+                        // OK with neither item nor description gets the editor's message; then the item is chosen.
+                        SimpleButton ok = add.Controls.OfType<SimpleButton>().Single(b => b.Text == "OK");
+                        ok.PerformClick();
+                        ComboBox item = add.Controls.OfType<ComboBox>().Single();
+                        item.SelectedIndex = item.Items.IndexOf(code + " - Splint");
+                        add.Controls.OfType<NumericUpDown>().First().Value = 2;
+                        ok.PerformClick();
+                    });
+                Assert.Equal(new[] { "Choose an item or enter a description for the charge." }, boxes);
+                DataRow added = SQL.Table("SELECT * FROM charge WHERE per_id = {0} AND itemcode = {1}", CommandFlags.Parameters, per, code).Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "Splint", 2m, 20m, 4m, 24m }, new[] { added["description"], added["qty"], added["net"], added["tax"], added["total"] });
+                Assert.Equal(new[] { (long)added["id"], c1 }, listed);
+                ed.Close();
+            }
+        }
+}
 }

@@ -9,7 +9,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraLayout;
 using CO_Plugin;
 using System.ServiceModel;
-using CO_DB.ClinicOfficeServiceReference;
 using CO_DB;
 using ZenleVo;
 using DraraTix;
@@ -31,17 +30,30 @@ namespace ClinicOffice
 		    {
 			      InitializeComponent();
 		    }
+		    // Saved charges reach the grid through the change notices while the window is open.
 		    private void frmCharges_Shown(object sender, EventArgs e)
 		    {
+			      m_loaded = true;
+			      cDBase.ChangedInfo += OnChangedInfo;
+		    }
+		    private void OnChangedInfo(cChangeInfo[] Infos, string Source)
+		    {
+			      ucCharges1.OnChangeNotification(Infos);
 		    }
 		    private void frmCharges_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
 		    {
+			      cDBase.ChangedInfo -= OnChangedInfo;
+			      if (m_loaded)
+				        ucCharges1.SaveSettings();
 		    }
 		    public void SetupForAccount(long per_id, bool AllowChangeAccount)
 		    {
+			      ucCharges1.SetupForAccount(per_id, cPerson.GetNotesTitleWithName(per_id), AllowChangeAccount);
 		    }
 		    public void SetupForApp(long app_id, long per_id, long? staff_id, long? clinic_id)
 		    {
+			      ucCharges1.SetupForAccount(per_id, cPerson.GetNotesTitleWithName(per_id), false);
+			      ucCharges1.SetupForApp(app_id, per_id, staff_id, clinic_id);
 		    }
 		    protected override void Dispose(bool disposing)
 		    {
@@ -72,6 +84,9 @@ namespace ClinicOffice
 			      this.Controls.Add(this.ucCharges1);
 			      this.Controls.Add(this.statusStrip1);
 			      this.Name = "frmCharges";
+			      this.Text = "Charges";
+			      this.Shown += new System.EventHandler(this.frmCharges_Shown);
+			      this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmCharges_FormClosed);
 			      this.ResumeLayout(false);
 			      this.PerformLayout();
 		    }

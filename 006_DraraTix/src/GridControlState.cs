@@ -36,6 +36,22 @@ namespace DraraTix
                 m_view.GridControl.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
         }
 
+        /// <summary>
+        /// Saves the view's layout (each column's field, visibility, place and width) as XML, in a file of the
+        /// user's local data named after the grid and the control that holds it.
+        /// </summary>
+        public void SaveXml_v2()
+        {
+            var grid = m_view.GridControl;
+            string folder = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "ClinicOffice", "Grids");
+            System.IO.Directory.CreateDirectory(folder);
+            var xml = new System.Xml.Linq.XElement("layout");
+            foreach (DevExpress.XtraGrid.Columns.GridColumn c in m_view.Columns)
+                xml.Add(new System.Xml.Linq.XElement("column", new System.Xml.Linq.XAttribute("field", c.FieldName ?? ""),
+                    new System.Xml.Linq.XAttribute("visible", c.Visible), new System.Xml.Linq.XAttribute("index", c.VisibleIndex), new System.Xml.Linq.XAttribute("width", c.Width)));
+            xml.Save(System.IO.Path.Combine(folder, (grid?.Parent?.Name ?? "") + "_" + (grid?.Name ?? "grid") + ".xml"));
+        }
+
         public void SaveViewInfo(string KeyField)
         {
             m_focusedKey = m_view.FocusedRowHandle >= 0 ? m_view.GetRowCellValue(m_view.FocusedRowHandle, KeyField) : null;

@@ -39,7 +39,15 @@ namespace ClinicOffice
 
         /// <summary>The person's invoices and payments.</summary>
         public static void ViewPatientAccounts(long PerID, pView View) { frmAccBalance.ShowDialogFrmAccBalance((int)PerID, false); }
-        public static void ViewPatientFinances(long PerID) { frmAccBalance.ShowDialogFrmAccBalance((int)PerID, false); }
+        /// <summary>The account's charges (the patient editor's unbilled charges link).</summary>
+        public static void ViewPatientFinances(long PerID)
+        {
+            using (frmCharges frm = new frmCharges())
+            {
+                frm.SetupForAccount(PerID, false);
+                frm.ShowDialog();
+            }
+        }
 
         /// <summary>Marks the patients deleted, after a question unless Silent.</summary>
         public static void ShredPatients(IntPtr Owner, long[] PerIDs, bool Silent)

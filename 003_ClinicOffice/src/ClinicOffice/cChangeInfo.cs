@@ -30,6 +30,8 @@ namespace ClinicOffice
 
 		// The names the company mini editor reads (its module is the table).
 		public string ModuleName { get { return TableName; } }
+		/// <summary>The table changed, as the charges screen names it (CO_DB.DS_Notes.dataset for a charge).</summary>
+		public string Dataset { get { return TableName; } }
 		public long RecordId { get { return RecordID; } }
 		public bool IsUpdate { get { return Change == ChangeType.ctChanged; } }
 		public bool IsDelete { get { return isDeleteChange(); } }

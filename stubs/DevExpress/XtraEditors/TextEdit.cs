@@ -42,6 +42,9 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTextEdit() { }
         internal RepositoryItemTextEdit(TextBox Owner) { m_owner = Owner; }
 
+        /// <summary>Opens the edit's drop-down; a text edit has none, so it shows the edit's text again.</summary>
+        public void Popup() { m_owner?.Refresh(); }
+
         public bool UseSystemPasswordChar
         {
             get { return m_owner != null && m_owner.UseSystemPasswordChar; }
