@@ -9,6 +9,7 @@ using DevExpress.XtraEditors;
 using ZenleVo;
 using PSPen;
 using PSTaskDialog;
+using PracticeManager;
 using System.ComponentModel;
 
 

@@ -1,7 +1,7 @@
 // Stand-in for the wireless signature pen SDK (WindowsFormsWireless, PSPen): a device, not rebuilt.
 // Only the members that frmWPSignature calls: a capture session's requested size, the point where a
-// signature is placed, the captured mask drawn as a bitmap, the pen's lock-code switch and its
-// warning box.
+// signature is placed, the captured mask drawn as a bitmap, the pen's lock-code switch, its message boxes and the
+// title of a control's form (Geo, which ucEmailEditor2 also calls).
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -56,6 +56,18 @@ namespace PSPen
         public static void ShowWarningMessage(string text)
         {
             MessageBox.Show(text, "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static void ShowInformationMessage(string text)
+        {
+            MessageBox.Show(text, "Information", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        /// <summary>The title of the form that holds the control ("" when it is on none).</summary>
+        public static string GetParentFormTitle(Control control)
+        {
+            Form form = control == null ? null : control.FindForm();
+            return form == null ? "" : form.Text;
         }
     }
 }

@@ -51,6 +51,13 @@ namespace PSTaskDialog
 
         private MessageBoxIcon m_icon = MessageBoxIcon.None;
 
+        /// <summary>A task dialog in one call: handed on to PracticeManager's, whose buttons and icons it takes.</summary>
+        public static DialogResult MessageBox(IWin32Window Owner, string Title, string MainInstruction, string Content, string ExpandedInfo,
+            PracticeManager.eTaskDialogButtons Buttons, PracticeManager.eSysIcons MainIcon, PracticeManager.eSysIcons FooterIcon)
+        {
+            return PracticeManager.cTaskDialog.ShowMessageBox(Title, MainInstruction, Content, ExpandedInfo, Buttons, MainIcon, FooterIcon);
+        }
+
         public void SetMainIconFromSymbol(CommonDialogIconShape Shape)
         {
             m_icon = Shape == CommonDialogIconShape.CommonDialogQuestion ? MessageBoxIcon.Question : Shape == CommonDialogIconShape.CommonDialogWarning ? MessageBoxIcon.Warning

@@ -17,6 +17,7 @@ namespace DevExpress.XtraBars
         public PopupMenu(IContainer container) { container?.Add(this); }
         public PopupMenu(BarManager manager) { Manager = manager; }
         public BarManager Manager { get; set; }
+        public object Tag { get; set; }
         public void ClearLinks() { ItemLinks.Clear(); }
 
         public event CancelEventHandler BeforePopup;

@@ -27,6 +27,7 @@ namespace DevExpress.XtraEditors
         public System.Drawing.Drawing2D.DashStyle LineStyle { get; set; }
         public bool LineVisible { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public SuperToolTip SuperTip { get; set; }
 
         public LabelControl()
         {
