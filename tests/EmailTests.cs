@@ -579,5 +579,52 @@ namespace Tests
                 CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
             }
         }
+
+        /// <summary>
+        /// The e-mail outbox (frmEmailOutboxMonitor; nothing in the program opens it): it lists the e-doc service's mail
+        /// jobs; Edit sends the focused one through the EmailSettings server (a local stand-in) and it leaves the outbox;
+        /// deleting a job that another computer already removed gets the form's own message.
+        /// </summary>
+        [Fact]
+        public void OutboxSendsAJobAndReportsOneAlreadyGone()
+        {
+            CO_DB.SQL.Execute("DELETE FROM eds_emailjoboutbox");
+            long sent = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO eds_emailjoboutbox (mailfrom, mailto, subject, body) VALUES ('clinic@example.com', 'ann@example.com', 'Your letter', 'Attached.') RETURNING emailjobid"));
+            var (listener, server, mail) = ClinicOfficeDbTests.StartSmtpStandIn();
+            string emailSettings = CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'EmailSettings'");
+            CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+            try
+            {
+                int listed = -1, afterSend = -1;
+                long gone = 0;
+                List<string> boxes;
+                using (var outbox = new frmEmailOutboxMonitor())
+                    boxes = DiaryTests.WithDialog<frmEmailOutboxMonitor>(() => outbox.ShowDialog(), form =>
+                    {
+                        var grid = (DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "gridControl1");
+                        listed = ((System.Data.DataView)grid.DataSource).Count;
+                        Click(form, "btEdit");
+                        Click(form, "btRefresh");
+                        afterSend = ((System.Data.DataView)grid.DataSource).Count;
+                        gone = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO eds_emailjoboutbox (mailto) VALUES ('bob@example.com') RETURNING emailjobid"));
+                        Click(form, "btRefresh");
+                        CO_DB.SQL.Execute("DELETE FROM eds_emailjoboutbox");
+                        ((DevExpress.XtraGrid.Views.Grid.GridView)ClinicOfficeDbTests.Field(form, "gridView1")).SelectRow(0);
+                        Click(form, "btDelete");
+                        form.Close();
+                    }, DialogResult.OK);
+                Assert.Equal(1, listed);
+                Assert.Equal(0, afterSend);
+                Assert.True(server.Join(5000));
+                Assert.Contains("RCPT TO:<ann@example.com>", mail.ToString());
+                Assert.Contains("Subject: Your letter", mail.ToString());
+                Assert.Equal(new[] { "Error deleting email job(s): the job " + gone + " is no longer in the outbox" }, boxes);
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
+                listener.Stop();
+            }
+        }
     }
 }

@@ -1215,3 +1215,21 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
+
+-- email (issue 17): the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
+-- lists: locked 0 waiting, 1 being sent by the computer auhostname, 2 not sent (lasterror). Retry All runs the named query
+-- EDS_EmailJobOutbox_RetryAll, which sets every job waiting again and gives the jobs.
+CREATE TABLE eds_emailjoboutbox (
+    emailjobid bigserial PRIMARY KEY,
+    createdon  timestamp NOT NULL DEFAULT localtimestamp,
+    mailfrom   varchar(200) NOT NULL DEFAULT '',
+    mailto     varchar(200) NOT NULL DEFAULT '',
+    subject    varchar(500) NOT NULL DEFAULT '',
+    body       text NOT NULL DEFAULT '',
+    auhostname varchar(100),
+    locked     bigint NOT NULL DEFAULT 0,
+    lasterror  text
+);
+CREATE FUNCTION EDS_EmailJobOutbox_RetryAll() RETURNS SETOF eds_emailjoboutbox
+    LANGUAGE sql
+    AS $$ UPDATE eds_emailjoboutbox SET locked = 0, auhostname = NULL, lasterror = NULL RETURNING * $$;

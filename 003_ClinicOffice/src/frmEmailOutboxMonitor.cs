@@ -32,7 +32,7 @@ namespace ClinicOffice
         }
 
         DataTable m_tbl = null;
-        GridControlState m_gridHelper;
+        DraraTix.GridControlState m_gridHelper;
 
         /// <summary>
         /// Parses the display text, not the cell value, so a display format on EmailJobID changes
@@ -77,6 +77,12 @@ namespace ClinicOffice
                 m_gridHelper.Fixup();
             }
             UpdateButtons();
+        }
+
+        private void frmEmailOutboxMonitor_Load(object sender, EventArgs e)
+        {
+            m_gridHelper = new DraraTix.GridControlState(gridView1);
+            RefreshData();
         }
 
         private void frmEmailOutboxMonitor_FormClosed(object sender, FormClosedEventArgs e)
@@ -448,6 +454,7 @@ namespace ClinicOffice
             this.Name = "frmEmailOutboxMonitor";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Email Outbox";
+            this.Load += new System.EventHandler(this.frmEmailOutboxMonitor_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmEmailOutboxMonitor_FormClosed);
             this.pnlBottom.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.gridControl1)).EndInit();

@@ -93,6 +93,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumnCollection m_columns = new GridColumnCollection(null);
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event RowAllowEventHandler GroupRowCollapsing;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
@@ -143,6 +144,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (FocusedRowHandle != prevRow) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevRow, FocusedRowHandle));
                     prevRow = FocusedRowHandle;
                 };
+                value.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1));
                 value.CellValueChanged += (s, e) =>
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
