@@ -1240,3 +1240,21 @@ CREATE VIEW "Acc_Ledger" AS
 CREATE VIEW "Quotes" AS SELECT id AS "ID", per_id AS perid, date_time::date AS "QuoteDate", total AS "ExclusiveTotTax",
     quote_number AS "RefNo", CASE status WHEN 'F' THEN 1 ELSE 0 END AS "Status", CASE status WHEN 'F' THEN 1 ELSE 0 END AS status,
     deleted::int AS "Void", deleted::int AS void, 0 AS "inAccount", 0 AS inaccount FROM quote;
+
+-- email (issue 17): the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
+-- lists: locked 0 waiting, 1 being sent by the computer auhostname, 2 not sent (lasterror). Retry All runs the named query
+-- EDS_EmailJobOutbox_RetryAll, which sets every job waiting again and gives the jobs.
+CREATE TABLE eds_emailjoboutbox (
+    emailjobid bigserial PRIMARY KEY,
+    createdon  timestamp NOT NULL DEFAULT localtimestamp,
+    mailfrom   varchar(200) NOT NULL DEFAULT '',
+    mailto     varchar(200) NOT NULL DEFAULT '',
+    subject    varchar(500) NOT NULL DEFAULT '',
+    body       text NOT NULL DEFAULT '',
+    auhostname varchar(100),
+    locked     bigint NOT NULL DEFAULT 0,
+    lasterror  text
+);
+CREATE FUNCTION EDS_EmailJobOutbox_RetryAll() RETURNS SETOF eds_emailjoboutbox
+    LANGUAGE sql
+    AS $$ UPDATE eds_emailjoboutbox SET locked = 0, auhostname = NULL, lasterror = NULL RETURNING * $$;
