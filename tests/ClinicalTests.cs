@@ -259,5 +259,54 @@ namespace Tests
             Assert.True(back.Docs[1].Form_PDFRequired);
             Assert.Null(back.Docs[1].Form_PDFSaveFolderID);
         }
+
+        /// <summary>The form designer (Form Manager) with a field added: the layout control's item of that field.</summary>
+        private static DevExpress.XtraLayout.LayoutControlItem AddedField(frmFormDesign Designer)
+        {
+            var layout = (DevExpress.XtraLayout.LayoutControl)Field(Designer, "layoutControl1");
+            return layout.Root.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().SingleOrDefault(i => i.Control.Name == "CustomText1");
+        }
+
+        [Fact]
+        public void FormDesignerAddsAFieldThatIsThereWhenReopenedAfterClose()
+        {
+            ReportsTests.Sql("DELETE FROM layout");
+            using (frmMain main = ReportsTests.LogOn())
+            {
+                Action open = () => main.FindRibbonItem("bbiFormManager").PerformClick();
+                DiaryTests.WithDialog<frmFormDesign>(open, f =>
+                {
+                    ((DevExpress.XtraBars.BarItem)Field(f, "bbiAddTextField")).PerformClick();
+                    Assert.True(AddedField(f).Control.Visible);
+                    ((DevExpress.XtraBars.BarItem)Field(f, "bbiClose")).PerformClick();
+                });
+                string caption = null;
+                DiaryTests.WithDialog<frmFormDesign>(open, f => { caption = AddedField(f)?.Text; f.Close(); });
+                Assert.Equal("Text 1", caption);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheFormDesignerWithAnUnsavedFieldAsksAndNoDropsTheField()
+        {
+            ReportsTests.Sql("DELETE FROM layout");
+            using (frmMain main = ReportsTests.LogOn())
+            {
+                Action open = () => main.FindRibbonItem("bbiFormManager").PerformClick();
+                bool keptOpen = false;
+                System.Collections.Generic.List<string> asked = DiaryTests.WithDialog<frmFormDesign>(open, f =>
+                {
+                    ((DevExpress.XtraBars.BarItem)Field(f, "bbiAddTextField")).PerformClick();
+                    f.Close();
+                    keptOpen = f.Visible;
+                    f.Close();
+                }, DialogResult.Cancel, DialogResult.No);
+                Assert.True(keptOpen);
+                Assert.Equal(2, asked.Count(t => t == "The layout has changed. Save the changes?"));
+                bool added = true;
+                DiaryTests.WithDialog<frmFormDesign>(open, f => { added = AddedField(f) != null; f.Close(); });
+                Assert.False(added);
+            }
+        }
     }
 }

@@ -870,6 +870,15 @@ CREATE TABLE doc (
     updated_on timestamp NOT NULL DEFAULT now(),
     updated_by varchar(100) NOT NULL DEFAULT ''
 );
+-- Screen layouts (cLayoutHelper; the form designer frmFormDesign): the layout (XML) stored under a section name,
+-- and its backups (backup_name: when it was taken; '' for the layout in use).
+CREATE TABLE layout (
+    id          bigserial PRIMARY KEY,
+    section     varchar(100) NOT NULL,
+    backup_name varchar(50) NOT NULL DEFAULT '',
+    layout      text NOT NULL,
+    stamp       timestamp NOT NULL DEFAULT now()
+);
 
 -- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
 -- quantity, price, tax and totals).

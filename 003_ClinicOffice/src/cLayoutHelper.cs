@@ -55,10 +55,11 @@ namespace ClinicOffice
 		{
 			get
 			{
-				return null;
+				return m_parent;
 			}
 			set
 			{
+				m_parent = value;
 			}
 		}
 
@@ -66,10 +67,11 @@ namespace ClinicOffice
 		{
 			get
 			{
-				return null;
+				return m_layoutControl;
 			}
 			set
 			{
+				m_layoutControl = value;
 			}
 		}
 
@@ -99,20 +101,27 @@ namespace ClinicOffice
 		{
 			add
 			{
+				m_customizationFormClosed += value;
 			}
 			remove
 			{
+				m_customizationFormClosed -= value;
 			}
 		}
 
+		/// <summary>The name the layout is stored under: the one set, else the form's table name, else the form's name.</summary>
 		public String SectionName
 		{
 			get
 			{
-				return null;
+				if (!string.IsNullOrEmpty(m_overrideSectionName)) return m_overrideSectionName;
+				if (!string.IsNullOrEmpty(m_customTableName)) return m_customTableName;
+				Control owner = m_parent == null ? null : (Control)m_parent.FindForm() ?? m_parent;
+				return owner == null ? "" : owner.Name;
 			}
 			set
 			{
+				m_overrideSectionName = value;
 			}
 		}
 
@@ -146,20 +155,26 @@ namespace ClinicOffice
 		{
 		}
 
-		public cLayoutHelper(Control AParent)
+		public cLayoutHelper(Control AParent) : this(AParent, AParent as LayoutControl)
 		{
 		}
 
 		public cLayoutHelper(Control AParent, LayoutControl LayoutCtrl)
 		{
+			m_parent = AParent;
+			m_layoutControl = LayoutCtrl;
+			InitLayoutControl();
 		}
 
 		public void Dispose()
 		{
 		}
 
+		/// <summary>Puts the layout stored for the section on the control.</summary>
 		private void InitLayoutControl()
 		{
+			m_createdItems = new List<LayoutControlItem>();
+			if (m_layoutControl != null && m_layoutControl.Root != null) LoadLayoutFromDesignTable();
 		}
 
 		private void m_layoutControl_ShowCustomization(object sender, EventArgs e)
@@ -312,10 +327,12 @@ namespace ClinicOffice
 
 		public void BackupLayoutInMem()
 		{
+			msLayoutBackup = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(LayoutToXml()));
 		}
 
 		public void RestoreLayoutInMem()
 		{
+			if (msLayoutBackup != null) LayoutFromXml(System.Text.Encoding.UTF8.GetString(msLayoutBackup.ToArray()));
 		}
 
 		/// <summary>
@@ -336,7 +353,10 @@ namespace ClinicOffice
 		/// </summary>
 		public Dictionary<String, long> GetLayoutBackups()
 		{
-			return null;
+			var backups = new Dictionary<String, long>();
+			foreach (DataRow row in SQL.Table("SELECT id, backup_name FROM layout WHERE section = {0} AND backup_name <> '' ORDER BY id DESC", CommandFlags.Parameters, SectionName).Rows)
+				backups[(string)row["backup_name"]] = Convert.ToInt64(row["id"]);
+			return backups;
 		}
 
 		private void UpdateCanExpandGroups()
@@ -345,6 +365,7 @@ namespace ClinicOffice
 
 		public void SaveLayout()
 		{
+			SaveLayout(true, false);
 		}
 
 		/// <summary>
@@ -353,6 +374,13 @@ namespace ClinicOffice
 		/// </summary>
 		public void SaveLayout(Boolean Silent, Boolean MakeUserBackup)
 		{
+			if (m_layoutControl == null || m_layoutControl.Root == null) return;
+			if (MakeUserBackup) BackupCurrentLayoutRecord(false);
+			string xml = LayoutToXml();
+			if (SQL.Execute("UPDATE layout SET layout = {1}, stamp = now() WHERE section = {0} AND backup_name = ''", CommandFlags.Parameters, SectionName, xml) == 0)
+				SQL.Execute("INSERT INTO layout (section, layout) VALUES ({0}, {1})", CommandFlags.Parameters, SectionName, xml);
+			m_layoutChanged = false;
+			if (!Silent) MessageBox.Show("The layout is saved.", SectionName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		private void SaveLayoutToDesignTable(List<LayoutControlItem> ordered_items)
@@ -363,8 +391,14 @@ namespace ClinicOffice
 		{
 		}
 
+		/// <summary>Keeps a copy of the stored layout (else of the one shown) under the time's name; a daily one once a day.</summary>
 		public void BackupCurrentLayoutRecord(Boolean Daily)
 		{
+			string name = DateTime.Now.ToString(Daily ? "yyyy-MM-dd" : "yyyy-MM-dd HH:mm:ss");
+			if (GetLayoutBackups().ContainsKey(name)) return;
+			string xml = SQL.Str("SELECT layout FROM layout WHERE section = {0} AND backup_name = ''", CommandFlags.Parameters, SectionName);
+			if (xml == "" && m_layoutControl != null && m_layoutControl.Root != null) xml = LayoutToXml();
+			if (xml != "") SQL.Execute("INSERT INTO layout (section, backup_name, layout) VALUES ({0}, {1}, {2})", CommandFlags.Parameters, SectionName, name, xml);
 		}
 
 		/// <summary>
@@ -382,6 +416,9 @@ namespace ClinicOffice
 
 		public void LoadLayoutFromDesignTable()
 		{
+			string xml = SQL.Str("SELECT layout FROM layout WHERE section = {0} AND backup_name = ''", CommandFlags.Parameters, SectionName);
+			if (xml != "") LayoutFromXml(xml);
+			m_layoutChanged = false;
 		}
 
 		public void ForceControlsToReadFromDataBinding()
@@ -402,34 +439,42 @@ namespace ClinicOffice
 
 		public void AddTextField()
 		{
+			AddField(eCustomFieldType.Text);
 		}
 
 		public void AddCheckboxField()
 		{
+			AddField(eCustomFieldType.CheckBox);
 		}
 
 		public void AddNumberField()
 		{
+			AddField(eCustomFieldType.Number);
 		}
 
 		public void AddListField()
 		{
+			AddField(eCustomFieldType.List);
 		}
 
 		public void AddDecimalField()
 		{
+			AddField(eCustomFieldType.Decimal);
 		}
 
 		public void AddMemoField()
 		{
+			AddField(eCustomFieldType.Memo);
 		}
 
 		public void AddDateField()
 		{
+			AddField(eCustomFieldType.Date);
 		}
 
 		public void AddPatientLookupField()
 		{
+			AddField(eCustomFieldType.PerLookup);
 		}
 
 		/// <summary>
@@ -452,7 +497,7 @@ namespace ClinicOffice
 
 		public LayoutControlItem CreateLayoutItem(String FieldName, String DisplayName, eCustomFieldType FieldType, Boolean UpdateDatabase)
 		{
-			return null;
+			return CreateLayoutItem(FieldName, DisplayName, FieldType, null, null, UpdateDatabase);
 		}
 
 		/// <summary>
@@ -460,7 +505,17 @@ namespace ClinicOffice
 		/// </summary>
 		public LayoutControlItem CreateLayoutItem(String FieldName, String DisplayName, eCustomFieldType FieldType, short? Options, long? formlist_id, Boolean UpdateDatabase)
 		{
-			return null;
+			Control ctl = NewFieldControl(FieldType, formlist_id);
+			ctl.Name = FieldName;
+			ctl.Tag = FieldType;
+			m_layoutControl.Controls.Add(ctl);
+			var item = new LayoutControlItem(m_layoutControl, ctl) { Name = FieldName, Text = DisplayName };
+			m_layoutControl.Root.AddItem(item);
+			m_createdItems.Add(item);
+			m_layoutChanged = true;
+			m_databaseStructureChanged |= UpdateDatabase;
+			m_layoutControl.PerformLayout();
+			return item;
 		}
 
 		private void cLayoutHelper_DateEditLeave(object sender, EventArgs e)
@@ -471,7 +526,7 @@ namespace ClinicOffice
 		{
 			get
 			{
-				return true;
+				return m_customizationForm != null;
 			}
 		}
 
@@ -479,7 +534,7 @@ namespace ClinicOffice
 		{
 			get
 			{
-				return true;
+				return m_layoutChanged;
 			}
 		}
 
@@ -487,20 +542,37 @@ namespace ClinicOffice
 		{
 			get
 			{
-				return true;
+				return m_databaseStructureChanged;
 			}
 		}
 
+		/// <summary>Customizing: fields can be added; the layout as it was is kept in memory.</summary>
 		public void BeginCustomizing()
 		{
+			if (IsCustomizing) return;
+			BackupLayoutInMem();
+			m_customizationForm = new DevExpress.XtraLayout.Customization.UserCustomizationForm();
 		}
 
+		/// <summary>Asks to save a changed layout; No puts back the layout as it was before customizing.</summary>
 		public void CheckSave()
 		{
+			if (!m_layoutChanged) return;
+			if (MessageBox.Show("Save the changes to the layout?", SectionName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+				SaveLayout();
+			else
+			{
+				RestoreLayoutInMem();
+				m_layoutChanged = false;
+			}
 		}
 
 		public void FinishCustomizing()
 		{
+			if (!IsCustomizing) return;
+			m_customizationForm.Dispose();
+			m_customizationForm = null;
+			m_customizationFormClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}
 }

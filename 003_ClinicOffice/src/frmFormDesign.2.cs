@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraLayout;
 using ZenleVo;
+using CO_DB;
 
 
 namespace ClinicOffice
@@ -21,7 +22,7 @@ namespace ClinicOffice
 
             // Set Layout Control
             m_layoutHelper = new cLayoutHelper(layoutControl1);
-            m_layoutHelper.OnCustomizationFormClosed += new cLayoutHelper.OnCustomizationFormClosedEventHandler(m_layoutHelper_OnCustomizationFormClosed);
+            m_layoutHelper.OnCustomizationFormClosed += new EventHandler(m_layoutHelper_OnCustomizationFormClosed);
 
             // Backs up the layout stored under "frmPatientNote" and fills the backup popup menu
             // and button through the ref arguments.
@@ -158,27 +159,27 @@ namespace ClinicOffice
 
         private void bbiAddTextField_ItemClick(object sender, ItemClickEventArgs e)
         {
-            m_layoutHelper.AddListTextField();
+            m_layoutHelper.AddTextField();
         }
 
         private void bbiAddCheckboxField_ItemClick(object sender, ItemClickEventArgs e)
         {
-            m_layoutHelper.AddCheckBoxField();
+            m_layoutHelper.AddCheckboxField();
         }
 
         private void bbiAddNumberField_ItemClick(object sender, ItemClickEventArgs e)
         {
-            m_layoutHelper.AddNumberField(false);
+            m_layoutHelper.AddNumberField();
         }
 
         private void bbiAddListField_ItemClick(object sender, ItemClickEventArgs e)
         {
-            m_layoutHelper.AddComboBoxList();
+            m_layoutHelper.AddListField();
         }
 
         private void bbiAddDecimalField_ItemClick(object sender, ItemClickEventArgs e)
         {
-            m_layoutHelper.AddNumberField(true);
+            m_layoutHelper.AddDecimalField();
         }
 
         private void bbiAddMemoField_ItemClick(object sender, ItemClickEventArgs e)

@@ -1398,6 +1398,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiFormManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmFormDesign frm = new frmFormDesign())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiVisNoteTemplateManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -221,6 +221,8 @@ namespace DevExpress.XtraBars
         public event EventHandler Popup;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public MenuDrawMode MenuDrawMode { get; set; }
+        /// <summary>The designer's list of the sub-menu's links: what it adds becomes a link.</summary>
+        public LinkPersistInfoCollection LinksPersistInfo { get { return new LinkPersistInfoCollection(ItemLinks); } }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         /// <summary>Adds a button of the caption; its click is the sub-item's ItemClick.</summary>

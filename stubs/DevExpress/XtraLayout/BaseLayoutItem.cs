@@ -9,5 +9,8 @@ namespace DevExpress.XtraLayout
         public string Name { get; set; }
         public string Text { get; set; }
         public virtual bool Visible { get; set; } = true;
+        public string CustomizationFormText { get; set; }
+        public System.Drawing.Point Location { get; set; }
+        public System.Drawing.Size Size { get; set; }
     }
 }

@@ -8,13 +8,18 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraLayout
 {
-    public class LayoutControl : Panel
+    public class LayoutControl : Panel, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         private const int CaptionWidth = 100, Gap = 6;
 
         /// <summary>The group at the top of the layout.</summary>
         public LayoutControlGroup Root { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+        public void BeginUpdate() { SuspendLayout(); }
+        public void EndUpdate() { ResumeLayout(true); }
 
         private List<LayoutControlItem> Shown()
         {

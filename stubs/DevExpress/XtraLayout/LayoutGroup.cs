@@ -13,6 +13,8 @@ namespace DevExpress.XtraLayout
         public List<BaseLayoutItem> Items { get; } = new List<BaseLayoutItem>();
         public Utils.Padding Padding { get; set; }
         public bool TextVisible { get; set; } = true;
+        public bool GroupBordersVisible { get; set; } = true;
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
         public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
         public bool Expanded { get { return m_expanded; } set { m_expanded = value; Apply(); } }
         public override bool Visible { get { return m_visible; } set { m_visible = value; Apply(); } }
@@ -27,7 +29,11 @@ namespace DevExpress.XtraLayout
         }
     }
 
-    public class LayoutControlGroup : LayoutGroup { }
+    public class LayoutControlGroup : LayoutGroup, System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
 
     /// <summary>Blank room between layout items.</summary>
     public class EmptySpaceItem : BaseLayoutItem { }

@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
+using DevExpress.XtraBars;
 
 namespace ClinicOffice
 {
@@ -17,6 +18,20 @@ namespace ClinicOffice
         public static void MessageInfo(string Msg, bool IsError = false)
         {
             MessageBox.Show(Msg, cGlobals.PROP_APP_PRODUCT_NAME, MessageBoxButtons.OK, IsError ? MessageBoxIcon.Error : MessageBoxIcon.Information);
+        }
+
+        /// <summary>
+        /// Keeps today's backup of the layout stored under the name, and gives a menu that lists its
+        /// backups and a button to back it up now.
+        /// </summary>
+        public static void BackupLayoutFileAndAddMenu(string LayoutName, ref PopupMenu Menu, ref BarButtonItem BackupNow)
+        {
+            var helper = new cLayoutHelper { SectionName = LayoutName };
+            helper.BackupCurrentLayoutRecord(true);
+            Menu = new PopupMenu();
+            foreach (string backup in helper.GetLayoutBackups().Keys)
+                Menu.ItemLinks.Add(new BarButtonItem(null, backup));
+            BackupNow = new BarButtonItem(null, "Back up now");
         }
     }
 

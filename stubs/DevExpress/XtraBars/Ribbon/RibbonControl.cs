@@ -188,6 +188,14 @@ namespace DevExpress.XtraBars.Ribbon
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public bool ShowCaptionButton { get; set; } = true;
         public bool AllowTextClipping { get; set; } = true;
+        public event RibbonPageGroupEventHandler CaptionButtonClick;
+
+        /// <summary>A click on the caption is the caption button's click.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (ShowCaptionButton && e.Y < Font.Height) CaptionButtonClick?.Invoke(this, new RibbonPageGroupEventArgs(this));
+        }
 
         private void SyncItems()
         {

@@ -16,4 +16,5 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonPageGroupEventArgs(RibbonPageGroup group) { PageGroup = group; }
         public RibbonPageGroup PageGroup { get; }
     }
+    public delegate void RibbonPageGroupEventHandler(object sender, RibbonPageGroupEventArgs e);
 }
