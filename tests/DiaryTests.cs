@@ -42,7 +42,7 @@ namespace Tests
         }
 
         /// <summary>Selects the cells from Start for Minutes in the staff member's column and books there, as a double click does.</summary>
-        private static List<string> Book(ucDiaryFrame diary, DateTime Start, int Minutes, long StaffID, params DialogResult[] Answers)
+        internal static List<string> Book(ucDiaryFrame diary, DateTime Start, int Minutes, long StaffID, params DialogResult[] Answers)
         {
             SchedulerControl scheduler = Scheduler(diary);
             scheduler.ActiveView.SetSelection(new TimeInterval(Start, TimeSpan.FromMinutes(Minutes)), diary.GetResourceFromID(StaffID));

@@ -1215,3 +1215,25 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
+
+-- claim rules (issue 21): the Patient Care Centre rules (CO_DB.cPcrule; the rule editor frmPCRuleEditor).
+-- pr_parameter holds the rule's settings, one "field=value" a line; pr_parameter_binary how the patient
+-- and the practitioner are contacted. A booking rule leaves its message to a patient in smshistory
+-- (msg_status 'Outbox', msg_ref the log entry's name) and the message in translog (log_filename).
+CREATE TABLE pcrule (
+    id                  bigserial PRIMARY KEY,
+    name                varchar(100) NOT NULL DEFAULT '',
+    description         text NOT NULL DEFAULT '',
+    rule_type           varchar(50) NOT NULL DEFAULT 'AppBooking',
+    pr_parameter        text NOT NULL DEFAULT '',
+    pr_parameter_binary bytea,
+    staff_id            bigint REFERENCES staff(id),
+    interval_type       integer NOT NULL DEFAULT 0,
+    run_interval        integer NOT NULL DEFAULT 1,
+    run_time            timestamp NOT NULL DEFAULT current_date + time '09:00',
+    next_run            timestamp,
+    auto_run_type       integer NOT NULL DEFAULT 1,
+    only_days           integer NOT NULL DEFAULT 0,
+    computer            varchar(100) NOT NULL DEFAULT ''
+);
+ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';

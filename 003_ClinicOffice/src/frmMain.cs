@@ -1384,7 +1384,16 @@ namespace ClinicOffice {
 			MountFrame(eFrameType.Emails);
 		}
 
+		/// <summary>
+		/// The Patient Care Centre (its list of rules) is not in the program: its booking rule opens in
+		/// the rule editor, a new one when none is stored.
+		/// </summary>
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			CO_DB.cPcrule rule = CO_DB.cPcrule.LoadAll("AppBooking").FirstOrDefault() ?? new CO_DB.cPcrule { staff_id = COLib.Staff.Current == null ? 0 : COLib.Staff.Current.ID };
+			using (var editor = new ObvaNex.frmPCRuleEditor()) {
+				editor.LoadRule(rule);
+				editor.ShowDialog(this);
+			}
 		}
 
 		private void bbiNavConsentManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -1026,6 +1026,7 @@ namespace ClinicOffice
             App.Save();
             Fill_tblApps();
             SelectAppointment(App.ID);
+            cPCRuleBase.AppointmentBooked(App.ID);
         }
 
         /// <summary>

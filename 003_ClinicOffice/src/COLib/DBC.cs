@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace COLib
@@ -10,6 +11,13 @@ namespace COLib
         {
             if (List != null)
                 List.Clear();
+        }
+
+        /// <summary>The time rounded to the nearest 5 minutes (seconds dropped).</summary>
+        public static DateTime Round5Minutes(DateTime Time)
+        {
+            long five = TimeSpan.FromMinutes(5).Ticks;
+            return new DateTime((Time.Ticks + five / 2) / five * five, Time.Kind);
         }
     }
 }

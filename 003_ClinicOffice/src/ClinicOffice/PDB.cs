@@ -65,7 +65,7 @@ namespace ClinicOffice
         public static void Add(string Result) { Items.Add(Result); }
     }
 
-    public static class cDBUtil
+    public static partial class cDBUtil
     {
         /// <summary>A database value as a date; DateTime.MinValue for null or a value that is no date.</summary>
         public static DateTime SafeCDate(object Value)

@@ -7,7 +7,7 @@ namespace ClinicOffice
     /// <summary>
     /// The clinic and staff member the editors work for, with the display options they read.
     /// </summary>
-    public class cClinic
+    public partial class cClinic
     {
         public static readonly cClinic Current = new cClinic();
 

@@ -64,7 +64,7 @@ namespace ObvaNex
     }
 
     /// <summary>The program's folders.</summary>
-    public static class CO_AppDir
+    public static partial class CO_AppDir
     {
         /// <summary>The file's path in the sub-folder of the data folder.</summary>
         public static string GetSpecialApplicationDirectory(string SubFolder, string FileName)

@@ -12,6 +12,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraLayout;
 
 using COLib;
+using cPatient = COLib.cPatient;
 using ClinicOffice;
 using CO_DB;
 using ZenleVo;

@@ -4,6 +4,8 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
 using CO_Lib;
+using COLib;
+using ClinicOffice;
 using CO_DB;
 using cnt;
 
@@ -64,6 +66,7 @@ namespace ObvaNex
         {
             m_db_pcrule = aPcrule;
             m_rule = cPCRuleBase.CreateRule(m_db_pcrule);
+            m_rule.Changed += (s, e) => RefreshHTML();
             cbRunIntervalType.SelectedIndex = (int)m_rule.getIntervalType();
             edRunInterval.Value = (decimal)m_rule.getInterval();
             // The stored run time is rounded to 5 minutes before it is shown.
@@ -139,8 +142,13 @@ namespace ObvaNex
             System.IO.File.Delete(m_tempFile);
         }
 
+        /// <summary>A click on a setting's link in the rule's text changes that setting (the page itself stays).</summary>
         private void webBrowser1_Navigating(object sender, WebBrowserNavigatingEventArgs e)
         {
+            if (e.Url == null || e.Url.Scheme != cPCRuleBase.LINK_SCHEME)
+                return;
+            e.Cancel = true;
+            m_rule.HandleHTMLLink(Uri.UnescapeDataString(e.Url.OriginalString.Substring(cPCRuleBase.LINK_SCHEME.Length + 1)));
         }
 
         private void RefreshHTML(object sender, EventArgs e)
@@ -151,8 +159,11 @@ namespace ObvaNex
             RefreshHTML();
         }
 
+        /// <summary>Shows the rule's text, with its settings as links, from the temporary file.</summary>
         private void RefreshHTML()
         {
+            System.IO.File.WriteAllText(m_tempFile, m_rule.GenerateHTML());
+            webBrowser1.Navigate(new Uri(m_tempFile));
         }
 
         private void btOK_Click(object sender, EventArgs e)

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.ButtonEdit (DevExpress WinForms suite, not served here):
 // a text edit with buttons; PerformClick raises ButtonClick (its own and its Properties') for one of them.
 // Each visible button of Properties.Buttons shows as a small button at the edit's right (its Caption, else
-// "..."), which a click presses.
+// "..."), which a click presses. A value set from code (EditValue) is kept as it is while its text stands.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -13,6 +13,14 @@ namespace DevExpress.XtraEditors
     {
         public event ButtonPressedEventHandler ButtonClick;
         private readonly List<Button> m_shownButtons = new List<Button>();
+        private object m_value;
+
+        /// <summary>A value set from code (a record's id...) shows as its text and is given back while that text stands.</summary>
+        public new object EditValue
+        {
+            get { return m_value != null && Text == m_value.ToString() ? m_value : base.EditValue; }
+            set { m_value = value; base.EditValue = value; }
+        }
 
         public void PerformClick(EditorButton button)
         {
