@@ -1069,6 +1069,7 @@ namespace ClinicOffice
             App.Save();
             Fill_tblApps();
             SelectAppointment(App.ID);
+            cPCRuleBase.AppointmentBooked(App.ID);
         }
 
         /// <summary>
