@@ -156,6 +156,9 @@ namespace Tests
                 Assert.Equal(new[] { "Outlook sync|" + app }, OutlookCalendar.Items.Select(i => i.Subject + "|" + i.Body).Where(t => t.StartsWith("Outlook sync") || t.StartsWith("Not this")).ToArray());
                 Assert.Contains("NOT imported, because ClinicOffice data takes precedence.", log);
                 Assert.Equal(apps, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment")));
+                SQL.Execute("DELETE FROM appointment WHERE staff_id IN (SELECT id FROM staff WHERE username = 'OSY')");
+                SQL.Execute("DELETE FROM team_member WHERE staff_id IN (SELECT id FROM staff WHERE username = 'OSY')");
+                SQL.Execute("DELETE FROM staff WHERE username = 'OSY'");
             }
         }
     }

@@ -77,25 +77,6 @@ namespace ClinicOffice
         public const string ENABLE_INVOICE_CHARGES = "ENABLE_INVOICE_CHARGES";
     }
 
-    /// <summary>People (table per) as the charges screen names them.</summary>
-    public static class cPerson
-    {
-        public static string PerCode(long PerID) { return SQL.Str("SELECT code FROM per WHERE id = {0}", CommandFlags.Parameters, PerID); }
-
-        /// <summary>The person's title and name, as notes show who they are.</summary>
-        public static string GetNotesTitleWithName(long PerID)
-        {
-            return SQL.Str("SELECT trim(trim(title || ' ' || firstname) || ' ' || lastname) FROM per WHERE id = {0}", CommandFlags.Parameters, PerID);
-        }
-    }
-
-    /// <summary>An appointment of table appointment, by the names the charges screen reads.</summary>
-    public class cAppointment
-    {
-        public long app_id;
-        public long? app_patient_per_id, app_staff_id, app_clinic_id;
-    }
-
     /// <summary>The entity kinds and calendars the diary opens forms for.</summary>
     public static class cScheduler
     {

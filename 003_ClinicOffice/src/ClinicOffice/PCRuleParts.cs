@@ -47,6 +47,14 @@ namespace ClinicOffice
         }
 
         public string FullName { get { return ZenleVo.cString.ConcatNames(title, firstname, lastname); } }
+
+        public static string PerCode(long PerID) { return SQL.Str("SELECT code FROM per WHERE id = {0}", CommandFlags.Parameters, PerID); }
+
+        /// <summary>The person's title and name, as notes show who they are.</summary>
+        public static string GetNotesTitleWithName(long PerID)
+        {
+            return SQL.Str("SELECT trim(trim(title || ' ' || firstname) || ' ' || lastname) FROM per WHERE id = {0}", CommandFlags.Parameters, PerID);
+        }
     }
 
     /// <summary>A patient: one with a responsible party is a child, whose messages go to that contact.</summary>
@@ -84,6 +92,9 @@ namespace ClinicOffice
     /// <summary>An appointment as the rule reads it.</summary>
     public class cAppointment : cDBBase
     {
+        /// <summary>The appointment as the charges screen reads it (cDiaryHelper.FindNewestCurrentAppointment).</summary>
+        public long app_id;
+        public long? app_patient_per_id, app_staff_id, app_clinic_id;
         public int aid;
         public int ClinicID;
         public string time = "";
@@ -116,6 +127,9 @@ namespace ClinicOffice
     /// <summary>An appointment type, found by the booking's type key.</summary>
     public class cAppointmentType : cDBBase
     {
+        /// <summary>The type's id column in the diary's appointment rows (the Outlook sync reads it).</summary>
+        public static class _ { public static class Col { public const string ID = "apptype_id"; } }
+
         public string appt_type = "";
 
         public List<cDBBase> LoadMeBy_bookingColour_guid(string Guid)

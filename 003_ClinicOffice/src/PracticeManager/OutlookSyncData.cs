@@ -156,7 +156,6 @@ namespace PracticeManager
     // The column names of the diary's rows (cApptLinkRecurrance.DiaryColumns).
     public static class ApptType { public static class _ { public static class Col { public const string ID = "id", AutoDescription = "autodescription"; } } }
     public static class AppointmentStatus { public static class _ { public static class Col { public const string ID = "appstatus_id"; } } }
-    public static class cAppointmentType { public static class _ { public static class Col { public const string ID = "apptype_id"; } } }
     public static class cExamRoom { public static class _ { public static class Col { public const string ID = "room_id"; } } }
     public static class AppointmentLabel { public static class _ { public static class Col { public const string ID = "label_id"; } } }
     public static class cCasualApp { public static class _ { public static class Col { public const string Description = "description"; } } }
