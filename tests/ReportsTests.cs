@@ -332,5 +332,47 @@ namespace Tests
                 Sql("DELETE FROM chart");
             }
         }
+
+        [Fact]
+        public void TheHomePagesNewDashboardWidgetShowsTheDefaultDashboardOrSaysThereIsNone()
+        {
+            Sql("DELETE FROM dashbrd");
+            try
+            {
+                using (var main = LogOn())
+                {
+                    var newWidget = (DevExpress.XtraBars.BarItem)Field(main.CurrentFrame, "bbNewDashboardWidget");
+                    string error = null;
+                    DiaryTests.WithDialog<FormCustomizeDashboard>(() => newWidget.PerformClick(), frm =>
+                    {
+                        var panel = (DraraTix.InfoPanel)Field(Field(frm, "m_dashboard"), "pnlError");
+                        error = panel.Visible ? panel.InfoText : null;
+                        frm.Close();
+                    });
+                    Assert.Equal("Cannot find default dashboard", error);
+
+                    Sql("INSERT INTO dashbrd (name, is_default, xml) VALUES ('Clinic', true, {0})",
+                        "<Dashboard><DataSources><DataSource Name=\"Provider\"/></DataSources><Items><Item Name=\"Title\" Type=\"Text\" Text=\"Staff of [[Clinic]]\"/>" +
+                        "<Item Name=\"Staff\" Type=\"Grid\" DataSource=\"Provider\"/></Items></Dashboard>");
+                    string title = null;
+                    List<string> staff = null;
+                    DiaryTests.WithDialog<FormCustomizeDashboard>(() => newWidget.PerformClick(), frm =>
+                    {
+                        var viewer = ((ucDashboard)Field(frm, "m_dashboard")).DashboardViewer;
+                        var grid = (DataGridView)viewer.Layout.FindItemFromName("Staff").Control;
+                        RecordsTests.WaitFor(() => grid.Rows.Count > 0, "the staff in the dashboard's grid");
+                        staff = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["name"].Value)).ToList();
+                        title = viewer.Layout.FindItemFromName("Title").Control.Text;
+                        frm.Close();
+                    });
+                    Assert.Contains(Convert.ToString(Sql("SELECT name FROM staff WHERE username = 'ADM'")), staff);
+                    Assert.Equal("Staff of " + Sql("SELECT name FROM clinic WHERE id = {0}", COLib.CO.ClinicID), title);
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM dashbrd");
+            }
+        }
     }
 }

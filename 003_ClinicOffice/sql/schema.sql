@@ -1289,3 +1289,36 @@ CREATE TABLE pcrule (
     computer            varchar(100) NOT NULL DEFAULT ''
 );
 ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';
+
+-- dashboard (issue 19): the stored dashboards (cDashbrd: the default one's layout XML), their image items
+-- and grid layouts (ucDashboard), the pictures they name (InImages.cInImages), and the views the widget's
+-- data sources read (dbo.v<name>) for the clinic's staff, clinics and patients.
+CREATE TABLE dashbrd (
+    id         bigserial PRIMARY KEY,
+    name       varchar(100) NOT NULL DEFAULT '',
+    is_default boolean NOT NULL DEFAULT false,
+    xml        text NOT NULL DEFAULT ''
+);
+CREATE TABLE image (
+    id   bigserial PRIMARY KEY,
+    data bytea NOT NULL
+);
+CREATE TABLE dashbrd_image (
+    id         bigserial PRIMARY KEY,
+    dashbrd_id bigint NOT NULL REFERENCES dashbrd(id) ON DELETE CASCADE,
+    itemname   varchar(100) NOT NULL,
+    image_id   bigint NOT NULL DEFAULT 0,
+    width      integer NOT NULL DEFAULT 0,
+    height     integer NOT NULL DEFAULT 0,
+    depth      integer NOT NULL DEFAULT 0
+);
+CREATE TABLE m_dashbrd_gridoptions (
+    id         bigserial PRIMARY KEY,
+    dashbrd_id bigint NOT NULL REFERENCES dashbrd(id) ON DELETE CASCADE,
+    gridname   varchar(100) NOT NULL,
+    layout     text NOT NULL DEFAULT ''
+);
+CREATE SCHEMA dbo;
+CREATE VIEW dbo.vprovider AS SELECT id, name, clinic_id FROM staff;
+CREATE VIEW dbo.vcenter AS SELECT id, name FROM clinic;
+CREATE VIEW dbo.vpatient AS SELECT id, firstname, lastname, clinic_id FROM per WHERE kind = 'P';

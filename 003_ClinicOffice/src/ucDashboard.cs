@@ -25,6 +25,7 @@ using PSMail;
 
 namespace ClinicOffice
 {
+#if REPEAT_PAGEINFO // a repeat of PageInfo (PageInfo.cs, built)
 	/// <summary>
 	/// One dashboard data table, its SQL, and an optional hidden grid whose stored layout shapes
 	/// it.
@@ -38,8 +39,9 @@ namespace ClinicOffice
 		public DevExpress.XtraGrid.GridControl Grid;
 		public DevExpress.XtraGrid.Views.Grid.GridView View;
 	}
+#endif
 
-    public class ucDashboard : ucWidgetBase
+    public partial class ucDashboard : ucWidgetBase
     {
         cDashbrd m_dashbrd = null;
         Dictionary<string, long> m_sqlParams = new Dictionary<string, long>();

@@ -425,6 +425,7 @@ namespace ClinicOffice
             this.bbNewDashboardWidget.Id = 11;
             this.bbNewDashboardWidget.ImageUri.Uri = "Add";
             this.bbNewDashboardWidget.Name = "bbNewDashboardWidget";
+            this.bbNewDashboardWidget.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.OnNewDashboardWidget);
             // 
             // bbHelpUrl
             // 

@@ -9,6 +9,14 @@ namespace ZenleVo
     /// <summary>String helpers.</summary>
     public static class cString
     {
+        /// <summary>The value as text; "" for null or DBNull.</summary>
+        public static string ForceStr(object Value) { return Value == null || Value is DBNull ? "" : Convert.ToString(Value); }
+        /// <summary>The value as a number; 0 for null, DBNull or text that is no number.</summary>
+        public static long ForceLong(object Value) { long n; return long.TryParse(ForceStr(Value), out n) ? n : 0; }
+        public static int ForceInt(object Value) { return (int)ForceLong(Value); }
+        /// <summary>The two texts are equal, case aside.</summary>
+        public static bool StrEqualNC(this string Value, string Other) { return string.Equals(Value, Other, StringComparison.OrdinalIgnoreCase); }
+
         /// <summary>The text is not null and not empty.</summary>
         public static bool HasValue(this string Value)
         {

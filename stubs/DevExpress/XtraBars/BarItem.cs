@@ -34,6 +34,7 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; }
         public BarItem BarItem { get { return Item; } }
         public bool BeginGroup { get; set; }
+        public static explicit operator BarItem(BarItemLink link) { return link.Item; }
     }
 
     public class BarItemLinkCollection : Collection<BarItemLink>

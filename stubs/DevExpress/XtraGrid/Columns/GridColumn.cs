@@ -79,6 +79,8 @@ namespace DevExpress.XtraGrid.Columns
     {
         public bool AllowShowHide { get; set; } = true;
         public bool AllowEdit { get; set; } = true;
+        public bool AllowFocus { get; set; } = true;
+        public bool ReadOnly { get; set; }
     }
 
     public class GridColumnCollection : List<GridColumn>

@@ -209,6 +209,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        /// <summary>The indent of grouped rows a level; the plain grid draws no group indent.</summary>
+        public int LevelIndent { get; set; }
+        public void BeginUpdate() { m_grid?.BeginUpdate(); }
+        public void EndUpdate() { m_grid?.EndUpdate(); }
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
 
         /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
