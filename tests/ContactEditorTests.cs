@@ -54,27 +54,36 @@ namespace Tests
                 // The contact, an employee of a company, opened from the company editor's employees opens in the contact
                 // editor (the controller picks the editor by the person's kind), loaded; a change is saved.
                 long company = Convert.ToInt64(SQL.Scalar("INSERT INTO company (name) VALUES ({0}) RETURNING id", CommandFlags.Parameters, "Co " + surname));
+                SQL.Execute("INSERT INTO fcompany (centreid, companyid, personid) VALUES (2604, {0}, {1})", CommandFlags.Parameters, company, id);
+                SQL.Execute("INSERT INTO invoice (per_id, total, paid) VALUES ({0}, 50, 20)", CommandFlags.Parameters, id);
+                SQL.Execute("INSERT INTO quote (per_id, status, total) VALUES ({0}, 'P', 80)", CommandFlags.Parameters, id);
                 try
                 {
-                    SQL.Execute("INSERT INTO fcompany (centreid, companyid, personid) VALUES (2604, {0}, {1})", CommandFlags.Parameters, company, id);
                     var coEditor = (frmEditorCompany)((cController)main.Controller).ShowEditor(eRecordType.Company, company);
                     var employees = (ListView)ClinicOfficeDbTests.Field(coEditor, "lvEmployees");
                     RecordsTests.WaitFor(() => employees.Items.Count == 1, "the contact among the employees");
                     employees.FocusedItem = employees.Items[0];
                     coEditor.GetType().GetMethod("miOpen_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(coEditor, new object[] { null, EventArgs.Empty });
                     coEditor.Close();
+                    frmEditorContact opened = Application.OpenForms.OfType<frmEditorContact>().Single(f => f.Visible && f.RecordID == id);
+                    Assert.Equal(surname, Edit(opened, "edLastname").Text);
+                    Assert.Equal("Derby", Edit(opened, "edTownCity").Text);
+                    // Its info panels tell of the open invoice and the pending quote.
+                    var invoices = (DraraTix.InfoPanel)ClinicOfficeDbTests.Field(opened, "infoOtherInvoices");
+                    RecordsTests.WaitFor(() => invoices.Visible && ((Control)ClinicOfficeDbTests.Field(opened, "infoQuotes")).Visible, "the invoice and quote panels");
+                    Assert.StartsWith("1 open", invoices.InfoText);
+                    Edit(opened, "edTownCity").Text = "Leek";
+                    Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(() => opened.SaveRecord())));
+                    Assert.Equal("Leek", SQL.Str("SELECT towncity FROM per WHERE id = {0}", CommandFlags.Parameters, id));
+                    opened.Close();
                 }
                 finally
                 {
+                    // Other tests count the invoices and quotes: these go again.
                     SQL.Execute("DELETE FROM company WHERE id = {0}", CommandFlags.Parameters, company);
+                    SQL.Execute("DELETE FROM invoice WHERE per_id = {0}", CommandFlags.Parameters, id);
+                    SQL.Execute("DELETE FROM quote WHERE per_id = {0}", CommandFlags.Parameters, id);
                 }
-                frmEditorContact opened = Application.OpenForms.OfType<frmEditorContact>().Single(f => f.Visible && f.RecordID == id);
-                Assert.Equal(surname, Edit(opened, "edLastname").Text);
-                Assert.Equal("Derby", Edit(opened, "edTownCity").Text);
-                Edit(opened, "edTownCity").Text = "Leek";
-                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(() => opened.SaveRecord())));
-                Assert.Equal("Leek", SQL.Str("SELECT towncity FROM per WHERE id = {0}", CommandFlags.Parameters, id));
-                opened.Close();
             }
         }
 
