@@ -51,6 +51,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
+        public bool ShowQuickCustomizeButton { get; set; } = true;
     }
 
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
@@ -93,6 +94,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumnCollection m_columns = new GridColumnCollection(null);
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event RowAllowEventHandler GroupRowCollapsing;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
@@ -143,6 +145,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (FocusedRowHandle != prevRow) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevRow, FocusedRowHandle));
                     prevRow = FocusedRowHandle;
                 };
+                value.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1));
                 value.CellValueChanged += (s, e) =>
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
@@ -286,9 +289,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override int FocusedRowHandle
         {
-            get { return m_grid.CurrentCell?.RowIndex ?? -1; }
-            set { if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()]; }
+            get { return m_grid == null ? m_lookupFocused : m_grid.CurrentCell?.RowIndex ?? -1; }
+            set
+            {
+                if (m_grid == null) m_lookupFocused = value;
+                else if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()];
+            }
         }
+
+        /// <summary>A look-up's list view (no grid of its own) focuses its edit's chosen row.</summary>
+        private int m_lookupFocused = -1;
 
         public GridColumn FocusedColumn
         {
