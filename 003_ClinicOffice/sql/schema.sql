@@ -1215,3 +1215,6 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
+-- Records and editors: contact a patient (issue 14). The letters frmContactPatient offers are the
+-- stored reports filed under the category Letters.
+CREATE VIEW LetterTemplates AS SELECT report_name, report_id FROM tblReports WHERE category = 'Letters';

@@ -10,6 +10,9 @@ namespace ClinicOffice
 		Unknown = 0,
 		SMS = 1,
 		Email = 2,
-		Letter = 4
+		Letter = 4,
+		/// <summary>What frmContactPatient's message is about.</summary>
+		Recall = 8,
+		Appointment = 16
 	}
 }

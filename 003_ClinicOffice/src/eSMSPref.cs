@@ -5,6 +5,8 @@ namespace ClinicOffice
 	/// </summary>
 	public enum eSMSPref
 	{
-		MobileFirst, LandlineFirst, MobileOnly
+		MobileFirst, LandlineFirst, MobileOnly,
+		/// <summary>The SMS preference frmContactPatient reports: the person's own preference first.</summary>
+		SMSPrefFirst
 	}
 }

@@ -25,6 +25,7 @@ namespace ClinicOffice
             InitializeComponent();
 
             m_LetterReports = new List<long>();
+            BuildLetterReports();
 
             // The rule passes only when the edit value is greater than 0. It is checked only when
             // UpdateControls calls Validate, because the provider's mode is Manual.

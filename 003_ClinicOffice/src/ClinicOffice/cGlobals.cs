@@ -7,7 +7,7 @@ namespace ClinicOffice
 	/// <summary>
 	/// Process-wide names, paths and state of the program.
 	/// </summary>
-	public static class cGlobals
+	public partial class cGlobals
 	{
 		public const string PROP_APP_PRODUCT_NAME = "clinicOffice";
 

@@ -51,6 +51,9 @@ namespace PSTaskDialog
 
         private MessageBoxIcon m_icon = MessageBoxIcon.None;
 
+        /// <summary>A picture as the dialog's main icon (it is shown as it is).</summary>
+        public Image ToIcon(Image Picture) { return Picture; }
+
         public void SetMainIconFromSymbol(CommonDialogIconShape Shape)
         {
             m_icon = Shape == CommonDialogIconShape.CommonDialogQuestion ? MessageBoxIcon.Question : Shape == CommonDialogIconShape.CommonDialogWarning ? MessageBoxIcon.Warning

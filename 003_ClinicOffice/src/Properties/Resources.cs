@@ -81,6 +81,12 @@ namespace ClinicOffice.Properties
             get { return (Bitmap)m_resourceManager.GetObject("worldpay_c32"); }
         }
 
+        /// <summary>The calendar picture of the contact-a-patient dialog's caption; not in the first commit, so none.</summary>
+        internal static Bitmap imgCalendarEvents_32x32
+        {
+            get { return (Bitmap)m_resourceManager.GetObject("imgCalendarEvents_32x32"); }
+        }
+
         internal static Icon Zoom_14x14
         {
             get { return (Icon)m_resourceManager.GetObject("Zoom_14x14"); }

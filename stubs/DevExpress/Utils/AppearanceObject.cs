@@ -37,6 +37,8 @@ namespace DevExpress.Utils
         public void FillRectangle(Drawing.GraphicsCache cache, Rectangle bounds) { cache.FillRectangle(GetBackBrush(cache), bounds); }
         /// <summary>The second colour of a gradient; drawn as BackColor.</summary>
         public Color BackColor2 { get; set; } = Color.Empty;
+        /// <summary>The direction of the gradient from BackColor to BackColor2.</summary>
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
 
         public int FontHeight { get { return (m_font ?? System.Windows.Forms.Control.DefaultFont).Height; } }
         public Brush GetBackBrush(Drawing.GraphicsCache cache) { return new SolidBrush(m_backColor.IsEmpty ? SystemColors.Window : m_backColor); }

@@ -14,6 +14,8 @@ namespace DevExpress.XtraEditors
 
         public CheckEditProperties Properties { get; }
         public DevExpress.Utils.SuperToolTip SuperTip { get; set; }
+        /// <summary>Whether a layout control sizes the box to its caption; the box keeps its own size.</summary>
+        public bool AutoSizeInLayoutControl { get; set; }
 
         public object EditValue { get { return Checked; } set { Checked = value is bool && (bool)value; } }
 

@@ -21,6 +21,9 @@ namespace DevExpress.XtraEditors
         }
 
         public bool IsEmpty() { return EditValue == null; }
+
+        /// <summary>The message of the validation rule the value failed; "" when none.</summary>
+        public string ErrorText { get; set; } = "";
     }
 
     public class ComboBoxEditProperties : ISupportInitialize

@@ -61,6 +61,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             bool valid = rule.Validate(control, value);
             errors.SetError(control, valid ? "" : rule.ErrorText ?? "");
             if (control is BaseEdit) ((BaseEdit)control).ErrorText = valid ? "" : rule.ErrorText ?? "";
+            if (control is ComboBoxEdit) ((ComboBoxEdit)control).ErrorText = valid ? "" : rule.ErrorText ?? "";
             return valid;
         }
     }
