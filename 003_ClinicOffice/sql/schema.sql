@@ -1322,3 +1322,6 @@ CREATE SCHEMA dbo;
 CREATE VIEW dbo.vprovider AS SELECT id, name, clinic_id FROM staff;
 CREATE VIEW dbo.vcenter AS SELECT id, name FROM clinic;
 CREATE VIEW dbo.vpatient AS SELECT id, firstname, lastname, clinic_id FROM per WHERE kind = 'P';
+-- Records and editors: contact a patient (issue 14). The letters frmContactPatient offers are the
+-- stored reports filed under the category Letters.
+CREATE VIEW LetterTemplates AS SELECT report_name, report_id FROM tblReports WHERE category = 'Letters';

@@ -14,7 +14,7 @@ using PostgreSQLDB;
 // The helpers the dashboard widget (ucDashboard) calls: its tables and grids, menu items, and texts.
 namespace ClinicOffice
 {
-    public static partial class cGlobals
+    public partial class cGlobals
     {
         /// <summary>The connection string of the program's database.</summary>
         public static string GetConnSQL() { return SystemUtils.dbConnectionString; }

@@ -255,6 +255,18 @@ namespace ClinicOffice
     /// </summary>
     public class cContactPatientInfo
     {
+        // The choices made in frmContactPatient (channels, messages, letter report), handed to its
+        // Send methods as one object.
+        public eReminderPref ReminderPref;
+        public bool SendSMS;
+        public string SMSMessage = "";
+        public eSMSPref SMSPref;
+        public bool SendEmail;
+        public string EmailSubject = "";
+        public string EmailBody = "";
+        public bool SendLetter;
+        public long LetterTemplateID;
+
         public const string PATIENT = "patient", PRACTITIONER = "practitioner";
         public string Kind;
         public string template = "";

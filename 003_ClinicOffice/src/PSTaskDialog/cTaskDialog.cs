@@ -57,6 +57,8 @@ namespace PSTaskDialog
         {
             return PracticeManager.cTaskDialog.ShowMessageBox(Title, MainInstruction, Content, ExpandedInfo, Buttons, MainIcon, FooterIcon);
         }
+        /// <summary>A picture as the dialog's main icon (it is shown as it is).</summary>
+        public Image ToIcon(Image Picture) { return Picture; }
 
         public void SetMainIconFromSymbol(CommonDialogIconShape Shape)
         {
