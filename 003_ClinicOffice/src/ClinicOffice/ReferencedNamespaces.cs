@@ -40,6 +40,9 @@ namespace CoreUtils { }
 namespace PracticeMessenger { }
 namespace PracticeMessageIntegration { }
 namespace PracticeMailboxIntegration { }
+namespace PracticeStaff { }
+namespace PracticeSupport { }
+namespace PracticeDocumentManager { }
 namespace DevExpress.XtraGrid.Views.BandedGrid { }
 namespace DevExpress.XtraGrid.Views.BandedGrid.Handler { }
 namespace DevExpress.Utils.Extensions { }
