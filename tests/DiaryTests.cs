@@ -599,5 +599,44 @@ namespace Tests
                 SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
             }
         }
+
+        [Fact]
+        public void RangeControlAboveTheDiaryShowsEachDaysBookingsAndTakesTheDiaryToTheDayClicked()
+        {
+            DateTime day = DateTime.Today.AddDays(5), at9 = day.AddHours(9);
+            long patient = PatientBookedAt(at9, "Rana", "Ranged", "");
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    var range = (MyRangeControl)Field(diary, "m_rangeControl");
+                    var client = (MySchedulerRangeControlClient)Field(diary, "m_schedulerRangeControlClient");
+                    RecordsTests.WaitFor(() => ((System.Collections.IList)Field(client, "m_data")).Count > 0, "the range control's days");
+                    var days = (System.Collections.IList)Field(client, "m_data");
+                    // The strip starts on the Monday of the week before today and follows the diary's days.
+                    DateTime first = ((List<DateTime>)Field(client, "m_dates"))[0];
+                    Assert.Equal(DayOfWeek.Monday, first.DayOfWeek);
+                    RecordsTests.WaitFor(() => Equals(range.SelectedRange.Minimum, DateTime.Today), "the strip's range on the diary's day");
+
+                    // The booked half hour is in ADM's bar of its day.
+                    object dayInfo = days[(day - first).Days];
+                    var bars = (System.Collections.IList)dayInfo.GetType().GetProperty("BarGraph", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dayInfo);
+                    object admBar = bars.Cast<object>().Single(b => Equals(b.GetType().GetField("ResourceId", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(b), AdmID));
+                    var booked = (List<TimeInterval>)admBar.GetType().GetProperty("Appointments", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(admBar);
+                    Assert.Equal(new[] { at9.AddMinutes(30) }, booked.Select(t => t.End));
+
+                    // A click on the day's column takes the diary there.
+                    int x = (int)(((day - first).TotalDays + 0.5) * range.Width / days.Count);
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(range, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 30, 0) });
+                    Assert.Equal(day, Scheduler(diary).Start);
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+            }
+        }
     }
 }

@@ -64,7 +64,7 @@ namespace ClinicOffice
         {
             get
             {
-                return 0;
+                return m_dates.Count;
             }
         }
 
@@ -72,7 +72,7 @@ namespace ClinicOffice
         {
             get
             {
-                return default(MyRangeControl);
+                return m_rangeControl;
             }
         }
 
@@ -80,15 +80,15 @@ namespace ClinicOffice
         {
             get
             {
-                return default(SchedulerControl);
+                return m_scheduler;
             }
         }
 
-        private ISchedulerStorage Storage
+        internal ISchedulerStorage Storage
         {
             get
             {
-                return default(ISchedulerStorage);
+                return m_scheduler.Storage;
             }
         }
 
@@ -99,11 +99,12 @@ namespace ClinicOffice
         {
             get
             {
-                return true;
+                return fScrollEnabled;
             }
 
             set
             {
+                fScrollEnabled = value;
             }
         }
 
@@ -116,11 +117,12 @@ namespace ClinicOffice
         {
             get
             {
-                return true;
+                return m_syncAfterRefresh;
             }
 
             set
             {
+                m_syncAfterRefresh = value;
             }
         }
 
@@ -141,24 +143,53 @@ namespace ClinicOffice
         //    navigator.
         public MySchedulerRangeControlClient(MyRangeControl aRangeControl, SchedulerControl aScheduler, DateNavigator aDateNavigator)
         {
+            m_rangeControl = aRangeControl;
+            m_scheduler = aScheduler;
+            m_dateNavigator = aDateNavigator;
+            m_dates = new List<DateTime>();
+            m_data = new List<cDayInfo>();
+            events = new EventHandlerList();
+            fScrollEnabled = true;
+            m_timerBuffer = new System.Windows.Forms.Timer { Interval = 100 };
+            m_timerBuffer.Tick += m_timerBuffer_Tick;
+            m_scheduler.VisibleIntervalChanged += m_scheduler_VisibleIntervalChanged;
+            if (m_dateNavigator != null)
+                m_dateNavigator.Click += m_dateNavigator_Click;
+            m_rangeControl.RangeChanged += m_rangeControl_RangeChanged;
+            m_rangeControl.Client = this;
         }
 
         //Summary:
         //    Handles the timer’s Tick event. Occurs when a buffered refresh operation is finished.
         private void m_timerBuffer_Tick(object sender, EventArgs e)
         {
+            m_timerBuffer.Stop();
+            eBufferedOperation operation = m_bufferedOperation;
+            m_bufferedOperation = eBufferedOperation.None;
+            if (operation == eBufferedOperation.RefreshData)
+                internal_RefreshData();
+            if (operation == eBufferedOperation.SyncToScheduler || (operation == eBufferedOperation.RefreshData && SyncAfterRefresh))
+                internal_SyncToScheduler();
         }
 
         //Summary:
         //    Raises data refresh routines.
         public void RefreshData()
         {
+            m_refreshNeeded = true;
+            m_bufferedOperation = eBufferedOperation.RefreshData;
+            m_timerBuffer.Stop();
+            m_timerBuffer.Start();
         }
 
         //Summary:
         //    Synchronizes each cell with scheduler's visible time interval at once.
         public void SyncToScheduler()
         {
+            if (m_bufferedOperation == eBufferedOperation.None)
+                m_bufferedOperation = eBufferedOperation.SyncToScheduler;
+            m_timerBuffer.Stop();
+            m_timerBuffer.Start();
         }
         #region "Private"
 
@@ -167,30 +198,85 @@ namespace ClinicOffice
         //    the working hours, appointments and availability for every day.
         private void internal_RefreshData()
         {
+            // The four weeks from the Monday of the week before the diary's first day.
+            DateTime first = m_scheduler.Start.Date.AddDays(-7);
+            first = first.AddDays(-(((int)first.DayOfWeek + 6) % 7));
+            m_refreshNeeded = false;
+            m_resourceIds = m_scheduler.Storage == null ? new List<object>() : m_scheduler.Storage.Resources.Select(r => r.Id).ToList();
+            m_dates = Enumerable.Range(0, DaysShown).Select(d => first.AddDays(d)).ToList();
+            m_data = new List<cDayInfo>();
+            TimeOfDayInterval shown = m_scheduler.ActiveView.VisibleTime;
+            foreach (DateTime date in m_dates)
+            {
+                cDayInfo day = new cDayInfo(this, date);
+                day.DayStartTime = date + shown.Start;
+                day.DayEndTime = date + shown.End;
+                day.DayDuration = (int)(shown.End - shown.Start).TotalMinutes;
+                for (int i = 0; i < m_resourceIds.Count; i++)
+                {
+                    day.BarGraph[i + 1].ResourceId = m_resourceIds[i];
+                    cWorkingDay hours = OnRequestWorkingHours?.Invoke(this, date, m_resourceIds[i]);
+                    if (hours != null)
+                        foreach (TimeInterval ti in hours.Intervals)
+                            day.AddWorkingHours(m_resourceIds[i], ti);
+                }
+                foreach (cAppInfo app in OnRequestAppsForDate?.Invoke(this, date) ?? new List<cAppInfo>())
+                    day.AddAppointment(app);
+                m_data.Add(day);
+            }
+            m_rangeControl.Invalidate();
         }
 
         //Summary:
         //    Synchronizes each cell with scheduler's visible time interval at once.
         private void internal_SyncToScheduler()
         {
+            TimeInterval visible = m_scheduler.ActiveView.GetVisibleInterval();
+            if (m_refreshNeeded || DayCount == 0 || visible.Start < m_dates[0] || visible.End > m_dates[DayCount - 1].AddDays(1))
+                internal_RefreshData();
+            m_ignoreChangeEvents = true;
+            try
+            {
+                m_rangeControl.SelectRange(visible.Start, visible.End);
+            }
+            finally
+            {
+                m_ignoreChangeEvents = false;
+            }
         }
 
         //Summary:
         //    Handles the Scheduler’s visible interval change event.
         private void m_scheduler_VisibleIntervalChanged(object sender, EventArgs e)
         {
+            if (!m_ignoreChangeEvents)
+                SyncToScheduler();
         }
 
         //Summary:
         //    Handles the DateNavigator’s Click event.
         private void m_dateNavigator_Click(object sender, EventArgs e)
         {
+            m_lastNavigatorClick = DateTime.Now;
+            SyncToScheduler();
         }
 
         //Summary:
         //    Handles the RangeControl’s RangeChanged event.
         private void m_rangeControl_RangeChanged(object sender, RangeControlRangeEventArgs range)
         {
+            // A range picked on the strip takes the diary to its first day.
+            if (m_ignoreChangeEvents || !fScrollEnabled)
+                return;
+            m_ignoreChangeEvents = true;
+            try
+            {
+                m_scheduler.Start = Convert.ToDateTime(range.Range.Minimum).Date;
+            }
+            finally
+            {
+                m_ignoreChangeEvents = false;
+            }
         }
         #endregion
 
@@ -210,7 +296,7 @@ namespace ClinicOffice
         //    A System.Drawing.Rectangle object representing the specified coordinates.
         public Rectangle CalculateSelectionBounds(RangeControlPaintEventArgs e, Rectangle rect)
         {
-            return default(Rectangle);
+            return rect;
         }
 
         //Summary:
@@ -222,6 +308,14 @@ namespace ClinicOffice
         //    event argument.
         public void DrawSelection(RangeControlPaintEventArgs e)
         {
+            if (DayCount == 0 || m_rangeControl.SelectedRange.Minimum == null)
+                return;
+            Rectangle r = e.ContentBounds;
+            int x1 = r.Left + (int)(GetNormalized(m_rangeControl.SelectedRange.Minimum) * r.Width);
+            int x2 = r.Left + (int)(GetNormalized(m_rangeControl.SelectedRange.Maximum) * r.Width);
+            Rectangle sel = CalculateSelectionBounds(e, new Rectangle(x1, r.Top, Math.Max(2, x2 - x1), r.Height - 1));
+            using (Pen pen = new Pen(Color.Orange, 2))
+                e.Graphics.DrawRectangle(pen, sel);
         }
 
         #region "Protected"
@@ -235,7 +329,7 @@ namespace ClinicOffice
         {
             get
             {
-                return default(EventHandlerList);
+                return events;
             }
         }
 
@@ -243,6 +337,7 @@ namespace ClinicOffice
         //    Occurs after a range has changed. Raises the RangeChanged event.
         protected void RaiseRangeChanged()
         {
+            ((ClientRangeChangedEventHandler)events[rangeChanged])?.Invoke(this, new RangeControlClientRangeEventArgs { Range = m_rangeControl.SelectedRange });
         }
 
         #endregion
@@ -254,7 +349,7 @@ namespace ClinicOffice
         /// </summary>
         bool DevExpress.XtraEditors.IRangeControlClient.IsValidType(Type type)
         {
-            return true;
+            return type == typeof(DateTime);
         }
 
         void DevExpress.XtraEditors.IRangeControlClient.UpdateHotInfo(RangeControlHitInfo hitInfo)
@@ -273,7 +368,7 @@ namespace ClinicOffice
         {
             get
             {
-                return true;
+                return DayCount > 0;
             }
         }
 
@@ -281,7 +376,7 @@ namespace ClinicOffice
         {
             get
             {
-                return default(string);
+                return "No days to show";
             }
         }
 
@@ -298,10 +393,12 @@ namespace ClinicOffice
         {
             add
             {
+                events.AddHandler(rangeChanged, value);
             }
 
             remove
             {
+                events.RemoveHandler(rangeChanged, value);
             }
         }
 
@@ -311,11 +408,12 @@ namespace ClinicOffice
         /// </summary>
         void DevExpress.XtraEditors.IRangeControlClient.OnRangeChanged(object rangeMinimum, object rangeMaximum)
         {
+            RaiseRangeChanged();
         }
 
         bool DevExpress.XtraEditors.IRangeControlClient.SupportOrientation(RangeControlClientOrientation orientation)
         {
-            return true;
+            return orientation == RangeControlClientOrientation.Horizontal;
         }
 
         bool DevExpress.XtraEditors.IRangeControlClient.IsCustomRuler
@@ -337,6 +435,7 @@ namespace ClinicOffice
 
         void DevExpress.XtraEditors.IRangeControlClient.OnResize()
         {
+            m_rangeControl.Invalidate();
         }
 
         void DevExpress.XtraEditors.IRangeControlClient.Calculate(Rectangle contentRect)
@@ -345,7 +444,7 @@ namespace ClinicOffice
 
         double DevExpress.XtraEditors.IRangeControlClient.ValidateScale(double newScale)
         {
-            return default(double);
+            return newScale;
         }
 
         int DevExpress.XtraEditors.IRangeControlClient.RangeBoxTopIndent
@@ -366,14 +465,14 @@ namespace ClinicOffice
 
         string DevExpress.XtraEditors.IRangeControlClient.RulerToString(int index)
         {
-            return default(string);
+            return index >= 0 && index < DayCount ? m_dates[index].ToString("ddd d") : "";
         }
 
         object DevExpress.XtraEditors.IRangeControlClient.RulerDelta
         {
             get
             {
-                return default(object);
+                return TimeSpan.FromDays(1);
             }
         }
 
@@ -381,7 +480,7 @@ namespace ClinicOffice
         {
             get
             {
-                return default(double);
+                return DayCount == 0 ? 1 : 1.0 / DayCount;
             }
         }
 
@@ -391,7 +490,7 @@ namespace ClinicOffice
         /// </summary>
         object DevExpress.XtraEditors.IRangeControlClient.GetValue(double normalizedValue)
         {
-            return default(object);
+            return DayCount == 0 ? (object)m_scheduler.Start : m_dates[0].AddDays(normalizedValue * DayCount);
         }
 
         /// <summary>
@@ -400,12 +499,12 @@ namespace ClinicOffice
         /// </summary>
         double DevExpress.XtraEditors.IRangeControlClient.GetNormalizedValue(object value)
         {
-            return default(double);
+            return GetNormalized(value);
         }
 
         string DevExpress.XtraEditors.IRangeControlClient.ValueToString(double normalizedValue)
         {
-            return default(string);
+            return Convert.ToDateTime(((DevExpress.XtraEditors.IRangeControlClient)this).GetValue(normalizedValue)).ToString("d");
         }
         #region "Public"
 
@@ -418,6 +517,18 @@ namespace ClinicOffice
 
         void DevExpress.XtraEditors.IRangeControlClient.DrawContent(RangeControlPaintEventArgs e)
         {
+            // A column a day: its date above, its bars below.
+            if (DayCount == 0)
+                return;
+            Rectangle r = e.ContentBounds;
+            List<int> visible = VisibleBarIndexes();
+            for (int i = 0; i < DayCount; i++)
+            {
+                int x1 = r.Left + i * r.Width / DayCount, x2 = r.Left + (i + 1) * r.Width / DayCount;
+                TextRenderer.DrawText(e.Graphics, ((DevExpress.XtraEditors.IRangeControlClient)this).RulerToString(i), m_rangeControl.Font,
+                    new Rectangle(x1, r.Top, x2 - x1, 14), Color.Black, TextFormatFlags.HorizontalCenter);
+                m_data[i].DrawSelf(e.Cache, new Rectangle(x1, r.Top + 14, x2 - x1, r.Height - 14), visible);
+            }
         }
 
         bool DevExpress.XtraEditors.IRangeControlClient.DrawRuler(RangeControlPaintEventArgs e)

@@ -24,11 +24,12 @@ namespace ClinicOffice
         {
             get
             {
-                return default(DateTime);
+                return m_start;
             }
 
             set
             {
+                m_start = value;
             }
         }
 
@@ -38,11 +39,12 @@ namespace ClinicOffice
         {
             get
             {
-                return default(DateTime);
+                return m_end;
             }
 
             set
             {
+                m_end = value;
             }
         }
 
@@ -52,11 +54,12 @@ namespace ClinicOffice
         {
             get
             {
-                return true;
+                return m_allDay;
             }
 
             set
             {
+                m_allDay = value;
             }
         }
 
@@ -67,11 +70,12 @@ namespace ClinicOffice
         {
             get
             {
-                return default(object);
+                return m_resourceID;
             }
 
             set
             {
+                m_resourceID = value;
             }
         }
 
@@ -80,6 +84,10 @@ namespace ClinicOffice
         public cAppInfo(
             DateTime aStart, DateTime aEnd, bool aAllDay, object aResourceID)
         {
+            m_start = aStart;
+            m_end = aEnd;
+            m_allDay = aAllDay;
+            m_resourceID = aResourceID;
         }
     }
 }

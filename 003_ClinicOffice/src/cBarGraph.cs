@@ -45,6 +45,10 @@ namespace ClinicOffice
         //    An System.Object representing the resource identifier.
         internal cBarGraph(cDayInfo aParent, object aResourceId)
         {
+            m_parent = aParent;
+            ResourceId = aResourceId;
+            m_apps = new List<TimeInterval>();
+            m_workhours = new List<TimeInterval>();
         }
 
         //Summary:
@@ -55,7 +59,11 @@ namespace ClinicOffice
         //    A cAppInfo object that represents an appointment.
         internal void AddAppointment(cAppInfo app)
         {
+            m_apps.Add(app.AllDay ? new TimeInterval(m_parent.DayStartTime, m_parent.DayEndTime) : new TimeInterval(app.Start, app.End));
         }
+
+        /// <summary>The booked time of the bar (its appointments).</summary>
+        internal List<TimeInterval> Appointments { get { return m_apps; } }
 
         //Summary:
         //    Adds the specified availability time interval to the internal collection of
@@ -66,6 +74,7 @@ namespace ClinicOffice
         //    A DevExpress.XtraScheduler.TimeInterval object to add.
         internal void AddWorkingHours(TimeInterval ti)
         {
+            m_workhours.Add(ti);
         }
 
         //Summary:
@@ -82,6 +91,21 @@ namespace ClinicOffice
         internal void DrawSelf(
             IGraphicsCache gc, Rectangle ContentRect)
         {
+            // Free time grey, working hours white, booked time blue, along the day's shown hours.
+            gc.Graphics.FillRectangle(Brushes.Gray, ContentRect);
+            foreach (TimeInterval ti in m_workhours)
+                gc.Graphics.FillRectangle(Brushes.White, Span(ti, ContentRect));
+            foreach (TimeInterval ti in m_apps)
+                gc.Graphics.FillRectangle(Brushes.RoyalBlue, Span(ti, ContentRect));
+        }
+
+        /// <summary>The part of the bar's rectangle that the interval takes within the day's shown hours.</summary>
+        private Rectangle Span(TimeInterval ti, Rectangle r)
+        {
+            double minutes = Math.Max(1, m_parent.DayDuration);
+            double from = Math.Max(0, (ti.Start - m_parent.DayStartTime).TotalMinutes) / minutes;
+            double to = Math.Min(minutes, (ti.End - m_parent.DayStartTime).TotalMinutes) / minutes;
+            return to <= from ? Rectangle.Empty : new Rectangle(r.Left + (int)(from * r.Width), r.Top, Math.Max(1, (int)((to - from) * r.Width)), r.Height);
         }
         #endregion
 

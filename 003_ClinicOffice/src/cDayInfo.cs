@@ -105,7 +105,7 @@ namespace ClinicOffice
 			int barGraphCount = m_parent.BarGraphCount;
 			for (int i = 0; i < barGraphCount; i++)
 			{
-				m_barGraphs.Add(new cBarGraph());
+				m_barGraphs.Add(new cBarGraph(this, null));
 			}
 		}
 		private cBarGraph FindBarFromResourceId(object ResourceId)
@@ -113,7 +113,7 @@ namespace ClinicOffice
 			int barGraphCount = m_parent.BarGraphCount;
 			for (int i = 0; i < barGraphCount; i++)
 			{
-				if (m_barGraphs[i].ResourceId == ResourceId)
+				if (Equals(m_barGraphs[i].ResourceId, ResourceId))
 				{
 					return m_barGraphs[i];
 				}
@@ -147,7 +147,7 @@ namespace ClinicOffice
                 // Each bar is inset one pixel from its slot's left and top edges, so the black
                 // background shows as a separator line.
                 Rectangle barRect = new Rectangle(r.Left + 1, r.Top + barHeight * barNumber + 1, r.Width - 1, barHeight - 1);
-                if (barNumber != resourceCount - 1)
+                if (barNumber < resourceCount)
                    processbar(barRect, m_barGraphs[0], gc);
                 barNumber++;
             }
@@ -156,7 +156,7 @@ namespace ClinicOffice
             foreach (Int32 index in VisibleBarIndexes)
             {
                 Rectangle barRect = new Rectangle(r.Left + 1, r.Top + barHeight * barNumber + 1, r.Width - 1, barHeight - 1);
-                if (barNumber != resourceCount - 1)
+                if (barNumber < resourceCount)
                    processbar(barRect, m_barGraphs[index+1], gc);
                 barNumber++;
             }

@@ -47,6 +47,8 @@ namespace ClinicOffice
         private DockManager m_dockManager;
         private DockPanel m_dpPatientInfo;
         private DockPanel m_dpWaitingList;
+        private MyRangeControl m_rangeControl;
+        private MySchedulerRangeControlClient m_schedulerRangeControlClient;
         private DockPanel m_dpBlockCopyResults;
         private Timer m_timerUpdateQuickInfo;
         private bool m_forceUpdateQuickInfo;
@@ -285,6 +287,7 @@ namespace ClinicOffice
                 WaitingList.RefreshData();
             }
             Fill_tblApps();
+            UpdateTimelineConfiguration();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -325,6 +328,7 @@ namespace ClinicOffice
             Refresh_tblStaff();
             Refresh_tblRoom();
             Fill_tblApps();
+            UpdateTimelineConfiguration();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -546,6 +550,28 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateTimelineConfiguration()
         {
+            // The strip of days above the diary: each day's booked time and working hours by staff
+            // member; a day clicked there takes the diary to it.
+            if (m_schedulerRangeControlClient == null)
+            {
+                m_rangeControl = new MyRangeControl { Name = "rangeControl1", Dock = DockStyle.Top, Height = 60 };
+                Controls.Add(m_rangeControl);
+                m_schedulerRangeControlClient = new MySchedulerRangeControlClient(m_rangeControl, schedulerControl1, dateNavigator1);
+                m_schedulerRangeControlClient.OnRequestWorkingHours = m_schedulerRangeControlClient_OnRequestWorkingHours;
+                m_schedulerRangeControlClient.OnRequestAppsForDate = m_schedulerRangeControlClient_OnRequestAppsForDate;
+            }
+            m_schedulerRangeControlClient.RefreshData();
+        }
+
+        /// <summary>The clinic's appointments of the day, for the range control's bars.</summary>
+        private List<cAppInfo> m_schedulerRangeControlClient_OnRequestAppsForDate(object sender, DateTime Date)
+        {
+            var apps = new List<cAppInfo>();
+            foreach (DataRow row in SQL.Table("SELECT start, finish, allday, staff_id FROM appointment WHERE clinic_id = {0} AND start >= {1} AND start < {2}",
+                                              CommandFlags.Parameters, COLib.CO.ClinicID, Date.Date, Date.Date.AddDays(1)).Rows)
+                apps.Add(new cAppInfo(Convert.ToDateTime(row["start"]), Convert.ToDateTime(row["finish"]), Convert.ToBoolean(row["allday"]),
+                                      row["staff_id"] is DBNull ? null : (object)Convert.ToInt64(row["staff_id"])));
+            return apps;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -774,7 +800,10 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private cWorkingDay m_schedulerRangeControlClient_OnRequestWorkingHours(object sender, DateTime Date, object ResourceId)
         {
-            return null;
+            var day = new cWorkingDay();
+            if (ResourceId != null)
+                day.Intervals.AddRange(StaffHoursCalc.GetShifts(Convert.ToInt64(ResourceId), Date));
+            return day;
         }
 
         public static string[] ScriptEvents

@@ -24,6 +24,12 @@ namespace ClinicOffice
 			return m_hours.Rows.Cast<DataRow>().Where(r => Convert.ToInt64(r["staff_id"]) == StaffID && Convert.ToInt32(r["weekday"]) == (int)Day.DayOfWeek).ToArray();
 		}
 
+		/// <summary>The staff member's shifts on the day, as times of that day.</summary>
+		public System.Collections.Generic.List<TimeInterval> GetShifts(long StaffID, DateTime Day)
+		{
+			return Shifts(StaffID, Day).Select(r => new TimeInterval(Day.Date + (TimeSpan)r["start_time"], Day.Date + (TimeSpan)r["finish_time"])).ToList();
+		}
+
 		/// <summary>The shift that holds the whole interval, null when none does.</summary>
 		private DataRow ShiftFor(long StaffID, TimeInterval Interval)
 		{

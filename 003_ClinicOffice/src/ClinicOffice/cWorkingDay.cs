@@ -1,7 +1,11 @@
+using System.Collections.Generic;
+using DevExpress.XtraScheduler;
+
 namespace ClinicOffice
 {
-	/// <summary>A day's working hours, as the diary's range control asks for them. Nothing reads them yet.</summary>
+	/// <summary>A staff member's working hours on a day, as the diary's range control asks for them: the day's shifts.</summary>
 	public class cWorkingDay
 	{
+		public List<TimeInterval> Intervals { get; } = new List<TimeInterval>();
 	}
 }

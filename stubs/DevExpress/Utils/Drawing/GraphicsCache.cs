@@ -4,7 +4,9 @@ using System.Drawing;
 
 namespace DevExpress.Utils.Drawing
 {
-    public class GraphicsCache
+    public interface IGraphicsCache { Graphics Graphics { get; } }
+
+    public class GraphicsCache : IGraphicsCache
     {
         public GraphicsCache(Graphics graphics) { Graphics = graphics; }
         public Graphics Graphics { get; }
