@@ -870,6 +870,15 @@ CREATE TABLE doc (
     updated_on timestamp NOT NULL DEFAULT now(),
     updated_by varchar(100) NOT NULL DEFAULT ''
 );
+-- Screen layouts (cLayoutHelper; the form designer frmFormDesign): the layout (XML) stored under a section name,
+-- and its backups (backup_name: when it was taken; '' for the layout in use).
+CREATE TABLE layout (
+    id          bigserial PRIMARY KEY,
+    section     varchar(100) NOT NULL,
+    backup_name varchar(50) NOT NULL DEFAULT '',
+    layout      text NOT NULL,
+    stamp       timestamp NOT NULL DEFAULT now()
+);
 
 -- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
 -- quantity, price, tax and totals).
@@ -1230,3 +1239,53 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
+
+-- Records and editors: the contact editor (issue 14). Its info panels count a person's open invoices and
+-- charges in the ledger ("Acc_Ledger": type I an invoice, C a charge; open: not fully paid, not invoiced)
+-- and quotes by status ("Quotes": 0 pending, 1 invoiced; Void a deleted one) under the names its SQL uses.
+CREATE VIEW "Acc_Ledger" AS
+    SELECT id, 'I'::char(1) AS type, per_id AS perid, total AS totnet, paid <> total AS isopen FROM invoice WHERE NOT deleted
+    UNION ALL SELECT id, 'C'::char(1), per_id, net, inv_id IS NULL FROM charge;
+CREATE VIEW "Quotes" AS SELECT id AS "ID", per_id AS perid, date_time::date AS "QuoteDate", total AS "ExclusiveTotTax",
+    quote_number AS "RefNo", CASE status WHEN 'F' THEN 1 ELSE 0 END AS "Status", CASE status WHEN 'F' THEN 1 ELSE 0 END AS status,
+    deleted::int AS "Void", deleted::int AS void, 0 AS "inAccount", 0 AS inaccount FROM quote;
+
+-- email (issue 17): the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
+-- lists: locked 0 waiting, 1 being sent by the computer auhostname, 2 not sent (lasterror). Retry All runs the named query
+-- EDS_EmailJobOutbox_RetryAll, which sets every job waiting again and gives the jobs.
+CREATE TABLE eds_emailjoboutbox (
+    emailjobid bigserial PRIMARY KEY,
+    createdon  timestamp NOT NULL DEFAULT localtimestamp,
+    mailfrom   varchar(200) NOT NULL DEFAULT '',
+    mailto     varchar(200) NOT NULL DEFAULT '',
+    subject    varchar(500) NOT NULL DEFAULT '',
+    body       text NOT NULL DEFAULT '',
+    auhostname varchar(100),
+    locked     bigint NOT NULL DEFAULT 0,
+    lasterror  text
+);
+CREATE FUNCTION EDS_EmailJobOutbox_RetryAll() RETURNS SETOF eds_emailjoboutbox
+    LANGUAGE sql
+    AS $$ UPDATE eds_emailjoboutbox SET locked = 0, auhostname = NULL, lasterror = NULL RETURNING * $$;
+
+-- claim rules (issue 21): the Patient Care Centre rules (CO_DB.cPcrule; the rule editor frmPCRuleEditor).
+-- pr_parameter holds the rule's settings, one "field=value" a line; pr_parameter_binary how the patient
+-- and the practitioner are contacted. A booking rule leaves its message to a patient in smshistory
+-- (msg_status 'Outbox', msg_ref the log entry's name) and the message in translog (log_filename).
+CREATE TABLE pcrule (
+    id                  bigserial PRIMARY KEY,
+    name                varchar(100) NOT NULL DEFAULT '',
+    description         text NOT NULL DEFAULT '',
+    rule_type           varchar(50) NOT NULL DEFAULT 'AppBooking',
+    pr_parameter        text NOT NULL DEFAULT '',
+    pr_parameter_binary bytea,
+    staff_id            bigint REFERENCES staff(id),
+    interval_type       integer NOT NULL DEFAULT 0,
+    run_interval        integer NOT NULL DEFAULT 1,
+    run_time            timestamp NOT NULL DEFAULT current_date + time '09:00',
+    next_run            timestamp,
+    auto_run_type       integer NOT NULL DEFAULT 1,
+    only_days           integer NOT NULL DEFAULT 0,
+    computer            varchar(100) NOT NULL DEFAULT ''
+);
+ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';

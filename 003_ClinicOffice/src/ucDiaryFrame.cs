@@ -1098,6 +1098,7 @@ namespace ClinicOffice
             App.Save();
             Fill_tblApps();
             SelectAppointment(App.ID);
+            cPCRuleBase.AppointmentBooked(App.ID);
         }
 
         /// <summary>
@@ -1637,6 +1638,8 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnOutlookSync_Click(object sender, EventArgs e)
         {
+            // Not modal: the window shows the staff member chosen in this diary while it syncs.
+            new frmCalendarOutlookSync { DiaryFrame = this }.Show(FindForm());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
