@@ -382,5 +382,39 @@ namespace Tests
                 ed.Close();
             }
         }
+
+        [Fact]
+        public void AssociateFeesGiveThePractitionerTheRulesShareOfInvoicesAndPayments()
+        {
+            long staff = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+            long[] ids = PatientWithInvoice(100m);
+            long charge = Charge(ids[0], ids[0], "Consultation", 100m);
+            SQL.Execute("UPDATE charge SET staff_id = {0}, inv_id = {1} WHERE id = {2}", CommandFlags.Parameters, staff, ids[1], charge);
+            long pay = Convert.ToInt64(SQL.Scalar("INSERT INTO payment (per_id, amount) VALUES ({0}, 50) RETURNING id", CommandFlags.Parameters, ids[0]));
+            SQL.Execute("INSERT INTO paymentalloc (pay_id, per_id, treatment_id, value) VALUES ({0}, {1}, {2}, 50)", CommandFlags.Parameters, pay, ids[0], ids[1]);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            long onInvoices = Convert.ToInt64(SQL.Scalar("INSERT INTO afrule (name, calc_on_revenue, af_percent, pmt_or_invoice) VALUES ({0}, false, 10, 'INV') RETURNING id", CommandFlags.Parameters, "Ten percent " + tag));
+            long onPayments = Convert.ToInt64(SQL.Scalar("INSERT INTO afrule (name, calc_on_revenue, af_fixedamt, pmt_or_invoice) VALUES ({0}, true, 20, 'PMT') RETURNING id", CommandFlags.Parameters, "Twenty a unit " + tag));
+            DataTable results = null;
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiAssociateFees").PerformClick(), calc =>
+                {
+                    var rules = (MyDBCheckedListBox)Field(calc, "clbRules");
+                    for (int i = 0; i < rules.Items.Count; i++)
+                        rules.SetItemChecked(i, false);
+                    ((SimpleButton)Field(calc, "btCalc")).PerformClick();
+                    rules.SetItemChecked(rules.Items.IndexOf("Ten percent " + tag), true);
+                    rules.SetItemChecked(rules.Items.IndexOf("Twenty a unit " + tag), true);
+                    ((SimpleButton)Field(calc, "btCalc")).PerformClick();
+                    results = ((DataTable)Field(calc, "m_tblResults")).Copy();
+                });
+                Assert.Equal(new[] { "Select at least one rule to calculate." }, boxes);
+            }
+            // 10% of the invoiced charge's net; and half the fixed 20, as the payment paid half the invoice.
+            var mine = results.Rows.Cast<DataRow>().Where(r => (long)r["staff_id"] == staff && r["inv_id"] is long inv && inv == ids[1])
+                .ToDictionary(r => (long)r["afrule_id"], r => (double)r["amount"]);
+            Assert.Equal(new Dictionary<long, double> { { onInvoices, 10.0 }, { onPayments, 10.0 } }, mine);
+        }
 }
 }

@@ -1289,3 +1289,28 @@ CREATE TABLE pcrule (
     computer            varchar(100) NOT NULL DEFAULT ''
 );
 ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';
+
+-- finance (issue 16): associate fee rules (frmAFCalculator, record cAfrule). A rule pays each practitioner a fixed
+-- amount (calc_on_revenue true) or a percentage of the revenue of the items it covers, on invoices raised
+-- (pmt_or_invoice 'INV') or payments received ('PMT'); its items and staff, when not all, are listed below.
+CREATE TABLE afrule (
+    id                  bigserial PRIMARY KEY,
+    name                varchar(100) NOT NULL DEFAULT '',
+    calc_on_revenue     boolean NOT NULL DEFAULT true,
+    af_percent          numeric(7,3) NOT NULL DEFAULT 0,
+    af_fixedamt         numeric(12,2) NOT NULL DEFAULT 0,
+    all_item_categories boolean NOT NULL DEFAULT true,
+    all_staff           boolean NOT NULL DEFAULT true,
+    disabled            boolean NOT NULL DEFAULT false,
+    notes               text NOT NULL DEFAULT '',
+    pmt_or_invoice      varchar(3) NOT NULL DEFAULT 'PMT',
+    process_credits     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE afrule_categories (
+    afrule_id bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
+    itm_id    bigint NOT NULL REFERENCES item(id) ON DELETE CASCADE
+);
+CREATE TABLE afrule_staff (
+    afrule_id   bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
+    app_user_id bigint NOT NULL REFERENCES staff(id) ON DELETE CASCADE
+);

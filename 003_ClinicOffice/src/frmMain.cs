@@ -1517,6 +1517,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmAFCalculator frm = new frmAFCalculator())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiHealthcodeManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

@@ -77,8 +77,8 @@ namespace ClinicOffice
         public const string ENABLE_INVOICE_CHARGES = "ENABLE_INVOICE_CHARGES";
     }
 
-    /// <summary>People (table per) as the charges screen names them.</summary>
-    public static class cPerson
+    /// <summary>People (table per) as the charges screen names them (the rule engine's record in PCRuleParts.cs is the rest).</summary>
+    public partial class cPerson
     {
         public static string PerCode(long PerID) { return SQL.Str("SELECT code FROM per WHERE id = {0}", CommandFlags.Parameters, PerID); }
 
@@ -90,7 +90,7 @@ namespace ClinicOffice
     }
 
     /// <summary>An appointment of table appointment, by the names the charges screen reads.</summary>
-    public class cAppointment
+    public partial class cAppointment
     {
         public long app_id;
         public long? app_patient_per_id, app_staff_id, app_clinic_id;

@@ -27,7 +27,7 @@ namespace ClinicOffice
     }
 
     /// <summary>A person (table per): a patient or a contact, with what a message to them needs.</summary>
-    public class cPerson : cDBBase
+    public partial class cPerson : cDBBase
     {
         public long per_id;
         public string title = "", firstname = "", lastname = "", mobile = "", email = "", dnu_status = "";
@@ -82,7 +82,7 @@ namespace ClinicOffice
     }
 
     /// <summary>An appointment as the rule reads it.</summary>
-    public class cAppointment : cDBBase
+    public partial class cAppointment : cDBBase
     {
         public int aid;
         public int ClinicID;

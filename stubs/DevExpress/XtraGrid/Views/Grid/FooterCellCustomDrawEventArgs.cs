@@ -9,5 +9,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public GridColumn Column { get; set; }
         public bool Handled { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
 }
