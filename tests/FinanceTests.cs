@@ -416,5 +416,43 @@ namespace Tests
                 .ToDictionary(r => (long)r["afrule_id"], r => (double)r["amount"]);
             Assert.Equal(new Dictionary<long, double> { { onInvoices, 10.0 }, { onPayments, 10.0 } }, mine);
         }
+
+        [Fact]
+        public void StockManagerStoresAnItemsStockAtTheClinicAndListsItWhenLow()
+        {
+            string code = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description) VALUES ({0}, {0}) RETURNING id", CommandFlags.Parameters, code));
+            long clinic = Convert.ToInt64(SQL.Scalar("SELECT clinic_id FROM staff WHERE username = 'ADM'"));
+            SQL.Execute("INSERT INTO clinic (name) VALUES ({0})", CommandFlags.Parameters, "Empty " + code);
+            List<long> low = null;
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiViewStockManager").PerformClick(), stock =>
+                {
+                    var view = (GridView)Field(stock, "gridView1");
+                    var items = (DataTable)Field(stock, "m_tblItems");
+                    // A clinic with nothing low: no item to save.
+                    var clinics = (ComboBox)Field(stock, "edClinic");
+                    int mine = clinics.SelectedIndex;
+                    ((CheckEdit)Field(stock, "cbLowStock")).Checked = true;
+                    clinics.SelectedIndex = clinics.Items.IndexOf("Empty " + code);
+                    ((SimpleButton)Field(stock, "btSave")).PerformClick();
+                    ((CheckEdit)Field(stock, "cbLowStock")).Checked = false;
+                    clinics.SelectedIndex = mine;
+                    items = (DataTable)Field(stock, "m_tblItems");
+                    view.FocusedRowHandle = items.Rows.IndexOf(items.Select("id = " + item)[0]);
+                    var details = (ucStockDetails)Field(stock, "ucStockDetails1");
+                    ((CheckEdit)Field(details, "cbMonitorStock")).Checked = true;
+                    ((SpinEdit)Field(details, "edInStock")).EditValue = 2m;
+                    ((SpinEdit)Field(details, "edReorderReminder")).EditValue = 5m;
+                    ((SimpleButton)Field(stock, "btSave")).PerformClick();
+                    ((CheckEdit)Field(stock, "cbLowStock")).Checked = true;
+                    low = ((DataTable)Field(stock, "m_tblItems")).Rows.Cast<DataRow>().Select(r => (long)r["id"]).ToList();
+                });
+                Assert.Equal(new[] { "Choose an item first." }, boxes);
+            }
+            Assert.Equal("2/5", SQL.Str("SELECT qty || '/' || reorderrem FROM tblstockitems WHERE item_id = {0} AND clinic_id = {1}", CommandFlags.Parameters, item, clinic));
+            Assert.Contains(item, low);
+        }
 }
 }

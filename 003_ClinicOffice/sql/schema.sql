@@ -1314,3 +1314,5 @@ CREATE TABLE afrule_staff (
     afrule_id   bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
     app_user_id bigint NOT NULL REFERENCES staff(id) ON DELETE CASCADE
 );
+-- The items under the old layer's name (cStockController's low stock query joins tblitems on item_id).
+CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;

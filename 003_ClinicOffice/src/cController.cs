@@ -507,6 +507,8 @@ namespace ClinicOffice
 
         public void ShowStockManager()
         {
+            using (frmStockManager frm = new frmStockManager())
+                frm.ShowDialog();
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using System.Data;
 using System.Data.Common;
 using System.Diagnostics;
 using System.Windows.Forms;
+using CO_DB;
 
 #endregion
 

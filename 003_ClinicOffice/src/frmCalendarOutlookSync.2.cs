@@ -932,7 +932,7 @@ namespace ClinicOffice
             // fast lookup / update
             idx_id = tblApps.Columns.IndexOf(ApptType._.Col.ID);
             idx_appstatus_id = tblApps.Columns.IndexOf(AppointmentStatus._.Col.ID);
-            idx_apptype_id = tblApps.Columns.IndexOf(PracticeManager.cAppointmentType._.Col.ID);
+            idx_apptype_id = tblApps.Columns.IndexOf(cAppointmentType._.Col.ID);
             idx_room_id = tblApps.Columns.IndexOf(cExamRoom._.Col.ID);
             idx_staff_id = tblApps.Columns.IndexOf(cStaffResource._.Col.ID);
             idx_labelid = tblApps.Columns.IndexOf(AppointmentLabel._.Col.ID);

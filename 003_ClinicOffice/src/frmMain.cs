@@ -1424,6 +1424,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewStockManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowStockManager();
 		}
 
 		private void bbiToolsImport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
