@@ -1424,6 +1424,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewStockManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowStockManager();
 		}
 
 		private void bbiToolsImport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1517,6 +1518,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmAFCalculator frm = new frmAFCalculator())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiHealthcodeManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

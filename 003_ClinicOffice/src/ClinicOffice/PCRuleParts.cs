@@ -27,7 +27,7 @@ namespace ClinicOffice
     }
 
     /// <summary>A person (table per): a patient or a contact, with what a message to them needs.</summary>
-    public class cPerson : cDBBase
+    public partial class cPerson : cDBBase
     {
         public long per_id;
         public string title = "", firstname = "", lastname = "", mobile = "", email = "", dnu_status = "";
@@ -90,7 +90,7 @@ namespace ClinicOffice
     }
 
     /// <summary>An appointment as the rule reads it.</summary>
-    public class cAppointment : cDBBase
+    public partial class cAppointment : cDBBase
     {
         /// <summary>The appointment as the charges screen reads it (cDiaryHelper.FindNewestCurrentAppointment).</summary>
         public long app_id;
