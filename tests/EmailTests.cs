@@ -626,5 +626,53 @@ namespace Tests
                 listener.Stop();
             }
         }
+
+        /// <summary>
+        /// Tools › Abbreviations drops the lookup (ucAbbrLookup) down below the ribbon with the content web service's
+        /// abbreviations (a local stand-in at the setting ContentServiceUrl; the template rows, without a name, left out);
+        /// typing a search keeps the rows that hold it. A service that answers with an error gets the lookup's own handling:
+        /// the error is shown and the list stays empty.
+        /// </summary>
+        [Fact]
+        public void AbbreviationsItemListsTheServicesAbbreviationsAndFindsOne()
+        {
+            var table = new System.Data.DataTable("abbr");
+            table.Columns.Add("Name");
+            table.Columns.Add("Expanded");
+            foreach (var row in new[] { new[] { "", "A template" }, new[] { "HTN", "Hypertension" }, new[] { "BP", "Blood pressure" } })
+                table.Rows.Add(row);
+            var xml = new StringWriter();
+            table.WriteXml(xml, System.Data.XmlWriteMode.WriteSchema);
+            bool failing = true;
+            var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            using (var host = new LocalHttpHost(r => failing ? (500, null, null) : r.Path == "/wsGetClinAbbreviationList" ? (200, "text/xml", xml.ToString()) : (404, null, null)))
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                config["ContentServiceUrl"] = host.Url;
+                try
+                {
+                    List<string> boxes = ReportsTests.WithWindows(main.FindRibbonItem("bbiToolsAbbrEditor").PerformClick);
+                    var edit = (DevExpress.XtraEditors.PopupContainerEdit)ClinicOfficeDbTests.Field(main, "m_abbrEdit");
+                    var lookup = (ucAbbrLookup)edit.Properties.PopupControl.Controls[0];
+                    var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(lookup, "treeList1");
+                    Assert.Contains("(500)", Assert.Single(boxes));
+                    Assert.Empty(tree.Nodes);
+
+                    failing = false;
+                    main.FindRibbonItem("bbiToolsAbbrEditor").PerformClick();
+                    Assert.True(edit.IsPopupOpen);
+                    Assert.Equal(new[] { "HTN", "BP" }, tree.Nodes.Select(n => (string)n.GetValue("Name")));
+                    var search = (DevExpress.XtraEditors.ButtonEdit)ClinicOfficeDbTests.Field(lookup, "edSearch");
+                    search.Text = "pressure";
+                    lookup.GetType().GetMethod("edSearch_KeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(lookup, new object[] { search, new KeyEventArgs(Keys.E) });
+                    RecordsTests.WaitFor(() => tree.Nodes.Count == 1, "the search");
+                    Assert.Equal("Blood pressure", tree.Nodes[0].GetValue("Expanded"));
+                    ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(lookup, "btCancel")).PerformClick();
+                    Assert.False(edit.IsPopupOpen);
+                }
+                finally { config["ContentServiceUrl"] = ""; }
+            }
+        }
     }
 }

@@ -1513,7 +1513,21 @@ namespace ClinicOffice {
 				frm.ShowDialog(this);
 		}
 
+		private DevExpress.XtraEditors.PopupContainerEdit m_abbrEdit;
+
+		/// <summary>
+		/// The abbreviations lookup (ucAbbrLookup), dropped down below the ribbon as it drops down from a memo,
+		/// with the clinical abbreviations.
+		/// </summary>
 		private void bbiToolsAbbrEditor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (m_abbrEdit == null) {
+				m_abbrEdit = new DevExpress.XtraEditors.PopupContainerEdit { Size = new Size(1, 1), Location = new Point(0, ribbonControl1.Bottom) };
+				m_abbrEdit.Properties.PopupControl = new DevExpress.XtraEditors.PopupContainerControl { Size = new Size(460, 420) };
+				m_abbrEdit.Properties.PopupControl.Controls.Add(new ucAbbrLookup { Dock = DockStyle.Fill });
+				Controls.Add(m_abbrEdit);
+			}
+			m_abbrEdit.ShowPopup();
+			((ucAbbrLookup)m_abbrEdit.Properties.PopupControl.Controls[0]).AbbrType = eAbbrType.Abbr;
 		}
 
 		#region VOIP

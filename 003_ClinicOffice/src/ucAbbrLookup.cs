@@ -14,6 +14,7 @@ using DevExpress.XtraEditors;
 using DevExpress.Utils;
 
 using PSPopupControl;
+using PSCommon;
 
 using DevExpress.XtraEditors.Controls;
 

@@ -14,5 +14,8 @@ namespace ClinicOffice
         public const string str_No_Linked_Item = "No linked item";
         // The promotions page (frmPromo).
         public const string str_promopopup = "Open this page in your web browser?";
+        // The abbreviations lookup's Edit abbreviations.
+        public const string Process_LetsTryA = "Opening the abbreviations file";
+        public const string Error_Preparing_F = "Error preparing the file";
     }
 }

@@ -9,9 +9,16 @@ namespace PSCommon
     /// <summary>
     /// The program's shared document state that frmTandC reads and writes: whether this is an OEM
     /// build, the help, the program's registry values, and the request to stop the running program.
+    /// The abbreviations lookup (ucAbbrLookup) also reads the user's preferences, its please-wait
+    /// notice, the content web service, the bullet texts and the data folder here, and hands the
+    /// program's one DOC (Current) to the security and thread helpers.
     /// </summary>
-    public static class DOC
+    public partial class DOC
     {
+        public static readonly DOC Current = new DOC();
+
+        private DOC() { }
+
         /// <summary>True in a build sold under a partner's name; this build is not one.</summary>
         public static bool OEM = false;
 

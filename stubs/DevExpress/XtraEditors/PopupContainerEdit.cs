@@ -10,6 +10,8 @@ namespace DevExpress.XtraEditors
     public class PopupContainerControl : Panel
     {
         public PopupContainerControl() { Visible = false; }
+        /// <summary>The edit that dropped the panel down last.</summary>
+        public PopupContainerEdit OwnerEdit { get; internal set; }
     }
 
     public class PopupContainerEdit : ButtonEdit
@@ -26,6 +28,7 @@ namespace DevExpress.XtraEditors
             if (popup == null || IsPopupOpen) return;
             popup.Parent?.Controls.Remove(popup);
             popup.Visible = true;
+            popup.OwnerEdit = this;
             m_dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             m_dropDown.Items.Add(new ToolStripControlHost(popup) { Margin = Padding.Empty, AutoSize = false, Size = popup.Size });
             m_dropDown.Show(this, new System.Drawing.Point(0, Height));

@@ -122,6 +122,13 @@ namespace DevExpress.XtraTreeList
         }
 
         public void SetFocusedNode(TreeListNode node) { FocusedNode = node; }
+        /// <summary>The selected nodes: the tree view selects one, the focused node.</summary>
+        public List<TreeListNode> Selection { get { return FocusedNode == null ? new List<TreeListNode>() : new List<TreeListNode> { FocusedNode }; } }
+        public int AllNodesCount { get { return GetNodeList().Count; } }
+        /// <summary>The first node whose value of the column of that field name equals the value.</summary>
+        public TreeListNode FindNodeByFieldValue(string fieldName, object value) { return GetNodeList().FirstOrDefault(n => Equals(n.GetValue(fieldName), value)); }
+        /// <summary>A bound table; the stand-in's nodes are added by the code, so it only keeps it.</summary>
+        public object DataSource { get; set; }
         public new TreeListNode GetNodeAt(int x, int y) { return (TreeListNode)base.GetNodeAt(x, y)?.Tag; }
 
         // A collapsed node keeps the focus of a node below it (a TreeView would select the collapsed node).
@@ -226,6 +233,7 @@ namespace DevExpress.XtraTreeList.Nodes
         public TreeListNode RootNode { get { TreeListNode n = this; while (n.ParentNode != null) n = n.ParentNode; return n; } }
 
         public TreeListNode AppendNode(object nodeData) { return m_owner.AppendNode(nodeData, this); }
+        public void ExpandAll() { TreeNode.ExpandAll(); }
 
         /// <summary>The column is a TreeListColumn, a column's FieldName or its index.</summary>
         public object GetValue(object column) { int i = m_owner.IndexOf(column); return i < 0 ? null : m_values[i]; }
