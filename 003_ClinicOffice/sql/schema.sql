@@ -1237,3 +1237,6 @@ CREATE TABLE pcrule (
     computer            varchar(100) NOT NULL DEFAULT ''
 );
 ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';
+-- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
+-- (the button that took it, the payment method from the card type, notes).
+ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';

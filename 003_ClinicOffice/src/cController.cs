@@ -520,6 +520,7 @@ namespace ClinicOffice
             {
                 case "Worldpay": return new frmWorldpayTerminal();
                 case "CardSave": return new frmCardSaveTerminal();
+                case "DOJO": return new frmDOJOCardTerminal();
                 default: return new frmPaydooTerminal();
             }
         }

@@ -228,6 +228,20 @@ namespace ClinicOffice
             //DOJO looks at the clinic ID when determining which account to use
             if (ClinicID.HasValue)
                 BPopulateLookups.SetClinicLookup(lbClinic, this.ClinicID, "0");            
+
+            // The terminal from its setup: the buttons its transaction types allow, its id to pick and
+            // the currency; with no setup the setup link shows.
+            m_currency = ePSCurrency.GBP;
+            CheckAccountConfig();
+            IPaySense_PDQ pdq = GetPDQ();
+            m_PDQConfigured = pdq.Configured();
+            if (m_PDQConfigured)
+            {
+                edPDQTerminals.Properties.Items.Add(pdq.Serial);
+                edPDQTerminals.SelectedIndex = 0;
+            }
+            ResetTerminalLog();
+            UpdateControls();
         }
 
         private void frmDOJOCardTerminal_FormClosing(object sender, FormClosingEventArgs e)
@@ -796,9 +810,10 @@ namespace ClinicOffice
             digitalGauge1.AppearanceOn.ContentBrush = !Success.HasValue ? m_silverBrush : (Success.Value ? m_greenBrush : m_redBrush);
         }
 
+        /// <summary>The display shows the amount typed (the request's id while one runs).</summary>
         private void UpdateDigitalDisplayFromCtrl(object sender)
         {
-
+            SetDigitialDisplay(m_inPDQTransaction ? m_requestID : ctrl_PDQAmount.ToString("0.00"), Centred: true);
         }
         
         private void ResetTerminalLog()

@@ -40,7 +40,7 @@ namespace FenleRel
         TransactionsResponse StartTransaction(string TID, int Amount, ePSTransactionType TransactionType, ePSCurrency Currency = ePSCurrency.GBP, bool? CNP = null, string AuthCode = null);
         bool CancelTransaction(string TID, string RequestID);
         bool VerifySignature(string TID, string RequestID, bool Accepted);
-        List<TransactionDetails> GetTransactions(string TID);
+        List<cPaymentsensePDQ.TransactionDetails> GetTransactions(string TID);
         TransactionsResponse RequestReport(string TID, string ReportType);
         string RequestReportData(string TID, string RequestID);
     }

@@ -47,7 +47,7 @@ namespace FenleRel
         bool VerifySignature(string TID, string RequestID, bool Accepted);
 
 
-        List<TransactionDetails> GetTransactions(string TID);
+        List<cPaymentsensePDQ.TransactionDetails> GetTransactions(string TID);
 
         TransactionsResponse RequestReport(string TID, string ReportType);
 

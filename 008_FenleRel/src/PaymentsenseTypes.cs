@@ -2,14 +2,14 @@
 // in cPaymentsensePDQ.
 global using Terminal = FenleRel.cPaymentsensePDQ.Terminal;
 global using TransactionsResponse = FenleRel.cPaymentsensePDQ.TransactionsResponse;
-global using TransactionDetails = FenleRel.cPaymentsensePDQ.TransactionDetails;
+// (FenleRel.TransactionDetails is the DOJO terminal's answer, cDOJOPDQ.cs; the Paymentsense one is named in full.)
 
 using System;
 
 namespace FenleRel
 {
     public delegate void del_OnGotNotificationMsg(object Sender, string Msg);
-    public delegate void del_OnTransactionFinished(object Sender, TransactionDetails TransDetails);
+    public delegate void del_OnTransactionFinished(object Sender, cPaymentsensePDQ.TransactionDetails TransDetails);
     public delegate void del_OnConfirmSignature(object Sender);
     public delegate void del_OnException(object Sender, Exception E);
 

@@ -7,7 +7,7 @@ namespace ClinicOffice
     /// The dates of a repeating pattern, as the block copy asks for them: each calculator gives the dates after
     /// Start (the copies go to other days), up to End and at most Count of them.
     /// </summary>
-    public static class PSUtils
+    public static partial class PSUtils
     {
         public static string AppTitle { get { return System.Windows.Forms.Application.ProductName; } }
 

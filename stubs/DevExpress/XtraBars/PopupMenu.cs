@@ -23,6 +23,9 @@ namespace DevExpress.XtraBars
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public RibbonControl Ribbon { get; set; }
         public string Name { get; set; }
+        /// <summary>A caption over the menu's items (MenuCaption), shown as its first, disabled line.</summary>
+        public bool ShowCaption { get; set; }
+        public string MenuCaption { get; set; }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         public void AddItems(BarItem[] items) { foreach (BarItem item in items) AddItem(item); }
@@ -33,6 +36,8 @@ namespace DevExpress.XtraBars
             BeforePopup?.Invoke(this, e);
             if (e.Cancel) return;
             var menu = new ContextMenuStrip();
+            if (ShowCaption && !string.IsNullOrEmpty(MenuCaption))
+                menu.Items.Add(new ToolStripMenuItem(MenuCaption) { Enabled = false });
             ItemLinks.FillMenu(menu.Items);
             m_shown = menu;
             menu.Show(screenPoint);

@@ -21,6 +21,10 @@ namespace DevExpress.XtraEditors
         }
 
         public bool IsEmpty() { return EditValue == null; }
+
+        /// <summary>Raised when the text (the item chosen or typed) changes.</summary>
+        public event System.EventHandler EditValueChanged;
+        protected override void OnTextChanged(System.EventArgs e) { base.OnTextChanged(e); EditValueChanged?.Invoke(this, e); }
     }
 
     public class ComboBoxEditProperties : ISupportInitialize

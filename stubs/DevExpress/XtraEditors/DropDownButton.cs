@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.DropDownButton (DevExpress WinForms suite, not served here):
-// a button that shows its DropDownControl menu below itself when clicked.
+// a button that shows its DropDownControl menu below itself when clicked. ActAsDropDown: the owner shows its own menu on a click.
 using System;
 using DevExpress.XtraBars;
 
@@ -8,6 +8,7 @@ namespace DevExpress.XtraEditors
     public class DropDownButton : SimpleButton
     {
         public PopupMenu DropDownControl { get; set; }
+        public bool ActAsDropDown { get; set; }
 
         protected override void OnClick(EventArgs e)
         {

@@ -4,6 +4,8 @@ namespace DevExpress.XtraGauges.Core.Drawing
 {
     public class SolidBrushObject
     {
+        public SolidBrushObject() { }
+        public SolidBrushObject(System.Drawing.Color Color) { this.Color = Color; }
         public System.Drawing.Color Color { get; set; }
     }
 }
