@@ -1407,6 +1407,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiFormManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmFormDesign frm = new frmFormDesign())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiVisNoteTemplateManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
