@@ -8,10 +8,6 @@ using Devart.Data.PostgreSql;
 using CoreUtils;
 using ClinicDB;
 using CO_Forms;
-using CO.CO_CTL2;
-using CO.CO_CTL3;
-using CO.DB;
-using CO.CO_DAL;
 namespace ClinicOffice
 {
     /// <summary>

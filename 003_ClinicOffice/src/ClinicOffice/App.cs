@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace ClinicOffice
 {
     /// <summary>The program's data folder and its detailed error message.</summary>
-    public static class App
+    public static partial class App
     {
         public static string PSAppDataDir
         {
