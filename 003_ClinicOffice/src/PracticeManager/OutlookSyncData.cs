@@ -313,11 +313,6 @@ namespace ClinicOffice
         public static class _ { public static class Col { public const string ID = "clinic_id"; } }
     }
 
-    public partial class cAppointmentType
-    {
-        public static class _ { public static class Col { public const string ID = "apptype_id"; } }
-    }
-
     public partial class MyGridLookupEdit
     {
         /// <summary>Lists the table's rows: ValueMember the value, DisplayMember the text shown.</summary>
