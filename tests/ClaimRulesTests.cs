@@ -73,5 +73,45 @@ namespace Tests
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
             }
         }
+
+        // A rule picks the appointments of the staff it names: a booking with another member of staff sends nothing.
+        [Fact]
+        public void BookingRuleForAnotherStaffMemberLeavesThisBookingAlone()
+        {
+            SQL.Execute("DELETE FROM pcrule");
+            DateTime day = DateTime.Today.AddDays(7);
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Sid', 'Staff') RETURNING id"));
+            long adm = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+            long other = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'RUL', 'Rule Other') RETURNING id"));
+            try
+            {
+                var rule = new cPcrule { name = "Only the other", staff_id = adm, pr_parameter = "staff_ids=" + other + "\n" };
+                rule.Save();
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
+                    main.SetActivePatient(patient, "Sid Staff", false);
+                    DiaryTests.Book(main.GetDiaryFrame(), day.AddHours(9), 30, adm, DialogResult.Yes);
+                    Assert.Empty(Application.OpenForms.OfType<frmToastRuleReminder>());
+                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM smshistory WHERE per_id = {0}", CommandFlags.Parameters, patient)));
+
+                    // The same rule naming ADM picks the next booking.
+                    rule.pr_parameter = "staff_ids=" + adm + "\n";
+                    rule.Save();
+                    DiaryTests.Book(main.GetDiaryFrame(), day.AddHours(11), 30, adm, DialogResult.Yes);
+                    foreach (Form toast in Application.OpenForms.OfType<frmToastRuleReminder>().ToList())
+                        toast.Close();
+                    Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM smshistory WHERE per_id = {0}", CommandFlags.Parameters, patient)));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM smshistory WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, other);
+            }
+        }
     }
 }

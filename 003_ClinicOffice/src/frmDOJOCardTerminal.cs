@@ -1232,7 +1232,6 @@ namespace ClinicOffice
             this.pnlMain.Dock = DockStyle.Fill;
             this.pnlMain.Controls.Add(this.pnlLog);
             this.pnlMain.Controls.Add(this.panel1);
-            this.pnlMain.Controls.Add(this.pnlSignature);
             this.pnlMain.Controls.Add(this.pnlPDQ);
             this.pnlMain.Controls.Add(this.pnlDigitalDisplay);
             this.pnlMain.Controls.Add(this.pnlCustomer);
@@ -1274,6 +1273,8 @@ namespace ClinicOffice
             this.ClientSize = new System.Drawing.Size(550, 480);
             this.Controls.Add(this.pnlMain);
             this.Controls.Add(this.pnlBottom);
+            // The signature question sits above the main panel, which is disabled while it is asked.
+            this.Controls.Add(this.pnlSignature);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Card Terminal";
             this.Load += new EventHandler(this.frmDOJOCardTerminal_Load);
