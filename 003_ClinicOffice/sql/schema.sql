@@ -1352,3 +1352,6 @@ CREATE TABLE afrule_staff (
 );
 -- The items under the old layer's name (cStockController's low stock query joins tblitems on item_id).
 CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;
+-- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
+-- (the button that took it, the payment method from the card type, notes).
+ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';

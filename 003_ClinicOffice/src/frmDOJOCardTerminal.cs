@@ -228,6 +228,20 @@ namespace ClinicOffice
             //DOJO looks at the clinic ID when determining which account to use
             if (ClinicID.HasValue)
                 BPopulateLookups.SetClinicLookup(lbClinic, this.ClinicID, "0");            
+
+            // The terminal from its setup: the buttons its transaction types allow, its id to pick and
+            // the currency; with no setup the setup link shows.
+            m_currency = ePSCurrency.GBP;
+            CheckAccountConfig();
+            IPaySense_PDQ pdq = GetPDQ();
+            m_PDQConfigured = pdq.Configured();
+            if (m_PDQConfigured)
+            {
+                edPDQTerminals.Properties.Items.Add(pdq.Serial);
+                edPDQTerminals.SelectedIndex = 0;
+            }
+            ResetTerminalLog();
+            UpdateControls();
         }
 
         private void frmDOJOCardTerminal_FormClosing(object sender, FormClosingEventArgs e)
@@ -796,9 +810,10 @@ namespace ClinicOffice
             digitalGauge1.AppearanceOn.ContentBrush = !Success.HasValue ? m_silverBrush : (Success.Value ? m_greenBrush : m_redBrush);
         }
 
+        /// <summary>The display shows the amount typed (the request's id while one runs).</summary>
         private void UpdateDigitalDisplayFromCtrl(object sender)
         {
-
+            SetDigitialDisplay(m_inPDQTransaction ? m_requestID : ctrl_PDQAmount.ToString("0.00"), Centred: true);
         }
         
         private void ResetTerminalLog()
@@ -1217,7 +1232,6 @@ namespace ClinicOffice
             this.pnlMain.Dock = DockStyle.Fill;
             this.pnlMain.Controls.Add(this.pnlLog);
             this.pnlMain.Controls.Add(this.panel1);
-            this.pnlMain.Controls.Add(this.pnlSignature);
             this.pnlMain.Controls.Add(this.pnlPDQ);
             this.pnlMain.Controls.Add(this.pnlDigitalDisplay);
             this.pnlMain.Controls.Add(this.pnlCustomer);
@@ -1259,6 +1273,8 @@ namespace ClinicOffice
             this.ClientSize = new System.Drawing.Size(550, 480);
             this.Controls.Add(this.pnlMain);
             this.Controls.Add(this.pnlBottom);
+            // The signature question sits above the main panel, which is disabled while it is asked.
+            this.Controls.Add(this.pnlSignature);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "Card Terminal";
             this.Load += new EventHandler(this.frmDOJOCardTerminal_Load);
