@@ -178,6 +178,20 @@ namespace Tests
                         ((Button)Field(search, "btSearch")).PerformClick();
                         Assert.Equal(new[] { "ADM" }, rows.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => (string)r.Cells["username"].Value));
 
+                        // Print Preview (cPrintPreview) shows the rows found under the report's name; Export writes them.
+                        string csv = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+                        DataTable shown = null;
+                        WithWindows(((DevExpress.XtraBars.BarButtonItem)Field(window, "bbiPrintPreview")).PerformClick, preview =>
+                        {
+                            Assert.Equal("Staff grid", preview.Text);
+                            var control = Assert.IsType<frmPrintPreview>(preview).printControl1;
+                            shown = (DataTable)control.Controls.OfType<DataGridView>().Single().DataSource;
+                            ((Button)preview.Controls.OfType<FlowLayoutPanel>().Single().Controls["btExport"]).PerformClick();
+                        }, FileName(csv));
+                        Assert.Equal(new[] { "ADM" }, shown.Rows.Cast<DataRow>().Select(r => (string)r["username"]));
+                        Assert.Contains("\"ADM\"", File.ReadAllText(csv));
+                        File.Delete(csv);
+
                         // Run again brings the same window to the front.
                         ((ToolStripMenuItem)Field(frame, "miRunReport")).PerformClick();
                         Assert.Single(frmGridReport.GridReportForms);

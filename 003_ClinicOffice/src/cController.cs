@@ -671,6 +671,7 @@ namespace ClinicOffice
 
         public void PrintGrid(string Title, GridControl aGridControl)
         {
+            cPrintPreview.PreviewGrid(Title, aGridControl);
         }
 
         /// <summary>

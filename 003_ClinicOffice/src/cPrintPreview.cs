@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using CO_DB;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.Windows.Forms;
@@ -245,7 +246,7 @@ namespace ClinicOffice
                         // client width of 700 places it from 400 to 700.
                         float Width = e.Graph.ClientPageSize.Width;
                         PageInfoBrick brick =
-                            e.Graph.DrawPageInfo(PageInfo.DateTime, "", Color.Black,
+                            e.Graph.DrawPageInfo(DevExpress.XtraPrinting.PageInfo.DateTime, "", Color.Black,
                                                  new RectangleF(Width - 300f, 0f, 300f, 20f),
                                                  BorderSide.None);
                         brick.Alignment = BrickAlignment.Far;
@@ -717,7 +718,7 @@ namespace ClinicOffice
 
                 if (xrh.PrintTool != null)
                 {
-                    View.PSDev.cSmartPrintTool SPT = new View.PSDev.cSmartPrintTool(xrh.PrintTool);
+                    PSDev.cSmartPrintTool SPT = new PSDev.cSmartPrintTool(xrh.PrintTool);
                     // Prints only if the user completes Configure. The report_id overload prints
                     // without this step.
                     if (SPT.Configure())

@@ -2,8 +2,10 @@
 
 using System;
 using System.Data;
+using CO_DB;
 using System.Windows.Forms;
 using DevExpress.XtraReports.UI;
+using ObvaNex;
 
 #endregion
 

@@ -13,7 +13,7 @@ using DevExpress.XtraVerticalGrid.ViewInfo;
 
 namespace ClinicOffice
 {
-    public class frmSearch : global::DevExpress.XtraEditors.XtraForm
+    public partial class frmSearch : global::DevExpress.XtraEditors.XtraForm
     {
         public enum eRowType
         {

@@ -181,7 +181,7 @@ namespace ClinicOffice
 
         private void miPrintChart_Click(object sender, EventArgs e)
         {
-            chartControl1.ShowPrintPreview();
+            cPrintPreview.PreviewChart(m_chart, chartControl1);
         }
 
         private void ExportThisChart()

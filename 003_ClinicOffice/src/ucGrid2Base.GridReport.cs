@@ -58,10 +58,13 @@ namespace ClinicOffice
             gridView1.BestFitColumns();
         }
 
-        /// <summary>The rows shown, in the report preview.</summary>
+        /// <summary>The rows shown, in the print preview (cPrintPreview), under the report's name.</summary>
         public void PerformPrintPreview()
         {
-            PreviewReport(m_gridReport == null ? BaseCaption : m_gridReport.ReportName, GridTable);
+            if (m_gridReport == null)
+                PrintGrid();
+            else
+                cPrintPreview.PreviewGrid(m_gridReport, gridControl1, m_gridReport.Criteria);
         }
 
         /// <summary>

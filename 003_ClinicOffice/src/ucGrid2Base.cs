@@ -1350,11 +1350,13 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void PrintGrid()
 		{
+			cPrintPreview.PreviewGrid(BaseCaption, gridControl1);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PrintGrid(object Sender, EventArgs e)
 		{
+			PrintGrid();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

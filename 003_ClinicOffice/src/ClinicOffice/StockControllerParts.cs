@@ -11,6 +11,11 @@ namespace ClinicOffice
         {
             return Value == null || Value is DBNull ? 0 : Convert.ToInt32(Value);
         }
+
+        public static string ForceString(object Value)
+        {
+            return Value == null || Value is DBNull ? "" : Convert.ToString(Value);
+        }
     }
 
     /// <summary>Finds a row of a table by conditions on its columns.</summary>

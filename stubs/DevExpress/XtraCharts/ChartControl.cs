@@ -50,6 +50,11 @@ namespace DevExpress.XtraCharts
         public bool Visible { get; set; } = true;
     }
 
+    public class ChartTitle
+    {
+        public string Text { get; set; } = "";
+    }
+
     public class ChartControl : Control, System.ComponentModel.ISupportInitialize
     {
         private static readonly Color[] Palette = { Color.SteelBlue, Color.IndianRed, Color.SeaGreen, Color.DarkOrange, Color.MediumPurple, Color.Goldenrod, Color.Teal, Color.SlateGray };
@@ -59,6 +64,8 @@ namespace DevExpress.XtraCharts
         public List<Series> Series { get; } = new List<Series>();
         public Legend Legend { get; } = new Legend();
         public string Title { get; set; } = "";
+        /// <summary>The chart's titles: its Title, when it has one.</summary>
+        public List<ChartTitle> Titles => string.IsNullOrEmpty(Title) ? new List<ChartTitle>() : new List<ChartTitle> { new ChartTitle { Text = Title } };
 
         public void BeginInit() { }
         public void EndInit() { }
@@ -72,17 +79,6 @@ namespace DevExpress.XtraCharts
             {
                 using (Graphics g = Graphics.FromImage(bmp)) Draw(g, new Rectangle(0, 0, bmp.Width, bmp.Height));
                 bmp.Save(FileName, Format);
-            }
-        }
-
-        /// <summary>The chart on a page, in the print preview.</summary>
-        public void ShowPrintPreview()
-        {
-            using (var doc = new System.Drawing.Printing.PrintDocument { DocumentName = Title })
-            using (var dlg = new PrintPreviewDialog { Document = doc })
-            {
-                doc.PrintPage += (s, e) => { Draw(e.Graphics, e.MarginBounds); e.HasMorePages = false; };
-                dlg.ShowDialog(FindForm());
             }
         }
 

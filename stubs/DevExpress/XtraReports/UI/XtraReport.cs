@@ -1,14 +1,11 @@
 // Stand-in for DevExpress XtraReport (a renderer, not rebuilt): the report's document is the rows of
-// its data source, shown by ReportPrintTool's preview and exported to PDF (PDFsharp) or CSV.
+// its data source, shown by ReportPrintTool's preview and exported to PDF (PDFsharp) or CSV (XtraPrinting.DocumentWriter).
 using System;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using PdfSharp.Drawing;
-using PdfSharp.Fonts;
-using PdfSharp.Pdf;
 
 namespace DevExpress.XtraReports.UI
 {
@@ -47,64 +44,9 @@ namespace DevExpress.XtraReports.UI
             return Document;
         }
 
-        public void ExportToCsv(string path)
-        {
-            DataTable tbl = Doc();
-            Func<object, string> q = v => "\"" + Convert.ToString(v).Replace("\"", "\"\"") + "\"";
-            File.WriteAllLines(path, new[] { string.Join(",", tbl.Columns.Cast<DataColumn>().Select(c => q(c.ColumnName))) }
-                .Concat(tbl.Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray.Select(q)))));
-        }
+        public void ExportToCsv(string path) { DevExpress.XtraPrinting.DocumentWriter.WriteCsv(path, Doc()); }
 
         /// <summary>A title, then the column names and one line a row, as many pages as it takes.</summary>
-        public void ExportToPdf(string path)
-        {
-            if (GlobalFontSettings.FontResolver == null)
-                GlobalFontSettings.FontResolver = new FileFontResolver();
-            DataTable tbl = Doc();
-            XFont font = new XFont("Sans", 8), bold = new XFont("Sans", 11, XFontStyleEx.Bold);
-            using (PdfDocument pdf = new PdfDocument())
-            {
-                int r = 0;
-                do
-                {
-                    PdfPage page = pdf.AddPage();
-                    page.Orientation = Landscape ? PdfSharp.PageOrientation.Landscape : PdfSharp.PageOrientation.Portrait;
-                    using (XGraphics g = XGraphics.FromPdfPage(page))
-                    {
-                        double y = 40, colWidth = (page.Width.Point - 80) / Math.Max(1, tbl.Columns.Count);
-                        g.DrawString(DisplayName, bold, XBrushes.Black, 40, y);
-                        y += 24;
-                        Action<Func<int, string>, XFont> line = (text, f) =>
-                        {
-                            for (int c = 0; c < tbl.Columns.Count; c++)
-                                g.DrawString(text(c), f, XBrushes.Black, new XRect(40 + c * colWidth, y, colWidth - 4, 12), XStringFormats.TopLeft);
-                            y += 12;
-                        };
-                        line(c => tbl.Columns[c].ColumnName, font);
-                        for (; r < tbl.Rows.Count && y < page.Height.Point - 40; r++)
-                            line(c => Convert.ToString(tbl.Rows[r][c]), font);
-                    }
-                } while (r < tbl.Rows.Count);
-                pdf.Save(path);
-            }
-        }
-
-        /// <summary>Every face is the first of the usual sans fonts found on the machine.</summary>
-        private class FileFontResolver : IFontResolver
-        {
-            private static readonly string[] Files = {
-                "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", "/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf",
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "arial.ttf") };
-
-            public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
-            {
-                return new FontResolverInfo("Sans", isBold, isItalic);
-            }
-
-            public byte[] GetFont(string faceName)
-            {
-                return File.ReadAllBytes(Files.First(File.Exists));
-            }
-        }
+        public void ExportToPdf(string path) { DevExpress.XtraPrinting.DocumentWriter.WritePdf(path, DisplayName, Doc(), Landscape); }
     }
 }

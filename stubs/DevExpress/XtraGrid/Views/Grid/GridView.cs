@@ -40,6 +40,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect { get; set; }
     }
 
+    public class GridOptionsPrint
+    {
+        public bool AutoWidth { get; set; } = true;
+        public bool UsePrintStyles { get; set; }
+    }
+
     public class GridOptionsView
     {
         public bool ShowIndicator { get; set; } = true;
@@ -199,6 +205,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public ViewFilter ActiveFilter { get; }
         public List<GridColumn> GroupedColumns { get; } = new List<GridColumn>();
 
