@@ -43,11 +43,11 @@ namespace ObvaNex
             Place(label2, "Runs for (staff)", edStaff, "edStaff", ref y, 22);
             this.edStaff.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
             this.edStaff.ButtonClick += this.edStaff_ButtonClick;
-            Place(label8, "Runs", rgAutoRunType, "rgAutoRunType", ref y, 66);
+            Place(label8, "Runs", rgAutoRunType, "rgAutoRunType", ref y, 76);
             this.rgAutoRunType.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] {
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(0, "Only when run by hand"),
                 new DevExpress.XtraEditors.Controls.RadioGroupItem(1, "Automatically"),
-                new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "Automatically, only on this computer") });
+                new DevExpress.XtraEditors.Controls.RadioGroupItem(2, "Only on the computer below") });
             this.rgAutoRunType.SelectedIndexChanged += this.rgAutoRunType_SelectedIndexChanged;
             Place(label9, "Computer", edComputer, "edComputer", ref y, 22);
             this.edComputer.Properties.Buttons.Add(new DevExpress.XtraEditors.Controls.EditorButton());
