@@ -14,7 +14,7 @@ namespace ClinicOffice
     // person categories, the window that opens records (OpenFormHelper), the info panels' helpers,
     // the company record (cCmp), the person picker (cSelectHelper) and the editors' value moves.
 
-    public static partial class cGlobals
+    public partial class cGlobals
     {
         public static readonly cSysValues Sys = new cSysValues();
         public static readonly cTableValuesAccess Val = new cTableValuesAccess();
