@@ -6,7 +6,7 @@ using CO_DB;
 namespace ClinicOffice
 {
     /// <summary>Small helpers the charges screen uses: checked conversions, table columns, showing a form.</summary>
-    public static class cCommon
+    public static partial class cCommon
     {
         /// <summary>True for true, "1", "true", "yes" or a non-zero number; false for anything else (null included).</summary>
         public static bool CK_BOOL(object Value)
