@@ -222,6 +222,11 @@ namespace Tests
                 Assert.True(window != null && window.Visible);
                 summary.PerformClick();
                 Assert.Same(window, frmClinicalSummary.CSForm);
+                // Print shows the summary's tree in the print preview (cPrintPreview), as a picture.
+                int pictures = 0;
+                WithWindows(((Button)Field(window, "btPrint")).PerformClick, preview =>
+                    pictures = Assert.IsType<frmPrintPreview>(preview).printControl1.PrintingSystem.Document.Images.Count);
+                Assert.Equal(1, pictures);
                 window.Close();
                 Assert.False(frmClinicalSummary.CSFormExists);
             }

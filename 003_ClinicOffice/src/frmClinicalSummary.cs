@@ -189,6 +189,7 @@ namespace ClinicOffice
 
 		private void btPrint_Click(object sender, EventArgs e)
 		{
+			cPrintPreview.PreviewTreeList(Text, Name, treeList1);
 		}
 
 		private void btToWP_Click(object sender, EventArgs e)
