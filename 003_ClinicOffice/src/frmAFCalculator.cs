@@ -322,6 +322,7 @@ namespace ClinicOffice
                 cols[i].FieldName = fields[i];
                 cols[i].Caption = captions[i];
                 cols[i].OptionsColumn.AllowEdit = false;
+                cols[i].Visible = false;
             }
             this.gridView1.Columns.AddRange(cols);
             this.col_shortdesc.Visible = this.col_amount.Visible = this.col_datetime.Visible = true;

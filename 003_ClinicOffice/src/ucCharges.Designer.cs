@@ -201,6 +201,7 @@ namespace ClinicOffice
             // 
             // col_datetime
             // 
+            this.col_datetime.FieldName = "datetime";
             this.col_datetime.Caption = "Date";
             this.col_datetime.Name = "col_datetime";
             this.col_datetime.Visible = true;
@@ -208,6 +209,7 @@ namespace ClinicOffice
             // 
             // col_account
             // 
+            this.col_account.FieldName = "account";
             this.col_account.Caption = "Account";
             this.col_account.Name = "col_account";
             this.col_account.Visible = true;
@@ -215,6 +217,7 @@ namespace ClinicOffice
             // 
             // col_patient
             // 
+            this.col_patient.FieldName = "patient";
             this.col_patient.Caption = "Patient";
             this.col_patient.Name = "col_patient";
             this.col_patient.Visible = true;
@@ -222,6 +225,7 @@ namespace ClinicOffice
             // 
             // col_qty
             // 
+            this.col_qty.FieldName = "qty";
             this.col_qty.Caption = "Qty";
             this.col_qty.ColumnEdit = this.repositoryItemSpinEdit1;
             this.col_qty.Name = "col_qty";
@@ -230,6 +234,7 @@ namespace ClinicOffice
             // 
             // col_itemcode
             // 
+            this.col_itemcode.FieldName = "itemcode";
             this.col_itemcode.Caption = "Item Code";
             this.col_itemcode.Name = "col_itemcode";
             this.col_itemcode.Visible = true;
@@ -253,6 +258,7 @@ namespace ClinicOffice
             // 
             // col_net
             // 
+            this.col_net.FieldName = "net";
             this.col_net.Caption = "Net";
             this.col_net.Name = "col_net";
             this.col_net.Visible = true;
@@ -260,6 +266,7 @@ namespace ClinicOffice
             // 
             // col_taxpercent
             // 
+            this.col_taxpercent.FieldName = "taxpercent";
             this.col_taxpercent.Caption = "Tax %";
             this.col_taxpercent.Name = "col_taxpercent";
             this.col_taxpercent.Visible = true;
@@ -267,6 +274,7 @@ namespace ClinicOffice
             // 
             // col_tax
             // 
+            this.col_tax.FieldName = "tax";
             this.col_tax.Caption = "Tax";
             this.col_tax.Name = "col_tax";
             this.col_tax.Visible = true;

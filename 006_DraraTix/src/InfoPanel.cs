@@ -52,6 +52,14 @@ namespace DraraTix
             this.SystemImage = eSystemImage.Information;
         }
 
+        /// <summary>A control a screen places on the panel (a button) lies above the panel's own message.</summary>
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (e.Control != lbInfo && e.Control != lbLink && e.Control != pbImage)
+                e.Control.BringToFront();
+        }
+
         void RaiseLinkClicked(string link)
         {
             if (OnLinkClicked != null)

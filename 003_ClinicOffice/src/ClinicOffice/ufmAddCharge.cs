@@ -23,7 +23,7 @@ namespace ClinicOffice
         private readonly TextBox edDescription = new TextBox { Width = 300 }, edNotes = new TextBox { Width = 300, Height = 50, Multiline = true };
         private readonly NumericUpDown edQty = new NumericUpDown { DecimalPlaces = 2, Maximum = 9999, Value = 1 },
             edUnitCost = new NumericUpDown { DecimalPlaces = 2, Maximum = 999999 }, edTax = new NumericUpDown { DecimalPlaces = 2 };
-        private readonly Label lbTotal = new Label { AutoSize = true };
+        private readonly Label lbTotal = new Label { AutoSize = true, Text = "0.00" };
 
         public ufmAddCharge()
         {
