@@ -266,6 +266,18 @@ namespace DraraTix
         [Browsable(true)]
         public bool HideOnCollapse { get; set; } = false;
 
+        /// <summary>The help text as rich text, as screens of another version set it up (the panel shows TextMain).</summary>
+        public DevExpress.XtraRichEdit.RichEditControl RichEdit { get; } = new DevExpress.XtraRichEdit.RichEditControl();
+
+        /// <summary>The panel's options, set up between BeginInit and EndInit as the designer does.</summary>
+        public PanelOptions Option { get; } = new PanelOptions();
+
+        public class PanelOptions : System.ComponentModel.ISupportInitialize
+        {
+            public void BeginInit() { }
+            public void EndInit() { }
+        }
+
         private readonly System.Collections.Generic.List<string> m_history = new System.Collections.Generic.List<string>();
 
         /// <summary>Records a visited place; GetHistory lists the places newest first.</summary>

@@ -16,6 +16,12 @@ namespace ObvaNex
         public static string InsightEmail = "";
         public static string BasePath = "";
 
+        /// <summary>The online payment services chosen (frmOnlinePayments).</summary>
+        public static FenleRel.PaymentMethods PaymentsMethod = FenleRel.PaymentMethods.Default;
+        public static bool OnlineBookings;
+        /// <summary>Online bookings can be taken once a payment service is chosen.</summary>
+        public static bool OnlineBookingsAvailable { get { return PaymentsMethod != FenleRel.PaymentMethods.None; } }
+
         /// <summary>Sets BasePath to the user's documents folder when it is not set.</summary>
         public static void GetDefaultDocPaths()
         {

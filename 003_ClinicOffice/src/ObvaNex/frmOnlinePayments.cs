@@ -327,6 +327,8 @@ namespace ObvaNex
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "frmOnlinePayments";
+            this.Controls.Add(this.panel1);
+            this.Controls.Add(this.panel3);
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Setup Online Bookings";
             this.panel3.ResumeLayout(false);

@@ -19,8 +19,22 @@ namespace DevExpress.XtraEditors
 
         public object EditValue { get { return Checked; } set { Checked = value is bool && (bool)value; } }
 
+        /// <summary>Raised as the check changes, with the new value; a handler that cancels it puts the old one back.</summary>
+        public event Controls.ChangingEventHandler EditValueChanging;
+        private bool m_reverting;
+
         protected override void OnCheckedChanged(System.EventArgs e)
         {
+            if (m_reverting) return;
+            var changing = new Controls.ChangingEventArgs(!Checked, Checked);
+            EditValueChanging?.Invoke(this, changing);
+            if (changing.Cancel)
+            {
+                m_reverting = true;
+                Checked = !Checked;
+                m_reverting = false;
+                return;
+            }
             if (Checked && Properties.RadioGroupIndex >= 0 && Parent != null)
                 foreach (CheckEdit other in Parent.Controls.OfType<CheckEdit>())
                     if (other != this && other.Properties.RadioGroupIndex == Properties.RadioGroupIndex)

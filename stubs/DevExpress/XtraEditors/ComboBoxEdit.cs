@@ -45,6 +45,8 @@ namespace DevExpress.XtraEditors
 
         internal ComboBoxEditProperties(ComboBox combo) { this.combo = combo; }
 
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+
         public ComboBox.ObjectCollection Items => combo.Items;
 
         /// <summary>How many items the drop-down list shows at once.</summary>

@@ -8,11 +8,21 @@ using DevExpress.XtraRichEdit.API.Native;
 namespace DevExpress.XtraRichEdit
 {
     public enum RichEditViewType { Simple, Draft, PrintLayout }
+    public enum RichEditCommandVisibility { Auto, Visible, Hidden, Disabled }
+
+    public class RichEditDocumentOptions : System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
     public enum DocumentCapability { Default, Disabled, Enabled, Hidden }
     public enum RichEditRulerVisibility { Auto, Visible, Hidden }
 
-    public class RichEditControl : RichTextBox
+    public class RichEditControl : RichTextBox, System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         public RichEditControl()
         {
             Document = new Document(this);
@@ -25,6 +35,9 @@ namespace DevExpress.XtraRichEdit
         public RichEditView ActiveView { get; }
         public RichEditViewType ActiveViewType { get; set; }
         public RichEditControlOptions Options { get; } = new RichEditControlOptions();
+        public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
+        /// <summary>The document's options, set up between BeginInit and EndInit as the designer does.</summary>
+        public RichEditDocumentOptions DocumentOptions { get; } = new RichEditDocumentOptions();
 
         public string RtfText { get { return Rtf; } set { Rtf = value; Document.Bookmarks.Clear(); } }
 
@@ -60,7 +73,10 @@ namespace DevExpress.XtraRichEdit
         public class BehaviorOptions { public DocumentCapability Drag { get; set; } }
         public class CopyPasteOptions { public InsertOptions InsertOptions { get; set; } }
         public class RulerOptions { public RichEditRulerVisibility Visibility { get; set; } }
-        public class MailMergeOptions { public bool KeepLastParagraph { get; set; } }
+        public class MailMergeOptions { public bool KeepLastParagraph { get; set; } public bool CopySourceAfterMerge { get; set; } }
+        public CommandsOptions Commands { get; } = new CommandsOptions();
+        /// <summary>Whether the control's commands (opening a file...) are offered.</summary>
+        public class CommandsOptions { public RichEditCommandVisibility FileOpen { get; set; } }
     }
 }
 

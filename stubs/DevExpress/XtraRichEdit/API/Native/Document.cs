@@ -71,8 +71,11 @@ namespace DevExpress.XtraRichEdit.API.Native
         }
     }
 
-    public class Document
+    public class Document : System.ComponentModel.ISupportInitialize
     {
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+
         private readonly RichTextBox m_box;
 
         internal Document(RichTextBox box)
