@@ -645,6 +645,10 @@ namespace Tests
             table.WriteXml(xml, System.Data.XmlWriteMode.WriteSchema);
             bool failing = true;
             var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            // an earlier test's program start may have left its exception handler in place (exiting: it tells nothing)
+            var handlerField = typeof(frmMain).Assembly.GetType("ClinicOffice.Program").GetField("ExceptionHandler");
+            object handler = handlerField.GetValue(null);
+            handlerField.SetValue(null, null);
             using (var host = new LocalHttpHost(r => failing ? (500, null, null) : r.Path == "/wsGetClinAbbreviationList" ? (200, "text/xml", xml.ToString()) : (404, null, null)))
             using (frmMain main = AdminToolsTests.LogOn())
             {
@@ -671,7 +675,7 @@ namespace Tests
                     ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(lookup, "btCancel")).PerformClick();
                     Assert.False(edit.IsPopupOpen);
                 }
-                finally { config["ContentServiceUrl"] = ""; }
+                finally { config["ContentServiceUrl"] = ""; handlerField.SetValue(null, handler); }
             }
         }
     }

@@ -337,6 +337,9 @@ namespace Tests
         public void TheHomePagesNewDashboardWidgetShowsTheDefaultDashboardOrSaysThereIsNone()
         {
             Sql("DELETE FROM dashbrd");
+            // the widget loads its tables with awaits, which come back through the thread's context: in the program the
+            // message loop's, which an earlier test may have replaced on this thread
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             try
             {
                 using (var main = LogOn())

@@ -37,13 +37,13 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        /// <summary>Numbers compare as numbers (an empty value is less than any), anything else as text.</summary>
+        /// <summary>Two numbers compare as numbers, anything else as text (so an empty value is less than any).</summary>
         private static int Compare(object value, object other)
         {
             double a, b;
             string sa = value == null || value is DBNull ? "" : Convert.ToString(value), sb = Convert.ToString(other);
-            if (double.TryParse(sb, out b))
-                return double.TryParse(sa, out a) ? a.CompareTo(b) : -1;
+            if (double.TryParse(sa, out a) && double.TryParse(sb, out b))
+                return a.CompareTo(b);
             return string.CompareOrdinal(sa, sb);
         }
     }
