@@ -17,43 +17,53 @@ namespace Tests
         public void Dispose() { COLib.CO.LoggedOn = false; }
 
         [Fact]
-        public void ContactPatientOffersTheLetterReportsAndKeepsItsChoicesThroughSaveAndLoad()
+        public void ContactThePatientOfTheBookingRuleIsSetUpInTheContactDialogFromThePatientCareCentre()
         {
+            SQL.Execute("DELETE FROM pcrule");
             string name = "Letter " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            long id = Convert.ToInt64(SQL.Table("INSERT INTO tblReports (report_name, category) VALUES ({0}, 'Letters') RETURNING report_id", CommandFlags.Parameters, name).Rows[0][0]);
+            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO tblReports (report_name, category) VALUES ({0}, 'Letters') RETURNING report_id", CommandFlags.Parameters, name));
             try
             {
-                frmContactPatient frm = null;
-                Assert.Empty(ClinicOfficeDbTests.AnswerBoxes(() => { frm = new frmContactPatient(); frm.Show(); }));
-                using (frm)
+                using (frmMain main = AdminToolsTests.LogOn())
                 {
-                    var letters = (ComboBoxEdit)ClinicOfficeDbTests.Field(frm, "edLetterReports");
-                    var ok = (SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK");
-                    Assert.Contains(name, letters.Properties.Items.Cast<object>().Select(i => i.ToString()));
-                    // a letter ticked with no report chosen: OK stays off, with the form's own message
-                    frm.SendLetter = true;
-                    Assert.False(ok.Enabled);
-                    Assert.Equal("If you select a report type, then you must also select which report.", letters.ErrorText);
-                    frm.LetterTemplateID = id;
-                    frm.SendLetter = false;
-                    frm.SendLetter = true;
-                    Assert.True(ok.Enabled);
-                    frm.SendEmail = true;
-                    frm.EmailSubject = "Your visit";
-                    string saved = frm.SaveToString();
-                    Assert.DoesNotContain("Your visit", saved);
-
-                    frm.SendLetter = false;
-                    frm.EmailSubject = "";
-                    frm.LoadFromString(saved);
-                    Assert.True(frm.SendLetter);
-                    Assert.Equal(id, frm.LetterTemplateID);
-                    Assert.Equal("Your visit", frm.EmailSubject);
+                    DiaryTests.WithDialog<ObvaNex.frmPCRuleEditor>(() => main.FindRibbonItem("bbiNavPCC").PerformClick(), editor =>
+                    {
+                        var rule = (cPCRuleBase)ClinicOfficeDbTests.Field(editor, "m_rule");
+                        Assert.Empty(DiaryTests.WithDialog<frmContactPatient>(() => rule.HandleHTMLLink("ContactPatient"), frm =>
+                        {
+                            var letters = (ComboBoxEdit)ClinicOfficeDbTests.Field(frm, "edLetterReports");
+                            var ok = (SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK");
+                            Assert.StartsWith("Contact the patient", frm.Text);
+                            Assert.True(frm.SendSMS);
+                            // a letter ticked with no report chosen: OK stays off, with the form's own message
+                            frm.SendLetter = true;
+                            ok.PerformClick();
+                            Assert.False(ok.Enabled);
+                            Assert.Equal("If you select a report type, then you must also select which report.", letters.ErrorText);
+                            frm.SendLetter = false;
+                            frm.LetterTemplateID = id;
+                            Assert.Equal(name, letters.Text);
+                            frm.SendLetter = true;
+                            frm.SMSMessage = "See you soon, [first_name]";
+                            string saved = frm.SaveToString();
+                            Assert.DoesNotContain("See you soon", saved);
+                            frm.SendLetter = false;
+                            frm.LoadFromString(saved);
+                            Assert.True(frm.SendLetter);
+                            Assert.Equal(id, frm.LetterTemplateID);
+                            ok.PerformClick();
+                        }));
+                        ((Control)ClinicOfficeDbTests.Field(editor, "edName")).Text = "Contact rule";
+                        ((Button)ClinicOfficeDbTests.Field(editor, "btOK")).PerformClick();
+                    }, DialogResult.OK);
+                    byte[] binary = (byte[])SQL.Table("SELECT pr_parameter_binary FROM pcrule").Rows[0][0];
+                    Assert.Contains("patient=See you soon, [first_name]", System.Text.Encoding.UTF8.GetString(binary));
                 }
             }
             finally
             {
                 SQL.Execute("DELETE FROM tblReports WHERE report_id = {0}", CommandFlags.Parameters, id);
+                SQL.Execute("DELETE FROM pcrule");
             }
         }
 

@@ -5,9 +5,9 @@ namespace ClinicOffice
 {
     /// <summary>
     /// The choices made in frmContactPatient (channels, messages, letter report), handed to its
-    /// Send methods as one object.
+    /// Send methods as one object (the rules' part is in PCRuleParts.cs).
     /// </summary>
-    public class cContactPatientInfo
+    public partial class cContactPatientInfo
     {
         public eReminderPref ReminderPref;
         public bool SendSMS;

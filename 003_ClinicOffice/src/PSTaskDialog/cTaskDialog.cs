@@ -54,6 +54,13 @@ namespace PSTaskDialog
         /// <summary>A picture as the dialog's main icon (it is shown as it is).</summary>
         public Image ToIcon(Image Picture) { return Picture; }
 
+        /// <summary>A task dialog in one call: handed on to PracticeManager's, whose buttons and icons it takes.</summary>
+        public static DialogResult MessageBox(IWin32Window Owner, string Title, string MainInstruction, string Content, string ExpandedInfo,
+            PracticeManager.eTaskDialogButtons Buttons, PracticeManager.eSysIcons MainIcon, PracticeManager.eSysIcons FooterIcon)
+        {
+            return PracticeManager.cTaskDialog.ShowMessageBox(Title, MainInstruction, Content, ExpandedInfo, Buttons, MainIcon, FooterIcon);
+        }
+
         public void SetMainIconFromSymbol(CommonDialogIconShape Shape)
         {
             m_icon = Shape == CommonDialogIconShape.CommonDialogQuestion ? MessageBoxIcon.Question : Shape == CommonDialogIconShape.CommonDialogWarning ? MessageBoxIcon.Warning
