@@ -1239,9 +1239,6 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
--- Records and editors: contact a patient (issue 14). The letters frmContactPatient offers are the
--- stored reports filed under the category Letters.
-CREATE VIEW LetterTemplates AS SELECT report_name, report_id FROM tblReports WHERE category = 'Letters';
 
 -- Records and editors: the contact editor (issue 14). Its info panels count a person's open invoices and
 -- charges in the ledger ("Acc_Ledger": type I an invoice, C a charge; open: not fully paid, not invoiced)
@@ -1292,3 +1289,69 @@ CREATE TABLE pcrule (
     computer            varchar(100) NOT NULL DEFAULT ''
 );
 ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';
+
+-- dashboard (issue 19): the stored dashboards (cDashbrd: the default one's layout XML), their image items
+-- and grid layouts (ucDashboard), the pictures they name (InImages.cInImages), and the views the widget's
+-- data sources read (dbo.v<name>) for the clinic's staff, clinics and patients.
+CREATE TABLE dashbrd (
+    id         bigserial PRIMARY KEY,
+    name       varchar(100) NOT NULL DEFAULT '',
+    is_default boolean NOT NULL DEFAULT false,
+    xml        text NOT NULL DEFAULT ''
+);
+CREATE TABLE image (
+    id   bigserial PRIMARY KEY,
+    data bytea NOT NULL
+);
+CREATE TABLE dashbrd_image (
+    id         bigserial PRIMARY KEY,
+    dashbrd_id bigint NOT NULL REFERENCES dashbrd(id) ON DELETE CASCADE,
+    itemname   varchar(100) NOT NULL,
+    image_id   bigint NOT NULL DEFAULT 0,
+    width      integer NOT NULL DEFAULT 0,
+    height     integer NOT NULL DEFAULT 0,
+    depth      integer NOT NULL DEFAULT 0
+);
+CREATE TABLE m_dashbrd_gridoptions (
+    id         bigserial PRIMARY KEY,
+    dashbrd_id bigint NOT NULL REFERENCES dashbrd(id) ON DELETE CASCADE,
+    gridname   varchar(100) NOT NULL,
+    layout     text NOT NULL DEFAULT ''
+);
+CREATE SCHEMA dbo;
+CREATE VIEW dbo.vprovider AS SELECT id, name, clinic_id FROM staff;
+CREATE VIEW dbo.vcenter AS SELECT id, name FROM clinic;
+CREATE VIEW dbo.vpatient AS SELECT id, firstname, lastname, clinic_id FROM per WHERE kind = 'P';
+-- Records and editors: contact a patient (issue 14). The letters frmContactPatient offers are the
+-- stored reports filed under the category Letters.
+CREATE VIEW LetterTemplates AS SELECT report_name, report_id FROM tblReports WHERE category = 'Letters';
+
+-- finance (issue 16): associate fee rules (frmAFCalculator, record cAfrule). A rule pays each practitioner a fixed
+-- amount (calc_on_revenue true) or a percentage of the revenue of the items it covers, on invoices raised
+-- (pmt_or_invoice 'INV') or payments received ('PMT'); its items and staff, when not all, are listed below.
+CREATE TABLE afrule (
+    id                  bigserial PRIMARY KEY,
+    name                varchar(100) NOT NULL DEFAULT '',
+    calc_on_revenue     boolean NOT NULL DEFAULT true,
+    af_percent          numeric(7,3) NOT NULL DEFAULT 0,
+    af_fixedamt         numeric(12,2) NOT NULL DEFAULT 0,
+    all_item_categories boolean NOT NULL DEFAULT true,
+    all_staff           boolean NOT NULL DEFAULT true,
+    disabled            boolean NOT NULL DEFAULT false,
+    notes               text NOT NULL DEFAULT '',
+    pmt_or_invoice      varchar(3) NOT NULL DEFAULT 'PMT',
+    process_credits     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE afrule_categories (
+    afrule_id bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
+    itm_id    bigint NOT NULL REFERENCES item(id) ON DELETE CASCADE
+);
+CREATE TABLE afrule_staff (
+    afrule_id   bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
+    app_user_id bigint NOT NULL REFERENCES staff(id) ON DELETE CASCADE
+);
+-- The items under the old layer's name (cStockController's low stock query joins tblitems on item_id).
+CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;
+-- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
+-- (the button that took it, the payment method from the card type, notes).
+ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';

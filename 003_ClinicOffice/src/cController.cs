@@ -507,6 +507,8 @@ namespace ClinicOffice
 
         public void ShowStockManager()
         {
+            using (frmStockManager frm = new frmStockManager())
+                frm.ShowDialog();
         }
 
         /// <summary>
@@ -520,6 +522,7 @@ namespace ClinicOffice
             {
                 case "Worldpay": return new frmWorldpayTerminal();
                 case "CardSave": return new frmCardSaveTerminal();
+                case "DOJO": return new frmDOJOCardTerminal();
                 default: return new frmPaydooTerminal();
             }
         }

@@ -3,23 +3,6 @@ using System.Windows.Forms;
 
 namespace ClinicOffice
 {
-    /// <summary>
-    /// The choices made in frmContactPatient (channels, messages, letter report), handed to its
-    /// Send methods as one object (the rules' part is in PCRuleParts.cs).
-    /// </summary>
-    public partial class cContactPatientInfo
-    {
-        public eReminderPref ReminderPref;
-        public bool SendSMS;
-        public string SMSMessage = "";
-        public eSMSPref SMSPref;
-        public bool SendEmail;
-        public string EmailSubject = "";
-        public string EmailBody = "";
-        public bool SendLetter;
-        public long LetterTemplateID;
-    }
-
     /// <summary>The options (table options) frmContactPatient reads through a cGlobals.</summary>
     public partial class cGlobals
     {
