@@ -267,6 +267,13 @@ namespace Tests
             return layout.Root.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().SingleOrDefault(i => i.Control.Name == "CustomText1");
         }
 
+        /// <summary>Add field › Text, its naming dialog (frmCustomFieldEditor) answered OK as it opens.</summary>
+        private static void AddTextField(frmFormDesign Designer)
+        {
+            DiaryTests.WithDialog<frmCustomFieldEditor>(((DevExpress.XtraBars.BarItem)Field(Designer, "bbiAddTextField")).PerformClick,
+                d => ((DevExpress.XtraEditors.SimpleButton)Field(d, "btOK")).PerformClick());
+        }
+
         [Fact]
         public void FormDesignerAddsAFieldThatIsThereWhenReopenedAfterClose()
         {
@@ -276,7 +283,7 @@ namespace Tests
                 Action open = () => main.FindRibbonItem("bbiFormManager").PerformClick();
                 DiaryTests.WithDialog<frmFormDesign>(open, f =>
                 {
-                    ((DevExpress.XtraBars.BarItem)Field(f, "bbiAddTextField")).PerformClick();
+                    AddTextField(f);
                     Assert.True(AddedField(f).Control.Visible);
                     ((DevExpress.XtraBars.BarItem)Field(f, "bbiClose")).PerformClick();
                 });
@@ -296,7 +303,7 @@ namespace Tests
                 bool keptOpen = false;
                 System.Collections.Generic.List<string> asked = DiaryTests.WithDialog<frmFormDesign>(open, f =>
                 {
-                    ((DevExpress.XtraBars.BarItem)Field(f, "bbiAddTextField")).PerformClick();
+                    AddTextField(f);
                     f.Close();
                     keptOpen = f.Visible;
                     f.Close();

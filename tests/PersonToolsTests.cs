@@ -83,5 +83,41 @@ namespace Tests
             Assert.Equal("Ann Lee\r\n1 High St\r\nLeeds\r\nYorks",
                 frmAddressFormat.GetPerAddress("[Name];[Address 1];[Town/City];[County]", "Ann Lee", "", "1 High St", "", "", "Leeds", "Yorks", "LS1", "UK"));
         }
+
+        [Fact]
+        public void FormManagersAddFieldIsNamedInTheCustomFieldDialog()
+        {
+            SQL.Execute("DELETE FROM layout");
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                DiaryTests.WithDialog<frmFormDesign>(() => main.FindRibbonItem("bbiFormManager").PerformClick(), f =>
+                {
+                    var add = (DevExpress.XtraBars.BarItem)ClinicOfficeDbTests.Field(f, "bbiAddTextField");
+                    var layout = (DevExpress.XtraLayout.LayoutControl)ClinicOfficeDbTests.Field(f, "layoutControl1");
+                    Func<string, DevExpress.XtraLayout.LayoutControlItem> item = Name =>
+                        layout.Root.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().SingleOrDefault(i => i.Control.Name == Name);
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(add.PerformClick, d =>
+                    {
+                        Assert.Equal("Custom Field", d.Text);
+                        ((TextEdit)ClinicOfficeDbTests.Field(d, "edDisplayName")).Text = "Allergies";
+                        ((TextEdit)ClinicOfficeDbTests.Field(d, "edFieldName")).Text = "Allergies";
+                        ((SimpleButton)ClinicOfficeDbTests.Field(d, "btOK")).PerformClick();
+                    });
+                    Assert.Equal("Allergies", item("allergies").Text);
+                    // a name that starts with a digit is dropped, and the field keeps its numbered name
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(add.PerformClick, d =>
+                    {
+                        ((TextEdit)ClinicOfficeDbTests.Field(d, "edFieldName")).Text = "9lives";
+                        ((SimpleButton)ClinicOfficeDbTests.Field(d, "btOK")).PerformClick();
+                    });
+                    Assert.Equal("Text 1", item("CustomText1").Text);
+                    // Cancel adds nothing
+                    int count = layout.Root.Items.Count;
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(add.PerformClick, d => ((SimpleButton)ClinicOfficeDbTests.Field(d, "btCancel")).PerformClick());
+                    Assert.Equal(count, layout.Root.Items.Count);
+                    f.Close();
+                }, DialogResult.No);
+            }
+        }
     }
 }

@@ -1355,3 +1355,6 @@ CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;
 -- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
 -- (the button that took it, the payment method from the card type, notes).
 ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';
+-- Records and editors: custom fields (issue 14). The lists a custom field's drop-down can take its choices
+-- from (frmCustomFieldEditor) are the custom lists.
+CREATE VIEW Enum_Custom_List AS SELECT idu, listname FROM list_form;

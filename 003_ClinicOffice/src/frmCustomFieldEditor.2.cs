@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.DXErrorProvider;
+using ClinicOffice.ReportForms;
 
 namespace ClinicOffice
 {
@@ -71,7 +72,7 @@ namespace ClinicOffice
                 switch (FieldType)
                 {
 
-                    case eCustomFieldType.eCheckbox:
+                    case eCustomFieldType.CheckBox:
 
                         frm.edDisplayName.Text = ag.GetForm(FormIDs.Form_1204);
 
@@ -97,7 +98,7 @@ namespace ClinicOffice
                     switch (FieldType)
                     {
 
-                        case eCustomFieldType.eCheckbox:
+                        case eCustomFieldType.CheckBox:
 
                             // 0 means two states and 1 means three states.
                             Options = Convert.ToInt16(frm.rb2state.Checked ? 0 : 1);
@@ -124,7 +125,7 @@ namespace ClinicOffice
 
             string tmpSql = "Select * From Enum_Custom_List Order By ListName";
 
-            using (ZenleVo.BO.RdMgr rm = ZenleVo.BO.BOProcs.BuildRdManager(global::ag.csnPSCommon))
+            using (ZenleVo.BO.RdMgr rm = ZenleVo.BO.BOProcs.BuildRdManager(ag.csnPSCommon))
             {
                 rm.ExecuteDataTable(tmpSql, tblLists);
             }

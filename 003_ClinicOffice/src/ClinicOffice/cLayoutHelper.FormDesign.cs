@@ -89,7 +89,13 @@ namespace ClinicOffice
         {
             int n = 1;
             while (m_layoutControl.Controls.ContainsKey("Custom" + FieldType + n)) n++;
-            CreateLayoutItem("Custom" + FieldType + n, FieldType + " " + n, FieldType, false);
+            // The field is named in the field-naming dialog; a field name left empty keeps the numbered one.
+            string FieldName = "", DisplayName = FieldType + " " + n;
+            short Options = 0;
+            long FormList_ID = 0;
+            if (!frmCustomFieldEditor.Execute(ref FieldName, ref DisplayName, FieldType, ref Options, ref FormList_ID))
+                return;
+            CreateLayoutItem(FieldName == "" ? "Custom" + FieldType + n : FieldName, DisplayName, FieldType, Options, FormList_ID == 0 ? (long?)null : FormList_ID, false);
         }
 
         private Control NewFieldControl(eCustomFieldType FieldType, long? formlist_id)

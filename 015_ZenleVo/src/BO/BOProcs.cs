@@ -7,5 +7,11 @@ namespace ZenleVo.BO
         {
             return string.IsNullOrEmpty(Extra) ? Caption : string.IsNullOrEmpty(Caption) ? Extra : Caption + " " + Extra;
         }
+
+        /// <summary>A reader of the named connection's tables (RdMgr; the program fills its tables).</summary>
+        public static RdMgr BuildRdManager(string ConnectionName)
+        {
+            return new RdMgr("", new System.Data.DataTable());
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using CO_DB;
 
@@ -7,7 +8,26 @@ namespace ClinicOffice.ReportForms
     /// <summary>The form helpers the list editors call: form captions, new list ids, table caches.</summary>
     public static class ag
     {
-        public static string GetForm(FormIDs Form) { return Form == FormIDs.Form_9200 ? "Custom Lists" : Form == FormIDs.Form_1508 ? "Open" : Form == FormIDs.Form_8000 ? "Promotions" : Form.ToString(); }
+        public static string GetForm(FormIDs Form)
+        {
+            return Form == FormIDs.Form_9200 ? "Custom Lists" : Form == FormIDs.Form_1508 ? "Open" : Form == FormIDs.Form_8000 ? "Promotions"
+                : Form == FormIDs.Form_1201 ? "Custom Field" : Form == FormIDs.Form_1204 ? "Check box" : Form.ToString();
+        }
+
+        /// <summary>The list and field a custom field's list is edited for (frmCustomFieldEditor's Custom lists link).</summary>
+        public static string Startup_Custom_Field_List = "", Startup_Custom_Field_Name = "";
+
+        /// <summary>A field name as a column can take it: lower case, letters, digits and underscores only.</summary>
+        public static string CleanFieldName(string Name)
+        {
+            return new string((Name ?? "").ToLowerInvariant().Where(c => char.IsLetterOrDigit(c) || c == '_').ToArray());
+        }
+
+        /// <summary>A clean field name that starts with a letter.</summary>
+        public static bool IsValidFieldName(string Name)
+        {
+            return !string.IsNullOrEmpty(Name) && char.IsLetter(Name[0]) && Name == CleanFieldName(Name);
+        }
 
         /// <summary>The promotions page that frmPromo offers to open in the browser (setting PromoUrl; empty: none).</summary>
         public static string csPromo { get { return Properties.Settings.Default.PromoUrl; } }
@@ -42,7 +62,10 @@ namespace ClinicOffice.ReportForms
         public static void CloseTableCache(string TableName) { }
     }
 
-    public enum FormIDs { Form_1508 = 1508, Form_8000 = 8000, Form_9200 = 9200 }
+    public enum FormIDs { Form_1201 = 1201, Form_1204 = 1204, Form_1508 = 1508, Form_8000 = 8000, Form_9200 = 9200 }
+
+    /// <summary>The desktop tasks UIShell opens: 85000 the custom lists.</summary>
+    public enum AppTaskIDs { Task_85000 = 85000 }
 
     public enum MessageIDs { Message_2250 = 2250 }
 
@@ -65,6 +88,13 @@ namespace ClinicOffice.ReportForms
     /// <summary>Tells the program's open windows that the custom lists changed.</summary>
     public static class UIShell
     {
+        /// <summary>Opens the task's form as a dialog (the custom lists: frmCustomListsEditor) and gives its result.</summary>
+        public static DialogResult ShowDesktopForm(AppTaskIDs Task, object Owner, object Args)
+        {
+            using (var frm = new frmCustomListsEditor())
+                return frm.ShowDialog();
+        }
+
         public static void ExecRefresh(Form Sender, object Args)
         {
             cDBase.Default.ReportChangedInfo(new[] { new cChangeInfo("List_Form", 0) }, Sender.Name);
