@@ -119,5 +119,21 @@ namespace Tests
                 }, DialogResult.No);
             }
         }
+
+        [Fact]
+        public void ListEditorAddsARowGivenItsFirstValuesAndWritesItOnClose()
+        {
+            string name = "Cat " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            bool changed = false;
+            DiaryTests.WithDialog<frmListEditor>(() => changed = frmListEditor.EditTable_Modal(new System.Drawing.Size(600, 400), "staff_cat", "Staff categories",
+                onNewRow: (s, row) => row["name"] = name), f =>
+            {
+                ((ToolStripMenuItem)ClinicOfficeDbTests.Field(f, "miNewRecord")).PerformClick();
+                ((SimpleButton)ClinicOfficeDbTests.Field(f, "btClose")).PerformClick();
+            });
+            Assert.True(changed);
+            Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name)));
+            SQL.Execute("DELETE FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name);
+        }
     }
 }

@@ -38,6 +38,10 @@ namespace DraraTix
         public int CaptionHeight { get { return Height; } set { Height = value; } }
         public Image CaptionImage { get { return Image; } set { Image = value; } }
         public Image CaptionIcon { get { return Image; } set { Image = value; } }
+        /// <summary>The strip's button (its look and whether it and its picture show); the strip draws none.</summary>
+        public DevExpress.XtraEditors.Controls.BorderStyles ButtonStyle { get; set; }
+        public bool ShowButton { get; set; }
+        public bool ShowButtonImage { get; set; }
         /// <summary>The bar's colours: its top border and its background's gradient (drawn in its back colour).</summary>
         public Color BorderColorTop { get; set; }
         public Color GradienStartColor { get { return BackColor; } set { BackColor = value; } }

@@ -43,6 +43,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsView
     {
         public bool ShowIndicator { get; set; } = true;
+        /// <summary>Whether even and odd rows take their own appearances; rows are drawn alike.</summary>
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
