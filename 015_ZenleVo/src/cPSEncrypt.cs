@@ -7,12 +7,20 @@ using System.Text;
 namespace ZenleVo
 {
     /// <summary>
-    /// Encrypts settings text that is stored (a contact dialog's saved choices): AES with the
-    /// program's key; the result is Base64 of the IV followed by the cipher text. "" stays "".
+    /// Encrypts text that is stored (a contact dialog's saved choices, the database's secrets): AES
+    /// with a key made from a name; the result is Base64 of the IV followed by the cipher text. ""
+    /// stays "".
     /// </summary>
     public class cPSEncrypt
     {
-        private static readonly byte[] m_key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("ZenleVo.cPSEncrypt"));
+        private readonly byte[] m_key;
+
+        public cPSEncrypt() : this("ZenleVo.cPSEncrypt") { }
+
+        public cPSEncrypt(string KeyName)
+        {
+            m_key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes(KeyName));
+        }
 
         public string Encrypt(string Value)
         {
