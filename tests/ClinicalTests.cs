@@ -308,5 +308,60 @@ namespace Tests
                 Assert.False(added);
             }
         }
+
+        /// <summary>The e-docs manager's job names as its grid lists them, once it lists Count rows.</summary>
+        private static string[] ListedJobs(Form Manager, int Count)
+        {
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(Manager, "gridView1");
+            RecordsTests.WaitFor(() => view.DataRowCount == Count, Count + " e-docs jobs");
+            return Enumerable.Range(0, Count).Select(i => (string)view.GetRowCellValue(i, "JobName")).ToArray();
+        }
+
+        [Fact]
+        public void EDocsManagerListsJobsMakesANewOneForThePatientAndCancelsIt()
+        {
+            ReportsTests.Sql("DELETE FROM eds_job");
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Eve', 'Docs') RETURNING id"));
+            ReportsTests.Sql("INSERT INTO eds_job (per_id, jobname) VALUES ({0}, 'Consent pack')", per);
+            using (frmMain main = ReportsTests.LogOn())
+            {
+                string[] listed = null, afterNew = null, afterCancel = null;
+                System.Collections.Generic.List<string> asked = DiaryTests.WithDialog<frmEDocsManager>(() => main.FindRibbonItem("bbiNavEDocsManager").PerformClick(), f =>
+                {
+                    listed = ListedJobs(f, 1);
+                    ((MyPerLookupEdit)Field(f, "edPatient")).SetPer_ID(per);
+                    ((Button)Field(f, "btNewJob")).PerformClick();
+                    afterNew = ListedJobs(f, 2);
+                    ((Button)Field(f, "btCancelJob")).PerformClick();
+                    afterCancel = ListedJobs(f, 1);
+                    f.Close();
+                }, DialogResult.Yes);
+                Assert.Equal(new[] { "Consent pack" }, listed);
+                Assert.Equal(new[] { "E-docs", "Consent pack" }, afterNew);
+                Assert.Equal(new[] { "Consent pack" }, afterCancel);
+                Assert.Equal("Are you sure you want to CANCEL and remove the service named E-docs?", asked.Single());
+                Assert.Equal(0L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_notificationcenter n JOIN eds_job j ON j.alertnid = n.id WHERE j.jobname = 'E-docs'")));
+            }
+        }
+
+        [Fact]
+        public void EDocsManagerWillNotCancelAJobTheServerIsVerifying()
+        {
+            ReportsTests.Sql("DELETE FROM eds_job");
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Val', 'Verify') RETURNING id"));
+            ReportsTests.Sql("INSERT INTO eds_job (per_id, jobname, status) VALUES ({0}, 'Intake forms', 'Verifying')", per);
+            using (frmMain main = ReportsTests.LogOn())
+            {
+                System.Collections.Generic.List<string> asked = DiaryTests.WithDialog<frmEDocsManager>(() => main.FindRibbonItem("bbiNavEDocsManager").PerformClick(), f =>
+                {
+                    ListedJobs(f, 1);
+                    ReportsTests.Field(f, "btCancelJob");
+                    f.GetType().GetMethod("btCancelJob_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(f, new object[] { null, null });
+                    f.Close();
+                }, DialogResult.OK);
+                Assert.Equal(new[] { "Cannot cancel a job that is currently running!" }, asked);
+                Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_job WHERE per_id = {0}", per)));
+            }
+        }
     }
 }

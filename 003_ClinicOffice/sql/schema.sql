@@ -1224,3 +1224,54 @@ CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
+
+-- e-docs (issue 20): the e-docs manager's jobs (frmEDocsManager, EDS.async_GetDocs): a patient's documents sent through
+-- the e-doc server, with the job's status as the server last gave it and its entry in the notification centre
+-- (alertnid); eds_import holds the records a job's returned documents were imported into (the manager's Imported
+-- Records menu, pEDS_Get_ImportedDataRecs). E-mailing a job (EDS_SendDocsToEmailThenMarkAsEmailed) queues a mail to
+-- the patient in the e-doc service's mail outbox (eds_emailjoboutbox, as issue 17 has it) and marks the job e-mailed.
+CREATE TABLE eds_notificationcenter (
+    id         serial PRIMARY KEY,
+    message    text NOT NULL DEFAULT '',
+    created_on timestamp NOT NULL DEFAULT now()
+);
+CREATE TABLE eds_job (
+    docid       serial PRIMARY KEY,
+    alertnid    integer,
+    per_id      bigint NOT NULL REFERENCES per(id),
+    jobname     varchar(200) NOT NULL DEFAULT '',
+    description text NOT NULL DEFAULT '',
+    status      varchar(30) NOT NULL DEFAULT 'PendingAwaitingEDocs',
+    created_on  timestamp NOT NULL DEFAULT now(),
+    emailed_on  timestamp
+);
+CREATE TABLE eds_import (
+    id       bigserial PRIMARY KEY,
+    docid    integer NOT NULL REFERENCES eds_job(docid) ON DELETE CASCADE,
+    per_id   bigint NOT NULL REFERENCES per(id),
+    cas_id   bigint,
+    sess_id  bigint,
+    rectype  varchar(50) NOT NULL DEFAULT '',
+    linktext text NOT NULL DEFAULT ''
+);
+CREATE FUNCTION pEDS_Get_ImportedDataRecs(perid bigint, docid integer)
+    RETURNS TABLE ("LinkText" text, "CasID" bigint, "SessID" bigint, "RecType" varchar)
+    LANGUAGE sql AS $$ SELECT linktext, cas_id, sess_id, rectype FROM eds_import WHERE per_id = $1 AND docid = $2 ORDER BY id $$;
+CREATE TABLE eds_emailjoboutbox (
+    emailjobid bigserial PRIMARY KEY,
+    createdon  timestamp NOT NULL DEFAULT localtimestamp,
+    mailfrom   varchar(200) NOT NULL DEFAULT '',
+    mailto     varchar(200) NOT NULL DEFAULT '',
+    subject    varchar(500) NOT NULL DEFAULT '',
+    body       text NOT NULL DEFAULT '',
+    auhostname varchar(100),
+    locked     bigint NOT NULL DEFAULT 0,
+    lasterror  text
+);
+CREATE FUNCTION EDS_SendDocsToEmailThenMarkAsEmailed(autoid bigint, serviceid integer) RETURNS bigint
+    LANGUAGE sql AS $$
+    INSERT INTO eds_emailjoboutbox (mailto, subject, body)
+        SELECT coalesce(pso_get_primary_email($1), ''), jobname, 'Your documents "' || jobname || '" are ready to complete.'
+        FROM eds_job WHERE docid = $2 AND per_id = $1;
+    UPDATE eds_job SET emailed_on = now() WHERE docid = $2 AND per_id = $1;
+    SELECT count(*) FROM eds_job WHERE docid = $2 AND per_id = $1 $$;

@@ -35,6 +35,7 @@ namespace ClinicOffice
         public frmEDocsManager()
         {
             InitializeComponent();
+            m_gridHelper = new DraraTix.GridControlState(gridView1);
         }
 
         /// <summary>
@@ -337,7 +338,7 @@ namespace ClinicOffice
                 {
                     string RecType;
                     string ErrorMsg;
-                    if (ZenleVo.DB.ExecProc(this, "pEDS_Get_ImportedDataRecs", ds, out RecType, out ErrorMsg,
+                    if (CO_DB.DB.ExecProc(this, "pEDS_Get_ImportedDataRecs", ds, out RecType, out ErrorMsg,
                         "@PerID", per_id,
                         "@DocID", DocID))
                     {
@@ -948,7 +949,7 @@ To start a new service, click the ""New"" button above OR press Ctrl+N";
                 Int64? FormCount;
                 string RecType;
                 string ErrorMsg;
-                if (!ZenleVo.DB.Exec(Parent, "EDS_SendDocsToEmailThenMarkAsEmailed", ds, out FormCount, out RecType, out ErrorMsg))
+                if (!CO_DB.DB.Exec(Parent, "EDS_SendDocsToEmailThenMarkAsEmailed", ds, out FormCount, out RecType, out ErrorMsg))
                 {
                     ZenleVo.Logging.Utility.ReportUnravelledExAndLogIt("Could not send e-docs by email", ErrorMsg);
                 }

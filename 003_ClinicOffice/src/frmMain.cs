@@ -1395,6 +1395,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEDocsManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			frmEDocsManager.ShowEDocsManager(this);
 		}
 
 		private void bbiFormManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

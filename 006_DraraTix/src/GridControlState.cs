@@ -4,12 +4,13 @@ namespace DraraTix
 {
     /// <summary>
     /// Keeps a grid view's state across a reload of its rows: the focused row, found again by the value
-    /// of its key field.
+    /// of its key field or by its place; and the columns' layout in the registry.
     /// </summary>
     public class GridControlState
     {
         private readonly GridView m_view;
         private object m_focusedKey;
+        private int m_focusedHandle;
 
         public GridControlState(GridView View) { m_view = View; }
 
@@ -39,6 +40,61 @@ namespace DraraTix
         public void SaveViewInfo(string KeyField)
         {
             m_focusedKey = m_view.FocusedRowHandle >= 0 ? m_view.GetRowCellValue(m_view.FocusedRowHandle, KeyField) : null;
+        }
+
+        /// <summary>Before the view gets a new table: keeps the focused row's place.</summary>
+        public void SetLocalDataSource(System.Data.DataTable Table)
+        {
+            m_focusedHandle = m_view.FocusedRowHandle;
+        }
+
+        /// <summary>After the view got its table: focuses the row at the place kept (the last one where there are fewer).</summary>
+        public void Fixup()
+        {
+            ApplyLayout();
+            if (m_view.DataRowCount > 0)
+                m_view.FocusedRowHandle = System.Math.Max(0, System.Math.Min(m_focusedHandle, m_view.DataRowCount - 1));
+        }
+
+        /// <summary>Keeps the columns' order, widths and visibility under the program's key in the user's registry.</summary>
+        public void SaveStateToRegistry(string Key)
+        {
+            var layout = new System.Text.StringBuilder();
+            foreach (DevExpress.XtraGrid.Columns.GridColumn c in m_view.Columns)
+                layout.Append(c.FieldName).Append(':').Append(c.VisibleIndex).Append(':').Append(c.Width).Append(':').Append(c.Visible).Append(';');
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\" + System.Windows.Forms.Application.ProductName + @"\" + Key))
+                key.SetValue("Layout", layout.ToString());
+        }
+
+        private string m_key;
+        private string m_layout;
+
+        /// <summary>Reads the columns' layout kept under the key; it is put on the columns once the view has its table.</summary>
+        public void ReadStateFromRegistry(string Key)
+        {
+            m_key = Key;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\" + System.Windows.Forms.Application.ProductName + @"\" + Key))
+                m_layout = key?.GetValue("Layout") as string;
+        }
+
+        /// <summary>Keeps the columns' layout under the key it was read from.</summary>
+        public void SaveLayoutToRegistry()
+        {
+            if (m_key != null) SaveStateToRegistry(m_key);
+        }
+
+        private void ApplyLayout()
+        {
+            foreach (string col in (m_layout ?? "").Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] p = col.Split(':');
+                DevExpress.XtraGrid.Columns.GridColumn c = p.Length == 4 ? m_view.Columns.ColumnByFieldName(p[0]) : null;
+                if (c == null) continue;
+                c.Visible = bool.Parse(p[3]);
+                c.VisibleIndex = int.Parse(p[1]);
+                c.Width = int.Parse(p[2]);
+            }
+            m_layout = null;
         }
 
         public void LoadViewInfo(string KeyField)

@@ -210,6 +210,9 @@ namespace DraraTix
         [Browsable(true)]
         public string TextCollapsed { get { return lbShow.Text; } set { lbShow.Text = value; } }
 
+        /// <summary>Shows the panel expanded.</summary>
+        public void Open() { PanelState = ePanelState.Expanded; }
+
         public enum ePanelState
         {
             Expanded,

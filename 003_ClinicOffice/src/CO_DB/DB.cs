@@ -6,7 +6,7 @@ namespace CO_DB
     /// <summary>
     /// Database-wide helpers of the patients merge.
     /// </summary>
-    public static class DB
+    public static partial class DB
     {
         /// <summary>The column (or SQL value) that the record type's property stands for.</summary>
         public static string Col<T>(System.Linq.Expressions.Expression<System.Func<T, object>> Property)

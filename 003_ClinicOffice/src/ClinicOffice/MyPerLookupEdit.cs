@@ -16,6 +16,9 @@ namespace ClinicOffice
         public event Action<object, long?> OnPerChanged;
 
         /// <summary>The person (table per) shown, by name; null when none.</summary>
+        public long? PerID { get { return PersonID; } }
+        public void SetPer_ID(long? ID) { PersonID = ID; }
+
         public long? PersonID
         {
             get { return m_personID; }

@@ -10,6 +10,8 @@ namespace DevExpress.XtraEditors
         private DevExpress.Utils.ImageCollection m_images;
 
         public SimpleButtonImageOptions ImageOptions { get; }
+        /// <summary>Whether the focus rectangle is hidden (WinForms buttons draw it only when keys are used).</summary>
+        public bool HideFocusRect { get; set; }
 
         public SimpleButton() { ImageOptions = new SimpleButtonImageOptions(this); }
 

@@ -93,6 +93,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumnCollection m_columns = new GridColumnCollection(null);
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        /// <summary>Raised when the grid is painted with no rows: what it shows instead.</summary>
+        public event DevExpress.XtraGrid.Views.Base.CustomDrawEventHandler CustomDrawEmptyForeground;
+        public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event RowAllowEventHandler GroupRowCollapsing;
         public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
@@ -143,6 +146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     if (FocusedRowHandle != prevRow) FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevRow, FocusedRowHandle));
                     prevRow = FocusedRowHandle;
                 };
+                value.SelectionChanged += (s, e) => SelectionChanged?.Invoke(this, new DevExpress.Data.SelectionChangedEventArgs(System.ComponentModel.CollectionChangeAction.Refresh, -1));
                 value.CellValueChanged += (s, e) =>
                 {
                     if (e.RowIndex >= 0) m_editingColumn = m_columns[e.ColumnIndex];
@@ -163,6 +167,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Cancel = !a.Allow;
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+                value.Paint += (s, e) => { if (value.RowCount == 0) CustomDrawEmptyForeground?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs(e.Graphics, value.DisplayRectangle)); };
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
                 value.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
                 value.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
@@ -172,6 +177,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (RowStyle == null || e.RowIndex < 0) return;
                     var a = new AppearanceObject();
+                    a.Font = value.Font;
+                    a.Options.UseFont = false;
                     RowStyle(this, new RowStyleEventArgs(e.RowIndex, a));
                     DataGridViewCellStyle style = value.Rows[e.RowIndex].DefaultCellStyle;
                     if (a.Options.UseForeColor) style.ForeColor = a.ForeColor;
@@ -323,6 +330,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
+        /// <summary>The handle of the first row whose field has the value; negative when none has.</summary>
+        public int LocateByValue(string fieldName, object value)
+        {
+            for (int i = 0; i < DataRowCount; i++)
+                if (Equals(GetRowCellValue(i, fieldName), value)) return i;
+            return GridControl.InvalidRowHandle;
+        }
+        public bool IsFocusedView { get { return m_grid != null && m_grid.Focused; } }
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)

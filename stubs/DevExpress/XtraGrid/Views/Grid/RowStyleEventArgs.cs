@@ -12,5 +12,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public RowStyleEventArgs(int rowHandle, AppearanceObject appearance) { RowHandle = rowHandle; Appearance = appearance; }
         public int RowHandle { get; }
         public AppearanceObject Appearance { get; }
+        /// <summary>Whether the handler's appearance outranks the selected row's; the stand-in always applies it.</summary>
+        public bool HighPriority { get; set; }
     }
 }
