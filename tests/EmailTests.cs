@@ -579,5 +579,100 @@ namespace Tests
                 CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
             }
         }
+
+        /// <summary>
+        /// The e-mail outbox (frmEmailOutboxMonitor; nothing in the program opens it): it lists the e-doc service's mail
+        /// jobs; Edit sends the focused one through the EmailSettings server (a local stand-in) and it leaves the outbox;
+        /// deleting a job that another computer already removed gets the form's own message.
+        /// </summary>
+        [Fact]
+        public void OutboxSendsAJobAndReportsOneAlreadyGone()
+        {
+            CO_DB.SQL.Execute("DELETE FROM eds_emailjoboutbox");
+            long sent = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO eds_emailjoboutbox (mailfrom, mailto, subject, body) VALUES ('clinic@example.com', 'ann@example.com', 'Your letter', 'Attached.') RETURNING emailjobid"));
+            var (listener, server, mail) = ClinicOfficeDbTests.StartSmtpStandIn();
+            string emailSettings = CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'EmailSettings'");
+            CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port);
+            try
+            {
+                int listed = -1, afterSend = -1;
+                long gone = 0;
+                List<string> boxes;
+                using (var outbox = new frmEmailOutboxMonitor())
+                    boxes = DiaryTests.WithDialog<frmEmailOutboxMonitor>(() => outbox.ShowDialog(), form =>
+                    {
+                        var grid = (DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "gridControl1");
+                        listed = ((System.Data.DataView)grid.DataSource).Count;
+                        Click(form, "btEdit");
+                        Click(form, "btRefresh");
+                        afterSend = ((System.Data.DataView)grid.DataSource).Count;
+                        gone = Convert.ToInt64(CO_DB.SQL.Scalar("INSERT INTO eds_emailjoboutbox (mailto) VALUES ('bob@example.com') RETURNING emailjobid"));
+                        Click(form, "btRefresh");
+                        CO_DB.SQL.Execute("DELETE FROM eds_emailjoboutbox");
+                        ((DevExpress.XtraGrid.Views.Grid.GridView)ClinicOfficeDbTests.Field(form, "gridView1")).SelectRow(0);
+                        Click(form, "btDelete");
+                        form.Close();
+                    }, DialogResult.OK);
+                Assert.Equal(1, listed);
+                Assert.Equal(0, afterSend);
+                Assert.True(server.Join(5000));
+                Assert.Contains("RCPT TO:<ann@example.com>", mail.ToString());
+                Assert.Contains("Subject: Your letter", mail.ToString());
+                Assert.Equal(new[] { "Error deleting email job(s): the job " + gone + " is no longer in the outbox" }, boxes);
+            }
+            finally
+            {
+                CO_DB.SQL.Execute("UPDATE options SET value = {0} WHERE name = 'EmailSettings'", CO_DB.CommandFlags.Parameters, emailSettings);
+                listener.Stop();
+            }
+        }
+
+        /// <summary>
+        /// Tools › Abbreviations drops the lookup (ucAbbrLookup) down below the ribbon with the content web service's
+        /// abbreviations (a local stand-in at the setting ContentServiceUrl; the template rows, without a name, left out);
+        /// typing a search keeps the rows that hold it. A service that answers with an error gets the lookup's own handling:
+        /// the error is shown and the list stays empty.
+        /// </summary>
+        [Fact]
+        public void AbbreviationsItemListsTheServicesAbbreviationsAndFindsOne()
+        {
+            var table = new System.Data.DataTable("abbr");
+            table.Columns.Add("Name");
+            table.Columns.Add("Expanded");
+            foreach (var row in new[] { new[] { "", "A template" }, new[] { "HTN", "Hypertension" }, new[] { "BP", "Blood pressure" } })
+                table.Rows.Add(row);
+            var xml = new StringWriter();
+            table.WriteXml(xml, System.Data.XmlWriteMode.WriteSchema);
+            bool failing = true;
+            var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            using (var host = new LocalHttpHost(r => failing ? (500, null, null) : r.Path == "/wsGetClinAbbreviationList" ? (200, "text/xml", xml.ToString()) : (404, null, null)))
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                config["ContentServiceUrl"] = host.Url;
+                try
+                {
+                    List<string> boxes = ReportsTests.WithWindows(main.FindRibbonItem("bbiToolsAbbrEditor").PerformClick);
+                    var edit = (DevExpress.XtraEditors.PopupContainerEdit)ClinicOfficeDbTests.Field(main, "m_abbrEdit");
+                    var lookup = (ucAbbrLookup)edit.Properties.PopupControl.Controls[0];
+                    var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(lookup, "treeList1");
+                    Assert.Contains("(500)", Assert.Single(boxes));
+                    Assert.Empty(tree.Nodes);
+
+                    failing = false;
+                    main.FindRibbonItem("bbiToolsAbbrEditor").PerformClick();
+                    Assert.True(edit.IsPopupOpen);
+                    Assert.Equal(new[] { "HTN", "BP" }, tree.Nodes.Select(n => (string)n.GetValue("Name")));
+                    var search = (DevExpress.XtraEditors.ButtonEdit)ClinicOfficeDbTests.Field(lookup, "edSearch");
+                    search.Text = "pressure";
+                    lookup.GetType().GetMethod("edSearch_KeyUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(lookup, new object[] { search, new KeyEventArgs(Keys.E) });
+                    RecordsTests.WaitFor(() => tree.Nodes.Count == 1, "the search");
+                    Assert.Equal("Blood pressure", tree.Nodes[0].GetValue("Expanded"));
+                    ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(lookup, "btCancel")).PerformClick();
+                    Assert.False(edit.IsPopupOpen);
+                }
+                finally { config["ContentServiceUrl"] = ""; }
+            }
+        }
     }
 }

@@ -337,5 +337,122 @@ namespace Tests
             Assert.Equal(SQL.Table("SELECT id FROM staff ORDER BY id").Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["id"])),
                 SQL.Table("SELECT staff_id FROM team_member WHERE team_id = {0} ORDER BY staff_id", CommandFlags.Parameters, team).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["staff_id"])));
         }
-    }
+    
+        [Fact]
+        public void ChargeAddedFromThePatientsUnbilledChargesIsSavedToTheAccountAndListed()
+        {
+            long per = PatientWithInvoice(1m)[0];
+            long c1 = Charge(per, per, "Consultation", 40m);
+            string code = "T" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            SQL.Execute("INSERT INTO item (code, description, unitcost, taxpercent) VALUES ({0}, 'Splint', 10, 20)", CommandFlags.Parameters, code);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.bbiNavPatients.PerformClick();
+                var grid = Assert.IsType<ucGridPatients>(main.CurrentFrame);
+                string surname = SQL.Str("SELECT lastname FROM per WHERE id = {0}", CommandFlags.Parameters, per);
+                RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["SURNAME"] == surname), "the patient in the list");
+                grid.SelectRow(per);
+                typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == per);
+                RecordsTests.WaitFor(() => ((Control)Field(ed, "infoCharges")).Text.Contains("1 unbilled charges"), "the unbilled charges link");
+                List<long> listed = null;
+                var boxes = ReportsTests.WithWindows(
+                    () => ed.GetType().GetMethod("infoCharges_OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ed, new object[] { null, "" }),
+                    charges =>
+                    {
+                        var uc = (ucCharges)Field(charges, "ucCharges1");
+                        Assert.Equal(new[] { c1 }, ((DataTable)Field(uc, "m_tblCharges")).Rows.Cast<DataRow>().Select(r => (long)r["id"]));
+                        ((SimpleButton)Field(uc, "btAddCharge")).PerformClick();
+                        listed = ((DataTable)Field(uc, "m_tblCharges")).Rows.Cast<DataRow>().Select(r => (long)r["id"]).ToList();
+                    },
+                    add =>
+                    {
+                        // OK with neither item nor description gets the editor's message; then the item is chosen.
+                        SimpleButton ok = add.Controls.OfType<SimpleButton>().Single(b => b.Text == "OK");
+                        ok.PerformClick();
+                        ComboBox item = add.Controls.OfType<ComboBox>().Single();
+                        item.SelectedIndex = item.Items.IndexOf(code + " - Splint");
+                        add.Controls.OfType<NumericUpDown>().First().Value = 2;
+                        ok.PerformClick();
+                    });
+                Assert.Equal(new[] { "Choose an item or enter a description for the charge." }, boxes);
+                DataRow added = SQL.Table("SELECT * FROM charge WHERE per_id = {0} AND itemcode = {1}", CommandFlags.Parameters, per, code).Rows.Cast<DataRow>().Single();
+                Assert.Equal(new object[] { "Splint", 2m, 20m, 4m, 24m }, new[] { added["description"], added["qty"], added["net"], added["tax"], added["total"] });
+                Assert.Equal(new[] { (long)added["id"], c1 }, listed);
+                ed.Close();
+            }
+        }
+
+        [Fact]
+        public void AssociateFeesGiveThePractitionerTheRulesShareOfInvoicesAndPayments()
+        {
+            long staff = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+            long[] ids = PatientWithInvoice(100m);
+            long charge = Charge(ids[0], ids[0], "Consultation", 100m);
+            SQL.Execute("UPDATE charge SET staff_id = {0}, inv_id = {1} WHERE id = {2}", CommandFlags.Parameters, staff, ids[1], charge);
+            long pay = Convert.ToInt64(SQL.Scalar("INSERT INTO payment (per_id, amount) VALUES ({0}, 50) RETURNING id", CommandFlags.Parameters, ids[0]));
+            SQL.Execute("INSERT INTO paymentalloc (pay_id, per_id, treatment_id, value) VALUES ({0}, {1}, {2}, 50)", CommandFlags.Parameters, pay, ids[0], ids[1]);
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            long onInvoices = Convert.ToInt64(SQL.Scalar("INSERT INTO afrule (name, calc_on_revenue, af_percent, pmt_or_invoice) VALUES ({0}, false, 10, 'INV') RETURNING id", CommandFlags.Parameters, "Ten percent " + tag));
+            long onPayments = Convert.ToInt64(SQL.Scalar("INSERT INTO afrule (name, calc_on_revenue, af_fixedamt, pmt_or_invoice) VALUES ({0}, true, 20, 'PMT') RETURNING id", CommandFlags.Parameters, "Twenty a unit " + tag));
+            DataTable results = null;
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiAssociateFees").PerformClick(), calc =>
+                {
+                    var rules = (MyDBCheckedListBox)Field(calc, "clbRules");
+                    for (int i = 0; i < rules.Items.Count; i++)
+                        rules.SetItemChecked(i, false);
+                    ((SimpleButton)Field(calc, "btCalc")).PerformClick();
+                    rules.SetItemChecked(rules.Items.IndexOf("Ten percent " + tag), true);
+                    rules.SetItemChecked(rules.Items.IndexOf("Twenty a unit " + tag), true);
+                    ((SimpleButton)Field(calc, "btCalc")).PerformClick();
+                    results = ((DataTable)Field(calc, "m_tblResults")).Copy();
+                });
+                Assert.Equal(new[] { "Select at least one rule to calculate." }, boxes);
+            }
+            // 10% of the invoiced charge's net; and half the fixed 20, as the payment paid half the invoice.
+            var mine = results.Rows.Cast<DataRow>().Where(r => (long)r["staff_id"] == staff && r["inv_id"] is long inv && inv == ids[1])
+                .ToDictionary(r => (long)r["afrule_id"], r => (double)r["amount"]);
+            Assert.Equal(new Dictionary<long, double> { { onInvoices, 10.0 }, { onPayments, 10.0 } }, mine);
+        }
+
+        [Fact]
+        public void StockManagerStoresAnItemsStockAtTheClinicAndListsItWhenLow()
+        {
+            string code = "S" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description) VALUES ({0}, {0}) RETURNING id", CommandFlags.Parameters, code));
+            long clinic = Convert.ToInt64(SQL.Scalar("SELECT clinic_id FROM staff WHERE username = 'ADM'"));
+            SQL.Execute("INSERT INTO clinic (name) VALUES ({0})", CommandFlags.Parameters, "Empty " + code);
+            List<long> low = null;
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var boxes = ReportsTests.WithWindows(() => main.FindRibbonItem("bbiViewStockManager").PerformClick(), stock =>
+                {
+                    var view = (GridView)Field(stock, "gridView1");
+                    var items = (DataTable)Field(stock, "m_tblItems");
+                    // A clinic with nothing low: no item to save.
+                    var clinics = (ComboBox)Field(stock, "edClinic");
+                    int mine = clinics.SelectedIndex;
+                    ((CheckEdit)Field(stock, "cbLowStock")).Checked = true;
+                    clinics.SelectedIndex = clinics.Items.IndexOf("Empty " + code);
+                    ((SimpleButton)Field(stock, "btSave")).PerformClick();
+                    ((CheckEdit)Field(stock, "cbLowStock")).Checked = false;
+                    clinics.SelectedIndex = mine;
+                    items = (DataTable)Field(stock, "m_tblItems");
+                    view.FocusedRowHandle = items.Rows.IndexOf(items.Select("id = " + item)[0]);
+                    var details = (ucStockDetails)Field(stock, "ucStockDetails1");
+                    ((CheckEdit)Field(details, "cbMonitorStock")).Checked = true;
+                    ((SpinEdit)Field(details, "edInStock")).EditValue = 2m;
+                    ((SpinEdit)Field(details, "edReorderReminder")).EditValue = 5m;
+                    ((SimpleButton)Field(stock, "btSave")).PerformClick();
+                    ((CheckEdit)Field(stock, "cbLowStock")).Checked = true;
+                    low = ((DataTable)Field(stock, "m_tblItems")).Rows.Cast<DataRow>().Select(r => (long)r["id"]).ToList();
+                });
+                Assert.Equal(new[] { "Choose an item first." }, boxes);
+            }
+            Assert.Equal("2/5", SQL.Str("SELECT qty || '/' || reorderrem FROM tblstockitems WHERE item_id = {0} AND clinic_id = {1}", CommandFlags.Parameters, item, clinic));
+            Assert.Contains(item, low);
+        }
+}
 }

@@ -1384,7 +1384,16 @@ namespace ClinicOffice {
 			MountFrame(eFrameType.Emails);
 		}
 
+		/// <summary>
+		/// The Patient Care Centre (its list of rules) is not in the program: its booking rule opens in
+		/// the rule editor, a new one when none is stored.
+		/// </summary>
 		private void bbiNavPCC_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			CO_DB.cPcrule rule = CO_DB.cPcrule.LoadAll("AppBooking").FirstOrDefault() ?? new CO_DB.cPcrule { staff_id = COLib.Staff.Current == null ? 0 : COLib.Staff.Current.ID };
+			using (var editor = new ObvaNex.frmPCRuleEditor()) {
+				editor.LoadRule(rule);
+				editor.ShowDialog(this);
+			}
 		}
 
 		private void bbiNavConsentManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1416,6 +1425,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiViewStockManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowStockManager();
 		}
 
 		private void bbiToolsImport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1509,6 +1519,8 @@ namespace ClinicOffice {
 		}
 
 		private void bbiAssociateFees_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			using (frmAFCalculator frm = new frmAFCalculator())
+				frm.ShowDialog(this);
 		}
 
 		private void bbiHealthcodeManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
@@ -1516,7 +1528,21 @@ namespace ClinicOffice {
 				frm.ShowDialog(this);
 		}
 
+		private DevExpress.XtraEditors.PopupContainerEdit m_abbrEdit;
+
+		/// <summary>
+		/// The abbreviations lookup (ucAbbrLookup), dropped down below the ribbon as it drops down from a memo,
+		/// with the clinical abbreviations.
+		/// </summary>
 		private void bbiToolsAbbrEditor_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (m_abbrEdit == null) {
+				m_abbrEdit = new DevExpress.XtraEditors.PopupContainerEdit { Size = new Size(1, 1), Location = new Point(0, ribbonControl1.Bottom) };
+				m_abbrEdit.Properties.PopupControl = new DevExpress.XtraEditors.PopupContainerControl { Size = new Size(460, 420) };
+				m_abbrEdit.Properties.PopupControl.Controls.Add(new ucAbbrLookup { Dock = DockStyle.Fill });
+				Controls.Add(m_abbrEdit);
+			}
+			m_abbrEdit.ShowPopup();
+			((ucAbbrLookup)m_abbrEdit.Properties.PopupControl.Controls[0]).AbbrType = eAbbrType.Abbr;
 		}
 
 		#region VOIP

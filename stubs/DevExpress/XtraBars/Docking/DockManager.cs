@@ -29,8 +29,17 @@ namespace DevExpress.XtraBars.Docking
         {
             var panel = new DockPanel { Dock = dock == DockingStyle.Float ? DockStyle.None : (DockStyle)dock };
             Panels.Add(panel);
+            panel.DockManager = this;
             Form?.Controls.Add(panel);
             return panel;
+        }
+
+        /// <summary>Takes a floating panel off its form, as dragging it away does.</summary>
+        public void RemoveFloatingPageViaDrag(DockPanel panel)
+        {
+            if (panel == null) return;
+            Panels.Remove(panel);
+            panel.Parent?.Controls.Remove(panel);
         }
     }
 
@@ -44,9 +53,24 @@ namespace DevExpress.XtraBars.Docking
         public DockPanel() { ControlContainer = new ControlContainer(); Controls.Add(ControlContainer); }
         public ControlContainer ControlContainer { get; }
         public System.Guid ID { get; set; }
+        /// <summary>The manager that added the panel.</summary>
+        public DockManager DockManager { get; internal set; }
         /// <summary>Hides the panel and raises ClosedPanel.</summary>
         public void Close() { Visible = false; ClosedPanel?.Invoke(this, new DockPanelEventArgs(this)); }
         public event DockPanelEventHandler ClosedPanel;
+
+        /// <summary>How long Flash highlights the panel, in milliseconds.</summary>
+        public int FlashTimes { get; set; } = 500;
+
+        /// <summary>Highlights the panel for FlashTimes milliseconds, to draw the eye to it.</summary>
+        public void Flash()
+        {
+            System.Drawing.Color back = BackColor;
+            BackColor = System.Drawing.SystemColors.Highlight;
+            var timer = new Timer { Interval = System.Math.Max(1, FlashTimes) };
+            timer.Tick += (s, e) => { timer.Dispose(); BackColor = back; };
+            timer.Start();
+        }
     }
 
     public class AutoHideContainer : Panel { }
