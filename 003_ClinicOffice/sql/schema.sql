@@ -1240,40 +1240,6 @@ CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FR
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
 
-<<<<<<< HEAD
--- e-docs (issue 20): the e-docs manager's jobs (frmEDocsManager, EDS.async_GetDocs): a patient's documents sent through
--- the e-doc server, with the job's status as the server last gave it and its entry in the notification centre
--- (alertnid); eds_import holds the records a job's returned documents were imported into (the manager's Imported
--- Records menu, pEDS_Get_ImportedDataRecs). E-mailing a job (EDS_SendDocsToEmailThenMarkAsEmailed) queues a mail to
--- the patient in the e-doc service's mail outbox (eds_emailjoboutbox, as issue 17 has it) and marks the job e-mailed.
-CREATE TABLE eds_notificationcenter (
-    id         serial PRIMARY KEY,
-    message    text NOT NULL DEFAULT '',
-    created_on timestamp NOT NULL DEFAULT now()
-);
-CREATE TABLE eds_job (
-    docid       serial PRIMARY KEY,
-    alertnid    integer,
-    per_id      bigint NOT NULL REFERENCES per(id),
-    jobname     varchar(200) NOT NULL DEFAULT '',
-    description text NOT NULL DEFAULT '',
-    status      varchar(30) NOT NULL DEFAULT 'PendingAwaitingEDocs',
-    created_on  timestamp NOT NULL DEFAULT now(),
-    emailed_on  timestamp
-);
-CREATE TABLE eds_import (
-    id       bigserial PRIMARY KEY,
-    docid    integer NOT NULL REFERENCES eds_job(docid) ON DELETE CASCADE,
-    per_id   bigint NOT NULL REFERENCES per(id),
-    cas_id   bigint,
-    sess_id  bigint,
-    rectype  varchar(50) NOT NULL DEFAULT '',
-    linktext text NOT NULL DEFAULT ''
-);
-CREATE FUNCTION pEDS_Get_ImportedDataRecs(perid bigint, docid integer)
-    RETURNS TABLE ("LinkText" text, "CasID" bigint, "SessID" bigint, "RecType" varchar)
-    LANGUAGE sql AS $$ SELECT linktext, cas_id, sess_id, rectype FROM eds_import WHERE per_id = $1 AND docid = $2 ORDER BY id $$;
-=======
 -- Records and editors: the contact editor (issue 14). Its info panels count a person's open invoices and
 -- charges in the ledger ("Acc_Ledger": type I an invoice, C a charge; open: not fully paid, not invoiced)
 -- and quotes by status ("Quotes": 0 pending, 1 invoiced; Void a deleted one) under the names its SQL uses.
@@ -1287,7 +1253,6 @@ CREATE VIEW "Quotes" AS SELECT id AS "ID", per_id AS perid, date_time::date AS "
 -- email (issue 17): the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
 -- lists: locked 0 waiting, 1 being sent by the computer auhostname, 2 not sent (lasterror). Retry All runs the named query
 -- EDS_EmailJobOutbox_RetryAll, which sets every job waiting again and gives the jobs.
->>>>>>> main
 CREATE TABLE eds_emailjoboutbox (
     emailjobid bigserial PRIMARY KEY,
     createdon  timestamp NOT NULL DEFAULT localtimestamp,
@@ -1299,15 +1264,6 @@ CREATE TABLE eds_emailjoboutbox (
     locked     bigint NOT NULL DEFAULT 0,
     lasterror  text
 );
-<<<<<<< HEAD
-CREATE FUNCTION EDS_SendDocsToEmailThenMarkAsEmailed(autoid bigint, serviceid integer) RETURNS bigint
-    LANGUAGE sql AS $$
-    INSERT INTO eds_emailjoboutbox (mailto, subject, body)
-        SELECT coalesce(pso_get_primary_email($1), ''), jobname, 'Your documents "' || jobname || '" are ready to complete.'
-        FROM eds_job WHERE docid = $2 AND per_id = $1;
-    UPDATE eds_job SET emailed_on = now() WHERE docid = $2 AND per_id = $1;
-    SELECT count(*) FROM eds_job WHERE docid = $2 AND per_id = $1 $$;
-=======
 CREATE FUNCTION EDS_EmailJobOutbox_RetryAll() RETURNS SETOF eds_emailjoboutbox
     LANGUAGE sql
     AS $$ UPDATE eds_emailjoboutbox SET locked = 0, auhostname = NULL, lasterror = NULL RETURNING * $$;
@@ -1399,4 +1355,43 @@ CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;
 -- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
 -- (the button that took it, the payment method from the card type, notes).
 ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';
->>>>>>> main
+
+-- e-docs (issue 20): the e-docs manager's jobs (frmEDocsManager, EDS.async_GetDocs): a patient's documents sent through
+-- the e-doc server, with the job's status as the server last gave it and its entry in the notification centre
+-- (alertnid); eds_import holds the records a job's returned documents were imported into (the manager's Imported
+-- Records menu, pEDS_Get_ImportedDataRecs). E-mailing a job (EDS_SendDocsToEmailThenMarkAsEmailed) queues a mail to
+-- the patient in the e-doc service's mail outbox (eds_emailjoboutbox, issue 17's) and marks the job e-mailed.
+CREATE TABLE eds_notificationcenter (
+    id         serial PRIMARY KEY,
+    message    text NOT NULL DEFAULT '',
+    created_on timestamp NOT NULL DEFAULT now()
+);
+CREATE TABLE eds_job (
+    docid       serial PRIMARY KEY,
+    alertnid    integer,
+    per_id      bigint NOT NULL REFERENCES per(id),
+    jobname     varchar(200) NOT NULL DEFAULT '',
+    description text NOT NULL DEFAULT '',
+    status      varchar(30) NOT NULL DEFAULT 'PendingAwaitingEDocs',
+    created_on  timestamp NOT NULL DEFAULT now(),
+    emailed_on  timestamp
+);
+CREATE TABLE eds_import (
+    id       bigserial PRIMARY KEY,
+    docid    integer NOT NULL REFERENCES eds_job(docid) ON DELETE CASCADE,
+    per_id   bigint NOT NULL REFERENCES per(id),
+    cas_id   bigint,
+    sess_id  bigint,
+    rectype  varchar(50) NOT NULL DEFAULT '',
+    linktext text NOT NULL DEFAULT ''
+);
+CREATE FUNCTION pEDS_Get_ImportedDataRecs(perid bigint, docid integer)
+    RETURNS TABLE ("LinkText" text, "CasID" bigint, "SessID" bigint, "RecType" varchar)
+    LANGUAGE sql AS $$ SELECT linktext, cas_id, sess_id, rectype FROM eds_import WHERE per_id = $1 AND docid = $2 ORDER BY id $$;
+CREATE FUNCTION EDS_SendDocsToEmailThenMarkAsEmailed(autoid bigint, serviceid integer) RETURNS bigint
+    LANGUAGE sql AS $$
+    INSERT INTO eds_emailjoboutbox (mailto, subject, body)
+        SELECT coalesce(pso_get_primary_email($1), ''), jobname, 'Your documents "' || jobname || '" are ready to complete.'
+        FROM eds_job WHERE docid = $2 AND per_id = $1;
+    UPDATE eds_job SET emailed_on = now() WHERE docid = $2 AND per_id = $1;
+    SELECT count(*) FROM eds_job WHERE docid = $2 AND per_id = $1 $$;
