@@ -330,6 +330,8 @@ namespace Tests
                 {
                     listed = ListedJobs(f, 1);
                     ((MyPerLookupEdit)Field(f, "edPatient")).SetPer_ID(per);
+                    // Choosing the patient reloads the list; a New clicked while it loads would find its reload dropped.
+                    RecordsTests.WaitFor(() => !(bool)Field(f, "m_inRefreshData"), "the reload for the patient");
                     ((Button)Field(f, "btNewJob")).PerformClick();
                     afterNew = ListedJobs(f, 2);
                     ((Button)Field(f, "btCancelJob")).PerformClick();
