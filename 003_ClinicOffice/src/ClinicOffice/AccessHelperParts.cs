@@ -23,7 +23,7 @@ namespace ClinicOffice
         }
     }
 
-    public static class VWGlobals
+    public static partial class VWGlobals
     {
         public static cDBConnection Connection { get { return cDBConnection.Default; } }
         /// <summary>The logged-on staff member's id (0 before log-on).</summary>

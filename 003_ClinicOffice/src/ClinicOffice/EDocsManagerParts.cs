@@ -11,8 +11,8 @@ namespace ClinicOffice
         public static string UserDatabaseID { get { return SQL.Str("SELECT current_database()"); } }
     }
 
-    /// <summary>The program's state as the e-docs sync asks of it.</summary>
-    public static class VWGlobals
+    /// <summary>The program's state as the e-docs sync asks of it (the rest of the class: AccessHelperParts.cs).</summary>
+    public static partial class VWGlobals
     {
         /// <summary>The program's own folder for its working files, in the user's application data.</summary>
         public static string AppDataFolder { get { return System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ClinicOffice"); } }
