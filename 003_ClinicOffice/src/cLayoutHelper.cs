@@ -116,7 +116,8 @@ namespace ClinicOffice
 			{
 				if (!string.IsNullOrEmpty(m_overrideSectionName)) return m_overrideSectionName;
 				if (!string.IsNullOrEmpty(m_customTableName)) return m_customTableName;
-				Control owner = m_parent == null ? null : (Control)m_parent.FindForm() ?? m_parent;
+				Control parent = m_parent ?? m_layoutControl;
+				Control owner = parent == null ? null : (Control)parent.FindForm() ?? parent;
 				return owner == null ? "" : owner.Name;
 			}
 			set
@@ -327,6 +328,7 @@ namespace ClinicOffice
 
 		public void BackupLayoutInMem()
 		{
+			if (m_layoutControl == null || m_layoutControl.Root == null) return;
 			msLayoutBackup = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(LayoutToXml()));
 		}
 
