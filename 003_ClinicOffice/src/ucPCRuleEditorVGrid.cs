@@ -158,7 +158,26 @@ namespace ClinicOffice
         /// </summary>
         private EditorRow AddVGridRow(string FieldName, Type DataType, CategoryRow ParentRow, object Value, bool Hidden = false, bool ReadOnly = false)
         {
-            return null;
+            var row = new EditorRow();
+            row.Properties.FieldName = FieldName;
+            row.Properties.Caption = FieldName;
+            if (DataType == typeof(SpecMedStatus)) DataType = typeof(Enum_SpecMedStatus);
+            else if (DataType == typeof(SpecOutcome)) DataType = typeof(Enum_SpecOutcome);
+            if (DataType.IsEnum || IsNullableEnum(DataType)) row.Properties.RowEdit = GetRICombo(DataType);
+            else if (DataType == typeof(bool)) row.Properties.RowEdit = ri4;
+            else if (DataType == typeof(DateTime)) row.Properties.RowEdit = ri3;
+            else if (DataType == typeof(int) || DataType == typeof(long)) row.Properties.RowEdit = ri2;
+            else if (DataType == typeof(decimal) || DataType == typeof(double)) row.Properties.RowEdit = ri1;
+            else row.Properties.RowEdit = ri0;
+            // A combo shows the member's text; the row holds the member's int value.
+            if (Value is int && row.Properties.RowEdit is RepositoryItemComboBox)
+                Value = ((RepositoryItemComboBox)row.Properties.RowEdit).Items[(int)Value];
+            row.Properties.ReadOnly = ReadOnly;
+            row.Properties.Value = Value;
+            row.Visible = !Hidden;
+            if (ParentRow != null) ParentRow.ChildRows.Add(row);
+            else vGridControl1.Rows.Add(row);
+            return row;
         }
 
         /// <summary>
@@ -212,6 +231,7 @@ namespace ClinicOffice
         {
             // The data source is detached before the rows are rebuilt.
             vGridControl1.DataSource = null;
+            vGridControl1.Rows.Clear();
 
             cPCRuleBase pcRule = ClaimPayload.PerClaimRule;
             // Sorting by HTMLAttrIndex sets the order in which rows are added, and so the order
@@ -363,6 +383,16 @@ namespace ClinicOffice
         /// </summary>
         private EditorRow FindVGridRow(string FieldName)
         {
+            return FindVGridRow(vGridControl1.Rows, FieldName);
+        }
+
+        private EditorRow FindVGridRow(DevExpress.XtraVerticalGrid.Rows.VGridRows Rows, string FieldName)
+        {
+            foreach (BaseRow row in Rows)
+            {
+                var found = row is EditorRow && row.Properties.FieldName == FieldName ? (EditorRow)row : FindVGridRow(row.ChildRows, FieldName);
+                if (found != null) return found;
+            }
             return null;
         }
 

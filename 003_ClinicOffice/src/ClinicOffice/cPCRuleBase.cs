@@ -172,6 +172,31 @@ namespace ClinicOffice
 
         public object GetReflectValue(FieldInfo Field) { return Field.GetValue(this); }
 
+        // ------------------------------------------------------------- the per-claim rule's grid
+        /// <summary>Whether the grid shows its bottom panel under the rows.</summary>
+        public virtual bool CanShowBottomPanel { get { return false; } }
+
+        /// <summary>Hands the rule to the grid: in edit mode (or with no claim yet) its claim carries this rule.</summary>
+        public virtual void SetupVGrid(ucPCRuleEditorVGrid Grid)
+        {
+            if (Grid.ClaimPayload == null)
+                Grid.ClaimPayload = new cSubmitClaimPayloadXML();
+            if (Grid.AllowEdit || Grid.ClaimPayload.PerClaimRule == null)
+                Grid.ClaimPayload.PerClaimRule = this;
+        }
+
+        /// <summary>The per-claim rule's fields that a claim must show.</summary>
+        public static FieldInfo[] GetCriteriaFields() { return GetClaimFields(false); }
+
+        /// <summary>The per-claim rule's fields that a claim then gets.</summary>
+        public static FieldInfo[] GetActionFields() { return GetClaimFields(true); }
+
+        private static FieldInfo[] GetClaimFields(bool Action)
+        {
+            return typeof(cPCRule_PerClaim).GetFields(BindingFlags.Public | BindingFlags.Instance)
+                .Where(f => f.GetCustomAttribute<ColumnAttribute>() != null && f.GetCustomAttribute<ColumnAttribute>().Action == Action).ToArray();
+        }
+
         // ------------------------------------------------------------- when it runs
         public APCRuleInterval getIntervalType() { return (APCRuleInterval)m_pcrule.interval_type; }
         public void setIntervalType(APCRuleInterval Value) { m_pcrule.interval_type = (int)Value; }

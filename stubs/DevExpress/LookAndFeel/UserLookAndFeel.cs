@@ -19,6 +19,7 @@ namespace DevExpress.LookAndFeel
         public string SkinName { get; set; } = "";
         public string ActiveSkinName { get { return SkinName; } }
         public bool UseDefaultLookAndFeel { get; set; } = true;
+        public bool UseWindowsXPTheme { get; set; }
         /// <summary>The look and feel this one follows.</summary>
         public UserLookAndFeel ParentLookAndFeel { get; set; }
 

@@ -57,7 +57,12 @@ namespace DevExpress.XtraEditors
 namespace DevExpress.XtraEditors.Repository
 {
     /// <summary>A grid column's whole-number editor.</summary>
-    public class RepositoryItemSpinEdit : RepositoryItem
+    public class RepositoryItemSpinEdit : RepositoryItem, System.ComponentModel.ISupportInitialize
     {
+        public MaskProperties Mask { get; } = new MaskProperties();
+        public bool IsFloatValue { get; set; } = true;
+        public decimal MaxValue { get; set; }
+        public void BeginInit() { }
+        public void EndInit() { }
     }
 }

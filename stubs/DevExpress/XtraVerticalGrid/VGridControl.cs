@@ -22,11 +22,15 @@ namespace DevExpress.XtraVerticalGrid
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
         public AppearanceObject FocusedRecord { get; } = new AppearanceObject();
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject RecordValue { get; } = new AppearanceObject();
+        public AppearanceObject VertLine { get; } = new AppearanceObject();
     }
 
     public class VGridOptionsView
     {
         public int FixedLineWidth { get; set; }
+        public bool ShowFocusedFrame { get; set; } = true;
     }
 
     public class VGridRepositoryItems : System.Collections.Generic.List<RepositoryItem>
@@ -41,6 +45,12 @@ namespace DevExpress.XtraVerticalGrid
         public event InvalidValueExceptionEventHandler InvalidValueException;
         public event EventHandler HiddenEditor;
         public event DevExpress.XtraVerticalGrid.Events.CellValueChangedEventHandler CellValueChanged;
+        /// <summary>Raised as a row's header is painted.</summary>
+        public event DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventHandler CustomDrawRowHeaderCell;
+        /// <summary>Raised as a row's editor is entered; cancelling it keeps the value from being edited.</summary>
+        public event CancelEventHandler ShowingEditor;
+        /// <summary>Raised for each editor row as it is laid out: its value cell takes the colours set.</summary>
+        public event DevExpress.XtraVerticalGrid.Events.GetCustomRowCellStyleEventHandler RecordCellStyle;
 
         public VGridControl()
         {
@@ -56,6 +66,16 @@ namespace DevExpress.XtraVerticalGrid
         public new BorderStyles BorderStyle { get; set; }
         public int RowHeaderWidth { get; set; } = 150;
         public ShowButtonModeEnum ShowButtonMode { get; set; }
+        public int RecordWidth { get; set; } = 100;
+        /// <summary>The data the rows are bound to (the rows here hold their own values).</summary>
+        public object DataSource { get; set; }
+
+        /// <summary>The index of the first row shown; 0 scrolls to the top.</summary>
+        public int TopVisibleRowIndex
+        {
+            get { return 0; }
+            set { if (value == 0) AutoScrollPosition = Point.Empty; }
+        }
 
         public BaseRow FocusedRow
         {
@@ -114,6 +134,7 @@ namespace DevExpress.XtraVerticalGrid
             else
             {
                 var caption = new Label { Text = row.Properties.Caption, Tag = row, Location = new Point(0, y), Width = RowHeaderWidth, Height = 22 };
+                caption.Paint += (s, e) => CustomDrawRowHeaderCell?.Invoke(this, new DevExpress.XtraVerticalGrid.Events.CustomDrawRowHeaderCellEventArgs(row, e.Graphics, caption.ClientRectangle));
                 Controls.Add(caption);
                 RepositoryItem edit = row.Properties.RowEdit ?? new RepositoryItemTextEdit();
                 Control editor = edit.CreateEditor();
@@ -121,6 +142,15 @@ namespace DevExpress.XtraVerticalGrid
                 editor.Location = new Point(RowHeaderWidth, y);
                 editor.Width = Math.Max(100, ClientSize.Width - RowHeaderWidth - 4);
                 editor.Enabled = !row.Properties.ReadOnly;
+                var style = new DevExpress.XtraVerticalGrid.Events.GetCustomRowCellStyleEventArgs(row, new AppearanceObject());
+                RecordCellStyle?.Invoke(this, style);
+                if (style.Appearance.BackColor != Color.Empty) editor.BackColor = style.Appearance.BackColor;
+                editor.Enter += (s, e) =>
+                {
+                    var showing = new CancelEventArgs();
+                    ShowingEditor?.Invoke(this, showing);
+                    if (showing.Cancel) SelectNextControl(editor, true, true, true, true);
+                };
                 edit.SetEditorValue(editor, row.Properties.Value);
                 edit.EditorValueChanged(editor, v => SetValue(row, v));
                 editor.Enter += (s, e) => m_focusedRow = row;

@@ -21,6 +21,8 @@ namespace DevExpress.XtraEditors.Repository
         public string Name { get; set; }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public bool AutoHeight { get; set; } = true;
+        /// <summary>Whether the editors it makes (in a vertical grid) only show their value.</summary>
+        public bool ReadOnly { get; set; }
         /// <summary>How a grid cell that this item edits shows its value.</summary>
         public DevExpress.Utils.FormatInfo DisplayFormat { get; } = new DevExpress.Utils.FormatInfo();
 

@@ -15,6 +15,8 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Whether the check boxes it makes can be ticked.</summary>
         public bool Enabled { get; set; } = true;
+        /// <summary>What a check box with no value shows.</summary>
+        public string NullText { get; set; }
 
         protected override Control CreateEditorControl() { return new CheckBox { Enabled = Enabled }; }
 

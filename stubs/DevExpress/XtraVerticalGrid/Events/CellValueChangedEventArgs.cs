@@ -25,5 +25,7 @@ namespace DevExpress.XtraVerticalGrid.Events
     public class CustomDrawRowHeaderCellEventArgs : CustomDrawRowValueCellEventArgs
     {
         public CustomDrawRowHeaderCellEventArgs(BaseRow Row, Graphics Graphics, Rectangle Bounds) : base(Row, Graphics, Bounds) { }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
+    public delegate void CustomDrawRowHeaderCellEventHandler(object sender, CustomDrawRowHeaderCellEventArgs e);
 }

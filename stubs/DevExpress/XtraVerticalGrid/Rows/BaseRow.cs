@@ -26,6 +26,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
         public string Name { get; set; }
         public object Tag { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+        public int Height { get; set; } = 22;
         public bool Visible { get { return m_visible; } set { m_visible = value; Changed(); } }
 
         /// <summary>The grid that shows the row (through its parent rows).</summary>
