@@ -1355,3 +1355,20 @@ CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;
 -- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
 -- (the button that took it, the payment method from the card type, notes).
 ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';
+-- treatment-plan overlay (issue 15): a patient's treatment plans (apps: planned appointments of a type, with
+-- an appointment code) and their items, as ucTreatPlanOverlay lists and deletes them.
+CREATE TABLE apps (
+    id          bigserial PRIMARY KEY,
+    patient_id  bigint REFERENCES per(id),
+    staff_id    bigint REFERENCES staff(id),
+    apptype_id  bigint REFERENCES apptype(id),
+    description varchar(200) NOT NULL DEFAULT '',
+    notes       text NOT NULL DEFAULT '',
+    isinterval  boolean NOT NULL DEFAULT false,
+    code        varchar(30) NOT NULL DEFAULT ''
+);
+CREATE TABLE treatment_plan_items (
+    id                bigserial PRIMARY KEY,
+    treatment_plan_id bigint NOT NULL REFERENCES apps(id),
+    apptype_id        bigint REFERENCES apptype(id)
+);

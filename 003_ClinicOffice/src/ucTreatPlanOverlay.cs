@@ -4,7 +4,6 @@ using System.Data;
 using DevExpress.XtraEditors;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
-using CO;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using System.Reflection;
 using DevExpress.XtraGrid.Blending;
@@ -12,10 +11,11 @@ using System.Drawing;
 using DevExpress.XtraGrid.Views.Card;
 using DevExpress.XtraGrid.Views.Base.ViewInfo;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.Utils.Drawing;
 
 namespace ClinicOffice
 {
-    public partial class ucTreatPlanOverlay : DevExpress.XtraEditors.XtraUserControl, CO.IChangeObserver
+    public partial class ucTreatPlanOverlay : DevExpress.XtraEditors.XtraUserControl, IChangeObserver
     {
         DataTable m_tbl = null;
         List<long> m_StaffIDs = null;
@@ -59,12 +59,12 @@ namespace ClinicOffice
                 MainForm.UpdateModificationTick();
 
                 MainForm.DispatchChangeNotification(
-                    typeof(ucTreatPlanOverlay), ChangeType.Updated, CO.ChangeArea.Appointments, 0, 0);
+                    typeof(ucTreatPlanOverlay), ChangeType.Updated, ChangeArea.Appointments, 0, 0);
                 MainForm.DispatchChangeNotification(
-                    typeof(ucTreatPlanOverlay), ChangeType.Deleted, CO.ChangeArea.TreatmentPlans, 0, 0);
+                    typeof(ucTreatPlanOverlay), ChangeType.Deleted, ChangeArea.TreatmentPlans, 0, 0);
                 HistoryLocalCollector.stageRecordDelete(
                     MainForm.GetCOUser(),
-                    CO.ChangeArea.TreatmentPlans,
+                    ChangeArea.TreatmentPlans,
                     id);
                 HistoryLocalCollector.commitWork();
             }
@@ -139,8 +139,8 @@ namespace ClinicOffice
             if (prow == null)
                 return;
 
-            PatientAppointmentsList list = new PatientAppointmentsList(CO.AppointmentType.PreplannedAppointment.TABLE_KEY);
-            TreatmentPlan.TreatmentPlansRow row = new CO.TreatmentPlan.TreatmentPlans().NewRow();
+            PatientAppointmentsList list = new PatientAppointmentsList(AppointmentType.PreplannedAppointment.TABLE_KEY);
+            TreatmentPlan.TreatmentPlansRow row = new TreatmentPlan.TreatmentPlans().NewRow();
             TreatmentPlan.TreatmentPlans.FillDefaultValues(row, list, null, prow);
             frmTreatPlan frm = new frmTreatPlan();
             if (frm.Execute(row, false, true) != DialogResult.OK)
@@ -167,7 +167,7 @@ namespace ClinicOffice
             }
 
             MainForm.DispatchChangeNotification(
-                typeof(ucTreatPlanOverlay), ChangeType.Updated, CO.ChangeArea.Appointments, 0, 0);
+                typeof(ucTreatPlanOverlay), ChangeType.Updated, ChangeArea.Appointments, 0, 0);
         }
 
         private void miPrint_Click(object sender, EventArgs e)
@@ -218,9 +218,9 @@ namespace ClinicOffice
                 return;
             }
 
-            foreach(CO.cChangeInfo i in Infos)
+            foreach(cChangeInfo i in Infos)
             {
-                if(i.area != CO.ChangeArea.TreatmentPlans)
+                if(i.area != ChangeArea.TreatmentPlans)
                     continue;
 
                 if (((m_tbl == null) || (i.record_id < 0)) || (m_tbl.Rows.Find(i.record_id) != null))
@@ -290,7 +290,7 @@ namespace ClinicOffice
                 if (this.hitInfo == null || !view.IsCardRow(this.hitInfo.RowHandle) || Math.Max(Math.Abs(e.X - this.hitInfo.HitPoint.X), Math.Abs(e.Y - this.hitInfo.HitPoint.Y)) < SystemInformation.DragSize.Width)
                     return;
 
-                SchedulerDragData data = GetDragData(this.hitInfo.RowHandle);
+                DevExpress.XtraScheduler.SchedulerDragData data = GetDragData(this.hitInfo.RowHandle);
                 if (data == null)
                     return;
                 AppDrag2Data drag = new AppDrag2Data(null, ResourceDragSource.WaitingList, 
@@ -298,7 +298,7 @@ namespace ClinicOffice
                 drag.HideSchedulerWhileDragging = false;
                 drag.HideGalleryUntilDrop = false;
                 drag.Instruction = Strings.DragAppoinmentText;
-                drag.DefaultIntervalType = CO.UICalendar.DefaultAppIntervalType;
+                drag.DefaultIntervalType = UICalendar.DefaultAppIntervalType;
                 drag.DoDragDrop();
             }
         }
@@ -313,7 +313,7 @@ namespace ClinicOffice
             if (appoRow == null)
                 return null;
 
-            return new SchedulerDragData(appoRow, appoRow.duration(), treatPlanId);
+            return new DevExpress.XtraScheduler.SchedulerDragData(appoRow, appoRow.duration(), treatPlanId);
         }
 
         public bool AppDropCallback(DateTime start, long staff_id, long room_id)

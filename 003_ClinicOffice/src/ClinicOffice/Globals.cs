@@ -3,7 +3,7 @@ using System.IO;
 
 namespace ClinicOffice
 {
-    public static class Globals
+    public static partial class Globals
     {
         /// <summary>The step factor of the mail-scan notice's progress bar; null when none is set.</summary>
         public static int? mainFormFactor { get; set; }

@@ -17,5 +17,15 @@ namespace ClinicOffice
         // The abbreviations lookup's Edit abbreviations.
         public const string Process_LetsTryA = "Opening the abbreviations file";
         public const string Error_Preparing_F = "Error preparing the file";
+        // The treatment-plan overlay.
+        public const string DeleteRecord = "Delete the selected record?";
+        public const string ConfirmDeletion = "Confirm Deletion";
+        public const string New = "New";
+        public const string Open = "Open";
+        public const string OpenPatient = "Open Patient";
+        public const string Delete = "Delete";
+        public const string Print = "Print";
+        public const string SetAsActivePatient = "Set As Active Patient";
+        public const string DragAppoinmentText = "Drop the appointment on a time in the diary";
     }
 }

@@ -3,7 +3,7 @@ namespace ClinicOffice
 	/// <summary>
 	/// One committed change: the table and the record it touched.
 	/// </summary>
-	public class cChangeInfo
+	public partial class cChangeInfo
 	{
 		public enum ChangeType { ctAdded, ctChanged, ctDeleted }
 

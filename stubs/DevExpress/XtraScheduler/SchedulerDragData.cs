@@ -14,6 +14,19 @@ namespace DevExpress.XtraScheduler
         /// An appointment for the person PersonID; a staff member or room of -1 is none, and
         /// the cell it is dropped on gives the staff member.
         /// </summary>
+        /// <summary>An appointment of a type (the caller's row) for a treatment plan, of the type's length.</summary>
+        public SchedulerDragData(object AppointmentType, TimeSpan Duration, long TreatmentPlanID)
+            : this(-1, "", "", "", Duration, -1, -1, null)
+        {
+            this.AppointmentType = AppointmentType;
+            this.TreatmentPlanID = TreatmentPlanID;
+        }
+
+        public object AppointmentType { get; }
+        public long TreatmentPlanID { get; }
+        /// <summary>The scheduler it is dragged to; null: the one shown.</summary>
+        public SchedulerControl SchedulerControl { get; set; }
+
         public SchedulerDragData(long PersonID, string Name, string Subject, string Notes, TimeSpan Duration, long StaffID, long RoomID, SchedulerDropCallback Callback)
         {
             PrimaryAppointment = new Appointment { Subject = Subject ?? "", Description = Notes ?? "", ResourceId = StaffID == -1 ? null : (object)StaffID };

@@ -55,6 +55,8 @@ namespace DevExpress.XtraBars.Docking
         public System.Guid ID { get; set; }
         /// <summary>The manager that added the panel.</summary>
         public DockManager DockManager { get; internal set; }
+        /// <summary>The form that the panel is docked in.</summary>
+        public Form MdiForm { get { return FindForm(); } }
         /// <summary>Hides the panel and raises ClosedPanel.</summary>
         public void Close() { Visible = false; ClosedPanel?.Invoke(this, new DockPanelEventArgs(this)); }
         public event DockPanelEventHandler ClosedPanel;

@@ -17,6 +17,8 @@ namespace DevExpress.Utils.Drawing
     public class DrawElementInfo
     {
         public object ElementPainter { get; set; }
+        public object ObjectPainter { get; set; }
+        public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
         public bool Visible { get; set; } = true;
     }
 }

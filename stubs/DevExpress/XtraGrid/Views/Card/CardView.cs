@@ -13,6 +13,8 @@ namespace DevExpress.XtraGrid.Views.Card
         public int FocusedCardTopFieldIndex { get; set; }
         public ScrollVisibility VertScrollVisibility { get; set; }
         public int RowCount { get { return DataRowCount; } }
+        /// <summary>Whether the handle is a card's: a row of the data.</summary>
+        public bool IsCardRow(int RowHandle) { return RowHandle >= 0 && RowHandle < DataRowCount; }
         public event CardCaptionCustomDrawEventHandler CustomDrawCardCaption;
         public event RowCellCustomDrawEventHandler CustomDrawCardField;
         public event RowCellCustomDrawEventHandler CustomDrawCardFieldValue;
@@ -34,6 +36,10 @@ namespace DevExpress.XtraGrid.Views.Card
         public int RowHandle { get; set; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
         public bool Handled { get; set; }
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get; set; }
+        public DevExpress.Utils.Drawing.GraphicsCache Cache { get; set; }
+        public string CardCaptionText { get; set; }
+        public Rectangle CardCaptionBounds { get; set; }
     }
 
     public delegate void CardCaptionImageEventHandler(object sender, CardCaptionImageEventArgs e);

@@ -18,6 +18,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsBehavior
     {
         public bool Editable { get; set; } = true;
+        public DevExpress.XtraEditors.EditorShowMode EditorShowMode { get; set; }
         public bool ReadOnly { get; set; }
         public DefaultBoolean AlignGroupSummaryInGroupRow { get; set; }
         public bool AutoExpandAllGroups { get; set; }
