@@ -1404,6 +1404,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNavEDocsManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			frmEDocsManager.ShowEDocsManager(this);
 		}
 
 		private void bbiFormManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

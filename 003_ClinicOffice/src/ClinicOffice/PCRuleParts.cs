@@ -341,18 +341,15 @@ namespace ClinicOffice
         public static void Edit_ContactPatientsInfo(ref cContactPatientInfo Info, string RuleName) { Edit(Info, "Contact the patient - " + RuleName); }
         public static void Edit_ContactPractitionerInfo(ref cContactPatientInfo Info, string RuleName) { Edit(Info, "Contact the practitioner - " + RuleName); }
 
-        /// <summary>The message's template, edited in a small window (OK keeps it).</summary>
+        /// <summary>The message's template, edited as the text message of the contact dialog (OK keeps it).</summary>
         private static void Edit(cContactPatientInfo Info, string Caption)
         {
-            using (var frm = new Form { Text = Caption, Size = new System.Drawing.Size(460, 240), StartPosition = FormStartPosition.CenterParent, MinimizeBox = false, MaximizeBox = false })
+            using (var frm = new frmContactPatient { Title = Caption })
             {
-                var text = new TextBox { Name = "edTemplate", Multiline = true, Dock = DockStyle.Fill, Text = Info.template };
-                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Dock = DockStyle.Bottom };
-                frm.Controls.Add(text);
-                frm.Controls.Add(ok);
-                frm.AcceptButton = ok;
+                frm.SendSMS = true;
+                frm.SMSMessage = Info.template;
                 if (frm.ShowDialog() == DialogResult.OK)
-                    Info.template = text.Text;
+                    Info.template = frm.SMSMessage;
             }
         }
     }

@@ -16,5 +16,17 @@ namespace PSCommon
         {
             return new Font(Font, Font.Style | Style);
         }
+
+        /// <summary>The program's tooltip: its title over its text.</summary>
+        public static void GetStandardTooltip(string Title, Image Image, string Text, out DevExpress.Utils.ToolTipControlInfo Info)
+        {
+            Info = new DevExpress.Utils.ToolTipControlInfo(Title, Title + System.Environment.NewLine + Text);
+        }
+
+        /// <summary>Takes the busy mark ("...") off the form's caption.</summary>
+        public static void AdjustCaption(System.Windows.Forms.Form Form)
+        {
+            Form.Text = Form.Text.TrimEnd('.', ' ');
+        }
     }
 }

@@ -41,9 +41,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool MultiSelect { get; set; }
     }
 
+    public class GridOptionsPrint
+    {
+        public bool AutoWidth { get; set; } = true;
+        public bool UsePrintStyles { get; set; }
+    }
+
     public class GridOptionsView
     {
         public bool ShowIndicator { get; set; } = true;
+        /// <summary>Whether even and odd rows take their own appearances; rows are drawn alike.</summary>
+        public bool EnableAppearanceEvenRow { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
         public bool AllowCellMerge { get; set; }
@@ -95,6 +104,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private GridColumnCollection m_columns = new GridColumnCollection(null);
 
         public event FocusedRowChangedEventHandler FocusedRowChanged;
+        /// <summary>Raised when the grid is painted with no rows: what it shows instead.</summary>
+        public event DevExpress.XtraGrid.Views.Base.CustomDrawEventHandler CustomDrawEmptyForeground;
         public event DevExpress.Data.SelectionChangedEventHandler SelectionChanged;
         public event CellValueChangedEventHandler CellValueChanged;
         public event RowAllowEventHandler GroupRowCollapsing;
@@ -167,6 +178,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     e.Cancel = !a.Allow;
                 };
                 value.MouseUp += (s, e) => MouseUp?.Invoke(this, e);
+                value.Paint += (s, e) => { if (value.RowCount == 0) CustomDrawEmptyForeground?.Invoke(this, new DevExpress.XtraGrid.Views.Base.CustomDrawEventArgs(e.Graphics, value.DisplayRectangle)); };
                 value.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
                 value.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
                 value.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
@@ -176,6 +188,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     if (RowStyle == null || e.RowIndex < 0) return;
                     var a = new AppearanceObject();
+                    a.Font = value.Font;
+                    a.Options.UseFont = false;
                     RowStyle(this, new RowStyleEventArgs(e.RowIndex, a));
                     DataGridViewCellStyle style = value.Rows[e.RowIndex].DefaultCellStyle;
                     if (a.Options.UseForeColor) style.ForeColor = a.ForeColor;
@@ -200,6 +214,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override GridColumnCollection Columns { get { return m_columns; } }
         public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
         public ViewFilter ActiveFilter { get; }
         public List<GridColumn> GroupedColumns { get; } = new List<GridColumn>();
 
@@ -339,6 +354,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public object GetRowCellValue(int rowHandle, GridColumn column) { return GetRowCellValue(rowHandle, column.FieldName); }
+        /// <summary>The handle of the first row whose field has the value; negative when none has.</summary>
+        public int LocateByValue(string fieldName, object value)
+        {
+            for (int i = 0; i < DataRowCount; i++)
+                if (Equals(GetRowCellValue(i, fieldName), value)) return i;
+            return GridControl.InvalidRowHandle;
+        }
+        public bool IsFocusedView { get { return m_grid != null && m_grid.Focused; } }
         public object GetFocusedRowCellValue(string fieldName) { return GetRowCellValue(FocusedRowHandle, fieldName); }
 
         public void SetRowCellValue(int rowHandle, string fieldName, object value)
