@@ -45,6 +45,22 @@ namespace ClinicOffice
             var info = new cChangeInfo(Type == ChangeType.Deleted ? cChangeInfo.ChangeType.ctDeleted : cChangeInfo.ChangeType.ctChanged,
                 default(eRecordType), RecordID) { area = Area, TableName = Area == ChangeArea.Appointments ? "appointment" : "apps" };
             CO_DB.cDBase.Default.ReportChangedInfo(new[] { info }, Source.Name);
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                foreach (IChangeObserver o in Observers(f))
+                    o.OnChangeNotification(new[] { info });
+        }
+
+        /// <summary>The screens on the form (not forms: ReportChangedInfo tells those) that hear change notices.</summary>
+        static List<IChangeObserver> Observers(Control Parent)
+        {
+            var list = new List<IChangeObserver>();
+            foreach (Control c in Parent.Controls)
+            {
+                if (c is IChangeObserver && !(c is Form))
+                    list.Add((IChangeObserver)c);
+                list.AddRange(Observers(c));
+            }
+            return list;
         }
 
         /// <summary>The staff member logged on (their id), 0 before the log-on.</summary>
@@ -233,7 +249,7 @@ namespace ClinicOffice
                 if (Row.id == 0)
                     Row.id = Convert.ToInt64(CO_DB.SQL.Scalar("insert into apps (patient_id, staff_id, apptype_id, description, notes, isinterval, code) values ({0}, {1}, {2}, {3}, {4}, {5}, {6}) returning id", CO_DB.CommandFlags.Parameters, v));
                 else
-                    CO_DB.SQL.Execute("update apps set patient_id = {0}, staff_id = {1}, apptype_id = {2}, description = {3}, notes = {4}, isinterval = {5}, code = {6} where id = " + Row.id, CO_DB.CommandFlags.Parameters, v);
+                    CO_DB.SQL.Execute("update apps set patient_id = {0}, staff_id = {1}, apptype_id = {2}, description = {3}, notes = {4}, isinterval = {5}, code = {6} where id = {7}", CO_DB.CommandFlags.Parameters, v.Concat(new object[] { Row.id }).ToArray());
             }
         }
 
