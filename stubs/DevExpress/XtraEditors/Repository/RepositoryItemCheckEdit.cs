@@ -5,8 +5,10 @@ using System.Windows.Forms;
 
 namespace DevExpress.XtraEditors.Repository
 {
-    public class RepositoryItemCheckEdit : RepositoryItem
+    public class RepositoryItemCheckEdit : RepositoryItem, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
         /// <summary>Raised when a check box of the column is ticked or cleared.</summary>
         public event EventHandler CheckStateChanged;
 
