@@ -34,7 +34,6 @@ namespace ClinicOffice
     using CO_DB;
     using CO4_Skin;
     using ucRecalls = ObvaNex.ucRecalls;
-    using ucWaitingList = ObvaNex.ucWaitingList;
 
     public partial class ucDiaryFrame: 
         global::ClinicOffice.ucFrameBase,
@@ -142,7 +141,7 @@ namespace ClinicOffice
 		    get 
             {
                 if (m_dpWaitingList == null)
-                    m_dpWaitingList = AddSidePanel("dpWaitingList", "Waiting List", new ucWaitingList());
+                    m_dpWaitingList = AddSidePanel("dpWaitingList", "Waiting List", new ObvaNex.ucWaitingList());
                 return m_dpWaitingList;
             }
         }
@@ -161,12 +160,12 @@ namespace ClinicOffice
             return panel;
         }
 
-        public ucWaitingList WaitingList
+        public ObvaNex.ucWaitingList WaitingList
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get 
             {
-                return (ucWaitingList)dpWaitingList.ControlContainer.Controls[0];
+                return (ObvaNex.ucWaitingList)dpWaitingList.ControlContainer.Controls[0];
             }
         }
 

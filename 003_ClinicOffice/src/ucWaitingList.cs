@@ -4,15 +4,14 @@ using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using CO;
 using DevExpress.XtraEditors.Repository;
-using ClinicOffice.Globals;
+using static ClinicOffice.Globals;
 using DevExpress.XtraGrid.Views.Card.ViewInfo;
 using System.Threading.Tasks;
 
 namespace ClinicOffice
 {
-    public partial class ucWaitingList : DevExpress.XtraEditors.XtraUserControl, CO.IChangeObserver
+    public partial class ucWaitingList : DevExpress.XtraEditors.XtraUserControl, IChangeObserver
     {
         DataTable m_tbl = null;
         List<long> m_StaffIDs = null;
@@ -24,8 +23,8 @@ namespace ClinicOffice
         {
             InitializeComponent();
 
-            m_StaffIDs = User.GetUserLinkedStaffIDs(CO.User.instance().id());
-            StaffCheckedComboBoxController staffController = new StaffCheckedComboBoxController(User.GetUserLinkedStaff(CO.User.instance().id()));
+            m_StaffIDs = User.GetUserLinkedStaffIDs(User.instance().id());
+            StaffCheckedComboBoxController staffController = new StaffCheckedComboBoxController(User.GetUserLinkedStaff(User.instance().id()));
             edStaffFilter.Properties.Items.AddRange(staffController.NamesList.ToArray());
             if (edStaffFilter.Properties.Items.Count > 0)
                 edStaffFilter.SelectedIndex = 0;
@@ -68,12 +67,12 @@ namespace ClinicOffice
                 MainForm.UpdateModificationTick();
 
                 MainForm.DispatchChangeNotification(
-                    typeof(ucWaitingList), ChangeType.Updated, CO.ChangeArea.Appointments, 0, 0);
+                    typeof(ucWaitingList), ChangeType.Updated, ChangeArea.Appointments, 0, 0);
                 MainForm.DispatchChangeNotification(
-                    typeof(ucWaitingList), ChangeType.Deleted, CO.ChangeArea.TreatmentPlans, 0, 0);
+                    typeof(ucWaitingList), ChangeType.Deleted, ChangeArea.TreatmentPlans, 0, 0);
                 HistoryLocalCollector.stageRecordDelete(
                     MainForm.GetCOUser(),
-                    CO.ChangeArea.TreatmentPlans,
+                    ChangeArea.TreatmentPlans,
                     id);
                 HistoryLocalCollector.commitWork();
             }
@@ -107,7 +106,7 @@ namespace ClinicOffice
         {
             System.Drawing.Color color = e.Appearance.ForeColor;
             System.Reflection.PropertyInfo property = e.GetType().GetProperty("Info2", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            DevExpress.XtraGrid.Blending.DrawElementInfo dei = (DevExpress.XtraGrid.Blending.DrawElementInfo)property.GetValue(e, null);
+            DevExpress.Utils.Drawing.DrawElementInfo dei = (DevExpress.Utils.Drawing.DrawElementInfo)property.GetValue(e, null);
             ((DevExpress.XtraGrid.Blending.BlendAppearanceObjectPainter)dei.ObjectPainter).ForeColor = color == System.Drawing.Color.Red ? System.Drawing.Color.Red : dei.Appearance.ForeColor;
         }
 
@@ -151,7 +150,7 @@ namespace ClinicOffice
             if (prow == null)
                 return;
 
-            PatientAppointmentsList list = new PatientAppointmentsList(CO.AppointmentType.WaitlistAppointment.TABLE_KEY);
+            PatientAppointmentsList list = new PatientAppointmentsList(AppointmentType.WaitlistAppointment.TABLE_KEY);
             TreatmentPlan.TreatmentPlansRow row = new TreatmentPlan.TreatmentPlans().NewRow();
             TreatmentPlan.TreatmentPlans.FillDefaultValues(row, list, null, prow);
             frmTreatPlan frm = new frmTreatPlan();
@@ -179,7 +178,7 @@ namespace ClinicOffice
             }
 
             MainForm.DispatchChangeNotification(
-                typeof(ucWaitingList), ChangeType.Updated, CO.ChangeArea.Appointments, 0, 0);
+                typeof(ucWaitingList), ChangeType.Updated, ChangeArea.Appointments, 0, 0);
         }
 
         private void miPrint_Click(object sender, EventArgs e)
@@ -193,7 +192,7 @@ namespace ClinicOffice
         {
             get
             {
-                return edStaffFilter.SelectedIndex == 0 ? 0 : User.GetUserLinkedStaff(CO.User.instance().id())[edStaffFilter.SelectedIndex - 1];
+                return edStaffFilter.SelectedIndex == 0 ? 0 : User.GetUserLinkedStaff(User.instance().id())[edStaffFilter.SelectedIndex - 1];
             }
             set
             {
@@ -219,7 +218,7 @@ namespace ClinicOffice
 
         private void edStaffFilter_EditValueChanged(object sender, EventArgs e)
         {
-            Globals.UiRegistry["WaitingListStaffFilter"] = edStaffFilter.SelectedIndex == 0 ? 0 : User.GetUserLinkedStaff(CO.User.instance().id())[edStaffFilter.SelectedIndex - 1];
+            Globals.UiRegistry["WaitingListStaffFilter"] = edStaffFilter.SelectedIndex == 0 ? 0 : User.GetUserLinkedStaff(User.instance().id())[edStaffFilter.SelectedIndex - 1];
             RefreshData();
         }
 
@@ -262,9 +261,9 @@ namespace ClinicOffice
                 return;
             }
 
-            foreach (CO.cChangeInfo i in Infos)
+            foreach (cChangeInfo i in Infos)
             {
-                if (i.area != CO.ChangeArea.TreatmentPlans)
+                if (i.area != ChangeArea.TreatmentPlans)
                     continue;
 
                 if (((m_tbl == null) || ((i.record_id == 0) && m_isRefreshing == false)) || (m_tbl.Rows.Find(i.record_id) != null))
@@ -352,7 +351,7 @@ namespace ClinicOffice
                 if (this.hitInfo == null || !view.IsCardRow(this.hitInfo.RowHandle) || Math.Max(Math.Abs(e.X - this.hitInfo.HitPoint.X), Math.Abs(e.Y - this.hitInfo.HitPoint.Y)) < SystemInformation.DragSize.Width)
                     return;
 
-                SchedulerDragData data = GetDragData(this.hitInfo.RowHandle);
+                DevExpress.XtraScheduler.SchedulerDragData data = GetDragData(this.hitInfo.RowHandle);
                 if (data == null)
                     return;
                 AppDrag2Data drag = new AppDrag2Data(null, ResourceDragSource.WaitingList, 
@@ -375,7 +374,7 @@ namespace ClinicOffice
             if (appoRow == null)
                 return null;
 
-            return new SchedulerDragData(appoRow, appoRow.duration(), treatPlanId);
+            return new DevExpress.XtraScheduler.SchedulerDragData(appoRow, appoRow.duration(), treatPlanId);
         }
 
         public bool AppDropCallback(DateTime start, long staff_id, long room_id)

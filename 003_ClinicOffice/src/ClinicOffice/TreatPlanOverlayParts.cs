@@ -26,7 +26,7 @@ namespace ClinicOffice
     }
 
     /// <summary>The main window as the overlay names it: the database, change notices and the user.</summary>
-    public static class MainForm
+    public static partial class MainForm
     {
         public class cTheDB
         {
@@ -109,6 +109,9 @@ namespace ClinicOffice
     {
         /// <summary>Appointments planned ahead of booking: a patient's treatment plans.</summary>
         public static class PreplannedAppointment { public const string TABLE_KEY = "apps"; }
+
+        /// <summary>Plans waiting for a booking (the waiting list): treatment plans too.</summary>
+        public static class WaitlistAppointment { public const string TABLE_KEY = "apps"; }
     }
 
     /// <summary>The appointments of one kind (a table key) of a patient.</summary>
@@ -129,6 +132,24 @@ namespace ClinicOffice
     {
         public static class GlobalUiHooks
         {
+            public static class TreatPlan
+            {
+                public static PlanTexts texts(long Minutes) { return new PlanTexts(Minutes); }
+            }
+
+            /// <summary>A plan's values as a grid's column shows them.</summary>
+            public class PlanTexts
+            {
+                readonly long m_minutes;
+                public PlanTexts(long Minutes) { m_minutes = Minutes; }
+
+                /// <summary>The duration as hours and minutes ("1:30"); Empty for any other column.</summary>
+                public string forGridCol(string Column, string Empty)
+                {
+                    return Column == "duration" ? string.Format("{0}:{1:00}", m_minutes / 60, m_minutes % 60) : Empty;
+                }
+            }
+
             public static class Patient
             {
                 public static PatientsRow getPatientRowByCO(CurrentPatient Current)
@@ -215,7 +236,7 @@ namespace ClinicOffice
     }
 
     /// <summary>A patient's treatment plans: table apps, their items treatment_plan_items.</summary>
-    public static class TreatmentPlan
+    public static partial class TreatmentPlan
     {
         public class TreatmentPlansRow
         {

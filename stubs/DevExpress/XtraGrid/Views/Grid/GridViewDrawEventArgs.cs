@@ -43,5 +43,8 @@ namespace DevExpress.XtraGrid.Views.Base
         public AppearanceObject Appearance { get; }
         public Rectangle Bounds { get; }
         public bool Handled { get; set; }
+        /// <summary>The cell's value and the text drawn for it (a handler may change the text).</summary>
+        public object Value { get; set; }
+        public string DisplayText { get; set; }
     }
 }
