@@ -25,6 +25,12 @@ namespace ClinicOffice
 		private string m_originalTip;
 		private System.ComponentModel.IContainer components;
 
+		/// <summary>The look-up that the drop-down (MyEmailEditPopupContainer) shows.</summary>
+		internal MyEmailEditLookup Lookup { get { return m_lookup; } }
+
+		/// <summary>The address at the caret (null where there is none).</summary>
+		internal string TextAtCaret { get { return GetTextAtCursorPos(); } }
+
 		// Sets a table as the from specifying colums names of Email and DisplayName
 		// columns with ColumnNames hashtable
 		//

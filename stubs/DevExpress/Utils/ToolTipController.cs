@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.Utils.ToolTipController (DevExpress WinForms suite, not served here):
 // when the mouse moves over an attached control it asks GetActiveObjectInfo for the tip and shows
-// the tip's text in a WinForms ToolTip.
+// the tip's text in a WinForms ToolTip (BeforeShow may fill a line of it first).
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -29,10 +29,19 @@ namespace DevExpress.Utils
     }
     public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
 
+    /// <summary>A tip about to be shown: a handler may change the text of its items.</summary>
+    public class ToolTipControllerShowEventArgs : EventArgs
+    {
+        public SuperToolTip SuperTip { get; set; }
+    }
+    public delegate void ToolTipControllerBeforeShowEventHandler(object sender, ToolTipControllerShowEventArgs e);
+
     public class ToolTipController : Component
     {
         private readonly ToolTip m_tip = new ToolTip();
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+        /// <summary>Raised before a tip shows, with the tip as a title (its text) and one line for a handler to fill.</summary>
+        public event ToolTipControllerBeforeShowEventHandler BeforeShow;
 
         public ToolTipController() { }
         public ToolTipController(IContainer container) { container?.Add(this); }
@@ -49,6 +58,14 @@ namespace DevExpress.Utils
                 var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, e.Location);
                 GetActiveObjectInfo?.Invoke(this, args);
                 string text = args.Info?.Text ?? "";
+                if (text != "" && BeforeShow != null)
+                {
+                    var show = new ToolTipControllerShowEventArgs { SuperTip = new SuperToolTip() };
+                    show.SuperTip.Items.Add(new ToolTipTitleItem { Text = text });
+                    show.SuperTip.Items.Add(new ToolTipItem { Text = "" });
+                    BeforeShow(this, show);
+                    text = show.SuperTip.ToString().Trim();
+                }
                 if (m_tip.GetToolTip(control) != text) m_tip.SetToolTip(control, text);
             };
         }

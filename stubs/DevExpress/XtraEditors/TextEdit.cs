@@ -28,8 +28,17 @@ namespace DevExpress.XtraEditors
         protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
+            OnEditValueChanged();
+        }
+
+        /// <summary>Raises EditValueChanged.</summary>
+        protected virtual void OnEditValueChanged()
+        {
             EditValueChanged?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>The box the text is typed in: the edit itself.</summary>
+        public TextBox MaskBox { get { return this; } }
     }
 }
 
