@@ -870,6 +870,15 @@ CREATE TABLE doc (
     updated_on timestamp NOT NULL DEFAULT now(),
     updated_by varchar(100) NOT NULL DEFAULT ''
 );
+-- Screen layouts (cLayoutHelper; the form designer frmFormDesign): the layout (XML) stored under a section name,
+-- and its backups (backup_name: when it was taken; '' for the layout in use).
+CREATE TABLE layout (
+    id          bigserial PRIMARY KEY,
+    section     varchar(100) NOT NULL,
+    backup_name varchar(50) NOT NULL DEFAULT '',
+    layout      text NOT NULL,
+    stamp       timestamp NOT NULL DEFAULT now()
+);
 
 -- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
 -- quantity, price, tax and totals).
@@ -949,6 +958,21 @@ CREATE TABLE appwait_staff (
     staff_id   bigint NOT NULL REFERENCES staff(id),
     PRIMARY KEY (appwait_id, staff_id)
 );
+
+-- diary waiting list, the list's names (issue 15): ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
+-- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named;
+-- with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
+CREATE VIEW waitinglists AS SELECT id, (SELECT name FROM apptype t WHERE t.id = apptype_id) AS detail, notes, duration,
+    (SELECT colour FROM apptype t WHERE t.id = apptype_id) AS color, 0 AS list, per_id AS person_id, NULL::bigint AS person_id_2,
+    (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS who_book,
+    (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS staff_id,
+    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path
+    FROM appwait;
+CREATE VIEW people AS SELECT id FROM per;
+CREATE VIEW entity AS SELECT id, trim(firstname || ' ' || lastname) AS name FROM per WHERE kind <> 'P';
+CREATE VIEW notes AS SELECT NULL::bigint AS per_id, NULL::varchar(100) AS name, NULL::text AS note_1 WHERE false;
+CREATE VIEW repos_mt_path AS SELECT NULL::varchar(500) AS full_path_l, NULL::boolean AS row_view, NULL::bigint AS row_id WHERE false;
+CREATE VIEW file_details AS SELECT NULL::bigint AS row_id, NULL::varchar(500) AS row_name_l WHERE false;
 
 -- diary block copy results (issue 15): the names the results panel (ucBlockApptCopyResults) reads the
 -- copied appointments by: views over appointment, apptype and staff. Staff have no state here.
@@ -1216,6 +1240,16 @@ CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FR
 -- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
 
+-- Records and editors: the contact editor (issue 14). Its info panels count a person's open invoices and
+-- charges in the ledger ("Acc_Ledger": type I an invoice, C a charge; open: not fully paid, not invoiced)
+-- and quotes by status ("Quotes": 0 pending, 1 invoiced; Void a deleted one) under the names its SQL uses.
+CREATE VIEW "Acc_Ledger" AS
+    SELECT id, 'I'::char(1) AS type, per_id AS perid, total AS totnet, paid <> total AS isopen FROM invoice WHERE NOT deleted
+    UNION ALL SELECT id, 'C'::char(1), per_id, net, inv_id IS NULL FROM charge;
+CREATE VIEW "Quotes" AS SELECT id AS "ID", per_id AS perid, date_time::date AS "QuoteDate", total AS "ExclusiveTotTax",
+    quote_number AS "RefNo", CASE status WHEN 'F' THEN 1 ELSE 0 END AS "Status", CASE status WHEN 'F' THEN 1 ELSE 0 END AS status,
+    deleted::int AS "Void", deleted::int AS void, 0 AS "inAccount", 0 AS inaccount FROM quote;
+
 -- email (issue 17): the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
 -- lists: locked 0 waiting, 1 being sent by the computer auhostname, 2 not sent (lasterror). Retry All runs the named query
 -- EDS_EmailJobOutbox_RetryAll, which sets every job waiting again and gives the jobs.
@@ -1233,3 +1267,88 @@ CREATE TABLE eds_emailjoboutbox (
 CREATE FUNCTION EDS_EmailJobOutbox_RetryAll() RETURNS SETOF eds_emailjoboutbox
     LANGUAGE sql
     AS $$ UPDATE eds_emailjoboutbox SET locked = 0, auhostname = NULL, lasterror = NULL RETURNING * $$;
+
+-- claim rules (issue 21): the Patient Care Centre rules (CO_DB.cPcrule; the rule editor frmPCRuleEditor).
+-- pr_parameter holds the rule's settings, one "field=value" a line; pr_parameter_binary how the patient
+-- and the practitioner are contacted. A booking rule leaves its message to a patient in smshistory
+-- (msg_status 'Outbox', msg_ref the log entry's name) and the message in translog (log_filename).
+CREATE TABLE pcrule (
+    id                  bigserial PRIMARY KEY,
+    name                varchar(100) NOT NULL DEFAULT '',
+    description         text NOT NULL DEFAULT '',
+    rule_type           varchar(50) NOT NULL DEFAULT 'AppBooking',
+    pr_parameter        text NOT NULL DEFAULT '',
+    pr_parameter_binary bytea,
+    staff_id            bigint REFERENCES staff(id),
+    interval_type       integer NOT NULL DEFAULT 0,
+    run_interval        integer NOT NULL DEFAULT 1,
+    run_time            timestamp NOT NULL DEFAULT current_date + time '09:00',
+    next_run            timestamp,
+    auto_run_type       integer NOT NULL DEFAULT 1,
+    only_days           integer NOT NULL DEFAULT 0,
+    computer            varchar(100) NOT NULL DEFAULT ''
+);
+ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';
+
+-- dashboard (issue 19): the stored dashboards (cDashbrd: the default one's layout XML), their image items
+-- and grid layouts (ucDashboard), the pictures they name (InImages.cInImages), and the views the widget's
+-- data sources read (dbo.v<name>) for the clinic's staff, clinics and patients.
+CREATE TABLE dashbrd (
+    id         bigserial PRIMARY KEY,
+    name       varchar(100) NOT NULL DEFAULT '',
+    is_default boolean NOT NULL DEFAULT false,
+    xml        text NOT NULL DEFAULT ''
+);
+CREATE TABLE image (
+    id   bigserial PRIMARY KEY,
+    data bytea NOT NULL
+);
+CREATE TABLE dashbrd_image (
+    id         bigserial PRIMARY KEY,
+    dashbrd_id bigint NOT NULL REFERENCES dashbrd(id) ON DELETE CASCADE,
+    itemname   varchar(100) NOT NULL,
+    image_id   bigint NOT NULL DEFAULT 0,
+    width      integer NOT NULL DEFAULT 0,
+    height     integer NOT NULL DEFAULT 0,
+    depth      integer NOT NULL DEFAULT 0
+);
+CREATE TABLE m_dashbrd_gridoptions (
+    id         bigserial PRIMARY KEY,
+    dashbrd_id bigint NOT NULL REFERENCES dashbrd(id) ON DELETE CASCADE,
+    gridname   varchar(100) NOT NULL,
+    layout     text NOT NULL DEFAULT ''
+);
+CREATE SCHEMA dbo;
+CREATE VIEW dbo.vprovider AS SELECT id, name, clinic_id FROM staff;
+CREATE VIEW dbo.vcenter AS SELECT id, name FROM clinic;
+CREATE VIEW dbo.vpatient AS SELECT id, firstname, lastname, clinic_id FROM per WHERE kind = 'P';
+-- Records and editors: contact a patient (issue 14). The letters frmContactPatient offers are the
+-- stored reports filed under the category Letters.
+CREATE VIEW LetterTemplates AS SELECT report_name, report_id FROM tblReports WHERE category = 'Letters';
+
+-- finance (issue 16): associate fee rules (frmAFCalculator, record cAfrule). A rule pays each practitioner a fixed
+-- amount (calc_on_revenue true) or a percentage of the revenue of the items it covers, on invoices raised
+-- (pmt_or_invoice 'INV') or payments received ('PMT'); its items and staff, when not all, are listed below.
+CREATE TABLE afrule (
+    id                  bigserial PRIMARY KEY,
+    name                varchar(100) NOT NULL DEFAULT '',
+    calc_on_revenue     boolean NOT NULL DEFAULT true,
+    af_percent          numeric(7,3) NOT NULL DEFAULT 0,
+    af_fixedamt         numeric(12,2) NOT NULL DEFAULT 0,
+    all_item_categories boolean NOT NULL DEFAULT true,
+    all_staff           boolean NOT NULL DEFAULT true,
+    disabled            boolean NOT NULL DEFAULT false,
+    notes               text NOT NULL DEFAULT '',
+    pmt_or_invoice      varchar(3) NOT NULL DEFAULT 'PMT',
+    process_credits     boolean NOT NULL DEFAULT false
+);
+CREATE TABLE afrule_categories (
+    afrule_id bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
+    itm_id    bigint NOT NULL REFERENCES item(id) ON DELETE CASCADE
+);
+CREATE TABLE afrule_staff (
+    afrule_id   bigint NOT NULL REFERENCES afrule(id) ON DELETE CASCADE,
+    app_user_id bigint NOT NULL REFERENCES staff(id) ON DELETE CASCADE
+);
+-- The items under the old layer's name (cStockController's low stock query joins tblitems on item_id).
+CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;

@@ -34,6 +34,7 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; }
         public BarItem BarItem { get { return Item; } }
         public bool BeginGroup { get; set; }
+        public static explicit operator BarItem(BarItemLink link) { return link.Item; }
     }
 
     public class BarItemLinkCollection : Collection<BarItemLink>
@@ -221,6 +222,8 @@ namespace DevExpress.XtraBars
         public event EventHandler Popup;
         public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection();
         public MenuDrawMode MenuDrawMode { get; set; }
+        /// <summary>The designer's list of the sub-menu's links: what it adds becomes a link.</summary>
+        public LinkPersistInfoCollection LinksPersistInfo { get { return new LinkPersistInfoCollection(ItemLinks); } }
 
         public BarItemLink AddItem(BarItem item) { return ItemLinks.Add(item); }
         /// <summary>Adds a button of the caption; its click is the sub-item's ItemClick.</summary>

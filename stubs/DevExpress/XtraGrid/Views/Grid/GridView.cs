@@ -51,6 +51,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowGroupedColumns { get; set; }
         public GroupDrawMode GroupDrawMode { get; set; }
+        public bool ShowQuickCustomizeButton { get; set; } = true;
     }
 
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
@@ -208,6 +209,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+        public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+        /// <summary>The indent of grouped rows a level; the plain grid draws no group indent.</summary>
+        public int LevelIndent { get; set; }
+        public void BeginUpdate() { m_grid?.BeginUpdate(); }
+        public void EndUpdate() { m_grid?.EndUpdate(); }
         public DrawFocusRectStyle FocusRectStyle { get; set; } = DrawFocusRectStyle.CellFocus;
 
         /// <summary>The focused row's object (a DataRowView for a table); null when none is focused.</summary>
@@ -288,9 +294,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public override int FocusedRowHandle
         {
-            get { return m_grid.CurrentCell?.RowIndex ?? -1; }
-            set { if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()]; }
+            get { return m_grid == null ? m_lookupFocused : m_grid.CurrentCell?.RowIndex ?? -1; }
+            set
+            {
+                if (m_grid == null) m_lookupFocused = value;
+                else if (value >= 0 && value < m_grid.Rows.Count) m_grid.CurrentCell = m_grid.Rows[value].Cells[FocusedColumn?.Cell.Index ?? FirstVisibleCell()];
+            }
         }
+
+        /// <summary>A look-up's list view (no grid of its own) focuses its edit's chosen row.</summary>
+        private int m_lookupFocused = -1;
 
         public GridColumn FocusedColumn
         {
