@@ -649,6 +649,11 @@ namespace Tests
             using (frmMain main = AdminToolsTests.LogOn())
             {
                 config["ContentServiceUrl"] = host.Url;
+                // The program's exception handler (left by a start test, maybe closing) would drop the error:
+                // the screen's own box is wanted.
+                var handlerField = typeof(frmMain).Assembly.GetType("ClinicOffice.Program").GetField("ExceptionHandler");
+                object handler = handlerField.GetValue(null);
+                handlerField.SetValue(null, null);
                 try
                 {
                     List<string> boxes = ReportsTests.WithWindows(main.FindRibbonItem("bbiToolsAbbrEditor").PerformClick);
@@ -671,7 +676,11 @@ namespace Tests
                     ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(lookup, "btCancel")).PerformClick();
                     Assert.False(edit.IsPopupOpen);
                 }
-                finally { config["ContentServiceUrl"] = ""; }
+                finally
+                {
+                    config["ContentServiceUrl"] = "";
+                    handlerField.SetValue(null, handler);
+                }
             }
         }
     }

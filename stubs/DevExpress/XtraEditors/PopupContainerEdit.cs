@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.PopupContainerEdit and PopupContainerControl (DevExpress
 // WinForms suite, not served here): a text edit whose drop-down (a click, or Alt+Down) shows the panel named in
-// Properties.PopupControl below the edit; ClosePopup closes it.
+// Properties.PopupControl below the edit (raising Properties.Popup); ClosePopup and CancelPopup close it (raising Closed).
 using System;
 using System.Windows.Forms;
 
@@ -31,12 +31,23 @@ namespace DevExpress.XtraEditors
             popup.OwnerEdit = this;
             m_dropDown = new ToolStripDropDown { Padding = Padding.Empty };
             m_dropDown.Items.Add(new ToolStripControlHost(popup) { Margin = Padding.Empty, AutoSize = false, Size = popup.Size });
+            m_dropDown.Closed += (s, e) => Properties.RaiseClosed(new DevExpress.XtraEditors.Controls.ClosedEventArgs(m_cancelling ? DevExpress.XtraEditors.Controls.PopupCloseMode.Cancel : DevExpress.XtraEditors.Controls.PopupCloseMode.Normal));
+            Properties.RaisePopup();
             m_dropDown.Show(this, new System.Drawing.Point(0, Height));
         }
 
         public void ClosePopup()
         {
             m_dropDown?.Close();
+        }
+
+        private bool m_cancelling;
+
+        /// <summary>Closes the drop-down as cancelled.</summary>
+        public void CancelPopup()
+        {
+            m_cancelling = true;
+            try { m_dropDown?.Close(); } finally { m_cancelling = false; }
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -55,8 +66,18 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Repository
 {
+    using System;
+
     public class RepositoryItemPopupContainerEdit : RepositoryItemTextEdit
     {
         public PopupContainerControl PopupControl { get; set; }
+        /// <summary>Whether the drop-down shows a close button; the stand-in's closes on a click outside it.</summary>
+        public bool ShowPopupCloseButton { get; set; } = true;
+        /// <summary>Raised as the drop-down opens.</summary>
+        public event EventHandler Popup;
+        /// <summary>Raised once the drop-down has closed.</summary>
+        public event Controls.ClosedEventHandler Closed;
+        internal void RaisePopup() { Popup?.Invoke(this, EventArgs.Empty); }
+        internal void RaiseClosed(Controls.ClosedEventArgs e) { Closed?.Invoke(this, e); }
     }
 }
