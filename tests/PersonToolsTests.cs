@@ -17,43 +17,53 @@ namespace Tests
         public void Dispose() { COLib.CO.LoggedOn = false; }
 
         [Fact]
-        public void ContactPatientOffersTheLetterReportsAndKeepsItsChoicesThroughSaveAndLoad()
+        public void ContactThePatientOfTheBookingRuleIsSetUpInTheContactDialogFromThePatientCareCentre()
         {
+            SQL.Execute("DELETE FROM pcrule");
             string name = "Letter " + Guid.NewGuid().ToString("N").Substring(0, 8);
-            long id = Convert.ToInt64(SQL.Table("INSERT INTO tblReports (report_name, category) VALUES ({0}, 'Letters') RETURNING report_id", CommandFlags.Parameters, name).Rows[0][0]);
+            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO tblReports (report_name, category) VALUES ({0}, 'Letters') RETURNING report_id", CommandFlags.Parameters, name));
             try
             {
-                frmContactPatient frm = null;
-                Assert.Empty(ClinicOfficeDbTests.AnswerBoxes(() => { frm = new frmContactPatient(); frm.Show(); }));
-                using (frm)
+                using (frmMain main = AdminToolsTests.LogOn())
                 {
-                    var letters = (ComboBoxEdit)ClinicOfficeDbTests.Field(frm, "edLetterReports");
-                    var ok = (SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK");
-                    Assert.Contains(name, letters.Properties.Items.Cast<object>().Select(i => i.ToString()));
-                    // a letter ticked with no report chosen: OK stays off, with the form's own message
-                    frm.SendLetter = true;
-                    Assert.False(ok.Enabled);
-                    Assert.Equal("If you select a report type, then you must also select which report.", letters.ErrorText);
-                    frm.LetterTemplateID = id;
-                    frm.SendLetter = false;
-                    frm.SendLetter = true;
-                    Assert.True(ok.Enabled);
-                    frm.SendEmail = true;
-                    frm.EmailSubject = "Your visit";
-                    string saved = frm.SaveToString();
-                    Assert.DoesNotContain("Your visit", saved);
-
-                    frm.SendLetter = false;
-                    frm.EmailSubject = "";
-                    frm.LoadFromString(saved);
-                    Assert.True(frm.SendLetter);
-                    Assert.Equal(id, frm.LetterTemplateID);
-                    Assert.Equal("Your visit", frm.EmailSubject);
+                    DiaryTests.WithDialog<ObvaNex.frmPCRuleEditor>(() => main.FindRibbonItem("bbiNavPCC").PerformClick(), editor =>
+                    {
+                        var rule = (cPCRuleBase)ClinicOfficeDbTests.Field(editor, "m_rule");
+                        Assert.Empty(DiaryTests.WithDialog<frmContactPatient>(() => rule.HandleHTMLLink("ContactPatient"), frm =>
+                        {
+                            var letters = (ComboBoxEdit)ClinicOfficeDbTests.Field(frm, "edLetterReports");
+                            var ok = (SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK");
+                            Assert.StartsWith("Contact the patient", frm.Text);
+                            Assert.True(frm.SendSMS);
+                            // a letter ticked with no report chosen: OK stays off, with the form's own message
+                            frm.SendLetter = true;
+                            ok.PerformClick();
+                            Assert.False(ok.Enabled);
+                            Assert.Equal("If you select a report type, then you must also select which report.", letters.ErrorText);
+                            frm.SendLetter = false;
+                            frm.LetterTemplateID = id;
+                            Assert.Equal(name, letters.Text);
+                            frm.SendLetter = true;
+                            frm.SMSMessage = "See you soon, [first_name]";
+                            string saved = frm.SaveToString();
+                            Assert.DoesNotContain("See you soon", saved);
+                            frm.SendLetter = false;
+                            frm.LoadFromString(saved);
+                            Assert.True(frm.SendLetter);
+                            Assert.Equal(id, frm.LetterTemplateID);
+                            ok.PerformClick();
+                        }));
+                        ((Control)ClinicOfficeDbTests.Field(editor, "edName")).Text = "Contact rule";
+                        ((Button)ClinicOfficeDbTests.Field(editor, "btOK")).PerformClick();
+                    }, DialogResult.OK);
+                    byte[] binary = (byte[])SQL.Table("SELECT pr_parameter_binary FROM pcrule").Rows[0][0];
+                    Assert.Contains("patient=See you soon, [first_name]", System.Text.Encoding.UTF8.GetString(binary));
                 }
             }
             finally
             {
                 SQL.Execute("DELETE FROM tblReports WHERE report_id = {0}", CommandFlags.Parameters, id);
+                SQL.Execute("DELETE FROM pcrule");
             }
         }
 
@@ -72,6 +82,58 @@ namespace Tests
             }
             Assert.Equal("Ann Lee\r\n1 High St\r\nLeeds\r\nYorks",
                 frmAddressFormat.GetPerAddress("[Name];[Address 1];[Town/City];[County]", "Ann Lee", "", "1 High St", "", "", "Leeds", "Yorks", "LS1", "UK"));
+        }
+
+        [Fact]
+        public void FormManagersAddFieldIsNamedInTheCustomFieldDialog()
+        {
+            SQL.Execute("DELETE FROM layout");
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                DiaryTests.WithDialog<frmFormDesign>(() => main.FindRibbonItem("bbiFormManager").PerformClick(), f =>
+                {
+                    var add = (DevExpress.XtraBars.BarItem)ClinicOfficeDbTests.Field(f, "bbiAddTextField");
+                    var layout = (DevExpress.XtraLayout.LayoutControl)ClinicOfficeDbTests.Field(f, "layoutControl1");
+                    Func<string, DevExpress.XtraLayout.LayoutControlItem> item = Name =>
+                        layout.Root.Items.OfType<DevExpress.XtraLayout.LayoutControlItem>().SingleOrDefault(i => i.Control.Name == Name);
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(add.PerformClick, d =>
+                    {
+                        Assert.Equal("Custom Field", d.Text);
+                        ((TextEdit)ClinicOfficeDbTests.Field(d, "edDisplayName")).Text = "Allergies";
+                        ((TextEdit)ClinicOfficeDbTests.Field(d, "edFieldName")).Text = "Allergies";
+                        ((SimpleButton)ClinicOfficeDbTests.Field(d, "btOK")).PerformClick();
+                    });
+                    Assert.Equal("Allergies", item("allergies").Text);
+                    // a name that starts with a digit is dropped, and the field keeps its numbered name
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(add.PerformClick, d =>
+                    {
+                        ((TextEdit)ClinicOfficeDbTests.Field(d, "edFieldName")).Text = "9lives";
+                        ((SimpleButton)ClinicOfficeDbTests.Field(d, "btOK")).PerformClick();
+                    });
+                    Assert.Equal("Text 1", item("CustomText1").Text);
+                    // Cancel adds nothing
+                    int count = layout.Root.Items.Count;
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(add.PerformClick, d => ((SimpleButton)ClinicOfficeDbTests.Field(d, "btCancel")).PerformClick());
+                    Assert.Equal(count, layout.Root.Items.Count);
+                    f.Close();
+                }, DialogResult.No);
+            }
+        }
+
+        [Fact]
+        public void ListEditorAddsARowGivenItsFirstValuesAndWritesItOnClose()
+        {
+            string name = "Cat " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            bool changed = false;
+            DiaryTests.WithDialog<frmListEditor>(() => changed = frmListEditor.EditTable_Modal(new System.Drawing.Size(600, 400), "staff_cat", "Staff categories",
+                onNewRow: (s, row) => row["name"] = name), f =>
+            {
+                ((ToolStripMenuItem)ClinicOfficeDbTests.Field(f, "miNewRecord")).PerformClick();
+                ((SimpleButton)ClinicOfficeDbTests.Field(f, "btClose")).PerformClick();
+            });
+            Assert.True(changed);
+            Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name)));
+            SQL.Execute("DELETE FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name);
         }
     }
 }

@@ -67,6 +67,7 @@ namespace DraraTix
         /// <summary>After the view got its table: focuses the row at the place kept (the last one where there are fewer).</summary>
         public void Fixup()
         {
+            ApplyLayout();
             if (m_view.DataRowCount > 0)
                 m_view.FocusedRowHandle = System.Math.Max(0, System.Math.Min(m_focusedHandle, m_view.DataRowCount - 1));
         }
@@ -79,6 +80,37 @@ namespace DraraTix
                 layout.Append(c.FieldName).Append(':').Append(c.VisibleIndex).Append(':').Append(c.Width).Append(':').Append(c.Visible).Append(';');
             using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\" + System.Windows.Forms.Application.ProductName + @"\" + Key))
                 key.SetValue("Layout", layout.ToString());
+        }
+
+        private string m_key;
+        private string m_layout;
+
+        /// <summary>Reads the columns' layout kept under the key; it is put on the columns once the view has its table.</summary>
+        public void ReadStateFromRegistry(string Key)
+        {
+            m_key = Key;
+            using (var key = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\" + System.Windows.Forms.Application.ProductName + @"\" + Key))
+                m_layout = key?.GetValue("Layout") as string;
+        }
+
+        /// <summary>Keeps the columns' layout under the key it was read from.</summary>
+        public void SaveLayoutToRegistry()
+        {
+            if (m_key != null) SaveStateToRegistry(m_key);
+        }
+
+        private void ApplyLayout()
+        {
+            foreach (string col in (m_layout ?? "").Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] p = col.Split(':');
+                DevExpress.XtraGrid.Columns.GridColumn c = p.Length == 4 ? m_view.Columns.ColumnByFieldName(p[0]) : null;
+                if (c == null) continue;
+                c.Visible = bool.Parse(p[3]);
+                c.VisibleIndex = int.Parse(p[1]);
+                c.Width = int.Parse(p[2]);
+            }
+            m_layout = null;
         }
 
         public void LoadViewInfo(string KeyField)

@@ -14,7 +14,7 @@ namespace CO_DB
     /// </summary>
     public static class SQL
     {
-        private static readonly byte[] m_key = SHA256.Create().ComputeHash(Encoding.UTF8.GetBytes("ClinicOffice.SQL.Encrypt"));
+        private static readonly ZenleVo.cPSEncrypt m_crypt = new ZenleVo.cPSEncrypt("ClinicOffice.SQL.Encrypt");
 
         private static PgSqlCommand Command(PgSqlConnection conn, string Sql, CommandFlags Flags, object[] Values)
         {
@@ -106,35 +106,8 @@ namespace CO_DB
         }
 
         /// <summary>AES; the result is Base64 of the IV followed by the cipher text. "" stays "".</summary>
-        public static string Encrypt(string Value)
-        {
-            if (string.IsNullOrEmpty(Value)) return "";
-            using (var aes = Aes.Create())
-            {
-                aes.Key = m_key;
-                var ms = new MemoryStream();
-                ms.Write(aes.IV, 0, aes.IV.Length);
-                using (var cs = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
-                {
-                    byte[] b = Encoding.UTF8.GetBytes(Value);
-                    cs.Write(b, 0, b.Length);
-                }
-                return Convert.ToBase64String(ms.ToArray());
-            }
-        }
+        public static string Encrypt(string Value) { return m_crypt.Encrypt(Value); }
 
-        public static string Decrypt(string Value)
-        {
-            if (string.IsNullOrEmpty(Value)) return "";
-            byte[] all = Convert.FromBase64String(Value);
-            using (var aes = Aes.Create())
-            {
-                aes.Key = m_key;
-                aes.IV = all.Take(16).ToArray();
-                using (var cs = new CryptoStream(new MemoryStream(all, 16, all.Length - 16), aes.CreateDecryptor(), CryptoStreamMode.Read))
-                using (var sr = new StreamReader(cs, Encoding.UTF8))
-                    return sr.ReadToEnd();
-            }
-        }
+        public static string Decrypt(string Value) { return m_crypt.Decrypt(Value); }
     }
 }
