@@ -241,7 +241,7 @@ namespace ClinicOffice
         public static void OK(string Caption, string Text) { MessageBox.Show(Text, Caption, MessageBoxButtons.OK); }
     }
 
-    public static class CoreUtils
+    public static partial class CoreUtils
     {
         /// <summary>Writes the error to the trace (the message box that follows shows it).</summary>
         public static void LogException(Exception E) { System.Diagnostics.Trace.WriteLine(E.ToString()); }
