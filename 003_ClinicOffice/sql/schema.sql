@@ -1415,3 +1415,20 @@ CREATE FUNCTION EDS_SendDocsToEmailThenMarkAsEmailed(autoid bigint, serviceid in
         FROM eds_job WHERE docid = $2 AND per_id = $1;
     UPDATE eds_job SET emailed_on = now() WHERE docid = $2 AND per_id = $1;
     SELECT count(*) FROM eds_job WHERE docid = $2 AND per_id = $1 $$;
+
+-- consent (issue 20)
+CREATE TABLE consent (
+    id            bigserial PRIMARY KEY,
+    name          varchar(100) NOT NULL DEFAULT '',
+    pertype       integer NOT NULL DEFAULT 0,
+    warninglevel  integer NOT NULL DEFAULT 0,
+    notes         text NOT NULL DEFAULT '',
+    duration_days integer,
+    locked        boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE consent_apptype (
+    consent_id bigint NOT NULL REFERENCES consent (id) ON DELETE CASCADE,
+    apptype_id bigint NOT NULL REFERENCES apptype (id) ON DELETE CASCADE,
+    PRIMARY KEY (consent_id, apptype_id)
+);

@@ -5,7 +5,7 @@ using Elevate.ElevateDB.Data;
 
 namespace ClinicOffice
 {
-    public partial class frmMiniEditorConsent : frmMiniEditorBase
+    public partial class frmEditorConsent : frmMiniEditorBase
     {
         cConsent m_consent;
 
@@ -36,7 +36,7 @@ namespace ClinicOffice
 
         public override string CurrentRecordDesc => edName.Text;
 
-        public frmMiniEditorConsent()
+        public frmEditorConsent()
         {
             InitializeComponent();
         }

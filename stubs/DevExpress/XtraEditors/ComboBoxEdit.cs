@@ -49,6 +49,9 @@ namespace DevExpress.XtraEditors
 
         public ComboBox.ObjectCollection Items => combo.Items;
 
+        /// <summary>A read-only combo keeps its value: the list does not drop down.</summary>
+        public bool ReadOnly { get { return !combo.Enabled; } set { combo.Enabled = !value; } }
+
         /// <summary>How many items the drop-down list shows at once.</summary>
         public int DropDownRows { get { return combo.MaxDropDownItems; } set { combo.MaxDropDownItems = value; } }
 
