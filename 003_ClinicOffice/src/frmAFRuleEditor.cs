@@ -22,7 +22,6 @@ using System.Linq;
 using System.Text;
 using System.Data.SqlClient;
 using Devart.Data.PostgreSql;
-using DevExpress.Utils.Svg;
 
 namespace ClinicOffice
 {

@@ -51,6 +51,7 @@ namespace DevExpress.XtraEditors.Controls
         }
         public int Add(object item) { return Add(item, false); }
         public int Add(object value, string description) { return Add(new CheckedListBoxItem(value, description), false); }
+        public int Add(object item, CheckState state) { return Add(item, state == CheckState.Checked); }
         public int Add(object item, bool isChecked)
         {
             var c = item as CheckedListBoxItem;

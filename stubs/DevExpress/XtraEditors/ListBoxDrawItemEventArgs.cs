@@ -14,6 +14,13 @@ namespace DevExpress.XtraEditors
         public Rectangle Bounds { get; }
         public Utils.AppearanceObject Appearance { get; }
         public void DrawFocusRectangle() { }
+        /// <summary>Draws the item's text in its bounds, in the appearance's font and its style change.</summary>
+        public void DrawText()
+        {
+            Font font = Appearance.Font ?? SystemFonts.DefaultFont;
+            using (var f = new Font(font, font.Style | Appearance.FontStyleDelta))
+                Graphics.DrawString(System.Convert.ToString(Item), f, Brushes.Black, Bounds);
+        }
     }
     public delegate void ListBoxDrawItemEventHandler(object sender, ListBoxDrawItemEventArgs e);
 }

@@ -23,6 +23,8 @@ namespace DevExpress.XtraGrid
 
     public class GridControl : DataGridView
     {
+        /// <summary>The handle of the auto-filter row, which this grid does not show: no row has it.</summary>
+        public const int AutoFilterRowHandle = int.MinValue;
         private object m_dataSource;
         private ToolTipController m_toolTipController;
 

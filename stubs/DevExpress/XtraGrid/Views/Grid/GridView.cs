@@ -115,6 +115,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public event KeyEventHandler KeyUp;
         public event InitNewRowEventHandler InitNewRow;
         public event EventHandler DoubleClick;
+        public event RowClickEventHandler RowClick;
         public event RowStyleEventHandler RowStyle;
         public event CalcPreviewTextEventHandler CalcPreviewText;
         public event RowObjectCustomDrawEventHandler CustomDrawRowPreview;
@@ -183,6 +184,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 value.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
                 value.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
                 value.DoubleClick += (s, e) => DoubleClick?.Invoke(this, e);
+                value.CellMouseClick += (s, e) => { if (e.RowIndex >= 0) RowClick?.Invoke(this, new RowClickEventArgs(e, e.RowIndex)); };
                 // RowStyle: the row's colour and font from the handler's appearance.
                 value.RowPrePaint += (s, e) =>
                 {

@@ -18,5 +18,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     {
         public string CaptionRowText { get; set; }
         public string GroupText { get; set; }
+        public int RowHandle { get; set; }
     }
 }
