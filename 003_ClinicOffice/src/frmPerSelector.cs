@@ -478,8 +478,41 @@ public partial class frmPerSelector : DevExpress.XtraEditors.XtraForm
 	    InitGrid();
 	    RePositionCtrls();
 	}
+	/// <summary>
+	/// Loads the people of the mode, then starts the search with the key that opened the selector.
+	/// </summary>
 	private void frmPerSelector_Shown(object sender, EventArgs e)
 	{
+	    m_baseSQL	= m_perSelMode == ePerSelMode.Patients ? "p.kind = 'P'" : m_perSelMode == ePerSelMode.Contacts ? "p.kind = 'C'" : "TRUE";
+	    UpdateStatusBar();
+	    btOK.Enabled	= true;
+
+	    if (InitialKey != (char)0)
+	    {
+		edSearch.Visible	= true;
+		edSearch.Text		= InitialKey.ToString();
+		edSearch.Focus();
+		edSearch.SelectionStart	= 1;
+	    }
+	}
+	/// <summary>
+	/// Keeps the buttons at the right of their panel and the status text across the status bar.
+	/// </summary>
+	private void RePositionCtrls()
+	{
+	    btCancel.Left	= panel1.ClientSize.Width - btCancel.Width - 6;
+	    btOK.Left		= btCancel.Left - btOK.Width - 6;
+	    btNobody.Left	= btOK.Left - btNobody.Width - 6;
+	    lbStatus.Size	= new Size(statusStrip1.Width - lbStatus.Bounds.X - 10, lbStatus.Height);
+	}
+	/// <summary>
+	/// Reloads the list when a reload is due, and shows its row count and clinic choice.
+	/// </summary>
+	private void UpdateStatusBar()
+	{
+	    if (m_refreshOnShow)
+		RefreshData();
+	    lbStatus.Text	= tblGrid.Rows.Count.ToString() + " rows" + (rgClinic.SelectedIndex > 0 ? ", " + rgClinic.Properties.Items[rgClinic.SelectedIndex].Description : "");
 	}
 	/// <summary>
 	/// The form is a singleton, but it disposes its data table and grid helper when it closes.
@@ -588,7 +621,7 @@ public partial class frmPerSelector : DevExpress.XtraEditors.XtraForm
 		    // Cleared before Fill so the new result replaces the old rows instead of being added
 		    // to them.
 		    tblGrid.Clear();
-		    System.Data.SqlClient.SqlConnection tmpcon = new SqlConnection(cAppVars.GetSQLConnectionStr());
+		    SqlConnection tmpcon = new SqlConnection(cAppVars.GetSQLConnectionStr());
 		    tmpcon.Open();
 
 		    (new SqlDataAdapter(cPreferences.UsedSQL(PSSQL.Patients) + GetSQLWHERE(), tmpcon)).Fill(tblGrid);

@@ -6,5 +6,8 @@ namespace ClinicOffice
     public class GridControlState : DraraTix.GridControlState
     {
         public GridControlState(GridView View) : base(View) { }
+        /// <summary>The person selector's: its settings are kept in State (cPreferences2), which holds nothing to free.</summary>
+        public GridControlState(cPreferences2.cGridState State, System.Windows.Forms.Form Owner) : base(null) { }
+        public void Dispose() { }
     }
 }

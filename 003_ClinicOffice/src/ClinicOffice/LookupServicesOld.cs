@@ -8,7 +8,7 @@ namespace ClinicOffice
 
     /// <summary>
     /// The search form's selectors for reference fields. A reference field gets a selector only when its
-    /// button carries DataFilters, which no search form sets yet, so the selectors keep the value given.
+    /// button carries DataFilters, which no search form sets yet, so that selector keeps the value given.
     /// </summary>
     public static class LookupServicesOld
     {
@@ -17,9 +17,10 @@ namespace ClinicOffice
             return Initial;
         }
 
+        /// <summary>A person picked in the person selector, its search started with the key; the value given when it is cancelled.</summary>
         public static long? PersonFilterSelectIdWith(char InitialKey, DataFilters Filter, long? Initial, bool AllowButtons)
         {
-            return Initial;
+            return frmPerSelector.ExecuteSingle(frmPerSelector.ePerSelMode.Everybody, out _, InitialKey) ?? Initial;
         }
     }
 

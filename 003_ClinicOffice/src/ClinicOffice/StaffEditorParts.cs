@@ -21,12 +21,20 @@ namespace ClinicOffice
 
         public readonly StaffPortraitImageList StaffPhotoImageList = new StaffPortraitImageList();
         public readonly cMySettings MySettings = new cMySettings();
+        public readonly cMySettings SpecialProps = new cMySettings();
+
+        /// <summary>The clinic the program works in: the logged-on staff member's.</summary>
+        public long CurrentClinicID { get { return cStaff.StaffClinicID; } }
+        /// <summary>Whether lists show every clinic's people or only those of the user's clinic (option ClinicsContext).</summary>
+        public PSProps.eClinicsContext ClinicsContext { get { return Options.Option("ClinicsContext") == "myClinics" ? PSProps.eClinicsContext.myClinics : PSProps.eClinicsContext.allClinics; } }
 
         /// <summary>Per_Prompt: ask before a changed record is saved on leaving it; Per_AutoTrim: names lose their outer spaces.</summary>
         public class cMySettings
         {
             public bool Per_Prompt { get { return Options.Option("Per_Prompt") == "1"; } }
             public bool Per_AutoTrim { get { return Options.Option("Per_AutoTrim") != "0"; } }
+            /// <summary>Per_Function: the person selector takes its clinic from the ini settings, not the main window.</summary>
+            public bool Per_Function { get { return Options.Option("Per_Function") == "1"; } }
         }
     }
 
@@ -85,6 +93,8 @@ namespace ClinicOffice
     {
         public static cPreferences GetDefaults(string Group) { return new cPreferences(); }
         public string Get(string Key, string Default) { string v = Options.Option(Key); return string.IsNullOrEmpty(v) ? Default : v; }
+        /// <summary>The query a list runs: the program's own (PSSQL).</summary>
+        public static string UsedSQL(string Sql) { return Sql; }
     }
 
     public enum eHyp { EDIT }

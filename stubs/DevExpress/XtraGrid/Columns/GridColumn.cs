@@ -32,6 +32,7 @@ namespace DevExpress.XtraGrid.Columns
         public string Name { get; set; }
         public object Tag { get; set; }
         public OptionsColumn OptionsColumn { get; } = new OptionsColumn();
+        public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public DevExpress.XtraEditors.Repository.RepositoryItem ColumnEdit { get; set; }
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public AppearanceObject AppearanceCell { get; } = new AppearanceObject();
@@ -72,6 +73,9 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
+        /// <summary>Sizes the column to its cells' widest text.</summary>
+        public void BestFit() { Cell.DataGridView?.AutoResizeColumn(Cell.Index); }
+
         internal void ApplyFormat() { Cell.DefaultCellStyle.Format = DisplayFormat.FormatString; }
     }
 
@@ -81,6 +85,14 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool AllowFocus { get; set; } = true;
         public bool ReadOnly { get; set; }
+    }
+
+    public enum AutoFilterCondition { Default, Like, Equals, Contains }
+
+    /// <summary>How the auto-filter row matches the column's text.</summary>
+    public class OptionsColumnFilter
+    {
+        public AutoFilterCondition AutoFilterCondition { get; set; }
     }
 
     public class GridColumnCollection : List<GridColumn>
@@ -109,6 +121,16 @@ namespace DevExpress.XtraGrid.Columns
                 Add(c);
                 m_grid?.Columns.Add(c.Cell);
             }
+        }
+
+        /// <summary>A shown column over the field, named after it.</summary>
+        public GridColumn AddVisible(string fieldName)
+        {
+            var c = new GridColumn(fieldName, Count, new DataGridViewTextBoxColumn()) { Name = fieldName };
+            Auto = false;
+            Add(c);
+            m_grid?.Columns.Add(c.Cell);
+            return c;
         }
 
         /// <summary>The column over the field, null when there is none.</summary>

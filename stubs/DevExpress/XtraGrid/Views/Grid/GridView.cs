@@ -55,6 +55,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceOddRow { get; set; }
         public bool ColumnAutoWidth { get; set; } = true;
         public bool ShowGroupPanel { get; set; } = true;
+        /// <summary>Whether a row of filter boxes heads the rows.</summary>
+        public bool ShowAutoFilterRow { get; set; }
         public bool AllowCellMerge { get; set; }
         public bool ShowPreview { get; set; }
         public bool ShowViewCaption { get; set; }
@@ -339,7 +341,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ShowEditor() { m_grid.BeginEdit(true); }
 
         /// <summary>Ends the edit in the focused cell, writing its value to the row.</summary>
-        public void PostEditor() { m_grid.EndEdit(); }
+        public bool PostEditor() { return m_grid.EndEdit(); }
 
         public void UpdateCurrentRow()
         {
@@ -434,6 +436,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool IsRowSelected(int rowHandle) { return rowHandle >= 0 && rowHandle < m_grid.Rows.Count && m_grid.Rows[rowHandle].Selected; }
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column) { return Convert.ToString(GetRowCellValue(rowHandle, column)); }
+        public string GetRowCellDisplayText(int rowHandle, string fieldName) { return Convert.ToString(GetRowCellValue(rowHandle, fieldName)); }
+
+        /// <summary>The handle of the first row from startRowHandle whose cell shows the text; InvalidRowHandle when none does.</summary>
+        public int LocateByDisplayText(int startRowHandle, GridColumn column, string text)
+        {
+            if (column != null)
+                for (int i = Math.Max(startRowHandle, 0); i < DataRowCount; i++)
+                    if (GetRowCellDisplayText(i, column) == text) return i;
+            return GridControl.InvalidRowHandle;
+        }
 
         /// <summary>The text CalcPreviewText gives the row.</summary>
         public string GetRowPreviewDisplayText(int rowHandle)
