@@ -1432,3 +1432,46 @@ CREATE TABLE consent_apptype (
     apptype_id bigint NOT NULL REFERENCES apptype (id) ON DELETE CASCADE,
     PRIMARY KEY (consent_id, apptype_id)
 );
+
+-- refunds (issue 16): a refund of a payment or a credit note (frmEditorRefund), and the part of the payment
+-- or credit note that it gives back (alloc, stored with the refund). co_paylink is the card transactions
+-- (paylog) as the refund editor names them: j_link_payref is the refund that refunded the transaction.
+CREATE TABLE refund (
+    id                  bigserial PRIMARY KEY,
+    per_id              bigint REFERENCES per(id),
+    clinic_id           bigint REFERENCES clinic(id),
+    creditnote_id       bigint REFERENCES credit(id),
+    amount              numeric(12,2) NOT NULL DEFAULT 0,
+    paymethod           varchar(30),
+    paymentlink_id      varchar(100),
+    refund_num          varchar(50),
+    is_refund_of_refund boolean NOT NULL DEFAULT false,
+    alloc_status        smallint NOT NULL DEFAULT 0,
+    print_num           integer NOT NULL DEFAULT 0,
+    pay_date            timestamp NOT NULL DEFAULT now(),
+    doc_type            varchar(20),
+    trans_num           varchar(100),
+    trans_type          integer NOT NULL DEFAULT 0,
+    orig_refund_id      bigint,
+    orig_trans_num      varchar(100)
+);
+CREATE TABLE alloc (
+    id              bigserial PRIMARY KEY,
+    refund_id       bigint REFERENCES refund(id),
+    paylog_id       bigint,
+    doc_type        varchar(20) NOT NULL DEFAULT '',
+    per_id          bigint REFERENCES per(id),
+    alloc_value     numeric(12,2) NOT NULL DEFAULT 0,
+    alloc_date      timestamp,
+    doc_date        timestamp,
+    desc_date       timestamp,
+    doc_num         varchar(50),
+    descr           text,
+    treatplan_id    integer NOT NULL DEFAULT 0,
+    uninvoiced_only boolean NOT NULL DEFAULT false,
+    alloc_status    smallint NOT NULL DEFAULT 0,
+    creditnote_id   bigint REFERENCES credit(id),
+    creditnote_ref  varchar(50)
+);
+ALTER TABLE paylog ADD COLUMN refund_id bigint;
+CREATE VIEW co_paylink AS SELECT id, transaction_id AS j_link_transno, refund_id AS j_link_payref FROM paylog;

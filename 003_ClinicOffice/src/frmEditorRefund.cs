@@ -8,6 +8,9 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.UI;
+using cPay = CO_DB.cPay;
+using cPaydoo = FenleRel.cPaydoo_v1;
+using cWorldpay = FenleRel.cWorldpay;
 
 namespace ClinicOffice
 {
@@ -16,7 +19,7 @@ namespace ClinicOffice
     /// receipt (cPay) or a record ID. m_Credit or m_Pay, whichever is set, decides how the
     /// allocation is built when saving.
     /// </summary>
-    public class frmEditorRefund : frmEditorBaseRec
+    public partial class frmEditorRefund : frmEditorBaseRec
     {
         private cRefund m_Refund;
         private cAlloc m_Alloc;
@@ -75,6 +78,12 @@ namespace ClinicOffice
         {
             InitializeComponent();
             m_lstDeletedAllocs = new List<cChangeInfo>();
+            SetupLayoutControl(layoutControl1, cRefund.TABLE);
+            m_TableName = cRefund.TABLE;
+            Records.Add(m_Refund = new cRefund());
+            setRecordType(eRecordType.Refund);
+            // The look-ups are set up for a refund opened by its id too.
+            ResetInterface();
         }
 
         /// <summary>
@@ -98,6 +107,7 @@ namespace ClinicOffice
 
             edDateTime.DateTime = wwWork.GetWWSysDate();
             m_Refund = new cRefund();
+            Records[0] = m_Refund;
             m_Alloc = null;
             m_Credit = null;
             m_Pay = null;
@@ -323,6 +333,7 @@ namespace ClinicOffice
 
         protected override void OnAfterLoadRecord()
         {
+            m_paylogID = m_Refund.ID;
             /// Don't allow deleting unless its never been printed!
             btDeleteRecord.Visible = m_Refund.AllocStatus != (byte)cAlloc.AllocStatuses.asAllocated && m_Refund.PrintNum == 0;
             // A receipt can be reprinted only after the first print.
@@ -494,6 +505,8 @@ namespace ClinicOffice
         {
             /// Print at 'insert' therefore must set EditMode???
             this.EditMode = wwConsts.EDIT_MODE_UPDATE;
+            // The allocation is stored with the refund it belongs to.
+            if (m_Alloc != null) m_Alloc.Save(m_Refund.ID);
             // Only refunds with a source write their ID back to the payment link. They also stop
             // offering card processing after the save.
             if (m_Credit != null || m_Pay != null)
@@ -563,7 +576,7 @@ namespace ClinicOffice
             {
                 return;
             }
-            if (Infos[0].RecordType == cChangeInfo.RecTypes.rtDelete && (Infos[0].RecordID == m_paylogID) && Infos[0].ChildIdx < 0)
+            if (Infos[0].Change == cChangeInfo.ChangeType.ctDeleted && (Infos[0].RecordID == m_paylogID) && Infos[0].ChildIdx < 0)
             {
                 wwDialogs.Warning("Can not open a refund on which this editor is already open");
                 this.Close();

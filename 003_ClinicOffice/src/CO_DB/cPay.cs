@@ -5,7 +5,7 @@ using ClinicOffice;
 namespace CO_DB
 {
     /// <summary>A payment (table payment).</summary>
-    public class cPay : cDBBaseRec
+    public partial class cPay : cDBBaseRec
     {
         public const string TABLE = "payment";
 

@@ -8,7 +8,7 @@ namespace ClinicOffice
     /// The edit in which a person is looked up: a text edit. Typing a person's code or name (first and
     /// last) and leaving the edit sets the person when one person has it.
     /// </summary>
-    public class MyPerLookupEdit : TextEdit
+    public partial class MyPerLookupEdit : TextEdit
     {
         private long? m_personID;
 
@@ -32,10 +32,10 @@ namespace ClinicOffice
             }
         }
 
-        /// <summary>The person's id as the edit's value (null when none); setting it sets the person.</summary>
+        /// <summary>The person's id as the edit's value (null when none; as text once a ResultDataset is set); setting it sets the person.</summary>
         public new object EditValue
         {
-            get { return PersonID; }
+            get { return ResultDataset != null ? (object)PersonID?.ToString() : PersonID; }
             set { PersonID = value == null || value is DBNull ? (long?)null : Convert.ToInt64(value); }
         }
 

@@ -6,7 +6,7 @@ namespace ClinicOffice
     /// One CardSave transaction as it is kept in the table cardsave: the request sent, the gateway's answer,
     /// whether it was paid, and the payment and person it belongs to.
     /// </summary>
-    public class cCardsave
+    public partial class cCardsave
     {
         public long? Id { get; private set; }
         public string MerchantID, OrderID, RequestSent, ResponseReceived, ReasonCodeDescription, Message, AuthCode, CrossRef;

@@ -19,7 +19,7 @@ namespace FenleRel
     /// Each sale and pre-auth is logged in pyworldpay_logs (the person's previous cards), a pre-auth
     /// also in paylog (pytran lists it until it is collected or removed).
     /// </summary>
-    public class cWorldpay
+    public partial class cWorldpay
     {
         public const string ADDRESS_OPTION = "WorldpayTerminalAddress";
 

@@ -32,6 +32,8 @@ namespace DevExpress.XtraEditors.Repository
         public DevExpress.XtraEditors.Controls.EditValueChangedFiringMode EditValueChangedFiringMode { get; set; }
         /// <summary>Raised when a button of the editor is pressed.</summary>
         public event DevExpress.XtraEditors.Controls.ButtonPressedEventHandler ButtonPressed;
+        /// <summary>The editor's buttons (the calculator's drop-down).</summary>
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton> Buttons { get; } = new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.EditorButton>();
     }
 }
 

@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using ClinicOffice;
+using CO_DB;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Refunds (issue 16): the refund editor (frmEditorRefund) as frmMain's controller opens it for a
+    /// payment, after logging on as ADM / admin; the refund and the part of the payment it gives back
+    /// in the database.
+    /// </summary>
+    public class RefundTests : IDisposable
+    {
+        public void Dispose()
+        {
+            COLib.CO.LoggedOn = false;
+        }
+
+        /// <summary>A patient's payment of Amount by the method Card; gives the patient and the payment.</summary>
+        private static long[] Payment(decimal Amount)
+        {
+            long clinic = Convert.ToInt64(SQL.Scalar("SELECT clinic_id FROM staff WHERE username = 'ADM'"));
+            // Of no clinic, so that the clinic's own methods are as the other tests set them.
+            if (SQL.Table("SELECT 1 FROM clinicmethod WHERE method_id = 7").Rows.Count == 0)
+                SQL.Execute("INSERT INTO clinicmethod (method_id, name) VALUES (7, 'Card')");
+            long per = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', {0}, 'Rae', {1}) RETURNING id",
+                CommandFlags.Parameters, clinic, "Refunded" + Guid.NewGuid().ToString("N").Substring(0, 8)));
+            long pay = Convert.ToInt64(SQL.Scalar("INSERT INTO payment (per_id, clinic_id, amount, paymethod_id, num) VALUES ({0}, {1}, {2}, 7, 'R1') RETURNING id",
+                CommandFlags.Parameters, per, clinic, Amount));
+            return new[] { per, pay };
+        }
+
+        [Fact]
+        public void RefundOfAPaymentIsSavedWithItsAllocationAndLessIsLeftToRefund()
+        {
+            long[] ids = Payment(50m);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var ed = (frmEditorRefund)((cController)main.Controller).ShowEditor(eRecordType.Refund, new cPay(ids[1]));
+                var amount = (CalcEdit)ClinicOfficeDbTests.Field(ed, "edAmount");
+                // The refund is to the payer, of all the payment's unallocated value, until changed.
+                Assert.Equal(ids[0].ToString(), Convert.ToString(((MyPerLookupEdit)ClinicOfficeDbTests.Field(ed, "edRefundTo")).EditValue));
+                Assert.Equal(50m, Convert.ToDecimal(amount.EditValue));
+                amount.EditValue = 20m;
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+
+                DataRowOf("SELECT * FROM refund WHERE per_id = {0}", ids[0], r =>
+                {
+                    Assert.Equal(20m, r["amount"]);
+                    Assert.Equal("7", r["paymethod"]);
+                    DataRowOf("SELECT * FROM alloc WHERE refund_id = {0}", (long)r["id"], a =>
+                    {
+                        Assert.Equal(ids[1], (long)a["paylog_id"]);
+                        Assert.Equal(20m, a["alloc_value"]);
+                        Assert.Equal((short)cAlloc.AllocStatuses.asAllocated, a["alloc_status"]);
+                    });
+                });
+                // What is left to refund falls by the refund; the editor shows it.
+                Assert.Equal(30m, new cPay(ids[1]).UnallocatedValue);
+                Assert.Equal(30m, Convert.ToDecimal(amount.EditValue));
+                ed.Close();
+
+                // Pinned, the stored refund opens again from the ribbon's Pins menu, as it was saved.
+                long refund = Convert.ToInt64(SQL.Scalar("SELECT id FROM refund WHERE per_id = {0}", CommandFlags.Parameters, ids[0]));
+                main.PinManager.SavePin((short)eRecordType.Refund, refund, "Refund " + refund);
+                var pins = (DevExpress.XtraBars.BarSubItem)ClinicOfficeDbTests.Field(main, "bsiPins");
+                ((Button)pins.LinkControls.First()).PerformClick();
+                pins.ItemLinks.Single(l => l.Item.Caption == "Refund " + refund).Item.PerformClick();
+                var again = Application.OpenForms.OfType<frmEditorRefund>().Single(f => f.Visible);
+                Assert.Equal(refund, ((IEditorBase)again).id);
+                Assert.Equal(20m, Convert.ToDecimal(((CalcEdit)ClinicOfficeDbTests.Field(again, "edAmount")).EditValue));
+                Assert.Equal(ids[0], ((MyPerLookupEdit)ClinicOfficeDbTests.Field(again, "edRefundTo")).PersonID);
+                Assert.Equal("7", Convert.ToString(((MyGridLookupEdit)ClinicOfficeDbTests.Field(again, "edPayMethod")).EditValue));
+                again.Close();
+                main.PinManager.RemovePin((short)eRecordType.Refund, refund);
+            }
+        }
+
+        private static void DataRowOf(string Sql, long ID, Action<System.Data.DataRow> Check)
+        {
+            Check(SQL.Table(Sql, CommandFlags.Parameters, ID).Rows.Cast<System.Data.DataRow>().Single());
+        }
+
+        [Fact]
+        public void PaymentOfNothingIsNotRefunded()
+        {
+            long[] ids = Payment(0m);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                IEditorBase ed = null;
+                var boxes = ClinicOfficeDbTests.AnswerBoxes(() => ed = ((cController)main.Controller).ShowEditor(eRecordType.Refund, new cPay(ids[1])));
+                Assert.Equal("Cannot refund a zero value receipt", string.Join("|", boxes));
+                ((Form)ed).Close();
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM refund WHERE per_id = {0}", CommandFlags.Parameters, ids[0])));
+            }
+        }
+    }
+}
