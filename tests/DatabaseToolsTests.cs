@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using ClinicOffice;
 using CO_DB;
@@ -7,8 +8,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The new-database window (frmCreateDB; nothing in the program opens it yet): it makes the database
-    /// on the server, its tables from the program's schema, and its one administrator.
+    /// The new-database window (frmCreateDB), reached as a user does before logging on: the log-on frame's
+    /// Manage Databases, the admin password, the database manager's Create. It makes the database on the
+    /// server, its tables from the program's schema, and its one administrator.
     /// </summary>
     public class DatabaseToolsTests
     {
@@ -19,26 +21,58 @@ namespace Tests
             SQL.Execute(SQL.Str("SELECT format('DROP DATABASE IF EXISTS %I WITH (FORCE)', {0}::text)", CommandFlags.Parameters, Name));
         }
 
+        private static void Fill(Form frm, string Database)
+        {
+            ((Control)Field(frm, "edDatabaseName")).Text = Database;
+            ((Control)Field(frm, "edUsername")).Text = "NEW";
+            ((Control)Field(frm, "edFirstname")).Text = "Nora";
+            ((Control)Field(frm, "edLastname")).Text = "New";
+            ((Control)Field(frm, "edPassword1")).Text = "secret";
+        }
+
         [Fact]
-        public void NewDatabaseGetsTheTablesAndItsAdministratorAndNoNameMakesNone()
+        public void ManageDatabasesCreatesANewDatabaseAndAnExistingOneIsTold()
         {
             string name = cGlobals.DBName + "_new";
             Drop(name);
+            COLib.CO.LoggedOn = false;
             try
             {
-                using (var frm = new frmCreateDB())
+                using (var main = new frmMain())
                 {
-                    frm.Show();
-                    ((Control)Field(frm, "edUsername")).Text = "NEW";
-                    ((Control)Field(frm, "edFirstname")).Text = "Nora";
-                    ((Control)Field(frm, "edLastname")).Text = "New";
-                    ((Control)Field(frm, "edPassword1")).Text = "secret";
-                    ((Button)Field(frm, "btOK")).PerformClick();
-                    Assert.Equal(DialogResult.None, frm.DialogResult);
-                    Assert.Null(SQL.Scalar("SELECT 1 FROM pg_database WHERE datname = {0}", CommandFlags.Parameters, name));
-                    ((Control)Field(frm, "edDatabaseName")).Text = name;
-                    ((Button)Field(frm, "btOK")).PerformClick();
-                    Assert.Equal(DialogResult.OK, frm.DialogResult);
+                    cGlobals.MainForm = main;
+                    main.Show();
+                    main.MountFrame(eFrameType.Logon);
+                    var lbManage = (Control)Field(main.CurrentFrame, "lbManage");
+                    DialogResult made = DialogResult.None;
+                    var boxes = ReportsTests.WithWindows(
+                        () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                  .Invoke(lbManage, new object[] { EventArgs.Empty }),
+                        password => password.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
+                        manager =>
+                        {
+                            Assert.IsType<frmEDBManagerFS>(manager);
+                            ((Button)Field(manager, "btCreateDB")).PerformClick();
+                            ((Button)Field(manager, "btCreateDB")).PerformClick();
+                        },
+                        create =>
+                        {
+                            // A blank name is marked and nothing is made; then the new database is.
+                            Fill(create, "");
+                            ((Button)Field(create, "btOK")).PerformClick();
+                            Assert.Equal(DialogResult.None, create.DialogResult);
+                            Fill(create, name);
+                            ((Button)Field(create, "btOK")).PerformClick();
+                            made = create.DialogResult;
+                        },
+                        existing =>
+                        {
+                            Fill(existing, cGlobals.DBName);
+                            ((Button)Field(existing, "btOK")).PerformClick();
+                            Assert.Equal(DialogResult.None, existing.DialogResult);
+                        });
+                    Assert.Equal(DialogResult.OK, made);
+                    Assert.Equal(new[] { "42P07: relation \"clinic\" already exists" }, boxes);
                 }
                 var db = new ClinicDB.PgSQLConnect(name, cGlobals.DBUser, cGlobals.DBPassword);
                 Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT count(*) FROM staff")));
@@ -46,6 +80,48 @@ namespace Tests
                 Assert.Equal(9L, Convert.ToInt64(db.Scalar("SELECT count(*) FROM listentry WHERE list = 'Occupation'")));
             }
             finally { Drop(name); }
+        }
+
+        /// <summary>The database manager lists the folders of table databasefolders; Remove asks first and takes one off the list.</summary>
+        [Fact]
+        public void ManagerListsTheDatabaseFoldersAndRemovesOne()
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "clinic_db_folder");
+            System.IO.Directory.CreateDirectory(folder);
+            SQL.Execute("INSERT INTO databasefolders (dbindex, path) VALUES (7, {0})", CommandFlags.Parameters, folder);
+            COLib.CO.LoggedOn = false;
+            try
+            {
+                using (var main = new frmMain())
+                {
+                    cGlobals.MainForm = main;
+                    main.Show();
+                    main.MountFrame(eFrameType.Logon);
+                    var lbManage = (Control)Field(main.CurrentFrame, "lbManage");
+                    string listed = null;
+                    var boxes = ReportsTests.WithWindows(
+                        () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                                  .Invoke(lbManage, new object[] { EventArgs.Empty }),
+                        password => password.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
+                        manager =>
+                        {
+                            var list = (ListView)Field(manager, "listView1");
+                            listed = list.Items[0].Text + " " + list.Items[0].SubItems[1].Text;
+                            list.Items[0].Selected = true;
+                            ((Button)Field(manager, "btRemoveDB")).PerformClick();
+                            Assert.Equal(0, list.Items.Count);
+                        });
+                    Assert.Equal("clinic_db_folder " + folder, listed);
+                    Assert.Single(boxes);
+                    Assert.StartsWith("Are you sure you want to delete this database?", boxes[0]);
+                    Assert.Null(SQL.Scalar("SELECT 1 FROM databasefolders"));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM databasefolders");
+                System.IO.Directory.Delete(folder);
+            }
         }
     }
 }

@@ -86,6 +86,8 @@ namespace ClinicOffice
             MaximizeBox = MinimizeBox = false;
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = "Database Manager";
+            btCreateDB.Click += miCreateDB_Click;
+            miCreateDB.Click += miCreateDB_Click;
             btAddDB.Click += miAddDB_Click;
             miAddDB.Click += miAddDB_Click;
             btRemoveDB.Click += btRemoveDB_Click;

@@ -73,6 +73,8 @@ namespace ClinicOffice
         {
             listView1.SetObjects(null);
             listView1.Items.Clear();
+            m_tbl = GetDatabasesAsTable(true);
+            listView1.SetObjects(m_tbl);
         }
         
         /// <summary>
@@ -195,6 +197,7 @@ namespace ClinicOffice
             // 'C:\Dr''s Data'.
             AppGlobal.PS_ExecuteTransSql("INSERT INTO databasefolders(DBIndex, Path) Values(" +
               index.ToString() + ", '" + AppGlobal.CleanString(Folder).Replace("'", "''") + "')");
+            RefreshDatabases();
 
             m_databasesChanged = true;
         }
@@ -300,6 +303,22 @@ namespace ClinicOffice
 
         private void frmEDBManager_FormClosed(object sender, FormClosedEventArgs e)
         {
+        }
+
+
+        /// <summary>
+        /// Create a new database (frmCreateDB)
+        /// </summary>
+        private void miCreateDB_Click(object sender, EventArgs e)
+        {
+            using (var frm = new frmCreateDB())
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                    return;
+            }
+
+            RefreshDatabases();
+            m_databasesChanged = true;
         }
 
 
@@ -419,14 +438,29 @@ namespace ClinicOffice
 
         #region Static methods
 
+        /// <summary>
+        /// The database folders of table databasefolders: ID, name, folder and state (2; with CheckFolders, 0 for a
+        /// folder that is not there).
+        /// </summary>
         public static System.Data.DataTable GetDatabasesAsTable(bool CheckFolders)
         {
-            return null;
+            DataTable tbl = new DataTable();
+            tbl.Columns.Add("ID", typeof(int));
+            tbl.Columns.Add("Database Name", typeof(string));
+            tbl.Columns.Add("Folder", typeof(string));
+            tbl.Columns.Add("State", typeof(byte));
+            foreach (DataRow r in CO_DB.SQL.Table("SELECT dbindex, path FROM databasefolders ORDER BY dbindex").Rows)
+            {
+                string path = (string)r["path"];
+                tbl.Rows.Add(r["dbindex"], GetDBNameFromPath(path), path, (byte)(CheckFolders && !System.IO.Directory.Exists(path) ? 0 : 2));
+            }
+            return tbl;
         }
 
+        /// <summary>The database's name: the last part of its folder's path.</summary>
         public static System.String GetDBNameFromPath(string Path)
         {
-            return null;
+            return System.IO.Path.GetFileName(Path.TrimEnd('\\', '/'));
         }
 
         #region sorting

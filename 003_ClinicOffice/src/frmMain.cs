@@ -123,6 +123,8 @@ namespace ClinicOffice {
 			m_dockHostHelper = new cDockHostHelper(this, dockManager1);
 			InitializePlugins();
 			COLib.CO.Dialogs["sys_options"] = cController.CreateSystemOptions;
+			// The log-on frame's Manage Databases opens the database manager, whose Create makes a new database.
+			ZenleVo.cMisc.EDBManager = () => { using (IEDBManager manager = new frmEDBManagerFS()) return manager.Show(eCmdOnShow.NormalEditMode); };
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);

@@ -23,11 +23,16 @@ namespace ZenleVo
         public static long PasswordProtectedStaff;
         public static string AppFolder;
 
+        /// <summary>The program's database manager window, handed in by the program (frmMain); null when it has none.</summary>
+        public static Func<System.Windows.Forms.DialogResult> EDBManager;
+
         /// <summary>
-        /// Opens the database manager. The PostgreSQL build has none of its own: the databases are managed on the server.
+        /// Opens the database manager that the program handed in; without one the databases are managed on the server.
         /// </summary>
         public static System.Windows.Forms.DialogResult ShowComponentEDBManager()
         {
+            if (EDBManager != null)
+                return EDBManager();
             System.Windows.Forms.MessageBox.Show("Databases are managed on the PostgreSQL server with its own tools.");
             return System.Windows.Forms.DialogResult.Cancel;
         }
