@@ -82,13 +82,16 @@ namespace Tests
             finally { Drop(name); }
         }
 
-        /// <summary>The database manager lists the folders of table databasefolders; Remove asks first and takes one off the list.</summary>
+        /// <summary>
+        /// The database manager adds a folder picked (once, however often it is picked) to table databasefolders and
+        /// lists it; Remove asks first and takes it off the list.
+        /// </summary>
         [Fact]
-        public void ManagerListsTheDatabaseFoldersAndRemovesOne()
+        public void ManagerAddsADatabaseFolderOnceAndRemovesIt()
         {
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "clinic_db_folder");
             System.IO.Directory.CreateDirectory(folder);
-            SQL.Execute("INSERT INTO databasefolders (dbindex, path) VALUES (7, {0})", CommandFlags.Parameters, folder);
+            SQL.Execute("DELETE FROM databasefolders");
             COLib.CO.LoggedOn = false;
             try
             {
@@ -106,15 +109,20 @@ namespace Tests
                         manager =>
                         {
                             var list = (ListView)Field(manager, "listView1");
+                            var add = manager.GetType().GetMethod("AddDatabaseFolder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                            add.Invoke(manager, new object[] { folder });
+                            add.Invoke(manager, new object[] { folder });
+                            Assert.Equal(1, list.Items.Count);
+                            Assert.Equal(folder, SQL.Str("SELECT path FROM databasefolders WHERE dbindex = 1"));
                             listed = list.Items[0].Text + " " + list.Items[0].SubItems[1].Text;
                             list.Items[0].Selected = true;
                             ((Button)Field(manager, "btRemoveDB")).PerformClick();
                             Assert.Equal(0, list.Items.Count);
                         });
                     Assert.Equal("clinic_db_folder " + folder, listed);
+                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM databasefolders")));
                     Assert.Single(boxes);
                     Assert.StartsWith("Are you sure you want to delete this database?", boxes[0]);
-                    Assert.Null(SQL.Scalar("SELECT 1 FROM databasefolders"));
                 }
             }
             finally
