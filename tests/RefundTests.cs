@@ -80,6 +80,33 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void ManualRefundFromTheRefundsListIsSavedAndListed()
+        {
+            long per = Payment(10m)[0];
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                ((DevExpress.XtraBars.BarItem)ClinicOfficeDbTests.Field(main, "bbiNavRefunds")).PerformClick();
+                var grid = Assert.IsType<ucGridRefunds>(main.CurrentFrame);
+                var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
+                var ed = Application.OpenForms.OfType<frmEditorRefund>().Single(f => f.Visible);
+                ((MyPerLookupEdit)ClinicOfficeDbTests.Field(ed, "edRefundTo")).PersonID = per;
+                ((CalcEdit)ClinicOfficeDbTests.Field(ed, "edAmount")).EditValue = 12.5m;
+                ((ButtonEdit)ClinicOfficeDbTests.Field(ed, "edRefundNum")).EditValue = "RF1";
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                ed.Close();
+
+                DataRowOf("SELECT * FROM refund WHERE per_id = {0}", per, r =>
+                {
+                    Assert.Equal(12.5m, r["amount"]);
+                    Assert.Equal("RF1", r["refund_num"]);
+                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM alloc WHERE refund_id = {0}", CommandFlags.Parameters, r["id"])));
+                    RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(g => Equals(g["id"], r["id"])), "the refund listed");
+                });
+            }
+        }
+
         private static void DataRowOf(string Sql, long ID, Action<System.Data.DataRow> Check)
         {
             Check(SQL.Table(Sql, CommandFlags.Parameters, ID).Rows.Cast<System.Data.DataRow>().Single());

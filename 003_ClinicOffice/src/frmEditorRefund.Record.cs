@@ -1,3 +1,6 @@
+using System;
+using System.Drawing;
+
 namespace ClinicOffice
 {
     public partial class frmEditorRefund
@@ -17,6 +20,17 @@ namespace ClinicOffice
             edAmount.EditValue = m_Refund.Amount;
             edRefundNum.EditValue = m_Refund.RefundNum;
             edDateTime.DateTime = m_Refund.PayDate;
+        }
+
+        /// <summary>
+        /// The refund's layout was added after the editor base's ribbon: it is brought to the front so that
+        /// it fills the space between the ribbon and the status bar, and the form grows by their height.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            layoutControl1.BringToFront();
+            ClientSize = new Size(ClientSize.Width, ClientSize.Height + Ribbon.Height + StatusBar.Height);
         }
     }
 }
