@@ -194,6 +194,67 @@ namespace Tests
             }
         }
     
+        private static void ClickLink(LinkLabel Link)
+        {
+            typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Link, new object[] { new LinkLabelLinkClickedEventArgs(Link.Links[0]) });
+        }
+
+        /// <summary>
+        /// The accounts list's Advanced link opens the account's IMAP folders; a folder subscribed
+        /// there is subscribed on the server and listed in the Emails frame. An account whose password
+        /// is wrong gets the log-in message and lists no folders.
+        /// </summary>
+        [Fact]
+        public void FolderSubscribedInIMAPFoldersIsListedInTheEmailsFrame()
+        {
+            using (var host = new LocalImapHost("reception", "secret", "INBOX", "Archive", "Projects"))
+            {
+                long adm = Convert.ToInt64(CO_DB.SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                CO_DB.SQL.Execute("DELETE FROM emailacc WHERE owner_staff_id = {0}", CO_DB.CommandFlags.Parameters, adm);
+                long id = new cEmailacc { owner_staff_id = adm, name = "Reception", email_address = "reception@example.com", imap_server = "127.0.0.1", imap_port = host.Port, username = "reception", password = "secret" }.Save();
+                try
+                {
+                    using (frmMain main = AdminToolsTests.LogOn())
+                    {
+                        ZenleVo.cMisc.LastLoggedOnStaffID = adm;
+                        using (var accounts = new frmEmailAccounts())
+                        {
+                            accounts.Show();
+                            var advanced = (LinkLabel)ClinicOfficeDbTests.Field(accounts, "lbAdvanced");
+                            DiaryTests.WithDialog<frmEmailIMAPFolders>(() => ClickLink(advanced), folders =>
+                            {
+                                var tree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(folders, "treeList1");
+                                RecordsTests.WaitFor(() => tree.GetNodeList().Count == 4, "the folders");
+                                tree.FocusedNode = tree.GetNodeList().Single(n => n.GetValue(0) as string == "Projects");
+                                ((Button)ClinicOfficeDbTests.Field(folders, "btSubscribe")).PerformClick();
+                                var projects = tree.GetNodeList().Single(n => n.GetValue(0) as string == "Projects");
+                                Assert.Equal(1, ((cEmailimapfolder)projects.GetValue(ClinicOfficeDbTests.Field(folders, "col_flags"))).subscribed);
+                                Assert.Equal("Administrator", projects.GetValue(4));
+                                folders.Close();
+                            });
+                        }
+                        Assert.Equal(new[] { "Projects" }, host.Subscribed);
+                        ((Button)main.FindRibbonItem("bbiNavEmails").LinkControls[0]).PerformClick();
+                        var frameTree = (DevExpress.XtraTreeList.TreeList)ClinicOfficeDbTests.Field(main.CurrentFrame, "treeList1");
+                        Assert.Contains(frameTree.GetNodeList(), n => n.Tag is EmailFolderTreeListNodeMetaData d && d.Name == "Projects");
+                    }
+
+                    CO_DB.SQL.Execute("UPDATE emailacc SET password = {0} WHERE id = {1}", CO_DB.CommandFlags.Parameters, CO_DB.SQL.Encrypt("wrong"), id);
+                    using (var accounts = new frmEmailAccounts())
+                    {
+                        accounts.Show();
+                        var advanced = (LinkLabel)ClinicOfficeDbTests.Field(accounts, "lbAdvanced");
+                        List<string> boxes = DiaryTests.WithDialog<frmEmailIMAPFolders>(() => ClickLink(advanced), folders => folders.Close());
+                        Assert.StartsWith("Unable to log in to 127.0.0.1", boxes.First());
+                    }
+                }
+                finally
+                {
+                    CO_DB.SQL.Execute("DELETE FROM emailacc WHERE id = {0}", CO_DB.CommandFlags.Parameters, id);
+                }
+            }
+        }
+
         /// <summary>The quick-text box's number ranges: comparisons, "between ... and ...", and text that is none.</summary>
         [Fact]
         public void QuickTextReadsNumberRanges()

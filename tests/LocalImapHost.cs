@@ -13,7 +13,7 @@ namespace Tests
     /// <summary>
     /// A small IMAP server on 127.0.0.1 for the mail tests: one user, folders of messages held in
     /// memory, and the commands MailKit sends for log-in, folder lists, SELECT, FETCH of headers
-    /// or whole messages, UID SEARCH/STORE/COPY/MOVE/EXPUNGE and APPEND. Commands is every line received.
+    /// or whole messages, LSUB/SUBSCRIBE/UNSUBSCRIBE, UID SEARCH/STORE/COPY/MOVE/EXPUNGE and APPEND. Commands is every line received.
     /// </summary>
     public class LocalImapHost : IDisposable
     {
@@ -23,6 +23,7 @@ namespace Tests
         private readonly string m_user, m_password;
         public readonly Dictionary<string, List<Message>> Folders = new Dictionary<string, List<Message>>();
         public readonly List<string> Commands = new List<string>();
+        public readonly HashSet<string> Subscribed = new HashSet<string>();
         private long m_nextUid = 100;
 
         public int Port { get { return ((IPEndPoint)m_listener.LocalEndpoint).Port; } }
@@ -84,6 +85,12 @@ namespace Tests
                                 foreach (string f in Folders.Keys.Where(f => pattern == "*" || pattern == f || (pattern == "%" && !f.Contains("/"))))
                                     w.WriteLine("* LIST (\\HasNoChildren) \"/\" \"" + f + "\"");
                                 break;
+                            case "LSUB":
+                                foreach (string f in Subscribed)
+                                    w.WriteLine("* LSUB () \"/\" \"" + f + "\"");
+                                break;
+                            case "SUBSCRIBE": Subscribed.Add(a[0]); break;
+                            case "UNSUBSCRIBE": Subscribed.Remove(a[0]); break;
                             case "SELECT": case "EXAMINE":
                                 sel = Folders[a[0]];
                                 w.WriteLine("* FLAGS (\\Seen \\Deleted)");

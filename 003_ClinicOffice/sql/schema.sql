@@ -735,7 +735,8 @@ CREATE TABLE email_blackwhite (
 
 -- email (issue 17): the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
 -- from the server when the account is first opened; shortcut_name 'INBOX' marks the inbox;
--- unread_count as last listed); emailfolders: offline folders of a staff member; the access tables
+-- unread_count as last listed; incl_in_sr: checked by send/receive; a subscribed folder has a row, see
+-- frmEmailIMAPFolders); emailfolders: offline folders of a staff member; the access tables
 -- give a staff member's permission on a folder (1 read, 2 write, 3 manage); _email: messages of
 -- the offline store, with their files in _email_attachment; staff_props: the folder tree's open
 -- nodes; translog: the transaction log.
@@ -747,7 +748,8 @@ CREATE TABLE emailifolders (
     shortcut_name  varchar(50) NOT NULL DEFAULT '',
     imap_flags     integer NOT NULL DEFAULT 0,
     fixed_position boolean NOT NULL DEFAULT false,
-    unread_count   integer NOT NULL DEFAULT 0
+    unread_count   integer NOT NULL DEFAULT 0,
+    incl_in_sr     integer NOT NULL DEFAULT 1
 );
 CREATE TABLE emailifolderaccess (
     emailifolder_id bigint NOT NULL REFERENCES emailifolders(id) ON DELETE CASCADE,

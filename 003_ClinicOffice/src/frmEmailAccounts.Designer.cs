@@ -105,6 +105,7 @@ namespace ClinicOffice
             this.edUsername = new DevExpress.XtraEditors.TextEdit();
             this.edPassword = new DevExpress.XtraEditors.TextEdit();
             this.lbProxy = new System.Windows.Forms.LinkLabel();
+            this.lbAdvanced = new System.Windows.Forms.LinkLabel();
             this.pnlSMTPWarning = new System.Windows.Forms.Panel();
             this.imgWarning = new System.Windows.Forms.PictureBox();
             this.label10 = new System.Windows.Forms.Label();
@@ -202,6 +203,11 @@ namespace ClinicOffice
             this.lbProxy.Name = "lbProxy";
             this.lbProxy.Text = "Proxy settings";
             this.lbProxy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lbProxy_LinkClicked);
+            this.lbAdvanced.Location = new System.Drawing.Point(270, y + 28);
+            this.lbAdvanced.AutoSize = true;
+            this.lbAdvanced.Name = "lbAdvanced";
+            this.lbAdvanced.Text = "Advanced (IMAP folders)";
+            this.lbAdvanced.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lbAdvanced_LinkClicked);
             this.pnlSMTPWarning.Location = new System.Drawing.Point(10, y + 60);
             this.pnlSMTPWarning.Size = new System.Drawing.Size(370, 24);
             this.pnlSMTPWarning.Name = "pnlSMTPWarning";
@@ -212,7 +218,7 @@ namespace ClinicOffice
             this.label10.Location = new System.Drawing.Point(22, 2);
             this.label10.AutoSize = true;
             this.label10.Name = "label10";
-            this.panel3.Controls.AddRange(new System.Windows.Forms.Control[] { this.cbUseSSL, this.lbProxy, this.pnlSMTPWarning });
+            this.panel3.Controls.AddRange(new System.Windows.Forms.Control[] { this.cbUseSSL, this.lbProxy, this.lbAdvanced, this.pnlSMTPWarning });
             this.CancelButton = this.btClose;
             this.ClientSize = new System.Drawing.Size(600, 400);
             this.Controls.Add(this.panel3);

@@ -487,8 +487,16 @@ namespace ClinicOffice
             btSave.Enabled = m_recordChanged;
         }
 
+        /// <summary>The selected account's IMAP folders: the ones subscribed are listed in the e-mail frame.</summary>
         private void lbAdvanced_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
+            if (lbxAccounts.SelectedIndex < 0)
+                return;
+            using (var frm = new frmEmailIMAPFolders())
+            {
+                frm.LoadEmailAcc(m_accounts[lbxAccounts.SelectedIndex]);
+                frm.ShowDialog(this);
+            }
         }
 
         private void edCheckComputer_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)

@@ -41,6 +41,8 @@ namespace DraraTix
         /// <summary>The strip's button (its look and whether it and its picture show); the strip draws none.</summary>
         public DevExpress.XtraEditors.Controls.BorderStyles ButtonStyle { get; set; }
         public bool ShowButton { get; set; }
+        /// <summary>Set when the caption's picture was changed, so that its form keeps it.</summary>
+        public bool Modified { get; set; }
         public bool ShowButtonImage { get; set; }
         /// <summary>The bar's colours: its top border and its background's gradient (drawn in its back colour).</summary>
         public Color BorderColorTop { get; set; }

@@ -58,11 +58,36 @@ namespace MailBee.ImapMail
         }
     }
 
-    /// <summary>A folder of the server's list: its full name and its attributes.</summary>
+    /// <summary>
+    /// A folder of the server's list: its full name and its attributes, its last name part, its depth
+    /// (1 at the top), whether the account is subscribed to it, and whether it is checked for new mail.
+    /// </summary>
     public class Folder
     {
         public string Name { get; internal set; }
         public FolderFlags Flags { get; internal set; }
+        public string FullName { get { return Name; } set { Name = value; } }
+        public string ShortName { get; set; }
+        public int Level { get; set; }
+        public bool Subscribed { get; set; }
+        public bool IncludeToReceive { get; set; }
+    }
+
+    /// <summary>The server's folders; FindParent gives the folder above one (FullName "" above the top).</summary>
+    public class FolderCollection : List<Folder>
+    {
+        public Folder FindParent(Folder folder)
+        {
+            int i = folder.FullName.LastIndexOf(ImapClient.Delimiter, StringComparison.Ordinal);
+            string parent = i < 0 ? "" : folder.FullName.Substring(0, i);
+            return Find(f => f.FullName == parent) ?? new Folder { FullName = parent, ShortName = parent, Level = folder.Level - 1 };
+        }
+    }
+
+    /// <summary>The hierarchy delimiter of the server last listed ("/" until one is).</summary>
+    public static class ImapClient
+    {
+        public static string Delimiter { get; internal set; } = "/";
     }
 
     /// <summary>A message's place and headers in a folder's list.</summary>
@@ -77,7 +102,7 @@ namespace MailBee.ImapMail
 
     public class Imap : IDisposable
     {
-        private readonly ImapClient m_client = new ImapClient();
+        private readonly MailKit.Net.Imap.ImapClient m_client = new MailKit.Net.Imap.ImapClient();
         private IMailFolder m_selected;
 
         public bool IsConnected { get { return m_client.IsConnected; } }
@@ -152,11 +177,44 @@ namespace MailBee.ImapMail
             return true;
         }
 
-        /// <summary>Every folder of the account's personal namespace.</summary>
-        public List<Folder> DownloadFolders()
+        /// <summary>Every folder of the account's personal namespace, each marked when it is subscribed (LSUB).</summary>
+        public FolderCollection DownloadFolders()
         {
-            var all = m_client.GetFolders(m_client.PersonalNamespaces[0]);
-            return all.Select(f => new Folder { Name = f.FullName, Flags = ToFolderFlags(f.Attributes) }).ToList();
+            FolderNamespace ns = m_client.PersonalNamespaces[0];
+            ImapClient.Delimiter = ns.DirectorySeparator.ToString();
+            var subscribed = new HashSet<string>(m_client.GetFolders(ns, true).Select(f => f.FullName));
+            var list = new FolderCollection();
+            list.AddRange(m_client.GetFolders(ns).Select(f => new Folder
+            {
+                Name = f.FullName,
+                ShortName = f.Name,
+                Flags = ToFolderFlags(f.Attributes),
+                Level = f.FullName.Split(f.DirectorySeparator).Length,
+                Subscribed = subscribed.Contains(f.FullName)
+            }));
+            return list;
+        }
+
+        /// <summary>The personal namespace's prefix with its delimiter ("" when folders stand at the top).</summary>
+        public string PersonalNamespace
+        {
+            get
+            {
+                FolderNamespace ns = m_client.PersonalNamespaces[0];
+                return ns.Path == "" ? "" : ns.Path + ns.DirectorySeparator;
+            }
+        }
+
+        public bool SubscribeFolder(string folderName)
+        {
+            m_client.GetFolder(folderName).Subscribe();
+            return true;
+        }
+
+        public bool UnsubscribeFolder(string folderName)
+        {
+            m_client.GetFolder(folderName).Unsubscribe();
+            return true;
         }
 
         private static FolderFlags ToFolderFlags(FolderAttributes a)

@@ -24,6 +24,21 @@ namespace ClinicOffice
         public string username { get; set; } = "";
         public string password { get; set; } = "";
         public cEmailaccExtData extdata { get; set; } = new cEmailaccExtData();
+        /// <summary>Who manages the account's IMAP folders, as the folder screen shows it.</summary>
+        public string imap_managers { get; set; } = "";
+        /// <summary>The folder screen's caption picture (PNG bytes) when it was changed there.</summary>
+        public byte[] imap_pic { get; set; }
+
+        /// <summary>Reads the account's server folders into its shared folder list (PSMail.cIMAPUserData).</summary>
+        public void LoadImapFolders()
+        {
+            using (var imap = new PSMail.cIMAP())
+            {
+                string ErrorMsg;
+                if (imap.Login(this, out ErrorMsg))
+                    imap.UserData.Load(imap.Imap);
+            }
+        }
 
         /// <summary>The account, or null when no row has the id.</summary>
         public static cEmailacc Load(long emailacc_id)

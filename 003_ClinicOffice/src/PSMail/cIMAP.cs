@@ -16,6 +16,12 @@ namespace PSMail
         public event del_OnError OnError;
         public event del_OnProgress OnProgress;
         public event EventHandler OnDisconnected;
+        public event EventHandler OnLoggedIn;
+
+        /// <summary>The account's folder list and folder access, shared by its connections (see cIMAPUserData).</summary>
+        public cIMAPUserData UserData { get { return cIMAPUserData.For(emailacc_id); } }
+        /// <summary>Which folders of the tree are open, by full name.</summary>
+        public cExpandedFolders Expanded { get; } = new cExpandedFolders();
 
         public Imap Imap { get; } = new Imap();
         public long emailacc_id { get; private set; }
@@ -33,6 +39,9 @@ namespace PSMail
                     Imap.SetProxy(proxy, AppGlobal.GetIntField("EmailProxyPort"));
                 Imap.Connect(acc.imap_server, acc.imap_port);
                 Imap.Login(acc.username, acc.password);
+                // The folder list is read again after each log-in, so folders made on the server since show.
+                UserData.Folders = null;
+                OnLoggedIn?.Invoke(this, EventArgs.Empty);
                 return true;
             }
             catch (Exception ex)
@@ -41,6 +50,54 @@ namespace PSMail
                 Error(ErrorMsg);
                 return false;
             }
+        }
+
+        /// <summary>Subscribes the account to the folder on the server; the e-mail frame then lists it (emailifolders).</summary>
+        public bool FolderSubscribe(string FullName)
+        {
+            return SetSubscribed(FullName, true);
+        }
+
+        /// <summary>Ends the subscription on the server; the e-mail frame no longer lists the folder.</summary>
+        public bool FolderUnsubscribe(string FullName)
+        {
+            return SetSubscribed(FullName, false);
+        }
+
+        private bool SetSubscribed(string FullName, bool Subscribed)
+        {
+            try
+            {
+                if (Subscribed)
+                    Imap.SubscribeFolder(FullName);
+                else
+                    Imap.UnsubscribeFolder(FullName);
+                Folder f = UserData.Folders?.Find(x => x.FullName == FullName);
+                if (f != null)
+                    f.Subscribed = Subscribed;
+                if (Subscribed)
+                    AppGlobals.gEmailSystem.m_EmailsystCache.AddFolder(emailacc_id, FullName, f == null ? 0 : (int)f.Flags);
+                else
+                    AppGlobals.gEmailSystem.m_EmailsystCache.RemoveFolder(emailacc_id, FullName);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Error("Unable to " + (Subscribed ? "subscribe to " : "unsubscribe from ") + FullName + ": " + ex.Message);
+                return false;
+            }
+        }
+
+        /// <summary>Writes the folder access set since the last save; gives how many folders changed.</summary>
+        public int SaveChanges()
+        {
+            return UserData.SaveFolderAccess();
+        }
+
+        /// <summary>The prefix of the account's own folders ("" when they stand at the top).</summary>
+        public static string GetIMAPFolderPrefix(string[] Namespaces)
+        {
+            return Namespaces == null || Namespaces.Length == 0 ? "" : Namespaces[0];
         }
 
         public void Error(string ErrorMsg)

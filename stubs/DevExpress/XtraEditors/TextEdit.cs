@@ -51,6 +51,14 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemTextEdit() { }
         internal RepositoryItemTextEdit(TextBox Owner) { m_owner = Owner; }
 
+        private DevExpress.XtraEditors.Controls.TextEditStyles m_textEditStyle;
+        /// <summary>DisableTextEditor makes the text read-only (the buttons still work).</summary>
+        public DevExpress.XtraEditors.Controls.TextEditStyles TextEditStyle
+        {
+            get { return m_textEditStyle; }
+            set { m_textEditStyle = value; ReadOnly = value == DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor; }
+        }
+
         /// <summary>Opens the edit's drop-down; a text edit has none, so it shows the edit's text again.</summary>
         public void Popup() { m_owner?.Refresh(); }
 

@@ -80,7 +80,35 @@ namespace DevExpress.XtraTreeList
             node.TreeNode.EnsureVisible();
             return node;
         }
+        /// <summary>Adds a node under the node of that id (-1: the top) and gives it the tag.</summary>
+        public TreeListNode AppendNode(object nodeData, int parentNodeId, object tag)
+        {
+            TreeListNode node = AppendNode(nodeData, GetNodeList().FirstOrDefault(n => n.Id == parentNodeId));
+            node.Tag = tag;
+            return node;
+        }
+        /// <summary>Adds a node under the parent with its images, check state and whether it shows as having children.</summary>
+        public TreeListNode AppendNode(object nodeData, TreeListNode parentNode, int imageIndex, int selectImageIndex, int stateImageIndex, bool checkState, bool hasChildren)
+        {
+            TreeListNode node = AppendNode(nodeData, parentNode);
+            node.Checked = checkState;
+            node.HasChildren = hasChildren;
+            return node;
+        }
         public void ClearNodes() { base.Nodes.Clear(); }
+        public TreeListOptionsSelection OptionsSelection { get; } = new TreeListOptionsSelection();
+        public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
+        /// <summary>The column whose cell is focused; the tree view edits no cells, so it is only kept.</summary>
+        public TreeListColumn FocusedColumn { get; set; }
+        /// <summary>Raised before a cell editor opens; the tree view opens none.</summary>
+        public event System.ComponentModel.CancelEventHandler ShowingEditor;
+        /// <summary>Raised when a node's check box is checked or cleared.</summary>
+        public event NodeEventHandler AfterCheckNode;
+        protected override void OnAfterCheck(TreeViewEventArgs e)
+        {
+            base.OnAfterCheck(e);
+            AfterCheckNode?.Invoke(this, new NodeEventArgs((TreeListNode)e.Node.Tag));
+        }
         public ImageList StateImageList { get { return StateImageList_; } set { StateImageList_ = value; } }
         private ImageList StateImageList_;
         public event BeforeFocusNodeEventHandler BeforeFocusNode;
@@ -181,6 +209,12 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListColumn this[string fieldName] { get { return Find(c => c.FieldName == fieldName); } }
         /// <summary>Adds a new column and gives it.</summary>
         public TreeListColumn Add() { var c = new TreeListColumn(); Add(c); return c; }
+        public new void AddRange(IEnumerable<TreeListColumn> columns)
+        {
+            base.AddRange(columns);
+            for (int i = 0; i < Count; i++)
+                this[i].AbsoluteIndex = i;
+        }
     }
 }
 

@@ -33,4 +33,11 @@ namespace DevExpress.XtraTreeList
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
     }
     public delegate void GetCustomNodeCellStyleEventHandler(object sender, GetCustomNodeCellStyleEventArgs e);
+
+    public class NodeEventArgs : EventArgs
+    {
+        public NodeEventArgs(TreeListNode node) { Node = node; }
+        public TreeListNode Node { get; }
+    }
+    public delegate void NodeEventHandler(object sender, NodeEventArgs e);
 }

@@ -17,6 +17,9 @@ namespace DevExpress.XtraTreeList
 
     public class TreeListOptionsBehavior { public bool Editable { get; set; } = true; public bool KeepSelectedOnClick { get; set; } = true; }
 
+    /// <summary>Kept as set; the tree view selects one node, the focused one.</summary>
+    public class TreeListOptionsSelection { public bool MultiSelect { get; set; } }
+
     public class TreeListOptionsNavigation { public bool AutoMoveRowFocus { get; set; } public bool EnterMoveNextColumn { get; set; } }
 
     public class TreeListOptionsMenu

@@ -15,5 +15,7 @@ namespace DevExpress.XtraTreeList.Columns
         public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
         public int VisibleIndex { get { return Visible ? 0 : -1; } set { Visible = value >= 0; } }
         public int MinWidth { get; set; }
+        /// <summary>The column's place among the tree's columns (set when they are added with AddRange).</summary>
+        public int AbsoluteIndex { get; internal set; }
     }
 }
