@@ -17,7 +17,26 @@ namespace Tests
     {
         public void Dispose()
         {
+            foreach (frmEditorRefund ed in Application.OpenForms.OfType<frmEditorRefund>().ToList())
+                ed.Close();
             COLib.CO.LoggedOn = false;
+        }
+
+        /// <summary>Home › Finances › Refunds; the menu's Open (New when ID is 0) on the refund of ID. Gives the editor opened.</summary>
+        private static frmEditorRefund OpenFromList(frmMain Main, long ID)
+        {
+            ((DevExpress.XtraBars.BarItem)ClinicOfficeDbTests.Field(Main, "bbiNavRefunds")).PerformClick();
+            var grid = Assert.IsType<ucGridRefunds>(Main.CurrentFrame);
+            if (ID > 0)
+            {
+                RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(g => Equals(g["id"], ID)), "the refund listed");
+                grid.SelectRow(ID);
+            }
+            var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+            menu.Show(grid, new System.Drawing.Point(20, 20));
+            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == (ID > 0 ? "Open" : "New")).PerformClick();
+            menu.Close();
+            return Application.OpenForms.OfType<frmEditorRefund>().Single(f => f.Visible);
         }
 
         /// <summary>A patient's payment of Amount by the method Card; gives the patient and the payment.</summary>
@@ -86,11 +105,8 @@ namespace Tests
             long per = Payment(10m)[0];
             using (frmMain main = AdminToolsTests.LogOn())
             {
-                ((DevExpress.XtraBars.BarItem)ClinicOfficeDbTests.Field(main, "bbiNavRefunds")).PerformClick();
-                var grid = Assert.IsType<ucGridRefunds>(main.CurrentFrame);
-                var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
-                menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "New").PerformClick();
-                var ed = Application.OpenForms.OfType<frmEditorRefund>().Single(f => f.Visible);
+                var ed = OpenFromList(main, 0);
+                var grid = (ucGridRefunds)main.CurrentFrame;
                 ((MyPerLookupEdit)ClinicOfficeDbTests.Field(ed, "edRefundTo")).PersonID = per;
                 ((CalcEdit)ClinicOfficeDbTests.Field(ed, "edAmount")).EditValue = 12.5m;
                 ((ButtonEdit)ClinicOfficeDbTests.Field(ed, "edRefundNum")).EditValue = "RF1";
@@ -104,6 +120,41 @@ namespace Tests
                     Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM alloc WHERE refund_id = {0}", CommandFlags.Parameters, r["id"])));
                     RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(g => Equals(g["id"], r["id"])), "the refund listed");
                 });
+            }
+        }
+
+        [Fact]
+        public void ProcessRefundOfACardPaymentAsksTheDojoTerminal()
+        {
+            long[] ids = Payment(25m);
+            SQL.Execute("INSERT INTO paylog (provider, trans_type, amount, pay_id, success, transaction_id) VALUES ('DOJO', 'SALE', 25, {0}, true, {1})",
+                CommandFlags.Parameters, ids[1], "TX" + ids[1]);
+            using (var stand = new LocalHttpHost(r => (200, "application/json", r.Method == "POST" ? "{\"requestId\":\"r9\"}" : "{\"status\":\"COMPLETE\",\"details\":{}}")))
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                SQL.Execute("DELETE FROM options WHERE name IN ('CardTerminal', 'DOJOTerminalAddress', 'DOJOTerminalID')");
+                SQL.Execute("INSERT INTO options (name, value) VALUES ('CardTerminal', 'DOJO'), ('DOJOTerminalAddress', {0}), ('DOJOTerminalID', 'T-7')", CommandFlags.Parameters, stand.Url);
+                try
+                {
+                    var ed = (frmEditorRefund)((cController)main.Controller).ShowEditor(eRecordType.Refund, new cPay(ids[1]));
+                    Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                    ed.Close();
+                    // The stored refund of the card payment carries its transaction; opened from the Refunds list, it
+                    // offers Process Refund.
+                    long refund = Convert.ToInt64(SQL.Scalar("SELECT id FROM refund WHERE per_id = {0} AND paymentlink_id = {1}", CommandFlags.Parameters, ids[0], "TX" + ids[1]));
+                    ed = OpenFromList(main, refund);
+                    var process = (SimpleButton)ClinicOfficeDbTests.Field(ed, "btProcessRefund");
+                    Assert.True(process.Enabled);
+                    process.PerformClick();
+                    RecordsTests.WaitFor(() => stand.Requests.Any(q => q.Method == "POST"), "the refund asked of the terminal");
+                    Assert.Contains("\"transactionType\":\"REFUND\"", stand.Requests.First(q => q.Method == "POST").Body.Replace(" ", ""));
+                    Assert.Contains("\"amount\":2500", stand.Requests.First(q => q.Method == "POST").Body.Replace(" ", ""));
+                    ed.Close();
+                }
+                finally
+                {
+                    SQL.Execute("DELETE FROM options WHERE name IN ('CardTerminal', 'DOJOTerminalAddress', 'DOJOTerminalID')");
+                }
             }
         }
 

@@ -367,7 +367,8 @@ namespace ClinicOffice
         /// <summary>Asks the terminal to refund Value; the terminal's answer comes through its events.</summary>
         public void Refund(decimal Value, string Reference)
         {
-            StatusMessage = ((cDOJOPDQ)BPDQGlobal.PDQInstance()).RequestRefund(Value, ePSCurrency.GBP, CardNotPresent);
+            string request = ((cDOJOPDQ)BPDQGlobal.PDQInstance()).RequestRefund(Value, ePSCurrency.GBP, CardNotPresent);
+            StatusMessage = request == null ? "The card terminal did not take the refund." : "";
         }
     }
 

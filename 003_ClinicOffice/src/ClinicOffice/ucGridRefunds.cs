@@ -14,7 +14,7 @@ namespace ClinicOffice
             BaseRecordTableName = cRefund.TABLE;
             RecordType = eRecordType.Refund;
             RecordDesc = "refund";
-            SuppressNewRecord = false;
+            SuppressOpenRecord = SuppressNewRecord = false;
         }
     }
 }
