@@ -381,9 +381,13 @@ namespace ClinicOffice
     /// <summary>The terminal refunds as the refund editor calls them.</summary>
     public static class TerminalRefunds
     {
-        /// <summary>Refunds through Paydoo against the refund's transaction; 0 when done, -1 when not.</summary>
+        /// <summary>Refunds through the Paydoo account of the options (as the Paydoo terminal has it) against the refund's transaction; 0 when done, -1 when not.</summary>
         public static int ProcessRefund(this cPaydoo_v1 Paydoo, cRefund Refund, Dictionary<int, object> Parameters)
         {
+            Paydoo.MerchantID = wwConfig.GetConfigString("PaydooMerchantID");
+            Paydoo.Username = wwConfig.GetConfigString("PaydooUsername");
+            Paydoo.Password = wwConfig.GetConfigString("PaydooPassword");
+            Paydoo.TestMode = wwConfig.GetConfigString("PaydooTestMode") == "1";
             return Paydoo.ProcessRefund(Refund.Amount, Refund.TransNum, Parameters);
         }
 
