@@ -94,8 +94,15 @@ namespace Tests
                 Assert.Equal(20m, Convert.ToDecimal(((CalcEdit)ClinicOfficeDbTests.Field(again, "edAmount")).EditValue));
                 Assert.Equal(ids[0], ((MyPerLookupEdit)ClinicOfficeDbTests.Field(again, "edRefundTo")).PersonID);
                 Assert.Equal("7", Convert.ToString(((MyGridLookupEdit)ClinicOfficeDbTests.Field(again, "edPayMethod")).EditValue));
-                again.Close();
                 main.PinManager.RemovePin((short)eRecordType.Refund, refund);
+
+                // Deleted in its editor (never printed), the refund goes with its allocation and the payment is whole again;
+                // the editor closes without taking its own notice for another's.
+                var delete = (DevExpress.XtraBars.BarItem)typeof(frmEditorBaseRec).GetField("bbiDelete", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(again);
+                Assert.Equal(new[] { "Are you sure you want to delete this record?" }, ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.Yes));
+                Assert.True(again.IsDisposed || !again.Visible);
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM refund WHERE id = {0}", CommandFlags.Parameters, refund)));
+                Assert.Equal(50m, new cPay(ids[1]).UnallocatedValue);
             }
         }
 

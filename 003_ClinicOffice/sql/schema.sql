@@ -1436,7 +1436,7 @@ CREATE TABLE consent_apptype (
 );
 
 -- refunds (issue 16): a refund of a payment or a credit note (frmEditorRefund), and the part of the payment
--- or credit note that it gives back (alloc, stored with the refund). co_paylink is the card transactions
+-- or credit note that it gives back (alloc, stored and deleted with the refund). co_paylink is the card transactions
 -- (paylog) as the refund editor names them: j_link_payref is the refund that refunded the transaction.
 CREATE TABLE refund (
     id                  bigserial PRIMARY KEY,
@@ -1459,7 +1459,7 @@ CREATE TABLE refund (
 );
 CREATE TABLE alloc (
     id              bigserial PRIMARY KEY,
-    refund_id       bigint REFERENCES refund(id),
+    refund_id       bigint REFERENCES refund(id) ON DELETE CASCADE,
     paylog_id       bigint,
     doc_type        varchar(20) NOT NULL DEFAULT '',
     per_id          bigint REFERENCES per(id),

@@ -21,6 +21,9 @@ namespace CO_DB
         /// <summary>Tells the open screens (and ChangedInfo's listeners) about saved records.</summary>
         public void ReportChangedInfo(cChangeInfo[] Infos, string Source)
         {
+            // Each notice names its source, so that the editor that sent it can pass over it (cChangeInfo.SourceName).
+            foreach (cChangeInfo info in Infos)
+                if (info.SourceName == null) info.SourceName = Source;
             ChangedInfo?.Invoke(Infos, Source);
             foreach (IChangeObserver o in Application.OpenForms.OfType<IChangeObserver>().ToList())
                 o.OnChangeNotification(Infos);

@@ -47,8 +47,6 @@ namespace ClinicOffice
         /// <summary>Tells the open screens of the changes, as this editor's.</summary>
         protected void ChangeNotify(cChangeInfo[] Infos)
         {
-            foreach (cChangeInfo info in Infos)
-                info.SourceName = FormName;
             m_dbase.ReportChangedInfo(Infos, FormName);
         }
     }
