@@ -136,7 +136,7 @@ namespace Tests
         }
 
         /// <summary>Opens the patient's editor from the patients grid, as a double click does.</summary>
-        private static frmEditorPatient OpenPatient(frmMain Main, long ID, string Surname)
+        internal static frmEditorPatient OpenPatient(frmMain Main, long ID, string Surname)
         {
             Main.bbiNavPatients.PerformClick();
             var grid = Assert.IsType<ucGridPatients>(Main.CurrentFrame);

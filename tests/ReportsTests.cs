@@ -209,26 +209,48 @@ namespace Tests
         }
 
         [Fact]
-        public void QuotesMenuOpensTheClinicalSummaryOnceAndClosingItForgetsIt()
+        public void QuotesMenuOpensTheClinicalSummaryOfTheQuotesPatientOnceAndClosingItForgetsIt()
         {
-            using (frmMain main = LogOn())
+            long per = Convert.ToInt64(Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Iris', 'Summaryton') RETURNING id"));
+            try
             {
-                main.FindRibbonItem("bbiNavQuotes").PerformClick();
-                var grid = Assert.IsType<ucGridQuotes>(main.CurrentFrame);
-                var files = ((ContextMenuStrip)Field(grid, "m_popupMenu")).Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Forms and Files");
-                var summary = files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Clinical Summary");
-                summary.PerformClick();
-                frmClinicalSummary window = frmClinicalSummary.CSForm;
-                Assert.True(window != null && window.Visible);
-                summary.PerformClick();
-                Assert.Same(window, frmClinicalSummary.CSForm);
-                // Print shows the summary's tree in the print preview (cPrintPreview), as a picture.
-                int pictures = 0;
-                WithWindows(((Button)Field(window, "btPrint")).PerformClick, preview =>
-                    pictures = Assert.IsType<frmPrintPreview>(preview).printControl1.PrintingSystem.Document.Images.Count);
-                Assert.Equal(1, pictures);
-                window.Close();
-                Assert.False(frmClinicalSummary.CSFormExists);
+                Sql("INSERT INTO quote (per_id) VALUES ({0})", per);
+                Sql("INSERT INTO appointment (clinic_id, per_id, start, finish, description) VALUES (1, {0}, '2026-03-02 10:00', '2026-03-02 10:30', 'Knee review')", per);
+                Sql("INSERT INTO cn_case (per_id, notes) VALUES ({0}, 'Swelling down')", per);
+                Sql("INSERT INTO invoice (per_id, clinic_id, number, total) VALUES ({0}, 1, 'INV-77', 45)", per);
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiNavQuotes").PerformClick();
+                    var grid = Assert.IsType<ucGridQuotes>(main.CurrentFrame);
+                    grid.SelectRow(Convert.ToInt64(Sql("SELECT id FROM quote WHERE per_id = {0}", per)));
+                    var files = ((ContextMenuStrip)Field(grid, "m_popupMenu")).Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "Forms and Files");
+                    var summary = files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Clinical Summary");
+                    summary.PerformClick();
+                    frmClinicalSummary window = frmClinicalSummary.CSForm;
+                    Assert.True(window != null && window.Visible);
+                    summary.PerformClick();
+                    Assert.Same(window, frmClinicalSummary.CSForm);
+                    string text = ((RichTextBox)Field(window, "rtb")).Text;
+                    foreach (string shown in new[] { "Firstname: Iris", "Appointments (1)", "Knee review", "Clinical Notes (1)", "Swelling down", "Charges (0)", "Invoices (1)", "INV-77" })
+                        Assert.Contains(shown, text);
+                    var tree = (DevExpress.XtraTreeList.TreeList)Field(window, "treeList1");
+                    Assert.Equal(new[] { "Details", "Appointments (1)", "Clinical Notes (1)", "Charges (0)", "Invoices (1)" }, tree.Nodes.Select(n => (string)n.GetValue("text")));
+                    // Print shows the summary's tree in the print preview (cPrintPreview), as a picture.
+                    int pictures = 0;
+                    WithWindows(((Button)Field(window, "btPrint")).PerformClick, preview =>
+                        pictures = Assert.IsType<frmPrintPreview>(preview).printControl1.PrintingSystem.Document.Images.Count);
+                    Assert.Equal(1, pictures);
+                    window.Close();
+                    Assert.False(frmClinicalSummary.CSFormExists);
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM quote WHERE per_id = {0}", per);
+                Sql("DELETE FROM appointment WHERE per_id = {0}", per);
+                Sql("DELETE FROM cn_case WHERE per_id = {0}", per);
+                Sql("DELETE FROM invoice WHERE per_id = {0}", per);
+                Sql("DELETE FROM per WHERE id = {0}", per);
             }
         }
 
@@ -344,6 +366,95 @@ namespace Tests
                     again.CreateDataTable(data);
                     Assert.Equal(Points(chart), Points(again));
                     Assert.Equal(DevExpress.XtraCharts.ViewType.Line, frmChartDesigner.GetViewType((DevExpress.XtraCharts.ChartControl)Field(again, "chartControl1")));
+                }
+            }
+            finally
+            {
+                Sql("DELETE FROM chart");
+            }
+        }
+
+        /// <summary>
+        /// The patient editor's journal lists the person's appointments, clinical notes and invoices, newest
+        /// first, and its search box keeps the entries that hold its text.
+        /// </summary>
+        [Fact]
+        public void PatientEditorsJournalListsThePersonsHistoryAndSearchesIt()
+        {
+            string surname = "Journal" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long per = Convert.ToInt64(Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Jo', {0}) RETURNING id", surname));
+            try
+            {
+                Sql("INSERT INTO appointment (clinic_id, per_id, start, finish, description) VALUES (1, {0}, '2026-03-02 10:00', '2026-03-02 10:30', 'Knee review')", per);
+                Sql("INSERT INTO cn_case (per_id, start_date, notes) VALUES ({0}, '2026-03-05 09:00', 'Swelling down')", per);
+                Sql("INSERT INTO invoice (per_id, clinic_id, number, date, total) VALUES ({0}, 1, 'INV-78', '2026-03-01', 45)", per);
+                using (frmMain main = LogOn())
+                {
+                    frmEditorPatient ed = ClinicalTests.OpenPatient(main, per, surname);
+                    var journal = (ucJournalSidebar)Field(ed, "m_journalSidebar");
+                    Assert.True(journal.Visible && journal.FindForm() == ed);
+                    var grid = (GridControl)Field(journal, "gridControl1");
+                    Func<string[]> shown = () => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["actlogtype"].Value + ": " + r.Cells["notes"].Value).ToArray();
+                    Assert.Equal(new[] { "Clinical note: Swelling down", "Appointment: Knee review", "Invoice: Invoice INV-78 45.00" }, shown());
+                    var search = (DevExpress.XtraEditors.ButtonEdit)Field(journal, "edSearch");
+                    search.Text = "knee";
+                    // the last key typed
+                    typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search, new object[] { new KeyEventArgs(Keys.E) });
+                    Assert.Equal(new[] { "Appointment: Knee review" }, shown());
+                    ed.Close();
+                }
+            }
+            finally
+            {
+                foreach (frmEditorPatient open in Application.OpenForms.OfType<frmEditorPatient>().ToList())
+                    open.Close();
+                Sql("DELETE FROM appointment WHERE per_id = {0}", per);
+                Sql("DELETE FROM cn_case WHERE per_id = {0}", per);
+                Sql("DELETE FROM invoice WHERE per_id = {0}", per);
+                Sql("DELETE FROM per WHERE id = {0}", per);
+            }
+        }
+
+        /// <summary>
+        /// A grid frame's Charts button: New Chart draws the grid's rows (the designer opens first), Save Chart
+        /// keeps it for that grid, the menu lists it, and Delete Chart asks before it deletes.
+        /// </summary>
+        [Fact]
+        public void GridFramesChartsButtonChartsTheRowsSavesAndDeletesTheChart()
+        {
+            Sql("DELETE FROM chart");
+            try
+            {
+                using (frmMain main = LogOn())
+                {
+                    main.FindRibbonItem("bbiNavStaff").PerformClick();
+                    var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
+                    var menu = (DevExpress.XtraBars.PopupMenu)Field(grid, "m_chartPopup");
+                    Func<string, DevExpress.XtraBars.BarItem> item = Caption =>
+                    {
+                        ((Button)Field(grid, "btChart")).PerformClick();
+                        menu.HidePopup();
+                        return menu.ItemLinks.Select(l => l.Item).Single(i => i.Caption == Caption);
+                    };
+                    bool designer = false;
+                    WithWindows(item("New Chart").PerformClick, frm => designer = frm is frmChartDesigner);
+                    Assert.True(designer);
+                    ucChart chart = ((List<ucChart>)Field(grid, "m_charts")).Single();
+                    Assert.True(chart.Visible);
+                    // By default one point a value of the first column (the staff id), counting the rows.
+                    Assert.Equal(grid.GridTable.Rows.Count, Points(chart).Length);
+
+                    ((ToolStripMenuItem)Field(chart, "miSaveChart")).PerformClick();
+                    Assert.Equal("ucGridStaff", Sql("SELECT grid_name FROM chart WHERE id = {0}", chart.id));
+                    item(grid.BaseCaption).PerformClick();
+                    Assert.Single((List<ucChart>)Field(grid, "m_charts"));
+
+                    var delete = (ToolStripMenuItem)Field(chart, "miDeleteChart");
+                    Assert.Equal(new[] { "Are you sure you want to delete this chart?" }, ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.No));
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM chart"));
+                    ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.Yes);
+                    Assert.Equal(0L, Sql("SELECT count(*) FROM chart"));
+                    Assert.Empty((List<ucChart>)Field(grid, "m_charts"));
                 }
             }
             finally

@@ -147,23 +147,124 @@ namespace ClinicOffice
 
 		private System.Data.DataTable m_designTable;
 		
+		/// <summary>The section of the tree the rows being shown go under.</summary>
+		private TreeListNode m_section;
+		private System.Data.DataTable m_recordTable;
+
+		/// <summary>
+		/// The person's details, then their appointments, clinical notes, charges and invoices, newest first: each a
+		/// section of the tree (its drop-down) and of the text below it.
+		/// </summary>
 		private void BuildData()
 		{
+			treeList1.ClearNodes();
+			rtb.Clear();
+			if (treeList1.Columns.Count == 0)
+				treeList1.Columns.Add().FieldName = "text";
+			object name = CO_DB.SQL.Scalar("SELECT trim(title || ' ' || firstname || ' ' || lastname) FROM per WHERE id = {0}", CO_DB.CommandFlags.Parameters, m_per_id);
+			popupContainerEdit1.Text = Convert.ToString(name);
+			captionBar1.Caption = name == null ? "Clinical Summary" : "Clinical Summary - " + name;
+			if (name == null)
+				return;
+			DisplayFormOrCustomTable(CO_DB.SQL.Table("SELECT code, title, firstname, lastname, knownas, dob, sex, address1, address2, towncity, postcode, telephone, mobile, email FROM per WHERE id = {0}",
+				CO_DB.CommandFlags.Parameters, m_per_id), "per");
+			DisplayDataTable(CO_DB.SQL.Table("SELECT a.start, a.finish, t.name AS type, s.name AS staff, a.description, a.notes FROM appointment a LEFT JOIN apptype t ON t.id = a.apptype_id " +
+				"LEFT JOIN staff s ON s.id = a.staff_id WHERE a.per_id = {0} ORDER BY a.start DESC", CO_DB.CommandFlags.Parameters, m_per_id), "Appointments");
+			DisplayDataTable(CO_DB.SQL.Table("SELECT c.start_date AS date, t.name AS type, s.name AS staff, c.notes FROM cn_case c LEFT JOIN cn_casetype t ON t.id = c.case_type_id " +
+				"LEFT JOIN staff s ON s.id = c.staff_id WHERE c.per_id = {0} ORDER BY c.start_date DESC", CO_DB.CommandFlags.Parameters, m_per_id), "Clinical Notes");
+			DisplayDataTable(CO_DB.SQL.Table("SELECT date_time AS date, description, qty, total FROM charge WHERE per_id = {0} OR patient_per_id = {0} ORDER BY date_time DESC",
+				CO_DB.CommandFlags.Parameters, m_per_id), "Charges");
+			DisplayDataTable(CO_DB.SQL.Table("SELECT number, date, total, paid FROM invoice WHERE per_id = {0} AND NOT deleted ORDER BY date DESC, id DESC",
+				CO_DB.CommandFlags.Parameters, m_per_id), "Invoices");
+			foreach (TreeListNode node in treeList1.Nodes)
+				node.Expanded = true;
 		}
 
+		/// <summary>The order of two columns in the design table (its columns' order); columns it lacks come last.</summary>
 		int OrderColumnsByDesignTable(string col1, string col2)
 		{
-			return 0;
+			int i1 = m_designTable.Columns.IndexOf(col1), i2 = m_designTable.Columns.IndexOf(col2);
+			return (i1 < 0 ? int.MaxValue : i1).CompareTo(i2 < 0 ? int.MaxValue : i2);
 		}
 
+		/// <summary>A record's fields (one row), in the order of the columns of the table DesignTableName.</summary>
         private void DisplayFormOrCustomTable(System.Data.DataTable tbl, string DesignTableName)
 		{
+			m_designTable = CO_DB.SQL.Table("SELECT * FROM " + DesignTableName + " WHERE false");
+			List<string> names = new List<string>();
+			foreach (DataColumn col in tbl.Columns)
+				names.Add(col.ColumnName);
+			names.Sort(OrderColumnsByDesignTable);
+			Dictionary<string, string> columns = new Dictionary<string, string>();
+			foreach (string col in names)
+				columns[col] = Caption(col);
+			AddSection("Details");
+			m_recordTable = tbl;
+			DisplayTableInOrder(tbl, columns);
 		}
+
+		/// <summary>The rows of a table under the heading AliasTableName, their fields in the table's order.</summary>
 		private void DisplayDataTable(System.Data.DataTable tbl, string AliasTableName)
 		{
+			Dictionary<string, string> columns = new Dictionary<string, string>();
+			foreach (DataColumn col in tbl.Columns)
+				columns[col.ColumnName] = Caption(col.ColumnName);
+			AddSection(AliasTableName + " (" + tbl.Rows.Count + ")");
+			DisplayTableInOrder(tbl, columns);
 		}
+
+		/// <summary>Each row as a node of the section (its first value) with a node a field, and as lines of text.</summary>
 		private void DisplayTableInOrder(System.Data.DataTable tbl, Dictionary<string,string> columns)
 		{
+			foreach (DataRow row in tbl.Rows)
+			{
+				// A record's own fields go straight under its section; a row of a list under a node of its first value.
+				TreeListNode rowNode = tbl == m_recordTable ? m_section : null;
+				foreach (KeyValuePair<string, string> col in columns)
+				{
+					string value = Value(row[col.Key]);
+					if (value.Length == 0)
+						continue;
+					if (rowNode == null)
+					{
+						rowNode = m_section.AppendNode(new object[] { value });
+						rowNode.Tag = rtb.TextLength;
+						AppendText(value + "\n", m_fontFieldTitle);
+						continue;
+					}
+					rowNode.AppendNode(new object[] { col.Value + ": " + value }).Tag = rtb.TextLength;
+					AppendText("    " + col.Value + ": ", m_fontFieldName);
+					AppendText(value + "\n", m_fontFieldValue);
+				}
+			}
+			AppendText("\n", m_fontFieldName);
+		}
+
+		private void AddSection(string Title)
+		{
+			m_section = treeList1.AppendNode(new object[] { Title });
+			m_section.Tag = rtb.TextLength;
+			AppendText(Title + "\n", m_fontFieldHeader);
+		}
+
+		private void AppendText(string Text, System.Drawing.Font Font)
+		{
+			rtb.SelectionStart = rtb.TextLength;
+			rtb.SelectionFont = Font;
+			rtb.AppendText(Text);
+		}
+
+		private static string Caption(string Column)
+		{
+			string text = Column.Replace('_', ' ');
+			return text.Length == 0 ? text : char.ToUpper(text[0]) + text.Substring(1);
+		}
+
+		private static string Value(object Value)
+		{
+			if (Value is DateTime d)
+				return d.TimeOfDay == TimeSpan.Zero ? d.ToShortDateString() : d.ToString("g");
+			return Value == null || Value == DBNull.Value ? "" : Convert.ToString(Value).Trim();
 		}
 
 		private void popupContainerEdit1_Resize(object sender, EventArgs e)
@@ -183,8 +284,14 @@ namespace ClinicOffice
 			this.Close();
 		}
 
+		/// <summary>The text scrolls to the part the focused node shows.</summary>
 		private void treeList1_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
 		{
+			if (e.Node?.Tag is int start)
+			{
+				rtb.Select(start, 0);
+				rtb.ScrollToCaret();
+			}
 		}
 
 		private void btPrint_Click(object sender, EventArgs e)
@@ -248,8 +355,12 @@ namespace ClinicOffice
 		}
 		#endregion
 
+		/// <summary>A click on a node without children closes the drop-down.</summary>
 		private void treeList1_MouseClick(object sender, MouseEventArgs e)
 		{
+			TreeListNode node = treeList1.CalcHitInfo(e.Location).Node;
+			if (node != null && !node.HasChildren)
+				popupContainerEdit1.ClosePopup();
 		}
 
 		protected override void Dispose(bool disposing)

@@ -16,6 +16,9 @@ namespace ClinicOffice
             Records.Add(m_Per);
             setRecordType(eRecordType.Patient);
             m_dockHostHelper = new cDockHostHelper(this, dockManager1);
+            // The journal of the record's person, in the dock host at the editor's right.
+            m_journalSidebar = new ucJournalSidebar { ParentPer = m_Per };
+            dockHost1.Width = 320;
             m_loqateHelper = new cLoqateHelper(this, ucPostcodeLookup1, edCompany, edAddress1, edAddress2, edAddress3, edTownCity, edCounty, edPostcode, edCountry, layoutControl1);
             RibbonItemStyles style = RibbonItemStyles.SmallWithText;
             m_bbiViewClinicalNotes = AddRecordButton("Clinical notes", "The patient's clinical notes", cImageManager.ImageIndex.Blank, bbiViewClinicalNotes_ItemClick, style, true);

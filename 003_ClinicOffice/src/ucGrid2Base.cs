@@ -185,6 +185,12 @@ namespace ClinicOffice
 			get { return gridControl1.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).DefaultIfEmpty(gridView1.FocusedRowHandle); }
 		}
 
+		/// <summary>The person of the focused row: its PerIDField, else its per_id column; 0 when it has none.</summary>
+		internal long FocusedPerID
+		{
+			get { return GridTable == null ? 0 : IDAt(gridView1.FocusedRowHandle, GridTable.Columns.IndexOf(string.IsNullOrEmpty(PerIDField) ? "per_id" : PerIDField)); }
+		}
+
 		private long IDAt(int RowHandle, int Column)
 		{
 			object id = GridTable == null || Column < 0 || Column >= GridTable.Columns.Count ? null : gridView1.GetRowCellValue(RowHandle, GridTable.Columns[Column].ColumnName);
@@ -249,6 +255,7 @@ namespace ClinicOffice
 			foreach (DataGridViewColumn col in gridControl1.Columns)
 				col.SortMode = AllowSorting ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
 			LoadGridSettings();
+			RefreshCharts();
 			AfterRefreshData?.Invoke(this, EventArgs.Empty);
 		}
 
@@ -581,6 +588,9 @@ namespace ClinicOffice
 			public void OpenClinicalSummary()
 			{
 				frmClinicalSummary.ShowForm(cGlobals.MainForm);
+				// The person of the list's focused row (its PerIDField or per_id column), else the active patient.
+				long per = (cGlobals.MainForm.CurrentFrame as ucGrid2Base)?.FocusedPerID ?? 0;
+				frmClinicalSummary.CSForm.SetPerID(per > 0 ? per : cGlobals.MainForm.ActivePatientID ?? 0);
 			}
 		}
 
@@ -728,6 +738,22 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void BuildChartPopupMenu()
 		{
+			m_chartPopup = new DevExpress.XtraBars.PopupMenu();
+			m_chartManager = new DevExpress.XtraBars.Docking.DockManager { Form = this };
+		}
+
+		/// <summary>The charts button's menu: New Chart, Import Chart... and the charts saved for this grid.</summary>
+		private DevExpress.XtraBars.PopupMenu m_chartPopup;
+		/// <summary>Each chart shows in a panel at the foot of the frame.</summary>
+		private DevExpress.XtraBars.Docking.DockManager m_chartManager;
+		private readonly List<ucChart> m_charts = new List<ucChart>();
+		private bool m_startupChartsShown;
+		private SimpleButton btChart;
+
+		/// <summary>The charts of a grid are stored under its frame's class name.</summary>
+		private string ChartGridName
+		{
+			get { return GetType().Name; }
 		}
 
 		/// <summary>
@@ -1170,67 +1196,147 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btChart_Click(object Sender, EventArgs e)
 		{
+			PopulateChartPopup(false);
+			m_chartPopup.ShowPopup(btChart.PointToScreen(new Point(0, btChart.Height)));
 		}
 
+		/// <summary>
+		/// Fills the charts menu from the charts saved for this grid; with ShowStartupCharts, also shows those
+		/// marked Show At Startup.
+		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void PopulateChartPopup(bool ShowStartupCharts)
 		{
+			m_chartPopup.ClearLinks();
+			var bbiNew = new DevExpress.XtraBars.BarButtonItem { Caption = "New Chart" };
+			bbiNew.ItemClick += bbi_NewChartClick;
+			m_chartPopup.AddItem(bbiNew);
+			var bbiImport = new DevExpress.XtraBars.BarButtonItem { Caption = "Import Chart..." };
+			bbiImport.ItemClick += bbi_ImportChartClick;
+			m_chartPopup.AddItem(bbiImport);
+			DataTable charts = SQL.Table("SELECT id, title, show_at_startup FROM chart WHERE grid_name = {0} ORDER BY title, id", CommandFlags.Parameters, ChartGridName);
+			foreach (DataRow row in charts.Rows)
+			{
+				var bbi = new DevExpress.XtraBars.BarButtonItem { Caption = Convert.ToString(row["title"]), Tag = Convert.ToInt64(row["id"]) };
+				bbi.ItemClick += bbi_ChartClick;
+				m_chartPopup.AddItem(bbi);
+				if (ShowStartupCharts && (bool)row["show_at_startup"])
+					ShowChart((long)bbi.Tag);
+			}
 		}
 
+		/// <summary>A chart's panel that closes takes its chart with it.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void dockPanel_OnClosingChart(object Sender, DevExpress.XtraBars.Docking.DockPanelCancelEventArgs e)
 		{
+			ucChart chart = e.Panel.ControlContainer.Controls.OfType<ucChart>().FirstOrDefault();
+			if (chart != null)
+				m_charts.Remove(chart);
+			m_chartManager.Panels.Remove(e.Panel);
+			Controls.Remove(e.Panel);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bbi_NewChartClick(object Sender, EventArgs e)
 		{
+			CreateNewChart();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bbi_ImportChartClick(object Sender, EventArgs e)
 		{
+			using (var dlg = new OpenFileDialog { Filter = "Chart settings (*.chart)|*.chart|All files (*.*)|*.*" })
+				if (dlg.ShowDialog(FindForm()) == DialogResult.OK)
+					ImportChartFile(dlg.FileName);
 		}
 
+		/// <summary>A file of chart settings (as a chart saves them) becomes a chart of this grid, saved and shown.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ImportChartFile(string fn)
 		{
+			var chart = new cChart { Title = System.IO.Path.GetFileNameWithoutExtension(fn), GridName = ChartGridName, Settings = System.IO.File.ReadAllText(fn).Trim() };
+			chart.Save();
+			ShowChart(chart.ID);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void bbi_ChartClick(object Sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
+			ShowChart((long)e.Item.Tag);
 		}
 
+		/// <summary>A chart of the grid's rows in a new panel, and the chart designer to set it up.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CreateNewChart()
 		{
+			ucChart chart = AddChartPanel(BaseCaption);
+			chart.ShowDesigner();
+			chart.BuildData();
+		}
+
+		private ucChart AddChartPanel(string Title)
+		{
+			var chart = new ucChart { Title = Title, Dock = DockStyle.Fill };
+			chart.OnBeforeSaveChart += chart_OnBeforeSaveChart;
+			chart.OnAfterSaveChart += chart_OnAfterSaveChart;
+			DevExpress.XtraBars.Docking.DockPanel panel = m_chartManager.AddPanel(DevExpress.XtraBars.Docking.DockingStyle.Bottom);
+			panel.Text = Title;
+			panel.Height = Math.Max(200, Height / 2);
+			panel.ControlContainer.Controls.Add(chart);
+			panel.ClosedPanel += (s, e) => dockPanel_OnClosingChart(s, new DevExpress.XtraBars.Docking.DockPanelCancelEventArgs(e.Panel));
+			// Docked before the grid, which fills what is left.
+			Controls.SetChildIndex(panel, Controls.GetChildIndex(gridControl1) + 1);
+			m_charts.Add(chart);
+			chart.SetDataTable(GridTable);
+			return chart;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void chart_OnBeforeSaveChart(object sender, cChart chart)
 		{
+			chart.GridName = ChartGridName;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void chart_OnAfterSaveChart(object sender, cChart chart)
 		{
+			DevExpress.XtraBars.Docking.DockPanel panel = ((Control)sender).Parent?.Parent as DevExpress.XtraBars.Docking.DockPanel;
+			if (panel != null)
+				panel.Text = chart.Title;
 		}
 
+		/// <summary>The saved chart over the grid's rows; one already shown comes to the front.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ShowChart(long id)
 		{
+			if (MakeChartVisible(id))
+				return;
+			ucChart chart = AddChartPanel(BaseCaption);
+			chart.LoadFromDB(id);
+			chart.Parent.Parent.Text = chart.Title;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private bool MakeChartVisible(long id)
 		{
+			ucChart chart = m_charts.FirstOrDefault(c => c.id == id);
+			if (chart == null)
+				return false;
+			chart.Parent.Parent.Visible = true;
 			return true;
 		}
 
+		/// <summary>The charts shown draw the grid's rows again; the first time, the grid's startup charts show.</summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RefreshCharts()
 		{
+			foreach (ucChart chart in m_charts)
+				chart.SetDataTable(GridTable);
+			if (!m_startupChartsShown)
+			{
+				m_startupChartsShown = true;
+				PopulateChartPopup(true);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -1535,6 +1641,10 @@ namespace ClinicOffice
 			gridControl1.KeyDown += gridView1_KeyDown;
 			gridControl1.CellFormatting += gridControl1_CellFormatting;
 			m_popupMenu.Opening += (s, e) => PreparePopupMenu();
+			btChart = new SimpleButton { Text = "Charts", Dock = DockStyle.Right, Width = 80 };
+			btChart.Click += btChart_Click;
+			pnlHeader.Controls.Add(btChart);
+			BuildChartPopupMenu();
 			pnWest = new Panel { Dock = DockStyle.Left, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
 			Controls.Add(gridControl1);
 			Controls.Add(pnWest);

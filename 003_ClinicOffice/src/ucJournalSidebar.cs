@@ -90,31 +90,36 @@ namespace ClinicOffice
     // Journal type detection constants
     enum eJournalType { ActLog, Ticket, Email, Emaili, EmailArchive, SMSIn, SMSOut }
 
+    /// <summary>The person whose history the journal lists (the editor's record).</summary>
     public cPer ParentPer
     {
-      get => null;
-      set { }
+      get => m_parentPer;
+      set { m_parentPer = value; }
     }
 
     public ucAuxPerSidebar PluginAuxPerSidebar
     {
-      get => null;
-      set { }
+      get => alu;
+      set { alu = value; }
     }
 
+    /// <summary>Help-desk tickets are not kept here, so none is open.</summary>
     public int OpenTicketCount
     {
-      get => 0;
+      get => m_openTicketCount;
     }
 
     public string Title
     {
-      get => null;
-      set { }
+      get => captionBar1.Caption;
+      set { captionBar1.Caption = value; }
     }
 
     public ucJournalSidebar()
     {
+      InitializeComponent();
+      Text = "Journal";
+      m_initialised = true;
     }
 
     // ---- Popup menu initialization ----
@@ -133,27 +138,29 @@ namespace ClinicOffice
 
     eJournalType GetJournalType( DataRow row )
     {
-      return default;
+      return (eJournalType)Convert.ToInt32(row["journal_type"]);
     }
 
     bool IsEmail( DataRow row )
     {
-      return true;
+      eJournalType t = GetJournalType(row);
+      return t == eJournalType.Email || t == eJournalType.Emaili || t == eJournalType.EmailArchive;
     }
 
     bool IsActLog( DataRow row )
     {
-      return true;
+      return GetJournalType(row) == eJournalType.ActLog;
     }
 
     bool IsTicketActLog( DataRow row )
     {
-      return true;
+      return GetJournalType(row) == eJournalType.Ticket;
     }
 
     bool IsSMS( DataRow row )
     {
-      return true;
+      eJournalType t = GetJournalType(row);
+      return t == eJournalType.SMSIn || t == eJournalType.SMSOut;
     }
 
     public void Flash()
@@ -213,6 +220,7 @@ namespace ClinicOffice
 
     void imgRefresh_Click( object sender, EventArgs e )
     {
+      RefreshData();
     }
 
     void gridControl1_MouseUp( object sender, MouseEventArgs e )
@@ -287,13 +295,17 @@ namespace ClinicOffice
 
     void edSearch_KeyUp( object sender, KeyEventArgs e )
     {
+      UpdateFilter();
     }
 
+    /// <summary>The search box's button clears the search.</summary>
     void edSearch_ButtonClick( object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e )
     {
+      edSearch.Text = "";
+      UpdateFilter();
     }
 
-    public bool HasRecords { get => true; }
+    public bool HasRecords { get => m_tbl != null && m_tbl.Rows.Count > 0; }
 
     public void SaveSettings()
     {
@@ -306,19 +318,48 @@ namespace ClinicOffice
     /// </summary>
     async public void RefreshData()
     {
+      if( m_suppressRefresh || !m_initialised )
+        return;
+      m_suppressRefresh = true;
+      try
+      {
+        m_tbl = await LoadData();
+        gridControl1.DataSource = m_tbl;
+        UpdateFilter();
+      }
+      finally
+      {
+        m_suppressRefresh = false;
+      }
     }
 
+    /// <summary>
+    /// The person's history, newest first: appointments, clinical notes and invoices (as activity-log
+    /// entries) and the text messages sent to them.
+    /// </summary>
     async System.Threading.Tasks.Task<DataTable> LoadData()
     {
-      return default;
+      long per_id = m_parentPer == null ? 0 : m_parentPer.RecordIdentity;
+      return await System.Threading.Tasks.Task.FromResult(SQL.Table(
+        "SELECT a.id, a.start AS datetime, coalesce(s.name, '') AS staffname, 'Appointment' AS actlogtype, trim(a.description || ' ' || a.notes) AS notes, {1} AS journal_type " +
+        "FROM appointment a LEFT JOIN staff s ON s.id = a.staff_id WHERE a.per_id = {0} " +
+        "UNION ALL SELECT c.id, c.start_date, coalesce(s.name, ''), 'Clinical note', c.notes, {1} FROM cn_case c LEFT JOIN staff s ON s.id = c.staff_id WHERE c.per_id = {0} " +
+        "UNION ALL SELECT i.id, i.date::timestamp, '', 'Invoice', trim('Invoice ' || i.number || ' ' || to_char(i.total, 'FM999999990.00') || ' ' || i.notes), {1} FROM invoice i WHERE i.per_id = {0} AND NOT i.deleted " +
+        "UNION ALL SELECT m.id, m.created, coalesce(s.name, ''), 'SMS', coalesce(m.text, ''), {2} FROM sent_smss m LEFT JOIN staff s ON s.id = m.staff_id WHERE m.per_id = {0} " +
+        "ORDER BY datetime DESC, id DESC", CommandFlags.Parameters, per_id, (int)eJournalType.ActLog, (int)eJournalType.SMSOut));
     }
 
     void UpdateTicketInfoBar()
     {
     }
 
+    /// <summary>Only the entries whose notes or type hold the search box's text show.</summary>
     void UpdateFilter()
     {
+      if( m_tbl == null )
+        return;
+      string text = edSearch.Text.Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("*", "[*]");
+      m_tbl.DefaultView.RowFilter = text.Length == 0 ? "" : "notes LIKE '%" + text + "%' OR actlogtype LIKE '%" + text + "%'";
     }
 
     void bbiTicketFilter_ItemClick( object sender, ItemClickEventArgs e )
@@ -337,6 +378,9 @@ namespace ClinicOffice
     protected override void Dispose( bool disposing
     )
     {
+      if( disposing && components != null )
+        components.Dispose();
+      base.Dispose(disposing);
     }
 
     #region Component Designer generated code
@@ -347,6 +391,33 @@ namespace ClinicOffice
     /// </summary>
     private void InitializeComponent()
     {
+      components = new System.ComponentModel.Container();
+      captionBar1 = new CaptionBar { Dock = DockStyle.Top, Height = 24, Caption = "Journal", Name = "captionBar1" };
+      pnlSearch = new System.Windows.Forms.Panel { Dock = DockStyle.Top, Height = 26, Name = "pnlSearch" };
+      edSearch = new ButtonEdit { Dock = DockStyle.Fill, Name = "edSearch" };
+      edSearch.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Delete));
+      imgRefresh = new MyPictureBox { Dock = DockStyle.Right, Width = 24, Name = "imgRefresh" };
+      gridControl1 = new GridControl { Dock = DockStyle.Fill, Name = "gridControl1" };
+      gridView1 = new GridView { Name = "gridView1" };
+      col_datetime = new GridColumn { FieldName = "datetime", Caption = "Date", Name = "col_datetime" };
+      col_datetime.DisplayFormat.FormatString = "g";
+      col_staffname = new GridColumn { FieldName = "staffname", Caption = "Staff", Name = "col_staffname" };
+      col_actlogtype = new GridColumn { FieldName = "actlogtype", Caption = "Type", Name = "col_actlogtype" };
+      col_notes = new GridColumn { FieldName = "notes", Caption = "Notes", Name = "col_notes" };
+      gridControl1.MainView = gridView1;
+      gridView1.GridControl = gridControl1;
+      gridView1.OptionsBehavior.Editable = false;
+      gridView1.Columns.AddRange(new[] { col_datetime, col_actlogtype, col_staffname, col_notes });
+      edSearch.KeyUp += edSearch_KeyUp;
+      edSearch.ButtonClick += edSearch_ButtonClick;
+      imgRefresh.Click += imgRefresh_Click;
+      pnlSearch.Controls.Add(edSearch);
+      pnlSearch.Controls.Add(imgRefresh);
+      Controls.Add(gridControl1);
+      Controls.Add(pnlSearch);
+      Controls.Add(captionBar1);
+      Name = "ucJournalSidebar";
+      Size = new Size(300, 400);
     }
 
     #endregion
