@@ -19,6 +19,8 @@ namespace ClinicOffice
             // The journal of the record's person, in the dock host at the editor's right.
             m_journalSidebar = new ucJournalSidebar { ParentPer = m_Per };
             dockHost1.Width = 320;
+            // Docked after the editor's ribbon and before the fields, which take the rest.
+            Controls.SetChildIndex(dockHost1, Controls.GetChildIndex(layoutControl1) + 1);
             m_loqateHelper = new cLoqateHelper(this, ucPostcodeLookup1, edCompany, edAddress1, edAddress2, edAddress3, edTownCity, edCounty, edPostcode, edCountry, layoutControl1);
             RibbonItemStyles style = RibbonItemStyles.SmallWithText;
             m_bbiViewClinicalNotes = AddRecordButton("Clinical notes", "The patient's clinical notes", cImageManager.ImageIndex.Blank, bbiViewClinicalNotes_ItemClick, style, true);

@@ -399,11 +399,11 @@ namespace ClinicOffice
       imgRefresh = new MyPictureBox { Dock = DockStyle.Right, Width = 24, Name = "imgRefresh" };
       gridControl1 = new GridControl { Dock = DockStyle.Fill, Name = "gridControl1" };
       gridView1 = new GridView { Name = "gridView1" };
-      col_datetime = new GridColumn { FieldName = "datetime", Caption = "Date", Name = "col_datetime" };
+      col_datetime = new GridColumn { FieldName = "datetime", Caption = "Date", Name = "col_datetime", Width = 100 };
       col_datetime.DisplayFormat.FormatString = "g";
-      col_staffname = new GridColumn { FieldName = "staffname", Caption = "Staff", Name = "col_staffname" };
-      col_actlogtype = new GridColumn { FieldName = "actlogtype", Caption = "Type", Name = "col_actlogtype" };
-      col_notes = new GridColumn { FieldName = "notes", Caption = "Notes", Name = "col_notes" };
+      col_staffname = new GridColumn { FieldName = "staffname", Caption = "Staff", Name = "col_staffname", Width = 70 };
+      col_actlogtype = new GridColumn { FieldName = "actlogtype", Caption = "Type", Name = "col_actlogtype", Width = 80 };
+      col_notes = new GridColumn { FieldName = "notes", Caption = "Notes", Name = "col_notes", Width = 200 };
       gridControl1.MainView = gridView1;
       gridView1.GridControl = gridControl1;
       gridView1.OptionsBehavior.Editable = false;
