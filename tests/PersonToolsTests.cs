@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using ClinicOffice;
@@ -134,6 +135,66 @@ namespace Tests
             Assert.True(changed);
             Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name)));
             SQL.Execute("DELETE FROM staff_cat WHERE name = {0}", CommandFlags.Parameters, name);
+        }
+
+        [Fact]
+        public void SaveDocumentsToAPersonFilesTheTickedFileInThePatientsDocumentsAfterAskingWhenNoneIsTicked()
+        {
+            var per = new cPer(0) { Lastname = "Scanned" };
+            per.SaveRecord();
+            string fn = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scan" + Guid.NewGuid().ToString("N") + ".txt");
+            System.IO.File.WriteAllText(fn, "a scanned page");
+            try
+            {
+                using (var dlg = new frmSaveDocsToPer())
+                {
+                    dlg.SetupUIVerb("Scan");
+                    List<string> asked = DiaryTests.WithDialog<frmSaveDocsToPer>(() => dlg.ShowDialog(), frm =>
+                    {
+                        frm.Files = new[] { fn };
+                        frm.SelectedPerID = per.ID;
+                        Assert.Equal(frmSaveDocsToPer.eDocSaveLocation.PatientDocs, frm.SaveLocation);
+                        var files = (CheckedListBoxControl)ClinicOfficeDbTests.Field(frm, "clbFiles");
+                        var ok = (SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK");
+                        files.SetItemChecked(0, false);
+                        ok.PerformClick();                      // none ticked: asked, and No keeps the dialog open
+                        Assert.Equal(DialogResult.None, frm.DialogResult);
+                        files.SetItemChecked(0, true);
+                        frm.Title = "Referral";
+                        ok.PerformClick();
+                    }, DialogResult.No);
+                    Assert.Equal(new[] { "No files are selected, are you sure you don't want to scan any files?" }, asked);
+                    Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                }
+                Assert.Equal("Referral.txt", SQL.Str("SELECT name FROM doc WHERE per_id = {0}", CommandFlags.Parameters, per.ID));
+            }
+            finally
+            {
+                System.IO.File.Delete(fn);
+            }
+        }
+
+        [Fact]
+        public void AKeyTypedInASearchFormsReferenceFieldOpensThePersonSelectorStartedWithThatKey()
+        {
+            var per = new cPer(0) { Firstname = "Quentin", Lastname = "Zebedee" + Guid.NewGuid().ToString("N").Substring(0, 6) };
+            per.SaveRecord();
+            using (var search = new frmSearch())
+            {
+                var vgrid = (DevExpress.XtraVerticalGrid.VGridControl)ClinicOfficeDbTests.Field(search, "vGridControl1");
+                var row = search.AddField("Patient", typeof(frmSearch.eRowType), true);
+                vgrid.FocusedRow = row;
+                var keyPress = typeof(frmSearch).GetMethod("RefEditKeyPress", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                DiaryTests.WithDialog<frmPerSelector>(() => keyPress.Invoke(search, new object[] { null, new KeyPressEventArgs('Z') }), frm =>
+                {
+                    Assert.Equal("Z", ((TextEdit)ClinicOfficeDbTests.Field(frm, "edSearch")).Text);
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)ClinicOfficeDbTests.Field(frm, "gridView1");
+                    RecordsTests.WaitFor(() => view.LocateByValue("per_id", per.ID) >= 0, "the person in the selector");
+                    view.FocusedRowHandle = view.LocateByValue("per_id", per.ID);
+                    ((SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK")).PerformClick();
+                });
+                Assert.Equal(per.ID, row.Properties.Value);
+            }
         }
     }
 }

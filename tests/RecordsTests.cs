@@ -282,6 +282,8 @@ namespace Tests
             string surname = "Openpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
             long id = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, 'Ida', {0}, 'York') RETURNING id",
                 CommandFlags.Parameters, surname));
+            SQL.Execute("INSERT INTO invoice (per_id, number, total) VALUES ({0}, 'I1', 100)", CommandFlags.Parameters, id);
+            SQL.Execute("INSERT INTO payment (per_id, amount) VALUES ({0}, 30)", CommandFlags.Parameters, id);
             using (frmMain main = AdminToolsTests.LogOn())
             {
                 main.bbiNavPatients.PerformClick();
@@ -293,6 +295,7 @@ namespace Tests
                 var town = (TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity");
                 Assert.Equal(surname, ((TextBox)ClinicOfficeDbTests.Field(ed, "edLastname")).Text);
                 Assert.Equal("York", town.Text);
+                Assert.Equal("Account Balance " + 70m.ToString("N2"), ((Control)ClinicOfficeDbTests.Field(ed, "labelAccBalance1")).Text);   // what the patient owes
                 town.Text = "Hull";
                 Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
                 Assert.Equal("Hull", SQL.Str("SELECT towncity FROM per WHERE id = {0}", CommandFlags.Parameters, id));
@@ -401,6 +404,29 @@ namespace Tests
             }
         }
     
+        [Fact]
+        public void QuickCheckListOfThePatientCareCentresRoomsSettingKeepsOnlyTheTickedRoom()
+        {
+            SQL.Execute("DELETE FROM pcrule");
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            long kept = Convert.ToInt64(SQL.Scalar("INSERT INTO room (clinic_id, name) VALUES (1, {0}) RETURNING id", CommandFlags.Parameters, "Room A" + tag));
+            SQL.Execute("INSERT INTO room (clinic_id, name) VALUES (1, {0})", CommandFlags.Parameters, "Room B" + tag);
+            using (frmMain main = AdminToolsTests.LogOn())
+                DiaryTests.WithDialog<ObvaNex.frmPCRuleEditor>(() => main.FindRibbonItem("bbiNavPCC").PerformClick(), editor =>
+                {
+                    var rule = (cPCRule_AppBooking)ClinicOfficeDbTests.Field(editor, "m_rule");
+                    DiaryTests.WithDialog<frmQuickCheckListBoxSelector>(() => rule.HandleHTMLLink("room_ids"), frm =>
+                    {
+                        Assert.Contains("Room B" + tag, frm.SelectedItemsAsString.Split('|'));   // "all rooms" starts with every room ticked
+                        frm.SelectedItemsAsString = "Room A" + tag;
+                        ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(frm, "btOK")).PerformClick();
+                    });
+                    Assert.Equal(kept.ToString(), rule.room_ids);
+                    editor.DialogResult = DialogResult.Cancel;
+                }, DialogResult.No);
+            SQL.Execute("DELETE FROM room WHERE name LIKE {0}", CommandFlags.Parameters, "Room _" + tag);
+        }
+
         [Fact]
         public void CountrySelectorShowsTheCodesCountryAndGivesItsCodeOnlyAfterOK()
         {

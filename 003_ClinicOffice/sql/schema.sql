@@ -1432,3 +1432,18 @@ CREATE TABLE consent_apptype (
     apptype_id bigint NOT NULL REFERENCES apptype (id) ON DELETE CASCADE,
     PRIMARY KEY (consent_id, apptype_id)
 );
+
+-- Records and editors: save documents to a person (issue 14). frmSaveDocsToPer was written for another schema:
+-- Persons and Cases are the people and their clinical-notes cases under that schema's names (ids it compares as
+-- text: its queries join a person's number shown as text with the case's person), vwCase a case with its type, and
+-- progressnotes a case's session notes (the SOAP note's date and its prescriptions), which no screen here writes.
+CREATE VIEW persons AS SELECT id AS person_id, id::text AS per_patientid, code, firstname, lastname FROM per;
+CREATE VIEW cases AS SELECT id AS case_id, per_id::text AS per_id, NULL::text AS per_careof, case_type_id, start_date FROM cn_case;
+CREATE VIEW vwcase AS SELECT c.case_id, c.per_id, c.per_careof, NULL::bigint AS per_contactid_id,
+    coalesce((SELECT name FROM cn_casetype t WHERE t.id = c.case_type_id), '') AS description, c.start_date FROM cases c;
+CREATE TABLE progressnotes (
+    progressnote_id bigserial PRIMARY KEY,
+    case_id         bigint NOT NULL REFERENCES cn_case(id),
+    datesoap        timestamp NOT NULL DEFAULT now(),
+    prescriptions   text NOT NULL DEFAULT ''
+);

@@ -8,6 +8,10 @@ using DevExpress.XtraSplashScreen;
 using ZenleVo;
 using System.Windows.Forms;
 using System.IO;
+using frmPatientManager = ClinicOffice.frmEditorPatient;
+using frmContactManager = ClinicOffice.frmEditorContact;
+using frmStaffManager = ClinicOffice.frmEditorStaff;
+using cMisc = ClinicOffice.cDBForms;
 
 namespace ClinicOffice
 {
@@ -78,7 +82,7 @@ namespace ClinicOffice
 		}
 		private void btOK_Click(object sender, EventArgs e)
 		{
-			ValidateAndSave();
+			if (ValidateAndSave()) DialogResult = DialogResult.OK;
 		}
 		private void edPerID_OnPerChanged(object sender, long? per_id)
 		{
@@ -269,6 +273,7 @@ namespace ClinicOffice
 
 					string verbCap = this.m_verbCap;
 					frmImportDocAnotherImage frm = new frmImportDocAnotherImage(verbCap);
+					frm.PerID = SelectedPerID.Value;
 
 					for (int i = 0; i < files.Length; i++)
 					{

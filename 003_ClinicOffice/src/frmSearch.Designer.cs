@@ -203,6 +203,12 @@ namespace ClinicOffice
 
         private void RefEditKeyPress(object sender, KeyPressEventArgs e)
         {
+            // Enter drops the list down; any other key opens the person selector started with that key.
+            if (e.KeyChar != (char)13)
+            {
+                ShowPerSelector(vGridControl1.FocusedRow, e.KeyChar);
+                return;
+            }
             ShowLookupSelector(vGridControl1.FocusedRow);
         }
 
