@@ -372,5 +372,64 @@ namespace Tests
                 Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_job WHERE per_id = {0}", per)));
             }
         }
+
+        /// <summary>A consent template asking for a signature, a patient made active, and the consent manager opened from the ribbon.</summary>
+        private static void OpenConsents(Action<Form> Consents, bool Signing)
+        {
+            ReportsTests.Sql("DELETE FROM consent");
+            if (Signing)
+                ReportsTests.Sql("INSERT INTO clinic_consent (con_description, con_template, con_requiresignature) VALUES ('Treatment', 'I agree to be treated.', 1)");
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ann', 'Consent') RETURNING id"));
+            STUTablet.STUTabletControl.ConnectedModel = "STU-300";
+            using (frmMain main = ReportsTests.LogOn())
+            {
+                main.SetActivePatient(per, "Ann Consent", false);
+                ReportsTests.WithWindows(() => main.FindRibbonItem("bbiNavConsentManager").PerformClick(), Consents, Pad);
+            }
+        }
+
+        private static Control Item(Form Consents, string Name)
+        {
+            RecordsTests.WaitFor(() => Consents.Controls.Find(Name, true).Length == 1, "the consent item");
+            return Consents.Controls.Find(Name, true)[0];
+        }
+
+        /// <summary>Once the pad is ready, signs on it and presses its OK.</summary>
+        private static void Pad(Form Capture)
+        {
+            RecordsTests.WaitFor(() => Capture.Controls.OfType<TalleZa.ucCaptureSignature>().Any(), "the signature pad");
+            Action<int, int, int> pen = (x, y, p) => STUTablet.STUTabletControl.FeedPenPoint(new STUTablet.DataObject.PenPoint(x, y, p));
+            for (int x = 20; x <= 100; x += 20) pen(x, 50, 1023);
+            pen(100, 50, 0);
+            pen(350, 15, 1023);
+            pen(350, 15, 0);
+        }
+
+        [Fact]
+        public void ConsentManagerRecordsTheActivePatientsSignedConsent()
+        {
+            string status = null;
+            OpenConsents(f =>
+            {
+                Assert.Equal("Not given", Item(f, "lbStatus").Text);
+                ((Button)Item(f, "btRecord")).PerformClick();
+                RecordsTests.WaitFor(() => Item(f, "lbStatus").Text.StartsWith("Given"), "the consent listed as given");
+                status = Item(f, "lbStatus").Text;
+            }, true);
+            Assert.EndsWith("(ADM), signed", status);
+            Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM zclinic_consent z JOIN per p ON p.id = z.per_id WHERE p.lastname = 'Consent' AND z.signature IS NOT NULL")));
+        }
+
+        [Fact]
+        public void ConsentManagerWithNoConsentsSetUpSaysHowToAddOne()
+        {
+            string text = null;
+            OpenConsents(f =>
+            {
+                RecordsTests.WaitFor(() => f.Controls.Find("xtraScrollableControl1", true)[0].Controls.OfType<Label>().Any(), "the consents listed");
+                text = f.Controls.Find("xtraScrollableControl1", true)[0].Controls.OfType<Label>().Single().Text;
+            }, false);
+            Assert.Equal("There are no consents currently set up. Click 'Manage consents' to add a consent.", text);
+        }
     }
 }

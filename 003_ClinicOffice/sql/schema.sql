@@ -1432,3 +1432,38 @@ CREATE TABLE consent_apptype (
     apptype_id bigint NOT NULL REFERENCES apptype (id) ON DELETE CASCADE,
     PRIMARY KEY (consent_id, apptype_id)
 );
+
+-- The consent panel's names (ucConsentUI): the consents as templates (Clinic_Consent, a view over consent), the
+-- consents people have given (ZClinic_Consent), the consent system's switch (option ConsentSystemEnabled, on
+-- unless '0') and the person's quick note.
+ALTER TABLE consent ADD COLUMN template text NOT NULL DEFAULT '',
+    ADD COLUMN require_signature integer NOT NULL DEFAULT 0,
+    ADD COLUMN per_age_category varchar(20) NOT NULL DEFAULT '',
+    ADD COLUMN enter_id varchar(3) NOT NULL DEFAULT '',
+    ADD COLUMN enter_date timestamp NOT NULL DEFAULT now();
+CREATE VIEW clinic_consent AS SELECT id AS con_id, name AS con_description, template AS con_template,
+    require_signature AS con_requiresignature, per_age_category AS con_peragecategory, enter_id AS enterid,
+    enter_date AS enterdatetimea FROM consent;
+CREATE TABLE zclinic_consent (
+    id         bigserial PRIMARY KEY,
+    con_id     bigint NOT NULL REFERENCES consent (id) ON DELETE CASCADE,
+    per_id     bigint NOT NULL REFERENCES per (id) ON DELETE CASCADE,
+    given_on   timestamp NOT NULL DEFAULT now(),
+    enter_id   varchar(3) NOT NULL DEFAULT '',
+    signature  bytea
+);
+CREATE VIEW clinic_defaults AS
+    SELECT coalesce((SELECT value FROM options WHERE name = 'ConsentSystemEnabled'), '1') <> '0' AS consentsystemenabled;
+ALTER TABLE per ADD COLUMN quicknote text NOT NULL DEFAULT '';
+-- The age check of a new consent template is written in SQL Server's words: DateDiff(Year, PerDOB, GETDATE())
+-- (year boundaries crossed); Year is read as a column, so person names the unit.
+CREATE OR REPLACE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
+    coalesce((SELECT sum(total) FROM invoice WHERE per_id = p.id AND NOT deleted), 0)
+    - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance,
+    p.quicknote, p.dob AS perdob, 'year'::text AS year
+    FROM per p;
+CREATE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS $$ SELECT localtimestamp $$;
+CREATE FUNCTION datediff(part text, a timestamp, b timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE lower(part) WHEN 'year' THEN extract(year FROM b)::int - extract(year FROM a)::int
+        WHEN 'month' THEN (extract(year FROM b)::int - extract(year FROM a)::int) * 12 + extract(month FROM b)::int - extract(month FROM a)::int
+        ELSE b::date - a::date END $$;

@@ -1396,7 +1396,22 @@ namespace ClinicOffice {
 			}
 		}
 
+		/// <summary>
+		/// The active patient's consents (ucConsentUI) in a window of their own; with no active patient the Patients
+		/// list is shown to pick one from, as Select Active Patient does.
+		/// </summary>
 		private void bbiNavConsentManager_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			if (!ActivePatientID.HasValue) {
+				MountFrame(eFrameType.Patients);
+				return;
+			}
+			using (var frm = new DevExpress.XtraEditors.XtraForm { Text = "Consent Manager - " + ActivePatientName, Size = new System.Drawing.Size(640, 480), StartPosition = FormStartPosition.CenterParent }) {
+				var consents = new ucConsentUI { Dock = DockStyle.Fill };
+				frm.Controls.Add(consents);
+				object dob = CO_DB.SQL.Scalar("SELECT dob FROM per WHERE id = {0}", CO_DB.CommandFlags.Parameters, ActivePatientID.Value);
+				frm.Shown += (s, a) => consents.LoadConsent(ActivePatientID.Value, ePerType.Patient, dob is DateTime d ? d : (DateTime?)null);
+				frm.ShowDialog(this);
+			}
 		}
 
 		private void bbiNavSMSMsgCentre_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {

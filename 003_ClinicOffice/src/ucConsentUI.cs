@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
 using CO_DB;
+using COLib;
 using DevExpress.XtraEditors;
 using MyDAO = CO_DB.CODAO;
 using ZenleVo;
@@ -15,7 +16,7 @@ namespace ClinicOffice
     /// <summary>
     /// User control to show all consents for a person and what their consent status is
     /// </summary>
-    public class ucConsentUI : DevExpress.XtraEditors.XtraUserControl, IChangeObserver
+    public partial class ucConsentUI : DevExpress.XtraEditors.XtraUserControl, IChangeObserver
     {
         List<ucConsentItem> m_consentItems;
         long m_perID;

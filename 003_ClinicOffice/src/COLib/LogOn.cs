@@ -44,6 +44,42 @@ namespace COLib
             object v = SQL.Scalar(Sql);
             return v == null || v is DBNull ? 0m : Convert.ToDecimal(v);
         }
+
+        public bool getBool(string Sql)
+        {
+            object v = SQL.Scalar(Sql);
+            return v != null && !(v is DBNull) && Convert.ToBoolean(v);
+        }
+
+        public int getInt(string Sql)
+        {
+            object v = SQL.Scalar(Sql);
+            return v == null || v is DBNull ? 0 : Convert.ToInt32(v);
+        }
+
+        public string getString(string Sql)
+        {
+            object v = SQL.Scalar(Sql);
+            return v == null || v is DBNull ? "" : Convert.ToString(v);
+        }
+
+        public System.Data.DataTable getDataTable(string Sql) { return SQL.Table(Sql); }
+
+        private readonly System.Collections.Generic.List<ClinicOffice.IChangeObserver> m_observers = new System.Collections.Generic.List<ClinicOffice.IChangeObserver>();
+
+        /// <summary>The observer hears of every change reported (cDBase.ReportChangedInfo) until its control is disposed.</summary>
+        public void addChangeObserver(ClinicOffice.IChangeObserver Observer)
+        {
+            if (m_observers.Count == 0)
+                cDBase.ChangedInfo += (Infos, Source) =>
+                {
+                    m_observers.RemoveAll(o => o is System.Windows.Forms.Control c && c.IsDisposed);
+                    foreach (ClinicOffice.IChangeObserver o in m_observers.ToArray())
+                        o.OnChangeNotification(Infos);
+                };
+            if (!m_observers.Contains(Observer))
+                m_observers.Add(Observer);
+        }
     }
 
     public static class NumberUtils

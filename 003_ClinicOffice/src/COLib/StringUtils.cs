@@ -29,6 +29,9 @@ namespace COLib
             return string.IsNullOrWhiteSpace(Value);
         }
 
+        /// <summary>Whether the text holds more than blanks.</summary>
+        public static bool IsPopulated(string Value) { return !IsEmpty(Value); }
+
         /// <summary>Whether the value holds Text, ignoring case.</summary>
         public static bool IsLike(object Value, string Text)
         {

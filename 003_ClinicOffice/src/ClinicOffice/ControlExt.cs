@@ -6,6 +6,13 @@ namespace ClinicOffice
 {
     public static class ControlExt
     {
+        /// <summary>Runs Method on the control's thread later; nothing when the control is gone or has no window yet.</summary>
+        public static void SafeBeginInvoke(this Control Control, MethodInvoker Method)
+        {
+            if (!Control.IsDisposed && Control.IsHandleCreated)
+                Control.BeginInvoke(Method);
+        }
+
         /// <summary>
         /// Validates the owner's controls (their Validating handlers) and the rules of the owner's
         /// validation providers; false when any fails.

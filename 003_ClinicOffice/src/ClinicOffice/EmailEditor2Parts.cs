@@ -7,6 +7,8 @@ namespace ClinicOffice
     public static class Login
     {
         public static long CurrentUserID { get { return COLib.Staff.Current == null ? 0 : COLib.Staff.Current.ID; } }
+        /// <summary>A test system (option TestSystem '1'): the consent panel offers to set up the clinic's information.</summary>
+        public static bool TestSystem { get { return CO_DB.SQL.Str("SELECT value FROM options WHERE name = 'TestSystem'") == "1"; } }
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ namespace ClinicOffice
         public void SaveToDb()
         {
             SaveRecord();
-            cDBase.Default.ReportChangedInfo(new[] { new cChangeInfo(TableName, ID) { Change = cChangeInfo.ChangeType.ctChanged } }, TableName);
+            cDBase.Default.ReportChangedInfo(new[] { new cChangeInfo(TableName, ID) { Change = cChangeInfo.ChangeType.ctChanged, Type = eChangeType.Updated_ClinicConsent } }, TableName);
         }
     }
 }

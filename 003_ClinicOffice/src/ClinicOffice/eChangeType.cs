@@ -7,6 +7,13 @@ namespace ClinicOffice
 		Create,
 		Delete,
 		DataRestored,
-		EditWaitingList
+		EditWaitingList,
+		Notes,
+		Inserted_ZClinicConsent,
+		Updated_ZClinicConsent,
+		Inserted_Person,
+		Updated_Person,
+		Inserted_ClinicConsent,
+		Updated_ClinicConsent
 	}
 }

@@ -19,10 +19,11 @@ namespace JalveLor.DBSchema
     {
         public static readonly DbTable List_Form = new DbTable("List_Form", "idu");
         public static readonly DbTable List_Choice = new DbTable("List_Choice", "ida");
+        public static readonly DbTable Clinic_Consent = new DbTable("Clinic_Consent", "con_id");
         public static DbTable ByName(string TableName)
         {
             // Any other table (the types that frmTypeEditor lists) is keyed by id.
-            return new[] { List_Form, List_Choice }.FirstOrDefault(t => string.Equals(t.TableName, TableName, StringComparison.OrdinalIgnoreCase)) ?? new DbTable(TableName, "id");
+            return new[] { List_Form, List_Choice, Clinic_Consent }.FirstOrDefault(t => string.Equals(t.TableName, TableName, StringComparison.OrdinalIgnoreCase)) ?? new DbTable(TableName, "id");
         }
     }
 
