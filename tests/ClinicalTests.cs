@@ -431,5 +431,66 @@ namespace Tests
             }, false);
             Assert.Equal("There are no consents currently set up. Click 'Manage consents' to add a consent.", text);
         }
+
+        /// <summary>
+        /// A document sent for signature through the program's e-sign client to the e-sign server's stand-in (setting
+        /// ESignServerURI), then the e-sign manager opened over the main window; Work gets the manager once it lists it.
+        /// </summary>
+        private static void WithESignManager(Action<Form, global::ESignServer.ESignServerStandIn> Work)
+        {
+            ReportsTests.Sql("DELETE FROM esign_doc");
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/clinic_office/";
+            probe.Stop();
+            var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            config["ESignServerURI"] = url + "service.asmx";
+            config["EDocsWebcode"] = "W1";
+            try
+            {
+                using (var server = new global::ESignServer.ESignServerStandIn(url))
+                using (frmMain main = ReportsTests.LogOn())
+                {
+                    string msg = "";
+                    var client = new ClinicOffice.ESignServer.ServiceClient(ClinicOffice.ESignServer.ServiceClient.EndpointConfiguration.ServiceHttpSoap, url + "service.asmx");
+                    Assert.True(client.UploadJob(ClinicOffice.ESignServer.eAgreementType.None, false, DateTime.Now, "", "", "consent.pdf", false, "J-1", 0, ref msg,
+                        "Consent form", false, "Ann Sign", ClinicOffice.ESignServer.eJobStatus.InProgress, 1, "W1", null, COLib.Staff.Current.ID, null));
+                    frmESignManager.ShowESignManager(main);
+                    Form manager = Application.OpenForms.OfType<frmESignManager>().Single();
+                    try
+                    {
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1");
+                        RecordsTests.WaitFor(() => view.DataRowCount == 1, "the document listed");
+                        Assert.Equal("Consent form", view.GetRowCellValue(0, "description"));
+                        Work(manager, server);
+                    }
+                    finally { manager.Close(); }
+                }
+            }
+            finally { config["ESignServerURI"] = ""; config["EDocsWebcode"] = ""; }
+        }
+
+        [Fact]
+        public void ESignManagerListsADocumentSentForSignatureAndRemovesItFromTheServer()
+        {
+            WithESignManager((manager, server) =>
+            {
+                ReportsTests.WithWindows(() => ((Button)Field(manager, "btRemove")).PerformClick(), box => { });
+                // With nothing left to watch the manager empties its grid by clearing the columns.
+                RecordsTests.WaitFor(() => ((DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1")).Columns.Count == 0, "the document gone");
+                Assert.Empty(server.Jobs);
+            });
+        }
+
+        [Fact]
+        public void ESignManagerSaysSoWhenTheServerNoLongerHoldsTheDocument()
+        {
+            WithESignManager((manager, server) =>
+            {
+                server.Jobs.Clear();
+                var boxes = ReportsTests.WithWindows(() => ((Button)Field(manager, "btRemove")).PerformClick(), box => { }, box => { });
+                Assert.Equal(new[] { "Remove the selected document?", "Failed to remove document job : No job J-1 is held" }, boxes);
+            });
+        }
     }
 }

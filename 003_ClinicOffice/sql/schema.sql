@@ -1464,6 +1464,18 @@ CREATE OR REPLACE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
     - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance,
     p.quicknote, p.dob AS perdob, 'year'::text AS year
     FROM per p;
+-- The documents sent for signature that the e-sign manager watches, one a job of the e-sign server.
+CREATE TABLE esign_doc (
+    id          serial PRIMARY KEY,
+    jobcode     varchar(100) NOT NULL UNIQUE,
+    description varchar(200) NOT NULL DEFAULT '',
+    per_name    varchar(200) NOT NULL DEFAULT '',
+    per_id      bigint,
+    staff_id    bigint,
+    status      varchar(30) NOT NULL DEFAULT '',
+    created     timestamp NOT NULL DEFAULT now(),
+    unread      boolean NOT NULL DEFAULT true
+);
 CREATE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS $$ SELECT localtimestamp $$;
 CREATE FUNCTION datediff(part text, a timestamp, b timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE lower(part) WHEN 'year' THEN extract(year FROM b)::int - extract(year FROM a)::int

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 using System.ServiceModel;
 
 namespace ClinicOffice{
-    public class cESignMonitor {
+    public partial class cESignMonitor {
         public List<string> MonitorDocIDs; 
         public cESignMonitor() {
         }
@@ -17,7 +17,7 @@ namespace ClinicOffice{
             frmESignManager.CleanUp();
         }
         public void CheckMonitoredDocs() {
-
+            ReadPendingJobs();
         }
     }
 }

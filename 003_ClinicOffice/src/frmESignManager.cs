@@ -20,7 +20,7 @@ using ClinicOffice.ESignServer;
 using System.ServiceModel;
 
 namespace ClinicOffice{
-    public class frmESignManager : XtraForm{
+    public partial class frmESignManager : XtraForm{
         bool m_initialized = false;
         DataTable m_tbl = null;
     

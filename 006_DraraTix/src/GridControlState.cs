@@ -75,12 +75,21 @@ namespace DraraTix
         /// <summary>Keeps the columns' order, widths and visibility under the program's key in the user's registry.</summary>
         public void SaveStateToRegistry(string Key)
         {
+            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\" + System.Windows.Forms.Application.ProductName + @"\" + Key))
+                key.SetValue("Layout", Save());
+        }
+
+        /// <summary>The columns' order, widths and visibility as text.</summary>
+        public string Save()
+        {
             var layout = new System.Text.StringBuilder();
             foreach (DevExpress.XtraGrid.Columns.GridColumn c in m_view.Columns)
                 layout.Append(c.FieldName).Append(':').Append(c.VisibleIndex).Append(':').Append(c.Width).Append(':').Append(c.Visible).Append(';');
-            using (var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\" + System.Windows.Forms.Application.ProductName + @"\" + Key))
-                key.SetValue("Layout", layout.ToString());
+            return layout.ToString();
         }
+
+        /// <summary>Takes a layout Save gave; it is put on the columns once the view has them (Fixup).</summary>
+        public void Restore(string Layout) { m_layout = Layout; }
 
         private string m_key;
         private string m_layout;

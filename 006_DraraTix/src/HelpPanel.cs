@@ -213,6 +213,16 @@ namespace DraraTix
         /// <summary>Shows the panel expanded.</summary>
         public void Open() { PanelState = ePanelState.Expanded; }
 
+        /// <summary>Shows the text of the help file, when there is one.</summary>
+        public void LoadFormDescription(string FileName)
+        {
+            if (System.IO.File.Exists(FileName))
+                TextMain = System.IO.File.ReadAllText(FileName);
+        }
+
+        /// <summary>A menu item's caption as a name: without its accelerator mark and trailing dots.</summary>
+        public string get_TrimmedMenuItem(string Caption) { return Caption.Replace("&", "").TrimEnd('.', ' '); }
+
         public enum ePanelState
         {
             Expanded,

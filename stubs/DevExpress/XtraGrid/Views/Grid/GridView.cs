@@ -212,6 +212,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal DataView Rows { get; private set; }
         /// <summary>The rows a look-up's list view shows (its edit's data source).</summary>
         internal void SetLookupRows(DataView rows) { Rows = rows; }
+        /// <summary>The rows shown (no group rows here: the data rows).</summary>
+        public int RowCount { get { return DataRowCount; } }
         public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
         private DataTable m_autoColumnsTable;
 

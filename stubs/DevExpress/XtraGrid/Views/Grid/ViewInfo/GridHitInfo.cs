@@ -12,7 +12,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridHitTest HitTest { get { return !InRow ? GridHitTest.None : Column != null ? GridHitTest.RowCell : GridHitTest.Row; } }
     }
 
-    public enum GridHitTest { None, Row, RowCell }
+    public enum GridHitTest { None, Row, RowCell, RowIndicator }
 
     public class GridGroupRowInfo
     {
