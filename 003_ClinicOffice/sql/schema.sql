@@ -1432,3 +1432,37 @@ CREATE TABLE consent_apptype (
     apptype_id bigint NOT NULL REFERENCES apptype (id) ON DELETE CASCADE,
     PRIMARY KEY (consent_id, apptype_id)
 );
+
+-- finance: split an invoice (issue 16, frmSplitInvoice). The dialog's SQL names an invoice's lines invrec
+-- (its charges), a subscription's document by the invoice it raised, and the procedure that moves part of an
+-- invoice to a new invoice of another person: p_new_inv_id is the new invoice (one the editor opened) or
+-- -1 to make one; the new invoice is dated p_date and totals p_amount, which the old one's total loses.
+CREATE VIEW invrec AS SELECT id, inv_id, total AS inv_amt FROM charge;
+
+CREATE TABLE subscription (
+    id     bigserial PRIMARY KEY,
+    invid  bigint REFERENCES invoice(id),
+    docid  bigint NOT NULL DEFAULT 0
+);
+
+CREATE PROCEDURE "PaySplitInvoice"(p_inv_id bigint, p_per_id bigint, p_open boolean, p_new_inv_id bigint,
+                                   p_amount numeric, p_ref varchar, p_date timestamp)
+LANGUAGE plpgsql AS $$
+DECLARE
+    v_inv invoice%ROWTYPE;
+    v_new bigint := p_new_inv_id;
+BEGIN
+    SELECT * INTO v_inv FROM invoice WHERE id = p_inv_id;
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'There is no invoice %', p_inv_id;
+    END IF;
+    IF v_new < 0 THEN
+        INSERT INTO invoice (clinic_id, number)
+        VALUES (v_inv.clinic_id, (SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'))
+        RETURNING id INTO v_new;
+    END IF;
+    UPDATE invoice SET per_id = p_per_id, date = p_date::date, total = p_amount,
+                       notes = p_ref || ' of invoice ' || v_inv.number
+     WHERE id = v_new;
+    UPDATE invoice SET total = total - p_amount WHERE id = p_inv_id;
+END $$;

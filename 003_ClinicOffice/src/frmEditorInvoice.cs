@@ -11,7 +11,8 @@ namespace ClinicOffice
     /// The invoice editor (issue 16: the first commit names it and has no file): the account invoiced,
     /// clinic, number, date, total and notes of a row of table invoice, what is paid and still owed,
     /// and the charges raised on it. The split-invoice and quote screens call QueryNumeric, m_inv_row,
-    /// dtime_inv, EnableEditing, OpenNewInvoice and ValidateForm.
+    /// dtime_inv, EnableEditing, OpenNewInvoice, ValidateForm, txtconn and ngEditInvoice; its Split
+    /// Invoice action opens the split-invoice dialog.
     /// </summary>
     public class frmEditorInvoice : frmEditorBaseRec
     {
@@ -31,6 +32,41 @@ namespace ClinicOffice
             InitializeComponent();
             Records.Add(new cDBBaseRec("invoice"));
             setRecordType(eRecordType.Invoice);
+            ngEditInvoice = new InvoiceNavigator(this);
+        }
+
+        /// <summary>The connection the split-invoice dialog runs its SQL through.</summary>
+        public readonly Helper.TxtConnection txtconn = new Helper.TxtConnection();
+        /// <summary>Shows an invoice in this editor: another one, or this one again as saved.</summary>
+        public readonly InvoiceNavigator ngEditInvoice;
+
+        public class InvoiceNavigator
+        {
+            private readonly frmEditorInvoice m_editor;
+            public InvoiceNavigator(frmEditorInvoice Editor) { m_editor = Editor; }
+
+            public void SetEditText(string Text) { m_editor.lbStatus.Caption = Text; }
+            /// <summary>Reads this invoice again from the database and lets it be edited.</summary>
+            public void Refresh()
+            {
+                m_editor.UndoRecord();
+                m_editor.EnableEditing(true);
+            }
+            public void ShowInvoice(long ID) { m_editor.LoadRecord(ID); }
+            public Helper.DirtyLevel Dirty
+            {
+                get { return m_editor.Modified ? Helper.DirtyLevel.Dirty : Helper.DirtyLevel.Clean; }
+                set { m_editor.Modified = value == Helper.DirtyLevel.Dirty; }
+            }
+        }
+
+        private void OnSplitInvoice(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            using (frmSplitInvoice dlg = new frmSplitInvoice())
+            {
+                dlg.SetupForEditor(this);
+                dlg.ShowDialog(this);
+            }
         }
 
         /// <summary>The invoice's row as it was read.</summary>
@@ -38,10 +74,10 @@ namespace ClinicOffice
         public DateTime dtime_inv { get { return edDate.Value; } }
 
         /// <summary>The first value that the SQL gives, as a number (0 when none).</summary>
-        public decimal QueryNumeric(string Sql)
+        public Helper.SqlNumber QueryNumeric(string Sql)
         {
-            object v = SQL.Scalar(Sql);
-            return v == null || v is DBNull ? 0m : Convert.ToDecimal(v);
+            object v = txtconn.Scalar(Sql);
+            return new Helper.SqlNumber(v == null || v is DBNull ? 0m : Convert.ToDecimal(v));
         }
 
         public void EnableEditing(bool Enable) { layoutControl1.Enabled = Enable; }
@@ -146,6 +182,7 @@ namespace ClinicOffice
             this.Name = "frmEditorInvoice";
             this.Text = "Invoice";
             SetupLayoutControl(this.layoutControl1, "invoice");
+            AddCommonAction("Split Invoice", "Another person pays part of this invoice", ZenleVo.cImageManager.ImageIndex.billInvoice, this.OnSplitInvoice);
             this.edClinic.Properties.DataSource = SQL.Table("SELECT id, name FROM clinic ORDER BY name");
         }
     }

@@ -16,7 +16,9 @@ namespace ClinicOffice
         public event Action<object, long?> OnPerChanged;
 
         /// <summary>The person (table per) shown, by name; null when none.</summary>
-        public long? PerID { get { return PersonID; } }
+        public long? PerID { get { return PersonID; } set { PersonID = value; } }
+        /// <summary>True when a person is set.</summary>
+        public bool ValueIsValid => PersonID != null;
         public void SetPer_ID(long? ID) { PersonID = ID; }
 
         public long? PersonID

@@ -8,5 +8,7 @@ namespace DevExpress.XtraEditors
     {
         /// <summary>The error the editor shows; a validation provider sets it when the editor's rule fails.</summary>
         public string ErrorText { get; set; } = "";
+        /// <summary>The editor's value: its text.</summary>
+        public object EditValue { get { return Text; } set { Text = value?.ToString() ?? ""; } }
     }
 }
