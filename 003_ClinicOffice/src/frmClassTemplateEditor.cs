@@ -19,7 +19,7 @@ namespace ClinicOffice
     /// Lists class templates on the left and the members of the selected template in the grid.
     /// Every template change goes through cClassTemplatePlugin.
     /// </summary>
-    public class frmClassTemplateEditor : DevExpress.XtraEditors.XtraForm
+    public partial class frmClassTemplateEditor : DevExpress.XtraEditors.XtraForm
     {
         List<cClasst> m_classTemplates;
         bool m_bIsOpening;

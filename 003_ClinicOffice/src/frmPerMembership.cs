@@ -22,6 +22,7 @@ using ZenleVo;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraGrid;
+using cImageManager = PSImages.cImageManager;
 
 namespace ClinicOffice
 {

@@ -26,6 +26,16 @@ namespace DraraTix
         public string Description { get { return m_description; } set { m_description = value; Invalidate(); } }
         public string CaptionText { get { return Caption; } set { Caption = value; } }
         public string SubCaptionText { get { return Description; } set { Description = value; } }
+
+        /// <summary>The message the bar shows under its caption.</summary>
+        public CaptionBarMessage DisplayMessage { get { return new CaptionBarMessage(this); } }
+
+        public class CaptionBarMessage
+        {
+            private readonly CaptionBar m_bar;
+            public CaptionBarMessage(CaptionBar Bar) { m_bar = Bar; }
+            public void Update(string Text) { m_bar.Description = Text; }
+        }
         public Image Image { get { return m_image; } set { m_image = value; Invalidate(); } }
         public Point ImageLocation { get { return m_imageLocation; } set { m_imageLocation = value; Invalidate(); } }
         public bool ShowImage { get { return m_showImage; } set { m_showImage = value; Invalidate(); } }

@@ -9,5 +9,7 @@ namespace ClinicOffice
         /// <summary>The person selector's: its settings are kept in State (cPreferences2), which holds nothing to free.</summary>
         public GridControlState(cPreferences2.cGridState State, System.Windows.Forms.Form Owner) : base(null) { }
         public void Dispose() { }
+        /// <summary>Keeps the grid's layout (SaveXml_v2).</summary>
+        public void SaveToRegistry() { SaveXml_v2(); }
     }
 }

@@ -21,6 +21,8 @@ namespace DevExpress.Utils
         public TextOptions TextOptions { get; }
 
         public AppearanceObject() { TextOptions = new TextOptions(this); }
+        /// <summary>A brush of the text colour (black when none is set).</summary>
+        public Brush GetForeBrush(Drawing.GraphicsCache Cache) { return new SolidBrush(ForeColor.IsEmpty ? Color.Black : ForeColor); }
 
         public Color ForeColor { get { return m_foreColor; } set { m_foreColor = value; Options.UseForeColor = true; OnChanged(); } }
         public Color BackColor { get { return m_backColor; } set { m_backColor = value; Options.UseBackColor = true; OnChanged(); } }

@@ -9,6 +9,23 @@ namespace DevExpress.XtraEditors
         public void BeginInit() { }
         public void EndInit() { }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
+
+        private ListBoxDrawItemEventHandler m_drawItem;
+        /// <summary>Draws the items: with a handler the list draws each item through it.</summary>
+        public new event ListBoxDrawItemEventHandler DrawItem
+        {
+            add { m_drawItem += value; DrawMode = DrawMode.OwnerDrawFixed; }
+            remove { m_drawItem -= value; }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            base.OnDrawItem(e);
+            if (m_drawItem == null || e.Index < 0) return;
+            e.DrawBackground();
+            if (Appearance.Font == null) Appearance.Font = Font;
+            m_drawItem(this, new ListBoxDrawItemEventArgs(e.Graphics, e.Index, Items[e.Index], e.Bounds, Appearance));
+        }
     }
 
     public class ImageListBoxItem
@@ -16,6 +33,8 @@ namespace DevExpress.XtraEditors
         public object Value { get; set; }
         public string Description { get; set; }
         public int ImageIndex { get; set; } = -1;
+        /// <summary>What the caller keeps with the item.</summary>
+        public object Tag { get; set; }
 
         public override string ToString() { return Description ?? Value?.ToString() ?? ""; }
     }

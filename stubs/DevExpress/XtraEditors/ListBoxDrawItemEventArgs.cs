@@ -13,6 +13,7 @@ namespace DevExpress.XtraEditors
         public object Item { get; }
         public Rectangle Bounds { get; }
         public Utils.AppearanceObject Appearance { get; }
+        public Utils.Drawing.GraphicsCache Cache { get { return new Utils.Drawing.GraphicsCache(Graphics); } }
         public void DrawFocusRectangle() { }
         /// <summary>Draws the item's text in its bounds, in the appearance's font and its style change.</summary>
         public void DrawText()

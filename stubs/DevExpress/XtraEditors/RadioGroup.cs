@@ -83,6 +83,7 @@ namespace DevExpress.XtraEditors.Controls
 {
     public class RadioGroupItem
     {
+        public RadioGroupItem() { }
         public RadioGroupItem(object Value, string Description) { this.Value = Value; this.Description = Description; }
         public object Value { get; set; }
         public string Description { get; set; }
@@ -99,6 +100,8 @@ namespace DevExpress.XtraEditors.Controls
         protected override void InsertItem(int index, RadioGroupItem item) { base.InsertItem(index, item); m_owner.Rebuild(); }
         protected override void ClearItems() { base.ClearItems(); m_owner.Rebuild(); }
         public void AddRange(RadioGroupItem[] items) { foreach (var item in items) Add(item); }
+        /// <summary>How many items the list is sized for (it grows as items are added).</summary>
+        public int Capacity { get; set; }
     }
 }
 

@@ -41,6 +41,9 @@ namespace DevExpress.XtraGrid.Columns
         public string Caption { get { return Cell.HeaderText; } set { Cell.HeaderText = value; } }
         /// <summary>The type of an unbound column's values.</summary>
         public System.Type UnboundDataType { get; set; }
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+        /// <summary>The value of an unbound column from the row's fields ([Name], 'text', +): the grid adds it to its table as a computed column.</summary>
+        public string UnboundExpression { get; set; }
         public bool Visible { get { return Cell.Visible; } set { Cell.Visible = value; } }
         public int Width { get { return Cell.Width; } set { Cell.Width = value; } }
         public int GroupIndex { get; set; } = -1;

@@ -213,6 +213,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The rows a look-up's list view shows (its edit's data source).</summary>
         internal void SetLookupRows(DataView rows) { Rows = rows; }
         public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
+        /// <summary>The rows shown.</summary>
+        public int RowCount { get { return DataRowCount; } }
+        /// <summary>Sorting waits until EndSort (the rows are sorted as they are shown).</summary>
+        public void BeginSort() { }
+        public void EndSort() { }
         private DataTable m_autoColumnsTable;
 
         public override GridColumnCollection Columns { get { return m_columns; } }
@@ -308,6 +313,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             m_grid.RowHeadersVisible = OptionsView.ShowIndicator;
             m_grid.ReadOnly = OptionsBehavior.ReadOnly || !OptionsBehavior.Editable;
+            foreach (GridColumn c in m_columns)
+                if (Rows != null && !string.IsNullOrEmpty(c.UnboundExpression) && !Rows.Table.Columns.Contains(c.FieldName))
+                    Rows.Table.Columns.Add(c.FieldName, typeof(string), c.UnboundExpression);
             ((DataGridView)m_grid).DataSource = Rows;
             foreach (GridColumn c in m_columns) c.ApplyFormat();
         }

@@ -45,6 +45,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool Handled { get; set; }
         /// <summary>The cell's value and the text drawn for it (a handler may change the text).</summary>
         public object Value { get; set; }
+        public object CellValue { get { return Value; } }
         public string DisplayText { get; set; }
     }
 }
