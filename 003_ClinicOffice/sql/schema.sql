@@ -1466,3 +1466,19 @@ BEGIN
      WHERE id = v_new;
     UPDATE invoice SET total = total - p_amount WHERE id = p_inv_id;
 END $$;
+
+-- finance: class templates (issue 16, frmClassTemplateEditor through cClassTemplatePlugin): a template (a group of
+-- people that classes and sessions are filled from) and its people, each with a default item.
+CREATE TABLE clmembership (
+    id         bigserial PRIMARY KEY,
+    groupdesc  varchar(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE permembership (
+    id            bigserial PRIMARY KEY,
+    groupid       bigint NOT NULL REFERENCES clmembership(id) ON DELETE CASCADE,
+    perid         bigint NOT NULL REFERENCES per(id),
+    itemid        bigint,
+    dateadded     timestamp NOT NULL DEFAULT now(),
+    datemodified  timestamp NOT NULL DEFAULT now()
+);

@@ -28,7 +28,7 @@ using AlneMex;
 using System.Drawing;
 
 namespace ClinicOffice {
-    public static partial class cMisc {
+    public static class cMisc {
         /// <summary>
         /// Doubles single quotes so the class name can sit inside a SQL string literal; null
         /// becomes an empty string.

@@ -8,6 +8,18 @@ namespace ZenleVo
     {
         /// <summary>True while the tests run the code; set by them.</summary>
         public static bool IsUnitTesting;
+
+        /// <summary>Name, or "Name (2)", "Name (3)"... the first that none of Names has.</summary>
+        public static string MakeItemNameUnique(System.Collections.Generic.IEnumerable<string> Names, string Name)
+        {
+            var taken = new System.Collections.Generic.HashSet<string>(Names, StringComparer.OrdinalIgnoreCase);
+            string result = Name;
+            for (int n = 2; taken.Contains(result); n++) result = Name + " (" + n + ")";
+            return result;
+        }
+
+        /// <summary>A name as a list shows it (its text, "" for none).</summary>
+        public static string ToDisplayString(string Name) { return Name ?? ""; }
         /// <summary>True when the program was started only to report its version (-version).</summary>
         public static bool IsVersionChecking = Environment.CommandLine.Contains(" -version");
         /// <summary>True under a debugger or when started with -debug.</summary>

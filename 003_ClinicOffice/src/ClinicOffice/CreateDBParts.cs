@@ -217,6 +217,8 @@ namespace ClinicOffice
     {
         private readonly Cursor m_old = Cursor.Current;
         public WaitCursor() { Cursor.Current = Cursors.WaitCursor; }
+        /// <summary>The wait cursor while a window works (the class-template editor's).</summary>
+        public WaitCursor(Control Owner) : this() { }
         public void Dispose() { Cursor.Current = m_old; }
     }
 

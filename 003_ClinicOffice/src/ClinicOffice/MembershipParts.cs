@@ -118,6 +118,12 @@ namespace ClinicOffice
                 clbPeople.Items.Add(r["name"], m_shown.Contains((long)r["id"]));
         }
 
+        /// <summary>Every person ticked.</summary>
+        public System.Collections.Generic.List<long> GetTickedPerIDs()
+        {
+            return clbPeople.CheckedIndices.Cast<int>().Select(i => m_ids[i]).ToList();
+        }
+
         /// <summary>The people ticked that were not chosen before.</summary>
         public System.Collections.Generic.List<long> GetSelectedPerIDs()
         {
