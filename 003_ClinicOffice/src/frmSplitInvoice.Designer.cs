@@ -61,7 +61,7 @@ namespace ClinicOffice
                 foreach (Control c in row)
                 {
                     c.Location = new Point(x, y);
-                    c.Width = c is MyPerLookupEdit || c is DateEdit ? 180 : c is CheckEdit ? 100 : 90;
+                    c.Width = c is MyPerLookupEdit || c is DateEdit ? 180 : c == cbOpenInvoice ? 200 : c is CheckEdit ? 100 : 90;
                     this.Controls.Add(c);
                     x += c.Width + 8;
                 }
@@ -85,8 +85,8 @@ namespace ClinicOffice
             this.edPercent.Properties.MaxValue = 100;
             this.edPercent.EditValueChanged += new EventHandler(this.edPercent_EditValueChanged);
             this.lbSuggestions.Click += new EventHandler(this.lbSuggestions_Click);
-            this.btOK.SetBounds(216, 10, 80, 24);
-            this.btCancel.SetBounds(304, 10, 80, 24);
+            this.btOK.SetBounds(336, 10, 80, 24);
+            this.btCancel.SetBounds(424, 10, 80, 24);
             this.btOK.Click += new EventHandler(this.btOK_Click);
             this.panel1.Controls.Add(this.btOK);
             this.panel1.Controls.Add(this.btCancel);
@@ -94,7 +94,7 @@ namespace ClinicOffice
             this.Controls.Add(this.captionBar1);
             this.AcceptButton = this.btOK;
             this.CancelButton = this.btCancel;
-            this.ClientSize = new Size(400, y + 50);
+            this.ClientSize = new Size(520, y + 50);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.MaximizeBox = this.MinimizeBox = false;
             this.Name = "frmSplitInvoice";

@@ -9,11 +9,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Finance (issue 16, second part): splitting an invoice from the invoice editor, the associate-fee
-    /// rule editor from the calculator, and a person's membership and class templates; each reached as
-    /// the program reaches it after logging on as ADM / admin.
+    /// Finance (issue 16): splitting an invoice from the invoice editor's Split Invoice action, the
+    /// invoice opened as the program opens a record after logging on as ADM / admin.
     /// </summary>
-    public class FinanceSplitAndMembershipTests : IDisposable
+    public class SplitInvoiceTests : IDisposable
     {
         public void Dispose()
         {
