@@ -361,6 +361,101 @@ namespace Tests
             }
         }
 
+        /// <summary>The recalls panel's card rows of the patient.</summary>
+        private static List<int> RecallCards(ObvaNex.ucRecalls Recalls, long Patient)
+        {
+            var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(Recalls, "cardView1");
+            return Enumerable.Range(0, view.DataRowCount).Where(h => Convert.ToInt64(view.GetDataRow(h)["per_id"]) == Patient).ToList();
+        }
+
+        [Fact]
+        public void RecallAddedFromAnAppointmentsMenuIsListedBesideTheDiaryAndBookedWhereItIsDropped()
+        {
+            DateTime day = DateTime.Today.AddDays(8), at14 = day.AddHours(14);
+            long adm = AdmID;
+            long patient = PatientBookedAt(day.AddHours(9), "Ronald", "Recalled", "");
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    ObvaNex.ucRecalls recalls = diary.Recalls;
+                    Assert.True(diary.dpRecalls.Visible);
+                    WithDialog<frmRecallEditor>(AppointmentMenuItem(diary, day, "Patient Recall").PerformClick, f =>
+                    {
+                        ((MyGridLookupEdit)Field(f, "edPractitioner")).EditValue = adm;
+                        ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "edDuration")).Text = "40";
+                        f.edNotes.Text = "Check the crown";
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                    });
+                    // Listed at once, with its patient, practitioner and length.
+                    var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(recalls, "cardView1");
+                    int card = RecallCards(recalls, patient).Single();
+                    Assert.Equal(new object[] { "Ronald Recalled", "ADM", 40, DateTime.Today.AddYears(1) },
+                                 new[] { view.GetDataRow(card)["patient"], view.GetDataRow(card)["staff"], view.GetDataRow(card)["duration"], Convert.ToDateTime(view.GetDataRow(card)["recall_date"]).Date });
+
+                    // Pressed on its card and dropped on 14:00 in ADM's column: booked there, and the recall is satisfied.
+                    var grid = (DevExpress.XtraGrid.GridControl)Field(recalls, "gridControl1");
+                    System.Drawing.Point onCard = Enumerable.Range(0, grid.Height / 4).Select(y => new System.Drawing.Point(grid.Width / 2, y * 4))
+                        .First(p => { var hit = view.CalcHitInfo(p); return hit.InCard && hit.RowHandle == card; });
+                    typeof(ObvaNex.ucRecalls).GetMethod("gridControl1_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(recalls, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, onCard.X, onCard.Y, 0) });
+                    SchedulerDragData data = ObvaNex.cSchedulerDragDropManager.DragController.Data;
+                    data.Callback = recalls.AppDropCallback;
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
+                        .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == at14 && Convert.ToString(c.Item2.Id) == adm.ToString(); });
+                    System.Drawing.Point at = scheduler.PointToScreen(cell);
+                    var drop = new DragEventArgs(new DataObject(data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
+                    Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
+                    System.Data.DataRow booked = SQL.Table("SELECT * FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, at14, adm).Rows.Cast<System.Data.DataRow>().Single();
+                    Assert.Equal(new object[] { patient, at14.AddMinutes(40) }, new[] { booked["per_id"], booked["finish"] });
+                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient)));
+                    Assert.Empty(RecallCards(recalls, patient));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+            }
+        }
+
+        [Fact]
+        public void DeleteExpiredRecallsAsksFirstAndKeepsTodaysAndThePatientModeShowsOnlyThePatients()
+        {
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ella', 'Expired') RETURNING id"));
+            long other = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Otto', 'Other') RETURNING id"));
+            foreach (var r in new[] { Tuple.Create(patient, -1), Tuple.Create(patient, 0), Tuple.Create(other, 0) })
+                SQL.Execute("INSERT INTO recall (per_id, recall_date, note) VALUES ({0}, {1}, 'due')", CommandFlags.Parameters, r.Item1, DateTime.Today.AddDays(r.Item2));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ObvaNex.ucRecalls recalls = main.GetDiaryFrame().Recalls;
+                    var expired = (ToolStripItem)Field(recalls, "miDeleteExpiredRecalls");
+                    Assert.Equal(new[] { "Are you sure?" }, AnswerBoxes(expired.PerformClick, DialogResult.No));
+                    Assert.Equal(2, RecallCards(recalls, patient).Count);
+                    Assert.Equal(new[] { "Are you sure?", "Done" }, AnswerBoxes(expired.PerformClick, DialogResult.Yes, DialogResult.OK));
+                    Assert.Equal(new[] { DateTime.Today }, SQL.Table("SELECT recall_date FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient).Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDateTime(r[0])));
+                    Assert.Single(RecallCards(recalls, patient));
+
+                    // The selected patient's recalls only.
+                    ((DevExpress.XtraEditors.CheckEdit)Field(recalls, "rbPatient")).Checked = true;
+                    ((MyPerLookupEdit)Field(recalls, "edPatient")).PersonID = patient;
+                    Assert.Single(RecallCards(recalls, patient));
+                    Assert.Empty(RecallCards(recalls, other));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM recall WHERE per_id IN ({0}, {1})", CommandFlags.Parameters, patient, other);
+                SQL.Execute("DELETE FROM per WHERE id IN ({0}, {1})", CommandFlags.Parameters, patient, other);
+            }
+        }
+
         [Fact]
         public void SelectingAnAppointmentShowsItsPatientsNotesFlagsAndVisitsAndOneWithoutAPatientShowsNone()
         {

@@ -935,7 +935,44 @@ CREATE TABLE recall (
     duration_mins integer,
     note          text,
     reminder_sent timestamp,
-    modified      timestamp NOT NULL DEFAULT now()
+    modified      timestamp NOT NULL DEFAULT now(),
+    created       timestamp NOT NULL DEFAULT now()
+);
+
+-- The recalls panel (ObvaNex.ucRecalls) names the recalls, staff and appointment types so; a recall
+-- belongs to no one clinic (clinic 0: every clinic's).
+CREATE VIEW table_recalls AS SELECT recall_id AS id, per_id, apptype_id, staff_id, recall_date, duration_mins AS duration,
+    note AS notes, reminder_sent, 0::bigint AS clinic_id, created FROM recall;
+CREATE VIEW table_staff AS SELECT id AS staff_id, username AS staffcode, name, clinic_id FROM staff;
+CREATE VIEW table_apptypes AS SELECT id AS apptype_id, name AS apptype, length FROM apptype;
+-- The dental chart the panel draws on a card with a tooth: a tooth's picture and stage of treatment
+-- (SOP), its annotations, the stages in order, the stage wanted, and the patients' clinical pictures.
+CREATE TABLE table_sop (
+    sop_id    bigserial PRIMARY KEY,
+    sop_order integer NOT NULL,
+    name      varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE table_carious (
+    id     bigserial PRIMARY KEY,
+    per_id bigint REFERENCES per(id),
+    tooth  integer NOT NULL,
+    sop_id bigint,
+    img    bytea
+);
+CREATE TABLE table_caratt (
+    id         bigserial PRIMARY KEY,
+    carious_id bigint NOT NULL REFERENCES table_carious(id),
+    annotation text NOT NULL DEFAULT ''
+);
+CREATE TABLE table_depdef (
+    id      bigserial PRIMARY KEY,
+    deptype varchar(20) NOT NULL,
+    sop_id  bigint REFERENCES table_sop(sop_id)
+);
+CREATE TABLE table_patient_att (
+    att_id        bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    reftable_code varchar(20) NOT NULL
 );
 
 -- diary waiting list (issue 15): an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the

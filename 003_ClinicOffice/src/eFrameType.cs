@@ -28,6 +28,9 @@ namespace ClinicOffice
 		/// <summary>
 		/// This is 22, one past HelpDesk, and it counts Unknown too.
 		/// </summary>
-		MAX_eFrameType
+		MAX_eFrameType,
+
+		/// <summary>The diary, as the recalls panel names it.</summary>
+		Schedule = Diary
 	}
 }

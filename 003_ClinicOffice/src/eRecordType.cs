@@ -61,6 +61,9 @@ namespace ClinicOffice
         Referral = 107,
         Referral_Template = 108,
         MedialMixer = 109,
-        Receipt = 110
+        Receipt = 110,
+
+        /// <summary>A patient's clinical notes, as the recalls panel names them.</summary>
+        TrackingView = ClinicalNotes
     }
 }

@@ -46,6 +46,7 @@ namespace ClinicOffice
         private DockManager m_dockManager;
         private DockPanel m_dpPatientInfo;
         private DockPanel m_dpWaitingList;
+        private DockPanel m_dpRecalls;
         private MyRangeControl m_rangeControl;
         private MySchedulerRangeControlClient m_schedulerRangeControlClient;
         private DockPanel m_dpBlockCopyResults;
@@ -174,7 +175,9 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get
             {
-                return null;
+                if (m_dpRecalls == null)
+                    m_dpRecalls = AddSidePanel("dpRecalls", "Recalls", new ucRecalls());
+                return m_dpRecalls;
             }
         }
 
@@ -183,7 +186,7 @@ namespace ClinicOffice
             [MethodImpl(MethodImplOptions.NoInlining)]
 		    get
             {
-                return null;
+                return (ucRecalls)dpRecalls.ControlContainer.Controls[0];
             }
         }
        
@@ -284,6 +287,7 @@ namespace ClinicOffice
                 schedulerControl1.Start = DateTime.Today;
                 ViewType = eViewType.Day;
                 WaitingList.RefreshData();
+                Recalls.RefreshData();
             }
             Fill_tblApps();
             UpdateTimelineConfiguration();
@@ -1267,7 +1271,8 @@ namespace ClinicOffice
                 return;
             Appointment app = schedulerControl1.SelectedAppointments[0];
             using (frmRecallEditor frm = new frmRecallEditor(app.CustomFields["PatientID"] as long?))
-                frm.ShowDialog(this);
+                if (frm.ShowDialog(this) == DialogResult.OK)
+                    Recalls.RefreshData();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -22,6 +22,11 @@ namespace DraraTix
             this.Height = 40;
         }
 
+        /// <summary>The bar's colour.</summary>
+        public Color Color { get { return BackColor; } set { BackColor = value; } }
+        /// <summary>The field the bar stands for (its caption and column).</summary>
+        public cFieldInfo fieldinfo { get; set; }
+
         public string Caption { get { return m_caption; } set { m_caption = value; Invalidate(); } }
         public string Description { get { return m_description; } set { m_description = value; Invalidate(); } }
         public string CaptionText { get { return Caption; } set { Caption = value; } }

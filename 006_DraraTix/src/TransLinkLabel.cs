@@ -11,5 +11,9 @@ namespace DraraTix
         {
             this.BackColor = Color.Transparent;
         }
+
+        /// <summary>The link's colour, and its colour while it is pressed.</summary>
+        public Color Color { get { return ForeColor; } set { ForeColor = value; } }
+        public Color ActiveLinkColor { get; set; }
     }
 }

@@ -24,6 +24,20 @@ namespace CO_DB
 
         /// <summary>The appointment's start (the block copy's name for it).</summary>
         public DateTime ApptStartDate { get { return start; } }
+        /// <summary>The names of the appointment's columns (ApptypeRow).</summary>
+        public static class field { public const string PerID = "per_id"; }
+        /// <summary>The appointment as a row of its patient, type and date (what a recall is checked against).</summary>
+        public DataRow ApptypeRow
+        {
+            get
+            {
+                var tbl = new DataTable("appointment");
+                tbl.Columns.Add(cApp.field.PerID, typeof(long));
+                tbl.Columns.Add("apptype_id", typeof(long));
+                tbl.Columns.Add("appointment_date", typeof(DateTime));
+                return tbl.Rows.Add(per_id ?? 0, aptid ?? 0, start);
+            }
+        }
         /// <summary>The appointment's text (the block copy's results name it so).</summary>
         public string Description { get { return description; } }
         public cApp(long ID) : this() { if (ID > 0) Load(ID); else LoadNewRecordWithDefaults(); }

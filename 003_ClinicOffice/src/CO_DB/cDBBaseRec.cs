@@ -25,6 +25,12 @@ namespace CO_DB
         /// <summary>A record built on a row already read; its id column gives ID.</summary>
         public cDBBaseRec(DataRow Row) { this.Row = Row; ID = Convert.ToInt64(Row["id"]); }
 
+        /// <summary>Makes the person the main window's active patient (Sender asked for it).</summary>
+        public static void SetActivePatient(long per_id, object Sender)
+        {
+            ClinicOffice.cGlobals.MainForm.SetActivePatient(per_id, SQL.Str("SELECT trim(firstname || ' ' || lastname) FROM per WHERE id = {0}", CommandFlags.Parameters, per_id), true);
+        }
+
         public object this[string Field]
         {
             get { return Row[Field]; }

@@ -53,6 +53,16 @@ namespace ClinicOffice
         /// <summary>The hint shown over the edit.</summary>
         public string ToolTip { get; set; } = "";
 
+        /// <summary>The caption of a menu item that makes the person the active patient.</summary>
+        public string SetActivePatientText { get { return "Set as Active Patient"; } }
+
+        /// <summary>The hint names the active patient (the main window's), if there is one.</summary>
+        public void UpdateActivePatientState()
+        {
+            frmMain main = cGlobals.MainForm;
+            ToolTip = main != null && main.ActivePatientID != null ? "Active patient: " + main.ActivePatientName : "";
+        }
+
         protected override void OnValidated(EventArgs e)
         {
             base.OnValidated(e);

@@ -54,3 +54,4 @@ namespace DevExpress.Office.Model { }
 namespace DevExpress.Office.Utils { }
 namespace DevExpress.XtraRichEdit.Export.Html { }
 namespace PSLookUp { }
+namespace DevExpress.XtraScheduler.VCalendar { }

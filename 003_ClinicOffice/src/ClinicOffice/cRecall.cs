@@ -19,6 +19,20 @@ namespace ClinicOffice
 		public DateTime? reminder_sent;
 		public DateTime modified;
 
+		/// <summary>Reads the stored recall ID.</summary>
+		public void Read(long ID)
+		{
+			System.Data.DataRow row = SQL.Row("SELECT * FROM recall WHERE recall_id = {0}", SQL.Return.No, CommandFlags.Parameters, ID);
+			recall_id = ID;
+			per_id = row["per_id"] as long?;
+			apptype_id = row["apptype_id"] as long?;
+			staff_id = row["staff_id"] as long?;
+			recall_date = row["recall_date"] as DateTime?;
+			duration_mins = row["duration_mins"] as int?;
+			note = row["note"] as string;
+			reminder_sent = row["reminder_sent"] as DateTime?;
+		}
+
 		/// <summary>Marks the recall changed now.</summary>
 		public void RefreshTimestamp()
 		{

@@ -8,7 +8,7 @@ namespace ObvaNex
     /// <summary>
     /// The program as the clinical controls reach it: gUser is the signed-in user's side of the main window.
     /// </summary>
-    public static class CO_Client
+    public static partial class CO_Client
     {
         public static cClientUser gUser { get; } = new cClientUser();
     }

@@ -4,7 +4,7 @@ namespace ObvaNex
     /// The window a clinical control (ucClinicalBase) is popped out to: it hosts the control, filling the window,
     /// with the control's record name as its caption.
     /// </summary>
-    public class frmClinicalNotes : DevExpress.XtraEditors.XtraForm
+    public partial class frmClinicalNotes : DevExpress.XtraEditors.XtraForm
     {
         public frmClinicalNotes(ucClinicalBase Control)
         {

@@ -14,6 +14,7 @@ using ZenleVo;
 using DevExpress.XtraScheduler;
 using DevExpress.XtraScheduler.VCalendar;
 using DevExpress.XtraScheduler.Drawing;
+using ClinicOffice;
 
 namespace ObvaNex
 {
@@ -68,6 +69,228 @@ namespace ObvaNex
         /// </summary>
         [System.Diagnostics.DebuggerStepThrough()]private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
+            this.captionBar1 = new DraraTix.CaptionBar();
+            this.lbRefresh = new DraraTix.TransLinkLabel();
+            this.pnlOptions = new System.Windows.Forms.Panel();
+            this.cbShowMode = new DevExpress.XtraEditors.ComboBoxEdit();
+            this.rbPatient = new DevExpress.XtraEditors.CheckEdit();
+            this.edPatient = new MyPerLookupEdit();
+            this.cbActivePatient = new DevExpress.XtraEditors.CheckEdit();
+            this.rbShow = new DevExpress.XtraEditors.CheckEdit();
+            this.cbOnlyShowNoReminder = new DevExpress.XtraEditors.CheckEdit();
+            this.cbDisplayNotes = new DevExpress.XtraEditors.CheckEdit();
+            this.cbDisplayTel = new DevExpress.XtraEditors.CheckEdit();
+            this.gridControl1 = new DevExpress.XtraGrid.GridControl();
+            this.cardView1 = new DevExpress.XtraGrid.Views.Card.CardView();
+            this.col_id = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_patient = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_recalldate = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_apptype = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_staff = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_duration = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_notes = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_tel = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_worktel = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_mobile = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.col_per_id = new DevExpress.XtraGrid.Columns.GridColumn();
+            this.repositoryItemMemoEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
+            this.repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            this.imageList1 = new System.Windows.Forms.ImageList(this.components);
+            this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
+            this.miEdit = new System.Windows.Forms.ToolStripMenuItem();
+            this.miOpenPatientRecord = new System.Windows.Forms.ToolStripMenuItem();
+            this.miSetAsActivePatient = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
+            this.miNew = new System.Windows.Forms.ToolStripMenuItem();
+            this.miDelete = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
+            this.miDeleteExpiredRecalls = new System.Windows.Forms.ToolStripMenuItem();
+            this.toolStripMenuItem4 = new System.Windows.Forms.ToolStripSeparator();
+            this.miPrint = new System.Windows.Forms.ToolStripMenuItem();
+            this.pnlOptions.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // captionBar1: the title, with the Refresh link on it
+            // 
+            this.captionBar1.Controls.Add(this.lbRefresh);
+            this.captionBar1.Dock = System.Windows.Forms.DockStyle.Top;
+            this.captionBar1.Name = "captionBar1";
+            this.captionBar1.Caption = "Recalls";
+            this.captionBar1.Size = new System.Drawing.Size(300, 30);
+            this.lbRefresh.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.lbRefresh.Location = new System.Drawing.Point(234, 8);
+            this.lbRefresh.Name = "lbRefresh";
+            this.lbRefresh.Size = new System.Drawing.Size(60, 16);
+            this.lbRefresh.Text = "Refresh";
+            // 
+            // pnlOptions: which recalls, and which fields the cards show
+            // 
+            this.pnlOptions.Controls.AddRange(new System.Windows.Forms.Control[] { this.cbShowMode, this.rbPatient, this.edPatient, this.cbActivePatient,
+                this.rbShow, this.cbOnlyShowNoReminder, this.cbDisplayNotes, this.cbDisplayTel });
+            this.pnlOptions.Dock = System.Windows.Forms.DockStyle.Top;
+            this.pnlOptions.Name = "pnlOptions";
+            this.pnlOptions.Size = new System.Drawing.Size(300, 144);
+            this.cbShowMode.Location = new System.Drawing.Point(6, 6);
+            this.cbShowMode.Name = "cbShowMode";
+            this.cbShowMode.Properties.Items.AddRange(new object[] { "ALL RECALL DATES", "DUE/OVERDUE", "RECALLS FOR SELECTED PATIENT" });
+            this.cbShowMode.Size = new System.Drawing.Size(250, 20);
+            this.cbShowMode.EditValue = "ALL RECALL DATES";
+            this.rbPatient.Location = new System.Drawing.Point(6, 30);
+            this.rbPatient.Name = "rbPatient";
+            this.rbPatient.Properties.Caption = "Recalls for the patient:";
+            this.rbPatient.Size = new System.Drawing.Size(170, 19);
+            this.cbActivePatient.Location = new System.Drawing.Point(180, 30);
+            this.cbActivePatient.Name = "cbActivePatient";
+            this.cbActivePatient.Properties.Caption = "Active patient";
+            this.cbActivePatient.Size = new System.Drawing.Size(110, 19);
+            this.rbShow.Location = new System.Drawing.Point(6, 76);
+            this.rbShow.Name = "rbShow";
+            this.rbShow.Properties.Caption = "Also show recalls for";
+            this.rbShow.Size = new System.Drawing.Size(250, 19);
+            this.cbOnlyShowNoReminder.Location = new System.Drawing.Point(6, 98);
+            this.cbOnlyShowNoReminder.Name = "cbOnlyShowNoReminder";
+            this.cbOnlyShowNoReminder.Properties.Caption = "Only those with no reminder sent";
+            this.cbOnlyShowNoReminder.Size = new System.Drawing.Size(250, 19);
+            this.cbDisplayNotes.Location = new System.Drawing.Point(6, 120);
+            this.cbDisplayNotes.Name = "cbDisplayNotes";
+            this.cbDisplayNotes.Properties.Caption = "Notes";
+            this.cbDisplayNotes.Size = new System.Drawing.Size(70, 19);
+            this.cbDisplayTel.Location = new System.Drawing.Point(80, 120);
+            this.cbDisplayTel.Name = "cbDisplayTel";
+            this.cbDisplayTel.Properties.Caption = "Telephone";
+            this.cbDisplayTel.Size = new System.Drawing.Size(90, 19);
+            this.edPatient.Enabled = false;
+            this.edPatient.Location = new System.Drawing.Point(24, 52);
+            this.edPatient.Name = "edPatient";
+            this.edPatient.Size = new System.Drawing.Size(232, 20);
+            this.cbActivePatient.Enabled = false;
+            this.cbOnlyShowNoReminder.Enabled = false;
+            // 
+            // gridControl1, cardView1: a card a recall
+            // 
+            this.gridControl1.AllowDrop = true;
+            this.gridControl1.ContextMenuStrip = this.contextMenuStrip1;
+            this.gridControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gridControl1.MainView = this.cardView1;
+            this.gridControl1.Name = "gridControl1";
+            this.gridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] { this.repositoryItemMemoEdit1, this.repositoryItemCheckEdit1 });
+            this.gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { this.cardView1 });
+            this.cardView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { this.col_id, this.col_patient, this.col_recalldate, this.col_apptype,
+                this.col_staff, this.col_duration, this.col_notes, this.col_tel, this.col_worktel, this.col_mobile, this.col_per_id });
+            this.cardView1.GridControl = this.gridControl1;
+            this.cardView1.Name = "cardView1";
+            this.cardView1.OptionsBehavior.Editable = false;
+            this.col_id.Caption = "ID";
+            this.col_id.FieldName = "id";
+            this.col_id.Name = "col_id";
+            this.col_patient.Caption = "Patient";
+            this.col_patient.FieldName = "patient";
+            this.col_patient.Name = "col_patient";
+            this.col_patient.Visible = true;
+            this.col_patient.VisibleIndex = 0;
+            this.col_recalldate.Caption = "Recall date";
+            this.col_recalldate.FieldName = "recall_date";
+            this.col_recalldate.Name = "col_recalldate";
+            this.col_recalldate.Visible = true;
+            this.col_recalldate.VisibleIndex = 1;
+            this.col_apptype.Caption = "Type";
+            this.col_apptype.FieldName = "apptype";
+            this.col_apptype.Name = "col_apptype";
+            this.col_apptype.Visible = true;
+            this.col_apptype.VisibleIndex = 2;
+            this.col_staff.Caption = "Staff";
+            this.col_staff.FieldName = "staff";
+            this.col_staff.Name = "col_staff";
+            this.col_staff.Visible = true;
+            this.col_staff.VisibleIndex = 3;
+            this.col_duration.Caption = "Duration";
+            this.col_duration.FieldName = "duration";
+            this.col_duration.Name = "col_duration";
+            this.col_duration.Visible = true;
+            this.col_duration.VisibleIndex = 4;
+            this.col_notes.Caption = "Notes";
+            this.col_notes.FieldName = "notes";
+            this.col_notes.Name = "col_notes";
+            this.col_tel.Caption = "Telephone";
+            this.col_tel.FieldName = "tel";
+            this.col_tel.Name = "col_tel";
+            this.col_worktel.Caption = "Work";
+            this.col_worktel.FieldName = "worktel";
+            this.col_worktel.Name = "col_worktel";
+            this.col_mobile.Caption = "Mobile";
+            this.col_mobile.FieldName = "mobile";
+            this.col_mobile.Name = "col_mobile";
+            this.col_per_id.Caption = "Patient ID";
+            this.col_per_id.FieldName = "per_id";
+            this.col_per_id.Name = "col_per_id";
+            this.col_notes.ColumnEdit = this.repositoryItemMemoEdit1;
+            this.repositoryItemMemoEdit1.Name = "repositoryItemMemoEdit1";
+            this.repositoryItemCheckEdit1.Name = "repositoryItemCheckEdit1";
+            this.imageList1.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imageList1.ImageSize = new System.Drawing.Size(16, 16);
+            // 
+            // contextMenuStrip1
+            // 
+            this.contextMenuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.miEdit, this.miOpenPatientRecord, this.miSetAsActivePatient, this.toolStripMenuItem2, this.miNew, this.miDelete, this.toolStripMenuItem3, this.miDeleteExpiredRecalls, this.toolStripMenuItem4, this.miPrint });
+            this.contextMenuStrip1.Name = "contextMenuStrip1";
+            this.miEdit.Name = "miEdit";
+            this.miEdit.Text = "Edit";
+            this.miEdit.Click += new System.EventHandler(this.miEdit_Click);
+            this.miOpenPatientRecord.Name = "miOpenPatientRecord";
+            this.miOpenPatientRecord.Text = "Open Patient Record";
+            this.miOpenPatientRecord.Click += new System.EventHandler(this.miOpenPatientRecord_Click);
+            this.miSetAsActivePatient.Name = "miSetAsActivePatient";
+            this.miSetAsActivePatient.Text = "Set as Active Patient";
+            this.miSetAsActivePatient.Click += new System.EventHandler(this.miSetAsActivePatient_Click);
+            this.toolStripMenuItem2.Name = "toolStripMenuItem2";
+            this.miNew.Name = "miNew";
+            this.miNew.Text = "New";
+            this.miNew.Click += new System.EventHandler(this.miNew_Click);
+            this.miDelete.Name = "miDelete";
+            this.miDelete.Text = "Delete";
+            this.miDelete.Click += new System.EventHandler(this.miDelete_Click);
+            this.toolStripMenuItem3.Name = "toolStripMenuItem3";
+            this.miDeleteExpiredRecalls.Name = "miDeleteExpiredRecalls";
+            this.miDeleteExpiredRecalls.Text = "Delete Expired Recalls";
+            this.miDeleteExpiredRecalls.Click += new System.EventHandler(this.miDeleteExpiredRecalls_Click);
+            this.toolStripMenuItem4.Name = "toolStripMenuItem4";
+            this.miPrint.Name = "miPrint";
+            this.miPrint.Text = "Print";
+            this.miPrint.Click += new System.EventHandler(this.miPrint_Click);
+            // 
+            // ucRecalls
+            // 
+            this.Controls.Add(this.gridControl1);
+            this.Controls.Add(this.pnlOptions);
+            this.Controls.Add(this.captionBar1);
+            this.Name = "ucRecalls";
+            this.Size = new System.Drawing.Size(300, 500);
+            this.pnlOptions.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+            // The handlers, once the controls hold their first values.
+            this.lbRefresh.Click += new System.EventHandler(this.lbRefresh_Click);
+            this.cbShowMode.EditValueChanged += new System.EventHandler(this.cbShowMode_EditValueChanged);
+            this.rbPatient.CheckedChanged += new System.EventHandler(this.rbShow_CheckedChanged);
+            this.rbShow.CheckedChanged += new System.EventHandler(this.rbShow_CheckedChanged);
+            this.edPatient.OnPerChanged += this.edPatient_OnPerChanged;
+            this.cbActivePatient.CheckedChanged += new System.EventHandler(this.cbDisplayNotes_CheckedChanged);
+            this.cbOnlyShowNoReminder.CheckedChanged += new System.EventHandler(this.cbOnlyShowNoReminder_CheckedChanged);
+            this.cbDisplayNotes.CheckedChanged += new System.EventHandler(this.cbDisplayNotes_CheckedChanged);
+            this.cbDisplayTel.CheckedChanged += new System.EventHandler(this.cbDisplayTel_CheckedChanged);
+            this.gridControl1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.gridControl1_MouseDown);
+            this.gridControl1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.gridControl1_MouseMove);
+            this.gridControl1.DragOver += new System.Windows.Forms.DragEventHandler(this.gridControl1_DragOver);
+            this.gridControl1.DragDrop += new System.Windows.Forms.DragEventHandler(this.gridControl1_DragDrop);
+            this.cardView1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.cardView1_KeyDown);
+            this.cardView1.DoubleClick += new System.EventHandler(this.cardView1_DoubleClick);
+            this.cardView1.CustomCardCaptionImage += new DevExpress.XtraGrid.Views.Card.CardCaptionImageEventHandler(this.cardView1_CustomCardCaptionImage);
+            this.cardView1.CustomDrawCardCaption += new DevExpress.XtraGrid.Views.Card.CardCaptionCustomDrawEventHandler(this.cardView1_CustomDrawCardCaption);
+            this.cardView1.CustomDrawCardField += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.cardView1_CustomDrawCardField);
+            this.cardView1.CustomDrawCardFieldCaption += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.cardView1_CustomDrawCardFieldCaption);
+            this.cardView1.CustomDrawCardFieldValue += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.cardView1_CustomDrawCardFieldValue);
+            this.contextMenuStrip1.Opening += new System.ComponentModel.CancelEventHandler(this.contextMenuStrip1_Opening);
         }
         private System.ComponentModel.IContainer components;
         private DevExpress.XtraGrid.GridControl gridControl1;

@@ -38,8 +38,16 @@ namespace DevExpress.XtraScheduler
             this.Callback = Callback;
         }
 
+        /// <summary>An appointment made ready by the caller, named by its visual adapter (what the drag shows).</summary>
+        public SchedulerDragData(Appointment PrimaryAppointment, object VisualAdapter)
+        {
+            this.PrimaryAppointment = PrimaryAppointment;
+            Name = Convert.ToString(VisualAdapter);
+        }
+
         public Appointment PrimaryAppointment { get; }
         public string Name { get; }
-        public SchedulerDropCallback Callback { get; }
+        /// <summary>Told where the appointment went once it is dropped and added.</summary>
+        public SchedulerDropCallback Callback { get; set; }
     }
 }

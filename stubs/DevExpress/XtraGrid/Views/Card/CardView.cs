@@ -22,6 +22,14 @@ namespace DevExpress.XtraGrid.Views.Card
         public event CardCaptionImageEventHandler CustomCardCaptionImage;
         public event CustomColumnDisplayTextEventHandler CustomColumnDisplayText;
 
+        /// <summary>Selects the card (its row) alone and focuses it.</summary>
+        public void SelectCard(int RowHandle)
+        {
+            ClearSelection();
+            SelectRow(RowHandle);
+            FocusedRowHandle = RowHandle;
+        }
+
         public new ViewInfo.CardHitInfo CalcHitInfo(Point pt)
         {
             var hit = base.CalcHitInfo(pt);
@@ -48,6 +56,8 @@ namespace DevExpress.XtraGrid.Views.Card
     {
         public int RowHandle { get; set; }
         public Image Image { get; set; }
+        /// <summary>The card's data row.</summary>
+        public System.Data.DataRow Row { get; set; }
     }
 }
 

@@ -46,5 +46,9 @@ namespace DevExpress.XtraGrid.Views.Base
         /// <summary>The cell's value and the text drawn for it (a handler may change the text).</summary>
         public object Value { get; set; }
         public string DisplayText { get; set; }
+        public Graphics Graphics { get { return Cache.Graphics; } }
+        /// <summary>The default drawing of the cell (Painter.DrawObject(Info)).</summary>
+        public ObjectPainter Painter { get; } = new ObjectPainter();
+        public object Info { get; set; }
     }
 }
