@@ -291,25 +291,36 @@ namespace Tests
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             try
             {
-                using (var editor = new ucWorkingDay())
+                using (frmMain main = AdminToolsTests.LogOn())
                 {
-                    editor.Hours = new cHours(adm, 1, (int)day.DayOfWeek);
+                    // The staff list, ADM's record, its Working hours page: the day's editor.
+                    main.FindRibbonItem("bbiNavStaff").PerformClick();
+                    var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
+                    RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(r => Convert.ToInt64(r["id"]) == adm), "ADM in the staff list");
+                    grid.SelectRow(adm);
+                    typeof(ucGrid2Base).GetMethod("OpenRecord", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                    frmEditorStaff ed = Application.OpenForms.OfType<frmEditorStaff>().Single(f => f.Visible && f.RecordID == adm);
+                    var tabs = (DevExpress.XtraTab.XtraTabControl)Field(ed, "xtraTabControl1");
+                    tabs.SelectedTabPageIndex = 2;
+                    var week = (ucWorkSchedule)Field(ed, "m_workingHours");
+                    ucWorkingDay editor = week.HoursGrid.Controls.Cast<Control>().Select(b => (ucWorkingDay)b.Controls[0]).Single(d => (DayOfWeek)d.Tag == day.DayOfWeek);
+                    RecordsTests.WaitFor(() => !editor.ReadOnly, "the day's hours");
+                    // Practising with no start: the page may not be left (the editor's tab change asks it), its field is marked.
                     ((CheckBox)Field(editor, "cbIsWorking")).Checked = true;
-                    Assert.False(editor.ValidateHours());
+                    Assert.False(week.OnCanLeave());
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart1")).EditValue = b.AddHours(9);
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish1")).EditValue = b.AddHours(13);
                     ((CheckBox)Field(editor, "cbShift2")).Checked = true;
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart2")).EditValue = b.AddHours(14);
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish2")).EditValue = b.AddHours(18);
-                    Assert.True(editor.Modified);
-                    editor.SaveHours();
-                    Assert.True(editor.ValidateHours());
-                }
-                cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
-                Assert.True(saved.is_practicing);
-                Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
-                using (frmMain main = OpenDiary())
-                {
+                    Assert.True(week.Modified);
+                    AnswerBoxes(ed.SaveRecord);
+                    Assert.False(week.Modified);
+                    ed.Close();
+                    cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
+                    Assert.True(saved.is_practicing);
+                    Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
+                    ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
                     cStaffHoursCalc hours = main.GetDiaryFrame().StaffHoursCalc;
                     Assert.True(hours.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
                     Assert.False(hours.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));

@@ -157,15 +157,83 @@ namespace ClinicOffice
         public void ReadRecord() { }
     }
 
-    /// <summary>The staff editor's working hours page: the practitioner's shifts (staff_hours), which the diary edits.</summary>
+    /// <summary>
+    /// The staff editor's working hours page: the staff member's week at the clinic logged on to, a working-day
+    /// editor (ucWorkingDay) a day from Monday, read from staff_hours (which the diary works by) when the page is
+    /// first shown for the record, and saved with the record.
+    /// </summary>
     public class ucWorkSchedule : UserControl
     {
-        public readonly DataGridView HoursGrid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true };
-        public ucWorkSchedule() { Controls.Add(HoursGrid); }
-        public bool Modified { get { return false; } }
-        public bool OnCanLeave() { return true; }
-        public void Clear() { HoursGrid.DataSource = null; }
-        public void SaveRecord() { }
-        public void CancelRecord() { }
+        public readonly Panel HoursGrid = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+        private readonly List<ucWorkingDay> m_days = new List<ucWorkingDay>();
+        private long m_staffID;
+
+        public ucWorkSchedule()
+        {
+            Controls.Add(HoursGrid);
+            DayOfWeek[] week = { DayOfWeek.Monday, DayOfWeek.Tuesday, DayOfWeek.Wednesday, DayOfWeek.Thursday, DayOfWeek.Friday, DayOfWeek.Saturday, DayOfWeek.Sunday };
+            foreach (DayOfWeek day in Enumerable.Reverse(week))
+            {
+                var editor = new ucWorkingDay { Dock = DockStyle.Fill, Tag = day, ReadOnly = true };
+                var box = new GroupBox { Text = day.ToString(), Dock = DockStyle.Top, Height = editor.Height + 20 };
+                box.Controls.Add(editor);
+                HoursGrid.Controls.Add(box);
+                m_days.Insert(0, editor);
+            }
+        }
+
+        /// <summary>The staff member's hours, read when the page shows another record than it holds.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            var editor = FindForm() as frmEditorStaff;
+            if (Visible && editor != null && editor.RecordID > 0 && editor.RecordID != m_staffID)
+                ReadHours(editor.RecordID);
+        }
+
+        private void ReadHours(long StaffID)
+        {
+            m_staffID = StaffID;
+            foreach (ucWorkingDay day in m_days)
+            {
+                day.Hours = new cHours(StaffID, COLib.CO.ClinicID, (int)(DayOfWeek)day.Tag);
+                day.Modified = false;
+                day.ReadOnly = false;
+            }
+        }
+
+        public bool Modified { get { return m_days.Any(d => d.Modified); } }
+
+        /// <summary>
+        /// A changed day is valid when its editors, written to its hours (reading Hours writes them), give
+        /// each ticked shift a start and a finish; else its field is marked.
+        /// </summary>
+        private static bool IsValid(ucWorkingDay Day) { return Day.Hours != null && Day.ValidateHours(); }
+
+        /// <summary>False while a changed day is not valid.</summary>
+        public bool OnCanLeave() { return m_days.All(d => !d.Modified || IsValid(d)); }
+
+        /// <summary>No record: the days can't be edited until the page shows a saved one.</summary>
+        public void Clear()
+        {
+            m_staffID = 0;
+            m_days.ForEach(d => d.ReadOnly = true);
+        }
+
+        /// <summary>Saves each valid changed day.</summary>
+        public void SaveRecord()
+        {
+            foreach (ucWorkingDay day in m_days.Where(d => m_staffID > 0 && d.Modified && IsValid(d)))
+            {
+                day.SaveHours();
+                day.Modified = false;
+            }
+        }
+
+        public void CancelRecord()
+        {
+            if (m_staffID > 0)
+                ReadHours(m_staffID);
+        }
     }
 }
