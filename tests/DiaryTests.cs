@@ -435,7 +435,7 @@ namespace Tests
         }
 
         [Fact]
-        public void DeleteExpiredRecallsAsksFirstAndKeepsTodaysAndThePatientModeShowsOnlyThePatients()
+        public void DeleteExpiredRecallsAsksFirstAndKeepsTodaysThePatientModeShowsOnlyThePatientsAndEditSaves()
         {
             long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ella', 'Expired') RETURNING id"));
             long other = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Otto', 'Other') RETURNING id"));
@@ -456,8 +456,16 @@ namespace Tests
                     // The selected patient's recalls only.
                     ((DevExpress.XtraEditors.CheckEdit)Field(recalls, "rbPatient")).Checked = true;
                     ((MyPerLookupEdit)Field(recalls, "edPatient")).PersonID = patient;
-                    Assert.Single(RecallCards(recalls, patient));
                     Assert.Empty(RecallCards(recalls, other));
+                    // Edit opens the card's recall in the recall editor; OK saves it, and the card shows it.
+                    var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(recalls, "cardView1");
+                    view.SelectCard(RecallCards(recalls, patient).Single());
+                    WithDialog<ObvaNex.frmRecall>(((ToolStripItem)Field(recalls, "miEdit")).PerformClick, f =>
+                    {
+                        f.edNotes.Text = "Due today";
+                        ((DevExpress.XtraEditors.SimpleButton)typeof(frmRecallEditor).GetField("btOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                    });
+                    Assert.Equal("Due today", view.GetDataRow(RecallCards(recalls, patient).Single())["notes"]);
                 }
             }
             finally

@@ -999,13 +999,14 @@ CREATE TABLE appwait_staff (
 );
 
 -- diary waiting list, the list's names (issue 15): ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
--- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named;
--- with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
+-- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named,
+-- the second person's surname (no entry has a second person: surname_2 is for the list's query as given); with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
 CREATE VIEW waitinglists AS SELECT id, (SELECT name FROM apptype t WHERE t.id = apptype_id) AS detail, notes, duration,
     (SELECT colour FROM apptype t WHERE t.id = apptype_id) AS color, 0 AS list, per_id AS person_id, NULL::bigint AS person_id_2,
     (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS who_book,
     (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS staff_id,
-    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path
+    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path,
+    NULL::varchar(50) AS surname_2
     FROM appwait;
 CREATE VIEW people AS SELECT id FROM per;
 CREATE VIEW entity AS SELECT id, trim(firstname || ' ' || lastname) AS name FROM per WHERE kind <> 'P';

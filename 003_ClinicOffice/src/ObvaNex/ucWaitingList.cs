@@ -225,7 +225,7 @@ namespace ObvaNex
             sql = "select a.id,a.detail,a.notes,a.duration,f.note_1,a.color, " +
                 "a.list, a.person_id as person_id, a.staff_id, a.room_id, " +
                 "row_name_l img_filename, " +
-                "coalesce(p.forenames, e.name) forenames, p.surname, coalesce(p2.forenames, e2.name) forenames_2, p2.surname surname_2 " +
+                "coalesce(p.forenames, e.name) forenames, p.surname, coalesce(p2.forenames, e2.name) forenames_2, surname_2 " +
                 "from waitinglists a " +
                 "left outer join people subj on (case when a.list=0 then a.person_id else a.person_id_2 end)= subj.id " +
                 "left outer join patient p on a.person_id=p.id " +
