@@ -937,7 +937,44 @@ CREATE TABLE recall (
     duration_mins integer,
     note          text,
     reminder_sent timestamp,
-    modified      timestamp NOT NULL DEFAULT now()
+    modified      timestamp NOT NULL DEFAULT now(),
+    created       timestamp NOT NULL DEFAULT now()
+);
+
+-- The recalls panel (ObvaNex.ucRecalls) names the recalls, staff and appointment types so; a recall
+-- belongs to no one clinic (clinic 0: every clinic's).
+CREATE VIEW table_recalls AS SELECT recall_id AS id, per_id, apptype_id, staff_id, recall_date, duration_mins AS duration,
+    note AS notes, reminder_sent, 0::bigint AS clinic_id, created FROM recall;
+CREATE VIEW table_staff AS SELECT id AS staff_id, username AS staffcode, name, clinic_id FROM staff;
+CREATE VIEW table_apptypes AS SELECT id AS apptype_id, name AS apptype, length FROM apptype;
+-- The dental chart the panel draws on a card with a tooth: a tooth's picture and stage of treatment
+-- (SOP), its annotations, the stages in order, the stage wanted, and the patients' clinical pictures.
+CREATE TABLE table_sop (
+    sop_id    bigserial PRIMARY KEY,
+    sop_order integer NOT NULL,
+    name      varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE table_carious (
+    id     bigserial PRIMARY KEY,
+    per_id bigint REFERENCES per(id),
+    tooth  integer NOT NULL,
+    sop_id bigint,
+    img    bytea
+);
+CREATE TABLE table_caratt (
+    id         bigserial PRIMARY KEY,
+    carious_id bigint NOT NULL REFERENCES table_carious(id),
+    annotation text NOT NULL DEFAULT ''
+);
+CREATE TABLE table_depdef (
+    id      bigserial PRIMARY KEY,
+    deptype varchar(20) NOT NULL,
+    sop_id  bigint REFERENCES table_sop(sop_id)
+);
+CREATE TABLE table_patient_att (
+    att_id        bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    reftable_code varchar(20) NOT NULL
 );
 
 -- diary waiting list (issue 15): an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the
@@ -962,13 +999,14 @@ CREATE TABLE appwait_staff (
 );
 
 -- diary waiting list, the list's names (issue 15): ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
--- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named;
--- with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
+-- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named,
+-- the second person's surname (no entry has a second person: surname_2 is for the list's query as given); with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
 CREATE VIEW waitinglists AS SELECT id, (SELECT name FROM apptype t WHERE t.id = apptype_id) AS detail, notes, duration,
     (SELECT colour FROM apptype t WHERE t.id = apptype_id) AS color, 0 AS list, per_id AS person_id, NULL::bigint AS person_id_2,
     (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS who_book,
     (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS staff_id,
-    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path
+    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path,
+    NULL::varchar(50) AS surname_2
     FROM appwait;
 CREATE VIEW people AS SELECT id FROM per;
 CREATE VIEW entity AS SELECT id, trim(firstname || ' ' || lastname) AS name FROM per WHERE kind <> 'P';

@@ -47,5 +47,9 @@ namespace DevExpress.XtraGrid.Views.Base
         public object Value { get; set; }
         public object CellValue { get { return Value; } }
         public string DisplayText { get; set; }
+        public Graphics Graphics { get { return Cache.Graphics; } }
+        /// <summary>The default drawing of the cell (Painter.DrawObject(Info)).</summary>
+        public ObjectPainter Painter { get; } = new ObjectPainter();
+        public object Info { get; set; }
     }
 }
