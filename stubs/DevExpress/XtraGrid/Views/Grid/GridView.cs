@@ -215,8 +215,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The rows shown (no group rows here: the data rows).</summary>
         public int RowCount { get { return DataRowCount; } }
         public int DataRowCount { get { return Rows == null ? 0 : Rows.Count; } }
-        /// <summary>The rows shown.</summary>
-        public int RowCount { get { return DataRowCount; } }
         /// <summary>Sorting waits until EndSort (the rows are sorted as they are shown).</summary>
         public void BeginSort() { }
         public void EndSort() { }
