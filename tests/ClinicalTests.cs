@@ -136,7 +136,7 @@ namespace Tests
         }
 
         /// <summary>Opens the patient's editor from the patients grid, as a double click does.</summary>
-        private static frmEditorPatient OpenPatient(frmMain Main, long ID, string Surname)
+        internal static frmEditorPatient OpenPatient(frmMain Main, long ID, string Surname)
         {
             Main.bbiNavPatients.PerformClick();
             var grid = Assert.IsType<ucGridPatients>(Main.CurrentFrame);
@@ -371,6 +371,126 @@ namespace Tests
                 Assert.Equal(new[] { "Cannot cancel a job that is currently running!" }, asked);
                 Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_job WHERE per_id = {0}", per)));
             }
+        }
+
+        /// <summary>A consent template asking for a signature, a patient made active, and the consent manager opened from the ribbon.</summary>
+        private static void OpenConsents(Action<Form> Consents, bool Signing)
+        {
+            ReportsTests.Sql("DELETE FROM consent");
+            if (Signing)
+                ReportsTests.Sql("INSERT INTO clinic_consent (con_description, con_template, con_requiresignature) VALUES ('Treatment', 'I agree to be treated.', 1)");
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ann', 'Consent') RETURNING id"));
+            STUTablet.STUTabletControl.ConnectedModel = "STU-300";
+            using (frmMain main = ReportsTests.LogOn())
+            {
+                main.SetActivePatient(per, "Ann Consent", false);
+                ReportsTests.WithWindows(() => main.FindRibbonItem("bbiNavConsentManager").PerformClick(), Consents, Pad);
+            }
+        }
+
+        private static Control Item(Form Consents, string Name)
+        {
+            RecordsTests.WaitFor(() => Consents.Controls.Find(Name, true).Length == 1, "the consent item");
+            return Consents.Controls.Find(Name, true)[0];
+        }
+
+        /// <summary>Once the pad is ready, signs on it and presses its OK.</summary>
+        private static void Pad(Form Capture)
+        {
+            RecordsTests.WaitFor(() => Capture.Controls.OfType<TalleZa.ucCaptureSignature>().Any(), "the signature pad");
+            Action<int, int, int> pen = (x, y, p) => STUTablet.STUTabletControl.FeedPenPoint(new STUTablet.DataObject.PenPoint(x, y, p));
+            for (int x = 20; x <= 100; x += 20) pen(x, 50, 1023);
+            pen(100, 50, 0);
+            pen(350, 15, 1023);
+            pen(350, 15, 0);
+        }
+
+        [Fact]
+        public void ConsentManagerRecordsTheActivePatientsSignedConsent()
+        {
+            string status = null;
+            OpenConsents(f =>
+            {
+                Assert.Equal("Not given", Item(f, "lbStatus").Text);
+                ((Button)Item(f, "btRecord")).PerformClick();
+                RecordsTests.WaitFor(() => Item(f, "lbStatus").Text.StartsWith("Given"), "the consent listed as given");
+                status = Item(f, "lbStatus").Text;
+            }, true);
+            Assert.EndsWith("(ADM), signed", status);
+            Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM zclinic_consent z JOIN per p ON p.id = z.per_id WHERE p.lastname = 'Consent' AND z.signature IS NOT NULL")));
+        }
+
+        [Fact]
+        public void ConsentManagerWithNoConsentsSetUpSaysHowToAddOne()
+        {
+            string text = null;
+            OpenConsents(f =>
+            {
+                RecordsTests.WaitFor(() => f.Controls.Find("xtraScrollableControl1", true)[0].Controls.OfType<Label>().Any(), "the consents listed");
+                text = f.Controls.Find("xtraScrollableControl1", true)[0].Controls.OfType<Label>().Single().Text;
+            }, false);
+            Assert.Equal("There are no consents currently set up. Click 'Manage consents' to add a consent.", text);
+        }
+
+        /// <summary>
+        /// A document sent for signature through the program's e-sign client to the e-sign server's stand-in (setting
+        /// ESignServerURI), then the e-sign manager opened over the main window; Work gets the manager once it lists it.
+        /// </summary>
+        private static void WithESignManager(Action<Form, global::ESignServer.ESignServerStandIn> Work)
+        {
+            ReportsTests.Sql("DELETE FROM esign_doc");
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/clinic_office/";
+            probe.Stop();
+            var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            config["ESignServerURI"] = url + "service.asmx";
+            config["EDocsWebcode"] = "W1";
+            try
+            {
+                using (var server = new global::ESignServer.ESignServerStandIn(url))
+                using (frmMain main = ReportsTests.LogOn())
+                {
+                    string msg = "";
+                    var client = new ClinicOffice.ESignServer.ServiceClient(ClinicOffice.ESignServer.ServiceClient.EndpointConfiguration.ServiceHttpSoap, url + "service.asmx");
+                    Assert.True(client.UploadJob(ClinicOffice.ESignServer.eAgreementType.None, false, DateTime.Now, "", "", "consent.pdf", false, "J-1", 0, ref msg,
+                        "Consent form", false, "Ann Sign", ClinicOffice.ESignServer.eJobStatus.InProgress, 1, "W1", null, COLib.Staff.Current.ID, null));
+                    frmESignManager.ShowESignManager(main);
+                    Form manager = Application.OpenForms.OfType<frmESignManager>().Single();
+                    try
+                    {
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1");
+                        RecordsTests.WaitFor(() => view.DataRowCount == 1, "the document listed");
+                        Assert.Equal("Consent form", view.GetRowCellValue(0, "description"));
+                        Work(manager, server);
+                    }
+                    finally { manager.Close(); }
+                }
+            }
+            finally { config["ESignServerURI"] = ""; config["EDocsWebcode"] = ""; }
+        }
+
+        [Fact]
+        public void ESignManagerListsADocumentSentForSignatureAndRemovesItFromTheServer()
+        {
+            WithESignManager((manager, server) =>
+            {
+                ReportsTests.WithWindows(() => ((Button)Field(manager, "btRemove")).PerformClick(), box => { });
+                // With nothing left to watch the manager empties its grid by clearing the columns.
+                RecordsTests.WaitFor(() => ((DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1")).Columns.Count == 0, "the document gone");
+                Assert.Empty(server.Jobs);
+            });
+        }
+
+        [Fact]
+        public void ESignManagerSaysSoWhenTheServerNoLongerHoldsTheDocument()
+        {
+            WithESignManager((manager, server) =>
+            {
+                server.Jobs.Clear();
+                var boxes = ReportsTests.WithWindows(() => ((Button)Field(manager, "btRemove")).PerformClick(), box => { }, box => { });
+                Assert.Equal(new[] { "Remove the selected document?", "Failed to remove document job : No job J-1 is held" }, boxes);
+            });
         }
     }
 }

@@ -291,25 +291,36 @@ namespace Tests
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             try
             {
-                using (var editor = new ucWorkingDay())
+                using (frmMain main = AdminToolsTests.LogOn())
                 {
-                    editor.Hours = new cHours(adm, 1, (int)day.DayOfWeek);
+                    // The staff list, ADM's record, its Working hours page: the day's editor.
+                    main.FindRibbonItem("bbiNavStaff").PerformClick();
+                    var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
+                    RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(r => Convert.ToInt64(r["id"]) == adm), "ADM in the staff list");
+                    grid.SelectRow(adm);
+                    typeof(ucGrid2Base).GetMethod("OpenRecord", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
+                    frmEditorStaff ed = Application.OpenForms.OfType<frmEditorStaff>().Single(f => f.Visible && f.RecordID == adm);
+                    var tabs = (DevExpress.XtraTab.XtraTabControl)Field(ed, "xtraTabControl1");
+                    tabs.SelectedTabPageIndex = 2;
+                    var week = (ucWorkSchedule)Field(ed, "m_workingHours");
+                    ucWorkingDay editor = week.HoursGrid.Controls.Cast<Control>().Select(b => (ucWorkingDay)b.Controls[0]).Single(d => (DayOfWeek)d.Tag == day.DayOfWeek);
+                    RecordsTests.WaitFor(() => !editor.ReadOnly, "the day's hours");
+                    // Practising with no start: the page may not be left (the editor's tab change asks it), its field is marked.
                     ((CheckBox)Field(editor, "cbIsWorking")).Checked = true;
-                    Assert.False(editor.ValidateHours());
+                    Assert.False(week.OnCanLeave());
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart1")).EditValue = b.AddHours(9);
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish1")).EditValue = b.AddHours(13);
                     ((CheckBox)Field(editor, "cbShift2")).Checked = true;
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart2")).EditValue = b.AddHours(14);
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish2")).EditValue = b.AddHours(18);
-                    Assert.True(editor.Modified);
-                    editor.SaveHours();
-                    Assert.True(editor.ValidateHours());
-                }
-                cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
-                Assert.True(saved.is_practicing);
-                Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
-                using (frmMain main = OpenDiary())
-                {
+                    Assert.True(week.Modified);
+                    AnswerBoxes(ed.SaveRecord);
+                    Assert.False(week.Modified);
+                    ed.Close();
+                    cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
+                    Assert.True(saved.is_practicing);
+                    Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
+                    ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
                     cStaffHoursCalc hours = main.GetDiaryFrame().StaffHoursCalc;
                     Assert.True(hours.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
                     Assert.False(hours.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
@@ -358,6 +369,109 @@ namespace Tests
                 SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
+            }
+        }
+
+        /// <summary>The recalls panel's card rows of the patient.</summary>
+        private static List<int> RecallCards(ObvaNex.ucRecalls Recalls, long Patient)
+        {
+            var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(Recalls, "cardView1");
+            return Enumerable.Range(0, view.DataRowCount).Where(h => Convert.ToInt64(view.GetDataRow(h)["per_id"]) == Patient).ToList();
+        }
+
+        [Fact]
+        public void RecallAddedFromAnAppointmentsMenuIsListedBesideTheDiaryAndBookedWhereItIsDropped()
+        {
+            DateTime day = DateTime.Today.AddDays(8), at14 = day.AddHours(14);
+            long adm = AdmID;
+            long patient = PatientBookedAt(day.AddHours(9), "Ronald", "Recalled", "");
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    ObvaNex.ucRecalls recalls = diary.Recalls;
+                    Assert.True(diary.dpRecalls.Visible);
+                    WithDialog<frmRecallEditor>(AppointmentMenuItem(diary, day, "Patient Recall").PerformClick, f =>
+                    {
+                        ((MyGridLookupEdit)Field(f, "edPractitioner")).EditValue = adm;
+                        ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "edDuration")).Text = "40";
+                        f.edNotes.Text = "Check the crown";
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                    });
+                    // Listed at once, with its patient, practitioner and length.
+                    var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(recalls, "cardView1");
+                    int card = RecallCards(recalls, patient).Single();
+                    Assert.Equal(new object[] { "Ronald Recalled", "ADM", 40, DateTime.Today.AddYears(1) },
+                                 new[] { view.GetDataRow(card)["patient"], view.GetDataRow(card)["staff"], view.GetDataRow(card)["duration"], Convert.ToDateTime(view.GetDataRow(card)["recall_date"]).Date });
+
+                    // Pressed on its card and dropped on 14:00 in ADM's column: booked there, and the recall is satisfied.
+                    var grid = (DevExpress.XtraGrid.GridControl)Field(recalls, "gridControl1");
+                    System.Drawing.Point onCard = Enumerable.Range(0, grid.Height / 4).Select(y => new System.Drawing.Point(grid.Width / 2, y * 4))
+                        .First(p => { var hit = view.CalcHitInfo(p); return hit.InCard && hit.RowHandle == card; });
+                    typeof(ObvaNex.ucRecalls).GetMethod("gridControl1_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(recalls, new object[] { grid, new MouseEventArgs(MouseButtons.Left, 1, onCard.X, onCard.Y, 0) });
+                    SchedulerDragData data = ObvaNex.cSchedulerDragDropManager.DragController.Data;
+                    data.Callback = recalls.AppDropCallback;
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
+                    System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
+                        .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == at14 && Convert.ToString(c.Item2.Id) == adm.ToString(); });
+                    System.Drawing.Point at = scheduler.PointToScreen(cell);
+                    var drop = new DragEventArgs(new DataObject(data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
+                    Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
+                    System.Data.DataRow booked = SQL.Table("SELECT * FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, at14, adm).Rows.Cast<System.Data.DataRow>().Single();
+                    Assert.Equal(new object[] { patient, at14.AddMinutes(40) }, new[] { booked["per_id"], booked["finish"] });
+                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient)));
+                    Assert.Empty(RecallCards(recalls, patient));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+            }
+        }
+
+        [Fact]
+        public void DeleteExpiredRecallsAsksFirstAndKeepsTodaysThePatientModeShowsOnlyThePatientsAndEditSaves()
+        {
+            long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ella', 'Expired') RETURNING id"));
+            long other = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Otto', 'Other') RETURNING id"));
+            foreach (var r in new[] { Tuple.Create(patient, -1), Tuple.Create(patient, 0), Tuple.Create(other, 0) })
+                SQL.Execute("INSERT INTO recall (per_id, recall_date, note) VALUES ({0}, {1}, 'due')", CommandFlags.Parameters, r.Item1, DateTime.Today.AddDays(r.Item2));
+            try
+            {
+                using (frmMain main = OpenDiary())
+                {
+                    ObvaNex.ucRecalls recalls = main.GetDiaryFrame().Recalls;
+                    var expired = (ToolStripItem)Field(recalls, "miDeleteExpiredRecalls");
+                    Assert.Equal(new[] { "Are you sure?" }, AnswerBoxes(expired.PerformClick, DialogResult.No));
+                    Assert.Equal(2, RecallCards(recalls, patient).Count);
+                    Assert.Equal(new[] { "Are you sure?", "Done" }, AnswerBoxes(expired.PerformClick, DialogResult.Yes, DialogResult.OK));
+                    Assert.Equal(new[] { DateTime.Today }, SQL.Table("SELECT recall_date FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient).Rows.Cast<System.Data.DataRow>().Select(r => Convert.ToDateTime(r[0])));
+                    Assert.Single(RecallCards(recalls, patient));
+
+                    // The selected patient's recalls only.
+                    ((DevExpress.XtraEditors.CheckEdit)Field(recalls, "rbPatient")).Checked = true;
+                    ((MyPerLookupEdit)Field(recalls, "edPatient")).PersonID = patient;
+                    Assert.Empty(RecallCards(recalls, other));
+                    // Edit opens the card's recall in the recall editor; OK saves it, and the card shows it.
+                    var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(recalls, "cardView1");
+                    view.SelectCard(RecallCards(recalls, patient).Single());
+                    WithDialog<ObvaNex.frmRecall>(((ToolStripItem)Field(recalls, "miEdit")).PerformClick, f =>
+                    {
+                        f.edNotes.Text = "Due today";
+                        ((DevExpress.XtraEditors.SimpleButton)typeof(frmRecallEditor).GetField("btOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
+                    });
+                    Assert.Equal("Due today", view.GetDataRow(RecallCards(recalls, patient).Single())["notes"]);
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM recall WHERE per_id IN ({0}, {1})", CommandFlags.Parameters, patient, other);
+                SQL.Execute("DELETE FROM per WHERE id IN ({0}, {1})", CommandFlags.Parameters, patient, other);
             }
         }
 

@@ -9,9 +9,10 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Refunds (issue 16): the refund editor (frmEditorRefund) as frmMain's controller opens it for a
-    /// payment, after logging on as ADM / admin; the refund and the part of the payment it gives back
-    /// in the database.
+    /// Refunds (issue 16), after logging on as ADM / admin: the refund editor (frmEditorRefund) as frmMain's
+    /// controller opens it for a payment, the Refunds list and the Pins menu open it, and its Process Refund
+    /// asks the DOJO terminal (a local stand-in); the refund and the part of the payment it gives back in the
+    /// database.
     /// </summary>
     public class RefundTests : IDisposable
     {

@@ -937,7 +937,44 @@ CREATE TABLE recall (
     duration_mins integer,
     note          text,
     reminder_sent timestamp,
-    modified      timestamp NOT NULL DEFAULT now()
+    modified      timestamp NOT NULL DEFAULT now(),
+    created       timestamp NOT NULL DEFAULT now()
+);
+
+-- The recalls panel (ObvaNex.ucRecalls) names the recalls, staff and appointment types so; a recall
+-- belongs to no one clinic (clinic 0: every clinic's).
+CREATE VIEW table_recalls AS SELECT recall_id AS id, per_id, apptype_id, staff_id, recall_date, duration_mins AS duration,
+    note AS notes, reminder_sent, 0::bigint AS clinic_id, created FROM recall;
+CREATE VIEW table_staff AS SELECT id AS staff_id, username AS staffcode, name, clinic_id FROM staff;
+CREATE VIEW table_apptypes AS SELECT id AS apptype_id, name AS apptype, length FROM apptype;
+-- The dental chart the panel draws on a card with a tooth: a tooth's picture and stage of treatment
+-- (SOP), its annotations, the stages in order, the stage wanted, and the patients' clinical pictures.
+CREATE TABLE table_sop (
+    sop_id    bigserial PRIMARY KEY,
+    sop_order integer NOT NULL,
+    name      varchar(100) NOT NULL DEFAULT ''
+);
+CREATE TABLE table_carious (
+    id     bigserial PRIMARY KEY,
+    per_id bigint REFERENCES per(id),
+    tooth  integer NOT NULL,
+    sop_id bigint,
+    img    bytea
+);
+CREATE TABLE table_caratt (
+    id         bigserial PRIMARY KEY,
+    carious_id bigint NOT NULL REFERENCES table_carious(id),
+    annotation text NOT NULL DEFAULT ''
+);
+CREATE TABLE table_depdef (
+    id      bigserial PRIMARY KEY,
+    deptype varchar(20) NOT NULL,
+    sop_id  bigint REFERENCES table_sop(sop_id)
+);
+CREATE TABLE table_patient_att (
+    att_id        bigserial PRIMARY KEY,
+    per_id        bigint REFERENCES per(id),
+    reftable_code varchar(20) NOT NULL
 );
 
 -- diary waiting list (issue 15): an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the
@@ -962,13 +999,14 @@ CREATE TABLE appwait_staff (
 );
 
 -- diary waiting list, the list's names (issue 15): ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
--- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named;
--- with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
+-- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named,
+-- the second person's surname (no entry has a second person: surname_2 is for the list's query as given); with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
 CREATE VIEW waitinglists AS SELECT id, (SELECT name FROM apptype t WHERE t.id = apptype_id) AS detail, notes, duration,
     (SELECT colour FROM apptype t WHERE t.id = apptype_id) AS color, 0 AS list, per_id AS person_id, NULL::bigint AS person_id_2,
     (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS who_book,
     (SELECT min(staff_id) FROM appwait_staff s WHERE s.appwait_id = appwait.id) AS staff_id,
-    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path
+    (SELECT min(r.id) FROM room r WHERE r.name = split_part(rooms, ',', 1)) AS room_id, created, NULL::varchar(500) AS picture_path,
+    NULL::varchar(50) AS surname_2
     FROM appwait;
 CREATE VIEW people AS SELECT id FROM per;
 CREATE VIEW entity AS SELECT id, trim(firstname || ' ' || lastname) AS name FROM per WHERE kind <> 'P';
@@ -1477,3 +1515,115 @@ CREATE TABLE alloc (
 );
 ALTER TABLE paylog ADD COLUMN refund_id bigint;
 CREATE VIEW co_paylink AS SELECT id, transaction_id AS j_link_transno, refund_id AS j_link_payref FROM paylog;
+
+-- Records and editors: save documents to a person (issue 14). frmSaveDocsToPer was written for another schema:
+-- Persons and Cases are the people and their clinical-notes cases under that schema's names (ids it compares as
+-- text: its queries join a person's number shown as text with the case's person), vwCase a case with its type, and
+-- progressnotes a case's session notes (the SOAP note's date and its prescriptions), which no screen here writes.
+CREATE VIEW persons AS SELECT id AS person_id, id::text AS per_patientid, code, firstname, lastname FROM per;
+CREATE VIEW cases AS SELECT id AS case_id, per_id::text AS per_id, NULL::text AS per_careof, case_type_id, start_date FROM cn_case;
+CREATE VIEW vwcase AS SELECT c.case_id, c.per_id, c.per_careof, NULL::bigint AS per_contactid_id,
+    coalesce((SELECT name FROM cn_casetype t WHERE t.id = c.case_type_id), '') AS description, c.start_date FROM cases c;
+CREATE TABLE progressnotes (
+    progressnote_id bigserial PRIMARY KEY,
+    case_id         bigint NOT NULL REFERENCES cn_case(id),
+    datesoap        timestamp NOT NULL DEFAULT now(),
+    prescriptions   text NOT NULL DEFAULT ''
+);
+
+-- The consent panel's names (ucConsentUI): the consents as templates (Clinic_Consent, a view over consent), the
+-- consents people have given (ZClinic_Consent), the consent system's switch (option ConsentSystemEnabled, on
+-- unless '0') and the person's quick note.
+ALTER TABLE consent ADD COLUMN template text NOT NULL DEFAULT '',
+    ADD COLUMN require_signature integer NOT NULL DEFAULT 0,
+    ADD COLUMN per_age_category varchar(20) NOT NULL DEFAULT '',
+    ADD COLUMN enter_id varchar(3) NOT NULL DEFAULT '',
+    ADD COLUMN enter_date timestamp NOT NULL DEFAULT now();
+CREATE VIEW clinic_consent AS SELECT id AS con_id, name AS con_description, template AS con_template,
+    require_signature AS con_requiresignature, per_age_category AS con_peragecategory, enter_id AS enterid,
+    enter_date AS enterdatetimea FROM consent;
+CREATE TABLE zclinic_consent (
+    id         bigserial PRIMARY KEY,
+    con_id     bigint NOT NULL REFERENCES consent (id) ON DELETE CASCADE,
+    per_id     bigint NOT NULL REFERENCES per (id) ON DELETE CASCADE,
+    given_on   timestamp NOT NULL DEFAULT now(),
+    enter_id   varchar(3) NOT NULL DEFAULT '',
+    signature  bytea
+);
+CREATE VIEW clinic_defaults AS
+    SELECT coalesce((SELECT value FROM options WHERE name = 'ConsentSystemEnabled'), '1') <> '0' AS consentsystemenabled;
+ALTER TABLE per ADD COLUMN quicknote text NOT NULL DEFAULT '';
+-- The age check of a new consent template is written in SQL Server's words: DateDiff(Year, PerDOB, GETDATE())
+-- (year boundaries crossed); Year is read as a column, so person names the unit.
+CREATE OR REPLACE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
+    coalesce((SELECT sum(total) FROM invoice WHERE per_id = p.id AND NOT deleted), 0)
+    - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance,
+    p.quicknote, p.dob AS perdob, 'year'::text AS year
+    FROM per p;
+-- The documents sent for signature that the e-sign manager watches, one a job of the e-sign server.
+CREATE TABLE esign_doc (
+    id          serial PRIMARY KEY,
+    jobcode     varchar(100) NOT NULL UNIQUE,
+    description varchar(200) NOT NULL DEFAULT '',
+    per_name    varchar(200) NOT NULL DEFAULT '',
+    per_id      bigint,
+    staff_id    bigint,
+    status      varchar(30) NOT NULL DEFAULT '',
+    created     timestamp NOT NULL DEFAULT now(),
+    unread      boolean NOT NULL DEFAULT true
+);
+CREATE FUNCTION getdate() RETURNS timestamp LANGUAGE sql STABLE AS $$ SELECT localtimestamp $$;
+CREATE FUNCTION datediff(part text, a timestamp, b timestamp) RETURNS integer LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE lower(part) WHEN 'year' THEN extract(year FROM b)::int - extract(year FROM a)::int
+        WHEN 'month' THEN (extract(year FROM b)::int - extract(year FROM a)::int) * 12 + extract(month FROM b)::int - extract(month FROM a)::int
+        ELSE b::date - a::date END $$;
+
+-- finance: split an invoice (issue 16, frmSplitInvoice). The dialog's SQL names an invoice's lines invrec
+-- (its charges), a subscription's document by the invoice it raised, and the procedure that moves part of an
+-- invoice to a new invoice of another person: p_new_inv_id is the new invoice (one the editor opened) or
+-- -1 to make one; the new invoice is dated p_date and totals p_amount, which the old one's total loses.
+CREATE VIEW invrec AS SELECT id, inv_id, total AS inv_amt FROM charge;
+
+CREATE TABLE subscription (
+    id     bigserial PRIMARY KEY,
+    invid  bigint REFERENCES invoice(id),
+    docid  bigint NOT NULL DEFAULT 0
+);
+
+CREATE PROCEDURE "PaySplitInvoice"(p_inv_id bigint, p_per_id bigint, p_open boolean, p_new_inv_id bigint,
+                                   p_amount numeric, p_ref varchar, p_date timestamp)
+LANGUAGE plpgsql AS $$
+DECLARE
+    v_inv invoice%ROWTYPE;
+    v_new bigint := p_new_inv_id;
+BEGIN
+    SELECT * INTO v_inv FROM invoice WHERE id = p_inv_id;
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'There is no invoice %', p_inv_id;
+    END IF;
+    IF v_new < 0 THEN
+        INSERT INTO invoice (clinic_id, number)
+        VALUES (v_inv.clinic_id, (SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'))
+        RETURNING id INTO v_new;
+    END IF;
+    UPDATE invoice SET per_id = p_per_id, date = p_date::date, total = p_amount,
+                       notes = p_ref || ' of invoice ' || v_inv.number
+     WHERE id = v_new;
+    UPDATE invoice SET total = total - p_amount WHERE id = p_inv_id;
+END $$;
+
+-- finance: class templates (issue 16, frmClassTemplateEditor through cClassTemplatePlugin): a template (a group of
+-- people that classes and sessions are filled from) and its people, each with a default item.
+CREATE TABLE clmembership (
+    id         bigserial PRIMARY KEY,
+    groupdesc  varchar(100) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE permembership (
+    id            bigserial PRIMARY KEY,
+    groupid       bigint NOT NULL REFERENCES clmembership(id) ON DELETE CASCADE,
+    perid         bigint NOT NULL REFERENCES per(id),
+    itemid        bigint,
+    dateadded     timestamp NOT NULL DEFAULT now(),
+    datemodified  timestamp NOT NULL DEFAULT now()
+);

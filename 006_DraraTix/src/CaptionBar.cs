@@ -22,10 +22,25 @@ namespace DraraTix
             this.Height = 40;
         }
 
+        /// <summary>The bar's colour.</summary>
+        public Color Color { get { return BackColor; } set { BackColor = value; } }
+        /// <summary>The field the bar stands for (its caption and column).</summary>
+        public cFieldInfo fieldinfo { get; set; }
+
         public string Caption { get { return m_caption; } set { m_caption = value; Invalidate(); } }
         public string Description { get { return m_description; } set { m_description = value; Invalidate(); } }
         public string CaptionText { get { return Caption; } set { Caption = value; } }
         public string SubCaptionText { get { return Description; } set { Description = value; } }
+
+        /// <summary>The message the bar shows under its caption.</summary>
+        public CaptionBarMessage DisplayMessage { get { return new CaptionBarMessage(this); } }
+
+        public class CaptionBarMessage
+        {
+            private readonly CaptionBar m_bar;
+            public CaptionBarMessage(CaptionBar Bar) { m_bar = Bar; }
+            public void Update(string Text) { m_bar.Description = Text; }
+        }
         public Image Image { get { return m_image; } set { m_image = value; Invalidate(); } }
         public Point ImageLocation { get { return m_imageLocation; } set { m_imageLocation = value; Invalidate(); } }
         public bool ShowImage { get { return m_showImage; } set { m_showImage = value; Invalidate(); } }

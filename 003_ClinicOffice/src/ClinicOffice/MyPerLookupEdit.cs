@@ -16,7 +16,9 @@ namespace ClinicOffice
         public event Action<object, long?> OnPerChanged;
 
         /// <summary>The person (table per) shown, by name; null when none.</summary>
-        public long? PerID { get { return PersonID; } }
+        public long? PerID { get { return PersonID; } set { PersonID = value; } }
+        /// <summary>True when a person is set.</summary>
+        public bool ValueIsValid => PersonID != null;
         public void SetPer_ID(long? ID) { PersonID = ID; }
 
         public long? PersonID
@@ -52,6 +54,16 @@ namespace ClinicOffice
         public void SetAndShowStringID(long PerID) { PersonID = PerID; }
         /// <summary>The hint shown over the edit.</summary>
         public string ToolTip { get; set; } = "";
+
+        /// <summary>The caption of a menu item that makes the person the active patient.</summary>
+        public string SetActivePatientText { get { return "Set as Active Patient"; } }
+
+        /// <summary>The hint names the active patient (the main window's), if there is one.</summary>
+        public void UpdateActivePatientState()
+        {
+            frmMain main = cGlobals.MainForm;
+            ToolTip = main != null && main.ActivePatientID != null ? "Active patient: " + main.ActivePatientName : "";
+        }
 
         protected override void OnValidated(EventArgs e)
         {
