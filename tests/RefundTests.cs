@@ -10,7 +10,7 @@ namespace Tests
 {
     /// <summary>
     /// Refunds (issue 16), after logging on as ADM / admin: the refund editor (frmEditorRefund) as frmMain's
-    /// controller opens it for a payment, the Refunds list and the Pins menu open it, and its Process Refund
+    /// controller opens it for a payment, the Pins menu opens it again, and its Process Refund
     /// asks the DOJO terminal (a local stand-in); the refund and the part of the payment it gives back in the
     /// database.
     /// </summary>
@@ -21,23 +21,6 @@ namespace Tests
             foreach (frmEditorRefund ed in Application.OpenForms.OfType<frmEditorRefund>().ToList())
                 ed.Close();
             COLib.CO.LoggedOn = false;
-        }
-
-        /// <summary>Home › Finances › Refunds; the menu's Open (New when ID is 0) on the refund of ID. Gives the editor opened.</summary>
-        private static frmEditorRefund OpenFromList(frmMain Main, long ID)
-        {
-            ((DevExpress.XtraBars.BarItem)ClinicOfficeDbTests.Field(Main, "bbiNavRefunds")).PerformClick();
-            var grid = Assert.IsType<ucGridRefunds>(Main.CurrentFrame);
-            if (ID > 0)
-            {
-                RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(g => Equals(g["id"], ID)), "the refund listed");
-                grid.SelectRow(ID);
-            }
-            var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
-            menu.Show(grid, new System.Drawing.Point(20, 20));
-            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == (ID > 0 ? "Open" : "New")).PerformClick();
-            menu.Close();
-            return Application.OpenForms.OfType<frmEditorRefund>().Single(f => f.Visible);
         }
 
         /// <summary>A patient's payment of Amount by the method Card; gives the patient and the payment.</summary>
@@ -108,30 +91,6 @@ namespace Tests
         }
 
         [Fact]
-        public void ManualRefundFromTheRefundsListIsSavedAndListed()
-        {
-            long per = Payment(10m)[0];
-            using (frmMain main = AdminToolsTests.LogOn())
-            {
-                var ed = OpenFromList(main, 0);
-                var grid = (ucGridRefunds)main.CurrentFrame;
-                ((MyPerLookupEdit)ClinicOfficeDbTests.Field(ed, "edRefundTo")).PersonID = per;
-                ((CalcEdit)ClinicOfficeDbTests.Field(ed, "edAmount")).EditValue = 12.5m;
-                ((ButtonEdit)ClinicOfficeDbTests.Field(ed, "edRefundNum")).EditValue = "RF1";
-                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
-                ed.Close();
-
-                DataRowOf("SELECT * FROM refund WHERE per_id = {0}", per, r =>
-                {
-                    Assert.Equal(12.5m, r["amount"]);
-                    Assert.Equal("RF1", r["refund_num"]);
-                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM alloc WHERE refund_id = {0}", CommandFlags.Parameters, r["id"])));
-                    RecordsTests.WaitFor(() => grid.GridTable.Rows.Cast<System.Data.DataRow>().Any(g => Equals(g["id"], r["id"])), "the refund listed");
-                });
-            }
-        }
-
-        [Fact]
         public void ProcessRefundOfACardPaymentAsksTheDojoTerminal()
         {
             long[] ids = Payment(25m);
@@ -147,10 +106,9 @@ namespace Tests
                     var ed = (frmEditorRefund)((cController)main.Controller).ShowEditor(eRecordType.Refund, new cPay(ids[1]));
                     Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
                     ed.Close();
-                    // The stored refund of the card payment carries its transaction; opened from the Refunds list, it
-                    // offers Process Refund.
+                    // The stored refund of the card payment carries its transaction; opened again, it offers Process Refund.
                     long refund = Convert.ToInt64(SQL.Scalar("SELECT id FROM refund WHERE per_id = {0} AND paymentlink_id = {1}", CommandFlags.Parameters, ids[0], "TX" + ids[1]));
-                    ed = OpenFromList(main, refund);
+                    ed = (frmEditorRefund)((cController)main.Controller).ShowEditor(eRecordType.Refund, refund);
                     var process = (SimpleButton)ClinicOfficeDbTests.Field(ed, "btProcessRefund");
                     Assert.True(process.Enabled);
                     process.PerformClick();

@@ -454,9 +454,6 @@ namespace ClinicOffice {
 				case eFrameType.Credits:
 					frame = new ucGridCreditNotes();
 					break;
-				case eFrameType.Refunds:
-					frame = new ucGridRefunds();
-					break;
 				case eFrameType.Diary_Grid:
 					frame = new ucGridApps();
 					break;
