@@ -16,8 +16,14 @@ namespace Tests
     /// cSMSController sends through the provider that the options name (here Voodoo, at a local stand-in),
     /// records each message in smshistory, reads the credits left and the replies into sms_inbox.
     /// </summary>
-    public class SMSCentreTests
+    public class SMSCentreTests : IDisposable
     {
+        /// <summary>The messages sent to person ids 7 and 8 go, so a patient that later gets one of those ids has no history.</summary>
+        public void Dispose()
+        {
+            SQL.Execute("delete from smshistory where per_id in (7, 8) and msg in ('See you at 10', 'Hello')");
+        }
+
         static LocalHttpHost Voodoo() => new LocalHttpHost(r => (200, "application/json",
             r.Path.EndsWith("/sendSMS") ? "{\"result\":200,\"reference_id\":[\"VD-" + r.Query.Length + "\"]}"
             : r.Path.EndsWith("/getCredit") ? "{\"result\":200,\"credit\":\"12.5\"}"
