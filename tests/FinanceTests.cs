@@ -26,11 +26,10 @@ namespace Tests
 
         private static object Field(object o, string Name) { return ClinicOfficeDbTests.Field(o, Name); }
 
-        /// <summary>Lets the screen run for a while (the editor sets itself up shortly after it is shown).</summary>
-        private static void Pump(int Milliseconds)
+        /// <summary>Runs the screen until the editor has set itself up (shortly after it is shown, on a timer).</summary>
+        private static void SetUp(Form Editor)
         {
-            DateTime end = DateTime.Now.AddMilliseconds(Milliseconds);
-            while (DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(10); }
+            RecordsTests.WaitFor(() => (bool)Field(Editor, "m_isInitialized"), "the editor set up");
         }
 
         /// <summary>A patient with one invoice of Total, and the clinic's payment method Cash; gives the patient and invoice.</summary>
@@ -56,7 +55,7 @@ namespace Tests
         {
             Main.FindRibbonItem("bbiNewPayment").PerformClick();
             frmEditorPayment ed = Application.OpenForms.OfType<frmEditorPayment>().Single(f => f.Visible);
-            Pump(700);
+            SetUp(ed);
             ((MyPerLookupEdit)Field(ed, "edPayer")).PersonID = Payer;
             ((CalcEdit)Field(ed, "edAmount")).Value = Amount;
             return ed;
@@ -110,7 +109,7 @@ namespace Tests
             {
                 main.FindRibbonItem("bbiViewRaiseInvoices").PerformClick();
                 Form frm = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmRaiseInvoices");
-                Pump(200);
+                RecordsTests.WaitFor(() => (bool)Field(frm, "m_initialized"), "the charges listed");
                 var charges = (DataTable)Field(frm, "m_tblCharges");
                 DataRow[] rows = charges.Rows.Cast<DataRow>().Where(r => new[] { c1, c2, c3 }.Contains((long)r["id"])).ToArray();
                 Assert.Equal(3, rows.Length);
@@ -145,7 +144,7 @@ namespace Tests
             {
                 main.FindRibbonItem("bbiNewInvoice").PerformClick();
                 frmEditorInvoice ed = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);
-                Pump(700);
+                SetUp(ed);
                 string number = ((TextEdit)Field(ed, "edNumber")).Text;
                 Assert.Equal(number, SQL.Str("SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'"));
                 ((MyPerLookupEdit)Field(ed, "edAccount")).PersonID = per;
@@ -159,7 +158,7 @@ namespace Tests
                 SQL.Execute("UPDATE invoice SET paid = 20 WHERE id = {0}", CommandFlags.Parameters, id);
                 frmEditorBaseRec.OpenRecord(eRecordType.Invoice, id);
                 ed = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);
-                Pump(700);
+                SetUp(ed);
                 Assert.Equal("Paid 20.00, owed 100.00", ((Label)Field(ed, "lbPaid")).Text);
                 ed.Close();
             }
@@ -176,7 +175,7 @@ namespace Tests
             using (frmMain main = AdminToolsTests.LogOn())
             {
                 frmEditorPO ed = NewFromList<ucGridPOs, frmEditorPO>(main, "bbiNavPurchaseOrders");
-                Pump(700);
+                SetUp(ed);
 
                 // The supplier gives the address; a line of three of the item is priced from it.
                 ((MyPerLookupEdit)Field(ed, "edSupplier")).PersonID = supplier;

@@ -414,6 +414,7 @@ namespace ClinicOffice
                 UndoRecord();
                 CalculateMRUHistory();
                 UpdateControls();
+                m_isInitialized = true;
             }
             else if (Records.Count > 1)
                 WriteFlagsTasks();
