@@ -50,10 +50,14 @@ namespace Tests
                 using (var boxes = new Timer { Interval = 50 })
                 using (var timer = new Timer { Interval = 50 })
                 {
-                    // One timer answers the message boxes, the other works each opened setup form.
+                    // One timer answers the message boxes (a form another test left open is no box), the other
+                    // works each opened setup form; after 30 s every modal form is cancelled so the click returns.
+                    DateTime end = DateTime.Now.AddSeconds(30);
                     boxes.Tick += (s, e) =>
                     {
-                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is frmMain) && !(f is frmHealthcodeSetup));
+                        if (DateTime.Now > end)
+                            Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList().ForEach(f => f.DialogResult = DialogResult.Cancel);
+                        Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
                         if (box != null) { boxTitle = box.Text; box.Close(); }
                     };
                     timer.Tick += (s, e) =>
