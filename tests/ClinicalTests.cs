@@ -446,6 +446,12 @@ namespace Tests
             var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
             config["ESignServerURI"] = url + "service.asmx";
             config["EDocsWebcode"] = "W1";
+            // Mono's WCF client, called synchronously on the UI thread, at times posts its network work to the
+            // WinForms synchronization context that the waiting thread does not pump (seen on one core), and the call
+            // times out. These tests run with no such context.
+            var context = System.Threading.SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
             try
             {
                 using (var server = new global::ESignServer.ESignServerStandIn(url))
@@ -467,7 +473,12 @@ namespace Tests
                     finally { manager.Close(); }
                 }
             }
-            finally { config["ESignServerURI"] = ""; config["EDocsWebcode"] = ""; }
+            finally
+            {
+                config["ESignServerURI"] = ""; config["EDocsWebcode"] = "";
+                WindowsFormsSynchronizationContext.AutoInstall = true;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         [Fact]
