@@ -30,50 +30,60 @@ namespace Tests
             ((Control)Field(frm, "edPassword1")).Text = "secret";
         }
 
+        /// <summary>
+        /// Logged off, clicks the log-on frame's Manage Databases, answers the admin password box (OK) and hands each
+        /// window after it to the next of Work, in order; gives the message boxes' texts.
+        /// </summary>
+        private static System.Collections.Generic.List<string> FromManageDatabases(params Action<Form>[] Work)
+        {
+            COLib.CO.LoggedOn = false;
+            using (var main = new frmMain())
+            {
+                cGlobals.MainForm = main;
+                main.Show();
+                main.MountFrame(eFrameType.Logon);
+                var lbManage = (Control)Field(main.CurrentFrame, "lbManage");
+                Action<Form> password = box => box.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                return ReportsTests.WithWindows(
+                    () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                              .Invoke(lbManage, new object[] { EventArgs.Empty }),
+                    new[] { password }.Concat(Work).ToArray());
+            }
+        }
+
         [Fact]
         public void ManageDatabasesCreatesANewDatabaseAndAnExistingOneIsTold()
         {
             string name = cGlobals.DBName + "_new";
             Drop(name);
-            COLib.CO.LoggedOn = false;
             try
             {
-                using (var main = new frmMain())
-                {
-                    cGlobals.MainForm = main;
-                    main.Show();
-                    main.MountFrame(eFrameType.Logon);
-                    var lbManage = (Control)Field(main.CurrentFrame, "lbManage");
-                    DialogResult made = DialogResult.None;
-                    var boxes = ReportsTests.WithWindows(
-                        () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                                  .Invoke(lbManage, new object[] { EventArgs.Empty }),
-                        password => password.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
-                        manager =>
-                        {
-                            Assert.IsType<frmEDBManagerFS>(manager);
-                            ((Button)Field(manager, "btCreateDB")).PerformClick();
-                            ((Button)Field(manager, "btCreateDB")).PerformClick();
-                        },
-                        create =>
-                        {
-                            // A blank name is marked and nothing is made; then the new database is.
-                            Fill(create, "");
-                            ((Button)Field(create, "btOK")).PerformClick();
-                            Assert.Equal(DialogResult.None, create.DialogResult);
-                            Fill(create, name);
-                            ((Button)Field(create, "btOK")).PerformClick();
-                            made = create.DialogResult;
-                        },
-                        existing =>
-                        {
-                            Fill(existing, cGlobals.DBName);
-                            ((Button)Field(existing, "btOK")).PerformClick();
-                            Assert.Equal(DialogResult.None, existing.DialogResult);
-                        });
-                    Assert.Equal(DialogResult.OK, made);
-                    Assert.Equal(new[] { "42P07: relation \"clinic\" already exists" }, boxes);
-                }
+                DialogResult made = DialogResult.None;
+                var boxes = FromManageDatabases(
+                    manager =>
+                    {
+                        Assert.IsType<frmEDBManagerFS>(manager);
+                        ((Button)Field(manager, "btCreateDB")).PerformClick();
+                        ((Button)Field(manager, "btCreateDB")).PerformClick();
+                    },
+                    create =>
+                    {
+                        // A blank name is marked and nothing is made; then the new database is.
+                        Fill(create, "");
+                        ((Button)Field(create, "btOK")).PerformClick();
+                        Assert.Equal(DialogResult.None, create.DialogResult);
+                        Fill(create, name);
+                        ((Button)Field(create, "btOK")).PerformClick();
+                        made = create.DialogResult;
+                    },
+                    existing =>
+                    {
+                        Fill(existing, cGlobals.DBName);
+                        ((Button)Field(existing, "btOK")).PerformClick();
+                        Assert.Equal(DialogResult.None, existing.DialogResult);
+                    });
+                Assert.Equal(DialogResult.OK, made);
+                Assert.Equal(new[] { "42P07: relation \"clinic\" already exists" }, boxes);
                 var db = new ClinicDB.PgSQLConnect(name, cGlobals.DBUser, cGlobals.DBPassword);
                 Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT count(*) FROM staff")));
                 Assert.Equal("Nora New", db.Scalar("SELECT name FROM staff WHERE username = 'NEW' AND group_level = 999 AND last_password = encode(sha256(convert_to('secret', 'UTF8')), 'hex')"));
@@ -92,38 +102,27 @@ namespace Tests
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "clinic_db_folder");
             System.IO.Directory.CreateDirectory(folder);
             SQL.Execute("DELETE FROM databasefolders");
-            COLib.CO.LoggedOn = false;
             try
             {
-                using (var main = new frmMain())
-                {
-                    cGlobals.MainForm = main;
-                    main.Show();
-                    main.MountFrame(eFrameType.Logon);
-                    var lbManage = (Control)Field(main.CurrentFrame, "lbManage");
-                    string listed = null;
-                    var boxes = ReportsTests.WithWindows(
-                        () => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                                  .Invoke(lbManage, new object[] { EventArgs.Empty }),
-                        password => password.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick(),
-                        manager =>
-                        {
-                            var list = (ListView)Field(manager, "listView1");
-                            var add = manager.GetType().GetMethod("AddDatabaseFolder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                            add.Invoke(manager, new object[] { folder });
-                            add.Invoke(manager, new object[] { folder });
-                            Assert.Equal(1, list.Items.Count);
-                            Assert.Equal(folder, SQL.Str("SELECT path FROM databasefolders WHERE dbindex = 1"));
-                            listed = list.Items[0].Text + " " + list.Items[0].SubItems[1].Text;
-                            list.Items[0].Selected = true;
-                            ((Button)Field(manager, "btRemoveDB")).PerformClick();
-                            Assert.Equal(0, list.Items.Count);
-                        });
-                    Assert.Equal("clinic_db_folder " + folder, listed);
-                    Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM databasefolders")));
-                    Assert.Single(boxes);
-                    Assert.StartsWith("Are you sure you want to delete this database?", boxes[0]);
-                }
+                string listed = null;
+                var boxes = FromManageDatabases(
+                    manager =>
+                    {
+                        var list = (ListView)Field(manager, "listView1");
+                        var add = manager.GetType().GetMethod("AddDatabaseFolder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        add.Invoke(manager, new object[] { folder });
+                        add.Invoke(manager, new object[] { folder });
+                        Assert.Equal(1, list.Items.Count);
+                        Assert.Equal(folder, SQL.Str("SELECT path FROM databasefolders WHERE dbindex = 1"));
+                        listed = list.Items[0].Text + " " + list.Items[0].SubItems[1].Text;
+                        list.Items[0].Selected = true;
+                        ((Button)Field(manager, "btRemoveDB")).PerformClick();
+                        Assert.Equal(0, list.Items.Count);
+                    });
+                Assert.Equal("clinic_db_folder " + folder, listed);
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM databasefolders")));
+                Assert.Single(boxes);
+                Assert.StartsWith("Are you sure you want to delete this database?", boxes[0]);
             }
             finally
             {
