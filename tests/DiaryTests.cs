@@ -415,11 +415,7 @@ namespace Tests
                     data.Callback = recalls.AppDropCallback;
                     SchedulerControl scheduler = Scheduler(diary);
                     scheduler.Start = day;
-                    System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
-                        .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == at14 && Convert.ToString(c.Item2.Id) == adm.ToString(); });
-                    System.Drawing.Point at = scheduler.PointToScreen(cell);
-                    var drop = new DragEventArgs(new DataObject(data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
-                    Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
+                    DropOn(scheduler, data, at14, adm);
                     System.Data.DataRow booked = SQL.Table("SELECT * FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, at14, adm).Rows.Cast<System.Data.DataRow>().Single();
                     Assert.Equal(new object[] { patient, at14.AddMinutes(40) }, new[] { booked["per_id"], booked["finish"] });
                     Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM recall WHERE per_id = {0}", CommandFlags.Parameters, patient)));
@@ -654,6 +650,21 @@ namespace Tests
                 SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
             }
         }
+
+        /// <summary>
+        /// Drops Data on the scheduler's cell of the time At in the column of staff member Staff (no message box may
+        /// show); gives the drop's arguments.
+        /// </summary>
+        private static DragEventArgs DropOn(SchedulerControl scheduler, SchedulerDragData Data, DateTime At, long Staff)
+        {
+            System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
+                .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == At && Convert.ToString(c.Item2.Id) == Staff.ToString(); });
+            System.Drawing.Point at = scheduler.PointToScreen(cell);
+            var drop = new DragEventArgs(new DataObject(Data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
+            Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
+            return drop;
+        }
+
         [Fact]
         public void WaitingListEntryAddedBesideTheDiaryIsBookedWhereItIsDropped()
         {
@@ -693,11 +704,7 @@ namespace Tests
                     view.ClearSelection();
                     view.SelectRow(card);
                     var data = (SchedulerDragData)typeof(ObvaNex.ucWaitingList).GetMethod("GetDragData", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { card });
-                    System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
-                        .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == at11 && Convert.ToString(c.Item2.Id) == adm.ToString(); });
-                    System.Drawing.Point at = scheduler.PointToScreen(cell);
-                    var drop = new DragEventArgs(new DataObject(data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
-                    Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
+                    DragEventArgs drop = DropOn(scheduler, data, at11, adm);
                     Assert.Equal(DragDropEffects.Move, drop.Effect);
                     System.Data.DataRow booked = SQL.Table("SELECT * FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, at11, adm).Rows.Cast<System.Data.DataRow>().Single();
                     Assert.Equal(new object[] { patient, at11.AddMinutes(20) }, new[] { booked["per_id"], booked["finish"] });
