@@ -164,28 +164,31 @@ namespace Tests
             probe.Start();
             int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
-            using (var main = LogOn())
+            ClinicalTests.WithoutSyncContext(() =>
             {
-                try
+                using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
+                using (var main = LogOn())
                 {
-                    cGlobals.LicenseServerAddress = server.Url;
-                    string header = null, licences = null;
-                    Work<frmActivateOnlineCode>(main, "bbiHelpLicenseInfo", f =>
+                    try
                     {
-                        header = ((Control)Field(f, "lbHeader2")).Text;
-                        Call(f, "lbMyLicenses_Click");
-                        licences = ((Control)Field(f, "lbHeader2")).Text;
-                        Call(f, "btOK_Click");
-                        return true;
-                    }, boxes);
-                    Assert.Equal("The licence server refused: " + global::LicenseServer.LicenseServerStandIn.Refusal, header);
-                    Assert.Equal(header, licences);
-                    Assert.Equal(2, server.Calls);
-                    Assert.Empty(boxes);
+                        cGlobals.LicenseServerAddress = server.Url;
+                        string header = null, licences = null;
+                        Work<frmActivateOnlineCode>(main, "bbiHelpLicenseInfo", f =>
+                        {
+                            header = ((Control)Field(f, "lbHeader2")).Text;
+                            Call(f, "lbMyLicenses_Click");
+                            licences = ((Control)Field(f, "lbHeader2")).Text;
+                            Call(f, "btOK_Click");
+                            return true;
+                        }, boxes);
+                        Assert.Equal("The licence server refused: " + global::LicenseServer.LicenseServerStandIn.Refusal, header);
+                        Assert.Equal(header, licences);
+                        Assert.Equal(2, server.Calls);
+                        Assert.Empty(boxes);
+                    }
+                    finally { cGlobals.LicenseServerAddress = address; }
                 }
-                finally { cGlobals.LicenseServerAddress = address; }
-            }
+            });
         }
         /// <summary>
         /// Tools > Advanced runs the typed SQL into the grid: a change is refused (the server's read-only

@@ -446,36 +446,46 @@ namespace Tests
             var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
             config["ESignServerURI"] = url + "service.asmx";
             config["EDocsWebcode"] = "W1";
-            // Mono's WCF client, called synchronously on the UI thread, at times posts its network work to the
-            // WinForms synchronization context that the waiting thread does not pump (seen on one core), and the call
-            // times out. These tests run with no such context.
+            try
+            {
+                WithoutSyncContext(() =>
+                {
+                    using (var server = new global::ESignServer.ESignServerStandIn(url))
+                    using (frmMain main = ReportsTests.LogOn())
+                    {
+                        string msg = "";
+                        var client = new ClinicOffice.ESignServer.ServiceClient(ClinicOffice.ESignServer.ServiceClient.EndpointConfiguration.ServiceHttpSoap, url + "service.asmx");
+                        Assert.True(client.UploadJob(ClinicOffice.ESignServer.eAgreementType.None, false, DateTime.Now, "", "", "consent.pdf", false, "J-1", 0, ref msg,
+                            "Consent form", false, "Ann Sign", ClinicOffice.ESignServer.eJobStatus.InProgress, 1, "W1", null, COLib.Staff.Current.ID, null));
+                        frmESignManager.ShowESignManager(main);
+                        Form manager = Application.OpenForms.OfType<frmESignManager>().Single();
+                        try
+                        {
+                            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1");
+                            RecordsTests.WaitFor(() => view.DataRowCount == 1, "the document listed");
+                            Assert.Equal("Consent form", view.GetRowCellValue(0, "description"));
+                            Work(manager, server);
+                        }
+                        finally { manager.Close(); }
+                    }
+                });
+            }
+            finally { config["ESignServerURI"] = ""; config["EDocsWebcode"] = ""; }
+        }
+
+        /// <summary>
+        /// Runs Work with no WinForms synchronization context. Mono's WCF client, called synchronously on the UI thread,
+        /// at times posts its network work to that context, which the waiting thread does not pump (seen on one core and
+        /// on a loaded machine), and the call times out.
+        /// </summary>
+        internal static void WithoutSyncContext(Action Work)
+        {
             var context = System.Threading.SynchronizationContext.Current;
             WindowsFormsSynchronizationContext.AutoInstall = false;
             System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                using (var server = new global::ESignServer.ESignServerStandIn(url))
-                using (frmMain main = ReportsTests.LogOn())
-                {
-                    string msg = "";
-                    var client = new ClinicOffice.ESignServer.ServiceClient(ClinicOffice.ESignServer.ServiceClient.EndpointConfiguration.ServiceHttpSoap, url + "service.asmx");
-                    Assert.True(client.UploadJob(ClinicOffice.ESignServer.eAgreementType.None, false, DateTime.Now, "", "", "consent.pdf", false, "J-1", 0, ref msg,
-                        "Consent form", false, "Ann Sign", ClinicOffice.ESignServer.eJobStatus.InProgress, 1, "W1", null, COLib.Staff.Current.ID, null));
-                    frmESignManager.ShowESignManager(main);
-                    Form manager = Application.OpenForms.OfType<frmESignManager>().Single();
-                    try
-                    {
-                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1");
-                        RecordsTests.WaitFor(() => view.DataRowCount == 1, "the document listed");
-                        Assert.Equal("Consent form", view.GetRowCellValue(0, "description"));
-                        Work(manager, server);
-                    }
-                    finally { manager.Close(); }
-                }
-            }
+            try { Work(); }
             finally
             {
-                config["ESignServerURI"] = ""; config["EDocsWebcode"] = "";
                 WindowsFormsSynchronizationContext.AutoInstall = true;
                 System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             }
