@@ -147,9 +147,14 @@ namespace Tests
                 SetUp(ed);
                 string number = ((TextEdit)Field(ed, "edNumber")).Text;
                 Assert.Equal(number, SQL.Str("SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'"));
+                // Save with no account gets the form's message and stores nothing.
+                Func<frmEditorInvoice, string> save = e => string.Join("|", ClinicOfficeDbTests.AnswerBoxes(
+                    e.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarItem>().Single(i => i.Caption == "Save").PerformClick));
+                Assert.Equal("Please enter the account to invoice.", save(ed));
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM invoice WHERE number = {0}", CommandFlags.Parameters, number)));
                 ((MyPerLookupEdit)Field(ed, "edAccount")).PersonID = per;
                 ((CalcEdit)Field(ed, "edTotal")).Value = 120m;
-                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.Equal("", save(ed));
                 long id = ed.IDData;
                 Assert.Equal(120m, Convert.ToDecimal(SQL.Scalar("SELECT balance FROM invoice WHERE id = {0} AND per_id = {1} AND number = {2}", CommandFlags.Parameters, id, per, number)));
                 ed.Close();
@@ -160,6 +165,10 @@ namespace Tests
                 ed = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);
                 SetUp(ed);
                 Assert.Equal("Paid 20.00, owed 100.00", ((Label)Field(ed, "lbPaid")).Text);
+                // A stored invoice is saved again (its balance is the database's to compute).
+                ((MemoEdit)Field(ed, "edNotes")).Text = "Second visit";
+                Assert.Equal("", save(ed));
+                Assert.Equal("Second visit", SQL.Str("SELECT notes FROM invoice WHERE id = {0}", CommandFlags.Parameters, id));
                 ed.Close();
             }
         }

@@ -101,6 +101,12 @@ namespace ClinicOffice
             return true;
         }
 
+        /// <summary>Save runs the form's check first: an invoice with no account gets its message and is not stored.</summary>
+        public override void SaveRecord()
+        {
+            if (ValidateForm(this)) base.SaveRecord();
+        }
+
         private static string NextNumber()
         {
             return SQL.Str("SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'");

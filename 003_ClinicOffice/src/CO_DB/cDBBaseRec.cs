@@ -128,6 +128,9 @@ namespace CO_DB
             }
             else
             {
+                // The columns the database computes (generated columns) can only keep their value.
+                string[] computed = SQL.Str("SELECT string_agg(attname, ',') FROM pg_attribute WHERE attrelid = {0}::regclass AND attgenerated <> ''", CommandFlags.Parameters, TableName).Split(',');
+                cols = cols.Where(c => !computed.Contains(c.ColumnName)).ToList();
                 string sql = "UPDATE " + TableName + " SET " + string.Join(", ", cols.Select((c, i) => "\"" + c.ColumnName + "\" = {" + i + "}"))
                     + " WHERE id = {" + cols.Count + "}";
                 SQL.Execute(sql, CommandFlags.Parameters, cols.Select(c => Row[c]).Concat(new object[] { ID }).ToArray());
