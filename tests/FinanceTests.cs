@@ -230,7 +230,6 @@ namespace Tests
                 var view = (GridView)Field(ed, "view1");
                 view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
                 view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
-                ed.UpdateLineRow(view.GetFocusedDataRow(), true);
                 Assert.Equal("480.00", ((TextEdit)Field(ed, "edTotal")).Text);
                 ed.SaveRecord();
 

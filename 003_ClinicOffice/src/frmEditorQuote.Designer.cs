@@ -104,6 +104,8 @@ namespace ClinicOffice
             this.view1.Columns.AddRange(new GridColumn[] { col_linenum, col_item_id, col_description, col_quantity, col_unitcost, col_net, col_taxpercent, col_tax, col_total,
                 col_staff_id, col_id, col_quote_id });
             this.view1.InitNewRow += new InitNewRowEventHandler(this.view1_InitNewRow);
+            // A changed quantity (or cost) reprices its line, as UpdateAllLineRows does each line when they are read.
+            this.view1.CellValueChanged += (s, e) => UpdateLineRow(this.view1.GetDataRow(e.RowHandle), false);
             this.repositoryItemGridLookUpEdit1.Closed += new ClosedEventHandler(this.col_item_id_Closed);
             this.repositoryItemGridLookUpEdit1.ValueMember = "id";
             this.repositoryItemGridLookUpEdit1.DisplayMember = "full_desc";
