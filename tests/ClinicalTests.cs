@@ -374,7 +374,7 @@ namespace Tests
         }
 
         /// <summary>A consent template asking for a signature, a patient made active, and the consent manager opened from the ribbon.</summary>
-        private static void OpenConsents(Action<Form> Consents, bool Signing)
+        private static void OpenConsents(Action<Form> Consents, bool Signing, Action<Form> Next = null)
         {
             ReportsTests.Sql("DELETE FROM consent");
             if (Signing)
@@ -384,7 +384,7 @@ namespace Tests
             using (frmMain main = ReportsTests.LogOn())
             {
                 main.SetActivePatient(per, "Ann Consent", false);
-                ReportsTests.WithWindows(() => main.FindRibbonItem("bbiNavConsentManager").PerformClick(), Consents, Pad);
+                ReportsTests.WithWindows(() => main.FindRibbonItem("bbiNavConsentManager").PerformClick(), Consents, Next ?? Pad);
             }
         }
 
@@ -430,6 +430,15 @@ namespace Tests
                 text = f.Controls.Find("xtraScrollableControl1", true)[0].Controls.OfType<Label>().Single().Text;
             }, false);
             Assert.Equal("There are no consents currently set up. Click 'Manage consents' to add a consent.", text);
+        }
+
+        [Fact]
+        public void ManageConsentsOpensTheListEditorWithinTheScreen()
+        {
+            System.Drawing.Rectangle bounds = System.Drawing.Rectangle.Empty;
+            OpenConsents(f => ((Button)Item(f, "btManageConsent")).PerformClick(), false, editor => bounds = editor.Bounds);
+            Assert.Equal(new System.Drawing.Size(1200, 800), bounds.Size);
+            Assert.True(Screen.PrimaryScreen.WorkingArea.Contains(bounds), bounds + " off " + Screen.PrimaryScreen.WorkingArea);
         }
 
         /// <summary>

@@ -34,6 +34,7 @@ namespace ClinicOffice
             using (var frm = new frmListEditor())
             {
                 frm.Size = size;
+                frm.StartPosition = FormStartPosition.CenterScreen;
                 frm.captionBar1.Caption = label;
                 frm.m_onNewRow = onNewRow;
                 frm.m_recordDesc = table;
