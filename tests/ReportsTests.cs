@@ -485,7 +485,7 @@ namespace Tests
                     Assert.Equal("Cannot find default dashboard", error);
 
                     Sql("INSERT INTO dashbrd (name, is_default, xml) VALUES ('Clinic', true, {0})",
-                        "<Dashboard><DataSources><DataSource Name=\"Provider\"/></DataSources><Items><Item Name=\"Title\" Type=\"Text\" Text=\"Staff of [[Clinic]]\"/>" +
+                        "<Dashboard><DataSources><DataSource Name=\"Provider\"/></DataSources><Items><Item Name=\"Title\" Type=\"Text\" Text=\"[[Clinic]] staff\"/>" +
                         "<Item Name=\"Staff\" Type=\"Grid\" DataSource=\"Provider\"/></Items></Dashboard>");
                     string title = null;
                     List<string> staff = null;
@@ -499,7 +499,7 @@ namespace Tests
                         frm.Close();
                     });
                     Assert.Contains(Convert.ToString(Sql("SELECT name FROM staff WHERE username = 'ADM'")), staff);
-                    Assert.Equal("Staff of " + Sql("SELECT name FROM clinic WHERE id = {0}", COLib.CO.ClinicID), title);
+                    Assert.Equal(Sql("SELECT name FROM clinic WHERE id = {0}", COLib.CO.ClinicID) + " staff", title);
                 }
             }
             finally

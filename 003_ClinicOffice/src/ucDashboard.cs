@@ -349,7 +349,7 @@ namespace ClinicOffice
                                 {
                                     // Strips the 2-character [[ and ]] markers, 4 in all. For
                                     // example, "[[Name]]" yields "Name".
-                                    Name = m.Index >= 4 && m.Value.Length > 5 ? cstring.Substring(m.Index + 2, m.Value.Length - 4) : cstring;
+                                    Name = m.Value.Length > 5 ? cstring.Substring(m.Index + 2, m.Value.Length - 4) : cstring;
                                     Name = ReplaceTagNames.TranslateString(Name);
                                     label.Text = label.Text.Replace(m.Value, Name);
                                 }
