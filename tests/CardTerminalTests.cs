@@ -45,7 +45,7 @@ namespace Tests
         /// Opens the terminal from the ribbon, types the card and the amount, presses Sale, answers Yes to
         /// the confirmation and closes the terminal; returns the other message boxes' text.
         /// </summary>
-        static string SaleFromRibbon(string PaydooState, string Code, string Description, out LocalHttpHost Stand, string CardNum = "4111 1111 1111 1111")
+        static string SaleFromRibbon(string PaydooState, string Code, string Description, out LocalHttpHost Stand, string CardNum = "4111 1111 1111 1111", string Amount = "12.50")
         {
             string reply = "{\"payment\":{\"transaction-state\":\"" + PaydooState + "\",\"transaction-id\":\"tx_9\",\"authorization-code\":\"A12\"," +
                 "\"card-token\":{\"token-id\":\"tok_5\"},\"card\":{\"card-type\":\"visa\"}," +
@@ -75,7 +75,7 @@ namespace Tests
                         ((Control)Field(terminal, "edCardNum")).Text = CardNum;
                         ((Control)Field(terminal, "edExpiryDate")).Text = "12/30";
                         ((Control)Field(terminal, "edCVC")).Text = "123";
-                        ((Control)Field(terminal, "edAmount")).Text = "12.50";
+                        ((Control)Field(terminal, "edAmount")).Text = Amount;
                         ((Button)Field(terminal, "btProcess")).PerformClick();
                         terminal.Close();
                     }
@@ -129,6 +129,20 @@ namespace Tests
             using (stand)
             {
                 Assert.Contains("Please enter the cardholder's name, the card number", boxes);
+                Assert.Empty(stand.Requests);
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from paylog")));
+            }
+        }
+
+        // No amount: Sale says so, as the other terminals do, and sends nothing.
+        [Fact]
+        public void SaleWithNoAmountIsAskedForAndNothingSent()
+        {
+            LocalHttpHost stand;
+            string boxes = SaleFromRibbon("success", "201.0000", "ok", out stand, Amount: "");
+            using (stand)
+            {
+                Assert.Contains("Please enter an amount.", boxes);
                 Assert.Empty(stand.Requests);
                 Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("select count(*) from paylog")));
             }

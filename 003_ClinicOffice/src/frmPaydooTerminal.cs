@@ -261,7 +261,7 @@ namespace ClinicOffice
         {
             if (m_ignoreControls)
                 return;
-            btProcess.Enabled = m_PaydooConfigured && edAmount.Value > 0;
+            btProcess.Enabled = m_PaydooConfigured;
             btPreAuth.Enabled = btProcess.Enabled && !m_disablePreAuth;
             pnlPreAuth.Visible = m_hasPreAuths && !m_disablePreAuth && !m_isRefund;
             edPer.Enabled = rbPer.Checked && !m_fixedPerID;
