@@ -107,8 +107,8 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Both overloads always return null, so callers must treat every type and id as having no
-        /// editor on screen.
+        /// Both overloads return the open editor of that type and id, or null when none is on
+        /// screen.
         /// </summary>
         public IEditorBase FindOnScreenEditor(eEditorType EditorType, long id)
         {
@@ -121,8 +121,8 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Always returns true whatever aCloseMode is, so a caller deciding whether to carry on
-        /// closing always proceeds.
+        /// Closes every open editor with aCloseMode; true only when none is left open, so a caller
+        /// deciding whether to carry on closing stops when an editor stays.
         /// </summary>
         public bool CloseAllEditors(eFormCloseMode aCloseMode)
         {
@@ -137,7 +137,7 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Returns null for any per_id, so callers must check before using the result.
+        /// Shows the person's editor (contact or patient) modally; null when there is none.
         /// </summary>
         public frmEditorBaseRec ShowCorrectPerEditorModal(long per_id)
         {
@@ -145,7 +145,7 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Returns the zero value of eEditorType for every RecordType.
+        /// The eEditorType of the same name as RecordType; Unknown when there is none.
         /// </summary>
         public eEditorType RecordToEditorType(eRecordType RecordType)
         {
@@ -214,8 +214,8 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Every ShowEditorModal overload returns null, the default for an interface type. No
-        /// editor is shown or handed back.
+        /// Every ShowEditorModal overload shows the record type's editor modally and hands it back;
+        /// null when the program has no editor for the type.
         /// </summary>
         public IEditorBase ShowEditorModal(eRecordType RecordType)
         {
@@ -259,8 +259,8 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Every ShowEditor overload returns null, as the modal variants do. Callers must guard the
-        /// result before use.
+        /// Every ShowEditor overload shows the record type's editor, or brings forward the one open
+        /// on the record, and hands it back; null when the program has no editor for the type.
         /// </summary>
         public IEditorBase ShowEditor(eRecordType RecordType)
         {
