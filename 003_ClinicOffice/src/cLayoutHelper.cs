@@ -351,7 +351,7 @@ namespace ClinicOffice
 		}
 
 		/// <summary>
-		/// Returns null, not an empty dictionary, so callers need a null check before enumerating.
+		/// The saved backups of this layout section, by name, with their layout ids; empty when there are none.
 		/// </summary>
 		public Dictionary<String, long> GetLayoutBackups()
 		{

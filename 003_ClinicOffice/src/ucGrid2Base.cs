@@ -578,7 +578,7 @@ namespace ClinicOffice
 					grid?.SelectRow(ID);
 			}
 
-			/// <summary>Mounts the clinical notes frame with the command Code (a frame the program has not got yet mounts nothing).</summary>
+			/// <summary>Mounts the clinical notes frame (ucClinicalPatient) with the command Code.</summary>
 			public void OpenClinicalNotes(string Code, long ID)
 			{
 				cGlobals.MainForm.MountFrame(eFrameType.Clinical_Notes, Code);

@@ -49,7 +49,7 @@ namespace ClinicOffice
     {
         /// <summary>
         /// The custom fields of a mini editor's page: the schema keeps no custom-field definitions for the
-        /// mini editors (the custom field editor is out of the build), so the controls stay as designed.
+        /// mini editors, so the controls stay as designed.
         /// </summary>
         public static void LoadMiniBarCustomFields(string Page, Control.ControlCollection Controls, string Caption) { }
     }
