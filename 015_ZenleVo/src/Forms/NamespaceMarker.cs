@@ -1,5 +1,5 @@
 namespace ZenleVo.Forms
 {
-    /// <summary>Nothing in ZenleVo.Forms is used yet; 003's frmLegendPopup names the namespace in a `using` line.</summary>
+    /// <summary>ZenleVo.Forms holds Settings, whose pictures 003's frmCardSaveTerminal reads; 003's frmLegendPopup names the namespace in a `using` line.</summary>
     internal static class NamespaceMarker { }
 }
