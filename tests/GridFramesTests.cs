@@ -31,6 +31,16 @@ namespace Tests
             ((DevExpress.XtraBars.BarItem)Field(m_main, Item)).PerformClick();
         }
 
+        /// <summary>Opens the ribbon item's menu (Menu) with the arrow at its right and clicks the menu's entry of the caption.</summary>
+        private void Pick(string Item, string Menu, string Caption)
+        {
+            var link = ((DevExpress.XtraBars.BarItem)Field(m_main, Item)).LinkControls[0];
+            link.Controls.OfType<Button>().Last().PerformClick();
+            var shown = (ContextMenuStrip)Field(Field(m_main, Menu), "m_shown");
+            shown.Items.Cast<ToolStripItem>().Single(i => i.Text == Caption).PerformClick();
+            shown.Close();
+        }
+
         /// <summary>The item of the frame's popup menu (the grid's right-click menu).</summary>
         private static ToolStripItem PopupItem(ucGrid2Base Grid, string Text)
         {
@@ -145,24 +155,23 @@ namespace Tests
         public void SelectActivePatientTakesThePatientsListSelectionAndKeepsItInTheRecentList()
         {
             // With no patient selected the list is shown to pick from, and there is still no active patient.
-            Click("bbiSelectActivePatient");
+            Pick("bbiActivePatient", "popupActivePatients", "Select Active Patient...");
             var grid = Assert.IsType<ucGridPatients>(m_main.CurrentFrame);
             Assert.Null(m_main.ActivePatientID);
 
             long anne = AddPatient("Smith", "Anne", "Leeds");
             grid.RefreshGridData();
             grid.SelectRow(anne);
-            Click("bbiSelectActivePatient");
+            Pick("bbiActivePatient", "popupActivePatients", "Select Active Patient...");
             Assert.Equal(anne, m_main.ActivePatientID);
             Assert.Equal("Anne " + m_tag + "Smith", ((DevExpress.XtraBars.BarItem)Field(m_main, "bbiActivePatient")).Caption);
 
-            Click("bbiClearActivePatient");
+            Pick("bbiActivePatient", "popupActivePatients", "No Active Patient");
             Assert.Null(m_main.ActivePatientID);
             Assert.Equal(frmMain.STR_ACTIVEPATIENT_NAME, ((DevExpress.XtraBars.BarItem)Field(m_main, "bbiActivePatient")).Caption);
 
             // The recent list in the active patient's menu sets it again.
-            var menu = (DevExpress.XtraBars.PopupMenu)Field(m_main, "popupActivePatients");
-            menu.ItemLinks.Single(l => l.Item.Tag is long id && id == anne).Item.PerformClick();
+            Pick("bbiActivePatient", "popupActivePatients", "Anne " + m_tag + "Smith");
             Assert.Equal(anne, m_main.ActivePatientID);
         }
 

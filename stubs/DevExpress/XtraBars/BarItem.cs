@@ -115,7 +115,6 @@ namespace DevExpress.XtraBars
         public IList<Control> LinkControls { get { return m_linkControls.AsReadOnly(); } }
 
         public void PerformClick() { OnClick(null); }
-        protected bool HasItemClickHandlers { get { return ItemClick != null; } }
 
         protected virtual void OnClick(BarItemLink link) { ItemClick?.Invoke(this, new ItemClickEventArgs(this, link)); }
         protected void RaiseItemClick(ItemClickEventArgs e) { ItemClick?.Invoke(this, e); }
@@ -186,16 +185,28 @@ namespace DevExpress.XtraBars
             set { if (m_down != value) { m_down = value; DownChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
         }
 
-        /// <summary>A drop-down button opens its menu when nothing handles the click itself.</summary>
+        /// <summary>A drop-down button's arrow part opens its menu while the rest raises ItemClick; ActAsDropDown: the whole button opens it.</summary>
         protected override Control CreateControl(BarItemLink link)
         {
             Control b = base.CreateControl(link);
             b.Click += (s, e) =>
             {
-                if (DropDownControl != null && (ActAsDropDown || ButtonStyle == BarButtonStyle.DropDown && !HasItemClickHandlers))
+                if (DropDownControl != null && ActAsDropDown)
                     DropDownControl.ShowPopup(b.PointToScreen(new Point(0, b.Height)));
             };
+            if (ButtonStyle == BarButtonStyle.DropDown && !ActAsDropDown) AddArrow(b, () => DropDownControl);
             return b;
+        }
+
+        /// <summary>Gives the control an arrow part at its right that opens the menu below the control.</summary>
+        internal static void AddArrow(Control c, Func<PopupMenu> menu)
+        {
+            // The control's right padding keeps the room; the arrow, anchored there, follows the control's size.
+            c.Padding = new Padding(c.Padding.Left, c.Padding.Top, c.Padding.Right + 14, c.Padding.Bottom);
+            var arrow = new Button { Text = "\u25BE", Bounds = new Rectangle(c.Width - 14, 0, 14, c.Height), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right, FlatStyle = FlatStyle.Flat, Margin = Padding.Empty };
+            arrow.FlatAppearance.BorderSize = 0;
+            arrow.Click += (s, e) => menu()?.ShowPopup(c.PointToScreen(new Point(0, c.Height)));
+            c.Controls.Add(arrow);
         }
 
     }
