@@ -65,7 +65,7 @@ namespace Tests
         private void QuickSearch(string Text)
         {
             ((DevExpress.XtraBars.BarEditItem)Field(m_main, "edQuickSearch")).EditValue = Text;
-            Click("bbiQSPatients");
+            Pick("edQuickSearch", "popupQuickSearch", "Patients");
         }
 
         [Fact]

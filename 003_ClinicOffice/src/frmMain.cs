@@ -1972,6 +1972,7 @@ namespace ClinicOffice {
 			ri_edQuickSearch.ButtonClick += frmMain_edQuickSearchButtonClick;
 			ri_edQuickSearch.KeyDown += frmMain_edQuickSearchKeyDown;
 			ri_edQuickSearch.KeyUp += frmMain_edQuickSearchKeyUp;
+			edQuickSearch.DropDownControl = popupQuickSearch;
 			DevExpress.XtraBars.ItemClickEventHandler qs = this.bbiQSPopup_ItemClick;
 			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSPatients, "bbiQSPatients", "Patients", qs, eQuickSearchMode.Patients));
 			popupQuickSearch.ItemLinks.Add(Button(ref bbiQSContacts, "bbiQSContacts", "Contacts", qs, eQuickSearchMode.Contacts));

@@ -291,6 +291,8 @@ namespace DevExpress.XtraBars
         public event DevExpress.XtraEditors.Controls.ChangingEventHandler EditValueChanging;
         public RepositoryItem Edit { get; set; }
         public int EditWidth { get; set; } = 120;
+        /// <summary>The menu the editor's arrow part (at its right) opens.</summary>
+        public PopupMenu DropDownControl { get; set; }
 
         public object EditValue
         {
@@ -314,6 +316,7 @@ namespace DevExpress.XtraBars
             editor.Margin = new Padding(2);
             Edit?.SetEditorValue(editor, m_editValue);
             Edit?.EditorValueChanged(editor, v => EditValue = v);
+            if (DropDownControl != null) BarButtonItem.AddArrow(editor, () => DropDownControl);
             return editor;
         }
 
