@@ -11,7 +11,7 @@ namespace Tests
         static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
-        static void Raise(Control c, string method, EventArgs e) =>
+        internal static void Raise(Control c, string method, EventArgs e) =>
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { e });
 
         [Fact]

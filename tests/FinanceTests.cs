@@ -355,8 +355,10 @@ namespace Tests
                 frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == per);
                 RecordsTests.WaitFor(() => ((Control)Field(ed, "infoCharges")).Text.Contains("1 unbilled charges"), "the unbilled charges link");
                 List<long> listed = null;
+                // The Finances tab's link, clicked on its text (shown as a link, from the message's start).
+                var link = (Control)Field(Field(ed, "infoCharges"), "lbInfo");
                 var boxes = ReportsTests.WithWindows(
-                    () => ed.GetType().GetMethod("infoCharges_OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ed, new object[] { null, "" }),
+                    () => DraraTixTests.Raise(link, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)),
                     charges =>
                     {
                         var uc = (ucCharges)Field(charges, "ucCharges1");

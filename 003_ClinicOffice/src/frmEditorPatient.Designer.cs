@@ -148,9 +148,9 @@ namespace ClinicOffice
             invDueDays = new MyLabelInvDueDays { AutoSize = true };
             labelAccBalance1 = new MyLabelAccBalance { AutoSize = true };
             cbConsent = new CheckEdit { Name = "cbConsent", Text = "Consent given" };
-            infoQuotes = new DraraTix.InfoPanel { Visible = false };
-            infoCharges = new DraraTix.InfoPanel { Visible = false };
-            infoOtherInvoices = new DraraTix.InfoPanel { Visible = false };
+            infoQuotes = new DraraTix.InfoPanel { Visible = false, AllowHtmlString = true };
+            infoCharges = new DraraTix.InfoPanel { Visible = false, AllowHtmlString = true };
+            infoOtherInvoices = new DraraTix.InfoPanel { Visible = false, AllowHtmlString = true };
             layoutControlItem28 = Item(xtraTabPage3, "Invoice recipient", edInvoiceRecipient);
             layoutControlItem42 = Item(xtraTabPage3, "Marital status", edMaritalStatus);
             layoutControlItem36 = Item(xtraTabPage3, "Insurer", edInsuranceCo);

@@ -66,7 +66,7 @@ namespace DraraTix
                 OnLinkClicked(this, link);
         }
 
-        /// <summary>The message; with AllowHtmlString, "&lt;href=value&gt;text&lt;/href&gt;" parts are links.</summary>
+        /// <summary>The message; with AllowHtmlString, "&lt;href=value&gt;text&lt;/href&gt;" and "&lt;link&gt;text&lt;/link&gt;" parts are links.</summary>
         public string InfoText { get { return lbInfo.Text; } set { lbInfo.Text = value; } }
 
         /// <summary>Empties the message.</summary>

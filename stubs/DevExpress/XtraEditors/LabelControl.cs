@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors.LabelControl (DevExpress WinForms suite, not served here):
-// a WinForms Label with an Appearance. With AllowHtmlString, "<href=target>text</href>" parts of
-// the text are shown as links (other tags are dropped) and a click on one raises HyperlinkClick.
+// a WinForms Label with an Appearance. With AllowHtmlString, "<href=target>text</href>" and
+// "<link>text</link>" parts of the text are shown as links (other tags are dropped) and a click on
+// one raises HyperlinkClick (a <link>'s target is its text).
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
@@ -15,7 +16,7 @@ namespace DevExpress.XtraEditors
 
     public class LabelControl : Label
     {
-        private static readonly Regex s_link = new Regex("<href=([^>]*)>(.*?)</href>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex s_link = new Regex("<(?:href=([^>]*)|link)>(.*?)</(?:href|link)>", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex s_tag = new Regex("<[^>]+>");
         private const TextFormatFlags FLAGS = TextFormatFlags.NoPadding | TextFormatFlags.SingleLine;
         private LabelAutoSizeMode m_autoSizeMode = LabelAutoSizeMode.Default;
@@ -77,7 +78,7 @@ namespace DevExpress.XtraEditors
             foreach (Match m in s_link.Matches(text))
             {
                 Add(text.Substring(pos, m.Index - pos), null);
-                Add(m.Groups[2].Value, m.Groups[1].Value);
+                Add(m.Groups[2].Value, m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value);
                 pos = m.Index + m.Length;
             }
             Add(text.Substring(pos), null);
