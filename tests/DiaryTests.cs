@@ -307,7 +307,8 @@ namespace Tests
                     RecordsTests.WaitFor(() => !editor.ReadOnly, "the day's hours");
                     // Practising with no start: the page may not be left (the editor's tab change asks it), its field is marked.
                     ((CheckBox)Field(editor, "cbIsWorking")).Checked = true;
-                    Assert.False(week.OnCanLeave());
+                    tabs.SelectedTabPageIndex = 0;
+                    Assert.Equal(2, tabs.SelectedTabPageIndex);
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edStart1")).EditValue = b.AddHours(9);
                     ((DevExpress.XtraEditors.TimeEdit)Field(editor, "edFinish1")).EditValue = b.AddHours(13);
                     ((CheckBox)Field(editor, "cbShift2")).Checked = true;

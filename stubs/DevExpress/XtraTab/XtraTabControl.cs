@@ -58,15 +58,15 @@ namespace DevExpress.XtraTab
         public void BeginInit() { SuspendLayout(); }
         public void EndInit() { ResumeLayout(); }
 
-        private XtraTabPage m_prev;
+        private XtraTabPage m_prev, m_leaving;
         private DefaultBoolean m_showTabHeader = DefaultBoolean.Default;
 
         public event TabPageChangingEventHandler SelectedPageChanging;
         public event TabPageChangedEventHandler SelectedPageChanged;
 
         /// <summary>The page shown; a page not among the control's pages is not selected.</summary>
-        public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { if (value == null || TabPages.Contains(value)) SelectedTab = value; } }
-        public int SelectedTabPageIndex { get { return SelectedIndex; } set { SelectedIndex = value; } }
+        public XtraTabPage SelectedTabPage { get { return m_leaving ?? SelectedTab as XtraTabPage; } set { if (value == null || TabPages.Contains(value)) SelectedTab = value; } }
+        public int SelectedTabPageIndex { get { return m_leaving != null ? TabPages.IndexOf(m_leaving) : SelectedIndex; } set { SelectedIndex = value; } }
         public new XtraTabPageCollection TabPages { get { return m_pages ?? (m_pages = new XtraTabPageCollection(this)); } }
         private XtraTabPageCollection m_pages;
         /// <summary>Room around the pages; the tabs keep TabControl's own padding.</summary>
@@ -85,11 +85,20 @@ namespace DevExpress.XtraTab
             }
         }
 
+        protected override void OnDeselecting(TabControlCancelEventArgs e)
+        {
+            base.OnDeselecting(e);
+            if (!e.Cancel) m_leaving = e.TabPage as XtraTabPage;
+        }
+
+        /// <summary>Mono has moved the index by now: while SelectedPageChanging runs, the page being left
+        /// (from Deselecting) is still the selected one.</summary>
         protected override void OnSelecting(TabControlCancelEventArgs e)
         {
             base.OnSelecting(e);
             var args = new TabPageChangingEventArgs(m_prev, e.TabPage as XtraTabPage);
-            SelectedPageChanging?.Invoke(this, args);
+            try { SelectedPageChanging?.Invoke(this, args); }
+            finally { m_leaving = null; }
             e.Cancel = args.Cancel;
         }
 
