@@ -223,6 +223,10 @@ namespace Tests
             {
                 frmEditorStaff ed = NewStaff(main);
                 var practitioner = (DevExpress.XtraEditors.CheckEdit)ClinicOfficeDbTests.Field(ed, "cbIsPractitioner");
+                // The Details page is longer than the editor: it scrolls to the box, as tabbing to it does.
+                var details = (Panel)ClinicOfficeDbTests.Field(ed, "layoutControl1");
+                details.ScrollControlIntoView(practitioner);
+                Assert.InRange(practitioner.Bottom, practitioner.Height, details.ClientSize.Height);
                 practitioner.Checked = true;
                 Assert.False(practitioner.Checked);
                 ed.Close();

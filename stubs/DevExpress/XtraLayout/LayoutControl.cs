@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraLayout.LayoutControl (DevExpress WinForms suite, not served here): a
 // panel that holds the screen's controls. With a Root group, it lays the items' controls out one under
 // the other, each with its caption on the left (a tabbed group shows its selected page); a memo takes
-// the room left.
+// the room left. Items that don't fit are scrolled to.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -17,6 +17,8 @@ namespace DevExpress.XtraLayout
         /// <summary>The group at the top of the layout.</summary>
         public LayoutControlGroup Root { get; set; }
         public LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new LookAndFeel.UserLookAndFeel();
+
+        public LayoutControl() { AutoScroll = true; }
 
         public void BeginUpdate() { SuspendLayout(); }
         public void EndUpdate() { ResumeLayout(true); }
@@ -41,7 +43,7 @@ namespace DevExpress.XtraLayout
         {
             base.OnLayout(levent);
             List<LayoutControlItem> items = Shown();
-            int y = Gap, fixedHeight = 0, memos = 0;
+            int y = Gap + AutoScrollPosition.Y, fixedHeight = 0, memos = 0;
             foreach (LayoutControlItem i in items)
                 if (i.Control is TextBoxBase t && t.Multiline) memos++; else fixedHeight += i.Control.PreferredSize.Height + Gap;
             int memoHeight = memos == 0 ? 0 : System.Math.Max(60, (ClientSize.Height - Gap - fixedHeight) / memos - Gap);
