@@ -229,6 +229,9 @@ namespace Tests
                 Assert.InRange(practitioner.Bottom, practitioner.Height, details.ClientSize.Height);
                 practitioner.Checked = true;
                 Assert.False(practitioner.Checked);
+                // Not a practitioner: the Working hours tab is hidden.
+                var tabs = (DevExpress.XtraTab.XtraTabControl)ClinicOfficeDbTests.Field(ed, "xtraTabControl1");
+                Assert.Equal(new[] { "Details", "Access rights" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
                 ed.Close();
             }
         }

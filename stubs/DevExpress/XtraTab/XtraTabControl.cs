@@ -1,7 +1,10 @@
 // Stand-in for DevExpress.XtraTab (DevExpress WinForms suite, not served here): a WinForms
-// TabControl whose page change can be cancelled through SelectedPageChanging and whose tab
-// header can be hidden.
+// TabControl whose page change can be cancelled through SelectedPageChanging, whose pages can be
+// hidden (PageVisible) and whose tab header can be hidden.
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.Utils;
@@ -42,15 +45,19 @@ namespace DevExpress.XtraTab
         public XtraTabPage(string text) : base(text) { }
         public XtraTabPageAppearance Appearance { get; } = new XtraTabPageAppearance();
         public XtraTabPageImageOptions ImageOptions { get; } = new XtraTabPageImageOptions();
-        /// <summary>Kept as set; the page's tab stays shown.</summary>
-        public bool PageVisible { get; set; } = true;
+        private bool m_pageVisible = true;
+        internal XtraTabControl Owner;
+        /// <summary>A hidden page leaves its control's tabs and comes back in its place when shown.</summary>
+        public bool PageVisible { get { return m_pageVisible; } set { if (m_pageVisible != value) { m_pageVisible = value; Owner?.ShowPage(this); } } }
     }
 
-    /// <summary>The control's pages, read as XtraTabPage.</summary>
+    /// <summary>The control's pages, read as XtraTabPage; a foreach goes through the hidden pages too.</summary>
     public class XtraTabPageCollection : TabControl.TabPageCollection
     {
-        public XtraTabPageCollection(TabControl owner) : base(owner) { }
+        private readonly XtraTabControl m_owner;
+        public XtraTabPageCollection(XtraTabControl owner) : base(owner) { m_owner = owner; }
         public new XtraTabPage this[int index] { get { return (XtraTabPage)base[index]; } }
+        public new IEnumerator GetEnumerator() { return m_owner.AllPages.ToArray().GetEnumerator(); }
     }
 
     public class XtraTabControl : TabControl, System.ComponentModel.ISupportInitialize
@@ -59,6 +66,9 @@ namespace DevExpress.XtraTab
         public void EndInit() { ResumeLayout(); }
 
         private XtraTabPage m_prev, m_leaving;
+        private readonly List<XtraTabPage> m_allPages = new List<XtraTabPage>();
+        private bool m_moving;
+        internal List<XtraTabPage> AllPages { get { return m_allPages; } }
         private DefaultBoolean m_showTabHeader = DefaultBoolean.Default;
 
         public event TabPageChangingEventHandler SelectedPageChanging;
@@ -100,6 +110,38 @@ namespace DevExpress.XtraTab
             try { SelectedPageChanging?.Invoke(this, args); }
             finally { m_leaving = null; }
             e.Cancel = args.Cancel;
+        }
+
+        protected override void OnControlAdded(ControlEventArgs e)
+        {
+            base.OnControlAdded(e);
+            if (m_moving || !(e.Control is XtraTabPage page)) return;
+            m_allPages.Add(page);
+            page.Owner = this;
+            if (!page.PageVisible) ShowPage(page);
+        }
+
+        protected override void OnControlRemoved(ControlEventArgs e)
+        {
+            base.OnControlRemoved(e);
+            if (m_moving || !(e.Control is XtraTabPage page)) return;
+            m_allPages.Remove(page);
+            page.Owner = null;
+        }
+
+        /// <summary>Takes the page out of the tabs or puts it back in its place, as its PageVisible says.</summary>
+        internal void ShowPage(XtraTabPage page)
+        {
+            m_moving = true;
+            if (page.PageVisible) TabPages.Insert(m_allPages.Where(p => p.PageVisible).ToList().IndexOf(page), page);
+            else TabPages.Remove(page);
+            m_moving = false;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) foreach (XtraTabPage page in m_allPages.Where(p => !p.PageVisible).ToList()) page.Dispose();
+            base.Dispose(disposing);
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)
