@@ -223,8 +223,15 @@ namespace Tests
             {
                 frmEditorStaff ed = NewStaff(main);
                 var practitioner = (DevExpress.XtraEditors.CheckEdit)ClinicOfficeDbTests.Field(ed, "cbIsPractitioner");
+                // The Details page is longer than the editor: it scrolls to the box, as tabbing to it does.
+                var details = (Panel)ClinicOfficeDbTests.Field(ed, "layoutControl1");
+                details.ScrollControlIntoView(practitioner);
+                Assert.InRange(practitioner.Bottom, practitioner.Height, details.ClientSize.Height);
                 practitioner.Checked = true;
                 Assert.False(practitioner.Checked);
+                // Not a practitioner: the Working hours tab is hidden.
+                var tabs = (DevExpress.XtraTab.XtraTabControl)ClinicOfficeDbTests.Field(ed, "xtraTabControl1");
+                Assert.Equal(new[] { "Details", "Access rights" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
                 ed.Close();
             }
         }
