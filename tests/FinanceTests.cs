@@ -276,6 +276,67 @@ namespace Tests
             Assert.Equal(0, SQL.Scalar("SELECT stock FROM item WHERE id = {0}", CommandFlags.Parameters, item));
         }
 
+        /// <summary>Clicks the editor's ribbon button of the caption (Save, Save && Close...); gives the texts of the boxes it shows, answered OK.</summary>
+        private static List<string> ClickEditorButton(frmEditorBaseRec Editor, string Caption)
+        {
+            var item = Editor.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarItem>().Single(i => i.Caption == Caption);
+            return ClinicOfficeDbTests.AnswerBoxes(item.PerformClick, DialogResult.OK);
+        }
+
+        /// <summary>Selects the row of the record in the mounted list and clicks Open in its menu; gives the editor it opens, set up.</summary>
+        private static TEditor OpenFromList<TEditor>(frmMain Main, long ID) where TEditor : frmEditorBaseRec
+        {
+            var grid = (ucGrid2Base)Main.CurrentFrame;
+            RecordsTests.WaitFor(() => grid.GridTable.Select("id = " + ID).Length == 1, "the record in the list");
+            grid.SelectRow(ID);
+            var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(grid);
+            menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Open").PerformClick();
+            TEditor ed = Application.OpenForms.OfType<TEditor>().Single(f => f.Visible);
+            SetUp(ed);
+            return ed;
+        }
+
+        [Fact]
+        public void NewItemIsListedInItemsOfferedToTheFinanceScreensAndOpensAgainFromTheList()
+        {
+            string code = "I" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long staff = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.FindRibbonItem("bbiNewItem").PerformClick();
+                frmEditorItem ed = Application.OpenForms.OfType<frmEditorItem>().Single(f => f.Visible);
+                SetUp(ed);
+                // An item with no description gets the editor's message and is not stored.
+                ((TextEdit)Field(ed, "edCode")).Text = code;
+                Assert.Equal(new[] { "Please enter the item's description." }, ClickEditorButton(ed, "Save && Close"));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM item WHERE code = {0}", CommandFlags.Parameters, code));
+
+                ((TextEdit)Field(ed, "edDescription")).Text = "Bandage " + code;
+                ((TextEdit)Field(ed, "edCategory")).Text = "Dressings";
+                ((CalcEdit)Field(ed, "edUnitCost")).Value = 12.5m;
+                ((CalcEdit)Field(ed, "edTaxPercent")).Value = 20m;
+                ((TextEdit)Field(ed, "edStock")).Text = "7";
+                ((MyGridLookupEdit)Field(ed, "edOwner")).EditValue = staff;
+                Assert.Empty(ClickEditorButton(ed, "Save && Close"));
+                Assert.True(ed.IsDisposed);
+                DataRow item = SQL.Row("SELECT id, description, category, unitcost, taxpercent, active, stock, owner_staff_id FROM item WHERE code = {0}", SQL.Return.No, CommandFlags.Parameters, code);
+                Assert.Equal(new object[] { "Bandage " + code, "Dressings", 12.50m, 20.00m, true, 7, staff }, item.ItemArray.Skip(1).ToArray());
+                long id = (long)item["id"];
+                // The charge, quick transaction (invoice), quote and purchase-order lines choose it from these lists.
+                Assert.Equal(1L, SQL.Scalar("SELECT count(*) FROM item WHERE active AND id = {0}", CommandFlags.Parameters, id));
+                Assert.Equal(1, RalsaVan.Common.CachedItemsLookupTable().Select("item_id = " + id).Length);
+                Assert.Equal(12.50m, SQL.Scalar("SELECT fee FROM custom.view_fee_desc WHERE id = {0} AND discontinued = 0", CommandFlags.Parameters, id));
+
+                // Items lists it; opened from the list, it shows what was saved.
+                main.FindRibbonItem("bbiNavItems").PerformClick();
+                ed = OpenFromList<frmEditorItem>(main, id);
+                Assert.Equal(new[] { code, "Bandage " + code, "Dressings", "7" }, new[] { "edCode", "edDescription", "edCategory", "edStock" }.Select(n => ((TextEdit)Field(ed, n)).Text));
+                Assert.Equal(12.5m, ((CalcEdit)Field(ed, "edUnitCost")).Value);
+                Assert.Equal(staff, ((MyGridLookupEdit)Field(ed, "edOwner")).EditValue);
+                ed.Close();
+            }
+        }
+
         /// <summary>Mounts the list of the navigation item and clicks New in its menu; gives the editor it opens.</summary>
         private static TEditor NewFromList<TGrid, TEditor>(frmMain Main, string NavItem) where TEditor : Form
         {

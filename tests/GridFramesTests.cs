@@ -303,24 +303,25 @@ namespace Tests
         }
 
         [Fact]
-        public void ItemsNavigationListsTheChargesByDescriptionInTheItemColumns()
+        public void ItemsNavigationListsTheItemsByDescriptionInTheItemColumns()
         {
-            AddInvoiceWithItems(m_tag, 20, out long per);
+            SQL.Execute("INSERT INTO item (code, description, unitcost) VALUES ({0}, {1}, 10), ({0}, {2}, 20)", CommandFlags.Parameters, m_tag, m_tag + "Massage", m_tag + "Assessment");
             try
             {
                 Click("bbiNavItems");
                 var grid = Assert.IsType<ucGridItems>(m_main.CurrentFrame);
                 DataRowView[] rows = grid.GridTable.DefaultView.Cast<DataRowView>().Where(r => ((string)r["description"]).StartsWith(m_tag)).ToArray();
                 Assert.Equal(new[] { "Assessment", "Massage" }, rows.Select(r => ((string)r["description"]).Substring(m_tag.Length)));
-                Assert.Equal(m_tag, rows[1]["invoice_number"]);
+                Assert.Equal(20m, rows[0]["price"]);
                 var columns = ((DataGridView)Field(grid, "gridControl1")).Columns;
                 Assert.Equal("Item Price", columns["price"].HeaderText);
                 Assert.Equal("c2", columns["price"].DefaultCellStyle.Format);
-                Assert.False(columns["total_tax"].Visible);
+                Assert.False(columns["taxable"].Visible);
             }
             finally
             {
-                DeleteFinance(per);
+                SQL.Execute("DELETE FROM item WHERE code = {0}", CommandFlags.Parameters, m_tag);
+                DeleteFinance(0);
             }
         }
 

@@ -882,14 +882,11 @@ CREATE TABLE layout (
     stamp       timestamp NOT NULL DEFAULT now()
 );
 
--- Grid frames (issue 13): the items list's names for the charges (an item's invoice, practitioner, date,
--- quantity, price, tax and totals).
-CREATE VIEW invoice_items AS SELECT c.id, c.clinic_id, i.number AS invoice_number, c.description,
-    s.username AS doctor_mnemonic, c.date_time AS date_of_service, c.qty AS quantity, c.unitcost AS price,
-    c.taxpercent > 0 AS taxable, c.net AS total_amount, c.tax AS total_tax, c.total AS total_price,
-    c.app_id AS appointment_id, cl.name AS clinic
-    FROM charge c LEFT JOIN invoice i ON i.id = c.inv_id LEFT JOIN staff s ON s.id = c.staff_id
-    LEFT JOIN clinic cl ON cl.id = c.clinic_id;
+-- Grid frames (issue 13): the items list (ucGridItems, record type Item: the item editor opens its rows) names
+-- the items (table item) by its columns: description, practitioner (the owner), quantity (in stock), price, tax.
+CREATE VIEW invoice_items AS SELECT i.id, i.description, s.username AS doctor_mnemonic, i.stock AS quantity,
+    i.unitcost AS price, i.taxpercent > 0 AS taxable
+    FROM item i LEFT JOIN staff s ON s.id = i.owner_staff_id;
 -- The appointments list (ucGridApps): one row an appointment, Unique_ID its id, with the names of its patient,
 -- staff member (user), room, type and status.
 CREATE VIEW apps_list AS SELECT a.id AS "Unique_ID", a.clinic_id, a.start, a.finish,

@@ -1341,6 +1341,7 @@ namespace ClinicOffice {
 		}
 
 		private void bbiNewItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e) {
+			((cController)Controller).ShowEditor(eRecordType.Item);
 		}
 
 		/// <summary>

@@ -92,6 +92,7 @@ namespace ClinicOffice
             this.BaseRecordTableName = "invoice_items";
             this.RecordType = eRecordType.Item;
             this.RecordDesc = "item";
+            this.SuppressOpenRecord = this.SuppressNewRecord = false;
         }
         #endregion
 
