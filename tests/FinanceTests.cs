@@ -337,6 +337,35 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void NewCreditNoteIsListedInCreditNotesAndCountsOnThePersonsAccount()
+        {
+            long per = PatientWithInvoice(100m)[0];
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                main.FindRibbonItem("bbiNewCredit").PerformClick();
+                frmEditorCredit ed = Application.OpenForms.OfType<frmEditorCredit>().Single(f => f.Visible);
+                SetUp(ed);
+                string number = ((TextEdit)Field(ed, "edNumber")).Text;
+                // A credit note for no one gets the editor's message and is not stored.
+                ((CalcEdit)Field(ed, "edTotal")).Value = -30m;
+                Assert.Equal(new[] { "Please enter the person to credit." }, ClickEditorButton(ed, "Save"));
+                Assert.Equal(0L, SQL.Scalar("SELECT count(*) FROM credit WHERE number = {0}", CommandFlags.Parameters, number));
+
+                ((MyPerLookupEdit)Field(ed, "edPerson")).PersonID = per;
+                Assert.Empty(ClickEditorButton(ed, "Save && Close"));
+                long id = Convert.ToInt64(SQL.Scalar("SELECT id FROM credit WHERE per_id = {0} AND number = {1} AND total = -30", CommandFlags.Parameters, per, number));
+                Assert.Equal(70m, new cPer(per).AccountBalance);
+
+                // Credit Notes lists it; opened from the list, it shows what was saved.
+                main.FindRibbonItem("bbiNavCredits").PerformClick();
+                ed = OpenFromList<frmEditorCredit>(main, id);
+                Assert.Equal(per, ((MyPerLookupEdit)Field(ed, "edPerson")).PersonID);
+                Assert.Equal(-30m, ((CalcEdit)Field(ed, "edTotal")).Value);
+                ed.Close();
+            }
+        }
+
         /// <summary>Mounts the list of the navigation item and clicks New in its menu; gives the editor it opens.</summary>
         private static TEditor NewFromList<TGrid, TEditor>(frmMain Main, string NavItem) where TEditor : Form
         {

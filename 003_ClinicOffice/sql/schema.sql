@@ -1552,9 +1552,11 @@ CREATE VIEW clinic_defaults AS
 ALTER TABLE per ADD COLUMN quicknote text NOT NULL DEFAULT '';
 -- The age check of a new consent template is written in SQL Server's words: DateDiff(Year, PerDOB, GETDATE())
 -- (year boundaries crossed); Year is read as a column, so person names the unit.
+-- A credit note (frmEditorCredit) counts on the account by its total: negative, a credit, as the refund editor reads it.
 CREATE OR REPLACE VIEW person AS SELECT p.id AS per_id, p.code AS permediid,
     coalesce((SELECT sum(total) FROM invoice WHERE per_id = p.id AND NOT deleted), 0)
-    - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0) AS accbalance,
+    - coalesce((SELECT sum(amount) FROM payment WHERE per_id = p.id AND NOT deleted), 0)
+    + coalesce((SELECT sum(total) FROM credit WHERE per_id = p.id), 0) AS accbalance,
     p.quicknote, p.dob AS perdob, 'year'::text AS year
     FROM per p;
 -- The documents sent for signature that the e-sign manager watches, one a job of the e-sign server.

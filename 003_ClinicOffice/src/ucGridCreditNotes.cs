@@ -75,7 +75,7 @@ namespace ClinicOffice
             this.BaseRecordTableName = "credit";
             this.RecordType = eRecordType.Credit;
             this.RecordDesc = "credit note";
-            this.SuppressDelRecord = false;
+            this.SuppressOpenRecord = this.SuppressNewRecord = this.SuppressDelRecord = false;
             this.ResumeLayout(false);
 
         }
