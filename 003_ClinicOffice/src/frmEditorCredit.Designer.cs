@@ -40,7 +40,7 @@ namespace ClinicOffice
             this.edNotes.Height = 50;
             this.edClinic.Properties.DisplayMember = "name";
             this.edClinic.Properties.ValueMember = "id";
-            this.ClientSize = new Size(640, 420);
+            this.ClientSize = new Size(640, 480);
             this.Controls.Add(this.layoutControl1);
             this.layoutControl1.BringToFront();
             this.Name = "frmEditorCredit";

@@ -45,7 +45,7 @@ namespace ClinicOffice
             this.cbActive.Properties.Caption = "Active";
             this.edOwner.Properties.DisplayMember = "name";
             this.edOwner.Properties.ValueMember = "id";
-            this.ClientSize = new Size(640, 420);
+            this.ClientSize = new Size(640, 480);
             this.Controls.Add(this.layoutControl1);
             this.layoutControl1.BringToFront();
             this.Name = "frmEditorItem";
