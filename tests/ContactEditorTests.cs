@@ -88,6 +88,27 @@ namespace Tests
         }
 
         [Fact]
+        public void ANewContactHasNoAccountTabsAndSavedShowsThemWhenTheOptionIsOn()
+        {
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorContact ed = NewContact(main);
+                var tabs = (DevExpress.XtraTab.XtraTabControl)ClinicOfficeDbTests.Field(ed, "xtraTabControl1");
+                Assert.Empty(tabs.TabPages);
+                SQL.Execute("INSERT INTO options (name, value) VALUES ('PERS_ACCT_LKP_ON', '1')");
+                try
+                {
+                    Edit(ed, "edLastname").Text = "Tabs" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                    var save = (BarButtonItem)typeof(frmEditorBaseRec).GetField("bbiSave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ed);
+                    Assert.Empty(ClinicOfficeDbTests.AnswerBoxes(save.PerformClick));
+                    Assert.Equal(new[] { "Invoices", "Payments", "Quotes", "Documents" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+                }
+                finally { SQL.Execute("DELETE FROM options WHERE name = 'PERS_ACCT_LKP_ON'"); }
+                ed.Close();
+            }
+        }
+
+        [Fact]
         public void NewInvoiceOnAnUnsavedContactAsksFirstAndCancelSavesNothing()
         {
             string surname = "Unsaved" + Guid.NewGuid().ToString("N").Substring(0, 8);

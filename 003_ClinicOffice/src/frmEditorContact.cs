@@ -236,6 +236,7 @@ namespace ClinicOffice {
 
         protected override void OnAfterNewRecord() {
             LoadRec();
+            ResetInterface();
         }
 
 
@@ -409,6 +410,7 @@ namespace ClinicOffice {
 
         protected override void OnAfterLoadRecord() {
             m_consentUI.UpdateControlLayout();
+            ResetInterface();
 
             edInvDueDays.ToolTip = cFormHelper.DefaultInvDueDaysToolTip("Patient");
 
