@@ -147,10 +147,10 @@ namespace Tests
                 SetUp(ed);
                 string number = ((TextEdit)Field(ed, "edNumber")).Text;
                 Assert.Equal(number, SQL.Str("SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'"));
-                // Save with no account gets the form's message and stores nothing.
-                Func<frmEditorInvoice, string> save = e => string.Join("|", ClinicOfficeDbTests.AnswerBoxes(
-                    e.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarItem>().Single(i => i.Caption == "Save").PerformClick));
-                Assert.Equal("Please enter the account to invoice.", save(ed));
+                // Save && Close with no account gets the form's message, stores nothing and keeps the window.
+                Func<frmEditorInvoice, string> save = e => string.Join("|", ClickEditorButton(e, "Save"));
+                Assert.Equal(new[] { "Please enter the account to invoice." }, ClickEditorButton(ed, "Save && Close"));
+                Assert.False(ed.IsDisposed);
                 Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM invoice WHERE number = {0}", CommandFlags.Parameters, number)));
                 ((MyPerLookupEdit)Field(ed, "edAccount")).PersonID = per;
                 ((CalcEdit)Field(ed, "edTotal")).Value = 120m;

@@ -107,6 +107,12 @@ namespace ClinicOffice
             if (ValidateForm(this)) base.SaveRecord();
         }
 
+        /// <summary>Save &amp;&amp; Close runs it too; a refused invoice keeps its window and what was typed.</summary>
+        public override void SaveAndClose()
+        {
+            if (ValidateForm(this)) base.SaveAndClose();
+        }
+
         private static string NextNumber()
         {
             return SQL.Str("SELECT (COALESCE(MAX(number::bigint), 0) + 1)::varchar FROM invoice WHERE number ~ '^[0-9]+$'");
