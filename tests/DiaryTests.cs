@@ -221,8 +221,8 @@ namespace Tests
                 scheduler.Start = day;
 
                 // The working-hours check is held behind the appointment-notification licence,
-                // which nothing grants: a booking at 20:00 goes in without a question.
-                Assert.Empty(Book(diary, at20, 30, adm));
+                // which nothing grants: a (short) booking at 20:00 goes in without a question.
+                Assert.Empty(Book(diary, at20, 15, adm));
                 Assert.Equal(1, Count(at20, adm));
                 Assert.Empty(Book(diary, at9, 60, adm));
 
@@ -232,10 +232,11 @@ namespace Tests
                 Assert.Single(asked);
                 Assert.Equal(1, Count(at20, adm));
 
-                // To 12:00 it moves, and a resize to 13:00 is saved.
+                // Dragged by its middle to 12:00 it moves, and dragged by its bottom edge to 13:00 the resize is saved.
                 late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
-                Assert.Empty(AnswerBoxes(() => scheduler.MoveAppointment(late, day.AddHours(12), adm)));
-                Assert.Empty(AnswerBoxes(() => scheduler.ResizeAppointment(late, day.AddHours(13))));
+                Assert.Empty(Drag(scheduler, late, false, day.AddHours(12), adm));
+                Assert.Equal(1, Count(day.AddHours(12), adm));
+                Assert.Empty(Drag(scheduler, late, true, day.AddHours(12.75), adm));
                 Assert.Equal(day.AddHours(13), Convert.ToDateTime(SQL.Scalar("SELECT finish FROM appointment WHERE start = {0}", CommandFlags.Parameters, day.AddHours(12))));
 
                 // Delete asks; No keeps it, Yes removes it.
@@ -657,12 +658,33 @@ namespace Tests
         /// </summary>
         private static DragEventArgs DropOn(SchedulerControl scheduler, SchedulerDragData Data, DateTime At, long Staff)
         {
-            System.Drawing.Point cell = Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
-                .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == At && Convert.ToString(c.Item2.Id) == Staff.ToString(); });
-            System.Drawing.Point at = scheduler.PointToScreen(cell);
+            System.Drawing.Point at = scheduler.PointToScreen(CellPoint(scheduler, At, Staff));
             var drop = new DragEventArgs(new DataObject(Data), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.None);
             Assert.Empty(AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { drop })));
             return drop;
+        }
+
+        /// <summary>A point of the scheduler's cell of the time At in the column of staff member Staff.</summary>
+        private static System.Drawing.Point CellPoint(SchedulerControl scheduler, DateTime At, long Staff)
+        {
+            return Enumerable.Range(0, scheduler.Width / 5).SelectMany(x => Enumerable.Range(0, scheduler.Height / 2).Select(y => new System.Drawing.Point(x * 5, y * 2)))
+                .First(p => { var c = scheduler.CellAt(p); return c != null && c.Item1.Start == At && Convert.ToString(c.Item2.Id) == Staff.ToString(); });
+        }
+
+        /// <summary>
+        /// Presses the left button on the appointment, at its middle or (ByBottom) on its last row, and lets it go
+        /// over the cell of To in Staff's column; gives the message boxes answered (Cancel).
+        /// </summary>
+        private static List<string> Drag(SchedulerControl scheduler, Appointment Apt, bool ByBottom, DateTime To, long Staff)
+        {
+            int x = CellPoint(scheduler, Apt.Start, Staff).X + 5;
+            int[] on = Enumerable.Range(0, scheduler.Height).Where(y => scheduler.AppointmentAt(new System.Drawing.Point(x, y)) == Apt).ToArray();
+            System.Drawing.Point to = CellPoint(scheduler, To, Staff);
+            return AnswerBoxes(() =>
+            {
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, ByBottom ? on.Last() : (on.First() + on.Last()) / 2, 0) });
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0) });
+            });
         }
 
         [Fact]

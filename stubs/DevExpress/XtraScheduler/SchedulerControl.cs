@@ -431,7 +431,8 @@ namespace DevExpress.XtraScheduler
                     m_dragApp = apt;
                     m_dragFrom = e.Location;
                     var r = Layout().First(l => l.Item1 == apt).Item2;
-                    m_resizing = e.Y >= r.Bottom - 4;
+                    // The bottom edge resizes: at most 4 px, and a third of a short one, so the rest moves it.
+                    m_resizing = e.Y >= r.Bottom - Math.Min(4, r.Height / 3);
                 }
             }
             else
