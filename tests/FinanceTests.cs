@@ -338,6 +338,21 @@ namespace Tests
         }
     
         [Fact]
+        public void ClassTemplateEditorOpensWithNoTemplatesAndNewListsOne()
+        {
+            SQL.Execute("DELETE FROM permembership; DELETE FROM clmembership");
+            using (frmMain main = AdminToolsTests.LogOn())
+            using (var editor = new frmClassTemplateEditor())   // nothing in the program opens it; it reads the templates as it is made
+            {
+                var list = (ListBoxControl)Field(editor, "lbxClassTemplates");
+                Assert.Equal(-1, list.SelectedIndex);
+                editor.Show();
+                DiaryTests.WithDialog<ReInputString>(((SimpleButton)Field(editor, "btNew")).PerformClick, f => ((SimpleButton)Field(f, "btOK")).PerformClick());
+                Assert.Equal("New class template", ((cClasst)list.SelectedItem).name);
+            }
+        }
+
+        [Fact]
         public void ChargeAddedFromThePatientsUnbilledChargesIsSavedToTheAccountAndListed()
         {
             long per = PatientWithInvoice(1m)[0];

@@ -10,6 +10,13 @@ namespace DevExpress.XtraEditors
         public void EndInit() { }
         public DevExpress.Utils.AppearanceObject Appearance { get; } = new DevExpress.Utils.AppearanceObject();
 
+        /// <summary>An index past the last item (the first of an empty list) takes no item.</summary>
+        public override int SelectedIndex
+        {
+            get { return base.SelectedIndex; }
+            set { base.SelectedIndex = value < Items.Count ? value : -1; }
+        }
+
         private ListBoxDrawItemEventHandler m_drawItem;
         /// <summary>Draws the items: with a handler the list draws each item through it.</summary>
         public new event ListBoxDrawItemEventHandler DrawItem
