@@ -183,6 +183,7 @@ namespace Tests
                 ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
                 var view = (GridView)Field(ed, "view1");
                 view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                Assert.Equal("G" + tag, ((DataGridView)Field(ed, "grid1")).Rows[view.FocusedRowHandle].Cells["item_id"].FormattedValue);   // the item's code, not its id
                 view.SetRowCellValue(view.FocusedRowHandle, "quantity", 3);
                 Assert.Equal(16.20m, Convert.ToDecimal(((TextEdit)Field(ed, "edTotal")).EditValue));
 
@@ -220,6 +221,7 @@ namespace Tests
                 ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
                 var view = (GridView)Field(ed, "view1");
                 view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                Assert.Equal("Crown", ((DataGridView)Field(ed, "grid1")).Rows[view.FocusedRowHandle].Cells["item_id"].FormattedValue);   // the item's name, not its id
                 view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
                 ed.UpdateLineRow(view.GetFocusedDataRow(), true);
                 Assert.Equal("480.00", ((TextEdit)Field(ed, "edTotal")).Text);

@@ -206,6 +206,15 @@ namespace DevExpress.XtraGrid.Views.Grid
                     RowCellStyle(this, new RowCellStyleEventArgs(e.RowIndex, m_columns.Find(c => c.Cell.Index == e.ColumnIndex), e.Value, a));
                     if (a.ForeColor != Color.Empty) e.CellStyle.ForeColor = a.ForeColor;
                 };
+                // A look-up column shows the display member of its list's row that has the cell's value.
+                value.CellFormatting += (s, e) =>
+                {
+                    var lookup = e.RowIndex < 0 ? null : m_columns.Find(c => c.Cell.Index == e.ColumnIndex)?.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit;
+                    DataView items = lookup?.DataSource as DataView ?? (lookup?.DataSource as DataTable)?.DefaultView;
+                    if (items == null || string.IsNullOrEmpty(lookup.DisplayMember) || string.IsNullOrEmpty(lookup.ValueMember) || e.Value == null || e.Value is DBNull) return;
+                    DataRowView item = items.Cast<DataRowView>().FirstOrDefault(r => Convert.ToString(r[lookup.ValueMember]) == Convert.ToString(e.Value));
+                    if (item != null) { e.Value = Convert.ToString(item[lookup.DisplayMember]); e.FormattingApplied = true; }
+                };
             }
         }
 
