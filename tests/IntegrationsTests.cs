@@ -19,11 +19,11 @@ namespace Tests
     /// <summary>
     /// The program's links to outside services as its screens join them: the postcode lookup of the patient
     /// editor (Loqate, served by a local host), the diary's Google calendar sync (Google's sign-in on a local host),
-    /// the diary's Outlook calendar sync (Outlook's calendar kept in memory).
+    /// the diary's Outlook calendar sync (Outlook's calendar kept in memory), the Dropbox window (Dropbox on a local host).
     /// </summary>
     public class IntegrationsTests : IDisposable
     {
-        public void Dispose() { COLib.CO.LoggedOn = false; cLoqateAPI.BaseAddress = "https://api.addressy.com"; cLoqateAPI.Key = ""; cGoogleCalendar.ServiceBaseUri = null; }
+        public void Dispose() { COLib.CO.LoggedOn = false; cLoqateAPI.BaseAddress = "https://api.addressy.com"; cLoqateAPI.Key = ""; cGoogleCalendar.ServiceBaseUri = null; Dropbox.Api.DropboxClient.BaseAddress = "https://api.dropboxapi.com"; }
 
         private static object Field(object o, string Name) => ClinicOfficeDbTests.Field(o, Name);
 
@@ -159,6 +159,32 @@ namespace Tests
                 SQL.Execute("DELETE FROM appointment WHERE staff_id IN (SELECT id FROM staff WHERE username = 'OSY')");
                 SQL.Execute("DELETE FROM team_member WHERE staff_id IN (SELECT id FROM staff WHERE username = 'OSY')");
                 SQL.Execute("DELETE FROM staff WHERE username = 'OSY'");
+            }
+        }
+    
+        [Fact]
+        public void TheDropboxWindowListsTheFoldersAndAPickedFoldersFiles()
+        {
+            using (var host = new LocalHttpHost(r => r.Path == "/2/users/get_current_account"
+                ? (200, "application/json", "{\"account_id\":\"a1\",\"email\":\"ann@example.com\",\"name\":{\"display_name\":\"Ann\"}}")
+                : (200, "application/json", r.Body.Contains("/Scans")
+                    ? "{\"entries\":[{\".tag\":\"file\",\"name\":\"scan1.pdf\",\"path_display\":\"/Scans/scan1.pdf\",\"size\":10,\"server_modified\":\"2026-01-02T03:04:05Z\"}],\"has_more\":false,\"cursor\":\"c2\"}"
+                    : "{\"entries\":[{\".tag\":\"folder\",\"name\":\"Scans\",\"path_display\":\"/Scans\"}],\"has_more\":false,\"cursor\":\"c1\"}")))
+            {
+                Dropbox.Api.DropboxClient.BaseAddress = host.Url;
+                // Nothing in the program opens it yet: made as a caller would, with a token.
+                using (var dropbox = new ObvaNex.frmDropbox { AuthToken = "token" })
+                {
+                    dropbox.Show();
+                    var tree = (DevExpress.XtraTreeList.TreeList)Field(dropbox, "treeList1");
+                    WaitFor(() => tree.Nodes.Count > 0 && tree.Nodes[0].Nodes.Count > 0, "the root's folders");
+                    DevExpress.XtraTreeList.Nodes.TreeListNode scans = tree.Nodes[0].Nodes[0];
+                    Assert.Equal("Scans", scans.GetValue(0));
+                    tree.FocusedNode = scans;
+                    var files = (ListView)Field(dropbox, "listView1");
+                    WaitFor(() => files.Items.Count == 1, "the folder's files");
+                    Assert.Equal("scan1.pdf", files.Items[0].Text);
+                }
             }
         }
     }

@@ -7,8 +7,11 @@ using System.Windows.Forms;
 
 namespace BrightIdeasSoftware
 {
-    public class ObjectListView : ListView
+    public class ObjectListView : ListView, System.ComponentModel.ISupportInitialize
     {
+        public void BeginInit() { }
+        public void EndInit() { }
+
         public ObjectListView()
         {
             View = View.Details;
