@@ -171,7 +171,7 @@ namespace DevExpress.XtraBars.Ribbon
         }
     }
 
-    /// <summary>A group box whose item links stand in columns of three.</summary>
+    /// <summary>A group box whose item links stand in columns, as many a column as its height holds.</summary>
     public class RibbonPageGroup : GroupBox
     {
         private readonly FlowLayoutPanel m_items = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown, WrapContents = true };
@@ -202,10 +202,16 @@ namespace DevExpress.XtraBars.Ribbon
             m_items.Controls.Clear();
             Control[] controls = ItemLinks.Select(l => l.Item.CreateLinkControl(l)).ToArray();
             m_items.Controls.AddRange(controls);
-            int width = 0;
-            for (int i = 0; i < controls.Length; i += 3)
-                width += controls.Skip(i).Take(3).Max(c => c.PreferredSize.Width + c.Margin.Horizontal);
-            Width = Math.Max(width + 10, TextRenderer.MeasureText(Text ?? "", Font).Width + 16);
+            PerformLayout();
+        }
+
+        /// <summary>The group is as wide as the columns its links took (as many a column as its height holds).</summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            int width = m_items.Controls.Count == 0 ? 0 : m_items.Controls.Cast<Control>().Max(c => c.Right + c.Margin.Right);
+            width = Math.Max(width + 10, TextRenderer.MeasureText(Text ?? "", Font).Width + 16);
+            if (width != Width) { Width = width; base.OnLayout(e); }
         }
     }
 
