@@ -192,6 +192,7 @@ namespace Tests
                 ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
                 var view = (GridView)Field(ed, "view1");
                 view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                Assert.Equal("G" + tag, ((DataGridView)Field(ed, "grid1")).Rows[view.FocusedRowHandle].Cells["item_id"].FormattedValue);   // the item's code, not its id
                 view.SetRowCellValue(view.FocusedRowHandle, "quantity", 3);
                 Assert.Equal(16.20m, Convert.ToDecimal(((TextEdit)Field(ed, "edTotal")).EditValue));
 
@@ -229,6 +230,7 @@ namespace Tests
                 ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
                 var view = (GridView)Field(ed, "view1");
                 view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                Assert.Equal("Crown", ((DataGridView)Field(ed, "grid1")).Rows[view.FocusedRowHandle].Cells["item_id"].FormattedValue);   // the item's name, not its id
                 view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
                 Assert.Equal("480.00", ((TextEdit)Field(ed, "edTotal")).Text);
                 ed.SaveRecord();
@@ -435,6 +437,21 @@ namespace Tests
                 SQL.Table("SELECT staff_id FROM team_member WHERE team_id = {0} ORDER BY staff_id", CommandFlags.Parameters, team).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["staff_id"])));
         }
     
+        [Fact]
+        public void ClassTemplateEditorOpensWithNoTemplatesAndNewListsOne()
+        {
+            SQL.Execute("DELETE FROM permembership; DELETE FROM clmembership");
+            using (frmMain main = AdminToolsTests.LogOn())
+            using (var editor = new frmClassTemplateEditor())   // nothing in the program opens it; it reads the templates as it is made
+            {
+                var list = (ListBoxControl)Field(editor, "lbxClassTemplates");
+                Assert.Equal(-1, list.SelectedIndex);
+                editor.Show();
+                DiaryTests.WithDialog<ReInputString>(((SimpleButton)Field(editor, "btNew")).PerformClick, f => ((SimpleButton)Field(f, "btOK")).PerformClick());
+                Assert.Equal("New class template", ((cClasst)list.SelectedItem).name);
+            }
+        }
+
         [Fact]
         public void ChargeAddedFromThePatientsUnbilledChargesIsSavedToTheAccountAndListed()
         {
