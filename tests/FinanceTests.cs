@@ -27,7 +27,7 @@ namespace Tests
         private static object Field(object o, string Name) { return ClinicOfficeDbTests.Field(o, Name); }
 
         /// <summary>Runs the screen until the editor has set itself up (shortly after it is shown, on a timer).</summary>
-        private static void SetUp(Form Editor)
+        internal static void SetUp(Form Editor)
         {
             RecordsTests.WaitFor(() => (bool)Field(Editor, "m_isInitialized"), "the editor set up");
         }

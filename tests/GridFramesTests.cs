@@ -32,7 +32,7 @@ namespace Tests
         }
 
         /// <summary>The item of the frame's popup menu (the grid's right-click menu).</summary>
-        private static ToolStripItem PopupItem(ucGrid2Base Grid, string Text)
+        internal static ToolStripItem PopupItem(ucGrid2Base Grid, string Text)
         {
             var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Grid);
             return menu.Items.Cast<ToolStripItem>().Single(i => i.Text == Text);

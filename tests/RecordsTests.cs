@@ -276,22 +276,42 @@ namespace Tests
             Assert.Equal(again.ID, per.ID);
         }
 
+        /// <summary>A stored patient Ida of the surname, in York.</summary>
+        private static long AddPatient(string Surname)
+        {
+            return Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, 'Ida', {0}, 'York') RETURNING id",
+                CommandFlags.Parameters, Surname));
+        }
+
+        /// <summary>Opens the patient from the Patients list (its menu's Open) and gives its editor once it has set itself up.</summary>
+        private static frmEditorPatient OpenPatient(frmMain Main, long ID, string Surname)
+        {
+            Main.bbiNavPatients.PerformClick();
+            var grid = Assert.IsType<ucGridPatients>(Main.CurrentFrame);
+            WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["SURNAME"] == Surname), "the patient in the list");
+            grid.SelectRow(ID);
+            GridFramesTests.PopupItem(grid, "Open").PerformClick();
+            frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == ID);
+            FinanceTests.SetUp(ed);
+            return ed;
+        }
+
+        /// <summary>An item of the record editors' own ribbon (Pin, the Flags and Design items).</summary>
+        private static DevExpress.XtraBars.BarItem EditorItem(frmEditorBaseRec Editor, string Name)
+        {
+            return (DevExpress.XtraBars.BarItem)typeof(frmEditorBaseRec).GetField(Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Editor);
+        }
+
         [Fact]
         public void PatientOpenedFromThePatientsGridIsLoadedAndAChangeIsSaved()
         {
             string surname = "Openpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
-            long id = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname, towncity) VALUES ('P', 1, 'Ida', {0}, 'York') RETURNING id",
-                CommandFlags.Parameters, surname));
+            long id = AddPatient(surname);
             SQL.Execute("INSERT INTO invoice (per_id, number, total) VALUES ({0}, 'I1', 100)", CommandFlags.Parameters, id);
             SQL.Execute("INSERT INTO payment (per_id, amount) VALUES ({0}, 30)", CommandFlags.Parameters, id);
             using (frmMain main = AdminToolsTests.LogOn())
             {
-                main.bbiNavPatients.PerformClick();
-                var grid = Assert.IsType<ucGridPatients>(main.CurrentFrame);
-                WaitFor(() => grid.GridTable.Rows.Cast<DataRow>().Any(r => (string)r["SURNAME"] == surname), "the patient in the list");
-                grid.SelectRow(id);
-                typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
-                frmEditorPatient ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == id);
+                frmEditorPatient ed = OpenPatient(main, id, surname);
                 var town = (TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity");
                 Assert.Equal(surname, ((TextBox)ClinicOfficeDbTests.Field(ed, "edLastname")).Text);
                 Assert.Equal("York", town.Text);
@@ -333,11 +353,74 @@ namespace Tests
                             foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) f.DialogResult = DialogResult.Cancel;
                     };
                     timer.Start();
-                    ((DevExpress.XtraBars.BarButtonItem)typeof(frmEditorBaseRec).GetField("bbiDesignCustomListEditor",
-                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ed)).PerformClick();
+                    EditorItem(ed, "bbiDesignCustomListEditor").PerformClick();
                 }
                 Assert.Equal("Custom Lists", seen);
                 Assert.Equal("Occupation", SQL.Str("SELECT list FROM listentry WHERE name = {0}", CommandFlags.Parameters, choice));
+                ed.Close();
+            }
+        }
+
+        [Fact]
+        public void PinInThePatientEditorListsThePatientInThePinsMenuWhichOpensItAgain()
+        {
+            string surname = "Pinpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = AddPatient(surname);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                try
+                {
+                    frmEditorPatient ed = OpenPatient(main, id, surname);
+                    var pin = (DevExpress.XtraBars.BarButtonItem)EditorItem(ed, "bbiPinRecord");
+                    pin.PerformClick();
+                    Assert.True(pin.Down);
+                    ed.Close();
+
+                    // The Pins menu lists the patient and opens it again; Pin there unpins it.
+                    var pins = (DevExpress.XtraBars.BarSubItem)ClinicOfficeDbTests.Field(main, "bsiPins");
+                    ((Button)pins.LinkControls.First()).PerformClick();
+                    Assert.Equal("Pins (1)", pins.Caption);
+                    pins.ItemLinks.Single(l => l.Item.Caption == "Ida " + surname).Item.PerformClick();
+                    ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == id);
+                    FinanceTests.SetUp(ed);
+                    EditorItem(ed, "bbiPinRecord").PerformClick();
+                    Assert.False(main.PinManager.IsPinned((short)eRecordType.Patient, id));
+                    Assert.Equal("Pins", pins.Caption);
+                    ed.Close();
+                }
+                finally
+                {
+                    SQL.Execute("DELETE FROM pin WHERE record_id = {0}", CommandFlags.Parameters, id);
+                }
+            }
+        }
+
+        [Fact]
+        public void FlagsAndTasksMenusKeepTheirLinksAndListWhatTheySave()
+        {
+            string surname = "Flagpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = AddPatient(surname);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorPatient ed = OpenPatient(main, id, surname);
+                var flags = (DevExpress.XtraBars.BarSubItem)EditorItem(ed, "bsiFlagsMenu");
+                var tasks = (DevExpress.XtraBars.BarSubItem)EditorItem(ed, "bsiTasksMenu");
+                Func<DevExpress.XtraBars.BarSubItem, string> listed = Menu => string.Join("|", Menu.ItemLinks.Select(l => l.Item.Caption));
+                Assert.Equal("New flag...|Remove all flags", listed(flags));
+                Assert.Equal("New task...|Send message...", listed(tasks));
+
+                // A note saved through the menu's New... link is listed in the menu at once.
+                Action<DevExpress.XtraBars.BarSubItem, string, string> add = (Menu, Link, Text) =>
+                {
+                    Menu.ItemLinks.Single(l => l.Item.Caption == Link).Item.PerformClick();
+                    frmNewRecordNote note = Application.OpenForms.OfType<frmNewRecordNote>().Single(f => f.Visible);
+                    note.NoteText = Text;
+                    ((Button)typeof(frmNewRecordNote).GetField("btOK", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(note)).PerformClick();
+                };
+                add(flags, "New flag...", "Allergic to latex");
+                Assert.Equal("New flag...|Remove all flags|Allergic to latex", listed(flags));
+                add(tasks, "New task...", "Ring back");
+                Assert.Equal("New task...|Send message...|Ring back", listed(tasks));
                 ed.Close();
             }
         }

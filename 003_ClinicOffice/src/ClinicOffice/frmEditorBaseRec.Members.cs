@@ -72,13 +72,13 @@ namespace ClinicOffice
                     if (c is TextBox tb) tb.ReadOnly = m_isReadOnly;
         }
 
-        /// <summary>The flags and tasks menus list the record's flags and tasks.</summary>
+        /// <summary>The flags and tasks menus list the record's flags and tasks after their own two links (New flag..., Remove all flags; New task..., Send message...).</summary>
         protected void WriteFlagsTasks()
         {
             if (Records.Count == 0 || id <= 0) return;
             m_tblFlags = SQL.Table("SELECT id, text, alert_type FROM flag WHERE record_type = {0} AND record_id = {1} AND NOT removed ORDER BY id",
                 CommandFlags.Parameters, (int)RecordType, id);
-            bsiFlagsMenu.ItemLinks.Clear();
+            while (bsiFlagsMenu.ItemLinks.Count > 2) bsiFlagsMenu.ItemLinks.RemoveAt(2);
             m_lstFlagsShown.Clear();
             foreach (System.Data.DataRow r in m_tblFlags.Rows)
             {
@@ -87,7 +87,7 @@ namespace ClinicOffice
                 bsiFlagsMenu.ItemLinks.Add(bbi);
                 m_lstFlagsShown.Add(Convert.ToInt64(r["id"]));
             }
-            bsiTasksMenu.ItemLinks.Clear();
+            while (bsiTasksMenu.ItemLinks.Count > 2) bsiTasksMenu.ItemLinks.RemoveAt(2);
             foreach (System.Data.DataRow r in SQL.Table("SELECT id, text FROM task WHERE record_type = {0} AND record_id = {1} AND NOT done ORDER BY id",
                 CommandFlags.Parameters, (int)RecordType, id).Rows)
             {
@@ -110,9 +110,17 @@ namespace ClinicOffice
             LayoutHelper.WriteCustomCtrlsToRec(m_customRec);
         }
 
+        /// <summary>Pins the record through the program's pin manager (the Pins menu lists it), or unpins a pinned one.</summary>
         protected void TogglePinned()
         {
-            bbiPinRecord.Down = !bbiPinRecord.Down;
+            if (cGlobals.MainForm == null || id <= 0) return;
+            CO_Plugin.IPinManager pins = cGlobals.MainForm.PinManager;
+            if (pins.IsPinned((short)RecordType, id))
+                pins.RemovePin((short)RecordType, id);
+            else
+                pins.SavePin((short)RecordType, id, FullStringOfRecordItems);
+            bbiPinRecord.Down = pins.IsPinned((short)RecordType, id);
+            cGlobals.MainForm.UpdatePinButtonCaption();
         }
 
         protected NavBarItemLink GetCurrentNavBarItemLink(bool Pinned)

@@ -10,15 +10,17 @@ namespace ClinicOffice
     public class frmNewRecordNote : Form
     {
         private readonly string m_table;
+        private readonly eRecordType m_noteType;
         private readonly TextBox edText = new TextBox { Dock = DockStyle.Top };
         private readonly Button btOK = new Button { Text = "OK", Dock = DockStyle.Bottom };
         protected readonly cClinic m_clinic;
         private long m_recordID;
 
-        public frmNewRecordNote(cClinic Clinic, string Table, string Caption)
+        public frmNewRecordNote(cClinic Clinic, string Table, string Caption, eRecordType NoteType)
         {
             m_clinic = Clinic;
             m_table = Table;
+            m_noteType = NoteType;
             Text = Caption;
             Height = 120;
             Controls.Add(edText);
@@ -32,15 +34,17 @@ namespace ClinicOffice
 
         public void LoadRecord(long RecordID) { m_recordID = RecordID; }
 
+        /// <summary>Saves the note and reports it, so the record's open editor lists it in its menu at once.</summary>
         public void Save()
         {
             if (NoteText.Trim() == "") return;
-            SQL.Execute("INSERT INTO " + m_table + " (record_type, record_id, text, staff) VALUES ({0}, {1}, {2}, {3})",
-                CommandFlags.Parameters, (int)RecordType, m_recordID, NoteText, m_clinic.CurrentUser);
+            long noteID = System.Convert.ToInt64(SQL.Scalar("INSERT INTO " + m_table + " (record_type, record_id, text, staff) VALUES ({0}, {1}, {2}, {3}) RETURNING id",
+                CommandFlags.Parameters, (int)RecordType, m_recordID, NoteText, m_clinic.CurrentUser));
+            cDBase.Default.ReportChangedInfo(new[] { new cChangeInfo(cChangeInfo.ChangeType.ctAdded, m_noteType, noteID) }, GetType().FullName);
         }
     }
 
-    public class frmNewMessage : frmNewRecordNote { public frmNewMessage(cClinic Clinic) : base(Clinic, "msg", "New message") { } }
-    public class frmNewTask : frmNewRecordNote { public frmNewTask(cClinic Clinic) : base(Clinic, "task", "New task") { } }
-    public class frmNewFlag : frmNewRecordNote { public frmNewFlag(cClinic Clinic) : base(Clinic, "flag", "New flag") { } }
+    public class frmNewMessage : frmNewRecordNote { public frmNewMessage(cClinic Clinic) : base(Clinic, "msg", "New message", eRecordType.Msg) { } }
+    public class frmNewTask : frmNewRecordNote { public frmNewTask(cClinic Clinic) : base(Clinic, "task", "New task", eRecordType.Task) { } }
+    public class frmNewFlag : frmNewRecordNote { public frmNewFlag(cClinic Clinic) : base(Clinic, "flag", "New flag", eRecordType.Flag) { } }
 }
