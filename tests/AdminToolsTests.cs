@@ -25,12 +25,18 @@ namespace Tests
             cGlobals.MainForm = main;
             main.Show();
             main.MountFrame(eFrameType.Logon);
-            var logon = main.CurrentFrame;
+            LogOn(main, User, Password);
+            return main;
+        }
+
+        /// <summary>Logs on through the log-on frame that the main form shows (at its start, or after Log Off).</summary>
+        internal static void LogOn(frmMain Main, string User = "ADM", string Password = "admin")
+        {
+            var logon = Main.CurrentFrame;
             ((TextBox)Field(logon, "STAFF_USERNAME")).Text = User;
             ((TextBox)Field(logon, "STAFF_LAST_PASSWORD")).Text = Password;
             ((Button)Field(logon, "btLogon")).PerformClick();
-            Assert.IsType<ucHomeFrame>(main.CurrentFrame);
-            return main;
+            Assert.IsType<ucHomeFrame>(Main.CurrentFrame);
         }
 
         /// <summary>

@@ -264,14 +264,14 @@ namespace Tests
                 var grid = (ucGrid2Base)m_main.CurrentFrame;
                 var columns = ((DataGridView)Field(grid, "gridControl1")).Columns;
                 columns["SURNAME"].Width = 222;
-                columns["TITLE"].Visible = false;
                 PopupItem(grid, "Refresh").PerformClick();
                 Assert.Equal(222, columns["SURNAME"].Width);
 
-                // A Patients frame made anew (after this one is dropped) shows the columns as this staff member left them.
-                grid.OnDestroy();
-                m_main.Frames.Remove(grid);
-                Click("bbiNavHome");
+                // A column hidden and not yet saved by a refresh is kept through Log Off: after log on a Patients
+                // frame made anew shows the columns as this staff member left them.
+                columns["TITLE"].Visible = false;
+                Click("bbiLogOff");
+                AdminToolsTests.LogOn(m_main);
                 m_main.bbiNavPatients.PerformClick();
                 Assert.NotSame(grid, m_main.CurrentFrame);
                 var columns2 = ((DataGridView)Field(m_main.CurrentFrame, "gridControl1")).Columns;

@@ -633,11 +633,12 @@ namespace ClinicOffice {
 		private void DoLogOffProcessing() {
 			OnLogOff();
 			COLib.CO.LoggedOn = false;
-			COLib.Staff.Current = null;
 			SetClinicStatusBarLabel("");
 			MountFrame(eFrameType.Logon, "", true);
+			// The frames keep their settings (a grid's columns) for the staff member as they close, so the staff member goes after them.
 			foreach (HostedFrame frame in m_frames.Where(f => f.FrameID != (int)eFrameType.Logon).ToList())
 				DestroyFrameAndTabPage(frame);
+			COLib.Staff.Current = null;
 			m_frame_history.Clear();
 		}
 		#endregion
