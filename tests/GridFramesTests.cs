@@ -113,6 +113,12 @@ namespace Tests
                 f.DialogResult = DialogResult.OK;
             });
             Assert.Empty(Listed());
+
+            // A quick search replaces the search form's search: Refresh lists what it listed.
+            QuickSearch("");
+            Assert.Equal(new[] { "Brown", "Smith" }, Listed());
+            PopupItem((ucGrid2Base)m_main.CurrentFrame, "Refresh").PerformClick();
+            Assert.Equal(new[] { "Brown", "Smith" }, Listed());
         }
 
         [Fact]

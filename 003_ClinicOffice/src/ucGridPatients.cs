@@ -93,6 +93,8 @@ public class ucGridPatients : ucGrid2Base
         }
         // Caps the grid at 100 rows, whatever the search returns.
         SelectStr += " LIMIT 100 ";
+        // The quick search replaces an earlier search (the search form's), which a refresh would otherwise apply again.
+        SearchType = eSearchType.None;
         LoadGridData(SelectStr);
     }
 
