@@ -299,7 +299,7 @@ namespace Tests
         /// <summary>An item of the record editors' own ribbon (Pin, the Flags and Design items).</summary>
         private static DevExpress.XtraBars.BarItem EditorItem(frmEditorBaseRec Editor, string Name)
         {
-            return (DevExpress.XtraBars.BarItem)typeof(frmEditorBaseRec).GetField(Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Editor);
+            return (DevExpress.XtraBars.BarItem)typeof(frmEditorBaseRec).GetField(Name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).GetValue(Editor);
         }
 
         [Fact]
@@ -422,6 +422,77 @@ namespace Tests
                 add(tasks, "New task...", "Ring back");
                 Assert.Equal("New task...|Send message...|Ring back", listed(tasks));
                 ed.Close();
+            }
+        }
+
+        /// <summary>Runs Open and answers the file dialog it shows (Mono's) with the file, as its name typed and Open pressed.</summary>
+        private static void WithFile(Action Open, string File)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    Form dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible);
+                    if (dlg == null || DateTime.Now > end) { if (dlg != null) dlg.DialogResult = DialogResult.Cancel; return; }
+                    timer.Stop();
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    object owner = dlg.GetType().GetField("owner", flags).GetValue(dlg);
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(owner)).Text = File;
+                    dlg.BeginInvoke((Action)((Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(owner)).PerformClick);
+                };
+                timer.Start();
+                Open();
+            }
+        }
+
+        [Fact]
+        public void AFieldAddedInThePatientEditorIsKeptInItsLayoutAndSavesItsValueWithThePatient()
+        {
+            string surname = "Fieldpat" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = AddPatient(surname);
+            string picture = System.IO.Path.Combine(System.IO.Path.GetTempPath(), surname + ".png");
+            using (var bmp = new System.Drawing.Bitmap(16, 16)) bmp.Save(picture);
+            Func<frmEditorPatient, DevExpress.XtraLayout.LayoutControlItem[]> items = Ed => ((DevExpress.XtraLayout.LayoutControl)ClinicOfficeDbTests.Field(Ed, "layoutControl1")).Root.Items
+                .OfType<DevExpress.XtraLayout.LayoutControlItem>().ToArray();
+            Func<frmEditorPatient, Control> field = Ed => items(Ed).SingleOrDefault(i => i.Text == "Allergies")?.Control;
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                try
+                {
+                    // Design mode, Add field › Text named in its dialog, Save design: the field shows below the tabs.
+                    frmEditorPatient ed = OpenPatient(main, id, surname);
+                    EditorItem(ed, "bbiDesignMode").PerformClick();
+                    DiaryTests.WithDialog<frmCustomFieldEditor>(EditorItem(ed, "bbiAddTextField").PerformClick, d =>
+                    {
+                        ((DevExpress.XtraEditors.TextEdit)ClinicOfficeDbTests.Field(d, "edDisplayName")).Text = "Allergies";
+                        ((DevExpress.XtraEditors.TextEdit)ClinicOfficeDbTests.Field(d, "edFieldName")).Text = "Allergies";
+                        ((DevExpress.XtraEditors.SimpleButton)ClinicOfficeDbTests.Field(d, "btOK")).PerformClick();
+                    });
+                    Control allergies = field(ed);
+                    Assert.True(allergies.Visible);
+                    Assert.True(allergies.Top >= ((Control)ClinicOfficeDbTests.Field(ed, "xtraTabControl1")).Bottom);
+                    // Add field › Static image shows the picture file picked in its file dialog.
+                    WithFile(EditorItem(ed, "bbiAddStaticImage").PerformClick, picture);
+                    Assert.Single(items(ed), i => i.Control is DevExpress.XtraEditors.PictureEdit p && p.Image != null && p.Visible);
+                    EditorItem(ed, "bbiDesignSave").PerformClick();
+
+                    // A value typed in it is saved with the patient, and shows when the patient is opened again.
+                    allergies.Text = "Peanuts";
+                    Assert.Equal(new[] { "Are you sure you want to save this 'Patient'?" }, ClinicOfficeDbTests.AnswerBoxes(EditorItem(ed, "bbiSave").PerformClick, DialogResult.Yes));
+                    Assert.Equal("Peanuts", SQL.Str("SELECT allergies FROM per WHERE id = {0}", CommandFlags.Parameters, id));
+                    ed.Close();
+                    ed = OpenPatient(main, id, surname);
+                    Assert.Equal("Peanuts", field(ed).Text);
+                    Assert.Single(items(ed), i => i.Control is DevExpress.XtraEditors.PictureEdit);
+                    ed.Close();
+                }
+                finally
+                {
+                    System.IO.File.Delete(picture);
+                    SQL.Execute("DELETE FROM layout WHERE section = 'frmEditorPatient'");
+                    SQL.Execute("ALTER TABLE per DROP COLUMN IF EXISTS allergies");
+                }
             }
         }
 

@@ -427,12 +427,26 @@ namespace ClinicOffice
 		{
 		}
 
+		/// <summary>The fields added in Design show the record's values of the columns they name.</summary>
 		public void ReadCustomCtrlsFromRec(cDBBaseRec Record)
 		{
+			foreach (Control c in CustomControls(Record))
+				if (c is DevExpress.XtraEditors.CheckEdit check) check.Checked = Record.Str(c.Name) == bool.TrueString;
+				else c.Text = Record.Str(c.Name);
 		}
 
+		/// <summary>The values of the fields added in Design go to the record's columns they name.</summary>
 		public void WriteCustomCtrlsToRec(cDBBaseRec Record)
 		{
+			foreach (Control c in CustomControls(Record))
+				Record.SetField(c.Name, c is DevExpress.XtraEditors.CheckEdit check ? check.Checked.ToString() : c.Text);
+		}
+
+		private IEnumerable<Control> CustomControls(cDBBaseRec Record)
+		{
+			if (Record == null || Record.Row == null || m_layoutControl == null) yield break;
+			foreach (Control c in m_layoutControl.Controls)
+				if (c.Tag is eCustomFieldType && Record.Row.Table.Columns.Contains(c.Name)) yield return c;
 		}
 
 		private void RemoveInvalidItems(cDBBaseRec Record)
@@ -492,9 +506,19 @@ namespace ClinicOffice
 			return null;
 		}
 
+		/// <summary>The picture of the file, as an item at the end of the layout (the layout keeps the file's name).</summary>
 		public LayoutControlItem CreateStaticImage(String FileName)
 		{
-			return null;
+			int n = 1;
+			while (m_layoutControl.Controls.ContainsKey("StaticImage" + n)) n++;
+			var pic = new DevExpress.XtraEditors.PictureEdit { Name = "StaticImage" + n, Tag = new System.IO.FileInfo(FileName), Image = System.Drawing.Image.FromFile(FileName) };
+			m_layoutControl.Controls.Add(pic);
+			var item = new LayoutControlItem(m_layoutControl, pic) { Name = pic.Name, TextVisible = false };
+			m_layoutControl.Root.AddItem(item);
+			m_createdItems.Add(item);
+			m_layoutChanged = true;
+			m_layoutControl.PerformLayout();
+			return item;
 		}
 
 		public LayoutControlItem CreateLayoutItem(String FieldName, String DisplayName, eCustomFieldType FieldType, Boolean UpdateDatabase)
@@ -516,6 +540,13 @@ namespace ClinicOffice
 			m_createdItems.Add(item);
 			m_layoutChanged = true;
 			m_databaseStructureChanged |= UpdateDatabase;
+			if (UpdateDatabase)
+			{
+				// The field's value is kept in a column of the editor's table; the open record gets the column too.
+				SQL.Execute("ALTER TABLE " + m_aliasTableName + " ADD COLUMN IF NOT EXISTS \"" + FieldName + "\" text");
+				DataTable tbl = EditorRecord == null || EditorRecord.Row == null ? null : EditorRecord.Row.Table;
+				if (tbl != null && !tbl.Columns.Contains(FieldName)) tbl.Columns.Add(FieldName, typeof(string));
+			}
 			m_layoutControl.PerformLayout();
 			return item;
 		}

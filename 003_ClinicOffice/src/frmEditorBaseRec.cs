@@ -954,6 +954,7 @@ namespace ClinicOffice
                 GetRecord().LoadNewRecordWithDefaults();
                 SetAllCtrlsDisplayOnlyLevel();
                 ReadCtrlsFromRec();
+                LayoutHelper.ReadCustomCtrlsFromRec(GetRecord());
                 EnableForm();
                 LayoutHelper.TabStop = true;
                 FocusFirstControl();
@@ -987,6 +988,7 @@ namespace ClinicOffice
                     // UndoRecord uses the same order.
                     SetAllCtrlsDisplayOnlyLevel();
                     ReadCtrlsFromRec();
+                    LayoutHelper.ReadCustomCtrlsFromRec(GetRecord());
                     SetAllCtrlsDisplayOnlyLevel();
                     EnableForm();
                     LayoutHelper.TabStop = true;
@@ -1008,6 +1010,7 @@ namespace ClinicOffice
             bool wasNewRecord = m_isNewRecord;
             OnBeforeSaveRecord();
             WriteCtrlsToRec();
+            LayoutHelper.WriteCustomCtrlsToRec(GetRecord());
             if (m_isNewRecord)
             {
                 GetRecord().CreatedByOnNew = m_clinic.CurrentUser;
@@ -1187,6 +1190,7 @@ namespace ClinicOffice
             DisableForm();
             SetAllCtrlsDisplayOnlyLevel();
             ReadCtrlsFromRec();
+            LayoutHelper.ReadCustomCtrlsFromRec(GetRecord());
             SetAllCtrlsDisplayOnlyLevel();
             EnableForm();
             m_isNewRecord = false;
@@ -1377,7 +1381,9 @@ namespace ClinicOffice
             // Must run before anything uses LayoutHelper or m_layoutHelper.
             m_layoutControl = control;
 
-            m_layoutHelper = new cLayoutHelper(m_dbase, m_layoutControl, AliasTableName, images16);
+            m_layoutHelper = new cLayoutHelper(m_dbase, m_layoutControl, AliasTableName, images16) { SectionName = GetType().Name };
+            // The layout as Design › Save design left it, with the fields added to it.
+            m_layoutHelper.LoadLayoutFromDesignTable();
         }
                 
         public void bbiDesignMode_ItemClick(object sender, ItemClickEventArgs e)
@@ -1425,38 +1431,49 @@ namespace ClinicOffice
 
         private void bbiAddTextField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddTextField();
         }
 
         private void bbiAddCheckboxField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddCheckboxField();
         }
 
         private void bbiAddNumberField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddNumberField();
         }
 
         private void bbiAddListField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddListField();
         }
 
         private void bbiAddDecimalField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddDecimalField();
         }
 
         private void bbiAddMemoField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddMemoField();
         }
 
         private void bbiAddDateField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddDateField();
         }
 
         private void bbiAddPatientLookupField_ItemClick(object sender, ItemClickEventArgs e)
         {
+            m_layoutHelper.AddPatientLookupField();
         }
 
         private void bbiAddStaticImage_ItemClick(object sender, ItemClickEventArgs e)
         {
+            using (OpenFileDialog dlg = new OpenFileDialog { Filter = "Images|*.png;*.jpg;*.jpeg;*.bmp;*.gif" })
+                if (dlg.ShowDialog(this) == DialogResult.OK)
+                    m_layoutHelper.CreateStaticImage(dlg.FileName);
         }
 
         private void bbiDesignCustomListEditor_ItemClick(object sender, ItemClickEventArgs e)

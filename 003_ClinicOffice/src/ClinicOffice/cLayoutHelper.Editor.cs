@@ -22,6 +22,9 @@ namespace ClinicOffice
             m_layoutControl = LayoutCtrl;
             m_aliasTableName = AliasTableName;
             m_images16 = Images16;
+            // The fields added in Design go to the layout's top group.
+            m_createdItems = new List<LayoutControlItem>();
+            if (LayoutCtrl != null && LayoutCtrl.Root == null) LayoutCtrl.Root = new LayoutControlGroup();
         }
 
         public bool TabStop { get; set; } = true;

@@ -13,7 +13,7 @@ namespace ClinicOffice
     /// What the form designer (frmFormDesign) asks of its layout helper: design and preview mode, the
     /// fields it adds, closing with or without saving, and the layout's backups. A layout is kept as XML
     /// in table layout under the helper's section name: each item's name, caption and whether it shows,
-    /// in order, with the field type of each field the designer added.
+    /// in order, with the field type of each field the designer added (and the file of each static image).
     /// </summary>
     public partial class cLayoutHelper
     {
@@ -95,7 +95,8 @@ namespace ClinicOffice
             long FormList_ID = 0;
             if (!frmCustomFieldEditor.Execute(ref FieldName, ref DisplayName, FieldType, ref Options, ref FormList_ID))
                 return;
-            CreateLayoutItem(FieldName == "" ? "Custom" + FieldType + n : FieldName, DisplayName, FieldType, Options, FormList_ID == 0 ? (long?)null : FormList_ID, false);
+            // An editor's field (its helper has the editor's table) is a column of that table.
+            CreateLayoutItem(FieldName == "" ? "Custom" + FieldType + n : FieldName, DisplayName, FieldType, Options, FormList_ID == 0 ? (long?)null : FormList_ID, !string.IsNullOrEmpty(m_aliasTableName));
         }
 
         private Control NewFieldControl(eCustomFieldType FieldType, long? formlist_id)
@@ -137,7 +138,8 @@ namespace ClinicOffice
         {
             return new XElement("Layout", AllBaseItems(m_layoutControl.Root).Where(i => !string.IsNullOrEmpty(i.Name)).Select(i =>
                 new XElement("Item", new XAttribute("Name", i.Name), new XAttribute("Text", i.Text ?? ""), new XAttribute("Visible", i.Visible),
-                    (i as LayoutControlItem)?.Control?.Tag is eCustomFieldType type ? new XAttribute("Type", type) : null))).ToString();
+                    (i as LayoutControlItem)?.Control?.Tag is eCustomFieldType type ? new XAttribute("Type", type) : null,
+                    (i as LayoutControlItem)?.Control?.Tag is System.IO.FileInfo image ? new XAttribute("Image", image.FullName) : null))).ToString();
         }
 
         /// <summary>
@@ -148,7 +150,7 @@ namespace ClinicOffice
         {
             List<XElement> items = XElement.Parse(Xml).Elements("Item").ToList();
             List<string> names = items.Select(x => (string)x.Attribute("Name")).ToList();
-            foreach (LayoutControlItem added in AllItems(m_layoutControl.Root).Where(i => i.Control?.Tag is eCustomFieldType && !names.Contains(i.Name)).ToList())
+            foreach (LayoutControlItem added in AllItems(m_layoutControl.Root).Where(i => (i.Control?.Tag is eCustomFieldType || i.Control?.Tag is System.IO.FileInfo) && !names.Contains(i.Name)).ToList())
             {
                 m_layoutControl.Root.Items.Remove(added);
                 added.Control.Dispose();
@@ -158,6 +160,8 @@ namespace ClinicOffice
                 BaseLayoutItem item = AllBaseItems(m_layoutControl.Root).FirstOrDefault(i => i.Name == (string)x.Attribute("Name"));
                 if (item == null && x.Attribute("Type") != null)
                     item = CreateLayoutItem((string)x.Attribute("Name"), (string)x.Attribute("Text"), (eCustomFieldType)Enum.Parse(typeof(eCustomFieldType), (string)x.Attribute("Type")), false);
+                if (item == null && x.Attribute("Image") != null && System.IO.File.Exists((string)x.Attribute("Image")))
+                    item = CreateStaticImage((string)x.Attribute("Image"));
                 if (item == null) continue;
                 item.Text = (string)x.Attribute("Text");
                 item.Visible = (bool)x.Attribute("Visible");

@@ -1,7 +1,7 @@
 // Stand-in for DevExpress.XtraLayout.LayoutControl (DevExpress WinForms suite, not served here): a
 // panel that holds the screen's controls. With a Root group, it lays the items' controls out one under
 // the other, each with its caption on the left (a tabbed group shows its selected page); a memo takes
-// the room left.
+// the room left. Controls docked in it (a screen's own panels) leave the items a band at the bottom.
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -39,12 +39,18 @@ namespace DevExpress.XtraLayout
 
         protected override void OnLayout(LayoutEventArgs levent)
         {
-            base.OnLayout(levent);
             List<LayoutControlItem> items = Shown();
             int y = Gap, fixedHeight = 0, memos = 0;
             foreach (LayoutControlItem i in items)
                 if (i.Control is TextBoxBase t && t.Multiline) memos++; else fixedHeight += i.Control.PreferredSize.Height + Gap;
-            int memoHeight = memos == 0 ? 0 : System.Math.Max(60, (ClientSize.Height - Gap - fixedHeight) / memos - Gap);
+            // Controls docked in the layout (a screen's own panels) leave its items a band at the bottom.
+            bool docked = false;
+            foreach (Control c in Controls) docked |= c.Dock != DockStyle.None;
+            int band = docked && items.Count > 0 ? fixedHeight + memos * (60 + Gap) + Gap : 0;
+            if (docked && Padding.Bottom != band) Padding = new Padding(Padding.Left, Padding.Top, Padding.Right, band);
+            base.OnLayout(levent);
+            if (band > 0) y = ClientSize.Height - band + Gap;
+            int memoHeight = memos == 0 ? 0 : band > 0 ? 60 : System.Math.Max(60, (ClientSize.Height - Gap - fixedHeight) / memos - Gap);
             foreach (LayoutControlItem i in items)
             {
                 int h = i.Control is TextBoxBase t && t.Multiline ? memoHeight : i.Control.PreferredSize.Height;
