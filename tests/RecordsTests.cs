@@ -417,10 +417,18 @@ namespace Tests
                     note.NoteText = Text;
                     ((Button)typeof(frmNewRecordNote).GetField("btOK", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(note)).PerformClick();
                 };
-                add(flags, "New flag...", "Allergic to latex");
-                Assert.Equal("New flag...|Remove all flags|Allergic to latex", listed(flags));
-                add(tasks, "New task...", "Ring back");
-                Assert.Equal("New task...|Send message...|Ring back", listed(tasks));
+                try
+                {
+                    add(flags, "New flag...", "Allergic to latex");
+                    Assert.Equal("New flag...|Remove all flags|Allergic to latex", listed(flags));
+                    add(tasks, "New task...", "Ring back");
+                    Assert.Equal("New task...|Send message...|Ring back", listed(tasks));
+                }
+                finally
+                {
+                    SQL.Execute("DELETE FROM flag WHERE record_id = {0}", CommandFlags.Parameters, id);
+                    SQL.Execute("DELETE FROM task WHERE record_id = {0}", CommandFlags.Parameters, id);
+                }
                 ed.Close();
             }
         }
