@@ -42,7 +42,7 @@ namespace Tests
         }
 
         /// <summary>The item of the frame's popup menu (the grid's right-click menu).</summary>
-        private static ToolStripItem PopupItem(ucGrid2Base Grid, string Text)
+        internal static ToolStripItem PopupItem(ucGrid2Base Grid, string Text)
         {
             var menu = (ContextMenuStrip)typeof(ucGrid2Base).GetField("m_popupMenu", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Grid);
             return menu.Items.Cast<ToolStripItem>().Single(i => i.Text == Text);
@@ -123,6 +123,12 @@ namespace Tests
                 f.DialogResult = DialogResult.OK;
             });
             Assert.Empty(Listed());
+
+            // A quick search replaces the search form's search: Refresh lists what it listed.
+            QuickSearch("");
+            Assert.Equal(new[] { "Brown", "Smith" }, Listed());
+            PopupItem((ucGrid2Base)m_main.CurrentFrame, "Refresh").PerformClick();
+            Assert.Equal(new[] { "Brown", "Smith" }, Listed());
         }
 
         [Fact]
@@ -273,14 +279,14 @@ namespace Tests
                 var grid = (ucGrid2Base)m_main.CurrentFrame;
                 var columns = ((DataGridView)Field(grid, "gridControl1")).Columns;
                 columns["SURNAME"].Width = 222;
-                columns["TITLE"].Visible = false;
                 PopupItem(grid, "Refresh").PerformClick();
                 Assert.Equal(222, columns["SURNAME"].Width);
 
-                // A Patients frame made anew (after this one is dropped) shows the columns as this staff member left them.
-                grid.OnDestroy();
-                m_main.Frames.Remove(grid);
-                Click("bbiNavHome");
+                // A column hidden and not yet saved by a refresh is kept through Log Off: after log on a Patients
+                // frame made anew shows the columns as this staff member left them.
+                columns["TITLE"].Visible = false;
+                Click("bbiLogOff");
+                AdminToolsTests.LogOn(m_main);
                 m_main.bbiNavPatients.PerformClick();
                 Assert.NotSame(grid, m_main.CurrentFrame);
                 var columns2 = ((DataGridView)Field(m_main.CurrentFrame, "gridControl1")).Columns;
