@@ -324,14 +324,6 @@ namespace Tests
                 Assert.Equal("York", town.Text);
                 Assert.Equal("Account Balance " + 70m.ToString("N2"), ((Control)ClinicOfficeDbTests.Field(ed, "labelAccBalance1")).Text);   // what the patient owes
 
-                // The Pin button stands inside its Record group, and its click pins the record.
-                var pin = ed.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarButtonItem>().Single(i => i.Caption == "Pin");
-                var pinButton = (Button)pin.LinkControls[0];
-                System.Drawing.Rectangle inGroup = pinButton.Bounds;
-                inGroup.Offset(pinButton.Parent.Location);
-                Assert.True(pinButton.Parent.Parent.DisplayRectangle.Contains(inGroup), inGroup + " lies outside the Record group");
-                pinButton.PerformClick();
-                Assert.True(pin.Down);
                 town.Text = "Hull";
                 Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
                 Assert.Equal("Hull", SQL.Str("SELECT towncity FROM per WHERE id = {0}", CommandFlags.Parameters, id));
@@ -387,8 +379,13 @@ namespace Tests
                 try
                 {
                     frmEditorPatient ed = OpenPatient(main, id, surname);
+                    // The Pin button stands inside its Record group, and its click pins the record.
                     var pin = (DevExpress.XtraBars.BarButtonItem)EditorItem(ed, "bbiPinRecord");
-                    pin.PerformClick();
+                    var pinButton = (Button)pin.LinkControls[0];
+                    System.Drawing.Rectangle inGroup = pinButton.Bounds;
+                    inGroup.Offset(pinButton.Parent.Location);
+                    Assert.True(pinButton.Parent.Parent.DisplayRectangle.Contains(inGroup), inGroup + " lies outside the Record group");
+                    pinButton.PerformClick();
                     Assert.True(pin.Down);
                     ed.Close();
 
