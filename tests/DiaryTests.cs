@@ -284,15 +284,20 @@ namespace Tests
         }
     
         [Fact]
-        public void WorkingDayEditorSavesTheShiftsTheDiaryWorksByAndAPractisingDayNeedsAStart()
+        public void WorkingDayEditorSavesTheShiftsAndRoomTheOpenDiaryWorksByAndAPractisingDayNeedsAStart()
         {
             DateTime day = DateTime.Today.AddDays(4), b = new DateTime(2000, 1, 1);
             long adm = AdmID;
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            long room = Convert.ToInt64(SQL.Scalar("INSERT INTO room (clinic_id, name) VALUES (1, 'Room WD') RETURNING id"));
             try
             {
-                using (frmMain main = AdminToolsTests.LogOn())
+                using (frmMain main = OpenDiary())
                 {
+                    // The diary is open and has read ADM's hours: none.
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    Assert.False(diary.StaffHoursCalc.IsWorkingOn(adm, day));
                     // The staff list, ADM's record, its Working hours page: the day's editor.
                     main.FindRibbonItem("bbiNavStaff").PerformClick();
                     var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
@@ -316,19 +321,33 @@ namespace Tests
                     Assert.True(week.Modified);
                     AnswerBoxes(ed.SaveRecord);
                     Assert.False(week.Modified);
-                    ed.Close();
                     cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
                     Assert.True(saved.is_practicing);
                     Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
+
+                    // The first shift's room, picked from the clinic's rooms, is saved on its own.
+                    var edRoom1 = (MyGridLookupEdit)Field(editor, "edRoom1");
+                    edRoom1.SelectedIndex = edRoom1.FindStringExact("Room WD");
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edRoom1, new object[] { EventArgs.Empty });
+                    AnswerBoxes(ed.SaveRecord);
+                    Assert.Equal(room, new cHours(adm, 1, (int)day.DayOfWeek).room_id);
+                    ed.Close();
+
+                    // The open diary works by the hours saved, and a booking in the first shift gets its room.
                     ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
-                    cStaffHoursCalc hours = main.GetDiaryFrame().StaffHoursCalc;
-                    Assert.True(hours.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
-                    Assert.False(hours.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
+                    Assert.Same(diary, main.CurrentFrame);
+                    Assert.True(diary.StaffHoursCalc.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
+                    Assert.False(diary.StaffHoursCalc.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
+                    Scheduler(diary).Start = day;
+                    Assert.Empty(Book(diary, day.AddHours(10), 30, adm));
+                    Assert.Equal(room, SQL.Scalar("SELECT room_id FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, day.AddHours(10), adm));
                 }
             }
             finally
             {
+                SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
                 SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+                SQL.Execute("DELETE FROM room WHERE id = {0}", CommandFlags.Parameters, room);
             }
         }
     

@@ -2,6 +2,7 @@ namespace ClinicOffice
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.ComponentModel;
     using System.ComponentModel.Design;
     using System.Data;
@@ -266,6 +267,7 @@ namespace ClinicOffice
             schedulerStorage1.FetchAppointments += schedulerStorage1_FetchAppointments;
             dateNavigator1.SchedulerControl = schedulerControl1;
             clbResources.ContextMenuStrip = cmsResourceSel;
+            COLib.LogOn.DB.addChangeObserver(this);
 
             // The scheduler fills what the left pane and the bottom bar leave; in the pane the
             // staff list sits between the Staff button with its Select link and the date navigator.
@@ -1122,6 +1124,16 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnChangeNotification(cChangeInfo[] Infos)
 		{
+            // Working hours, staff or appointments saved elsewhere (the staff editor) show in the open diary.
+            bool staff = Infos.Any(i => i.RecordType == eRecordType.Staff || i.RecordType == eRecordType.Hours || i.TableName == "staff_hours");
+            if (!staff && !Infos.Any(i => i.RecordType == eRecordType.Appointment || i.TableName == "appointment"))
+                return;
+            if (Infos.Any(i => i.RecordType == eRecordType.Staff && i.Change != cChangeInfo.ChangeType.ctChanged))
+                Refresh_tblStaff();
+            ForceRefreshWorkingHours |= staff;
+            Fill_tblApps();
+            UpdateTimelineConfiguration();
+            schedulerControl1.Refresh();
         }
 
         /// <summary>

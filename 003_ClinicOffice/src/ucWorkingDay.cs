@@ -363,6 +363,8 @@ namespace ClinicOffice
             this.cbShift2.Checked = false;
             this.cbShift3.Checked = false;
             this.cbIsWorking.Checked = false;
+            foreach (MyGridLookupEdit edRoom in new[] { edRoom1, edRoom2, edRoom3 })
+                edRoom.OnSelectionChanged += edRoom_OnSelectionChanged;
         }
 
         public cHours Hours
@@ -373,6 +375,13 @@ namespace ClinicOffice
                 try
                 {
                     m_hours = value;
+                    // Each shift's room is one of the active rooms of the hours' clinic.
+                    foreach (MyGridLookupEdit edRoom in new[] { edRoom1, edRoom2, edRoom3 })
+                    {
+                        edRoom.Properties.DisplayMember = "name";
+                        edRoom.Properties.ValueMember = "id";
+                        edRoom.Properties.DataSource = CO_DB.SQL.Table("SELECT id, name FROM room WHERE clinic_id = {0} AND active ORDER BY name", CO_DB.CommandFlags.Parameters, value.clinic_id);
+                    }
                     ReadHoursToControls();
                     UpdateControls();
                     // Shift times are anchored to 1 Jan 2000, and UpdateControls uses this date to
