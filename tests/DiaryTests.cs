@@ -530,11 +530,12 @@ namespace Tests
 
 
         [Fact]
-        public void CopyInAdvanceFromAnAppointmentsMenuBooksTheWeeklyCopiesAndNoOccurrencesIsRefused()
+        public void CopyInAdvanceFromAnAppointmentsMenuBooksTheWeeklyCopiesInTheRoomPickedAndNoOccurrencesIsRefused()
         {
             DateTime day = DateTime.Today.AddDays(9), at14 = day.AddHours(14);
             long adm = AdmID;
             long patient = PatientBookedAt(at14, "Cora", "Copy", "");
+            long room = Convert.ToInt64(SQL.Scalar("INSERT INTO room (clinic_id, name) VALUES (1, 'Room BC') RETURNING id"));
             try
             {
                 using (frmMain main = OpenDiary())
@@ -546,6 +547,14 @@ namespace Tests
                     {
                         Assert.StartsWith(day.ToString("ddd d MMM yyyy") + ", Cora Copy", ((Label)Field(f, "lbAppDescription")).Text);
                         PickWeeklyCopies(f, day, adm);
+                        // The Rooms box's list holds the clinic's active rooms; the one ticked shows in the box.
+                        var edRooms = (DevExpress.XtraEditors.PopupContainerEdit)Field(f, "edRooms");
+                        var rooms = (ucRoomCheckedListBox)Field(f, "ucRoomCheckedListBox1");
+                        edRooms.ShowPopup();
+                        Assert.Contains(room, rooms.GetAllIDList());
+                        rooms.SelectRoom(room);
+                        RecordsTests.WaitFor(() => edRooms.Text == "Room BC", "the room ticked in the Rooms box");
+                        edRooms.ClosePopup();
                         // No occurrences: the code refuses, and nothing is copied.
                         var occurrences = (DevExpress.XtraEditors.SpinEdit)Field(f, "edEndAfterXOccurrences");
                         occurrences.Value = 0;
@@ -556,9 +565,9 @@ namespace Tests
                     }, DialogResult.OK);
                     Assert.Equal(new[] { "Please enter how many times the appointment is to be copied." }, asked);
 
-                    // The copies are the three weeks after, with ADM, and the diary shows them.
-                    Assert.Equal(new[] { at14, at14.AddDays(7), at14.AddDays(14), at14.AddDays(21) },
-                        SQL.Table("SELECT start FROM appointment WHERE per_id = {0} AND staff_id = {1} ORDER BY start", CommandFlags.Parameters, patient, adm)
+                    // The copies are the three weeks after, with ADM in the room picked, and the diary shows them.
+                    Assert.Equal(new[] { at14.AddDays(7), at14.AddDays(14), at14.AddDays(21) },
+                        SQL.Table("SELECT start FROM appointment WHERE per_id = {0} AND staff_id = {1} AND room_id = {2} ORDER BY start", CommandFlags.Parameters, patient, adm, room)
                            .Rows.Cast<System.Data.DataRow>().Select(r => (DateTime)r[0]));
                     Scheduler(diary).Start = day.AddDays(14);
                     Assert.Equal("Cora Copy", diary.Storage.GetAppointments(at14.AddDays(14), at14.AddDays(14).AddMinutes(30)).Single().Subject);
@@ -568,6 +577,7 @@ namespace Tests
             {
                 SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM room WHERE id = {0}", CommandFlags.Parameters, room);
             }
         }
 

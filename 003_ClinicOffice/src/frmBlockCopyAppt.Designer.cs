@@ -53,7 +53,9 @@ namespace ClinicOffice
             popupContainerControl1 = popup(ucStaffCheckedListBox1);
             edStaff = box(popupContainerControl1, edStaff_KeyDown);
             label12 = label("Rooms:");
-            ucRoomCheckedListBox1 = new ucRoomCheckedListBox();
+            // The active rooms of the clinic logged on to (setting the clinic loads them).
+            ucRoomCheckedListBox1 = new ucRoomCheckedListBox { RoomMode = ucRoomCheckedListBox.eRoomMode.CurrentClinic };
+            ucRoomCheckedListBox1.Clinic_ID = cOfficeSettings.OfficeSettings.Clinic_id;
             ucRoomCheckedListBox1.OnRoomSelChanged += OnRoomSelChanged;
             ucRoomCheckedListBox1.OnClosePopup += OnRoomClosePopup;
             popupContainerControl2 = popup(ucRoomCheckedListBox1);
