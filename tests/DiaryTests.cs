@@ -214,16 +214,26 @@ namespace Tests
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
                         CommandFlags.Parameters, adm, (int)day.DayOfWeek);
+            string address = cGlobals.LicenseServerAddress;
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
             using (frmMain main = OpenDiary())
+            try
             {
                 ucDiaryFrame diary = main.GetDiaryFrame();
                 SchedulerControl scheduler = Scheduler(diary);
                 scheduler.Start = day;
 
-                // The working-hours check is held behind the appointment-notification licence,
-                // which nothing grants: a booking at 20:00 goes in without a question.
+                // The working-hours check is held behind the appointment-notification licence, which
+                // the licence layer asks the licence server about; it refuses: a booking at 20:00 goes
+                // in without a question.
+                cGlobals.LicenseServerAddress = server.Url;
                 Assert.Empty(Book(diary, at20, 30, adm));
                 Assert.Equal(1, Count(at20, adm));
+                Assert.True(server.Calls > 0);
                 Assert.Empty(Book(diary, at9, 60, adm));
 
                 // Moving the 20:00 one onto 9:00 clashes; No puts it back.
@@ -247,6 +257,7 @@ namespace Tests
                 Assert.Equal(0, Count(day.AddHours(12), adm));
                 Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
             }
+            finally { cGlobals.LicenseServerAddress = address; }
             SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
         }

@@ -499,12 +499,13 @@ namespace ClinicOffice
 
         /// <summary>
         /// The working-hours checks run only where the appointment notification module is licensed
-        /// and activated. No licence grants it here (the licence server refuses every call), so the
-        /// checks answer as unlicensed and a booking is not held back by working hours.
+        /// and activated, as the program's licence layer says. No licence grants it here (the licence
+        /// server refuses every call), so the checks answer as unlicensed and a booking is not held
+        /// back by working hours.
         /// </summary>
         private static bool IsApptNotificationLicensed()
         {
-            return false;
+            return PSApp.TheApp.GetSecurityLayer().IsModuleLicensedAndActivated(eLicFeature.eLicFeature_PatientApptNotification) == eTriState.eTriState_Yes;
         }
 
         private static long? DefaultAppStatus()

@@ -132,7 +132,7 @@ namespace ClinicOffice
       }
     #endregion
 
-private LicenseServer.LicenseServerClient NewLicenseServerClient()
+internal static LicenseServer.LicenseServerClient NewLicenseServerClient()
       {
       return new LicenseServer.LicenseServerClient(new System.ServiceModel.BasicHttpBinding(), new System.ServiceModel.EndpointAddress(cGlobals.LicenseServerAddress));
       }

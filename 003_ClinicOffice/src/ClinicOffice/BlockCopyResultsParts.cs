@@ -37,11 +37,13 @@ namespace ClinicOffice
         public static string FormatDate(DateTime Value) { return Value.ToShortDateString(); }
     }
 
-    /// <summary>The program (PSApp.TheApp): its main form's ribbon.</summary>
+    /// <summary>The program (PSApp.TheApp): its main form's ribbon and its licence layer.</summary>
     public class PSApp
     {
         public static PSApp TheApp { get; } = new PSApp();
         public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get { return null; } }
+        /// <summary>The licence layer, which the program asks whether a module is licensed.</summary>
+        public cSecurityLayer GetSecurityLayer() { return new cSecurityLayer(); }
     }
 
     public static class PSSettingsUtils
