@@ -621,6 +621,22 @@ namespace Tests
                     ucDiaryFrame diary = main.GetDiaryFrame();
                     var rows = (System.Data.DataView)((DevExpress.XtraGrid.GridControl)Field(diary.BlockCopyResults, "gridControl1")).DataSource;
                     Assert.Equal(new[] { at15.AddDays(7), at15.AddDays(14) }, rows.Cast<System.Data.DataRowView>().Select(r => (DateTime)r["appstart"]).OrderBy(d => d));
+
+                    // With the results, the waiting list and the recalls docked, the diary shows, and each panel's
+                    // buttons show whole, in their panel, with Hide Cancelled clear of them.
+                    Func<Control, System.Drawing.Rectangle> on = c => c.RectangleToScreen(c.ClientRectangle);
+                    SchedulerControl scheduler = Scheduler(diary);
+                    Assert.True(scheduler.Width > 200 && scheduler.Height > 200);
+                    foreach (Control page in new Control[] { diary.BlockCopyResults, diary.WaitingList, diary.Recalls })
+                    {
+                        Assert.False(on(page).IntersectsWith(on(scheduler)));
+                        foreach (string button in new[] { "btUndoCopy", "btClose", "transLinkLabel1", "lbRefresh" }.Where(b => page.GetType().GetField(b, BindingFlags.Instance | BindingFlags.NonPublic) != null))
+                        {
+                            System.Drawing.Rectangle at = on((Control)Field(page, button));
+                            Assert.True(on(page.Parent).Contains(at), button);
+                            Assert.False(on((Control)Field(diary, "edHideCancelled")).IntersectsWith(at), button);
+                        }
+                    }
                     ((DevExpress.XtraEditors.SimpleButton)Field(diary.BlockCopyResults, "btUndoCopy")).PerformClick();
                     Assert.Null(diary.BlockCopyResults);
                     Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient)));

@@ -148,7 +148,7 @@ namespace ClinicOffice
             }
         }
 
-        /// <summary>A panel docked at the diary's right, holding Page.</summary>
+        /// <summary>A panel docked at the diary's right, holding Page, as wide as Page is laid out.</summary>
         private DockPanel AddSidePanel(string Name, string Text, Control Page)
         {
             if (m_dockManager == null)
@@ -156,7 +156,7 @@ namespace ClinicOffice
             DockPanel panel = m_dockManager.AddPanel(DockingStyle.Right);
             panel.Name = Name;
             panel.Text = Text;
-            panel.Width = 260;
+            panel.Width = Page.Width;
             Page.Dock = DockStyle.Fill;
             panel.ControlContainer.Controls.Add(Page);
             return panel;
@@ -272,7 +272,12 @@ namespace ClinicOffice
             // The scheduler fills what the left pane and the bottom bar leave; in the pane the
             // staff list sits between the Staff button with its Select link and the date navigator.
             schedulerControl1.BringToFront();
+            int bar = 50 - Padding.Bottom;
             Padding = new Padding(7, 7, 7, 50);
+            // The bar's controls are anchored to the bottom of what the padding leaves: they go back down, below it.
+            foreach (Control c in Controls)
+                if (c.Dock == DockStyle.None && (c.Anchor & AnchorStyles.Bottom) != 0)
+                    c.Top += bar;
             dateNavigator1.Dock = DockStyle.Bottom;
             dateNavigator1.Height = dateNavigator1.SingleMonthSize.Height;
             dateNavigator1.SendToBack();
@@ -586,10 +591,10 @@ namespace ClinicOffice
                 return;
             if (m_dockManager == null)
                 m_dockManager = new DockManager(components) { Form = this };
-            m_dpBlockCopyResults = m_dockManager.AddPanel(DockingStyle.Right);
+            m_dpBlockCopyResults = m_dockManager.AddPanel(DockingStyle.Bottom);
             m_dpBlockCopyResults.Name = "dpBlockCopyResults";
             m_dpBlockCopyResults.Text = "Copied Appointments";
-            m_dpBlockCopyResults.Width = 400;
+            m_dpBlockCopyResults.Height = 200;
             m_dpBlockCopyResults.ControlContainer.Controls.Add(new ucBlockApptCopyResults { Dock = DockStyle.Fill });
             m_dpBlockCopyResults.ClosedPanel += m_dpBlockCopyResults_ClosedPanel;
         }
