@@ -214,40 +214,55 @@ namespace Tests
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
             SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
                         CommandFlags.Parameters, adm, (int)day.DayOfWeek);
-            using (frmMain main = OpenDiary())
+            string address = cGlobals.LicenseServerAddress;
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            // The licence layer calls the server on the UI thread (see ClinicalTests.WithoutSyncContext).
+            ClinicalTests.WithoutSyncContext(() =>
             {
-                ucDiaryFrame diary = main.GetDiaryFrame();
-                SchedulerControl scheduler = Scheduler(diary);
-                scheduler.Start = day;
+                using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
+                using (frmMain main = OpenDiary())
+                try
+                {
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    SchedulerControl scheduler = Scheduler(diary);
+                    scheduler.Start = day;
 
-                // The working-hours check is held behind the appointment-notification licence,
-                // which nothing grants: a (short) booking at 20:00 goes in without a question.
-                Assert.Empty(Book(diary, at20, 15, adm));
-                Assert.Equal(1, Count(at20, adm));
-                Assert.Empty(Book(diary, at9, 60, adm));
+                    // The working-hours check is held behind the appointment-notification licence, which
+                    // the licence layer asks the licence server about; it refuses: a (short) booking at 20:00
+                    // goes in without a question.
+                    cGlobals.LicenseServerAddress = server.Url;
+                    Assert.Empty(Book(diary, at20, 15, adm));
+                    Assert.Equal(1, Count(at20, adm));
+                    Assert.True(server.Calls > 0);
+                    Assert.Empty(Book(diary, at9, 60, adm));
 
-                // Moving the 20:00 one onto 9:00 clashes; No puts it back.
-                Appointment late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
-                List<string> asked = AnswerBoxes(() => { scheduler.MoveAppointment(late, at9.AddMinutes(30), adm); Application.DoEvents(); }, DialogResult.No);
-                Assert.Single(asked);
-                Assert.Equal(1, Count(at20, adm));
+                    // Moving the 20:00 one onto 9:00 clashes; No puts it back.
+                    Appointment late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
+                    List<string> asked = AnswerBoxes(() => { scheduler.MoveAppointment(late, at9.AddMinutes(30), adm); Application.DoEvents(); }, DialogResult.No);
+                    Assert.Single(asked);
+                    Assert.Equal(1, Count(at20, adm));
 
-                // Dragged by its middle to 12:00 it moves, and dragged by its bottom edge to 13:00 the resize is saved.
-                late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
-                Assert.Empty(Drag(scheduler, late, false, day.AddHours(12), adm));
-                Assert.Equal(1, Count(day.AddHours(12), adm));
-                Assert.Empty(Drag(scheduler, late, true, day.AddHours(12.75), adm));
-                Assert.Equal(day.AddHours(13), Convert.ToDateTime(SQL.Scalar("SELECT finish FROM appointment WHERE start = {0}", CommandFlags.Parameters, day.AddHours(12))));
+                    // Dragged by its middle to 12:00 it moves, and dragged by its bottom edge to 13:00 the resize is saved.
+                    late = diary.FindApp(Convert.ToInt64(SQL.Scalar("SELECT id FROM appointment WHERE start = {0}", CommandFlags.Parameters, at20)));
+                    Assert.Empty(Drag(scheduler, late, false, day.AddHours(12), adm));
+                    Assert.Equal(1, Count(day.AddHours(12), adm));
+                    Assert.Empty(Drag(scheduler, late, true, day.AddHours(12.75), adm));
+                    Assert.Equal(day.AddHours(13), Convert.ToDateTime(SQL.Scalar("SELECT finish FROM appointment WHERE start = {0}", CommandFlags.Parameters, day.AddHours(12))));
 
-                // Delete asks; No keeps it, Yes removes it.
-                scheduler.ActiveView.SelectAppointment(late);
-                var delete = new KeyEventArgs(Keys.Delete);
-                Assert.Equal(new[] { "Are you sure you want to delete this appointment?" }, AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.No));
-                Assert.Equal(1, Count(day.AddHours(12), adm));
-                AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.Yes);
-                Assert.Equal(0, Count(day.AddHours(12), adm));
-                Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
-            }
+                    // Delete asks; No keeps it, Yes removes it.
+                    scheduler.ActiveView.SelectAppointment(late);
+                    var delete = new KeyEventArgs(Keys.Delete);
+                    Assert.Equal(new[] { "Are you sure you want to delete this appointment?" }, AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.No));
+                    Assert.Equal(1, Count(day.AddHours(12), adm));
+                    AnswerBoxes(() => typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(scheduler, new object[] { delete }), DialogResult.Yes);
+                    Assert.Equal(0, Count(day.AddHours(12), adm));
+                    Assert.Single(diary.Storage.GetAppointments(day, day.AddDays(1)));
+                }
+                finally { cGlobals.LicenseServerAddress = address; }
+            });
             SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
         }
@@ -285,15 +300,20 @@ namespace Tests
         }
     
         [Fact]
-        public void WorkingDayEditorSavesTheShiftsTheDiaryWorksByAndAPractisingDayNeedsAStart()
+        public void WorkingDayEditorSavesTheShiftsAndRoomTheOpenDiaryWorksByAndAPractisingDayNeedsAStart()
         {
             DateTime day = DateTime.Today.AddDays(4), b = new DateTime(2000, 1, 1);
             long adm = AdmID;
             SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+            SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
+            long room = Convert.ToInt64(SQL.Scalar("INSERT INTO room (clinic_id, name) VALUES (1, 'Room WD') RETURNING id"));
             try
             {
-                using (frmMain main = AdminToolsTests.LogOn())
+                using (frmMain main = OpenDiary())
                 {
+                    // The diary is open and has read ADM's hours: none.
+                    ucDiaryFrame diary = main.GetDiaryFrame();
+                    Assert.False(diary.StaffHoursCalc.IsWorkingOn(adm, day));
                     // The staff list, ADM's record, its Working hours page: the day's editor.
                     main.FindRibbonItem("bbiNavStaff").PerformClick();
                     var grid = Assert.IsType<ucGridStaff>(main.CurrentFrame);
@@ -318,19 +338,33 @@ namespace Tests
                     Assert.True(week.Modified);
                     AnswerBoxes(ed.SaveRecord);
                     Assert.False(week.Modified);
-                    ed.Close();
                     cHours saved = new cHours(adm, 1, (int)day.DayOfWeek);
                     Assert.True(saved.is_practicing);
                     Assert.Equal(new DateTime?[] { b.AddHours(9), b.AddHours(13), b.AddHours(14), b.AddHours(18), null }, new[] { saved.start, saved.finish, saved.start2, saved.finish2, saved.start3 });
+
+                    // The first shift's room, picked from the clinic's rooms, is saved on its own.
+                    var edRoom1 = (MyGridLookupEdit)Field(editor, "edRoom1");
+                    edRoom1.SelectedIndex = edRoom1.FindStringExact("Room WD");
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edRoom1, new object[] { EventArgs.Empty });
+                    AnswerBoxes(ed.SaveRecord);
+                    Assert.Equal(room, new cHours(adm, 1, (int)day.DayOfWeek).room_id);
+                    ed.Close();
+
+                    // The open diary works by the hours saved, and a booking in the first shift gets its room.
                     ((Button)main.FindRibbonItem("bbiNavDiary").LinkControls[0]).PerformClick();
-                    cStaffHoursCalc hours = main.GetDiaryFrame().StaffHoursCalc;
-                    Assert.True(hours.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
-                    Assert.False(hours.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
+                    Assert.Same(diary, main.CurrentFrame);
+                    Assert.True(diary.StaffHoursCalc.IsWorking(adm, new TimeInterval(day.AddHours(15), TimeSpan.FromMinutes(30))));
+                    Assert.False(diary.StaffHoursCalc.IsWorking(adm, new TimeInterval(day.AddHours(13.5), TimeSpan.FromMinutes(15))));
+                    Scheduler(diary).Start = day;
+                    Assert.Empty(Book(diary, day.AddHours(10), 30, adm));
+                    Assert.Equal(room, SQL.Scalar("SELECT room_id FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, day.AddHours(10), adm));
                 }
             }
             finally
             {
+                SQL.Execute("DELETE FROM appointment WHERE start >= {0} AND start < {1}", CommandFlags.Parameters, day, day.AddDays(1));
                 SQL.Execute("DELETE FROM staff_hours WHERE staff_id = {0}", CommandFlags.Parameters, adm);
+                SQL.Execute("DELETE FROM room WHERE id = {0}", CommandFlags.Parameters, room);
             }
         }
     
@@ -513,11 +547,12 @@ namespace Tests
 
 
         [Fact]
-        public void CopyInAdvanceFromAnAppointmentsMenuBooksTheWeeklyCopiesAndNoOccurrencesIsRefused()
+        public void CopyInAdvanceFromAnAppointmentsMenuBooksTheWeeklyCopiesInTheRoomPickedAndNoOccurrencesIsRefused()
         {
             DateTime day = DateTime.Today.AddDays(9), at14 = day.AddHours(14);
             long adm = AdmID;
             long patient = PatientBookedAt(at14, "Cora", "Copy", "");
+            long room = Convert.ToInt64(SQL.Scalar("INSERT INTO room (clinic_id, name) VALUES (1, 'Room BC') RETURNING id"));
             try
             {
                 using (frmMain main = OpenDiary())
@@ -529,6 +564,14 @@ namespace Tests
                     {
                         Assert.StartsWith(day.ToString("ddd d MMM yyyy") + ", Cora Copy", ((Label)Field(f, "lbAppDescription")).Text);
                         PickWeeklyCopies(f, day, adm);
+                        // The Rooms box's list holds the clinic's active rooms; the one ticked shows in the box.
+                        var edRooms = (DevExpress.XtraEditors.PopupContainerEdit)Field(f, "edRooms");
+                        var rooms = (ucRoomCheckedListBox)Field(f, "ucRoomCheckedListBox1");
+                        edRooms.ShowPopup();
+                        Assert.Contains(room, rooms.GetAllIDList());
+                        rooms.SelectRoom(room);
+                        RecordsTests.WaitFor(() => edRooms.Text == "Room BC", "the room ticked in the Rooms box");
+                        edRooms.ClosePopup();
                         // No occurrences: the code refuses, and nothing is copied.
                         var occurrences = (DevExpress.XtraEditors.SpinEdit)Field(f, "edEndAfterXOccurrences");
                         occurrences.Value = 0;
@@ -539,9 +582,9 @@ namespace Tests
                     }, DialogResult.OK);
                     Assert.Equal(new[] { "Please enter how many times the appointment is to be copied." }, asked);
 
-                    // The copies are the three weeks after, with ADM, and the diary shows them.
-                    Assert.Equal(new[] { at14, at14.AddDays(7), at14.AddDays(14), at14.AddDays(21) },
-                        SQL.Table("SELECT start FROM appointment WHERE per_id = {0} AND staff_id = {1} ORDER BY start", CommandFlags.Parameters, patient, adm)
+                    // The copies are the three weeks after, with ADM in the room picked, and the diary shows them.
+                    Assert.Equal(new[] { at14.AddDays(7), at14.AddDays(14), at14.AddDays(21) },
+                        SQL.Table("SELECT start FROM appointment WHERE per_id = {0} AND staff_id = {1} AND room_id = {2} ORDER BY start", CommandFlags.Parameters, patient, adm, room)
                            .Rows.Cast<System.Data.DataRow>().Select(r => (DateTime)r[0]));
                     Scheduler(diary).Start = day.AddDays(14);
                     Assert.Equal("Cora Copy", diary.Storage.GetAppointments(at14.AddDays(14), at14.AddDays(14).AddMinutes(30)).Single().Subject);
@@ -551,6 +594,7 @@ namespace Tests
             {
                 SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM room WHERE id = {0}", CommandFlags.Parameters, room);
             }
         }
 
@@ -583,6 +627,22 @@ namespace Tests
                     ucDiaryFrame diary = main.GetDiaryFrame();
                     var rows = (System.Data.DataView)((DevExpress.XtraGrid.GridControl)Field(diary.BlockCopyResults, "gridControl1")).DataSource;
                     Assert.Equal(new[] { at15.AddDays(7), at15.AddDays(14) }, rows.Cast<System.Data.DataRowView>().Select(r => (DateTime)r["appstart"]).OrderBy(d => d));
+
+                    // With the results, the waiting list and the recalls docked, the diary shows, and each panel's
+                    // buttons show whole, in their panel, with Hide Cancelled clear of them.
+                    Func<Control, System.Drawing.Rectangle> on = c => c.RectangleToScreen(c.ClientRectangle);
+                    SchedulerControl scheduler = Scheduler(diary);
+                    Assert.True(scheduler.Width > 200 && scheduler.Height > 200);
+                    foreach (Control page in new Control[] { diary.BlockCopyResults, diary.WaitingList, diary.Recalls })
+                    {
+                        Assert.False(on(page).IntersectsWith(on(scheduler)));
+                        foreach (string button in new[] { "btUndoCopy", "btClose", "transLinkLabel1", "lbRefresh" }.Where(b => page.GetType().GetField(b, BindingFlags.Instance | BindingFlags.NonPublic) != null))
+                        {
+                            System.Drawing.Rectangle at = on((Control)Field(page, button));
+                            Assert.True(on(page.Parent).Contains(at), button);
+                            Assert.False(on((Control)Field(diary, "edHideCancelled")).IntersectsWith(at), button);
+                        }
+                    }
                     ((DevExpress.XtraEditors.SimpleButton)Field(diary.BlockCopyResults, "btUndoCopy")).PerformClick();
                     Assert.Null(diary.BlockCopyResults);
                     Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient)));

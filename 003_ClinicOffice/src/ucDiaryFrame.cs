@@ -2,6 +2,7 @@ namespace ClinicOffice
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.ComponentModel;
     using System.ComponentModel.Design;
     using System.Data;
@@ -147,7 +148,7 @@ namespace ClinicOffice
             }
         }
 
-        /// <summary>A panel docked at the diary's right, holding Page.</summary>
+        /// <summary>A panel docked at the diary's right, holding Page, as wide as Page is laid out.</summary>
         private DockPanel AddSidePanel(string Name, string Text, Control Page)
         {
             if (m_dockManager == null)
@@ -155,7 +156,7 @@ namespace ClinicOffice
             DockPanel panel = m_dockManager.AddPanel(DockingStyle.Right);
             panel.Name = Name;
             panel.Text = Text;
-            panel.Width = 260;
+            panel.Width = Page.Width;
             Page.Dock = DockStyle.Fill;
             panel.ControlContainer.Controls.Add(Page);
             return panel;
@@ -266,11 +267,17 @@ namespace ClinicOffice
             schedulerStorage1.FetchAppointments += schedulerStorage1_FetchAppointments;
             dateNavigator1.SchedulerControl = schedulerControl1;
             clbResources.ContextMenuStrip = cmsResourceSel;
+            COLib.LogOn.DB.addChangeObserver(this);
 
             // The scheduler fills what the left pane and the bottom bar leave; in the pane the
             // staff list sits between the Staff button with its Select link and the date navigator.
             schedulerControl1.BringToFront();
+            int bar = 50 - Padding.Bottom;
             Padding = new Padding(7, 7, 7, 50);
+            // The bar's controls are anchored to the bottom of what the padding leaves: they go back down, below it.
+            foreach (Control c in Controls)
+                if (c.Dock == DockStyle.None && (c.Anchor & AnchorStyles.Bottom) != 0)
+                    c.Top += bar;
             dateNavigator1.Dock = DockStyle.Bottom;
             dateNavigator1.Height = dateNavigator1.SingleMonthSize.Height;
             dateNavigator1.SendToBack();
@@ -584,10 +591,10 @@ namespace ClinicOffice
                 return;
             if (m_dockManager == null)
                 m_dockManager = new DockManager(components) { Form = this };
-            m_dpBlockCopyResults = m_dockManager.AddPanel(DockingStyle.Right);
+            m_dpBlockCopyResults = m_dockManager.AddPanel(DockingStyle.Bottom);
             m_dpBlockCopyResults.Name = "dpBlockCopyResults";
             m_dpBlockCopyResults.Text = "Copied Appointments";
-            m_dpBlockCopyResults.Width = 400;
+            m_dpBlockCopyResults.Height = 200;
             m_dpBlockCopyResults.ControlContainer.Controls.Add(new ucBlockApptCopyResults { Dock = DockStyle.Fill });
             m_dpBlockCopyResults.ClosedPanel += m_dpBlockCopyResults_ClosedPanel;
         }
@@ -1122,6 +1129,16 @@ namespace ClinicOffice
         [MethodImpl(MethodImplOptions.NoInlining)]
 		public override void OnChangeNotification(cChangeInfo[] Infos)
 		{
+            // Working hours, staff or appointments saved elsewhere (the staff editor) show in the open diary.
+            bool staff = Infos.Any(i => i.RecordType == eRecordType.Staff || i.RecordType == eRecordType.Hours || i.TableName == "staff_hours");
+            if (!staff && !Infos.Any(i => i.RecordType == eRecordType.Appointment || i.TableName == "appointment"))
+                return;
+            if (Infos.Any(i => i.RecordType == eRecordType.Staff && i.Change != cChangeInfo.ChangeType.ctChanged))
+                Refresh_tblStaff();
+            ForceRefreshWorkingHours |= staff;
+            Fill_tblApps();
+            UpdateTimelineConfiguration();
+            schedulerControl1.Refresh();
         }
 
         /// <summary>
