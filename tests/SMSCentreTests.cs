@@ -97,15 +97,20 @@ namespace Tests
         }
 
         /// <summary>
-        /// SMS Message Centre from the ribbon: recipients are added from the patient list, and Send is
-        /// refused by the licence key check (no key is made), so the gateway is never asked.
+        /// SMS Message Centre from the ribbon: two patients are added from the patient list, Send sends each through the
+        /// TextAnywhere gateway (a local stand-in at its setting) with the account's user, each row ends Sent or with
+        /// the gateway's answer.
         /// </summary>
         [Fact]
-        public void MessageCentreFromTheRibbonIsStoppedByTheLicenceKey()
+        public void MessageCentreFromTheRibbonSendsThroughTheGateway()
         {
             SQL.Execute("delete from per where lastname = 'Lee'");
-            SQL.Execute("insert into per (kind, firstname, lastname, mobile) values ('P', 'Ann', 'Lee', '07700900456')");
-            using (var gateway = new LocalHttpHost(r => (200, "text/xml", "")))
+            SQL.Execute("delete from configuration");
+            SQL.Execute("insert into configuration (sms_uid, sms_pw) values ({0}, {1})", CommandFlags.Parameters, SQL.Encrypt("clinic"), SQL.Encrypt("pw"));
+            SQL.Execute("insert into per (kind, firstname, lastname, mobile) values ('P', 'Ann', 'Lee', '07700900456'), ('P', 'Bob', 'Lee', '07700900457')");
+            using (var gateway = new LocalHttpHost(r => (200, "text/xml; charset=utf-8", "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" +
+                "<SendSMSResponse xmlns=\"http://www.textapp.net/\"><SendSMSResult>" + (r.Body.Contains("+447700900457") ? "#204# No credit" : "#1# OK") +
+                "</SendSMSResult></SendSMSResponse></s:Body></s:Envelope>")))
             using (var main = new frmMain())
             using (var pickerTimer = new Timer { Interval = 50 })
             {
@@ -117,7 +122,7 @@ namespace Tests
                     if (picker == null) return;
                     var list = (CheckedListBox)Field(picker, "lstPatients");
                     for (int i = 0; i < list.Items.Count; i++)
-                        if (list.Items[i].ToString().StartsWith("Ann Lee")) list.SetItemChecked(i, true);
+                        if (list.Items[i].ToString().Contains(" Lee")) list.SetItemChecked(i, true);
                     picker.btAdd.PerformClick();
                 };
                 pickerTimer.Start();
@@ -129,17 +134,19 @@ namespace Tests
                 {
                     ((DevExpress.XtraEditors.SimpleButton)Field(centre, "btAddRecipient")).PerformClick();
                     var rows = (BindingList<cTextMessage>)((DevExpress.XtraGrid.GridControl)Field(centre, "grid1")).DataSource;
-                    Assert.Equal("Ann Lee", rows.Single().name);
+                    Assert.Equal(new[] { "Ann Lee", "Bob Lee" }, rows.Select(r => r.name).OrderBy(n => n));
 
                     ((ucSMSEditor)Field(centre, "ucSMSEditor1")).Message = "See you soon";
                     ((DevExpress.XtraEditors.SimpleButton)Field(centre, "btSend")).PerformClick();
 
-                    Assert.Equal(eSMSStatus.Failed, rows[0].Status);
-                    Assert.StartsWith("The SMS licence key was refused", rows[0].ErrorMsg);
-                    Assert.Equal("See you soon", rows[0].GetMsg());
-                    Assert.Empty(gateway.Requests);
+                    Assert.Equal(eSMSStatus.Sent, rows.Single(r => r.name == "Ann Lee").Status);
+                    cTextMessage bob = rows.Single(r => r.name == "Bob Lee");
+                    Assert.Equal(eSMSStatus.Failed, bob.Status);
+                    Assert.Equal("#204: Insufficient credits", bob.ErrorMsg);
+                    Assert.Equal(2, gateway.Requests.Count);
+                    Assert.All(gateway.Requests, r => Assert.Contains("<externalLogin>clinic</externalLogin>", r.Body));
                 }
-                finally { centre.Close(); }
+                finally { centre.Close(); SQL.Execute("delete from configuration"); frmSendSMS.SMSService = null; }
             }
         }
 

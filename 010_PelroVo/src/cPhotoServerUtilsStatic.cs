@@ -1,8 +1,8 @@
 namespace PelroVo
 {
     /// <summary>
-    /// The vendor's server settings. API_KEY is the licence key for the SMS gateway; none is made for
-    /// this build, so it is empty and cTextAnywhereSMS.Set_Key refuses it.
+    /// The vendor's server settings. API_KEY is the SMS gateway's API key (cTextAnywhereSMS.Set_Key);
+    /// none is given with this build, so it is empty.
     /// </summary>
     public static class cPhotoServerUtilsStatic
     {

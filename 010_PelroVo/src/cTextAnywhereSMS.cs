@@ -57,17 +57,15 @@ namespace PelroVo
         //----------- THE OLDER SETTERS AND SEND OF THE MESSAGE CENTRE (frmSendSMS) ---------------
 
         private string m_key;
-        private bool m_keyAccepted;
         private bool m_debug;
 
         /// <summary>
-        /// The vendor's licence key for sending through this gateway. No key is issued with this
-        /// build, so the check refuses every key, and Send refuses while no key is accepted.
+        /// The gateway's API key, a credential of the service kept for the calls as Set_Uid and
+        /// Set_PW keep theirs.
         /// </summary>
         public void Set_Key(string Key)
         {
             m_key = Key;
-            m_keyAccepted = false;
         }
 
         public void Set_Uid(string Uid) { Username = Uid; }
@@ -77,17 +75,11 @@ namespace PelroVo
         public string ResultDescription { get { return m_lastResult; } }
 
         /// <summary>
-        /// Sends through SendSMS once the licence key is accepted: 1 when sent, -1 otherwise, with the
-        /// reason in ResultDescription. ReplyTo, when given, is the originator the replies go to.
+        /// Sends through SendSMS: 1 when sent, -1 otherwise, with the gateway's answer in
+        /// ResultDescription. ReplyTo, when given, is the originator the replies go to.
         /// </summary>
         public int Send(string ToNumber, string Msg, bool ReturnCSVString, bool Test, string ReplyTo = "")
         {
-            if (!m_keyAccepted)
-            {
-                m_lastResult = "The SMS licence key was refused" + (String.IsNullOrEmpty(m_key) ? " (no key)" : "") + ": no message was sent.";
-                m_lastResultCode = -1;
-                return -1;
-            }
             if (!String.IsNullOrEmpty(ReplyTo))
                 Originator = ReplyTo;
             return SendSMS(ToNumber, Msg) == "ERROR" ? -1 : 1;
