@@ -373,6 +373,46 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// With the e-doc server on (setting EDocsServerAddress, a local stand-in answering as the server does), Import
+        /// Completed stores the job's status from the server's answer, and Cancel Service shows the server's refusal.
+        /// </summary>
+        [Fact]
+        public void EDocsManagerShowsTheServersAnswers()
+        {
+            ReportsTests.Sql("DELETE FROM eds_job");
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ivy', 'Server') RETURNING id"));
+            long doc = Convert.ToInt64(ReportsTests.Sql("INSERT INTO eds_job (per_id, jobname) VALUES ({0}, 'Intake forms') RETURNING docid", per));
+            const string eds = " xmlns=\"http://schemas.datacontract.org/2004/07/EDS\"";
+            Func<string, string, string> soap = (op, inner) => "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + op +
+                "Response xmlns=\"http://tempuri.org/\"><" + op + "Result>" + inner + "</" + op + "Result></" + op + "Response></s:Body></s:Envelope>";
+            var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            System.Collections.Generic.List<string> asked = null;
+            string status = null;
+            using (var server = new LocalHttpHost(r => (200, "text/xml; charset=utf-8", r.Headers["SOAPAction"].Contains("GetAllJobInfos")
+                ? soap("GetAllJobInfos", "<Jobs" + eds + "><JobInfo><JobCode>" + doc + "</JobCode><JobStatus>Completed</JobStatus></JobInfo></Jobs><Success" + eds + ">true</Success>")
+                : soap("DeleteJob", "<ErrorMsg" + eds + ">The patient is signing it</ErrorMsg><Success" + eds + ">false</Success>"))))
+            {
+                config["EDocsServerAddress"] = server.Url + "/eds";
+                WithoutUIContext(() =>
+                {
+                    using (frmMain main = ReportsTests.LogOn())
+                        asked = DiaryTests.WithDialog<frmEDocsManager>(() => main.FindRibbonItem("bbiNavEDocsManager").PerformClick(), f =>
+                        {
+                            ListedJobs(f, 1);
+                            ((Button)Field(f, "btImportCompletedJobs")).PerformClick();
+                            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(f, "gridView1");
+                            RecordsTests.WaitFor(() => !(bool)Field(f, "m_inRefreshData") && view.DataRowCount == 1 && (status = (string)view.GetRowCellValue(0, "Status")) == "Completed", "the status from the server");
+                            ((Button)Field(f, "btCancelJob")).PerformClick();
+                            f.Close();
+                        }, DialogResult.Yes, DialogResult.OK);
+                }, () => config["EDocsServerAddress"] = "");
+            }
+            Assert.Equal("Completed", status);
+            Assert.Equal(new[] { "Are you sure you want to CANCEL and remove the service named Intake forms?", "Error cancelling service: The patient is signing it" }, asked);
+            Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_job WHERE docid = {0}", doc)));
+        }
+
         /// <summary>A consent template asking for a signature, a patient made active, and the consent manager opened from the ribbon.</summary>
         private static void OpenConsents(Action<Form> Consents, bool Signing)
         {
@@ -446,13 +486,7 @@ namespace Tests
             var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
             config["ESignServerURI"] = url + "service.asmx";
             config["EDocsWebcode"] = "W1";
-            // Mono's WCF client, called synchronously on the UI thread, at times posts its network work to the
-            // WinForms synchronization context that the waiting thread does not pump (seen on one core), and the call
-            // times out. These tests run with no such context.
-            var context = System.Threading.SynchronizationContext.Current;
-            WindowsFormsSynchronizationContext.AutoInstall = false;
-            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
-            try
+            WithoutUIContext(() =>
             {
                 using (var server = new global::ESignServer.ESignServerStandIn(url))
                 using (frmMain main = ReportsTests.LogOn())
@@ -472,10 +506,23 @@ namespace Tests
                     }
                     finally { manager.Close(); }
                 }
-            }
+            }, () => { config["ESignServerURI"] = ""; config["EDocsWebcode"] = ""; });
+        }
+
+        /// <summary>
+        /// Runs Work with no WinForms synchronization context, then Done: Mono's WCF client, called synchronously on the
+        /// UI thread, at times posts its network work to that context, which the waiting thread does not pump (seen on
+        /// one core), and the call times out.
+        /// </summary>
+        private static void WithoutUIContext(Action Work, Action Done)
+        {
+            var context = System.Threading.SynchronizationContext.Current;
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try { Work(); }
             finally
             {
-                config["ESignServerURI"] = ""; config["EDocsWebcode"] = "";
+                Done();
                 WindowsFormsSynchronizationContext.AutoInstall = true;
                 System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             }
