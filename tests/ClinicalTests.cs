@@ -413,6 +413,22 @@ namespace Tests
             Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_job WHERE docid = {0}", doc)));
         }
 
+        /// <summary>
+        /// The image compression settings and the wireless-pen signing window (nothing in the program opens either yet)
+        /// open with the resources their code reads: the note above the size range and the window's icon.
+        /// </summary>
+        [Fact]
+        public void ImageCompressionSettingsAndPenSigningWindowsOpen()
+        {
+            using (var settings = new frmImgCompressSettings())
+            {
+                settings.Show();
+                Assert.True(((Control)Field(settings, "labelControl4")).Visible);
+            }
+            using (var signing = new frmWPSignature())
+                Assert.Equal(new Size(16, 16), signing.Icon.Size);
+        }
+
         /// <summary>A consent template asking for a signature, a patient made active, and the consent manager opened from the ribbon.</summary>
         private static void OpenConsents(Action<Form> Consents, bool Signing)
         {
