@@ -450,10 +450,14 @@ namespace Tests
             return Consents.Controls.Find(Name, true)[0];
         }
 
-        /// <summary>Once the pad is ready, signs on it and presses its OK.</summary>
+        /// <summary>Once the pad is ready, with its buttons whole on it and it in the window, signs on it and presses its OK.</summary>
         private static void Pad(Form Capture)
         {
             RecordsTests.WaitFor(() => Capture.Controls.OfType<TalleZa.ucCaptureSignature>().Any(), "the signature pad");
+            var pad = Capture.Controls.OfType<TalleZa.ucCaptureSignature>().Single();
+            foreach (Control button in new Control[] { pad.OKButton, pad.ClearButton, pad.CancelButton })
+                Assert.True(pad.ClientRectangle.Contains(button.Bounds), button.Text + " at " + button.Bounds + " on a pad of " + pad.Size);
+            Assert.True(Capture.ClientRectangle.Contains(pad.Bounds));
             Action<int, int, int> pen = (x, y, p) => STUTablet.STUTabletControl.FeedPenPoint(new STUTablet.DataObject.PenPoint(x, y, p));
             for (int x = 20; x <= 100; x += 20) pen(x, 50, 1023);
             pen(100, 50, 0);

@@ -468,7 +468,9 @@ namespace TalleZa
             // 
             this.Appearance.BackColor = System.Drawing.Color.White;
             this.Appearance.Options.UseBackColor = true;
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Not scaled: the control is the pad's own 400 x 100 screen (its Minimum/MaximumSize), so a
+            // font larger than the designer's (Mono's) would move its buttons off its right edge.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.Controls.Add(this.infoPanel1);
             this.Controls.Add(this.pictureBox1);
