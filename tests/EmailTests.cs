@@ -488,6 +488,44 @@ namespace Tests
         }
 
         /// <summary>
+        /// A mailto link (014 registers the program for them) starts a copy with -mailto. Under Mono it finds no running
+        /// copy (the named mutex is not shared between processes; -new_db here skips the mutex too), so it keeps the
+        /// request in its MailTo folder. The program logged on takes it: the file goes, and the e-mail form opens
+        /// addressed as the link says.
+        /// </summary>
+        [Fact]
+        public void MailtoLinkOpensTheEmailFormAddressedAsItSays()
+        {
+            string config = Path.Combine(Path.GetTempPath(), "co-mailto-" + Guid.NewGuid().ToString("N")), saved = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);   // the data folder, and so MailTo, of both copies
+            Form form = null;
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                {
+                    string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ClinicOffice.exe");
+                    var start = new System.Diagnostics.ProcessStartInfo("mono", $"\"{exe}\" -new_db -nosplash -mailto mailto:ann@example.com?subject=Your%20results&body=See%20you%20soon") { UseShellExecute = false };
+                    start.EnvironmentVariables["XDG_CONFIG_HOME"] = config;
+                    using (var copy = System.Diagnostics.Process.Start(start))
+                        try { RecordsTests.WaitFor(() => (form = Application.OpenForms.OfType<frmSendSimpleEmail>().FirstOrDefault(f => f.Visible)) != null, "the e-mail form"); }
+                        finally { copy.Kill(); }
+                    var rows = (System.Data.DataTable)((DevExpress.XtraGrid.GridControl)ClinicOfficeDbTests.Field(form, "grid1")).DataSource;
+                    var editor = (ucEmailEditor)ClinicOfficeDbTests.Field(form, "ucEmailEditor1");
+                    Assert.Equal("ann@example.com", rows.Rows.Cast<System.Data.DataRow>().Single()["email"]);
+                    Assert.Equal("Your results", editor.Subject);
+                    Assert.Equal("See you soon", editor.Body);
+                    Assert.Empty(Directory.GetFiles(Path.Combine(config, cGlobals.PROP_APP_PRODUCT_NAME, "MailTo")));
+                }
+            }
+            finally
+            {
+                form?.Close();
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved);
+                Directory.Delete(config, true);
+            }
+        }
+
+        /// <summary>
         /// The e-mail editor's templates: Templates › Save Template asks for a title (a blank one
         /// can't be OK'd) and stores the subject and text; the form opened again starts with it and
         /// lists it.

@@ -159,6 +159,12 @@ namespace ClinicOffice
 				cGlobals.Initialize();
 				cGlobals.DebugStartup("Back from Initialize");
 
+				// A copy started for a mailto link that found no running copy (under Mono the named mutex
+				// is not shared between processes, so none is ever found) keeps the request for itself:
+				// its main window takes it once someone is logged on, as it takes a handed one.
+				if (Environment.CommandLine.Contains(cGlobals.EXE_COMMANDLINE_MAILTO))
+					cEmailClientRequestHandler.SendArgsToOtherInstance(Process.GetCurrentProcess().Id);
+
 				// Configure DevExpress style
 				WindowsFormsSettings.LoadApplicationSettings();
 				UserLookAndFeel.Default.SetSkinStyle(SkinStyle.Basic);

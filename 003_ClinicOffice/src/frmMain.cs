@@ -128,6 +128,7 @@ namespace ClinicOffice {
 			Text = cGlobals.PROP_APP_PRODUCT_NAME + " " + Application.ProductVersion;
 			if (Environment.OSVersion.Platform == PlatformID.Win32NT)
 				WTSRegisterSessionNotification(Handle, NOTIFY_FOR_THIS_SESSION);
+			cEmailClientRequestHandler.TakeRequests(this);
 			m_mainFormInitialized = true;
 		}
 

@@ -269,6 +269,19 @@ namespace ClinicOffice
         }
         #endregion public static void Execute(long[] per_ids)
 
+        #region public static void ExecuteForAddresses(string[] Addresses, string Subject, string Body)
+        /// <summary>The form addressed to the given addresses (a mailto link's), with its subject and text.</summary>
+        public static void ExecuteForAddresses(string[] Addresses, string Subject, string Body)
+        {
+            frmSendSimpleEmail frm = new frmSendSimpleEmail();
+            foreach (string address in Addresses)
+                frm.m_tbl.Rows.Add(address, address, "");
+            frm.ucEmailEditor1.Subject = Subject;
+            frm.ucEmailEditor1.Body = Body;
+            frm.ShowDialogInATick();
+        }
+        #endregion public static void ExecuteForAddresses(string[] Addresses, string Subject, string Body)
+
         #region public static void ExecuteForApp(long app_id)
         public static void ExecuteForApp(long app_id)
         {

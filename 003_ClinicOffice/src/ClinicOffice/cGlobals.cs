@@ -26,6 +26,7 @@ namespace ClinicOffice
 		/// </summary>
 		public const string EXE_COMMANDLINE_MULTIINSTANCE = " -new_db";
 		public const string EXE_COMMANDLINE_SUPPRESS_SPLASH = " -nosplash";
+		public const string EXE_COMMANDLINE_MAILTO = " -mailto";
 
 		/// <summary>
 		/// The splash window's title; a copy still starting up shows it. The force marker in a title
