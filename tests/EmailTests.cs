@@ -521,6 +521,7 @@ namespace Tests
             {
                 form?.Close();
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved);
+                cGlobals.Initialize();   // the MailTo folder of the main windows of later tests
                 Directory.Delete(config, true);
             }
         }
