@@ -373,6 +373,66 @@ namespace Tests
             }
         }
 
+        /// <summary>
+        /// With the e-doc server on (setting EDocsServerAddress, a local stand-in answering as the server does), Import
+        /// Completed stores the job's status from the server's answer, and Cancel Service shows the server's refusal.
+        /// </summary>
+        [Fact]
+        public void EDocsManagerShowsTheServersAnswers()
+        {
+            ReportsTests.Sql("DELETE FROM eds_job");
+            long per = Convert.ToInt64(ReportsTests.Sql("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ivy', 'Server') RETURNING id"));
+            long doc = Convert.ToInt64(ReportsTests.Sql("INSERT INTO eds_job (per_id, jobname) VALUES ({0}, 'Intake forms') RETURNING docid", per));
+            const string eds = " xmlns=\"http://schemas.datacontract.org/2004/07/EDS\"";
+            Func<string, string, string> soap = (op, inner) => "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><" + op +
+                "Response xmlns=\"http://tempuri.org/\"><" + op + "Result>" + inner + "</" + op + "Result></" + op + "Response></s:Body></s:Envelope>";
+            var config = (System.Configuration.ApplicationSettingsBase)typeof(frmMain).Assembly.GetType("ClinicOffice.Properties.Settings").GetProperty("Default").GetValue(null);
+            System.Collections.Generic.List<string> asked = null;
+            string status = null;
+            using (var server = new LocalHttpHost(r => (200, "text/xml; charset=utf-8", r.Headers["SOAPAction"].Contains("GetAllJobInfos")
+                ? soap("GetAllJobInfos", "<Jobs" + eds + "><JobInfo><JobCode>" + doc + "</JobCode><JobStatus>Completed</JobStatus></JobInfo></Jobs><Success" + eds + ">true</Success>")
+                : soap("DeleteJob", "<ErrorMsg" + eds + ">The patient is signing it</ErrorMsg><Success" + eds + ">false</Success>"))))
+            {
+                config["EDocsServerAddress"] = server.Url + "/eds";
+                try
+                {
+                    WithoutSyncContext(() =>
+                    {
+                        using (frmMain main = ReportsTests.LogOn())
+                            asked = DiaryTests.WithDialog<frmEDocsManager>(() => main.FindRibbonItem("bbiNavEDocsManager").PerformClick(), f =>
+                            {
+                                ListedJobs(f, 1);
+                                ((Button)Field(f, "btImportCompletedJobs")).PerformClick();
+                                var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(f, "gridView1");
+                                RecordsTests.WaitFor(() => !(bool)Field(f, "m_inRefreshData") && view.DataRowCount == 1 && (status = (string)view.GetRowCellValue(0, "Status")) == "Completed", "the status from the server");
+                                ((Button)Field(f, "btCancelJob")).PerformClick();
+                                f.Close();
+                            }, DialogResult.Yes, DialogResult.OK);
+                    });
+                }
+                finally { config["EDocsServerAddress"] = ""; }
+            }
+            Assert.Equal("Completed", status);
+            Assert.Equal(new[] { "Are you sure you want to CANCEL and remove the service named Intake forms?", "Error cancelling service: The patient is signing it" }, asked);
+            Assert.Equal(1L, Convert.ToInt64(ReportsTests.Sql("SELECT count(*) FROM eds_job WHERE docid = {0}", doc)));
+        }
+
+        /// <summary>
+        /// The image compression settings and the wireless-pen signing window (nothing in the program opens either yet)
+        /// open with the resources their code reads: the note above the size range and the window's icon.
+        /// </summary>
+        [Fact]
+        public void ImageCompressionSettingsAndPenSigningWindowsOpen()
+        {
+            using (var settings = new frmImgCompressSettings())
+            {
+                settings.Show();
+                Assert.True(((Control)Field(settings, "labelControl4")).Visible);
+            }
+            using (var signing = new frmWPSignature())
+                Assert.Equal(new Size(16, 16), signing.Icon.Size);
+        }
+
         /// <summary>A consent template asking for a signature, a patient made active, and the consent manager opened from the ribbon.</summary>
         private static void OpenConsents(Action<Form> Consents, bool Signing, Action<Form> Next = null)
         {
@@ -394,10 +454,14 @@ namespace Tests
             return Consents.Controls.Find(Name, true)[0];
         }
 
-        /// <summary>Once the pad is ready, signs on it and presses its OK.</summary>
+        /// <summary>Once the pad is ready, with its buttons whole on it and it in the window, signs on it and presses its OK.</summary>
         private static void Pad(Form Capture)
         {
             RecordsTests.WaitFor(() => Capture.Controls.OfType<TalleZa.ucCaptureSignature>().Any(), "the signature pad");
+            var pad = Capture.Controls.OfType<TalleZa.ucCaptureSignature>().Single();
+            foreach (Control button in new Control[] { pad.OKButton, pad.ClearButton, pad.CancelButton })
+                Assert.True(pad.ClientRectangle.Contains(button.Bounds), button.Text + " at " + button.Bounds + " on a pad of " + pad.Size);
+            Assert.True(Capture.ClientRectangle.Contains(pad.Bounds));
             Action<int, int, int> pen = (x, y, p) => STUTablet.STUTabletControl.FeedPenPoint(new STUTablet.DataObject.PenPoint(x, y, p));
             for (int x = 20; x <= 100; x += 20) pen(x, 50, 1023);
             pen(100, 50, 0);
