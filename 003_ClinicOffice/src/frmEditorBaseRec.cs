@@ -1005,6 +1005,8 @@ namespace ClinicOffice
 
         public override void SaveRecord()
         {
+            if (!CanSaveRecord())
+                return;
             // Kept because m_isNewRecord is cleared inside the transaction, but the final change
             // notice for the primary must still report ctAdded for a first save.
             bool wasNewRecord = m_isNewRecord;

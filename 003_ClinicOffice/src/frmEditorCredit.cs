@@ -19,24 +19,12 @@ namespace ClinicOffice
         }
 
         /// <summary>A credit note for no one is not stored; the user is told so.</summary>
-        private bool ValidateForm()
+        protected override bool CanSaveRecord()
         {
             if (edPerson.PersonID != null)
                 return true;
             cError.ShowWarning("Please enter the person to credit.", Text);
             return false;
-        }
-
-        public override void SaveRecord()
-        {
-            if (ValidateForm())
-                base.SaveRecord();
-        }
-
-        public override void SaveAndClose()
-        {
-            if (ValidateForm())
-                base.SaveAndClose();
         }
 
         private static string NextNumber()

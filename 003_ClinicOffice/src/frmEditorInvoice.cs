@@ -102,15 +102,9 @@ namespace ClinicOffice
         }
 
         /// <summary>Save runs the form's check first: an invoice with no account gets its message and is not stored.</summary>
-        public override void SaveRecord()
+        protected override bool CanSaveRecord()
         {
-            if (ValidateForm(this)) base.SaveRecord();
-        }
-
-        /// <summary>Save &amp;&amp; Close runs it too; a refused invoice keeps its window and what was typed.</summary>
-        public override void SaveAndClose()
-        {
-            if (ValidateForm(this)) base.SaveAndClose();
+            return ValidateForm(this);
         }
 
         private static string NextNumber()

@@ -19,24 +19,12 @@ namespace ClinicOffice
         }
 
         /// <summary>An item with no description is not stored; the user is told so.</summary>
-        private bool ValidateForm()
+        protected override bool CanSaveRecord()
         {
             if (edDescription.Text.Trim() != "")
                 return true;
             cError.ShowWarning("Please enter the item's description.", Text);
             return false;
-        }
-
-        public override void SaveRecord()
-        {
-            if (ValidateForm())
-                base.SaveRecord();
-        }
-
-        public override void SaveAndClose()
-        {
-            if (ValidateForm())
-                base.SaveAndClose();
         }
 
         protected override void ReadCtrlsFromRec()

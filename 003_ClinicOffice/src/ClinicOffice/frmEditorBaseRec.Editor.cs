@@ -91,12 +91,19 @@ namespace ClinicOffice
 
         protected void SetModified() { Modified = true; }
 
-        /// <summary>Save && Close: saves the record, then closes the editor (the contact editor checks its consents between).</summary>
+        /// <summary>Save && Close: saves the record, then closes the editor (the contact editor checks its consents between);
+        /// a record the editor's check refuses is not saved, and the editor stays open with what was typed.</summary>
         public virtual void SaveAndClose()
         {
+            if (!CanSaveRecord())
+                return;
             SaveRecord();
             BaseClose();
         }
+
+        /// <summary>The editor's check before a save (an invoice's account, an item's description...): false, with the
+        /// reason shown, keeps the record from being stored.</summary>
+        protected virtual bool CanSaveRecord() { return true; }
 
         protected void BaseClose() { Close(); }
 
