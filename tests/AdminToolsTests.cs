@@ -157,6 +157,17 @@ namespace Tests
                 CO_DB.SQL.Execute("DELETE FROM staff WHERE username = 'SW1'");
             }
         }
+
+        /// <summary>The licence server's stand-in, on a free port of this machine.</summary>
+        internal static global::LicenseServer.LicenseServerStandIn LicenceServer()
+        {
+            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/");
+        }
+
         /// <summary>
         /// Help > Licence asks the licence server (its stand-in, at the address the setting names) for this
         /// computer's licence and shows the refusal; the licence details stay empty.
@@ -166,13 +177,9 @@ namespace Tests
         {
             string address = cGlobals.LicenseServerAddress;
             var boxes = new System.Collections.Generic.List<string>();
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             ClinicalTests.WithoutSyncContext(() =>
             {
-                using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
+                using (var server = LicenceServer())
                 using (var main = LogOn())
                 {
                     try

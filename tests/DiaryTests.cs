@@ -215,14 +215,10 @@ namespace Tests
             SQL.Execute("INSERT INTO staff_hours (staff_id, clinic_id, weekday, start_time, finish_time) VALUES ({0}, 1, {1}, '09:00', '17:00')",
                         CommandFlags.Parameters, adm, (int)day.DayOfWeek);
             string address = cGlobals.LicenseServerAddress;
-            var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((System.Net.IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
             // The licence layer calls the server on the UI thread (see ClinicalTests.WithoutSyncContext).
             ClinicalTests.WithoutSyncContext(() =>
             {
-                using (var server = new global::LicenseServer.LicenseServerStandIn("http://127.0.0.1:" + port + "/LicenseServer/"))
+                using (var server = AdminToolsTests.LicenceServer())
                 using (frmMain main = OpenDiary())
                 try
                 {
