@@ -671,11 +671,12 @@ namespace Tests
 
 
         [Fact]
-        public void WaitingListEditorSavesTheEntryWithItsPractitionerAndADurationThatIsNoNumberKeepsTheLast()
+        public void WaitingListEditorSavesTheEntryWithItsPractitionerAndRoomAndADurationThatIsNoNumberKeepsTheLast()
         {
             long apptype = Convert.ToInt64(SQL.Scalar("INSERT INTO apptype (name, length) VALUES ('Waiting check', 20) RETURNING id"));
             long doctor = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name, doctor) VALUES (1, 'WLD', 'Wendy Waiting', true) RETURNING id"));
             long patient = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Walt', 'Waiting') RETURNING id"));
+            long room = Convert.ToInt64(SQL.Scalar("INSERT INTO room (clinic_id, name) VALUES (1, 'Room WL') RETURNING id"));
             try
             {
                 using (frmMain main = AdminToolsTests.LogOn())
@@ -689,24 +690,47 @@ namespace Tests
                         {
                             ((DevExpress.XtraEditors.CheckEdit)Field(f, "rbSelectedPracs")).Checked = true;
                             ((ucStaffCheckedListBox)Field(f, "ucStaffCheckedListBox1")).SetStaffChecked(doctor, true);
+                            // Selected rooms: the list holds the clinic's rooms, and the one clicked is ticked.
+                            ((DevExpress.XtraEditors.CheckEdit)Field(f, "rbSelectedRooms")).Checked = true;
+                            ClickRoom((ucRoomCheckedListBox)Field(f, "ucRoomCheckedListBox1"), "Room WL");
                             f.edNotes.Text = "Any morning";
                             ((DevExpress.XtraEditors.ComboBoxEdit)Field(f, "edDuration")).Text = "4o";
                             ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
                         });
+                    System.Data.DataRow saved = SQL.Table("SELECT * FROM appwait WHERE per_id = {0}", CommandFlags.Parameters, patient).Rows.Cast<System.Data.DataRow>().Single();
+                    Assert.Equal(new object[] { apptype, "Any morning", "Room WL", 30 }, new[] { saved["apptype_id"], saved["notes"], saved["rooms"], saved["duration"] });
+                    var again = new CDBN.cAppwait(Convert.ToInt64(saved["id"]));
+                    Assert.Equal(1, again.GetPractitionerCount());
+                    Assert.Equal(doctor, again.GetPractitionerIDbyIndex(0));
+                    // Opened again, the entry shows its room ticked.
+                    using (var editor = new frmWaitingListEditor(again))
+                        WithDialog<frmWaitingListEditor>(() => editor.ShowDialog(main), f =>
+                        {
+                            Assert.True(((DevExpress.XtraEditors.CheckEdit)Field(f, "rbSelectedRooms")).Checked);
+                            Assert.Equal(new[] { room }, ((ucRoomCheckedListBox)Field(f, "ucRoomCheckedListBox1")).SelectedIDs);
+                            f.Close();
+                        });
                 }
-                System.Data.DataRow saved = SQL.Table("SELECT * FROM appwait WHERE per_id = {0}", CommandFlags.Parameters, patient).Rows.Cast<System.Data.DataRow>().Single();
-                Assert.Equal(new object[] { apptype, "Any morning", "", 30 }, new[] { saved["apptype_id"], saved["notes"], saved["rooms"], saved["duration"] });
-                var again = new CDBN.cAppwait(Convert.ToInt64(saved["id"]));
-                Assert.Equal(1, again.GetPractitionerCount());
-                Assert.Equal(doctor, again.GetPractitionerIDbyIndex(0));
             }
             finally
             {
+                SQL.Execute("DELETE FROM room WHERE id = {0}", CommandFlags.Parameters, room);
                 SQL.Execute("DELETE FROM appwait WHERE per_id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
                 SQL.Execute("DELETE FROM staff WHERE id = {0}", CommandFlags.Parameters, doctor);
                 SQL.Execute("DELETE FROM apptype WHERE id = {0}", CommandFlags.Parameters, apptype);
             }
+        }
+
+        /// <summary>Clicks the room named Name in the list, as a user ticks it.</summary>
+        private static void ClickRoom(ucRoomCheckedListBox Rooms, string Name)
+        {
+            var list = (DevExpress.XtraEditors.CheckedListBoxControl)Field(Rooms, "clbRoom");
+            int i = Enumerable.Range(0, list.ItemCount).Single(n => list.Items[n].Description == Name);
+            System.Drawing.Rectangle at = list.GetItemRectangle(i);
+            var click = new MouseEventArgs(MouseButtons.Left, 1, at.X + 5, at.Y + at.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseDown", "OnMouseUp" })
+                typeof(CheckedListBox).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { click });
         }
 
         /// <summary>

@@ -78,8 +78,8 @@ namespace ClinicOffice
             {
                 rbSelectedRooms.Checked = true;
             }
-            // Assigned even when the list is empty, which the setter ignores, so the earlier
-            // checks on the room list survive.
+            // The clinic fills the room list, so the entry's rooms can be ticked in it.
+            ucRoomCheckedListBox1.Clinic_ID = m_appwait.GetOwningClinic_id();
             ucRoomCheckedListBox1.SelectedRoomNames = m_appwait.GetRoomList();
 
 

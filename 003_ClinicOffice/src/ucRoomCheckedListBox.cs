@@ -168,9 +168,9 @@ namespace ClinicOffice {
                 }
                 return sNames;
             }
-            // With no cache the names are only kept in InvalidNames and the list is left as it is.
+            // With no rooms listed yet the names are only kept in InvalidNames and the list is left as it is.
             set {
-                if (m_roomCache == null) {
+                if (clbRoom.Items.Count == 0) {
                     m_invalidNames = value.Split(new char[] { ',' }).ToList<string>();
                     return;
                 } else
