@@ -316,11 +316,11 @@ namespace Tests
             }
         }
 
-        /// <summary>The e-docs manager's job names as its grid lists them, once it lists Count rows.</summary>
+        /// <summary>The e-docs manager's job names as its grid lists them, once it lists Count rows and its load has ended.</summary>
         private static string[] ListedJobs(Form Manager, int Count)
         {
             var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(Manager, "gridView1");
-            RecordsTests.WaitFor(() => view.DataRowCount == Count, Count + " e-docs jobs");
+            RecordsTests.WaitFor(() => view.DataRowCount == Count && !(bool)Field(Manager, "m_inRefreshData"), Count + " e-docs jobs");
             return Enumerable.Range(0, Count).Select(i => (string)view.GetRowCellValue(i, "JobName")).ToArray();
         }
 
