@@ -285,6 +285,10 @@ namespace Tests
                 // A column hidden and not yet saved by a refresh is kept through Log Off: after log on a Patients
                 // frame made anew shows the columns as this staff member left them.
                 columns["TITLE"].Visible = false;
+                // Surname moved to the front and Forename to the end, as a drag of their headers does; the others make way.
+                columns["SURNAME"].DisplayIndex = 0;
+                columns["FORENAME"].DisplayIndex = columns.Count - 1;
+                var order = columns.Cast<DataGridViewColumn>().ToDictionary(c => c.Name, c => c.DisplayIndex);
                 Click("bbiLogOff");
                 AdminToolsTests.LogOn(m_main);
                 m_main.bbiNavPatients.PerformClick();
@@ -292,6 +296,7 @@ namespace Tests
                 var columns2 = ((DataGridView)Field(m_main.CurrentFrame, "gridControl1")).Columns;
                 Assert.Equal(222, columns2["SURNAME"].Width);
                 Assert.False(columns2["TITLE"].Visible);
+                Assert.Equal(order, columns2.Cast<DataGridViewColumn>().ToDictionary(c => c.Name, c => c.DisplayIndex));
             }
             finally
             {

@@ -704,12 +704,15 @@ namespace ClinicOffice
 			string layout = COLib.Staff.Current == null ? null : COLib.Staff.Current.GetUserSetting(GridLayoutSetting);
 			if (string.IsNullOrEmpty(layout))
 				return;
-			foreach (string[] col in layout.Split(';').Select(c => c.Split(':')).Where(c => c.Length == 4))
+			// The columns are placed from the first saved place on, so that placing one moves none placed before it. Mono's
+			// grid puts a column set to another's place after that one when it comes later in the grid: there each column
+			// in turn goes past the last instead (a place Mono takes), so they end in the saved order all the same.
+			foreach (string[] col in layout.Split(';').Select(c => c.Split(':')).Where(c => c.Length == 4).OrderBy(c => int.Parse(c[1])))
 			{
 				DataGridViewColumn c = gridControl1.Columns.Cast<DataGridViewColumn>().FirstOrDefault(x => x.DataPropertyName == col[0]);
 				if (c == null)
 					continue;
-				c.DisplayIndex = Math.Min(int.Parse(col[1]), gridControl1.Columns.Count - 1);
+				c.DisplayIndex = Type.GetType("Mono.Runtime") != null ? gridControl1.Columns.Count : Math.Min(int.Parse(col[1]), gridControl1.Columns.Count - 1);
 				c.Width = int.Parse(col[2]);
 				c.Visible = col[3] == "1";
 			}
