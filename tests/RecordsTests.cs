@@ -389,16 +389,26 @@ namespace Tests
                     Assert.True(pin.Down);
                     ed.Close();
 
-                    // The Pins menu lists the patient and opens it again; Pin there unpins it.
+                    // The Pins menu lists the patient and opens it again, with Pin down.
                     var pins = (DevExpress.XtraBars.BarSubItem)ClinicOfficeDbTests.Field(main, "bsiPins");
                     ((Button)pins.LinkControls.First()).PerformClick();
                     Assert.Equal("Pins (1)", pins.Caption);
                     pins.ItemLinks.Single(l => l.Item.Caption == "Ida " + surname).Item.PerformClick();
                     ed = Application.OpenForms.OfType<frmEditorPatient>().Single(f => f.Visible && f.RecordID == id);
                     FinanceTests.SetUp(ed);
-                    EditorItem(ed, "bbiPinRecord").PerformClick();
+                    Assert.True(((DevExpress.XtraBars.BarButtonItem)EditorItem(ed, "bbiPinRecord")).Down);
+                    ed.Close();
+
+                    // Opened again from Patients, Pin is down too; its click unpins the patient.
+                    ed = OpenPatient(main, id, surname);
+                    pin = (DevExpress.XtraBars.BarButtonItem)EditorItem(ed, "bbiPinRecord");
+                    Assert.True(pin.Down);
+                    pin.PerformClick();
+                    Assert.False(pin.Down);
                     Assert.False(main.PinManager.IsPinned((short)eRecordType.Patient, id));
                     Assert.Equal("Pins", pins.Caption);
+                    ((Button)pins.LinkControls.First()).PerformClick();
+                    Assert.DoesNotContain(pins.ItemLinks, l => l.Item.Caption == "Ida " + surname);
                     ed.Close();
                 }
                 finally

@@ -997,6 +997,7 @@ namespace ClinicOffice
                     FocusFirstControl();
                     ClearModified();
                     UpdateCaptionAndStatus();
+                    bbiPinRecord.Down = cGlobals.MainForm != null && cGlobals.MainForm.PinManager.IsPinned((short)RecordType, id);
                 }
                 // The record is locked against other editors from the moment it is loaded.
                 GetRecordLock();
