@@ -26,17 +26,9 @@ namespace ClinicOffice
             this.edDate = new DateEdit();
             this.edTotal = new CalcEdit();
             this.edNotes = new MemoEdit();
-            int y = 12;
-            foreach (var pair in new Tuple<string, Control>[] { Tuple.Create("Person", (Control)edPerson), Tuple.Create("Clinic", (Control)edClinic),
+            AddFieldRows(this.layoutControl1, Tuple.Create("Person", (Control)edPerson), Tuple.Create("Clinic", (Control)edClinic),
                 Tuple.Create("Credit No.", (Control)edNumber), Tuple.Create("Date", (Control)edDate), Tuple.Create("Total", (Control)edTotal),
-                Tuple.Create("Notes", (Control)edNotes) })
-            {
-                this.layoutControl1.Controls.Add(new Label { Text = pair.Item1, Location = new Point(12, y + 3), AutoSize = true });
-                pair.Item2.Location = new Point(110, y);
-                pair.Item2.Width = 260;
-                this.layoutControl1.Controls.Add(pair.Item2);
-                y += 30;
-            }
+                Tuple.Create("Notes", (Control)edNotes));
             this.edNotes.Height = 50;
             this.edClinic.Properties.DisplayMember = "name";
             this.edClinic.Properties.ValueMember = "id";

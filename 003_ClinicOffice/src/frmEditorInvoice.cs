@@ -163,17 +163,9 @@ namespace ClinicOffice
             this.lbPaid = new Label { AutoSize = true };
             this.gridCharges = new DevExpress.XtraGrid.GridControl();
             this.viewCharges = new DevExpress.XtraGrid.Views.Grid.GridView();
-            int y = 12;
-            foreach (var pair in new Tuple<string, Control>[] { Tuple.Create("Account", (Control)edAccount), Tuple.Create("Clinic", (Control)edClinic),
+            int y = AddFieldRows(this.layoutControl1, Tuple.Create("Account", (Control)edAccount), Tuple.Create("Clinic", (Control)edClinic),
                 Tuple.Create("Invoice No.", (Control)edNumber), Tuple.Create("Date", (Control)edDate), Tuple.Create("Total", (Control)edTotal),
-                Tuple.Create("", (Control)lbPaid), Tuple.Create("Notes", (Control)edNotes) })
-            {
-                this.layoutControl1.Controls.Add(new Label { Text = pair.Item1, Location = new Point(12, y + 3), AutoSize = true });
-                pair.Item2.Location = new Point(110, y);
-                if (pair.Item2 != lbPaid) pair.Item2.Width = 260;
-                this.layoutControl1.Controls.Add(pair.Item2);
-                y += 30;
-            }
+                Tuple.Create("", (Control)lbPaid), Tuple.Create("Notes", (Control)edNotes));
             this.edNotes.Height = 50;
             this.edClinic.Properties.DisplayMember = "name";
             this.edClinic.Properties.ValueMember = "id";

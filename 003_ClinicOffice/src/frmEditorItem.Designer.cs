@@ -30,17 +30,9 @@ namespace ClinicOffice
             this.cbActive = new CheckEdit();
             this.edStock = new TextEdit();
             this.edOwner = new MyGridLookupEdit();
-            int y = 12;
-            foreach (var pair in new Tuple<string, Control>[] { Tuple.Create("Code", (Control)edCode), Tuple.Create("Description", (Control)edDescription),
+            AddFieldRows(this.layoutControl1, Tuple.Create("Code", (Control)edCode), Tuple.Create("Description", (Control)edDescription),
                 Tuple.Create("Category", (Control)edCategory), Tuple.Create("Unit Cost", (Control)edUnitCost), Tuple.Create("Tax %", (Control)edTaxPercent),
-                Tuple.Create("", (Control)cbActive), Tuple.Create("In Stock", (Control)edStock), Tuple.Create("Practitioner", (Control)edOwner) })
-            {
-                this.layoutControl1.Controls.Add(new Label { Text = pair.Item1, Location = new Point(12, y + 3), AutoSize = true });
-                pair.Item2.Location = new Point(110, y);
-                pair.Item2.Width = 260;
-                this.layoutControl1.Controls.Add(pair.Item2);
-                y += 30;
-            }
+                Tuple.Create("", (Control)cbActive), Tuple.Create("In Stock", (Control)edStock), Tuple.Create("Practitioner", (Control)edOwner));
             this.layoutControl1.Controls.Add(new Label { Text = "(empty: not kept in stock)", Location = new Point(380, 12 + 6 * 30 + 3), AutoSize = true });
             this.cbActive.Properties.Caption = "Active";
             this.edOwner.Properties.DisplayMember = "name";

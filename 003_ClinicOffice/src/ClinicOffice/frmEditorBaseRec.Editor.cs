@@ -105,6 +105,22 @@ namespace ClinicOffice
         /// reason shown, keeps the record from being stored.</summary>
         protected virtual bool CanSaveRecord() { return true; }
 
+        /// <summary>Lays out an editor's fields one under another in Layout, each after its caption, from the top; a
+        /// field other than a label is 260 wide. Returns the place below the last field.</summary>
+        protected static int AddFieldRows(Control Layout, params Tuple<string, Control>[] Fields)
+        {
+            int y = 12;
+            foreach (var pair in Fields)
+            {
+                Layout.Controls.Add(new Label { Text = pair.Item1, Location = new Point(12, y + 3), AutoSize = true });
+                pair.Item2.Location = new Point(110, y);
+                if (!(pair.Item2 is Label)) pair.Item2.Width = 260;
+                Layout.Controls.Add(pair.Item2);
+                y += 30;
+            }
+            return y;
+        }
+
         protected void BaseClose() { Close(); }
 
         /// <summary>A command for the other windows of the program (the main form and its open editors).</summary>
