@@ -486,9 +486,10 @@ namespace Tests
 
                     Sql("INSERT INTO dashbrd (name, is_default, xml) VALUES ('Clinic', true, {0})",
                         "<Dashboard><DataSources><DataSource Name=\"Provider\"/></DataSources><Items><Item Name=\"Title\" Type=\"Text\" Text=\"[[Clinic]] staff\"/>" +
-                        "<Item Name=\"Seen\" Type=\"Text\" Text=\"&lt;cc&gt;Patients&lt;/cc&gt; seen today\"/><Item Name=\"Staff\" Type=\"Grid\" DataSource=\"Provider\"/></Items></Dashboard>");
-                    Sql("INSERT INTO options (name, value) VALUES ('Caption_Patients', 'Clients')");
-                    string title = null, seen = null;
+                        "<Item Name=\"Seen\" Type=\"Text\" Text=\"&lt;cc&gt;Patients&lt;/cc&gt; seen today\"/><Item Name=\"Free\" Type=\"Text\" Text=\"Free &lt;cc&gt;Room&lt;/cc&gt; today\"/>" +
+                        "<Item Name=\"Staff\" Type=\"Grid\" DataSource=\"Provider\"/></Items></Dashboard>");
+                    Sql("INSERT INTO options (name, value) VALUES ('Caption_Patients', 'Clients'), ('Caption_Room', 'Surgery')");
+                    string title = null, seen = null, free = null;
                     List<string> staff = null;
                     DiaryTests.WithDialog<FormCustomizeDashboard>(() => newWidget.PerformClick(), frm =>
                     {
@@ -498,17 +499,19 @@ namespace Tests
                         staff = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["name"].Value)).ToList();
                         title = viewer.Layout.FindItemFromName("Title").Control.Text;
                         seen = viewer.Layout.FindItemFromName("Seen").Control.Text;
+                        free = viewer.Layout.FindItemFromName("Free").Control.Text;
                         frm.Close();
                     });
                     Assert.Contains(Convert.ToString(Sql("SELECT name FROM staff WHERE username = 'ADM'")), staff);
                     Assert.Equal(Sql("SELECT name FROM clinic WHERE id = {0}", COLib.CO.ClinicID) + " staff", title);
                     Assert.Equal("Clients seen today", seen);
+                    Assert.Equal("Free Surgery today", free);
                 }
             }
             finally
             {
                 Sql("DELETE FROM dashbrd");
-                Sql("DELETE FROM options WHERE name = 'Caption_Patients'");
+                Sql("DELETE FROM options WHERE name IN ('Caption_Patients', 'Caption_Room')");
             }
         }
     }

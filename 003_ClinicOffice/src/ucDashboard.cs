@@ -325,7 +325,7 @@ namespace ClinicOffice
                                     // all. For example, "<cc>Name</cc>" (13 characters) passes
                                     // only the inner text on. Indexes refer to cstring, which is
                                     // not changed inside the loop.
-                                    Text = m.Value.Length > 13 ? cstring.Substring(m.Index + 4, m.Value.Length - 9) : cstring;
+                                    Text = m.Value.Length > 9 ? cstring.Substring(m.Index + 4, m.Value.Length - 9) : cstring;
                                     Text = ReplaceNames.TranslateString(Text);
                                     // Replace rewrites every occurrence of the same tagged text at
                                     // once.
