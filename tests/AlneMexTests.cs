@@ -143,6 +143,19 @@ namespace Tests
             ours2.OnCompareEvents += (a, b) => a.id == b.id;
             ours2.SyncWithGoogleCollection(google2);
             Assert.Equal(eEventState.None, google2[0].EventState);
+
+            // Linked by local id only (its Google id forgotten), or by Google id only (the Google copy lacks the
+            // local id): both sides stay.
+            var ours3 = new cEventCollection();
+            ours3.Add(Local(8, "", older, "Same"));
+            ours3.Add(Local(9, "g9", older, "Same"));
+            var google3 = new cEventCollection();
+            google3.Add(FromGoogle("g8", 8, older, "Same"));
+            google3.Add(FromGoogle("g9", 0, older, "Same"));
+            ours3.OnCompareEvents += (a, b) => a.google_entry_id == b.google_entry_id;
+            ours3.SyncWithGoogleCollection(google3);
+            Assert.Equal(eEventState.None, google3[0].EventState);
+            Assert.Equal(eEventState.None, ours3[1].EventState);
         }
 
         [Fact]

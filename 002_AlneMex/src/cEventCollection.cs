@@ -114,7 +114,7 @@ namespace AlneMex
                         ourEvent.EventState = eEventState.CreateNeeded;
                         this.Add(ourEvent);
                     }
-                    else
+                    else if (this.FindFromID(gEvent.id) == null)
                     {
                         // The Google Event doesn't have a corresponding PS event.  We'll assume the PS Event has been
                         // deleted, therefore we need to queue this event for delete on the Google side too
@@ -163,9 +163,9 @@ namespace AlneMex
                 // pass left at None, including ones it found in sync, are looked at here.
                 if (ourEvent.EventState == eEventState.None)
                 {
-                    // These are matched by local id, because no pairing by Google id was made for
-                    // them.
-                    cEvent gEvent = GoogleEvents.FindFromID(ourEvent.id);
+                    // These are matched by local id, or by Google id when the first pass already
+                    // paired them.
+                    cEvent gEvent = GoogleEvents.FindFromID(ourEvent.id) ?? GoogleEvents.FindFromGoogleEntryID(ourEvent.google_entry_id);
                     if (gEvent == null)
                     {
                         // An empty Google id means this event was never posted.
