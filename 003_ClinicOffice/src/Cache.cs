@@ -263,8 +263,8 @@ namespace ClinicOffice
         private List<cCachedItem> m_Cache = new List<cCachedItem>();
         /// <summary>
         /// Memo of names already looked up by type and id, filled by Lookup(eCacheType, ...).
-        /// Misses are stored as "" too. Neither Clear nor RefreshCache removes entries, so a key
-        /// keeps its first answer.
+        /// Misses are stored as "" too. Clear and RefreshCache empty it, so a key keeps its answer
+        /// until then.
         /// </summary>
         private Dictionary<KeyValuePair<eCacheType, long>, string> m_superCache = new Dictionary<KeyValuePair<eCacheType, long>, string>();
         /// <summary>
@@ -316,7 +316,7 @@ namespace ClinicOffice
             }
             catch
             {
-                return FindItem(CacheType);
+                throw;
             }
         }
 
@@ -384,6 +384,7 @@ namespace ClinicOffice
             {
                 c.Refresh();
             }
+            m_superCache.Clear();
         }
 
         /// <summary>
@@ -397,6 +398,7 @@ namespace ClinicOffice
             cCachedItem c = FindItem(CacheType);
             if (c != null)
                 c.Refresh();
+            m_superCache.Clear();
         }
 
         /// <summary>
@@ -455,9 +457,9 @@ namespace ClinicOffice
         /// </summary>
         public void Clear()
         {
-            // The next GetItem of each type reloads it. m_superCache is not emptied, so names
-            // memoised there survive.
+            // The next GetItem of each type reloads it. m_superCache is emptied too.
             m_Cache.Clear();
+            m_superCache.Clear();
         }
 
         /// <summary>
@@ -516,6 +518,8 @@ namespace ClinicOffice
             }
             catch
             {
+                if (!m_superCache.ContainsKey(superkey))
+                    throw;
                 return Lookup(CacheType, id);
             }
 
@@ -552,6 +556,8 @@ namespace ClinicOffice
             }
             catch
             {
+                if (!m_superCache.ContainsKey(superkey))
+                    throw;
                 return Lookup(CacheType, id);
             }
 
@@ -712,7 +718,7 @@ namespace ClinicOffice
             }
             catch
             {
-                GetStaffName(staff_id);
+                lookuptext = new SqlDataObj().Lookup("staff_name", staff_id);
             }
             return lookuptext;
         }
@@ -727,7 +733,7 @@ namespace ClinicOffice
             }
             catch
             {
-                GetStaffName(staff_id);
+                lookuptext = new SqlDataObj().Lookup("staff_name", staff_id);
             }
             return lookuptext;
         }
@@ -759,7 +765,7 @@ namespace ClinicOffice
             }
             catch
             {
-                GetRoomName(room_id);
+                lookuptext = new SqlDataObj().Lookup("name", room_id);
             }
             return lookuptext;
         }
