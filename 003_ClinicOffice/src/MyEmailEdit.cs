@@ -138,7 +138,7 @@ namespace ClinicOffice
 			// Return unsuccesfully if inputpos is 0 or actual email string
 			// is empty
 			//
-			if ((CharIndex<=0 || (this.Text.Length==0) || (CharIndex>this.Text.Length-1)))
+			if ((CharIndex<=0 || (this.Text.Length==0) || (CharIndex>this.Text.Length)))
 			{
 				st=-1; len=0;
 				return;
@@ -147,7 +147,7 @@ namespace ClinicOffice
 			// Find position of previous end of email string. This will be
 			// actual starting point of our email
 			//
-			int tmp=this.Text.LastIndexOf(';',CharIndex);
+			int tmp=this.Text.LastIndexOf(';',CharIndex-1);
 			st = tmp<0 ? 0 : tmp+1;
 
 			// Find character num of next email end point and subtract starting
@@ -162,7 +162,7 @@ namespace ClinicOffice
 		{
 			int st,len;
 			GetEmailPointsFromCaret(out st,out len);
-			// st is -1 whenever len is 0, so a null return also covers the case where the position
+			// len is 0 whenever st is -1, so a null return also covers the case where the position
 			// was not found.
 			if (len<0)
 				throw new Exception("GetTextAtCursorPos::len<0 -  Error getting position of text marker");
@@ -183,8 +183,8 @@ namespace ClinicOffice
 		{
 			if(!this.IsHandleCreated) return;
 
-			// The popup toggles: an edit inside an entry opens it when hidden and closes it when
-			// shown.
+			// An edit inside an entry opens the popup when hidden and keeps it open, refiltered,
+			// when shown.
 			if(ContainsFocus)
 			{
 				int st, len;
@@ -194,7 +194,7 @@ namespace ClinicOffice
 					if(!m_popupContainer.Visible)
 						m_popupContainer.ShowEmailWindow();
 					else
-						m_popupContainer.HideEmailWindow();
+						m_lookup.Filter(GetTextAtCursorPos());
 				}
 			}
 			base.OnEditValueChanged ();
