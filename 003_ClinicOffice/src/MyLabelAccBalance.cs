@@ -102,8 +102,8 @@ namespace ClinicOffice
             {
                 if (m_per_id != null)
                 {
-                    // The dialog opens on a worker task, so the click handler returns at once.
-                    Task.Run(() => frmAccBalance.ShowDialogFrmAccBalance(((int)m_per_id), true));
+                    // The dialog opens modally on the UI thread.
+                    frmAccBalance.ShowDialogFrmAccBalance(((int)m_per_id), true);
                 }
             }
             else if (e.Button == MouseButtons.Right)
