@@ -187,5 +187,27 @@ namespace Tests
                 }
             }
         }
+
+        /// <summary>A folder whose listing Dropbox refuses is told in the status text; the window stays.</summary>
+        [Fact]
+        public void TheDropboxWindowTellsAFolderListingThatFails()
+        {
+            using (var host = new LocalHttpHost(r => r.Path == "/2/users/get_current_account"
+                ? (200, "application/json", "{\"account_id\":\"a1\",\"email\":\"ann@example.com\",\"name\":{\"display_name\":\"Ann\"}}")
+                : r.Body.Contains("/Scans") ? (409, "application/json", "{\"error_summary\":\"path/not_found/..\"}")
+                : (200, "application/json", "{\"entries\":[{\".tag\":\"folder\",\"name\":\"Scans\",\"path_display\":\"/Scans\"}],\"has_more\":false,\"cursor\":\"c1\"}")))
+            {
+                Dropbox.Api.DropboxClient.BaseAddress = host.Url;
+                using (var dropbox = new ObvaNex.frmDropbox { AuthToken = "token" })
+                {
+                    dropbox.Show();
+                    var tree = (DevExpress.XtraTreeList.TreeList)Field(dropbox, "treeList1");
+                    WaitFor(() => tree.Nodes.Count > 0 && tree.Nodes[0].Nodes.Count > 0, "the root's folders");
+                    tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                    WaitFor(() => ObvaNex.FrmMain.instance.StatusText == "path/not_found/..", "the listing's error");
+                    Assert.False(dropbox.IsDisposed);
+                }
+            }
+        }
     }
 }

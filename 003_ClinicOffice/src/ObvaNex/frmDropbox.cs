@@ -567,9 +567,8 @@ Paste your Dropbox security code here:<br>
                     // clear previous files
                     listView1.ClearObjects();
 
-                    if (e.Node.GetValue(1).ToString() != "empty")
-                        // populate files
-                        LoadFilesForNode(e.Node);
+                    // populate files
+                    LoadFilesForNode(e.Node);
                 }
             }
             catch (Exception ex)
@@ -589,6 +588,8 @@ Paste your Dropbox security code here:<br>
         private async void LoadFilesForNode(DevExpress.XtraTreeList.Nodes.TreeListNode aNode)
         {
 
+            try
+            {
             // load all files and sub-folders into the file list
             ListFolderResult result = await m_DropboxClient.Files.ListFolderAsync(((Metadata)(aNode.Tag)).PathDisplay);
 
@@ -623,6 +624,11 @@ Paste your Dropbox security code here:<br>
             listView1.SetObjects(folderItems);
             listView1.AutoResizeColumns();
             listView1.Refresh();
+            }
+            catch (Exception ex)
+            {
+                FrmMain.instance.ShowStatusText(ex.Message);
+            }
         }
 
 
@@ -694,6 +700,10 @@ Paste your Dropbox security code here:<br>
                     await Task.Delay(100);
                     treeList1.RefreshNode(e.Node);                  // ensure its accepts the input state
                 }
+            }
+            catch (Exception ex)
+            {
+                FrmMain.instance.ShowStatusText(ex.Message);
             }
             finally
             {
@@ -842,6 +852,8 @@ Paste your Dropbox security code here:<br>
             SetWaitCursor(true);
             SetError("Downloading " + SelectedFileCount.ToString() + " documents from Dropbox, please wait...");
 
+            try
+            {
             foreach (cDropboxFileInfo item in listView1.CheckedObjects)
             {
                 // Folder rows have an empty FileType, so they are skipped here.
@@ -856,6 +868,13 @@ Paste your Dropbox security code here:<br>
                     byte[] content = await response.GetContentAsByteArrayAsync();
                     fileStream.Write(content, 0, content.Length);
                 }
+            }
+            }
+            catch (Exception ex)
+            {
+                SetWaitCursor(false);
+                SetError(ex.Message);
+                return false;
             }
 
             SetWaitCursor(false);
