@@ -93,6 +93,21 @@ namespace Tests
                 ed.Close();
             }
         }
+        [Fact]
+        public void PaymentNotAllocatedIsSavedAgainWithoutAnError()
+        {
+            long[] ids = PatientWithInvoice(20m);
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                frmEditorPayment ed = NewPayment(main, ids[0], 15m);
+                ((RadioGroup)Field(ed, "rgAllocation")).SelectedIndex = 0;   // Not allocated: no allocation table is loaded
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                ((TextEdit)Field(ed, "edReference")).Text = "Cheque 12";
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                Assert.Equal("Cheque 12", SQL.Str("SELECT reference FROM payment WHERE id = {0}", CommandFlags.Parameters, ed.IDData));
+                ed.Close();
+            }
+        }
         private static long Charge(long Account, long? Patient, string Description, decimal Total)
         {
             long clinic = Convert.ToInt64(SQL.Scalar("SELECT clinic_id FROM staff WHERE username = 'ADM'"));

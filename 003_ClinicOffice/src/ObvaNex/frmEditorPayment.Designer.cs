@@ -88,7 +88,7 @@ namespace ObvaNex
             this.view1.CellValueChanged += (s, e) =>
             {
                 if (e.Column == null) return;
-                if (e.Column.FieldName == "done") repositoryItemCheckEdit1.RaiseCheckStateChanged(s);
+                if (e.Column.FieldName == "done") repositoryItemCheckEdit1.RaiseCheckStateChanged(e.Value);
                 else if (e.Column.FieldName == cPaymentAlloc._value) repositoryItemCalcEdit1_EditValueChanged(s, e);
             };
             this.repositoryItemCheckEdit1.CheckStateChanged += repositoryItemCheckEdit1_CheckStateChanged;

@@ -196,10 +196,9 @@ namespace ObvaNex
         protected override bool OnCanLeaveRecord()
         {
             if (m_Pay == null) return false;
-            if (m_ignore_OnCanLeaveRecord) return true;
+            if (m_ignore_OnCanLeaveRecord || m_tblAlloc == null) return true;
 
-            // m_tblAlloc is used without a null check, so it must be loaded whenever m_Pay is set
-            // and the ignore flag is off.
+            // With no allocation table loaded there is nothing to store.
             foreach (DataRow row in m_tblAlloc.Rows)
             {
                 if (row["done"] == DBNull.Value || !(bool)row["done"]) continue;
@@ -214,8 +213,8 @@ namespace ObvaNex
                 rec.bs = -1;
                 rec.pay_id = m_Pay.id;
                 rec.per_id = (long)row[cPaymentAlloc._per_id];
-                rec.treatment_id = (long?)row[cPaymentAlloc._treatment_id];
-                rec.treatment_item_id = (long?)row[cPaymentAlloc._treatment_item_id];
+                rec.treatment_id = row[cPaymentAlloc._treatment_id] as long?;
+                rec.treatment_item_id = row[cPaymentAlloc._treatment_item_id] as long?;
                 MemoryStream ms = m_db.GetRecordStreamEdit(cPaymentAlloc.TABLE_NAME, rec.tid);
                 rec.Store(ms);
             }
@@ -420,7 +419,8 @@ namespace ObvaNex
             foreach (ColumnView vw in grid1.Views)
                 vw.FocusedRowHandle = GridControl.InvalidRowHandle;
             grid1.DataSource = null;
-            // Assumes m_tblAlloc is still loaded at this point.
+            // Parents are notified only when an allocation table is loaded.
+            if (m_tblAlloc != null)
             foreach (DataRow row in m_tblAlloc.Rows)
             {
                 if (row[cPaymentAlloc._value] == DBNull.Value || (decimal)row[cPaymentAlloc._value] == 0m) continue;
@@ -481,7 +481,7 @@ namespace ObvaNex
         {
             if (m_ignoreControlEvents) return;
             DataRow dataRow = view1.GetDataRow(view1.FocusedRowHandle);
-            bool chk = (bool)dataRow["done"];
+            bool chk = ((CheckEdit)sender).Checked;
             // Assumes the focused row carries an alloc_tid that matches exactly one allocation
             // row; Select(...)[0] throws otherwise.
             DataRow rowAlloc = m_tblAlloc.Select(cPaymentAlloc._tid + "=" + dataRow["alloc_tid"].ToString())[0];
@@ -626,6 +626,7 @@ namespace ObvaNex
             //
             // Create new paymentalloc record in the new payment
             //
+            if (refundpay.m_tblAlloc == null) refundpay.m_tblAlloc = row.Table.Clone();
             DataRow newrow = refundpay.m_tblAlloc.NewRow();
             foreach (DataColumn col in refundpay.m_tblAlloc.Columns)
             {
@@ -655,7 +656,7 @@ namespace ObvaNex
                 m_AppUI.m_dataAppManager.ClearEditorChangesFromLists(m_AppUI.OpenEditor);
 
                 // Make sure that the db knows about the alloc item
-                tblAllocCopy.Rows.Add(row);
+                if (row.Table != tblAllocCopy) tblAllocCopy.ImportRow(row);
                 ctxEndUser.NotifyDataChange(cPayment.TABLE_NAME, "id:" + row[cPaymentAlloc._pay_id].ToString(), cDBConnection.NOTIFY_DELETE);
                 ctxEndUser.NotifyDataChange(cPaymentAlloc.TABLE_NAME, "id:" + row[cPaymentAlloc._tid].ToString(), cDBConnection.NOTIFY_EDIT);
             }

@@ -12,8 +12,13 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Raised when a check box of the column is ticked or cleared.</summary>
         public event EventHandler CheckStateChanged;
 
-        /// <summary>Raises CheckStateChanged for a value the grid has set.</summary>
-        public void RaiseCheckStateChanged(object sender) { CheckStateChanged?.Invoke(sender, EventArgs.Empty); }
+        /// <summary>Raises CheckStateChanged for a value the grid has set; as in DevExpress, the sender is the
+        /// in-place check edit, holding the new value.</summary>
+        public void RaiseCheckStateChanged(object value)
+        {
+            using (CheckEdit editor = new CheckEdit { Checked = value is bool b && b })
+                CheckStateChanged?.Invoke(editor, EventArgs.Empty);
+        }
 
         /// <summary>Whether the check boxes it makes can be ticked.</summary>
         public bool Enabled { get; set; } = true;
@@ -26,7 +31,7 @@ namespace DevExpress.XtraEditors.Repository
 
         internal override void EditorValueChanged(Control editor, Action<object> setValue)
         {
-            ((CheckBox)editor).CheckedChanged += (s, e) => { setValue(((CheckBox)editor).Checked); OnEditValueChanged(editor); RaiseCheckStateChanged(editor); };
+            ((CheckBox)editor).CheckedChanged += (s, e) => { setValue(((CheckBox)editor).Checked); OnEditValueChanged(editor); RaiseCheckStateChanged(((CheckBox)editor).Checked); };
         }
     }
 }
