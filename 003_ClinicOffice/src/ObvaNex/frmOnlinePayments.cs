@@ -49,14 +49,14 @@ namespace ObvaNex
 
         /// <summary>
         /// Client height is 280 plus 200 when cbDOJOECOM is checked plus 120 when PayPal is
-        /// checked. For example, both checked gives 600, so OK goes to 546, which leaves room for
+        /// checked. For example, both checked gives 600, so the main panel is 546, which leaves room for
         /// the 54-pixel button strip.
         /// </summary>
         private void UpdateFormHeight()
         {
             float h = 280.0F + (cbDOJOECOM.Checked ? 200.0F : 0.0F) + (cbPayPal.Checked ? 120.0F : 0.0F);
 
-            btOK.Top = (int)h - 54;
+            btOK.Top = btCancel.Top;
             panel1.Height = (int)h - 54;
             // Adds the border and caption height so the client area comes out at exactly h.
             this.Size = new System.Drawing.Size(this.Size.Width, (int)h + (this.Size.Height - this.ClientSize.Height));
