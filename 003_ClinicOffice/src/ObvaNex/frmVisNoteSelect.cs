@@ -116,6 +116,7 @@ namespace ObvaNex
                 pnlModule.Visible = lbPurchase.Visible;
             }
             m_isRefreshing = false;
+            UpdatePreview();
         }
 
         private void UpdatePreview()
@@ -133,7 +134,7 @@ namespace ObvaNex
             // Id 0 reads the background image from system parameters instead of the template
             // table.
             if (id == 0) query = "SELECT 0 as " + cSYSVisNote._tid + ", UPPER(a." + cSyspars._string_data + ") as " + cSYSVisNote._name +
-                                " , UPPER(a." + cSyspars._BLOB_data + ") as " + cSYSVisNote._BLOB  +
+                                " , a." + cSyspars._BLOB_data + " as " + cSYSVisNote._BLOB  +
                                 " FROM " + cSyspars._table + " a WHERE a." + cSyspars._userID + " IS NULL AND a." + cSyspars._type + "='" + cSyspars.TYPE_VISNOTE_BG + "'";
 
             DataTable tblBlobs = CO_Lib.cRecord.getMetaCachedDb().executeTable(query);
