@@ -96,19 +96,31 @@ namespace ObvaNex
             // Where the first section produced content, the second filter's HTML is appended after
             // a break.
             if (CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.CLINIC_NOTES, m_per_id, false))
-                m_HTML.Format("<BR>" + CDoctorNoteEngine.GetHTMLForFilterID((long)ccNoteExprFilter.NonAlert, m_per_id, false));
+            {
+                m_HTML.Format("<BR>");
+                CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.NonAlert, m_per_id, false);
+            }
             else if (CDoctorNoteEngine.GetHTMLForFilterID((long)ccNoteExprFilter.NonAlert, m_per_id, false))
                 m_HTML.Format("<BR> ");
 
             m_HTML.WrapFormat("<b><font size=1>", "</font></b>", "Interesting Patient Information");
             if (CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.Templates, m_per_id, false))
-                m_HTML.Format("<BR>" + CDoctorNoteEngine.GetHTMLForFilterID((long)ccNoteExprFilter.Warnings, m_per_id, false));
+            {
+                m_HTML.Format("<BR>");
+                CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.Warnings, m_per_id, false);
+            }
 
             m_HTML.WrapFormat("<b><font size=1>", "</font></b>", "Medical Info");
             if (CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.Medications, m_per_id, false))
-                m_HTML.Format("<BR>" + CDoctorNoteEngine.GetHTMLForFilterID((long)ccNoteExprFilter.Allergies, m_per_id, false));
+            {
+                m_HTML.Format("<BR>");
+                CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.Allergies, m_per_id, false);
+            }
             else if (CDoctorNoteEngine.GetHTMLForFilterID((long)ccNoteExprFilter.Allergies, m_per_id, false))
-                m_HTML.Format("<BR>" + CDoctorNoteEngine.GetHTMLForFilterID((long)ccNoteExprFilter.MedicalWarnings, m_per_id, false));
+            {
+                m_HTML.Format("<BR>");
+                CDoctorNoteEngine.GetHTMLForFilterID(m_HTML, (long)ccNoteExprFilter.MedicalWarnings, m_per_id, false);
+            }
 
             m_HTML.WrapFormat("<b><font size=1>", "</font></b>", "Appointment History");
             m_HTML.Format(CClinicUtils.GetPatientSummaryHtml(per_id));
