@@ -494,6 +494,13 @@ namespace Tests
                         ((DevExpress.XtraEditors.SimpleButton)typeof(frmRecallEditor).GetField("btOK", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).PerformClick();
                     });
                     Assert.Equal("Due today", view.GetDataRow(RecallCards(recalls, patient).Single())["notes"]);
+
+                    // A patient with no recalls shows no card: Open Patient Record and Set as Active Patient do nothing.
+                    SQL.Execute("DELETE FROM recall WHERE per_id = {0}", CommandFlags.Parameters, other);
+                    ((MyPerLookupEdit)Field(recalls, "edPatient")).PersonID = other;
+                    Assert.Equal(0, view.DataRowCount);
+                    ((ToolStripItem)Field(recalls, "miOpenPatientRecord")).PerformClick();
+                    ((ToolStripItem)Field(recalls, "miSetAsActivePatient")).PerformClick();
                 }
             }
             finally

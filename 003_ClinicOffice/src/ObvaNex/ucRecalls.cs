@@ -722,7 +722,12 @@ namespace ObvaNex
         /// </summary>
         private void miOpenPatientRecord_Click(object sender, EventArgs e)
         {
-            long per_id = Convert.ToInt64(GetFocusedRow()["per_id"]);
+            DataRow row = GetFocusedRow();
+            if (row is null)
+            {
+                return;
+            }
+            long per_id = Convert.ToInt64(row["per_id"]);
             frmClinicalNotes frm;
             if (per_id == 0L)
             {
@@ -861,6 +866,10 @@ namespace ObvaNex
         {
             DataRow row = GetFocusedRow();
             // Needs a focused card whose row holds a per_id.
+            if (row is null)
+            {
+                return;
+            }
             cDBBaseRec.SetActivePatient(Convert.ToInt64(row["per_id"]), this);
         }
 
@@ -1064,6 +1073,8 @@ namespace ObvaNex
                 + cTP.sqlField("table_recalls", "recall_date", null)
                 + ","
                 + cTP.sqlField("table_recalls", "notes", null)
+                + ","
+                + cTP.sqlField("table_recalls", "created", null)
                 + ","
                 + cTP.sqlField("table_apptypes", "apptype", null)
                 + ","
