@@ -340,6 +340,8 @@ namespace ObvaNex
                 {
                     m_draggedRowHandle = hitInfo.RowHandle;
                 }
+                else
+                    hitInfo = null;
         }
 
         void gridControl1_MouseMove(object sender, MouseEventArgs e)
@@ -398,7 +400,7 @@ namespace ObvaNex
         {
             int rowHandle = cardView1.GetRowHandle(cardView1.GetSelectedRows()[0]);
             // Remove the row from the grid without reloading the data.
-            m_tbl.Rows.RemoveAt(rowHandle);
+            m_tbl.Rows.Remove(cardView1.GetDataRow(rowHandle));
             if (staff_id != -1)
                 edStaffFilter.EditValue = staff_id;
             this.Cursor = Cursors.Default;
