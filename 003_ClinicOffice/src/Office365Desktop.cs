@@ -52,9 +52,12 @@ namespace ClinicOffice
             // window.
             m_token = m_cancellationToken.Register(() =>
             {
-                if (!m_completed)
-                    m_taskCompletionSource.TrySetCanceled();
-                Close();
+                BeginInvoke((MethodInvoker)delegate
+                {
+                    if (!m_completed)
+                        m_taskCompletionSource.TrySetCanceled();
+                    Close();
+                });
             }
                 );
 
