@@ -94,10 +94,10 @@ namespace ClinicOffice
 										}
 									}
 
-									// An existing copy is kept only when one of its windows
-									// carries the splash title without the force marker. No splash
-									// window, or a forced one, counts as no precedent.
-									if (!bFoundSplashWND || bForcingSplash)
+									// An existing copy with a window carrying the splash title
+									// without the force marker counts as no precedent. No splash
+									// window, or a forced one, keeps the copy.
+									if (bFoundSplashWND && !bForcingSplash)
 									{
 										NoPrecedent = true;
 									}
