@@ -159,7 +159,7 @@ namespace   ClinicOffice
             string     sDay;
             string     sMonth;
 
-            ri=(RepositoryItemTextEdit)sender;
+            ri=((TextEdit)sender).Properties;
             te=(TextEdit)vGridControl1.ActiveEditor;
             row=(EditorRow)vGridControl1.FocusedRow;
 
@@ -206,7 +206,7 @@ namespace   ClinicOffice
             {
             RepositoryItemTextEdit ri;
             TextEdit te;
-            ri=(RepositoryItemTextEdit)sender;
+            ri=((TextEdit)sender).Properties;
             te=(TextEdit)vGridControl1.ActiveEditor;
             ShowLookupSelector(vGridControl1.FocusedRow);   
             }
@@ -275,9 +275,9 @@ namespace   ClinicOffice
                 {
                 // Patient Gender , Doctor Gender & Theatre Type
                 case   "per-gender"       : SourceData=cGlobals.Gender;
-                                        // The row must already hold a boxed int here. A null or
-                                        // differently typed value throws.
-                                        index=(int)row.Properties.Value;
+                                        // A value that is not a boxed int starts the selector at
+                                        // the first entry.
+                                        index=(row.Properties.Value is int) ? (int)row.Properties.Value : 0;
                                         break;
 
                 default: SourceData=null;
@@ -319,8 +319,8 @@ namespace   ClinicOffice
             TagCode=(string)rw.Tag;
             int     Parseint=0;
             // A 2-character tag is read as the lookup type, and becomes 0 if it is not numeric. A
-            // 5-character tag uses characters 3 to 5, so "ab012" gives 12, and non-digits there
-            // throw. Any other length shows nothing, including the 11-character tag AddField gives
+            // 5-character tag uses characters 3 to 5, so "ab012" gives 12, and shows nothing if
+            // they are not numeric. Any other length shows nothing, including the 11-character tag AddField gives
             // caption-only rows. A null tag throws.
             switch (TagCode.Length)
                 {
@@ -333,7 +333,7 @@ namespace   ClinicOffice
                             }
                            break;
 
-                case 5 :   LUp_Type=Convert.ToInt32(TagCode.Substring(2,3));
+                case 5 :   if (!Int32.TryParse(TagCode.Substring(2,3), out LUp_Type)) return;
                            break;
                 default:  return;
                 }
