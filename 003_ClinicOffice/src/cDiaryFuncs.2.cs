@@ -577,7 +577,7 @@ namespace ClinicOffice {
 
         /// <summary>
         /// Clashes from the loaded scheduler: any non-normal entry counts, else entries overlapping
-        /// the span in the given room (any room when RoomID is negative).
+        /// the span for the given staff and room (any staff or room when its ID is negative).
         /// </summary>
         private static List<string> GetClashingAppDescsFromDiaryStorage(SchedulerStorage AStorage, long ignoreAppID, DateTime Start, DateTime End, long StaffID, long RoomID) {
             List<string> clashes = new List<string>();
@@ -591,6 +591,7 @@ namespace ClinicOffice {
                 if (app_id != ignoreAppID) {
                     long this_room_id = eLib.ToLong(app.CustomFields["RoomID"]);
                     if (app.Type != DevExpress.XtraScheduler.AppointmentType.Normal ||
+                                ((StaffID >= 0) ? eLib.ToLong(app.ResourceId) == StaffID : true) &&
                                 ((RoomID >= 0) ? this_room_id == RoomID : true) &&
                                 ((app.Start < app1.End && app.End > app1.Start) ||
                                 RoomID >= 0 && app.Start == app1.Start)) {
