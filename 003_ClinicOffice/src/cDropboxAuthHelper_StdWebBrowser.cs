@@ -72,6 +72,7 @@ namespace ClinicOffice
             catch (Exception ex)
             {
                 // The exception is passed to whoever awaits GetAccessTokenAsync.
+                m_webBrowser.Navigated -= WebBrowserOnNavigated;
                 m_completion.SetException(ex);
             }
         }
