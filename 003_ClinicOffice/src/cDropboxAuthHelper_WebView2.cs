@@ -73,6 +73,7 @@ namespace ClinicOffice
             }
             catch (Exception ex)
             {
+                m_webView2.NavigationCompleted -= webView2_NavigationCompleted;
                 m_completion.SetException(ex);
             }
         }
