@@ -178,7 +178,7 @@ namespace ClinicOffice
                                     ValueField = SuiteBase.Database.RemoveEntityQualifier(ValueField);
                                 }
 
-                                if (OldValue == OldValue)
+                                if (RemoveSquareBra(ValueField).ToUpper() == OldValue.ToUpper())
                                 {
                                     ValueField = ViewRow["picklistname"].ToString();//switch values
 
