@@ -89,7 +89,7 @@ namespace ClinicOffice
       m_myCtrls = new List<Control>();
 
       // Overwrites a shared static, so the helper set up last decides which repository item
-      // SetupDataSource and the rule editor use.
+      // the rule editor uses.
       cItemDB.repositoryItemGridLookUpEditIncInactiveAndDeleted = m_repositoryItem;
 
       m_editorGridView.CustomDrawGroupRow += new RowObjectCustomDrawEventHandler(m_editorGridView_CustomDrawGroupRow);
@@ -141,7 +141,7 @@ namespace ClinicOffice
 
     public void SetupDataSource(DataTable aDataTable)
     {
-      cGUIFunctions.SetupItemRepLookupEdit(cItemDB.repositoryItemGridLookUpEditIncInactiveAndDeleted, new DataView(aDataTable, "", "", DataViewRowState.CurrentRows), m_editorGridView);
+      cGUIFunctions.SetupItemRepLookupEdit(m_repositoryItem, new DataView(aDataTable, "", "", DataViewRowState.CurrentRows), m_editorGridView);
     }
 
     private void m_editor_Popup(object sender, EventArgs e)
@@ -191,7 +191,7 @@ namespace ClinicOffice
       {
         // In a grid, Escape reopens the editor on the master view's focused cell. A standalone
         // editor uses its parent's view, or does nothing without one.
-        GridView aGridView = IsInGrid ? m_masterGridView : m_editor.Parent != null ? (GridView)((GridLookUpEdit)m_editor.Parent).ParentView : null;
+        GridView aGridView = IsInGrid ? m_masterGridView : m_editor.Parent is GridLookUpEdit ? (GridView)((GridLookUpEdit)m_editor.Parent).ParentView : null;
 
         if (aGridView == null)
           return;
