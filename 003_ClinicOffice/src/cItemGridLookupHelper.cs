@@ -224,6 +224,11 @@ namespace ClinicOffice {
             DXMouseEventArgs lDxE;
             DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo lHInfo;
 
+            if (e.Button == MouseButtons.Right) {
+                m_cmsPopup.Show(m_editorGridView.GridControl, e.Location);
+                return;
+            }
+
             lDxE = e as DXMouseEventArgs;
             if (lDxE == null)
                 lHInfo = m_editorGridView.CalcHitInfo(e.Location);
