@@ -141,6 +141,7 @@ namespace ClinicOffice
       drNew["mru_description"] = Description;
 
       drNew["ur_id"] = cLoginDB.m_currentuserid;
+      drNew["co_id"] = cLoginDB.m_currentcompanyid;
       drNew["mru_pc"] = cLoginDB.m_currentpc;
       drNew["mru_real_date"] = cLoginDB.RealDate;
 
@@ -171,8 +172,8 @@ namespace ClinicOffice
       }
 
       // For each description, type and unique id, only the row with the smallest mru_inserted_line
-      // is kept, so a record used many times appears once. The inner select is not limited to the
-      // user or company.
+      // is kept, so a record used many times appears once. The inner select is limited to the
+      // same user and company.
       string strQuery = @"
  
   SELECT mru_id, mru_type, mru_unique_id, mru_description, mru_real_date, mru_inserted_line, co_id, ur_id
@@ -185,7 +186,9 @@ namespace ClinicOffice
 + @" 
              AND first.mru_type=main.mru_type"
 + @" 
-            AND first.mru_unique_id=main.mru_unique_id"
+            AND first.mru_unique_id=main.mru_unique_id
+            AND first.ur_id=main.ur_id
+            AND first.co_id=main.co_id"
 + @" )
 ORDER BY mru_type ASC, mru_real_date DESC, mru_description ASC";
 
