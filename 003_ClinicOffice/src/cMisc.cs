@@ -279,7 +279,7 @@ namespace ClinicOffice {
             ACalcEdit.ButtonPressed += new ButtonPressedEventHandler(CalcEdit_ButtonPressed);
             ACalcEdit.Enter += new EventHandler(CalcEdit_Enter);
             ACalcEdit.Leave += new EventHandler(CalcEdit_Leave);
-            ATaxEdit.ValueChanged += new EventHandler(CalcEdit_Enter);
+            ATaxEdit.ValueChanged += delegate { CalcEdit_Enter(ACalcEdit, EventArgs.Empty); };
         }
 
         private static void CalcEdit_ButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
@@ -367,8 +367,8 @@ namespace ClinicOffice {
           if(sz == 0)
               return "(0 bytes)";
 
-          // exp(log10(sz)) is not sz scaled to its unit; e.g. 1000 gives exp(3), about 20.086.
-          esz = Math.Exp(Math.Log(sz) * 0.43429448);      
+          // sz scaled to the unit GetFileSize picks; e.g. 2,500,000 gives 2.5 (MB).
+          esz = sz / Math.Pow(1000, Math.Min(Math.Floor(Math.Log(sz) * 0.43429448 / 3), 4));      
           fsz = Math.Round(esz, 3);
 
           return fsz.ToString("r");
