@@ -46,7 +46,7 @@ namespace ClinicOffice {
         
         /// <summary>
         /// Resets the paragraphs in the range to a plain layout: left aligned, no indent or
-        /// spacing, single exact line spacing and no frame.
+        /// spacing, single line spacing and no frame.
         /// </summary>
         public static void ApplyDefaultParagraphProperties(RichEditControl RichEdit, DocumentRange rng) {
             ParagraphProperties pph = RichEdit.Document.BeginUpdateParagraphs(rng);
@@ -58,7 +58,7 @@ namespace ClinicOffice {
             pph.SpacingAfter = 0;
             pph.SpacingBefore = 0;
             pph.LineSpacing = 1;
-            pph.LineSpacingType = ParagraphLineSpacing.Exactly;
+            pph.LineSpacingType = ParagraphLineSpacing.Single;
             pph.AutomaticTabStop = false;
             // Tab stops are rebuilt only when the control uses the default tab stop style. The 60
             // stops are placed at 600 times i, for example 0, 600, 1200 up to 35400 in document
