@@ -20,6 +20,7 @@ namespace ClinicOffice
         private Panel panel2;
         private DevExpress.XtraEditors.TextEdit edCustRef;
         private DevExpress.XtraEditors.HyperlinkLabelControl lbPerName;
+        private string m_perName;
 
         /// <summary>
         /// The one open window, or null. The FormClosed handler resets it.
@@ -80,7 +81,8 @@ namespace ClinicOffice
             // reference back to tblPerson.
             edCustRef.EditValue = dr["per_ref_customer"];
 
-            edAccessCode.EditValue = SQL.Str("sp_Access_CreatePatientCode " + SQL.Quote(dr["numbername"].ToString()), CommandFlags.SP);
+            m_perName = dr["numbername"].ToString();
+            edAccessCode.EditValue = SQL.Str("sp_Access_CreatePatientCode " + SQL.Quote(m_perName), CommandFlags.SP);
         }
 
         private void frmAccessCodeGen_FormClosed(object sender, FormClosedEventArgs e)
@@ -101,7 +103,8 @@ namespace ClinicOffice
 
         private void edAccessCode_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
         {
-            edAccessCode.EditValue = SQL.Str("sp_Access_CreatePatientCode " + SQL.Quote(lbPerName.Text), CommandFlags.SP);
+            if (m_perName == null) return;
+            edAccessCode.EditValue = SQL.Str("sp_Access_CreatePatientCode " + SQL.Quote(m_perName), CommandFlags.SP);
         }
 
         private void lbPerName_Click(object sender, EventArgs e)
