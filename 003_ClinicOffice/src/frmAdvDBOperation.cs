@@ -186,8 +186,8 @@ namespace ClinicOffice
 
         private void edSQL_KeyUp(object sender, KeyEventArgs e)
         {
-            // The Ctrl+Enter shortcut works only while cn.AsAdmin is already true.
-            if (this.cn.AsAdmin && (e.KeyCode == Keys.Enter) && e.Control)
+            // The Ctrl+Enter shortcut runs the same handler as the Execute button.
+            if ((e.KeyCode == Keys.Enter) && e.Control)
             {
                 btExecuteSQL_Click(null, null);
             }
