@@ -147,11 +147,13 @@ namespace ClinicOffice
                 }
 
                 // This runs only if every statement above succeeded. If one throws, control goes
-                // to the catch and the form still closes.
+                // to the catch, the error is shown and the form stays open.
                 Audit.AuditSettingsSet = false;
             }
             catch (Exception ex)
             {
+                XtraMessageBox.Show(ex.Message, "Configure Audit", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             finally
             {
