@@ -602,6 +602,33 @@ namespace Tests
         }
 
 
+        [Fact]
+        public void CopyInAdvanceEndingByADateBooksTheCopiesUpToThatDateOnly()
+        {
+            DateTime day = DateTime.Today.AddDays(11), at16 = day.AddHours(16);
+            long patient = PatientBookedAt(at16, "Edna", "Endby", "");
+            try
+            {
+                using (frmMain main = OpenDiary())
+                    WithDialog<frmBlockCopyAppt>(AppointmentMenuItem(main.GetDiaryFrame(), day, "Copy in Advance...").PerformClick, f =>
+                    {
+                        PickWeeklyCopies(f, day, AdmID);
+                        ((DevExpress.XtraEditors.CheckEdit)Field(f, "ebEndBy")).Checked = true;
+                        ((DevExpress.XtraEditors.DateEdit)Field(f, "edEndByDate")).DateTime = day.AddDays(14);
+                        ((DevExpress.XtraEditors.SimpleButton)Field(f, "btOK")).PerformClick();
+                    });
+                // The two weeks up to the end date, not the ten occurrences the count box still holds.
+                Assert.Equal(new[] { at16.AddDays(7), at16.AddDays(14) },
+                    SQL.Table("SELECT start FROM appointment WHERE per_id = {0} AND start > {1} ORDER BY start", CommandFlags.Parameters, patient, at16)
+                       .Rows.Cast<System.Data.DataRow>().Select(r => (DateTime)r[0]));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM appointment WHERE per_id = {0}", CommandFlags.Parameters, patient);
+                SQL.Execute("DELETE FROM per WHERE id = {0}", CommandFlags.Parameters, patient);
+            }
+        }
+
         /// <summary>Weekly on the appointment's weekday, for the staff member.</summary>
         private static void PickWeeklyCopies(frmBlockCopyAppt f, DateTime day, long staff)
         {

@@ -110,10 +110,12 @@ namespace ClinicOffice {
 
         /// <summary>
         /// Returns the dates the appointment is copied to, or null when no recurrence tab index
-        /// matches. Every pattern starts from the source appointment's start date with no end date,
-        /// so the occurrence count from edEndAfterXOccurrences is the only limit passed in.
+        /// matches. Every pattern starts from the source appointment's start date and ends at the
+        /// end-by date when that option is chosen, else after the count from edEndAfterXOccurrences.
         /// </summary>
         private List<DateTime> CalcDateReccurrence() {
+            DateTime dtEnd = ebEndBy.Checked ? edEndByDate.DateTime.Date.AddDays(1).AddTicks(-1) : DateTime.MaxValue;
+            int nCount = ebEndBy.Checked ? int.MaxValue : edEndAfterXOccurrences.Value.GetInt32();
             switch (rgDateRecurrence.SelectedIndex) {
                 case 0: { // one time only
                         // The one-time case yields the day before the source date. btOK_Click
@@ -127,11 +129,11 @@ namespace ClinicOffice {
                             // The five true flags followed by three false ones select Monday to
                             // Friday. The parameter order is taken from PSUtils, so check it there
                             // before changing any flag.
-                            return PSUtils.CalcDaysOfWeek(m_srcApp.ApptStartDate, DateTime.MaxValue, true, true, true, true, true, false, false, false, edEndAfterXOccurrences.Value.GetInt32());
+                            return PSUtils.CalcDaysOfWeek(m_srcApp.ApptStartDate, dtEnd, true, true, true, true, true, false, false, false, nCount);
                         }
                         else {
                             int nInterval = edDEveryXDays.Value.GetInt32();
-                            return PSUtils.CalcDailyDates(nInterval, m_srcApp.ApptStartDate, DateTime.MaxValue, edEndAfterXOccurrences.Value.GetInt32());
+                            return PSUtils.CalcDailyDates(nInterval, m_srcApp.ApptStartDate, dtEnd, nCount);
                         }
                     }
                 case 2: {   // weekly
@@ -145,31 +147,31 @@ namespace ClinicOffice {
                         bWeekDays[4] = cbThursday.Checked;
                         bWeekDays[5] = cbFriday.Checked;
                         bWeekDays[6] = cbSaturday.Checked;
-                        return PSUtils.CalcWeeklyDates(edWEveryXWeeks.Value.GetInt32(), bWeekDays, m_srcApp.ApptStartDate, DateTime.MaxValue, edEndAfterXOccurrences.Value.GetInt32());
+                        return PSUtils.CalcWeeklyDates(edWEveryXWeeks.Value.GetInt32(), bWeekDays, m_srcApp.ApptStartDate, dtEnd, nCount);
                     }
                 case 3: {   // monthly
                         if (rbMOnDay.Checked) {
                             // Both out values go into the same variable because neither is used
                             // here.
                             int nouse;
-                            return PSUtils.CalcMonthlyDatesByDayNumber(edMMonthInterval1.Value.GetInt32(), edMOnDayX.Value.GetInt32(), m_srcApp.ApptStartDate, DateTime.MaxValue, out nouse, out nouse, edEndAfterXOccurrences.Value.GetInt32());
+                            return PSUtils.CalcMonthlyDatesByDayNumber(edMMonthInterval1.Value.GetInt32(), edMOnDayX.Value.GetInt32(), m_srcApp.ApptStartDate, dtEnd, out nouse, out nouse, nCount);
                         }
                         else {
                             int nouse;
                             // Casting SelectedIndex to DayOfWeek assumes the edMDow combo lists
                             // its days Sunday first in DayOfWeek order; a different item order
                             // would pick the wrong weekday.
-                            return PSUtils.CalcMonthlyDatesByDayOfWeek(edMMonthInterval2.Value.GetInt32(), (DayOfWeek)edMDow.SelectedIndex, edMOrdinal.SelectedIndex, m_srcApp.ApptStartDate, DateTime.MaxValue, out nouse, out nouse, edEndAfterXOccurrences.Value.GetInt32());
+                            return PSUtils.CalcMonthlyDatesByDayOfWeek(edMMonthInterval2.Value.GetInt32(), (DayOfWeek)edMDow.SelectedIndex, edMOrdinal.SelectedIndex, m_srcApp.ApptStartDate, dtEnd, out nouse, out nouse, nCount);
                         }
                     }
                 case 4: // yearly
                     if (rbYEvery.Checked) {
                         // SelectedIndex is zero based, so adding 1 gives a month number from 1 to
                         // 12, for example index 0 becomes January = 1.
-                        return PSUtils.CalcYearlyDatesByDayNumber(edYMonth1.SelectedIndex + 1, edYDayOfMonth.Value.GetInt32(), m_srcApp.ApptStartDate, DateTime.MaxValue, edEndAfterXOccurrences.Value.GetInt32());
+                        return PSUtils.CalcYearlyDatesByDayNumber(edYMonth1.SelectedIndex + 1, edYDayOfMonth.Value.GetInt32(), m_srcApp.ApptStartDate, dtEnd, nCount);
                     }
                     else {
-                        return PSUtils.CalcYearlyDatesByDayOfWeek(edYMonth2.SelectedIndex + 1, (DayOfWeek)edYDow.SelectedIndex, edYOrdinal.SelectedIndex, m_srcApp.ApptStartDate, DateTime.MaxValue, edEndAfterXOccurrences.Value.GetInt32());
+                        return PSUtils.CalcYearlyDatesByDayOfWeek(edYMonth2.SelectedIndex + 1, (DayOfWeek)edYDow.SelectedIndex, edYOrdinal.SelectedIndex, m_srcApp.ApptStartDate, dtEnd, nCount);
                     }
             }
 
@@ -185,8 +187,8 @@ namespace ClinicOffice {
             if (rgDateRecurrence.SelectedIndex == 0)
                 return;
 
-            // The count is checked only when the count ending is chosen, yet CalcDateReccurrence
-            // passes edEndAfterXOccurrences whichever ending is selected.
+            // The count is checked only when the count ending is chosen, the only ending for which
+            // CalcDateReccurrence uses edEndAfterXOccurrences.
             if (rbEndAfter.Checked == true && edEndAfterXOccurrences.Value.GetInt32() <= 0) {
                 DevExpress.Utils.DXMessageBox.Show(LangMgr.GetText(LangMgr.B3.WizardCopyAppt, InvText.GetInvText(321)), PSUtils.AppTitle, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
