@@ -340,7 +340,7 @@ namespace ClinicOffice
             // edUsername
             // 
             this.edUsername.EditValue = "";
-            this.edUsername.Location = new System.Drawing.Point(46, 32);
+            this.edUsername.Location = new System.Drawing.Point(46, 9);
             this.edUsername.Name = "edUsername";
             this.edUsername.Size = new System.Drawing.Size(141, 20);
             this.edUsername.TabIndex = 72;
@@ -518,7 +518,8 @@ namespace ClinicOffice
             this.edSyncDirection.Properties.DropDownRows = 8;
             this.edSyncDirection.Properties.Items.AddRange(new object[] {
             "Export from Clinic Office (Clinic Office DB is primary)\" ",
-            "Import from Google (Clinic Office DB is secondary)"});
+            "Import from Google (Clinic Office DB is secondary)",
+            "Both ways"});
             this.edSyncDirection.Properties.ShowDropDown = DevExpress.XtraEditors.Controls.ShowDropDown.SingleClick;
             this.edSyncDirection.Size = new System.Drawing.Size(265, 20);
             this.edSyncDirection.TabIndex = 78;
