@@ -925,7 +925,8 @@ namespace ClinicOffice
             }
 
             // update the days
-            adapApps.Fill(tblApps);
+            if (DiaryFrame == null)
+                adapApps.Fill(tblApps);
 
             Debug.WriteLine("We're currently showing " + tblApps.Rows.Count + " appointments");
 
@@ -1008,6 +1009,7 @@ namespace ClinicOffice
             rsrc.PopulateTable(out tblStaff, false);
 
             DiaryComponents.AddApptTypesToList(cn, tblStaff.DefaultView.Table, tblStaff.Columns.IndexOf(AppointmentStatus._.Col.ID), tblStaff.Columns.IndexOf(cStaffResource._.Col.Name), false);
+            tblStaff.DefaultView.Sort = AppointmentStatus._.Col.ID;
             ReadApps();
 
             string ether1 = "";
