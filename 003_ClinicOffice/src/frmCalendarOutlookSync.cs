@@ -312,6 +312,7 @@ namespace ClinicOffice
 
             // We now use the Service account!
             Globals.SP.OutlookSync();
+            Globals.Mainform.Cursor = Cursors.Default;
             MessageBox.Show("Outlook Synch should now be complete!", "Clinic Office", MessageBoxButtons.OK, MessageBoxIcon.Information);
             this.Close();
         }
@@ -515,7 +516,7 @@ namespace ClinicOffice
                 Log("Filter to Clinic Office appointments events...");
                 Log("Have " + schedulerStorage1.Appointments.Count.ToString() + " events");
 
-                foreach (MyAppointment app in schedulerStorage1.Appointments.Items)
+                foreach (MyAppointment app in schedulerStorage1.Appointments.Items.Cast<MyAppointment>().ToList())
                 {
                     // Check for filter
                     string R = GetOutlookAppCustomField(app.ExternalEvent, Globals.OutlookCustomField);
