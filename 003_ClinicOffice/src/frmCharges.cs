@@ -45,6 +45,11 @@ namespace ClinicOffice
 		
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		#region Designer Auto-gen
