@@ -468,6 +468,43 @@ namespace Tests
         }
 
         [Fact]
+        public void ClassTemplateEditorSavesAPersonRemovedToItsOwnTemplateOnChoosingAnotherAndOnClose()
+        {
+            SQL.Execute("DELETE FROM permembership; DELETE FROM clmembership");
+            long ann = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Ann', 'Alpha') RETURNING id"));
+            long bob = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Bob', 'Beta') RETURNING id"));
+            long a = Convert.ToInt64(SQL.Scalar("INSERT INTO clmembership (groupdesc) VALUES ('A') RETURNING id"));
+            long b = Convert.ToInt64(SQL.Scalar("INSERT INTO clmembership (groupdesc) VALUES ('B') RETURNING id"));
+            SQL.Execute("INSERT INTO permembership (groupid, perid) VALUES ({0}, {1}), ({2}, {3})", CommandFlags.Parameters, a, ann, b, bob);
+            Func<long, long[]> members = t => SQL.Table("SELECT perid FROM permembership WHERE groupid = {0}", CommandFlags.Parameters, t).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["perid"])).ToArray();
+            try
+            {
+                using (frmMain main = AdminToolsTests.LogOn())
+                using (var editor = new frmClassTemplateEditor())
+                {
+                    editor.Show();
+                    var list = (ListBoxControl)Field(editor, "lbxClassTemplates");
+                    var grid = (DevExpress.XtraGrid.GridControl)Field(editor, "gridControl1");
+                    // A is shown: Ann is removed, then B is chosen; A loses Ann and B keeps Bob.
+                    grid.Rows[0].Selected = true;
+                    ((SimpleButton)Field(editor, "btRemove")).PerformClick();
+                    list.SelectedIndex = 1;
+                    Assert.Empty(members(a));
+                    Assert.Equal(new[] { bob }, members(b));
+                    // B: Bob is removed (the grid's menu; Remove is off after one use) and the form is closed.
+                    grid.Rows[0].Selected = true;
+                    ((ToolStripMenuItem)Field(editor, "miRemove")).PerformClick();
+                    editor.Close();
+                    Assert.Empty(members(b));
+                }
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM permembership; DELETE FROM clmembership; DELETE FROM per WHERE id IN ({0}, {1})", CommandFlags.Parameters, ann, bob);
+            }
+        }
+
+        [Fact]
         public void ChargeAddedFromThePatientsUnbilledChargesIsSavedToTheAccountAndListed()
         {
             long per = PatientWithInvoice(1m)[0];

@@ -82,6 +82,8 @@ namespace ClinicOffice
         private void frmClassTemplateEditor_FormClosing(object sender, FormClosingEventArgs e)
         {
             gridControl1.DataSource = null;
+            if (SelectedTemplate != null)
+                SaveClassMembership();
         }
 
         private void frmClassTemplateEditor_FormClosed(object sender, FormClosedEventArgs e)
@@ -153,6 +155,7 @@ namespace ClinicOffice
             UpdateHeaderAndStatusBar();
             lbxClassTemplates.EndInit();
             LoadClassMembership();
+            m_prevIdx = lbxClassTemplates.SelectedIndex;
             m_ignoreSelChange = false;
             m_bIsOpening = false;
         }
@@ -201,10 +204,12 @@ namespace ClinicOffice
             // Ignored during a reload. The header still updates.
             if (!m_ignoreSelChange)
             {
-                if (SelectedTemplate != null && SelectedTemplate != null)
+                if (m_prevIdx >= 0 && m_prevIdx < m_classTemplates.Count && SelectedTemplate != null)
                 {
                     gridControl1.DataSource = null;
-                    SaveClassMembership();
+                    cClasst prevTemplate = m_classTemplates[m_prevIdx];
+                    ((cClassTemplatePlugin)cClassTemplatePlugin.Instance).OnEditTemplate(this, prevTemplate.ID, prevTemplate.name);
+                    DataChanged = true;
                     LoadClassMembership();
                 }
                 m_prevIdx = lbxClassTemplates.SelectedIndex;
