@@ -279,6 +279,14 @@ namespace ClinicOffice
 			if (e.Node.Nodes.Count == 1) e.Node.TreeList.BeginUpdate();
 		}
 
+		/// <summary>
+		/// Ends the update batch begun before a node with exactly one child collapsed.
+		/// </summary>
+		private void treeList1_AfterCollapse(object sender, NodeEventArgs e)
+		{
+			if (e.Node.Nodes.Count == 1) e.Node.TreeList.EndUpdate();
+		}
+
 		private void btClose_Click(object sender, EventArgs e)
 		{
 			this.Close();
@@ -441,6 +449,7 @@ namespace ClinicOffice
 			this.treeList1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.treeList1.Name = "treeList1";
 			this.treeList1.BeforeCollapse += new DevExpress.XtraTreeList.BeforeCollapseEventHandler(this.treeList1_BeforeCollapse);
+			this.treeList1.AfterCollapse += new DevExpress.XtraTreeList.NodeEventHandler(this.treeList1_AfterCollapse);
 			this.treeList1.FocusedNodeChanged += new DevExpress.XtraTreeList.FocusedNodeChangedEventHandler(this.treeList1_FocusedNodeChanged);
 			this.treeList1.NodeCellStyle += new DevExpress.XtraTreeList.GetCustomNodeCellStyleEventHandler(this.treeList1_NodeCellStyle);
 			this.treeList1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.treeList1_MouseMove);

@@ -157,7 +157,7 @@ namespace ClinicOffice
             this.treeList1.BeforeFocusNode += new DevExpress.XtraTreeList.BeforeFocusNodeEventHandler(this.treeList1_BeforeFocusNode);
             this.treeList1.BeforeDragNode += new DevExpress.XtraTreeList.BeforeDragNodeEventHandler(this.treeList1_BeforeDragNode);
             this.treeList1.AfterExpand += new System.Windows.Forms.TreeViewEventHandler(this.treeList1_AfterExpandOrCollapse);
-            this.treeList1.AfterCollapse += new System.Windows.Forms.TreeViewEventHandler(this.treeList1_AfterExpandOrCollapse);
+            this.treeList1.AfterCollapse += new DevExpress.XtraTreeList.NodeEventHandler(this.treeList1_AfterExpandOrCollapse);
             // 
             // tree columns: the name and unread count show; the rest are the node's data
             // 

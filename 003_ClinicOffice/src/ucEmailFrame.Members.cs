@@ -261,7 +261,7 @@ namespace ClinicOffice
         }
 
         /// <summary>The open folders are kept for the next time the frame opens.</summary>
-        private void treeList1_AfterExpandOrCollapse(object sender, TreeViewEventArgs e)
+        private void treeList1_AfterExpandOrCollapse(object sender, EventArgs e)
         {
             SaveTreeListStateToDB();
         }

@@ -121,6 +121,13 @@ namespace DevExpress.XtraTreeList
             BeforeCollapse?.Invoke(this, new BeforeCollapseEventArgs { Node = (TreeListNode)e.Node.Tag });
             base.OnBeforeCollapse(e);
         }
+        /// <summary>Raised after a node closes.</summary>
+        public new event NodeEventHandler AfterCollapse;
+        protected override void OnAfterCollapse(TreeViewEventArgs e)
+        {
+            base.OnAfterCollapse(e);
+            AfterCollapse?.Invoke(this, new NodeEventArgs((TreeListNode)e.Node.Tag));
+        }
         /// <summary>The column headers' height (0 hides them); the tree view shows no headers.</summary>
         public int ColumnPanelRowHeight { get; set; }
         public TreeListOptionsNavigation OptionsNavigation { get; } = new TreeListOptionsNavigation();
