@@ -52,6 +52,14 @@ namespace Tests
                             frm.LoadFromString(saved);
                             Assert.True(frm.SendLetter);
                             Assert.Equal(id, frm.LetterTemplateID);
+                            // a ';' in the message stays in it
+                            frm.SMSMessage = "Bring your form; it is due";
+                            saved = frm.SaveToString();
+                            frm.SMSMessage = "See you soon, [first_name]";
+                            frm.LoadFromString(saved);
+                            Assert.Equal("Bring your form; it is due", frm.SMSMessage);
+                            Assert.True(frm.SendLetter);
+                            frm.SMSMessage = "See you soon, [first_name]";
                             ok.PerformClick();
                         }));
                         ((Control)ClinicOfficeDbTests.Field(editor, "edName")).Text = "Contact rule";

@@ -218,9 +218,14 @@ namespace ClinicOffice
         {
             ZenleVo.cPSEncrypt Enc = new ZenleVo.cPSEncrypt();
 
-            // Fields are joined with ';' and nothing is escaped. A ';' inside a message or subject
-            // moves every later field, and LoadFromString then reads the wrong parts.
-            string Raw = SendSMS + ";" + SMSMessage + ";" + SMSPref + ";" + SendEmail + ";" +
+            // Fields are joined with ';'. Only when a free text field holds a ';' are the free text
+            // fields escaped, so it stays in its field, and a trailing "1" field marks the text as
+            // escaped; otherwise the layout is the old one.
+            bool escape = (SMSMessage + EmailSubject + EmailBody).Contains(";");
+            string Raw = escape
+                ? SendSMS + ";" + EscapeField(SMSMessage) + ";" + SMSPref + ";" + SendEmail + ";" +
+                        EscapeField(EmailSubject) + ";" + EscapeField(EmailBody) + ";" + SendLetter + ";" + LetterTemplateID + ";1"
+                : SendSMS + ";" + SMSMessage + ";" + SMSPref + ";" + SendEmail + ";" +
                         EmailSubject + ";" + EmailBody + ";" + SendLetter + ";" + LetterTemplateID;
 
             string Temp = Enc.Encrypt(Raw);
@@ -235,21 +240,43 @@ namespace ClinicOffice
             string Raw = Enc.Decrypt(Str);
 
             // Layout: 0 SendSMS, 1 SMSMessage, 2 SMSPref, 3 SendEmail, 4 EmailSubject, 5
-            // EmailBody, 6 SendLetter, 7 LetterTemplateID.
+            // EmailBody, 6 SendLetter, 7 LetterTemplateID, 8 escaped marker (only when escaped).
             string[] parts = Raw.Split(';');
+            bool escaped = parts.Length == 9 && parts[8] == "1";
 
             // Fewer than 8 parts leaves every setting untouched. bool.Parse and long.Parse throw
             // on text that is not a bool or a number.
             if (parts.Length > 7)
             {
                 SendSMS = bool.Parse(parts[0]);
-                SMSMessage = parts[1];
+                SMSMessage = escaped ? UnescapeField(parts[1]) : parts[1];
                 SendEmail = bool.Parse(parts[3]);
-                EmailSubject = parts[4];
-                EmailBody = parts[5];
+                EmailSubject = escaped ? UnescapeField(parts[4]) : parts[4];
+                EmailBody = escaped ? UnescapeField(parts[5]) : parts[5];
                 SendLetter = bool.Parse(parts[6]);           
                 LetterTemplateID = long.Parse(parts[7]);
             }
+        }
+
+        private static string EscapeField(string s)
+        {
+            return s == null ? "" : s.Replace("\\", "\\\\").Replace(";", "\\s");
+        }
+
+        private static string UnescapeField(string s)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder();
+            for (int i = 0; i < s.Length; i++)
+            {
+                if (s[i] == '\\' && i + 1 < s.Length)
+                {
+                    i++;
+                    sb.Append(s[i] == 's' ? ';' : s[i]);
+                }
+                else
+                    sb.Append(s[i]);
+            }
+            return sb.ToString();
         }
 
         #endregion
