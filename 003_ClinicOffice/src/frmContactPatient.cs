@@ -5,6 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -79,7 +80,7 @@ namespace ClinicOffice
         /// <summary>
         /// The getter casts the combo index straight to the enum, so the combo items must be listed
         /// in enum value order. A single-channel value only ticks its own box and leaves the others
-        /// alone. A combined value sets all three boxes from its flag bits. Setting SelectedIndex
+        /// alone. A combined value sets all three boxes from the channels it names. Setting SelectedIndex
         /// last also runs UpdateControls through SelectedIndexChanged.
         /// </summary>
         public eReminderPref ReminderPref
@@ -109,9 +110,9 @@ namespace ClinicOffice
                     case eReminderPref.PREF_EMAIL_SMS:
                     case eReminderPref.PREF_LETTER_SMS:
                     case eReminderPref.PREF_LETTER_EMAIL:
-                        cbSMS.Checked = ((eReminderPref)value).HasFlag(eReminderPref.PREF_SMS);
-                        cbEmail.Checked = ((eReminderPref)value).HasFlag(eReminderPref.PREF_EMAIL);
-                        cbLetter.Checked = ((eReminderPref)value).HasFlag(eReminderPref.PREF_LETTER);
+                        cbSMS.Checked = value != eReminderPref.PREF_EMAIL_LETTER && value != eReminderPref.PREF_LETTER_EMAIL;
+                        cbEmail.Checked = value != eReminderPref.PREF_SMS_LETTER && value != eReminderPref.PREF_LETTER_SMS;
+                        cbLetter.Checked = value != eReminderPref.PREF_SMS_EMAIL && value != eReminderPref.PREF_EMAIL_SMS;
                         break;
 
                 }
@@ -235,31 +236,32 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Reads config off the UI thread and applies the results through Invoke. A channel counts
+        /// Reads config off the UI thread and applies the results on the UI thread. A channel counts
         /// as set up only when both of its values are non-empty. Once this completes, a set-up
         /// channel is enabled and ticked, and one that isn't is unticked and disabled with its
         /// setup panel shown.
         /// </summary>
         private void CheckSetups()
         {
+            var ui = SynchronizationContext.Current;
             Task.Run(() =>
             {
                 bool setup_SMS = (PSDEV.GetConfigValueString("XeroSMS_API_key", "") != "" && PSDEV.GetConfigValueString("XeroSMS_API_secret", "") != "");
                 bool setup_Email = PSDEV.GetConfigValueString("nnSMTPServer", "").Strip() != "" && PSDEV.GetConfigValueString("nnFromEmail", "").Strip() != "";
 
-                pnlSetupSMS.Invoke(new Action(() =>
+                ui.Send(new SendOrPostCallback(_ =>
                 {
                     pnlSetupSMS.Visible = !setup_SMS;
                     cbSMS.Enabled = setup_SMS;
                     cbSMS.Checked = setup_SMS;
-                }));
+                }), null);
 
-                pnlSetupEmail.Invoke(new Action(() =>
+                ui.Send(new SendOrPostCallback(_ =>
                 {
                     pnlSetupEmail.Visible = !setup_Email;
                     cbEmail.Enabled = setup_Email;
                     cbEmail.Checked = setup_Email;
-                }));
+                }), null);
             });
         }
         /// <summary>
@@ -435,6 +437,12 @@ namespace ClinicOffice
 
                 if (m == DialogResult.Yes)
                 {
+                    return;
+                }
+
+                if (m == DialogResult.Cancel)
+                {
+                    e.Cancel = true;
                     return;
                 }
 
