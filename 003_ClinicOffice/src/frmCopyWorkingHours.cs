@@ -22,8 +22,8 @@ namespace ClinicOffice
 
             rgDefinedCopy.Visible = !rbAdvanced.Checked || (CopyType == eCopyType.DefinedOnly) || (CopyType == eCopyType.Both);
 
-            edBetween1.Visible = false;
-            edBetween2.Visible = false;
+            edBetween1.Visible = rgDefinedCopy.Visible && (DefinedCopyType == eDefinedCopyType.Range);
+            edBetween2.Visible = edBetween1.Visible;
             rgCopyType.Visible = rbAdvanced.Checked;
             // One column stacks the options in advanced mode; three put them on a single row in
             // simple mode.
@@ -206,7 +206,11 @@ namespace ClinicOffice
                 DefinedCopyType = (eDefinedCopyType)Enum.Parse(typeof(eDefinedCopyType), stringDictionary["DefinedCopyType"]);
 
             if (stringDictionary.ContainsKey("SimpleCopy"))
-                rbSimpleCopy.Checked = (bool)cPolorg.BoolFromScreen(stringDictionary["SimpleCopy"]);
+            {
+                bool simpleCopy = (bool)cPolorg.BoolFromScreen(stringDictionary["SimpleCopy"]);
+                rbSimpleCopy.Checked = simpleCopy;
+                rbAdvanced.Checked = !simpleCopy;
+            }
 
             if (stringDictionary.ContainsKey("CopyFrom"))
                 CopyFrom = cCommon.CK_STR(stringDictionary["CopyFrom"]);
