@@ -28,6 +28,7 @@ namespace Tests
             ((Control)Field(frm, "edFirstname")).Text = "Nora";
             ((Control)Field(frm, "edLastname")).Text = "New";
             ((Control)Field(frm, "edPassword1")).Text = "secret";
+            ((Control)Field(frm, "edPassword2")).Text = "secret";
         }
 
         /// <summary>
@@ -72,10 +73,16 @@ namespace Tests
                         Fill(create, "");
                         ((Button)Field(create, "btOK")).PerformClick();
                         Assert.Equal(DialogResult.None, create.DialogResult);
+                        // A mistyped confirmation is told and nothing is made.
+                        Fill(create, name);
+                        ((Control)Field(create, "edPassword2")).Text = "secreT";
+                        ((Button)Field(create, "btOK")).PerformClick();
+                        Assert.Equal(DialogResult.None, create.DialogResult);
                         Fill(create, name);
                         ((Button)Field(create, "btOK")).PerformClick();
                         made = create.DialogResult;
                     },
+                    mismatch => { },
                     existing =>
                     {
                         Fill(existing, cGlobals.DBName);
@@ -83,7 +90,7 @@ namespace Tests
                         Assert.Equal(DialogResult.None, existing.DialogResult);
                     });
                 Assert.Equal(DialogResult.OK, made);
-                Assert.Equal(new[] { "42P07: relation \"clinic\" already exists" }, boxes);
+                Assert.Equal(new[] { "The passwords do not match!", "42P07: relation \"clinic\" already exists" }, boxes);
                 var db = new ClinicDB.PgSQLConnect(name, cGlobals.DBUser, cGlobals.DBPassword);
                 Assert.Equal(1L, Convert.ToInt64(db.Scalar("SELECT count(*) FROM staff")));
                 Assert.Equal("Nora New", db.Scalar("SELECT name FROM staff WHERE username = 'NEW' AND group_level = 999 AND last_password = encode(sha256(convert_to('secret', 'UTF8')), 'hex')"));

@@ -72,7 +72,7 @@ namespace ClinicOffice
 
         /// <summary>
         /// Only the database name, username and first password have a not-blank rule; the two
-        /// password boxes are not compared with each other.
+        /// password boxes must match before anything is created.
         /// </summary>
         private void btOK_Click(object sender, EventArgs e)
         {
@@ -80,6 +80,11 @@ namespace ClinicOffice
             {
                 if (this.dxValidationProvider1.Validate())
                 {
+                    if (this.edPassword1.Text != this.edPassword2.Text)
+                    {
+                        App.Msg.MsgBox("The passwords do not match!", "Error", app_msg.msg_ok);
+                        return;
+                    }
                     try
                     {
                         PgSQLConnect pgSql1 = new PgSQLConnect(this.edDatabaseName.Text, CO_Forms.conf.AdminDBUserName, CO_Forms.conf.AdminDBPassword);
@@ -124,11 +129,11 @@ namespace ClinicOffice
                                 staffDal.CleanTable();
 
                                 staffDal.AddByalias(ud);
-                                // An insert error is shown, but DialogResult is still set to OK
-                                // after it.
+                                // An insert error is shown and the dialog stays open.
                                 if (!String.IsNullOrWhiteSpace(staffDal.LastErrorMessage))
                                 {
                                     frmMsg.OK("Error", "Error inserting Staff: '" + staffDal.LastErrorMessage + "'");
+                                    return;
                                 }
 
 
