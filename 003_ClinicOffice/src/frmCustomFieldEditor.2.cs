@@ -80,6 +80,12 @@ namespace ClinicOffice
                         frm.pnlCheckBox.Visible = true;
 
                         break;
+
+                    default:
+
+                        frm.RefreshLists();
+
+                        break;
                 }
 
                 frm.edDisplayName.Text = DisplayName;
