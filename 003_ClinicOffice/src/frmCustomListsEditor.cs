@@ -196,12 +196,12 @@ namespace ClinicOffice
 
         void miNewRecord_Click(object sender, EventArgs e)
         {
-            gridView1.AddNewRow();
+            view1.AddNewRow();
         }
 
         void miDeleteRecord_Click(object sender, EventArgs e)
         {
-            gridView1.DeleteRow(gridView1.FocusedRowHandle);
+            view1.DeleteRow(view1.FocusedRowHandle);
         }
 
         protected override void Dispose(bool disposing)
