@@ -65,6 +65,8 @@ namespace Tests
                     Assert.Empty(stand.Requests);
                     Pay(terminal, "12.50");
                     log = Logged();
+                    // Back at idle, the amount and terminal can be entered again.
+                    Assert.True(((Control)Field(terminal, "pnlPDQ")).Enabled);
                     terminal.Close();
                 });
                 Assert.Equal("Amount Please enter amount", noAmount);

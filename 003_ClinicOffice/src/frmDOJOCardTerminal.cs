@@ -395,7 +395,7 @@ namespace ClinicOffice
                 case ePDQStatus.None:
                     pnlCustomer.Enabled = true;
                     pnlDigitalDisplay.Enabled = true;                    
-                    pnlPDQ.Enabled = false;
+                    pnlPDQ.Enabled = true;
 
                     pnlMain.Enabled = true;
 
@@ -605,10 +605,6 @@ namespace ClinicOffice
 
         private void ProcessPDQCancelRequest()
         {
-            // The type is cleared before cancelling so that FinalizePDQTransaction, called below,
-            // skips the database write for a cancelled request.
-            m_currentTransType = eCardTransactionType.UNDEFINED;
-
             IPaySense_PDQ PDQ = GetPDQ();
 
             if (!PDQ.CancelCurrentRequest())
@@ -630,6 +626,10 @@ namespace ClinicOffice
                 CheckAccountConfig();
 
                 LogToTerminal("Transaction cancelled");
+
+                // The type is cleared once the cancel succeeds so that FinalizePDQTransaction,
+                // called below, skips the database write for a cancelled request.
+                m_currentTransType = eCardTransactionType.UNDEFINED;
 
                 FinalizePDQTransaction(PDQ, null);
             }
