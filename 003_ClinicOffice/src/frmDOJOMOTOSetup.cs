@@ -142,6 +142,10 @@ namespace ClinicOffice
 		}
 
 		protected override void Dispose(bool disposing) {
+			if (disposing && components != null) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
 		}
 
 		private void InitializeComponent() {
