@@ -88,7 +88,7 @@ namespace ClinicOffice
         {
             get
             {
-                return treeList1.FocusedNode.Tag as string;
+                return treeList1.FocusedNode?.Tag as string;
             }
         }
         #endregion Public Properties
@@ -229,8 +229,10 @@ $"var body = document.getElementsByTagName('body')[0]; body.innerHTML = \"" + dr
             { 
                 if (!String.IsNullOrEmpty(AuthToken))
                 {
-                    InitDropbox(AuthToken);
-                    await ShowFoldersAndFiles(SaveToFolder);
+                    if (InitDropbox(AuthToken))
+                        await ShowFoldersAndFiles(SaveToFolder);
+                    else
+                        CleanupDropbox();
                 }
                 else
                     ShowLogin(false);
@@ -459,6 +461,10 @@ $"var body = document.getElementsByTagName('body')[0]; body.innerHTML = \"" + dr
                 // Child folders are filled after the list, so the tree under the focused node
                 // matches what was just listed.
                 await PopulateNode(aNode);
+            }
+            catch (Exception ex)
+            {
+                SetError("Encountered the following error while reading Dropbox:\r\n" + ex.Message);
             }
             finally
             {
@@ -748,7 +754,7 @@ $"var body = document.getElementsByTagName('body')[0]; body.innerHTML = \"" + dr
             // 
             // btOK
             // 
-            this.btOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btOK.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btOK.Location = new System.Drawing.Point(642, 11);
             this.btOK.Name = "btOK";
             this.btOK.Size = new System.Drawing.Size(75, 23);
