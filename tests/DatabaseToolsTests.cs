@@ -137,5 +137,34 @@ namespace Tests
                 System.IO.Directory.Delete(folder);
             }
         }
+
+        /// <summary>Two folders selected together are both removed, each after its own question.</summary>
+        [Fact]
+        public void ManagerRemovesTwoSelectedFolders()
+        {
+            string[] folders = { System.IO.Path.Combine(System.IO.Path.GetTempPath(), "clinic_db_a"), System.IO.Path.Combine(System.IO.Path.GetTempPath(), "clinic_db_b") };
+            foreach (string folder in folders) System.IO.Directory.CreateDirectory(folder);
+            SQL.Execute("DELETE FROM databasefolders");
+            try
+            {
+                var boxes = FromManageDatabases(
+                    manager =>
+                    {
+                        var list = (ListView)Field(manager, "listView1");
+                        var add = manager.GetType().GetMethod("AddDatabaseFolder", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                        foreach (string folder in folders) add.Invoke(manager, new object[] { folder });
+                        foreach (ListViewItem item in list.Items) item.Selected = true;
+                        ((Button)Field(manager, "btRemoveDB")).PerformClick();
+                        Assert.Equal(0, list.Items.Count);
+                    });
+                Assert.Equal(0L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM databasefolders")));
+                Assert.Equal(3, boxes.Count);
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM databasefolders");
+                foreach (string folder in folders) System.IO.Directory.Delete(folder);
+            }
+        }
     }
 }

@@ -236,6 +236,7 @@ namespace ClinicOffice
                             if (!AppGlobal.PS_ExecuteTransSql("DELETE FROM databasefolders WHERE Path = '" + AppGlobal.CleanString((string)r["Folder"]).Replace("'", "''") + "'"))
                                 return;
 
+                            m_tbl.Rows.Remove(r);
                             RefreshDatabases();
                             m_databasesChanged = true;
                         }
@@ -358,11 +359,14 @@ namespace ClinicOffice
                 }
             }
 
+            var folders = new System.Collections.Generic.List<string>();
             foreach (ListViewItem item in listView1.SelectedItems)
             {
                 DataRow r = m_tbl.Rows[item.Index];
-                RemoveDatabaseFolder((string) r["Folder"]);
+                folders.Add((string) r["Folder"]);
             }
+            foreach (string folder in folders)
+                RemoveDatabaseFolder(folder);
         }
 
         private void miShareDB_Click(object sender, EventArgs e)
