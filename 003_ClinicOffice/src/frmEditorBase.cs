@@ -150,8 +150,8 @@ namespace ClinicOffice
         protected override void SetVisibleCore(bool value)
         {
             // SetVisibleCore also runs when the form is hidden, and MyOnFormShown runs again from
-            // the Shown event. Overrides of both hooks must tolerate repeated calls.
-            MyOnFormShownFirstTime();
+            // the Shown event. Overrides of MyOnFormShown must tolerate repeated calls.
+            if (value && !m_isOnScreen) MyOnFormShownFirstTime();
             base.SetVisibleCore(value);
 
             MyOnFormShown();
@@ -159,9 +159,7 @@ namespace ClinicOffice
 
         private void frmEditorBase_FormClosing(object sender, FormClosingEventArgs e)
         {
-        // This overwrites any ForceClose value set before closing. Only a user close skips
-        // MyOnFormCanClose; every other reason lets that hook veto.
-        m_forceClose = e.CloseReason == CloseReason.UserClosing;
+        // Only a ForceClose set before closing skips MyOnFormCanClose; otherwise that hook can veto.
         if (m_forceClose==false)
             {
             // we havent been asked so let's raise this method
