@@ -133,6 +133,7 @@ namespace ClinicOffice {
         InfoPanel infoOtherInvoices;
         ContextMenuStrip cmsQuotesInvoiced;
         ContextMenuStrip cmsQuotesPending;
+        ContextMenuStrip cmsPendingCharges = new ContextMenuStrip();
 
         public cDockHostHelper DockHostHelper { get { return m_dockHostHelper; } }
 
@@ -291,9 +292,9 @@ namespace ClinicOffice {
 
             this.m_consentUI.SetDataSource(m_Per.ToTV());
 
-            // This needs the category's "PatConsentsOnline" setting to convert to a non-null bool.
-            // Reading Value on an empty Nullable<bool> throws InvalidOperationException.
-            bool showConsent = m_Per.Category.TpeSys("PatConsentsOnline").ToBoolN().Value;
+            // The category's "PatConsentsOnline" setting decides this. A missing or empty setting
+            // counts as false.
+            bool showConsent = m_Per.Category.TpeSys("PatConsentsOnline").ToBoolN() == true;
 
             // When the consent panel is shown, the notepad item loses its caption.
             layoutControlItem21.Text = showConsent ? "" : "Notepad";
@@ -382,12 +383,12 @@ namespace ClinicOffice {
 
 
         protected override void OnBeforeSaveRecord() {
-            SaveToRec();
-
             // This flag is set here and read by OnAfterSaveRecord once the base save has finished.
             m_nameChanged = m_Per.Firstname != edFirstname.GetEditValue() ||
                             m_Per.Middlename != edMiddlename.GetEditValue() ||
                             m_Per.Lastname != edLastname.GetEditValue();
+
+            SaveToRec();
 
             this.m_Per.DBSaveRec(true);
         }
@@ -854,18 +855,18 @@ namespace ClinicOffice {
 
             infoCharges.LinkButtonImage = SystemIcons.Error.ToBitmap();
 
-            cmsOtherInvoices.Items.Clear();
+            cmsPendingCharges.Items.Clear();
             // Up to four entries. When there are more than four charges, the fourth becomes VIEW
             // ALL. For example, six charges give three amounts and VIEW ALL.
             for (int i = 0; i < Math.Min(4, tv.NumRows); i++) {
                 string text = i == 3 && tv.NumRows > 4 ? "********** VIEW ALL **********" : AccountsTotalsHelper.CurrencyStr(tv.TableRowAsDoubleArray(i)[2]);
-                cmsOtherInvoices.Items.Add(text, null, mi_PendingChargeClick).Tag = (LinkText: text, ID: tv.TableRowAsInt64(i)[3]);
+                cmsPendingCharges.Items.Add(text, null, mi_PendingChargeClick).Tag = (LinkText: text, ID: tv.TableRowAsInt64(i)[3]);
             }
         }
 
 
         private void infoCharges_OnLinkClicked(object sender, string LinkText) {
-            cmsOtherInvoices.Show(infoCharges, infoCharges.LinkButtonRectangle);
+            cmsPendingCharges.Show(infoCharges, infoCharges.LinkButtonRectangle);
         }
 
 
