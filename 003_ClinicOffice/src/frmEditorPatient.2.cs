@@ -613,9 +613,9 @@ namespace ClinicOffice
           if (m_Per.Patient.CompanyRow != null)
           {
             m_Per.Patient.Organization = m_Per.Patient.CompanyRow.Organization;
-            // Reloading the controls shows the contact details of the company just linked. Any
-            // unsaved edits to those fields are replaced by the record values.
-            ReadCtrlsFromRec();   // reload contact details
+            // The company box is refreshed to show the company just linked. Unsaved edits to the
+            // other fields are kept.
+            edCompany.Text = m_Per.Patient.Organization;
           }
 
           CloseCompanyPopup();
@@ -1004,17 +1004,17 @@ namespace ClinicOffice
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void edAddress_Leave(object sender, EventArgs e)
     {
-      string adr1 = edAddress1.EditValue as string;
-      string adr2 = edAddress2.EditValue as string;
-      string adr3 = edAddress3.EditValue as string;
-      string town = edTownCity.EditValue as string;
-      string county = edCounty.EditValue as string;
-      string postcode = edPostcode.EditValue as string;
+      string adr1 = (edAddress1.EditValue as string) ?? "";
+      string adr2 = (edAddress2.EditValue as string) ?? "";
+      string adr3 = (edAddress3.EditValue as string) ?? "";
+      string town = (edTownCity.EditValue as string) ?? "";
+      string county = (edCounty.EditValue as string) ?? "";
+      string postcode = (edPostcode.EditValue as string) ?? "";
 
       string combinedAddress = adr1;
 
       // Empty parts are skipped when joining, e.g. "1 High St", "", "Leeds" gives "1 High St,
-      // Leeds". A null field throws.
+      // Leeds". A null field is treated as empty.
       if (adr2.Length > 0)
         combinedAddress += (", " + adr2);
       if (adr3.Length > 0)
@@ -1034,7 +1034,7 @@ namespace ClinicOffice
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     private void edPostcode_ButtonClick(object sender, ButtonPressedEventArgs e)
     {
-      string postcode = edPostcode.EditValue as string;
+      string postcode = (edPostcode.EditValue as string) ?? "";
       // A postcode is normalised to trimmed upper case before the lookup. The current address is
       // passed in so the lookup can return it completed.
       if (postcode.Length > 0)
