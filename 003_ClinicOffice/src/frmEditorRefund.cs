@@ -438,6 +438,9 @@ namespace ClinicOffice
             m_Refund.RefundTo = edRefundTo.EditValue as string;
             m_Refund.Amount = wwStringUtils.SafeCDEC(edAmount.EditValue);
             m_Refund.RefundNum = edRefundNum.EditValue as string;
+            m_Refund.ClinicID = wwStringUtils.SafeNullableInt(edClinic.EditValue);
+            m_Refund.PayMethod = edPayMethod.EditValue as string;
+            m_Refund.PayDate = edDateTime.DateTime;
             if (m_Alloc == null && (m_Credit != null || m_Pay != null))
                 m_Alloc = new cAlloc();
             ///Set the values of the refund alloc based on credit or pay
