@@ -209,8 +209,8 @@ namespace ClinicOffice
                         int len1 = edEmail1.Text.Length;
                         if (len1 > 0 && edEmail1.Text.Substring(len1 - 1, 1) == ",")
                             edEmail1.Text = edEmail1.Text.Substring(0, len1 - 1);
-                        ChrCsr = value.IndexOf(" ", GapPos) + 1;
-                        value = value.Substring(ChrCsr, value.Length - ChrCsr);
+                        ChrCsr = GapPos + 1;
+                        value = value.Substring(ChrCsr, value.Length - ChrCsr).TrimStart();
                         GapPos = value.IndexOf(",");
                         if (GapPos == -1)
                         {
@@ -226,8 +226,8 @@ namespace ClinicOffice
                             int len2 = edEmail2.Text.Length;
                             if (len2 > 0 && edEmail2.Text.Substring(len2 - 1, 1) == ",")
                                 edEmail2.Text = edEmail2.Text.Substring(0, len2 - 1);
-                            ChrCsr = value.IndexOf(" ", GapPos) + 1;
-                            value = value.Substring(ChrCsr, value.Length - ChrCsr);
+                            ChrCsr = GapPos + 1;
+                            value = value.Substring(ChrCsr, value.Length - ChrCsr).TrimStart();
                             // Only three slots exist, so anything after a third comma is dropped.
                             GapPos = value.IndexOf(",");
                             if (GapPos == -1)
