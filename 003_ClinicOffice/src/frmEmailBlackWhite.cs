@@ -15,7 +15,7 @@ namespace ClinicOffice
   /// One form serves both the blocked and the allowed address and domain lists; IsBlack selects
   /// which list it works on.
   /// </summary>
-  public class frmEmailBlackWhite : DevExpress.XtraEditors.XtraForm
+  public partial class frmEmailBlackWhite : DevExpress.XtraEditors.XtraForm
     {
     bool aop = false;
     bool m_isBlack;
