@@ -382,6 +382,7 @@ namespace ClinicOffice
 		    }
 		    private void btOK_Click(object sender, EventArgs e)
 		    {
+			      SaveChanges();
 			      DialogResult = System.Windows.Forms.DialogResult.OK;
 			      Close();
 		    }
@@ -437,7 +438,6 @@ namespace ClinicOffice
 		    }
 		    private void treeList1_FocusedNodeChanged(object sender, FocusedNodeChangedEventArgs e)
 		    {
-			      if (!m_isLoadingFolders) m_accessChanged = false;
 			      UpdateButtonStates();
 		    }
 		    private void UpdateButtonStates()
