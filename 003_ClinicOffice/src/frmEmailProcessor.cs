@@ -86,10 +86,10 @@ namespace ClinicOffice
                 } 
             };
 
-            // BeginInvoke queues the update on the UI thread without blocking the caller. m_frm is
-            // read here, outside the lambda, so InitEmailProcessorForm must have run, the form
-            // must not be closed, and its handle must already exist.
-            m_frm.BeginInvoke(act);
+            // BeginInvoke queues the update on the UI thread without blocking the caller. A closed
+            // form (m_frm null) is skipped; otherwise its handle must already exist.
+            var frm = m_frm;
+            if (frm != null) frm.BeginInvoke(act);
         }
 
         /// <summary>
@@ -99,18 +99,17 @@ namespace ClinicOffice
         {
             Action act = () =>
             {
-                m_frm.lbStatus.Visible = false;
-
                 if (m_frm != null)
                 {
+                    m_frm.lbStatus.Visible = false;
                     m_frm.lbStatus.Text = value;
                     m_frm.lbStatus.ForeColor = IsError ? System.Drawing.Color.Red : System.Drawing.Color.Black;
+                    m_frm.lbStatus.Visible = true;
                 }
-
-                m_frm.lbStatus.Visible = true;
             };
 
-            m_frm.BeginInvoke(act);
+            var frm = m_frm;
+            if (frm != null) frm.BeginInvoke(act);
         }
 
         /// <summary>
@@ -131,7 +130,8 @@ namespace ClinicOffice
                 m_factor = 1;
             };
 
-            m_frm.BeginInvoke(act);
+            var frm = m_frm;
+            if (frm != null) frm.BeginInvoke(act);
         }
 
         /// <summary>
@@ -159,7 +159,8 @@ namespace ClinicOffice
                 m_factor++;
             };
 
-            m_frm.BeginInvoke(act);
+            var frm = m_frm;
+            if (frm != null) frm.BeginInvoke(act);
         }
 
         /// <summary>
@@ -177,7 +178,8 @@ namespace ClinicOffice
                 }
             };
 
-            m_frm.BeginInvoke(act);
+            var frm = m_frm;
+            if (frm != null) frm.BeginInvoke(act);
         }
 
         /// <summary>
@@ -195,7 +197,8 @@ namespace ClinicOffice
                 }
             };
 
-            m_frm.BeginInvoke(act);
+            var frm = m_frm;
+            if (frm != null) frm.BeginInvoke(act);
         }
 
         #endregion
@@ -241,7 +244,7 @@ namespace ClinicOffice
             // Ref table: https://msdn.microsoft.com/en-us/library/windows/desktop/ms632619%28v=vs.85%29.aspx?f=255&MSPPError=-2147217396
 
             if (m.Msg == 260 && (int)m.WParam == 18) // WM_SYSKEYDOWN && VK_MENU = 0x12
-                try { Close(); } catch { }
+                try { Close(); if (m_frm == this) m_frm = null; } catch { }
 
             base.WndProc(ref m);
         }
@@ -250,10 +253,10 @@ namespace ClinicOffice
         {
             // Semi-transparent.
             int wl = Win32.GetWindowLong(this.Handle, Win32.WindowLongFlags.GWL_EXSTYLE);
-            // Adds WS_EX_LAYERED (0x80000) and WS_EX_TRANSPARENT (0x20). The layered style must be
+            // Adds WS_EX_LAYERED (0x80000). The layered style must be
             // set before SetLayeredWindowAttributes, where alpha 255 with flag 0x2 sets the
             // opacity.
-            wl = wl | 0x80000 | 0x20;
+            wl = wl | 0x80000;
             Win32.SetWindowLong(this.Handle, Win32.WindowLongFlags.GWL_EXSTYLE, wl);
             Win32.SetLayeredWindowAttributes(this.Handle, 0, 255, 0x2);
         }
