@@ -33,8 +33,8 @@ namespace ClinicOffice
         public string Notes { get { return memoDesc.Text; } }
 
         /// <summary>
-        /// Puts the settings back in memory on every close. Saved values are already on disk and a
-        /// Cancel never persists edits, but any later Save writes the old values.
+        /// Puts the last saved settings back in memory on every close. Saved values are already on
+        /// disk and a Cancel never persists edits.
         /// </summary>
         private void frmErrorSend_FormClosed(object sender, FormClosedEventArgs e)
         {
@@ -55,6 +55,9 @@ namespace ClinicOffice
                     ClinicOffice.Properties.Settings.Default.ClinicName = edClinic.Text;
                     ClinicOffice.Properties.Settings.Default.Email = edEmail.Text;
                     ClinicOffice.Properties.Settings.Default.Save();
+                    prev_username = edUsername.Text;
+                    prev_clinic = edClinic.Text;
+                    prev_email = edEmail.Text;
                 }
             }
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
