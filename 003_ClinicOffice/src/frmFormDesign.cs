@@ -257,6 +257,7 @@ namespace ClinicOffice
             }
 
 
+            layoutControl1.ResumeLayout();
             layoutControl1.LayoutChanged();
         }
 
@@ -389,8 +390,13 @@ namespace ClinicOffice
             {
                 m_customRec = new cDBBaseRec();
                 m_customRec.LoadBy_CustomForm_Name(this.FormTableName);
-                // The record is loaded and the bar items synced here without setting a name,
-                // unlike SaveOnlineOptions.
+                // As in SaveOnlineOptions, a new record gets its name and user here; the bar
+                // items are then synced.
+                if (m_customRec.IsNewRecord == true)
+                {
+                    m_customRec.custom_name = this.FormTableName;
+                    m_customRec.custom_update_userid = myGlobals.m_userInfo.UserID;
+                }
                 m_layoutHelper.SetBarItems_Checked_FromCustomRec(m_customRec);
             }
 
