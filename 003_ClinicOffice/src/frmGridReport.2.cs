@@ -282,7 +282,7 @@ namespace ClinicOffice
 		{
 			foreach (frmGridReport frm in GridReportForms)
 			{
-				if (frm.m_report.ReportID == report_id)
+				if (frm.m_report != null && frm.m_report.ReportID == report_id)
 				{
 					return frm;
 				}
@@ -307,7 +307,7 @@ namespace ClinicOffice
 		{
 			foreach (frmGridReport frm in GridReportForms)
 			{
-				cPluginDescriptor PD = PIS.GetPD_By_ReportID(frm.m_report.ReportID);
+				cPluginDescriptor PD = frm.m_report == null ? null : PIS.GetPD_By_ReportID(frm.m_report.ReportID);
 				if (PD != null)
 				{
 					IPEmbedded plugin = (IPEmbedded)PM.PluginToType(PD.Plugin);
