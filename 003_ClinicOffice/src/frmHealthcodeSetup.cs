@@ -508,6 +508,7 @@ namespace ClinicOffice
 
                     }
                 }
+                m_dataModified = true;
 
 
                 XtraMessageBox.Show("Settings accepted, you have been connected to healthcode successfully!", "Settings Verified", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -557,7 +558,6 @@ namespace ClinicOffice
                     ToolStripMenuItem miSelectThis = new ToolStripMenuItem() { Text = "Select Items with Healthcode ID..." };
                     if (hi.Column.FieldName == "healthcode_id")
                     {
-                        cmsItems.Items.Add(miSelectThis);
                         object oValue = gridView2.GetRowCellValue(h, "healthcode_id");
                         // A null or empty id returns before the menu is shown.
                         if (oValue == null) return;
@@ -568,6 +568,14 @@ namespace ClinicOffice
                         {
                             gridView2.ActiveFilter.NonColumnFilter = new DevExpress.Data.Filtering.BinaryOperator("healthcode_id", miSelectThis.Tag.ToString()).ToString();
                         };
+                        // Added once the menu has been rebuilt by cmsItems_Opening.
+                        CancelEventHandler addSelectThis = null;
+                        addSelectThis = (object open_sender, CancelEventArgs open_e) =>
+                        {
+                            cmsItems.Opening -= addSelectThis;
+                            cmsItems.Items.Add(miSelectThis);
+                        };
+                        cmsItems.Opening += addSelectThis;
                     }
                     // The row handle is kept as text in Tag and parsed back by the menu handlers.
                     cmsItems.Tag = h;
@@ -711,8 +719,8 @@ namespace ClinicOffice
         /// </summary>
         private void gridView_CellValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            // Only the healthcode_required column flags a change here.
-            if (e.Column.FieldName == "healthcode_required")
+            // The healthcode_required and mapping code columns flag a change here.
+            if (e.Column.FieldName == "healthcode_required" || e.Column.FieldName == "gp_code" || e.Column.FieldName == "central_code")
             {
                 ed_EditValueChanged(sender, e);
             }
