@@ -454,8 +454,8 @@ namespace ClinicOffice
         #region handlers
 
         /// <summary>
-        /// The context menu opens only with a selection (see cmsEmployees_Opening), so Add is
-        /// reached only when someone is selected.
+        /// The context menu opens with or without a selection (see cmsEmployees_Opening), so Add
+        /// is always reachable.
         /// </summary>
         private void miAdd_Click(object sender, EventArgs e)
         {
@@ -544,13 +544,14 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// With no selection the whole menu is suppressed, Add included.
+        /// With no selection the menu still opens so Add is available; the items that need a
+        /// selection are disabled.
         /// </summary>
         private void cmsEmployees_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (lvEmployees.SelectedIndices.Count == 0)
             {
-                e.Cancel = true;
+                miSetAsPrimary.Enabled = miRemove.Enabled = miOpen.Enabled = false;
             }
         }
         /// <summary>
