@@ -258,6 +258,7 @@ public class frmMembership : XtraForm
     public void ClearGroups()
     {
         // clears all items from listbox
+        m_prevIdx = -1;
         lbxGroups.Items.Clear();
     }
 
