@@ -655,6 +655,17 @@ namespace ClinicOffice
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
+			try
+			{
+				if (disposing && this.components != null)
+				{
+					this.components.Dispose();
+				}
+			}
+			finally
+			{
+				base.Dispose(disposing);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
