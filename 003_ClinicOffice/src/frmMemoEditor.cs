@@ -29,6 +29,9 @@ namespace ClinicOffice
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
