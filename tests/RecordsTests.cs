@@ -206,6 +206,21 @@ namespace Tests
                     var employees = (ListView)ClinicOfficeDbTests.Field(ed, "lvEmployees");
                     WaitFor(() => employees.Items.Count == 1, "the employee in the list");
                     Assert.Equal("Eve " + surname, employees.Items[0].SubItems[1].Text);
+
+                    // Set as Primary Contact and OK make her the primary contact; removed and OK, the company has none.
+                    Func<string> primary = () => SQL.Str("SELECT coyempid FROM fcompany WHERE centreid = 2600 AND coyid = {0}", CommandFlags.Parameters, id);
+                    employees.FocusedItem = employees.Items[0];
+                    employees.Items[0].Selected = true;
+                    ((ToolStripItem)ClinicOfficeDbTests.Field(ed, "miSetAsPrimary")).PerformClick();
+                    ((Button)ClinicOfficeDbTests.Field(ed, "btOK")).PerformClick();
+                    Assert.Equal(per.ToString(), primary());
+                    ed = (frmEditorCompany)controller.ShowEditor(eRecordType.Company, id);
+                    employees = (ListView)ClinicOfficeDbTests.Field(ed, "lvEmployees");
+                    WaitFor(() => employees.Items.Count == 1 && employees.Items[0].Font.Bold, "the primary contact in bold");
+                    employees.Items[0].Selected = true;
+                    ((ToolStripItem)ClinicOfficeDbTests.Field(ed, "miRemove")).PerformClick();
+                    ((Button)ClinicOfficeDbTests.Field(ed, "btOK")).PerformClick();
+                    Assert.Equal("", primary());
                     ed.Close();
                 }
             }

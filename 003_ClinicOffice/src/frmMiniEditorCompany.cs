@@ -364,9 +364,9 @@ namespace ClinicOffice
                 // so removals made in the list take effect only here.
                 q.ExecSQL(sql);
                 // clear primary contact
-                if (!hasPrimary)
+                if (hasPrimary)
                 {
-                    // With no primary contact recorded, the stored primary-contact field is
+                    // With a primary contact recorded, the stored primary-contact field is
                     // blanked before any new one is set.
                     sql = string.Format("UPDATE {0}.FCOMPANY SET COYEMPID = '' " +
                                       "WHERE CENTREID = 2600 AND COYID = {1};",
@@ -383,7 +383,7 @@ namespace ClinicOffice
                     long per_id = (long)li.Tag;
                     // if they are the primary contact, or this is the first employee to be entered,
                     // make them the primary contact
-                    bool setPrimary = (!hasPrimary) && (li.Font.Bold);
+                    bool setPrimary = li.Font.Bold;
 
                     // insert employee
                     sql = string.Format("INSERT INTO {0}.FCOMPANY(CENTREID, COMPANYID, PERSONID) " +
@@ -393,9 +393,8 @@ namespace ClinicOffice
                     // when adding, so each person is linked once.
                     q.ExecSQL(sql);
 
-                    // A primary contact is written only when the company had none at the start of
-                    // the save, and only for a bold item. If more than one item were bold, the
-                    // last one written would win.
+                    // A primary contact is written only for a bold item. If more than one item
+                    // were bold, the last one written would win.
                     if (setPrimary)
                     {
                         // set as primary contact
