@@ -117,7 +117,8 @@ namespace ClinicOffice
                 this.Text = "Message";
                 m_isNewMsg = false;
                 // The message opens for editing only while the logged-in staff member is still in
-                // its unread list. Otherwise the form closes at once with the prompt suppressed.
+                // its unread list. Otherwise the form closes as soon as it is shown, with the
+                // prompt suppressed.
                 if (Msg.ListUnreadIds.Contains(DataSource.StaffCache.StaffData.LoggedInStaff.ID))
                 {
                     m_loadedMsg = Msg;
@@ -129,7 +130,6 @@ namespace ClinicOffice
                 {
                     // drop-thru
                     m_cancelClicked = true; 
-                    Close();
                 }
             }
 
@@ -170,6 +170,7 @@ namespace ClinicOffice
 
         private void frmMsgEditor_Shown(object sender, EventArgs e)
         {
+            if (m_loadedMsg == null) { Close(); return; }
             if (m_isNewMsg) edNotes.Focus();
 
             DataSource.ChangeSignalSender.AddObserver(this, false);
@@ -285,6 +286,7 @@ namespace ClinicOffice
             if (reportLink != null)
             {
                 pnlLinks.Visible = true;
+                pnlLinks.Height = 40;
                 lbLink1.Visible = true;
                 lbLink1.Tag = reportLink;
                 lbLink1.Text = reportLink.Report.BuildToolTip;
@@ -311,6 +313,7 @@ namespace ClinicOffice
             if (filter != null)
             {
                 pnlLinks.Visible = true;
+                pnlLinks.Height = 40;
                 lbLink1.Visible = true;
                 lbLink1.Tag = filter;
                 lbLink1.Text = filter.BuildDetails;
@@ -328,6 +331,7 @@ namespace ClinicOffice
             if (prepost != null)
             {
                 pnlLinks.Visible = true;
+                pnlLinks.Height = 40;
                 lbLink1.Visible = true;
                 lbLink1.Tag = prepost;
                 lbLink1.Text = prepost.BuildDetails;
@@ -345,6 +349,7 @@ namespace ClinicOffice
             if (recall != null)
             {
                 pnlLinks.Visible = true;
+                pnlLinks.Height = 40;
                 lbLink1.Visible = true;
                 lbLink1.Tag = recall;
                 lbLink1.Text = recall.BuildDetails;
@@ -356,6 +361,7 @@ namespace ClinicOffice
             if (DataSource.Msgs.LinkedMemo(LoadedMsgID) is cLinkMemo memo)
             {
                 pnlLinks.Visible = true;
+                pnlLinks.Height = 40;
                 lbLink1.Visible = true;
                 lbLink1.Tag = memo;
                 lbLink1.Text = memo.BuildDetails;
@@ -593,6 +599,7 @@ namespace ClinicOffice
                             TimeSpan ts = Dt2 - Dt1;
 
                             if (ts.TotalDays < -7) btSnooze.Text = "late 7 days+";
+                            else if (ts.TotalDays < 0) btSnooze.Text = "late";
                             else if (ts.TotalDays == 0) btSnooze.Text = "today";
                             else if (ts.TotalDays < 2) btSnooze.Text = "tomorrow";
                             else if (ts.TotalDays < 7) btSnooze.Text = "within a week";
@@ -679,8 +686,8 @@ namespace ClinicOffice
 
         private void OnClosePopup(object sender, EventArgs e)
         {
-            // Only checked staff IDs are counted here.
-            if (ucStaffCheckedListBox1.CheckedStaffIds.Count == 0)
+            // Checked staff and clinician IDs are both counted here.
+            if (ucStaffCheckedListBox1.CheckedStaffIds.Count == 0 && ucStaffCheckedListBox1.CheckedClinicianIds.Count == 0)
             {
                 MsgBox.ShowError("Make Selection", "Please select Staff or Clinicians!");
             }
@@ -695,7 +702,7 @@ namespace ClinicOffice
         {
             if (e.KeyCode == Keys.Enter)
             {
-                if (ucStaffCheckedListBox1.CheckedStaffIds.Count == 0)
+                if (ucStaffCheckedListBox1.CheckedStaffIds.Count == 0 && ucStaffCheckedListBox1.CheckedClinicianIds.Count == 0)
                 {
                     MsgBox.ShowError("Make Selection", "Please select Staff or Clinicians!");
                 }
@@ -711,7 +718,7 @@ namespace ClinicOffice
 
         private void edTo_Leave(object sender, EventArgs e)
         {
-            if (ucStaffCheckedListBox1.CheckedStaffIds.Count == 0)
+            if (ucStaffCheckedListBox1.CheckedStaffIds.Count == 0 && ucStaffCheckedListBox1.CheckedClinicianIds.Count == 0)
             {
                 MsgBox.ShowError("Make Selection", "Please select Staff or Clinicians!");
             }
