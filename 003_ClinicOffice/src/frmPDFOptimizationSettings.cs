@@ -85,8 +85,7 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Position 30 always reads "Never". Position 0 reads "Never" only when the stored
-        /// threshold is also 0, otherwise "Always".
+        /// Position 30 always reads "Never". Position 0 always reads "Always".
         /// </summary>
         private void UpdateLabels()
         {
@@ -95,8 +94,7 @@ namespace ClinicOffice
             switch (v)
             {
                 case 0:
-                    if (v == ExportPDFProvider.PdfOptimizeThreshold) lbSize.Text = "Never";
-                    else lbSize.Text = "Always";
+                    lbSize.Text = "Always";
                     break;
                 case 30:
                     lbSize.Text = "Never";
