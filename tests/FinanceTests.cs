@@ -453,6 +453,48 @@ namespace Tests
         }
     
         [Fact]
+        public void PeopleMembershipNewGroupStartsEmptyAndRemoveAllEmptiesTheGroup()
+        {
+            // Nothing in the program opens frmPerMembership: its owner keeps the groups' members, here in memory.
+            var stored = new Dictionary<long, List<long>> { { 1, new List<long> { 1, 2, 3 } } };
+            using (var frm = new frmPerMembership())
+            {
+                frm.OnInitData += () => { frm.AddGroup(1, "Yoga"); return 0; };
+                frm.OnNewGroup += (string Name, out long ID) => { ID = stored.Count + 1; stored[ID] = new List<long>(); return 0; };
+                frm.OnLoadGroupMembership += (Name, ID) =>
+                {
+                    var members = new DataTable();
+                    members.Columns.Add("CoPatID", typeof(long));
+                    members.Columns.Add("IsPatient", typeof(bool));
+                    members.Columns.Add("LastName");
+                    members.Columns.Add("FirstName");
+                    stored[ID].ForEach(id => members.Rows.Add(id, true, "Doe", "Jo"));
+                    members.AcceptChanges();
+                    frm.tblMembers = members;
+                    return 0;
+                };
+                frm.OnSaveGroupMembership += (Name, ID) => { stored[ID] = frm.MemberIDs; return 0; };
+                frm.Show();
+                var groups = (ImageListBoxControl)Field(frm, "lbxGroups");
+                groups.SelectedIndex = 0;
+                DiaryTests.WithDialog<ReInputString>(((SimpleButton)Field(frm, "btNewGroup")).PerformClick, f =>
+                {
+                    ((TextEdit)Field(f, "edText")).Text = "Pilates";
+                    ((SimpleButton)Field(f, "btOK")).PerformClick();
+                });
+                Assert.Empty(frm.MemberIDs);   // the new group's members: none
+
+                // Back to the first group: its members are as stored; Remove All and Save store none.
+                groups.SelectedIndex = 0;
+                Assert.Equal(new long[] { 1, 2, 3 }, frm.MemberIDs);
+                ((ToolStripMenuItem)Field(frm, "miRemoveAll")).PerformClick();
+                ((SimpleButton)Field(frm, "btSave")).PerformClick();
+                Assert.Empty(stored[1]);
+                Assert.Empty(stored[2]);
+            }
+        }
+
+        [Fact]
         public void ClassTemplateEditorOpensWithNoTemplatesAndNewListsOne()
         {
             SQL.Execute("DELETE FROM permembership; DELETE FROM clmembership");

@@ -79,8 +79,8 @@ namespace ClinicOffice
 
 		/// <summary>
 		/// Levels of read-only. On Load, every level except NotReadOnly disables adding and
-		/// removing members, and FullDisable also disables group editing. UpdateControls still
-		/// enables the members menu for DisableMembershipAndRadioGroup.
+		/// removing members, and FullDisable also disables group editing. UpdateControls enables
+		/// the members menu only for NotReadOnly.
 		/// </summary>
 		public enum eReadOnlyMode : int
 		{
@@ -714,6 +714,8 @@ namespace ClinicOffice
 					lbxGroups.Items.Add(itm);
 					lbxGroups.SelectedItem = itm;
 
+					ReloadSelectedGroup();
+
 					MarkAsModified();
 						
 					EndUpdate();
@@ -755,6 +757,8 @@ namespace ClinicOffice
 					//can't do it
 					return;
 				}
+
+				CopyToGroup = SelectedGroupName;
 
 				if (m_onCopyGroup == null)
 					return;
@@ -810,7 +814,10 @@ namespace ClinicOffice
 			string str;
 			
 			
-			// A group must be selected, because a null SelectedItem throws here.
+			// Nothing is done when no group is selected.
+			if (lbxGroups.SelectedItem == null)
+				return;
+
 			GroupName = ((ImageListBoxItem)lbxGroups.SelectedItem).Description;
 			GroupID = (Int64) ((ImageListBoxItem)lbxGroups.SelectedItem).Tag;
 			
@@ -840,7 +847,7 @@ namespace ClinicOffice
 				{
 					lbxGroups.SelectedIndex = 0;
 
-					ret = m_onLoadGroupMembership(GroupName, GroupID);
+					ReloadSelectedGroup();
 				}
 				else
 				{
@@ -887,6 +894,9 @@ namespace ClinicOffice
 				
 				form = new ReInputString();
 				
+				if (lbxGroups.SelectedItem == null)
+					return;
+
 				// Gid holds the group's current display name, not its ID.
 				Gid = ((ImageListBoxItem)lbxGroups.SelectedItem).Description;
 				form.GroupDesc = Gid;
@@ -997,13 +1007,13 @@ namespace ClinicOffice
 			miDeleteGroup.Enabled = GroupsOptionEnabled && CanEditRadioGroup;
 			miRenameGroup.Enabled = GroupsOptionEnabled && CanEditRadioGroup;
 
-			cmsMembers.Enabled = CanEditGroupMembership;
+			cmsMembers.Enabled = (m_readOnlyMode == eReadOnlyMode.NotReadOnly);
 			btNewGroup.Enabled = GroupsOptionEnabled && CanEditRadioGroup;
 			btDeleteGroup.Enabled = GroupsOptionEnabled && CanEditRadioGroup;
 			btRenameGroup.Enabled = GroupsOptionEnabled && CanEditRadioGroup;
 			lbxGroups.Enabled = GroupsOptionEnabled && CanEditGroupMembership;
 			btOK.Enabled = radioGroup1.SelectedIndex != -1;
-			cmsMembers.Enabled = CanEditGroupMembership;
+			cmsMembers.Enabled = (m_readOnlyMode == eReadOnlyMode.NotReadOnly);
 
 			helpPanel1.Visible = (m_readOnlyMode != eReadOnlyMode.NotReadOnly) && (!string.IsNullOrEmpty(helpPanel1.TextMain));
 
@@ -1037,6 +1047,20 @@ namespace ClinicOffice
 		{
 			if (m_tblMembers != null)
 				m_tblMembers.Rows.Clear();
+		}
+
+		private void ReloadSelectedGroup()
+		{
+			if ((m_onLoadGroupMembership == null) || (lbxGroups.SelectedItem == null))
+				return;
+
+			int ret = m_onLoadGroupMembership(((ImageListBoxItem)lbxGroups.SelectedItem).Description, (Int64)((ImageListBoxItem)lbxGroups.SelectedItem).Tag);
+			// The group shown is the one a later change of group saves.
+			m_loadedGroupName = ((ImageListBoxItem)lbxGroups.SelectedItem).Description;
+			m_loadedGroupID = (Int64)((ImageListBoxItem)lbxGroups.SelectedItem).Tag;
+
+			if (ret != 0)
+				MessageBox.Show(this, cErrorRes.ErrorCodeString(ret));
 		}
 		
 		public void AddMembers(List<long> PerIDs)
@@ -1222,12 +1246,15 @@ namespace ClinicOffice
 		private bool m_ignore_lbxGroups_SelectedIndexChanged;
 		private int m_prevIdx;
 		private int m_updateCount;
+		private bool m_discardOnClose;
 
 		private void frmPerMembership_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// Saving happens on every close, whichever button closed the form.
+			// Saving happens on every close, unless the user chose not to save.
 			m_ignore_lbxGroups_SelectedIndexChanged = true;
-			PerformSave();
+			if (!m_discardOnClose)
+				PerformSave();
+			m_discardOnClose = false;
 			m_ignore_lbxGroups_SelectedIndexChanged = false;
 
 			gridView1.CustomDrawCell -= gridView1_CustomDrawCell;
@@ -1242,13 +1269,18 @@ namespace ClinicOffice
 		{
 			if (m_isModified)
 			{
-				if (MessageBox.Show(this, MsgRes.MakeString(MsgRes.MSG_SAVEMODIFICATIONS), PSRes.MakeString(PSRes.HDR_CONFIRM), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+				DialogResult res = MessageBox.Show(this, MsgRes.MakeString(MsgRes.MSG_SAVEMODIFICATIONS), PSRes.MakeString(PSRes.HDR_CONFIRM), MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
+				if (res == DialogResult.Cancel)
 				{
 					return;
 				}
-				else
+				else if (res == DialogResult.Yes)
 				{
 					PerformSave();
+				}
+				else
+				{
+					m_discardOnClose = true;
 				}
 			}
 						
@@ -1305,8 +1337,8 @@ namespace ClinicOffice
 
 		private void miRemoveSelected_Click(object sender, System.EventArgs e)
 		{
-			// Both the Remove Selected and Remove All entries remove only the rows selected in the
-			// grid.
+			// Remove Selected shares the Remove All handler, which removes only the selected rows
+			// when called from here.
 			miRemoveAll_Click(this, new EventArgs());
 		}
 		
@@ -1317,9 +1349,15 @@ namespace ClinicOffice
 				return;
 
 
-			// Row handles are read before any row is removed, and the grid stays locked for the
-			// whole loop.
+			// Remove All first selects every row. Row handles are resolved to data rows before any
+			// row is removed, and the grid stays locked for the whole loop.
+			if (sender == miRemoveAll)
+				gridView1.SelectAll();
+
 			int[] sel = gridView1.GetSelectedRows();
+			DataRow[] rows = new DataRow[sel.Length];
+			for (int n=0; n<sel.Length; n++)
+				rows[n] = gridView1.GetDataRow(sel[n]);
 
 			BeginUpdate();
 
@@ -1327,7 +1365,7 @@ namespace ClinicOffice
 			{
 				for (int n=0; n<sel.Length; n++)
 				{
-					m_tblMembers.Rows.Remove(gridView1.GetDataRow(sel[n]));
+					m_tblMembers.Rows.Remove(rows[n]);
 				}
 			}
 			finally
@@ -1347,13 +1385,13 @@ namespace ClinicOffice
 
 			m_isModified = false;
 
-            miRemoveAll_Click(null, null);
+            ClearItems();
 
 			BeginUpdate();
 			
 			try
 			{
-				lbxGroups_SelectedIndexChanged(lbxGroups, new EventArgs());
+				ReloadSelectedGroup();
 			}
 			finally
 			{
@@ -1389,7 +1427,7 @@ namespace ClinicOffice
 
 					miRemoveAll_Click(null, null);
 
-					lbxGroups_SelectedIndexChanged(lbxGroups, new EventArgs());
+					ReloadSelectedGroup();
 				}
 				finally
 				{

@@ -431,6 +431,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         public void ClearSelection() { m_grid.ClearSelection(); }
+        public void SelectAll() { m_grid.SelectAll(); }
 
         public void ClearGrouping() { GroupedColumns.Clear(); }
 
