@@ -744,8 +744,9 @@ public partial class frmPerSelector : DevExpress.XtraEditors.XtraForm
 	}
 	private void gridView1_DoubleClick(object sender, EventArgs e)
 	{
-	    // The double-click counts as OK only when the editor value can be posted.
-	    if (gridView1.PostEditor())
+	    // The double-click counts as OK only on a data row, and only when the editor value can be posted.
+	    DevExpress.XtraGrid.Views.Grid.ViewInfo.GridHitInfo	hit	= gridView1.CalcHitInfo(gridControl1.PointToClient(Control.MousePosition));
+	    if (hit.InRow && gridView1.IsDataRow(hit.RowHandle) && gridView1.PostEditor())
 		DialogResult	= DialogResult.OK;
 	}
 	private void rgPerType_SelectedIndexChanged(object sender, EventArgs e)

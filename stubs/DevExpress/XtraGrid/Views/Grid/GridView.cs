@@ -452,6 +452,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool GetRowExpanded(int rowHandle) { return false; }
 
         public bool IsValidRowHandle(int rowHandle) { return Rows != null && rowHandle >= 0 && rowHandle < Rows.Count; }
+        /// <summary>Whether the handle is a data row; the stand-in has no group rows.</summary>
+        public bool IsDataRow(int rowHandle) { return IsValidRowHandle(rowHandle); }
 
         public bool IsRowSelected(int rowHandle) { return rowHandle >= 0 && rowHandle < m_grid.Rows.Count && m_grid.Rows[rowHandle].Selected; }
 
