@@ -117,6 +117,15 @@ namespace ClinicOffice
             string text = edText.Text.Trim();
             switch (m_mode)
             {
+                case eQuickTextMode.Text:
+                    if (!AllowEmptyString && text == "")
+                    {
+                        DevExpress.XtraEditors.XtraMessageBox.Show("Please enter a value into the box.", "Clinic AR");
+                        edText.SelectAll();
+                        edText.Focus();
+                        DialogResult = DialogResult.None;
+                    }
+                    break;
                 case eQuickTextMode.Integer:
                     if (!Validator.IsInteger(text) && (!AllowEmptyString || !(text.ToLower().Trim() == "")))
                     {
@@ -150,7 +159,7 @@ namespace ClinicOffice
                         int Num;
                         int Num2;
                         DecipherIntegerRange(text, out eOperation, out Num, out Num2);
-                        if (!AllowEmptyString && eOperation == eOperation.Invalid)
+                        if (eOperation == eOperation.Invalid && (!AllowEmptyString || text != ""))
                         {
                             DevExpress.XtraEditors.XtraMessageBox.Show("Please enter the range into the box.", "Clinic AR", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             edText.SelectAll();
