@@ -328,10 +328,11 @@ namespace ClinicOffice
                 this.edPractitioner.Properties.DisplayMember = "name";
 
 
-                // The parameterless constructor leaves m_Recall null. The menu handlers that use
-                // m_Recall would then fail.
+                // The parameterless constructor leaves m_Recall null. A new recall is created here
+                // so the menu handlers that use m_Recall have one.
                 if (this.m_Recall == null)
                 {
+                    this.m_Recall = new cRecall();
                     this.Text = Common.AppName(Common.APP_RECALL) + " - New Recall";
                 }
                 else
