@@ -130,7 +130,7 @@ namespace ClinicOffice
 			{
 				case 0:
 					{
-						this.rgRecType.Properties.Items[0].Description = "Document will be saved in the patient documents for " + cPersonLookupEdit.LookupName(cDBMisc.ExecQueryScalarValue<long?>(cCO.m_ConnectString, "SELECT CASE (SELECT count(*) FROM Cases WHERE per_id = per_patientid) WHEN 1 THEN '*'+ CONVERT(varchar(20), per_patientid)+'*' ELSE per_patientid END FROM Persons WHERE Person_id = ?", false, cDBMisc.DBP("@Person_id", SelectedPerID)));
+						this.rgRecType.Properties.Items[0].Description = "Document will be saved in the patient documents for " + cPersonLookupEdit.LookupName(cDBMisc.ExecQueryScalarValue<long?>(cCO.m_ConnectString, "SELECT per_patientid FROM Persons WHERE Person_id = ?", false, cDBMisc.DBP("@Person_id", SelectedPerID)));
 						this.SaveLocation = eDocSaveLocation.PatientDocs;
 						break;
 					}
@@ -145,13 +145,13 @@ namespace ClinicOffice
 							rgPtLocation.EditValue = 2;
 							break;
 						}
-						this.rgRecType.Properties.Items[1].Description = "Document will be saved in the patient EHR for " + cPersonLookupEdit.LookupName(cDBMisc.ExecQueryScalarValue<long?>(cCO.m_ConnectString, "SELECT CASE (SELECT count(*) FROM Cases WHERE per_id = per_patientid) WHEN 1 THEN '*'+ CONVERT(varchar(20), per_patientid)+'*' ELSE per_patientid END FROM Persons WHERE Person_id = ?", false, cDBMisc.DBP("@Person_id", SelectedPerID)));
+						this.rgRecType.Properties.Items[1].Description = "Document will be saved in the patient EHR for " + cPersonLookupEdit.LookupName(cDBMisc.ExecQueryScalarValue<long?>(cCO.m_ConnectString, "SELECT per_patientid FROM Persons WHERE Person_id = ?", false, cDBMisc.DBP("@Person_id", SelectedPerID)));
 						this.SaveLocation = eDocSaveLocation.PatientCN_Pt;
 						break;
 					}
 				case 2:
 					{
-						if (cDBMisc.ExecQueryScalarValue<long>(cCO.m_ConnectString, "SELECT COUNT(*) FROM progressnotes INNER JOIN vwCase ON vwCase.Case_id=progressnotes.case_id WHERE per_ID = ? OR per_CareOf = ?", false, cDBMisc.DBP("@per_id1", SelectedPerID), cDBMisc.DBP("@per_id2", SelectedPerID)) == 0L)
+						if (cDBMisc.ExecQueryScalarValue<long>(cCO.m_ConnectString, "SELECT COUNT(*) FROM Cases WHERE per_ID = ? OR per_CareOf = ?", false, cDBMisc.DBP("@per_id1", SelectedPerID), cDBMisc.DBP("@per_id2", SelectedPerID)) == 0L)
 						{
 							xtraMessageBox.Warning("Patient has no cases.  Cannot save into case");
 							return;
