@@ -340,7 +340,7 @@ namespace ClinicOffice
 
             }
 
-            memoScript.Text = (string)focRow["data_desc"];
+            memoScript.Text = focRow["data_desc"] as string;
             m_updatingMemo = false;
 
         }
