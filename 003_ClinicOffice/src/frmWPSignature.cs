@@ -458,11 +458,12 @@ namespace ClinicOffice
 
             try
             {
-                PSPen.GenSig.AcceptProgramaticLockCodes = true;
-
                 // If signatures have been required and missing, reshow the signature capture screen.
-                if (m_sigBookmarks != null && m_sigBookmarks.Count > 0)
+                if (!m_isSigned && m_sigBookmarks != null && m_sigBookmarks.Any(b => !b.Name.EndsWith("_Signed")))
+                {
+                    PSPen.GenSig.AcceptProgramaticLockCodes = true;
                     m_frmSigCapture.Show();
+                }
             }
             catch (System.ObjectDisposedException e2)
             {
