@@ -126,7 +126,7 @@ namespace ClinicOffice
             if (m_appwait.Get_AppType_id() != edAppType.SelectedID)
             {
                 m_appwait.SetAppTypeID(edAppType.SelectedID);
-                m_appwait.SetSystemTypeDescrip(((DataView)edAppType.View.DataSource)[edAppType.View.FocusedRowHandle].Row["systype"].ToString());
+                m_appwait.SetSystemTypeDescrip(edAppType.View.GetDataRow(edAppType.View.FocusedRowHandle)["systype"].ToString());
             }
 
             if (edPriority.EditValue != null)
@@ -260,7 +260,7 @@ namespace ClinicOffice
                 if (m_appwait.Get_AppType_id() != edAppType.SelectedID)
                 {
                     m_appwait.SetAppTypeID(edAppType.SelectedID);
-                    m_appwait.SetSystemTypeDescrip(((DataView)edAppType.View.DataSource)[edAppType.View.FocusedRowHandle].Row["systype"].ToString());
+                    m_appwait.SetSystemTypeDescrip(edAppType.View.GetDataRow(edAppType.View.FocusedRowHandle)["systype"].ToString());
                 }
             }
         }
