@@ -343,6 +343,7 @@ namespace ClinicOffice
         public void SetupAsRefund(long RefundPaylogID, string CardNum, long aPerID, decimal RefundAmount)
         {
             m_isRefund = true;
+            this.PerID = aPerID;
 
             rbOneOff.Checked = true;
 
@@ -674,7 +675,7 @@ namespace ClinicOffice
 
         private string GetConfirmMsg(string TransType, decimal aAmount)
         {
-            string paymentMethod = rbOneOff.Checked == true ? this.CardNumber_Value : ((DataRow)lbPrevTrans.Tag)["pwld_cardnum"].ToString();
+            string paymentMethod = rbOneOff.Checked == true ? this.CardNumber_Value : (lbPrevTrans.Tag == null ? "" : ((DataRow)lbPrevTrans.Tag)["pwld_cardnum"].ToString());
 
             string ret = "";
             if (m_isRefund == true)
@@ -919,7 +920,7 @@ namespace ClinicOffice
             string fieldname = Convert.ToString(((BaseEdit)sender).Tag);
 
             if (fieldname == "CardNum_Value")
-                SetDigitialDisplay(rbOneOff.Checked == true ? ((string)edCardNum.EditValue).EmptyOrValue("").Replace(" ", "") : ((DataRow)lbPrevTrans.Tag)["pwld_cardnum"].ToString());
+                SetDigitialDisplay(rbOneOff.Checked == true ? ((string)edCardNum.EditValue).EmptyOrValue("").Replace(" ", "") : (lbPrevTrans.Tag == null ? "" : ((DataRow)lbPrevTrans.Tag)["pwld_cardnum"].ToString()));
 
             if (fieldname == "Cardholder_Value")
                 SetDigitialDisplay("" + ((string)edCardholderName.EditValue).EmptyOrValue(""));
