@@ -41,6 +41,12 @@ namespace ClinicOffice
 
 			LoadUIFromDB();
 			SyncDBAccountsFromZoom();
+			// The tree is rebuilt so the synced users show, and each account's message is put back.
+			Dictionary<long?, string> Msgs = treeList1.Nodes.Where(n => m_accountMsgs.ContainsKey(n.Id)).ToDictionary(n => ((cZoomAccount)n.Tag).ZOOMACC_ID, n => m_accountMsgs[n.Id]);
+			m_accountMsgs.Clear();
+			LoadUIFromDB();
+			foreach (TreeListNode node in treeList1.Nodes)
+				if (Msgs.TryGetValue(((cZoomAccount)node.Tag).ZOOMACC_ID, out string Msg)) SetMsg((cZoomAccount)node.Tag, Msg);
 		}
 		private void frmZoomAccounts_FormClosing(object sender, FormClosingEventArgs e)
 		{
