@@ -165,8 +165,7 @@ namespace ClinicOffice
 			this.webView2.Location = new System.Drawing.Point(0, 0);
 			this.webView2.Name = "webView2";
 			this.webView2.Size = new System.Drawing.Size(612, 416);
-			this.webView2.Source = new System.Uri("https://zoom.us/oauth/authorize?response_type=code&client_id=YOUR_ZOOM_CLIENT_ID" +
-        "&redirect_uri=http%3A%2F%2Flocalhost%3A%7Bport-number%7D", System.UriKind.Absolute);
+			this.webView2.Source = null;
 			this.webView2.TabIndex = 1;
 			this.webView2.ZoomFactor = 1D;
 			// 
