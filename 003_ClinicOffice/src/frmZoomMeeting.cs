@@ -37,7 +37,7 @@ namespace ClinicOffice
 		public bool UsePMI
 		{
 			get { return rbMeetingIDPMI.Checked; }
-			set { rbMeetingIDPMI.Checked = value; }
+			set { rbMeetingIDPMI.Checked = value; rbMeetingIDAuto.Checked = !value; }
 		}
 		public bool PasswordReq
 		{
@@ -282,10 +282,12 @@ namespace ClinicOffice
 			//
 			//rbMeetingIDAuto
 			//
+			this.rbMeetingIDAuto.Checked = true;
 			this.rbMeetingIDAuto.Location = new System.Drawing.Point(68, 160);
 			this.rbMeetingIDAuto.Name = "rbMeetingIDAuto";
 			this.rbMeetingIDAuto.Properties.Caption = "Automatically generate Meeting ID";
 			this.rbMeetingIDAuto.Properties.CheckBoxOptions.Style = DevExpress.XtraEditors.Controls.CheckBoxStyle.Radio;
+			this.rbMeetingIDAuto.Properties.RadioGroupIndex = 1;
 			this.rbMeetingIDAuto.Size = new System.Drawing.Size(254, 19);
 			this.rbMeetingIDAuto.TabIndex = 2;
 			this.rbMeetingIDAuto.CheckedChanged += new System.EventHandler(this.cbPassword_CheckedChanged);
@@ -296,6 +298,7 @@ namespace ClinicOffice
 			this.rbMeetingIDPMI.Name = "rbMeetingIDPMI";
 			this.rbMeetingIDPMI.Properties.Caption = "Use Personal Meeting ID (PMI)";
 			this.rbMeetingIDPMI.Properties.CheckBoxOptions.Style = DevExpress.XtraEditors.Controls.CheckBoxStyle.Radio;
+			this.rbMeetingIDPMI.Properties.RadioGroupIndex = 1;
 			this.rbMeetingIDPMI.Size = new System.Drawing.Size(254, 19);
 			this.rbMeetingIDPMI.TabIndex = 3;
 			this.rbMeetingIDPMI.CheckedChanged += new System.EventHandler(this.cbPassword_CheckedChanged);
