@@ -257,6 +257,7 @@ namespace ClinicOffice
 		private void ApplySearchFilter()
 		{
 			m_searchTimer.Enabled = false;
+			if (m_tbl == null) return;
 			
             treeList1.ClearNodes();
             treeList1.BeginUpdate();
@@ -341,6 +342,7 @@ namespace ClinicOffice
 
         private void btExpand_Click(object sender, EventArgs e)
         {
+            if (treeList1.Nodes.Count == 0) return;
             treeList1.SetFocusedNode(treeList1.Nodes[0]);
             foreach (TreeListNode node in treeList1.Nodes)
                 node.ExpandAll();
@@ -348,6 +350,7 @@ namespace ClinicOffice
 
         private void btCollapse_Click(object sender, EventArgs e)
         {
+            if (treeList1.Nodes.Count == 0) return;
             treeList1.SetFocusedNode(treeList1.Nodes[0]);
             foreach (TreeListNode node in treeList1.Nodes)
                 node.Expanded = false;
