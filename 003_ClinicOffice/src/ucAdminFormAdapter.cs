@@ -157,8 +157,11 @@ namespace ClinicOffice
             if (dr.Length == 0) return;
             // The table index is used as the grid row handle, which holds only while the view
             // lists rows in table order.
-            gridView1.SelectRow(m_tbl.Rows.IndexOf(dr[0]));
-            SelectFormPage(dr[0]["frm_table"].ToString());
+            int handle = m_tbl.Rows.IndexOf(dr[0]);
+            if (gridView1.FocusedRowHandle == handle)
+                SelectFormPage(dr[0]["frm_table"].ToString());
+            else
+                gridView1.FocusedRowHandle = handle;
         }
 
         public ucClinicalForm ActiveForm => xtraTabControl1.SelectedTabPage.Tag as ucClinicalForm;
@@ -226,6 +229,7 @@ namespace ClinicOffice
 
                 pl.BeforeLeave = false;
 
+                while (page.Controls.Count > 0) page.Controls[0].Dispose();
                 page.Controls.Add(pl);        
                 // The Tag is what ActiveForm, ExitFormCustomizing and the row-leave check use to
                 // find the form.
@@ -256,7 +260,7 @@ namespace ClinicOffice
         private void gridView1_BeforeLeaveRow(object sender, DevExpress.XtraGrid.Views.Base.RowAllowEventArgs e)
         {
             // Keeps focus on the current row when the active form fails to save.
-            if (gridView1.FocusedRowHandle != e.RowHandle && xtraTabControl1.SelectedTabPage != null)
+            if (xtraTabControl1.SelectedTabPage != null)
             {
                 ucClinicalForm pl = ActiveForm;
 
@@ -338,16 +342,6 @@ namespace ClinicOffice
 
             string tableName = r["frm_table"].ToString();
 
-            // The flags are cleared first so the form does not try to save into a table that is
-            // about to be emptied.
-            if (ActiveForm != null && ActiveForm.TableName == tableName)
-            {
-                ActiveForm.IsModified = false;
-                ActiveForm.IsCustomizing = false;
-                btSave.Enabled = false;
-                btUndo.Enabled = false;
-            }
-
             // If the form table has no rows, the prompt says delete and the second procedure also
             // runs; otherwise only the data is cleared.
             bool canDelete = SQL.Boolean("SELECT COUNT(*) = 0 FROM {0}", tableName);
@@ -355,6 +349,16 @@ namespace ClinicOffice
             if (MessageBox.Show("Are you sure you want to" + (canDelete ? " delete" : " remove all data from") + " the selected form?", "Delete form",
                                 MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
+                // The flags are cleared first so the form does not try to save into a table that is
+                // about to be emptied.
+                if (ActiveForm != null && ActiveForm.TableName == tableName)
+                {
+                    ActiveForm.IsModified = false;
+                    ActiveForm.IsCustomizing = false;
+                    btSave.Enabled = false;
+                    btUndo.Enabled = false;
+                }
+
                 SQL.Execute("sp_ClinicalForm_ClearData " + SQL.Quote(tableName), CommandFlags.SP);
 
                 if (canDelete)
@@ -364,6 +368,11 @@ namespace ClinicOffice
                 r.Delete();
                 CO.InfoMessage(Strings.ce_deleted_form);
             }
+        }
+
+        private void btRefresh_Click(object sender, EventArgs e)
+        {
+            RefreshData();
         }
 
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
@@ -549,6 +558,7 @@ namespace ClinicOffice
             this.btRefresh.Size = new System.Drawing.Size(97, 23);
             this.btRefresh.TabIndex = 2;
             this.btRefresh.Text = "Refresh list";
+            this.btRefresh.Click += new System.EventHandler(this.btRefresh_Click);
             // 
             // btSave
             // 
