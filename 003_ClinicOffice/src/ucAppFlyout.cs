@@ -140,7 +140,7 @@ namespace ClinicOffice
             // them may not survive.
             lst.Sort((a, b) =>
                 {
-                    string[] f = new[] { "Type", "Status", "Diary Note" };
+                    string[] f = new[] { "TYPE", "STATUS", "DIARY NOTE" };
                     var o = a.ToUpper();
                     var t = b.ToUpper();
                     if (o.Contains(t) || f.Contains(t))
@@ -160,7 +160,7 @@ namespace ClinicOffice
             List<string> lst = General_Functions.LoadIntoList(SQLString: sql);
             lst.Sort((a, b) =>
                 {
-                    string[] f = new[] { "Occupation", "Employer", "Special Information" };
+                    string[] f = new[] { "OCCUPATION", "EMPLOYER", "SPECIAL INFORMATION" };
                     var o = a.ToUpper();
                     var t = b.ToUpper();
                     if (o.Contains(t) || f.Contains(t))
