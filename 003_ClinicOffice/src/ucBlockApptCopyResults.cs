@@ -18,6 +18,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Base;
 using CO_DB;
 using System.Threading.Tasks;
+using System.Linq;
 
 namespace ClinicOffice
 {
@@ -72,7 +73,7 @@ namespace ClinicOffice
             // Built before InitializeComponent and kept for the control's lifetime; the "start"
             // field is displayed with this pattern, with the StaffRes.sAt text between the date
             // part and the time part.
-            m_dateFormat = $"ddd dd-MMM-yyyy {StaffRes.sAt} {MyGlobals.dispDefaultTimeFormat}";
+            m_dateFormat = $"ddd dd-MMM-yyyy {string.Concat(StaffRes.sAt.Select(c => "\\" + c))} {MyGlobals.dispDefaultTimeFormat}";
 
             InitializeComponent();
 
@@ -262,9 +263,10 @@ namespace ClinicOffice
                 DataRow row = GetFocusedRow();
                 if (row == null) return;
 
-                Int64 docID = Convert.ToInt64(row["id"]);
-                MyGlobals.Cfg.SelectDoc(docID);
-                // Stops the Enter key from being handled further once the document has been
+                Int64 appID = Convert.ToInt64(row["id"]);
+                if (RunningInstances.Select(appID) == true)
+                    MyGlobals.Cfg.SelectAppointment(appID);
+                // Stops the Enter key from being handled further once the appointment has been
                 // selected.
                 e.SuppressKeyPress = true;
             }
@@ -387,7 +389,7 @@ namespace ClinicOffice
         {
             if (e.Column.FieldName == "subject")
             {
-                int color = Convert.ToInt32(e.CellValue);
+                int color = Convert.ToInt32(((ColumnView)sender).GetCellValue(e.RowHandle, "color"));
                 e.Appearance.BackColor = Color.FromArgb(color);
                 e.Appearance.DrawBackground(e.Cache, e.Bounds);
                 e.Handled = true;
@@ -398,7 +400,7 @@ namespace ClinicOffice
         {
             if (e.Column.FieldName == "subject")
             {
-                int color = Convert.ToInt32(e.CellValue);
+                int color = Convert.ToInt32(((ColumnView)sender).GetCellValue(e.RowHandle, "color"));
                 e.Appearance.BackColor = Color.FromArgb(color);
                 BrushHelper.ChangeBrightnessBG(e.Appearance, e.Cache, false, 0.67F);
                 e.Appearance.DrawBackground(e.Cache, e.Bounds);
