@@ -232,8 +232,8 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Only a successful CheckLock leaves the loop. Each database failure shows the error
-        /// dialog and then tries again, and the dialog's button choice does not stop the retries.
+        /// A successful CheckLock leaves the loop. Each database failure shows the error
+        /// dialog and then tries again, unless Cancel is chosen, which reports the case as locked.
         /// </summary>
         private bool CaseLocked
         {
@@ -251,8 +251,9 @@ namespace ClinicOffice
                         }
                         catch (Exception exx)
                         {
-                            cTaskDialog.ShowCheckBoxMessageBox("Database Error", "Unable to check case lock status due to a database error", exx.Message,
-                                "", eTaskDialogButtons.OKCancel, eSysIcons.Error, eSysIcons.Error);
+                            if (cTaskDialog.ShowCheckBoxMessageBox("Database Error", "Unable to check case lock status due to a database error", exx.Message,
+                                "", eTaskDialogButtons.OKCancel, eSysIcons.Error, eSysIcons.Error) == DialogResult.Cancel)
+                                return true;
                             // The shown flag makes sure the cursor is captured only on the first
                             // failure, so prev holds the form's original cursor and not the
                             // hourglass.
@@ -287,6 +288,7 @@ namespace ClinicOffice
             // reset first
             m_cn.UpdateValueToDb("cn_casesh", new string[] { "login_name", "arrival", "reason", "comments" },
                 new object[] { m_cn.Username, DateTime.MinValue, "", "" }, "pk_id", m_cn_casesh_id, false);
+            var casesh_id = m_cn_casesh_id;
             m_cn_casesh_id = -1;
 
             // OK
@@ -296,7 +298,7 @@ namespace ClinicOffice
             // stay on screen.
             if (m_cas.ID > 0)
             {
-                m_cn.UpdateValueToDb("cn_casesh", "reason", "by opening a past case", "pk_id", m_cn_casesh_id);
+                m_cn.UpdateValueToDb("cn_casesh", "reason", "by opening a past case", "pk_id", casesh_id);
 
                 memoNotes.Text = m_cas.Notes;
 
