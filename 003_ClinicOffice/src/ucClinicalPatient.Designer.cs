@@ -37,7 +37,7 @@ namespace ClinicOffice
             // 
             // webBrowser1
             // 
-            this.webBrowser1.AllowNavigation = false;
+            this.webBrowser1.AllowNavigation = true;
             this.webBrowser1.AllowWebBrowserDrop = false;
             this.webBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.webBrowser1.IsWebBrowserContextMenuEnabled = false;
