@@ -108,15 +108,15 @@ namespace ClinicOffice
 
                 List<ucConsentItem> consentItems = new List<ucConsentItem>();
 
-                // Every consent row is kept; a consent with several ZClinic_Consent rows appears
-                // once for each of them.
-                string strSql = "SELECT C.*,Z.Con_ID AS ZE_ID ";     // Z.Con_ID is the flag to know if there is data in ZClinic_Consent
+                // Every consent row is kept once; ZE_ID is set only when this person has
+                // ZClinic_Consent data for it.
+                string strSql = "SELECT C.*,(SELECT MAX(Z.Con_ID) FROM ZClinic_Consent Z ";     // Z.Con_ID is the flag to know if there is data in ZClinic_Consent
+                strSql += "WHERE Z.Con_ID=C.Con_ID ";
+                strSql += "AND Z.Per_ID={0}) AS ZE_ID ";
                 strSql += "FROM Clinic_Consent C ";
-                strSql += "LEFT JOIN ZClinic_Consent Z ";
-                strSql += "ON Z.Con_ID=C.Con_ID ";
                 strSql += "ORDER BY Con_Description";
 
-                DataTable dt = LogOn.DB.getDataTable(strSql);
+                DataTable dt = SQL.Table(strSql, CommandFlags.Parameters, m_perID);
                 // Items stack from 15 with a 15 gap, so two 40-high items sit at 15 and 70.
                 int yPos = 15;
 
