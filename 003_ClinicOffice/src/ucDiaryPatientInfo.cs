@@ -117,7 +117,10 @@ namespace ClinicOffice
                 }
                 this.m_imageFullFileName = CyreVel.IO.Paths.ReportImagesPath + "\\" + this.m_imageFullFileName + ".png";
                 if (System.IO.File.Exists(this.m_imageFullFileName))
+                {
                     this.imgInfo.Image?.Dispose();
+                    System.IO.File.Delete(this.m_imageFullFileName);
+                }
                 // ReportStyle2Image returns a base name; the rendered file is expected as name +
                 // ".png.bmp" and is renamed to name + ".png" before it is loaded.
                 System.IO.File.Move(this.m_imageFullFileName + ".bmp", this.m_imageFullFileName);
@@ -190,7 +193,10 @@ namespace ClinicOffice
                 cReportUtilities.ReportStyle2Image(new System.IO.DirectoryInfo(Paths.ReportImagesPath), this.m_xmlImageStyle, this.Width - 68, 157, out this.m_imageFullFileName);
                 String newFileName = CyreVel.IO.Paths.ReportImagesPath + "\\" + this.m_imageFullFileName + ".png";
                 if (System.IO.File.Exists(newFileName))
+                {
                     this.imgInfo.Image?.Dispose();
+                    System.IO.File.Delete(newFileName);
+                }
                 System.IO.File.Move(newFileName + ".bmp", newFileName);
                 this.imgInfo.Image = Image.FromFile(newFileName);
             }
