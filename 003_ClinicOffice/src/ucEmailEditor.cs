@@ -89,8 +89,8 @@ namespace ClinicOffice
 
         void RefreshTemplates()
         {
-            // The popup is built only on the first call. Later calls just clear and refill
-            // m_tblTemplates, and do not reload a template.
+            // The popup is created on the first call and refilled on later calls. Later calls
+            // clear and refill m_tblTemplates, and do not reload a template.
             m_selTemplate = "";
 
             if (m_tblTemplates == null)
@@ -102,11 +102,16 @@ namespace ClinicOffice
             // fills it for m_emailType.
             MsgParser.GetTemplatesAsDataTable(m_emailType, m_tblTemplates);
 
-            if (m_popupTemplates == null)
+            bool firstBuild = (m_popupTemplates == null);
             {
                 // Attach a Popup to the DefaultTemplates Button
-                m_popupTemplates = new PopupMenu();
-                m_popupTemplates.Name = "Templates";
+                if (firstBuild)
+                {
+                    m_popupTemplates = new PopupMenu();
+                    m_popupTemplates.Name = "Templates";
+                }
+                else
+                    m_popupTemplates.ItemLinks.Clear();
 
                 // Get the Templates from the Database
                 foreach (DataRow r in m_tblTemplates.Rows)
@@ -137,7 +142,7 @@ namespace ClinicOffice
                 btTemplates.DropDownControl = m_popupTemplates;
 
                 // Load the first Template
-                if (m_tblTemplates.Rows.Count > 0)
+                if (firstBuild && m_tblTemplates.Rows.Count > 0)
                 {
                     // The save item is added after all templates, so link 0 is the first template.
                     DevExpress.XtraBars.BarButtonItem bbi = (DevExpress.XtraBars.BarButtonItem)m_popupTemplates.ItemLinks[0].Item;
