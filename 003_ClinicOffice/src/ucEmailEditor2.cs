@@ -307,6 +307,8 @@ namespace ClinicOffice {
 
         private void bbiTemplateSave_ItemClick(object sender, EventArgs e)
         {
+            if (this.m_selectedTemplate == null)
+                return;
             // With both subject and body blank, saving is offered as a delete; the dialog is shown
             // only in that case.
             if (this.edSubject.Text.Trim() == "" && this.memoEdit1.Text.Trim() == "" && PSTaskDialog.cTaskDialog.MessageBox(this.ParentForm, Geo.GetParentFormTitle(this), "Delete Template", "\r\nThis will remove '" + this.m_selectedTemplate + "' from the template dropdown?", "", eTaskDialogButtons.OKCancel, eSysIcons.Question, eSysIcons.Information) == DialogResult.OK)
