@@ -404,12 +404,22 @@ namespace Tests
                     Assert.Equal("Please see Mr Brown.", preview.BodyText);
                     Assert.Contains("letter.pdf", ((Control)ClinicOfficeDbTests.Field(frame, "previewFooterControl1")).Controls[0].Text);
                     Assert.Equal(1, Convert.ToInt32(CO_DB.SQL.Scalar("SELECT email_read FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email)));
+
+                    // eleven files dropped on the folder (the eleventh warned of and confirmed) are kept on disk
+                    CO_DB.SQL.Execute("INSERT INTO emailfolderaccess (emailfolder_id, staff_id, permission) VALUES ({0}, {1}, 2)", CO_DB.CommandFlags.Parameters, folder, adm);
+                    string[] files = Enumerable.Range(1, 11).Select(i => Path.Combine(Path.GetTempPath(), "co-drop-" + Guid.NewGuid().ToString("N") + ".txt")).ToArray();
+                    foreach (string f in files) File.WriteAllText(f, "scan");
+                    var drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+                    var boxes = ClinicOfficeDbTests.AnswerBoxes(() => typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(tree, new object[] { drop }), DialogResult.OK);
+                    Assert.Single(boxes);
+                    Assert.All(files, f => Assert.True(File.Exists(f)));
+                    foreach (string f in files) File.Delete(f);
                 }
             }
             finally
             {
                 CO_DB.SQL.Execute("DELETE FROM emailfolders WHERE id = {0}", CO_DB.CommandFlags.Parameters, folder);
-                CO_DB.SQL.Execute("DELETE FROM _email WHERE id = {0}", CO_DB.CommandFlags.Parameters, email);
+                CO_DB.SQL.Execute("DELETE FROM _email WHERE id = {0} OR emailfolder_id = -1", CO_DB.CommandFlags.Parameters, email);
             }
         }
         /// <summary>

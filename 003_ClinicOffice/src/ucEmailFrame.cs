@@ -1412,7 +1412,7 @@ namespace ClinicOffice
                             // invoke_on_drop is overwritten for each file, so after the loop it
                             // holds the value set for the last file only. The handlers receive it
                             // as DeleteOriginalFiles.
-                            invoke_on_drop = true;                         // build the file list into an email message
+                            invoke_on_drop = false;                         // build the file list into an email message
 
                             // The warning is shown once for each file past the tenth. A file whose
                             // warning is not confirmed is left out.
@@ -1430,6 +1430,12 @@ namespace ClinicOffice
                     // build the row and push it around just like normal
                     if (IsSearchResult)
                     {
+                        if (Tree_IsEditableFolderNode(treeList1.FocusedNode) == false)
+                        {
+                            ToastNotification.Show(FindForm(), "You do not have permission to write to this folder; no data can be modified.", Global.imgInformationIcon.Image, 4000);
+                            return;
+                        }
+
                         switch ((eEmailTreeNodeType)((EmailFolderTreeListNodeMetaData)(treeList1.FocusedNode.Tag)).NodeType)
                         {
                             case eEmailTreeNodeType.OFFLINE_FOLDER:
