@@ -97,11 +97,14 @@ namespace ClinicOffice
           {
             string code = row["invoice_code"].ToString();
             if (!string.IsNullOrEmpty(code))
+            {
               this.MsgBox.Show("Cannot delete invoices already assigned an invoice code!");
+              return;
+            }
             else if (paymentDue != null && paymentDue != (DateTime?)row["invoice_due_date"])
             {
               this.MsgBox.Show("Cannot delete invoices from multiple invoices at once!");
-              break;
+              return;
             }
             else
             {
@@ -201,7 +204,7 @@ namespace ClinicOffice
 
       // Linked and cancelled invoices get a NULL status_code whatever their dates or balance. The
       // LEFT JOIN keeps view rows that have no matching client_invoices row.
-      this.SQL += ", CASE WHEN i.related_invoice_id IS NOT NULL OR invoice_state = "
+      this.SQL += ", CASE WHEN i.related_invoice_id IS NOT NULL OR i.invoice_state = "
           + (int)InvoiceStatus.Cancelled + " THEN NULL ELSE " + state_sql + " END AS status_code";
       this.SQL += " FROM client_invoices_view v LEFT JOIN client_invoices i ON v.invoice_id = i.invoice_id ";
 
