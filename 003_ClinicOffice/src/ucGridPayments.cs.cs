@@ -69,10 +69,10 @@ namespace ClinicOffice
 						if( !hist.DeleteDataRow( PracticeCommon.Common.GridSortName.Caladium.ToString(),
 							 row[ "Unique_ID" ].ToString(), out error ) ) {
 							DialogResult Choice = MessageBox.Show( error, "Problem deleting status history", MessageBoxButtons.OKCancel, MessageBoxIcon.Error );
-							// Cancel stops removing summaries for the remaining rows, but the grid
-							// deletion below still runs.
+							// Cancel stops removing summaries for the remaining rows and leaves
+							// the grid rows in place.
 							if( Choice != DialogResult.OK )
-								break;
+								return;
 						}
 					}
 				}
