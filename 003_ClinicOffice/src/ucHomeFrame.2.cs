@@ -31,7 +31,7 @@ namespace ClinicOffice
             }
             else
             {
-                string url = e.Url.LocalPath;
+                string url = e.Url.IsFile ? e.Url.LocalPath : e.Url.AbsoluteUri;
 
                 GlobalsLib.ExecFile(url);
             }
