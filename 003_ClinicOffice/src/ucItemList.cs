@@ -7,7 +7,7 @@ using CO_DB;
 namespace ClinicOffice {
     /// <summary>
     /// Item picker for a popup: lists items by category and code, and asks its host to close the
-    /// popup on a click or arrow key.
+    /// popup on a click or the Enter key.
     /// </summary>
     public class ucItemList : DevExpress.XtraEditors.XtraUserControl {
         private System.ComponentModel.IContainer components;
@@ -177,13 +177,12 @@ namespace ClinicOffice {
         }
 
         private void gridControl1_KeyUp(object sender, KeyEventArgs e) {
-            // Arrow keys raise the close request, so moving the selection counts as a pick.
-            if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down) {
+            // Enter raises the close request, so the focused row counts as a pick.
+            if (e.KeyCode == Keys.Enter) {
+                e.SuppressKeyPress = true;
                 if (m_closePopup != null)
                     m_closePopup(this, EventArgs.Empty);
             }
-            else if (e.KeyCode == Keys.Enter)
-                e.SuppressKeyPress = true;
         }
     }
 }
