@@ -495,6 +495,8 @@ namespace ClinicOffice
             SelectImage();
             SplashScreen.BackColor = Color.Transparent;
 
+            ToggleConnection(true);
+
     #region get preferred allocation
             // Skipped under unit tests and version checks, so no saved allocation is applied
             // there.
@@ -516,8 +518,6 @@ namespace ClinicOffice
             STAFF_USERNAME.TextChanged += new EventHandler(STAFF_TextChanged);
             STAFF_LAST_PASSWORD.TextChanged += new EventHandler(STAFF_TextChanged);
     #endregion
-
-            ToggleConnection(true);
 
             Program_Settings_v4.Loc.l(this);
         }
@@ -872,7 +872,7 @@ namespace ClinicOffice
         private void Convert_COv4_to_COv5()
         {
             // Assembly.Location is the full path of the entry assembly, file name included.
-            cMisc.AppFolder= System.Reflection.Assembly.GetEntryAssembly().Location;
+            cMisc.AppFolder= Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
         }
     }
 }
