@@ -246,7 +246,7 @@ namespace ClinicOffice
                 bool hidden = false, readonly_ = true;
                 // A field with no MCSName appears only when ShowAllProps is set, and then as a
                 // hidden row.
-                if (string.IsNullOrEmpty(attribs.MCSName))
+                if (attribs == null || string.IsNullOrEmpty(attribs.MCSName))
                 {
                     if (!m_showAllProps)
                         continue;
@@ -274,7 +274,7 @@ namespace ClinicOffice
 
                 object val = pcRule.GetReflectValue(fld);
                 bool hidden = false, readonly_ = true;
-                if (string.IsNullOrEmpty(attribs.MCSName))
+                if (attribs == null || string.IsNullOrEmpty(attribs.MCSName))
                 {
                     if (!m_showAllProps)
                         continue;
