@@ -148,7 +148,7 @@ namespace ClinicOffice
             if (GlobalSettings.ShowReportCategories)
             {
                 if (lbxReportCat.Items.Count > 0)
-                    lbxReportCat.SelectedIndex = Generic.LocateComboBoxByID(lbxReportCat, LastID);
+                    lbxReportCat.SelectedIndex = LastID != 0 ? Generic.LocateComboBoxByID(lbxReportCat, LastID) : lbxReportCat.SelectedIndex;
                 else
                     lbxReportCat.SelectedIndex = -1;
 
@@ -164,6 +164,9 @@ namespace ClinicOffice
 
             long RecordId = 0;
 
+            if (GlobalSettings.ShowReportCategories && lbxReportCat.SelectedIndex >= 0)
+                RecordId = (long)((DataRowView)PSPostcodeLookup.Generic.ListItem_RowValue(lbxReportCat.SelectedItem))["RecordID"];
+            else
             switch (lbxReportCat.SelectedIndex)
             {
                 case -1: RecordId = -1; break;
@@ -556,7 +559,7 @@ namespace ClinicOffice
                 ListBox lbxSource = (ListBox)(((BaseATC)source).CobraControl.Key);
 
                 if (sender == lbxSource)
-                    DevExpress.XtraEditors.XtraMessageBox.Show("You can't drag an item item onto the same listbox.", "Report Categories", System.Windows.Forms.MessageBoxButtons.OK);
+                    e.Effect = System.Windows.Forms.DragDropEffects.None;
                 return;
             }
 
@@ -637,6 +640,8 @@ namespace ClinicOffice
                 if (SelIndex >= 0)
                 {
                     DataRowView drv = targetListBox.Items[SelIndex] as DataRowView;
+                    if (drv == null)
+                        return;
                     long ReportCatId = (Int64)drv[GlobalsCO3.TableReportCategory + "_RecordId"];
 
                     foreach (ListViewItem lvi in listView1.SelectedItems)
@@ -711,6 +716,7 @@ namespace ClinicOffice
 
             listView1.Groups.Clear();
 
+            if (GlobalSettings.ShowReportCategories)
             foreach (DataRowView drv in lbxReportCat.Items)
             {
                 string category_name = (string)drv[GlobalsCO3.TableReportCategory + "_ReportCategory"];
@@ -933,7 +939,7 @@ namespace ClinicOffice
 
                     foreach (DataColumn dcol in drow.Table.Columns)
                     {
-                        if (dcol.DefaultValue == null || dcol.DefaultValue == DBNull.Value)
+                        if (drow[dcol.ColumnName] == DBNull.Value)
                             continue;
                         rwiz.SetDefaultField(dcol.ColumnName, drow[dcol.ColumnName]);
                     }
@@ -952,7 +958,7 @@ namespace ClinicOffice
 
                     foreach (DataColumn dcol in drow.Table.Columns)
                     {
-                        if (dcol.DefaultValue == null || dcol.DefaultValue == DBNull.Value)
+                        if (drow[dcol.ColumnName] == DBNull.Value)
                             continue;
                         rwiz.SetDefaultField(dcol.ColumnName, drow[dcol.ColumnName]);
                     }
@@ -969,7 +975,7 @@ namespace ClinicOffice
 
                     foreach (DataColumn dcol in drow.Table.Columns)
                     {
-                        if (dcol.DefaultValue == null || dcol.DefaultValue == DBNull.Value)
+                        if (drow[dcol.ColumnName] == DBNull.Value)
                             continue;
                         rwiz.SetDefaultField(dcol.ColumnName, drow[dcol.ColumnName]);
                     }
