@@ -154,9 +154,8 @@ namespace ClinicOffice
                 if (m_clinic_id != value)
                 {
                     m_clinic_id = value;
-                    // In ShowAll mode a new clinic does not reload until something else triggers
-                    // RefreshData.
-                    if (m_roomMode == eRoomMode.CurrentClinic)
+                    // In ShowAll mode with all clinics shown, a new clinic does not change the list.
+                    if (m_roomMode == eRoomMode.CurrentClinic || !cbAllClinics.Checked)
                         RefreshData();
                 }
             }
@@ -264,21 +263,28 @@ namespace ClinicOffice
         }
 
         /// <summary>
-        /// Returns true when a name in the list matches an unchecked item. Names that match no item
-        /// at all are not detected here.
+        /// Returns true when a name in the list matches no checked item, either because it matches
+        /// no item at all or only an unchecked one.
         /// </summary>
         private bool NamesContainInvalid_OrUnselectd(List<string> names)
         {
             bool bAnyInvalid = false;
-            for (int i = 0; i < clbRoom.ItemCount; i++)
+            foreach (string name in names)
             {
-                if (clbRoom.Items[i].CheckState != CheckState.Checked)
+                bool bFound = false;
+                for (int i = 0; i < clbRoom.ItemCount; i++)
                 {
-                    if (names.IndexOf(clbRoom.Items[i].Description) >= 0)
+                    if (clbRoom.Items[i].CheckState == CheckState.Checked &&
+                        String.Compare(clbRoom.Items[i].Description, name, StringComparison.CurrentCultureIgnoreCase) == 0)
                     {
-                        bAnyInvalid = true;
+                        bFound = true;
                         break;
                     }
+                }
+                if (!bFound)
+                {
+                    bAnyInvalid = true;
+                    break;
                 }
             }
             return bAnyInvalid;
@@ -348,9 +354,12 @@ namespace ClinicOffice
                         if (!cbAllClinics.Checked)
                         {
                             // Ticking the checkbox raises CheckedChanged, which calls RefreshData.
-                            // That refresh is skipped while this update is open, so the retry
-                            // below runs against the same items.
+                            // This update is closed first so that refresh loads all clinics, and
+                            // the names are then applied again to the new list.
+                            EndUpdate(true);
                             cbAllClinics.Checked = true;
+                            SelectedRoomNames = value;
+                            return;
                         }
                     }
 
