@@ -68,10 +68,11 @@ namespace ClinicOffice
         private bool m_initialized;
         private bool m_isSearching;
         /// <summary>
-        /// Patient ids returned by the search index. Only a Patient search from the button or Enter
-        /// refreshes them; every other path reuses the list already held.
+        /// Patient ids returned by the search index for m_searchPerIDsText. A Patient search with
+        /// other text fetches them again; Search All with other text uses none.
         /// </summary>
         private List<long> m_searchPerIDs;
+        private string m_searchPerIDsText;
         /// <summary>
         /// Tile waiting for the deferred open in t_Tick. DoSearch clears it, so starting a new
         /// search cancels a pending open.
@@ -382,6 +383,7 @@ namespace ClinicOffice
                         Task<List<long>> t1 = SearchIndex.GetResults(eIndex.Patients, edSearch.Text);
                         t1.Wait();
                         m_searchPerIDs = t1.Result;
+                        m_searchPerIDsText = edSearch.Text;
                         TickSearch.Stop();
                         eShared.WriteDebugLog("Azure Search Mode: " + (GlobalData.MSCognitiveServices ? "Command Line" : "Local Query"));
                         eShared.WriteDebugLog("Azure Search Index  : " + ("Patient - " + m_searchPerIDs.Count + " Results"));
@@ -499,9 +501,16 @@ namespace ClinicOffice
                     p.a("select", select_list);
                     p.a("from", main_from);
 
+                    // Search All asks no index: ids fetched for other text count as none.
+                    if (SearchStr != m_searchPerIDsText && SearchType == eSearchGroup.Patient)
+                    {
+                        m_searchPerIDs = SearchIndex.GetResults(eIndex.Patients, SearchStr).Result;
+                        m_searchPerIDsText = SearchStr;
+                    }
+
                     // "1 = 2" matches no rows, so without index hits the patient group stays
                     // empty.
-                    if (!m_searchPerIDs.IsNullOrEmpty())
+                    if (SearchStr == m_searchPerIDsText && !m_searchPerIDs.IsNullOrEmpty())
                         p.w(FilterWhereClause.Checkin(m_searchPerIDs));
                     else
                         p.w("1 = 2");
@@ -887,7 +896,7 @@ namespace ClinicOffice
         }
         /// <summary>
         /// Searches on every key release once 3 characters are present. Unlike the button path, it
-        /// does not check m_isSearching or refresh the patient ids.
+        /// does not check m_isSearching.
         /// </summary>
         private void edSearch_KeyUp(object sender, KeyEventArgs e)
         {
