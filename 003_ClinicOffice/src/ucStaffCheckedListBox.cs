@@ -454,7 +454,7 @@ namespace ClinicOffice
       else
       {
         //Reset the search string if it was reset by a non-printing character.
-        if (m_lastKeyPress != c)
+        if (m_lastKeyPress == 0)
         {
           //Reset search text to single first letter.
           m_searchStr = Convert.ToChar(c) + "";
