@@ -492,7 +492,7 @@ namespace ClinicOffice
         {
             long? Id = this.FocusedID;
 
-            if (Id != null)
+            if (Id != null && IsTaskSelected)
             {
                 this.OpenTask((long)Id);
             }
@@ -558,7 +558,7 @@ namespace ClinicOffice
         {
             long? Id = this.FocusedID;
 
-            if (Id != null)
+            if (Id != null && IsTaskSelected)
             {
                 this.OpenTask((long)Id);
             }
@@ -579,12 +579,12 @@ namespace ClinicOffice
                 else
                     MarkTaskAsNotCompleted(task_id);
             }
-            if (IsEmailSelected)
+            else if (IsEmailSelected)
             {
                 cEmails.SetFlagForEmail(cEmails.SelectedEmail, eImportance.None, true);
                 RefreshData();
             }
-            if (IsTicketSelected)
+            else if (IsTicketSelected)
             {
                 cHelpDeskTickets.SetFlagForTicket(cHelpDeskTickets.SelectedTicket, eImportance.None);                 
                 RefreshData();                
