@@ -467,7 +467,7 @@ namespace ZalvaDor
 							((this.EV_DischargeDate.HasValue) ? "<DischargeDate>" + cUtils.ConvertDTToXML(this.EV_DischargeDate, true) + "</DischargeDate>" : "") +
 							((this.EV_DischargeReason != null) ? "<DischargeReason>" + XmlEscape(this.EV_DischargeReason) + "</DischargeReason>" : "") +
 							((this.EV_InPatientNights.HasValue) ? "<InpatientNights>" + this.EV_InPatientNights.ToString() + "</InpatientNights>" : "") +
-							((this.EV_AdmitProcedure != null) ? "<AdmitProcedure Scheme='" + cUtils.ConvertProcedureCodeToXML(this.EV_AdmitProcedureCode.Value) + "'>" + XmlEscape(this.EV_AdmitProcedure) + "</AdmitProcedure>" : "") +
+							((this.EV_AdmitProcedure != null) ? "<AdmitProcedure" + ((this.EV_AdmitProcedureCode.HasValue) ? " Scheme='" + cUtils.ConvertProcedureCodeToXML(this.EV_AdmitProcedureCode.Value) + "'" : "") + ">" + XmlEscape(this.EV_AdmitProcedure) + "</AdmitProcedure>" : "") +
 							((this.EV_BedScale.HasValue) ? "<BedScale>" + XmlEscape(this.EV_BedScale.ToString()) + "</BedScale>" : "");
 
 			// 3 Diagnoses go here
@@ -569,9 +569,8 @@ namespace ZalvaDor
 		{
 			ErrorMsg = "";
 
-			// The whole message is built before the try block. Anything GenerateXML throws, such
-			// as AdmitProcedure set while EV_AdmitProcedureCode is null, escapes this method
-			// instead of becoming ErrorMsg.
+			// The whole message is built before the try block. Anything GenerateXML throws
+			// escapes this method instead of becoming ErrorMsg.
 			string XMLString = this.GenerateXML();
 
 			// Check that the generated XML can be parsed
