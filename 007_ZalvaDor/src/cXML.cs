@@ -75,7 +75,7 @@ namespace ZalvaDor
         }
 
         /// <summary>
-        /// Field values are joined as raw text, so they must not contain markup characters.
+        /// The site, user, password and transaction id are escaped; PayloadXML is joined as is.
         /// BeautifyXML escapes only an ampersand with a space on each side. PayloadXML must be a
         /// well-formed fragment; the default empty string gives an empty PayLoad element.
         /// RequestDate is written as an 8-digit date with the time dropped. ServiceName is the enum
@@ -88,10 +88,10 @@ namespace ZalvaDor
                  "<HCWSRequest>" +
                    "<ServiceName" + (ServiceVersion.HasValue ? " Version='" + ServiceVersion.ToString() + "'" : "") + ">" + ServiceName.ToString() + "</ServiceName>" +
                    "<RequestDate>" + cUtils.ConvertDTToXML(RequestDate) + "</RequestDate>" +
-                   "<SiteId>" + SiteID + "</SiteId>" +
-                   "<UserName>" + UserName + "</UserName>" +
-                   "<Password>" + Password + "</Password>" +
-                   "<RequestorTransId>" + RequestorTransId + "</RequestorTransId>" +
+                   "<SiteId>" + System.Security.SecurityElement.Escape(SiteID) + "</SiteId>" +
+                   "<UserName>" + System.Security.SecurityElement.Escape(UserName) + "</UserName>" +
+                   "<Password>" + System.Security.SecurityElement.Escape(Password) + "</Password>" +
+                   "<RequestorTransId>" + System.Security.SecurityElement.Escape(RequestorTransId) + "</RequestorTransId>" +
                    "<PayLoad>" + PayloadXML + "</PayLoad>" +
                "</HCWSRequest>");
         }
