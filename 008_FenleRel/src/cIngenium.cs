@@ -701,13 +701,14 @@ namespace FenleRel
                     // Built lazily and cached like ISOCountryData, also without a lock. Every
                     // listed currency has 2 decimal places, which matches the fixed *100 in the
                     // transaction methods.
-                    m_ISOCurrencyData = new ThePaymentGateway.Common.ISOCurrencyList();
+                    ThePaymentGateway.Common.ISOCurrencyList CurrencyData = new ThePaymentGateway.Common.ISOCurrencyList();
                     // From ThePaymentGateway.Common library
-                    m_ISOCurrencyData.Add(826, "Pound Sterling", "GBP", "United Kingdom", 2, true);
-                    m_ISOCurrencyData.Add(840, "US Dollar", "USD", "United States", 2, true);
-                    m_ISOCurrencyData.Add(978, "Euro", "EUR", "Euro", 2, true);
-                    m_ISOCurrencyData.Add(36, "Australian Dollar", "AUD", "Australia", 2, true);
-                    m_ISOCurrencyData.Add(124, "Canadian Dollar", "CAD", "Canada", 2, true);
+                    CurrencyData.Add(826, "Pound Sterling", "GBP", "United Kingdom", 2, true);
+                    CurrencyData.Add(840, "US Dollar", "USD", "United States", 2, true);
+                    CurrencyData.Add(978, "Euro", "EUR", "Euro", 2, true);
+                    CurrencyData.Add(36, "Australian Dollar", "AUD", "Australia", 2, true);
+                    CurrencyData.Add(124, "Canadian Dollar", "CAD", "Canada", 2, true);
+                    m_ISOCurrencyData = CurrencyData;
                 }
                 return m_ISOCurrencyData;
             }
