@@ -181,11 +181,10 @@ namespace FenleRel
                object value = pi.GetValue( this, null );
                string v = ( value == null ) ? "" : value.ToString();
 
-               // Formats the amount as if the decimal held minor units with no point, e.g. "1234"
-               // becomes "12.34"; a value already holding a point gets a second one.
-               if( name == "AmountReceived" && v.Length > 2 )
+               // The amount is held in minor units, e.g. 1234 prints as "12.34".
+               if( name == "AmountReceived" )
                {
-                  v = v.Insert( v.Length - 2, "." );
+                  v = ( AmountReceived / 100 ).ToString( "0.00", System.Globalization.CultureInfo.InvariantCulture );
                }
 
                sb.AppendLine( name + " : " + v );
