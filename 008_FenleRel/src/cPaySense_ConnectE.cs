@@ -347,9 +347,8 @@ namespace FenleRel
 
          // Execute the request:
          var client = new RestClient( CONNECT_E_URL );
-         // Unlike the other calls, no loop handling is set here, so serialising the request may
-         // throw where the others do not.
-         LastRequestAsString = JsonConvert.SerializeObject( request, Formatting.Indented );
+         // Reference loops are ignored because the RestRequest object refers back to itself.
+         LastRequestAsString = JsonConvert.SerializeObject( request, Formatting.Indented, new JsonSerializerSettings { ReferenceLoopHandling = ReferenceLoopHandling.Ignore } );
          LastResponse = ( RestResponse ) client.Execute( request );
 
          // Parse the JSON response to a dynamic object:
