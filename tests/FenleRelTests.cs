@@ -80,6 +80,21 @@ namespace Tests
         }
 
         [Fact]
+        public void Paydoo_EmptyReplyIsReportedNotThrown()
+        {
+            using (var host = new LocalHttpHost(r => R(200, "")))
+            {
+                cPaydoo_v1 paydoo = NewPaydoo(host);
+                foreach (cPaydoo_v1_Result r in new[] { paydoo.ProcessSale(12.50m), paydoo.ProcessRefund(5m, "tx-9", "tok-5") })
+                {
+                    Assert.True(r.APISuccess);
+                    Assert.False(r.TransactionSuccess);
+                    Assert.Equal("Unable to Retrieve Status", r.StatusMsg);
+                }
+            }
+        }
+
+        [Fact]
         public void ConnectE_TokenAndPaymentInfo()
         {
             using (var host = new LocalHttpHost(r => r.Path == "/v1/access-tokens"

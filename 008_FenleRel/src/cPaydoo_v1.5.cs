@@ -92,7 +92,7 @@ namespace FenleRel
                 // Only reached on HTTP 200/201; the payment state must be exactly "success" for
                 // the transaction to count as approved. Any other state, including a missing one,
                 // is reported through the status and error messages.
-                PaydooResult.TransactionSuccess = (_PaydooResult.payment.transaction_state == "success");
+                PaydooResult.TransactionSuccess = (_PaydooResult != null) && (_PaydooResult.payment.transaction_state == "success");
 
                 if (PaydooResult.TransactionSuccess)
                 {
