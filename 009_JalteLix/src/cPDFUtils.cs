@@ -102,7 +102,8 @@ namespace JalteLix {
             foreach (string s in files) {
                 // The bitmaps are loaded before the folder is deleted and are returned to the
                 // caller.
-                sl.Add(new Bitmap(s));
+                using (Bitmap tmp = new Bitmap(s))
+                    sl.Add(new Bitmap(tmp));
             }
             cMisc.NukeFolder(outputFolder);
             return sl;
