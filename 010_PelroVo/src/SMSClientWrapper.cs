@@ -27,10 +27,16 @@ namespace PelroVo
 
         public void Dispose()
         {
-            m_client.Close();
-            m_client = null;        // release
-            // The proxy is restored after Close, so the client shuts down under the proxy it used.
-            System.Net.WebRequest.DefaultWebProxy = this.m_proxyBackup;
+            try
+            {
+                m_client.Close();
+            }
+            finally
+            {
+                m_client = null;        // release
+                // The proxy is restored after Close, so the client shuts down under the proxy it used.
+                System.Net.WebRequest.DefaultWebProxy = this.m_proxyBackup;
+            }
         }
     }
 }
