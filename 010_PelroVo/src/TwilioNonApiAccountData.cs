@@ -355,6 +355,7 @@ namespace PelroVo
             request.KeepAlive = true;
             request.Headers.Set(HttpRequestHeader.AcceptLanguage, "en-us");
             request.UserAgent = agentText;
+            request.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             request.Headers.Set(HttpRequestHeader.AcceptEncoding, "gzip, deflate");
             request.Headers.Set(HttpRequestHeader.CacheControl, "no-cache");
         }
