@@ -128,15 +128,17 @@ namespace PelroVo
 
         private void AutoSelectOriginator()
         {
+            string number;
             switch (CountryCode)
             {
-                // This goes through the Originator setter, so it throws unless the number is
-                // registered on the account. It runs on every send and overrides any originator
-                // that was set or chosen in Initialize.
-                case "GB": Originator = "+441632960123"; break;
-                case "CA": Originator = "+12265550123"; break;
+                // The per-country number is used only when it is registered on the account and
+                // no originator was set or chosen in Initialize.
+                case "GB": number = "+441632960123"; break;
+                case "CA": number = "+12265550123"; break;
                 default: throw new Exception("CountryCode not supported: " + CountryCode);
             }
+            if (m_originator == "" && m_twilioPhoneNumbers.ContainsKey(number))
+                m_originator = number;
         }
 
         public string SendSMS(string ToNumber, string Msg, string OptionalRef = "")
