@@ -615,7 +615,7 @@ namespace PSZoom
 		/// </summary>
 		public static string DateTimeAsString(DateTime DT)
 		{
-			return DT.ToString("yyyy-MM-dd'T'HH:mm:ss");
+			return DT.ToString("yyyy-MM-dd'T'HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 		}
 	 
 	}
