@@ -224,11 +224,18 @@ namespace SetDefaultMailApp
                 }
 
                 // SET THE APPLICATION TO HANDLE THE MAILTO: PROTOCOL using the ProgId
-                key = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\Shell\\Associations\\UrlAssociations\\mailto\\UserChoice");
-                if (key != null)
+                try
                 {
-                    key.SetValue("Progid", strEmailProtocol);
-                    key.Close();
+                    key = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\Shell\\Associations\\UrlAssociations\\mailto\\UserChoice");
+                    if (key != null)
+                    {
+                        key.SetValue("Progid", strEmailProtocol);
+                        key.Close();
+                    }
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    // An existing user choice is protected on Windows 8 onwards; Windows asks the user instead.
                 }
 
 
