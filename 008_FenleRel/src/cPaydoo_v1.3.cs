@@ -89,7 +89,7 @@ public partial class cPaydoo_v1
 		if (_Result.APISuccess)
 		{
 			// Only the exact state "success" counts; any other value or casing is a decline.
-			_Result.TransactionSuccess = reply.payment.transaction_state == "success";
+			_Result.TransactionSuccess = reply != null && reply.payment.transaction_state == "success";
 			if (_Result.TransactionSuccess)
 			{
 				_Result.StatusMsg = BuildStatusMsg(reply);
