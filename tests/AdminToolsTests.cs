@@ -8,7 +8,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Settings, tools and administration (issue 21), each job driven from frmMain's ribbon after logging
+    /// Settings, tools and administration, each job driven from frmMain's ribbon after logging
     /// on as ADM / admin.
     /// </summary>
     public class AdminToolsTests

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The clinical side (issue 20): clinical notes, visual-note templates, e-doc job descriptions.</summary>
+    /// <summary>The clinical side: clinical notes, visual-note templates, e-doc job descriptions.</summary>
     public class ClinicalTests
     {
         private static object Field(object o, string Name) => ReportsTests.Field(o, Name);

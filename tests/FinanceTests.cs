@@ -14,7 +14,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Finance (issue 16), driven from frmMain's ribbon after logging on as ADM / admin: the payment
+    /// Finance, driven from frmMain's ribbon after logging on as ADM / admin: the payment
     /// editor, its allocation to the payer's invoices, and the invoices' balances in the database.
     /// </summary>
     public class FinanceTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Refunds (issue 16), after logging on as ADM / admin: the refund editor (frmEditorRefund) as frmMain's
+    /// Refunds, after logging on as ADM / admin: the refund editor (frmEditorRefund) as frmMain's
     /// controller opens it for a payment, the Pins menu opens it again, and its Process Refund
     /// asks the DOJO terminal (a local stand-in); the refund and the part of the payment it gives back in the
     /// database.

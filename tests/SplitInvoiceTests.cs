@@ -9,7 +9,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Finance (issue 16): splitting an invoice from the invoice editor's Split Invoice action, the
+    /// Finance: splitting an invoice from the invoice editor's Split Invoice action, the
     /// invoice opened as the program opens a record after logging on as ADM / admin.
     /// </summary>
     public class SplitInvoiceTests : IDisposable

@@ -79,8 +79,8 @@ CREATE TABLE healthcode_service_code (
     central_code  varchar(50) NOT NULL DEFAULT ''
 );
 
--- Records and editors (issue 14): people (patients and contacts in one table, per), companies,
--- invoices, payments (appointments: the diary's block, issue 15), the record locks of open editors, and the flags, tasks and
+-- Records and editors: people (patients and contacts in one table, per), companies,
+-- invoices, payments (appointments: the diary's block), the record locks of open editors, and the flags, tasks and
 -- messages written against a record. Other names the code uses for these are views.
 CREATE TABLE company (
     id            bigserial PRIMARY KEY,
@@ -272,7 +272,7 @@ CREATE TABLE quote_expiry (
     invoice_id  bigint REFERENCES invoice(id)
 );
 
--- reports, dashboard, tasks and messages (issue 19)
+-- reports, dashboard, tasks and messages
 -- Stored reports (cReport, ucReports): the SQL a report runs, the field its search filters on, its
 -- criteria, its output ("Grid" or "Layout") and its options (cReportOptions).
 CREATE TABLE tblReports (
@@ -286,7 +286,7 @@ CREATE TABLE tblReports (
     category       varchar(100) NOT NULL DEFAULT '',
     modified       timestamp NOT NULL DEFAULT now()
 );
--- Staff tasks (cTasks, ucTaskCentre) in issue 14's table task: the task centre adds the task's notes,
+-- Staff tasks (cTasks, ucTaskCentre) in the table task: the task centre adds the task's notes,
 -- reminder, importance (0 none, 1 low, 2 normal, 3 high) and whether every staff member sees it. An
 -- unlinked task has record_type 0 and record_id 0.
 ALTER TABLE task ADD COLUMN notes text NOT NULL DEFAULT '',
@@ -305,7 +305,7 @@ CREATE TABLE task_staff (
     staff_id bigint NOT NULL REFERENCES staff(id),
     PRIMARY KEY (task_id, staff_id)
 );
--- Internal messages (frmMsgEditor, cMsgs) in issue 14's table msg: one row a recipient, from and to a
+-- Internal messages (frmMsgEditor, cMsgs) in the table msg: one row a recipient, from and to a
 -- staff member, shown from send_date on; received_state 'U' unread, 'R' read (its read receipt).
 -- record_type/record_id are the linked record (0, 0 for none).
 ALTER TABLE msg ADD COLUMN from_staff_id bigint NOT NULL DEFAULT 0,
@@ -326,7 +326,7 @@ CREATE TABLE chart (
     show_at_startup boolean NOT NULL DEFAULT false
 );
 
--- card terminals: CardSave (issue 18)
+-- card terminals: CardSave
 -- frmCardSaveTerminal's transactions (ClinicOffice.cCardsave): the request sent, the gateway's answer, paid or not.
 CREATE TABLE cardsave (
     id                      bigserial PRIMARY KEY,
@@ -349,7 +349,7 @@ CREATE TABLE cardsave (
 -- The ids DBUtil.GetNewRecordID hands out for a completed card transaction.
 CREATE SEQUENCE financialtransactions_id_seq;
 
--- email (issue 17): the staff members' mail accounts (cEmailacc): the IMAP server that holds the
+-- email: the staff members' mail accounts (cEmailacc): the IMAP server that holds the
 -- folders and the SMTP server that sends; the password encrypted (CO_DB.SQL.Encrypt); extdata is
 -- cEmailaccExtData's XML.
 CREATE TABLE emailacc (
@@ -367,7 +367,7 @@ CREATE TABLE emailacc (
     extdata         text NOT NULL DEFAULT ''
 );
 
--- SMS (issue 18): the messages sent (cSMSController, frmSendSMS) and the replies read from the provider's inbox.
+-- SMS: the messages sent (cSMSController, frmSendSMS) and the replies read from the provider's inbox.
 CREATE TABLE smshistory (
     id              serial PRIMARY KEY,
     created         timestamp NOT NULL DEFAULT now(),
@@ -425,7 +425,7 @@ ALTER TABLE per ADD COLUMN work_private_pref integer NOT NULL DEFAULT 0, ADD COL
 DROP VIEW patient;
 CREATE VIEW patient AS SELECT per.*, firstname AS forenames, lastname AS surname FROM per WHERE kind = 'P';
 
--- Grid frames (issue 13): purchase orders, listed by the Purchase Orders frame.
+-- Grid frames: purchase orders, listed by the Purchase Orders frame.
 CREATE TABLE po (
     id         bigserial PRIMARY KEY,
     clinic_id  bigint REFERENCES clinic(id),
@@ -436,7 +436,7 @@ CREATE TABLE po (
     notes      text NOT NULL DEFAULT ''
 );
 
--- diary (issue 15): rooms, appointment types and statuses (patients are the records' table per, named
+-- diary: rooms, appointment types and statuses (patients are the records' table per, named
 -- patient by its view), appointments, staff working hours, the waiting list and recalls.
 CREATE TABLE room (
     id        bigserial PRIMARY KEY,
@@ -485,7 +485,7 @@ CREATE TABLE staff_hours (
     room_id     bigint REFERENCES room(id)
 );
 
--- Grid frames (issue 13): the staff list without the password column.
+-- Grid frames: the staff list without the password column.
 CREATE VIEW staff_list AS SELECT id, clinic_id, username, name, firstname, lastname, doctor FROM staff;
 
 -- Merges the record slave into master (ucGridStaff.MergeStaffRecords): every row of the tables of the
@@ -513,7 +513,7 @@ BEGIN
     EXECUTE format('DELETE FROM %I WHERE id = $1', record_table) USING slave;
 END $$;
 
--- Card terminals (issue 18): each card transaction a terminal screen sends, with the provider's answer.
+-- Card terminals: each card transaction a terminal screen sends, with the provider's answer.
 CREATE TABLE paylog (
     id                serial PRIMARY KEY,
     created           timestamp NOT NULL DEFAULT now(),
@@ -536,7 +536,7 @@ CREATE TABLE paylog (
     removed           boolean NOT NULL DEFAULT false
 );
 
--- Grid frames (issue 13): the records each staff member has pinned (the ribbon's Pins menu).
+-- Grid frames: the records each staff member has pinned (the ribbon's Pins menu).
 CREATE TABLE pin (
     staff_id    bigint NOT NULL REFERENCES staff(id),
     record_type integer NOT NULL,
@@ -546,7 +546,7 @@ CREATE TABLE pin (
     PRIMARY KEY (staff_id, record_type, record_id)
 );
 
--- finance (issue 16): the payment editor's columns of payment and invoice, the clinic's payment
+-- finance: the payment editor's columns of payment and invoice, the clinic's payment
 -- methods, and a payment's allocations to invoices. An invoice's balance is its total less what is paid.
 ALTER TABLE payment ADD COLUMN date_time timestamp NOT NULL DEFAULT now();
 ALTER TABLE payment ADD COLUMN paymethod_id bigint NOT NULL DEFAULT 0;
@@ -725,7 +725,7 @@ CREATE TABLE tblstockitems (
     UNIQUE (item_id, clinic_id)
 );
 
--- email (issue 17): the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
+-- email: the block and allow lists of mail addresses (ZenleVo.EmailBlackWhite);
 -- list_type 0 is the block (black) list, 1 the allow (white) list.
 CREATE TABLE email_blackwhite (
     id        bigserial PRIMARY KEY,
@@ -733,7 +733,7 @@ CREATE TABLE email_blackwhite (
     address   varchar(200) NOT NULL
 );
 
--- email (issue 17): the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
+-- email: the e-mail frame (ucEmailFrame). emailifolders: an account's IMAP folders (read
 -- from the server when the account is first opened; shortcut_name 'INBOX' marks the inbox;
 -- unread_count as last listed; incl_in_sr: checked by send/receive; a subscribed folder has a row, see
 -- frmEmailIMAPFolders); emailfolders: offline folders of a staff member; the access tables
@@ -802,7 +802,7 @@ CREATE TABLE translog (
     kind      integer NOT NULL DEFAULT 0
 );
 
--- clinical notes and documents (issue 20): the visual-note templates (frmVisNoteSelect: a name and a
+-- clinical notes and documents: the visual-note templates (frmVisNoteSelect: a name and a
 -- picture each) and the system parameters it reads the notes' background picture from (all users: user_id null).
 CREATE TABLE sys_visnote (
     id   bigserial PRIMARY KEY,
@@ -882,7 +882,7 @@ CREATE TABLE layout (
     stamp       timestamp NOT NULL DEFAULT now()
 );
 
--- Grid frames (issue 13): the items list (ucGridItems, record type Item: the item editor opens its rows) names
+-- Grid frames: the items list (ucGridItems, record type Item: the item editor opens its rows) names
 -- the items (table item) by its columns: description, practitioner (the owner), quantity (in stock), price, tax.
 CREATE VIEW invoice_items AS SELECT i.id, i.description, s.username AS doctor_mnemonic, i.stock AS quantity,
     i.unitcost AS price, i.taxpercent > 0 AS taxable
@@ -923,7 +923,7 @@ CREATE VIEW payments_list AS SELECT p.id AS unique_id, p.clinic_id, p.date, p.am
     p.id AS ex_tx_id, 'PAYMENT'::text AS ca_category, p.notes, p.per_id
     FROM payment p WHERE NOT p.deleted;
 
--- diary recalls (issue 15): when a patient is to be asked back (frmRecallEditor, from the diary's
+-- diary recalls: when a patient is to be asked back (frmRecallEditor, from the diary's
 -- appointment menu).
 CREATE TABLE recall (
     recall_id     bigserial PRIMARY KEY,
@@ -974,7 +974,7 @@ CREATE TABLE table_patient_att (
     reftable_code varchar(20) NOT NULL
 );
 
--- diary waiting list (issue 15): an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the
+-- diary waiting list: an entry waiting for an appointment (frmWaitingListEditor, CDBN.cAppwait): the
 -- type wanted, its priority, the person, the rooms (names, comma separated; empty is any) and the practitioners
 -- (appwait_staff; none is any).
 CREATE TABLE appwait (
@@ -995,7 +995,7 @@ CREATE TABLE appwait_staff (
     PRIMARY KEY (appwait_id, staff_id)
 );
 
--- diary waiting list, the list's names (issue 15): ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
+-- diary waiting list, the list's names: ObvaNex.ucWaitingList reads the entries (appwait) as waitinglists: the
 -- type's name and colour, the person, the first practitioner (who_book, staff_id; none is any) and the first room named,
 -- the second person's surname (no entry has a second person: surname_2 is for the list's query as given); with people, entity (persons who are no patients) and relationship notes and pictures, which are not kept here.
 CREATE VIEW waitinglists AS SELECT id, (SELECT name FROM apptype t WHERE t.id = apptype_id) AS detail, notes, duration,
@@ -1011,7 +1011,7 @@ CREATE VIEW notes AS SELECT NULL::bigint AS per_id, NULL::varchar(100) AS name, 
 CREATE VIEW repos_mt_path AS SELECT NULL::varchar(500) AS full_path_l, NULL::boolean AS row_view, NULL::bigint AS row_id WHERE false;
 CREATE VIEW file_details AS SELECT NULL::bigint AS row_id, NULL::varchar(500) AS row_name_l WHERE false;
 
--- diary block copy results (issue 15): the names the results panel (ucBlockApptCopyResults) reads the
+-- diary block copy results: the names the results panel (ucBlockApptCopyResults) reads the
 -- copied appointments by: views over appointment, apptype and staff. Staff have no state here.
 CREATE VIEW diary AS SELECT id AS appid, start AS appstart, coalesce(apptype_id, 0) AS appaptid, staff_id AS appstaffid,
     appstatus_id AS appstatusid, 0::smallint AS appinfbar FROM appointment;
@@ -1022,7 +1022,7 @@ CREATE VIEW staff_occurrence AS SELECT id AS stfocc_id, name AS stfocc_name, id 
 CREATE VIEW staff_table AS SELECT id AS stfid, NULL::bigint AS stfstaid FROM staff;
 CREATE VIEW state AS SELECT NULL::bigint AS stateid, NULL::varchar(100) AS statename WHERE false;
 
--- settings, tools and administration (issue 21): the admin forms that ucAdminFormAdapter lists (group 3:
+-- settings, tools and administration: the admin forms that ucAdminFormAdapter lists (group 3:
 -- the system's, shown by View > Program Settings and the "sys_options" screen; group 2: a contact's), each
 -- the rows of its table (ucClinicalForm); installed forms have frm_installed = -1.
 CREATE TABLE tblForms (
@@ -1120,7 +1120,7 @@ CREATE TABLE databasefolders (
     path    text NOT NULL
 );
 
--- card terminals: Worldpay (issue 18)
+-- card terminals: Worldpay
 -- The Worldpay terminal's log (frmWorldpayTerminal, cWorldpay): a person's previous cards are read from it.
 CREATE TABLE pyworldpay_logs (
     pwld_id                    bigserial PRIMARY KEY,
@@ -1192,7 +1192,7 @@ CREATE VIEW pytran AS SELECT p.id AS tran_id, p.per_id, p.amount AS tran_agreeda
     (EXISTS (SELECT 1 FROM paylog c WHERE c.ref_paylog_id = p.id AND c.success))::int AS tran_iscollected
     FROM paylog p WHERE p.trans_type = 'PreAuth' AND p.provider = 'Worldpay';
 
--- email (issue 17): the e-mail editor's templates (ucEmailEditor, MsgParser, cMailMessage), one a title and kind of message (eMsgSrcType).
+-- email: the e-mail editor's templates (ucEmailEditor, MsgParser, cMailMessage), one a title and kind of message (eMsgSrcType).
 CREATE TABLE emessage_template (
     memotitle   varchar(100) NOT NULL,
     msg_type    integer NOT NULL,
@@ -1201,7 +1201,7 @@ CREATE TABLE emessage_template (
     PRIMARY KEY (memotitle, msg_type)
 );
 
--- Grid frames (issue 13): credit notes, listed by Finances > Credit Notes (ucGridCreditNotes).
+-- Grid frames: credit notes, listed by Finances > Credit Notes (ucGridCreditNotes).
 CREATE TABLE credit (
     id         bigserial PRIMARY KEY,
     per_id     bigint REFERENCES per(id),
@@ -1212,7 +1212,7 @@ CREATE TABLE credit (
     notes      text NOT NULL DEFAULT ''
 );
 
--- Records and editors: staff (issue 14): a staff member's person is a row of per of kind S, which the
+-- Records and editors: staff: a staff member's person is a row of per of kind S, which the
 -- staff editor (frmEditorStaff) writes with the staff row; its category, job title and portrait (the
 -- index of an image of staff_portrait). A staff member who is no practitioner may have no log-on name.
 CREATE TABLE staff_cat (
@@ -1238,7 +1238,7 @@ BEGIN
     RETURN NEW;
 END $$;
 CREATE TRIGGER staff_person BEFORE INSERT ON staff FOR EACH ROW EXECUTE FUNCTION staff_person();
--- email (issue 17): the templates of frmEmailTemplates (cEmailtemp; body in RTF) and their attached files (cEmailtempatt, gzip data by LannoTec.cZip).
+-- email: the templates of frmEmailTemplates (cEmailtemp; body in RTF) and their attached files (cEmailtempatt, gzip data by LannoTec.cZip).
 CREATE TABLE emailtemp (
     id      bigserial PRIMARY KEY,
     name    varchar(100) NOT NULL,
@@ -1255,7 +1255,7 @@ CREATE TABLE emailtempatt (
     size_c       bigint
 );
 
--- Records and editors: the company mini editor (issue 14). Its contact name, mobile, work telephone and
+-- Records and editors: the company mini editor. Its contact name, mobile, work telephone and
 -- occupation; the view its duplicate-name check reads; fcompany: a company's row (centre 2600: its
 -- primary contact, coyempid) and its employees' links (centre 2604: companyid, personid).
 ALTER TABLE company ADD COLUMN tel2 varchar(50) NOT NULL DEFAULT '', ADD COLUMN freetext1 varchar(200) NOT NULL DEFAULT '',
@@ -1269,15 +1269,15 @@ CREATE TABLE fcompany (
     personid  bigint REFERENCES per(id) ON DELETE CASCADE
 );
 
--- Grid frames (issue 13): the search panel's names (ucSearchPanel): the patients' columns it lists, and a person's
+-- Grid frames: the search panel's names (ucSearchPanel): the patients' columns it lists, and a person's
 -- e-mail address.
 CREATE OR REPLACE VIEW patients AS SELECT per.*, id AS per_id, lastname AS last_name, firstname AS first_name,
     concat_ws(' ', NULLIF(firstname, ''), NULLIF(lastname, '')) AS display_name, email AS email_address FROM per WHERE kind = 'P';
 CREATE FUNCTION pso_get_primary_email(bigint) RETURNS text AS $$ SELECT email FROM per WHERE id = $1 $$ LANGUAGE sql;
--- integrations (issue 22): the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
+-- integrations: the Google event an appointment was sent as, and when it last changed (frmCalendarGoogleSync).
 ALTER TABLE appointment ADD COLUMN google_entry_id varchar(1024) NOT NULL DEFAULT '', ADD COLUMN updatedon timestamp NOT NULL DEFAULT now();
 
--- Records and editors: the contact editor (issue 14). Its info panels count a person's open invoices and
+-- Records and editors: the contact editor. Its info panels count a person's open invoices and
 -- charges in the ledger ("Acc_Ledger": type I an invoice, C a charge; open: not fully paid, not invoiced)
 -- and quotes by status ("Quotes": 0 pending, 1 invoiced; Void a deleted one) under the names its SQL uses.
 CREATE VIEW "Acc_Ledger" AS
@@ -1287,7 +1287,7 @@ CREATE VIEW "Quotes" AS SELECT id AS "ID", per_id AS perid, date_time::date AS "
     quote_number AS "RefNo", CASE status WHEN 'F' THEN 1 ELSE 0 END AS "Status", CASE status WHEN 'F' THEN 1 ELSE 0 END AS status,
     deleted::int AS "Void", deleted::int AS void, 0 AS "inAccount", 0 AS inaccount FROM quote;
 
--- email (issue 17): the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
+-- email: the e-doc service's mail jobs that the e-mail outbox (frmEmailOutboxMonitor, EDS.GetEmailJobOutbox)
 -- lists: locked 0 waiting, 1 being sent by the computer auhostname, 2 not sent (lasterror). Retry All runs the named query
 -- EDS_EmailJobOutbox_RetryAll, which sets every job waiting again and gives the jobs.
 CREATE TABLE eds_emailjoboutbox (
@@ -1305,7 +1305,7 @@ CREATE FUNCTION EDS_EmailJobOutbox_RetryAll() RETURNS SETOF eds_emailjoboutbox
     LANGUAGE sql
     AS $$ UPDATE eds_emailjoboutbox SET locked = 0, auhostname = NULL, lasterror = NULL RETURNING * $$;
 
--- claim rules (issue 21): the Patient Care Centre rules (CO_DB.cPcrule; the rule editor frmPCRuleEditor).
+-- claim rules: the Patient Care Centre rules (CO_DB.cPcrule; the rule editor frmPCRuleEditor).
 -- pr_parameter holds the rule's settings, one "field=value" a line; pr_parameter_binary how the patient
 -- and the practitioner are contacted. A booking rule leaves its message to a patient in smshistory
 -- (msg_status 'Outbox', msg_ref the log entry's name) and the message in translog (log_filename).
@@ -1327,7 +1327,7 @@ CREATE TABLE pcrule (
 );
 ALTER TABLE translog ADD COLUMN log_filename varchar(200) NOT NULL DEFAULT '';
 
--- dashboard (issue 19): the stored dashboards (cDashbrd: the default one's layout XML), their image items
+-- dashboard: the stored dashboards (cDashbrd: the default one's layout XML), their image items
 -- and grid layouts (ucDashboard), the pictures they name (InImages.cInImages), and the views the widget's
 -- data sources read (dbo.v<name>) for the clinic's staff, clinics and patients.
 CREATE TABLE dashbrd (
@@ -1359,11 +1359,11 @@ CREATE SCHEMA dbo;
 CREATE VIEW dbo.vprovider AS SELECT id, name, clinic_id FROM staff;
 CREATE VIEW dbo.vcenter AS SELECT id, name FROM clinic;
 CREATE VIEW dbo.vpatient AS SELECT id, firstname, lastname, clinic_id FROM per WHERE kind = 'P';
--- Records and editors: contact a patient (issue 14). The letters frmContactPatient offers are the
+-- Records and editors: contact a patient. The letters frmContactPatient offers are the
 -- stored reports filed under the category Letters.
 CREATE VIEW LetterTemplates AS SELECT report_name, report_id FROM tblReports WHERE category = 'Letters';
 
--- finance (issue 16): associate fee rules (frmAFCalculator, record cAfrule). A rule pays each practitioner a fixed
+-- finance: associate fee rules (frmAFCalculator, record cAfrule). A rule pays each practitioner a fixed
 -- amount (calc_on_revenue true) or a percentage of the revenue of the items it covers, on invoices raised
 -- (pmt_or_invoice 'INV') or payments received ('PMT'); its items and staff, when not all, are listed below.
 CREATE TABLE afrule (
@@ -1389,10 +1389,10 @@ CREATE TABLE afrule_staff (
 );
 -- The items under the old layer's name (cStockController's low stock query joins tblitems on item_id).
 CREATE VIEW tblitems AS SELECT *, id AS item_id FROM item;
--- DOJO card terminal (issue 21's helper for issue 18): what frmDOJOCardTerminal stamps on its paylog rows
+-- DOJO card terminal: what frmDOJOCardTerminal stamps on its paylog rows
 -- (the button that took it, the payment method from the card type, notes).
 ALTER TABLE paylog ADD COLUMN button_click varchar(20) NOT NULL DEFAULT '', ADD COLUMN pay_method_id bigint, ADD COLUMN pay_method_notes text NOT NULL DEFAULT '';
--- treatment-plan overlay (issue 15): a patient's treatment plans (apps: planned appointments of a type, with
+-- treatment-plan overlay: a patient's treatment plans (apps: planned appointments of a type, with
 -- an appointment code) and their items, as ucTreatPlanOverlay lists and deletes them.
 CREATE TABLE apps (
     id          bigserial PRIMARY KEY,
@@ -1409,15 +1409,15 @@ CREATE TABLE treatment_plan_items (
     treatment_plan_id bigint NOT NULL REFERENCES apps(id),
     apptype_id        bigint REFERENCES apptype(id)
 );
--- Records and editors: custom fields (issue 14). The lists a custom field's drop-down can take its choices
+-- Records and editors: custom fields. The lists a custom field's drop-down can take its choices
 -- from (frmCustomFieldEditor) are the custom lists.
 CREATE VIEW Enum_Custom_List AS SELECT idu, listname FROM list_form;
 
--- e-docs (issue 20): the e-docs manager's jobs (frmEDocsManager, EDS.async_GetDocs): a patient's documents sent through
+-- e-docs: the e-docs manager's jobs (frmEDocsManager, EDS.async_GetDocs): a patient's documents sent through
 -- the e-doc server, with the job's status as the server last gave it and its entry in the notification centre
 -- (alertnid); eds_import holds the records a job's returned documents were imported into (the manager's Imported
 -- Records menu, pEDS_Get_ImportedDataRecs). E-mailing a job (EDS_SendDocsToEmailThenMarkAsEmailed) queues a mail to
--- the patient in the e-doc service's mail outbox (eds_emailjoboutbox, issue 17's) and marks the job e-mailed.
+-- the patient in the e-doc service's mail outbox (eds_emailjoboutbox) and marks the job e-mailed.
 CREATE TABLE eds_notificationcenter (
     id         serial PRIMARY KEY,
     message    text NOT NULL DEFAULT '',
@@ -1453,7 +1453,7 @@ CREATE FUNCTION EDS_SendDocsToEmailThenMarkAsEmailed(autoid bigint, serviceid in
     UPDATE eds_job SET emailed_on = now() WHERE docid = $2 AND per_id = $1;
     SELECT count(*) FROM eds_job WHERE docid = $2 AND per_id = $1 $$;
 
--- consent (issue 20)
+-- consent
 CREATE TABLE consent (
     id            bigserial PRIMARY KEY,
     name          varchar(100) NOT NULL DEFAULT '',
@@ -1470,7 +1470,7 @@ CREATE TABLE consent_apptype (
     PRIMARY KEY (consent_id, apptype_id)
 );
 
--- refunds (issue 16): a refund of a payment or a credit note (frmEditorRefund), and the part of the payment
+-- refunds: a refund of a payment or a credit note (frmEditorRefund), and the part of the payment
 -- or credit note that it gives back (alloc, stored and deleted with the refund). co_paylink is the card transactions
 -- (paylog) as the refund editor names them: j_link_payref is the refund that refunded the transaction.
 CREATE TABLE refund (
@@ -1513,7 +1513,7 @@ CREATE TABLE alloc (
 ALTER TABLE paylog ADD COLUMN refund_id bigint;
 CREATE VIEW co_paylink AS SELECT id, transaction_id AS j_link_transno, refund_id AS j_link_payref FROM paylog;
 
--- Records and editors: save documents to a person (issue 14). frmSaveDocsToPer was written for another schema:
+-- Records and editors: save documents to a person. frmSaveDocsToPer was written for another schema:
 -- Persons and Cases are the people and their clinical-notes cases under that schema's names (ids it compares as
 -- text: its queries join a person's number shown as text with the case's person), vwCase a case with its type, and
 -- progressnotes a case's session notes (the SOAP note's date and its prescriptions), which no screen here writes.
@@ -1577,7 +1577,7 @@ CREATE FUNCTION datediff(part text, a timestamp, b timestamp) RETURNS integer LA
         WHEN 'month' THEN (extract(year FROM b)::int - extract(year FROM a)::int) * 12 + extract(month FROM b)::int - extract(month FROM a)::int
         ELSE b::date - a::date END $$;
 
--- finance: split an invoice (issue 16, frmSplitInvoice). The dialog's SQL names an invoice's lines invrec
+-- finance: split an invoice (frmSplitInvoice). The dialog's SQL names an invoice's lines invrec
 -- (its charges), a subscription's document by the invoice it raised, and the procedure that moves part of an
 -- invoice to a new invoice of another person: p_new_inv_id is the new invoice (one the editor opened) or
 -- -1 to make one; the new invoice is dated p_date and totals p_amount, which the old one's total loses.
@@ -1611,7 +1611,7 @@ BEGIN
     UPDATE invoice SET total = total - p_amount WHERE id = p_inv_id;
 END $$;
 
--- finance: class templates (issue 16, frmClassTemplateEditor through cClassTemplatePlugin): a template (a group of
+-- finance: class templates (frmClassTemplateEditor through cClassTemplatePlugin): a template (a group of
 -- people that classes and sessions are filled from) and its people, each with a default item.
 CREATE TABLE clmembership (
     id         bigserial PRIMARY KEY,

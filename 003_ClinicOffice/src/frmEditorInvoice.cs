@@ -8,7 +8,7 @@ using DevExpress.XtraEditors;
 namespace ClinicOffice
 {
     /// <summary>
-    /// The invoice editor (issue 16: the first commit names it and has no file): the account invoiced,
+    /// The invoice editor (the first commit names it and has no file): the account invoiced,
     /// clinic, number, date, total and notes of a row of table invoice, what is paid and still owed,
     /// and the charges raised on it. The split-invoice and quote screens call QueryNumeric, m_inv_row,
     /// dtime_inv, EnableEditing, OpenNewInvoice, ValidateForm, txtconn and ngEditInvoice; its Split

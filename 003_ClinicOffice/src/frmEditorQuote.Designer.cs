@@ -12,7 +12,7 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace ClinicOffice
 {
-    /// <summary>The quote editor's controls (issue 16: the first commit has the code half only), placed and wired by their names.</summary>
+    /// <summary>The quote editor's controls (the first commit has the code half only), placed and wired by their names.</summary>
     public partial class frmEditorQuote
     {
         protected override void Dispose(bool disposing)

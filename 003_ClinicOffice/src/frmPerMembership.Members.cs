@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 
 namespace ClinicOffice
 {
-    // Members frmPerMembership calls and the first commit does not hold (issue 16).
+    // Members frmPerMembership calls and the first commit does not hold.
     public partial class frmPerMembership
     {
         /// <summary>Set while a group's members load: every control is disabled.</summary>

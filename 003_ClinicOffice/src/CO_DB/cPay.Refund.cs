@@ -2,7 +2,7 @@ using System;
 
 namespace CO_DB
 {
-    /// <summary>A payment (a receipt) as the refund editor reads it (issue 16).</summary>
+    /// <summary>A payment (a receipt) as the refund editor reads it.</summary>
     public partial class cPay : IDisposable
     {
         /// <summary>The payer, by id; null when none.</summary>

@@ -15,7 +15,7 @@ namespace CO_DB
 
         public override eRecordType RecordType { get { return eRecordType.Payment; } }
 
-        // The payment's fields as the payment editor names them (issue 16).
+        // The payment's fields as the payment editor names them.
         public const string TABLE_NAME = TABLE;
         public long id { get { return ID; } }
         public long per_id { get { return Long("per_id"); } set { SetField("per_id", value > 0 ? (object)value : null); } }

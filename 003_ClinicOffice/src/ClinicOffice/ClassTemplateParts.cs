@@ -7,7 +7,7 @@ using CO_DB;
 
 namespace ClinicOffice
 {
-    // Written for the class-template editor frmClassTemplateEditor (issue 16: the first commit names these
+    // Written for the class-template editor frmClassTemplateEditor (the first commit names these
     // and has no file): the template layer over tables clmembership (a template, groupdesc its name) and
     // permembership (its people, perid, with their default item), the people wizard and the helpers it calls.
 

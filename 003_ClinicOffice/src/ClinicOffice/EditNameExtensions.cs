@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace ClinicOffice
 {
     /// <summary>
-    /// Asks for a name (issue 16: frmMembership's new and rename group commands call it): the box
+    /// Asks for a name (frmMembership's new and rename group commands call it): the box
     /// (frmQuickText) stays open with a message while the check refuses the name.
     /// </summary>
     public static class EditNameExtensions

@@ -1,6 +1,6 @@
 namespace ClinicOffice
 {
-    /// <summary>A window that puts its cursor back to the arrow when a wait is over (issue 16: frmPerMembership implements it; the first commit has no file).</summary>
+    /// <summary>A window that puts its cursor back to the arrow when a wait is over (frmPerMembership implements it; the first commit has no file).</summary>
     public interface IFixWaitCursor
     {
         void FixWaitCursor();

@@ -2,7 +2,7 @@ using System.Data;
 
 namespace ClinicOffice
 {
-    /// <summary>The look-up edits as the refund editor (issue 16) sets them up: from a data set, by key and display columns.</summary>
+    /// <summary>The look-up edits as the refund editor sets them up: from a data set, by key and display columns.</summary>
     public partial class MyGridLookupEdit
     {
         /// <summary>The rows to choose from: the data set's first table.</summary>

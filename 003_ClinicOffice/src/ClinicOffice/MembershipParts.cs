@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 
 namespace ClinicOffice
 {
-    // Written for the people-membership form frmPerMembership (issue 16: the first commit names these and
+    // Written for the people-membership form frmPerMembership (the first commit names these and
     // has no file): its messages, error texts, and the dialogs it opens to name a group, copy a group's
     // members and pick people.
 

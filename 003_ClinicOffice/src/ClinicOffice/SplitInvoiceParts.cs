@@ -7,7 +7,7 @@ using DevExpress.XtraEditors;
 
 namespace ClinicOffice
 {
-    // Written for the split-invoice dialog (issue 16: the first commit names these and has no file):
+    // Written for the split-invoice dialog (the first commit names these and has no file):
     // the people an invoice's part may be sent to, read from the invoice's row and table per.
 
     /// <summary>A person (table per): id and name.</summary>

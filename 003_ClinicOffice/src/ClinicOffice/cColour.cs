@@ -3,7 +3,7 @@ using System.Drawing;
 namespace ClinicOffice
 {
     /// <summary>
-    /// A look-up entry's colours (issue 16: cItemGridLookupHelper paints a cell whose value is one):
+    /// A look-up entry's colours (cItemGridLookupHelper paints a cell whose value is one):
     /// its back, fore and border colours.
     /// </summary>
     public class cColour

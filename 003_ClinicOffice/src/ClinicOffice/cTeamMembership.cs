@@ -6,7 +6,7 @@ using CO_DB;
 namespace ClinicOffice
 {
     /// <summary>
-    /// Admin › Teams (frmMain's bbiViewTeamMembership, issue 16): frmMembership with the teams (table
+    /// Admin › Teams (frmMain's bbiViewTeamMembership): frmMembership with the teams (table
     /// team) as its groups and the staff as members or not (team_member). A group's lists are stored
     /// as the form leaves it; new, renamed and deleted teams are stored at once.
     /// </summary>

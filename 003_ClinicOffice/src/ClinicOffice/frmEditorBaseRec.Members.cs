@@ -150,7 +150,7 @@ namespace ClinicOffice
         public string LockDescription { get { return lbLockDescription.Text; } }
         public bool IsReadOnly { get { return m_isReadOnly; } }
 
-        // The members the finance editors (issue 16) use: their table, the database as they call it
+        // The members the finance editors use: their table, the database as they call it
         // (m_db), the record's id, and values set on the record before it is shown.
         protected string m_TableName;
         protected int m_settingKey;

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors.DXErrorProvider;
 namespace ClinicOffice
 {
     /// <summary>
-    /// The record editor base as the refund editor (issue 16) names it: its record buttons, its edit
+    /// The record editor base as the refund editor names it: its record buttons, its edit
     /// mode, its validation provider and its change notices.
     /// </summary>
     public partial class frmEditorBaseRec

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Helper
 {
     /// <summary>
-    /// The look the split-invoice dialog takes from its helper layer (issue 16: the first commit names it
+    /// The look the split-invoice dialog takes from its helper layer (the first commit names it
     /// and has no file): where its windows open, and the colours of a required field before and after a
     /// value above zero is entered.
     /// </summary>

@@ -5,7 +5,7 @@ using Devart.Data.PostgreSql;
 namespace Helper
 {
     /// <summary>
-    /// The editors' connection for SQL written with `quoted` names (issue 16: the first commit names it,
+    /// The editors' connection for SQL written with `quoted` names (the first commit names it,
     /// as an invoice editor's txtconn, and has no file). A name in back quotes is a quoted name here; work
     /// between BeginTransaction and EndTransaction runs in one transaction, committed or rolled back.
     /// </summary>

@@ -4,7 +4,7 @@ using System.Globalization;
 namespace Helper
 {
     /// <summary>
-    /// Values written into SQL text as literals, and money as text (issue 16: the first commit names it
+    /// Values written into SQL text as literals, and money as text (the first commit names it
     /// and has no file). Numbers are written in the invariant culture, dates as quoted ISO text.
     /// </summary>
     public static class txtconv

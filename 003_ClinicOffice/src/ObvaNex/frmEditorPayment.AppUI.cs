@@ -8,7 +8,7 @@ using COLib;
 
 namespace ObvaNex
 {
-    // What the payment editor asks of the program around it (issue 16): the payment editors open on
+    // What the payment editor asks of the program around it: the payment editors open on
     // the screen, the editor opened, and the editors whose allocation changes are waiting to be stored.
     public partial class frmEditorPayment
     {

@@ -7,7 +7,7 @@ using DevExpress.XtraEditors.Controls;
 
 namespace ObvaNex
 {
-    // The payment editor's controls (issue 16): the payer, clinic, date, method, amount, reference and
+    // The payment editor's controls: the payer, clinic, date, method, amount, reference and
     // receipt number down the left, whether the payment is allocated, and the grid of the payer's
     // invoices with what this payment gives each (tick "done", or type the amount in "value").
     public partial class frmEditorPayment
