@@ -97,8 +97,8 @@ namespace FenleRel
                 if (PaydooResult.TransactionSuccess)
                 {
                     PaydooResult.StatusMsg = BuildStatusMsg(_PaydooResult);
-                    // Underscores in the returned authorisation code, token and transaction id are
-                    // turned into hyphens before they are stored, e.g. "ab_12" becomes "ab-12".
+                    // ParseLastResponse read the reply's hyphens as underscores; they are put back in
+                    // the authorisation code, token and transaction id, so "ab-12" is stored as sent.
                     PaydooResult.AuthCode = cDBFuncs.ToString(_PaydooResult.payment.authorization_code).Replace('_', '-');
                     // When the card type cannot be read from the response, the literal
                     // "[Undetermined]" is stored so CardType is never null on a successful

@@ -93,8 +93,8 @@ public partial class cPaydoo_v1
 			if (_Result.TransactionSuccess)
 			{
 				_Result.StatusMsg = BuildStatusMsg(reply);
-				// Underscores in returned identifiers are stored as hyphens, so stored values
-				// differ from the gateway's own.
+				// ParseLastResponse read the reply's hyphens as underscores; they are put back, so
+				// the identifiers are stored as the gateway sent them.
 				_Result.AuthCode = cDBFuncs.ToString(reply.payment.authorization_code).Replace('_', '-');
 
 				// Get the coerced card type
