@@ -2,8 +2,8 @@ namespace ClinicOffice
 {
     /// <summary>
     /// The PDF export's optimisation settings, read and set by frmPDFOptimizationSettings.
-    /// PdfOptimizeThreshold is a track bar position (20 = 1 Mb, each step doubles; 0 = never
-    /// set); PdfOptimizeMinSavings is the smallest saving in percent worth keeping.
+    /// PdfOptimizeThreshold is a track bar position (20 = 1 Mb, each step doubles; 0 = always,
+    /// 30 = never); PdfOptimizeMinSavings is the smallest saving in percent worth keeping.
     /// </summary>
     public static class ExportPDFProvider
     {
