@@ -129,7 +129,7 @@ namespace ClinicOffice
         {
             get
             {
-                return (int)ExportPDFProvider.PdfOptimizeThreshold;
+                return ExportPDFProvider.PdfOptimizeThreshold;
             }
             set
             {
