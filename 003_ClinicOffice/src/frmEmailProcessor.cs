@@ -86,8 +86,15 @@ namespace ClinicOffice
                 } 
             };
 
-            // BeginInvoke queues the update on the UI thread without blocking the caller. A closed
-            // form (m_frm null) is skipped; otherwise its handle must already exist.
+            PostToForm(act);
+        }
+
+        /// <summary>
+        /// BeginInvoke queues the update on the UI thread without blocking the caller. A closed
+        /// form (m_frm null) is skipped; otherwise its handle must already exist.
+        /// </summary>
+        private static void PostToForm(Action act)
+        {
             var frm = m_frm;
             if (frm != null) frm.BeginInvoke(act);
         }
@@ -108,8 +115,7 @@ namespace ClinicOffice
                 }
             };
 
-            var frm = m_frm;
-            if (frm != null) frm.BeginInvoke(act);
+            PostToForm(act);
         }
 
         /// <summary>
@@ -130,8 +136,7 @@ namespace ClinicOffice
                 m_factor = 1;
             };
 
-            var frm = m_frm;
-            if (frm != null) frm.BeginInvoke(act);
+            PostToForm(act);
         }
 
         /// <summary>
@@ -159,8 +164,7 @@ namespace ClinicOffice
                 m_factor++;
             };
 
-            var frm = m_frm;
-            if (frm != null) frm.BeginInvoke(act);
+            PostToForm(act);
         }
 
         /// <summary>
@@ -178,8 +182,7 @@ namespace ClinicOffice
                 }
             };
 
-            var frm = m_frm;
-            if (frm != null) frm.BeginInvoke(act);
+            PostToForm(act);
         }
 
         /// <summary>
@@ -197,8 +200,7 @@ namespace ClinicOffice
                 }
             };
 
-            var frm = m_frm;
-            if (frm != null) frm.BeginInvoke(act);
+            PostToForm(act);
         }
 
         #endregion
