@@ -1051,13 +1051,14 @@ namespace ClinicOffice
 
 		private void ReloadSelectedGroup()
 		{
-			if ((m_onLoadGroupMembership == null) || (lbxGroups.SelectedItem == null))
+			ImageListBoxItem itm = (ImageListBoxItem)lbxGroups.SelectedItem;
+			if ((m_onLoadGroupMembership == null) || (itm == null))
 				return;
 
-			int ret = m_onLoadGroupMembership(((ImageListBoxItem)lbxGroups.SelectedItem).Description, (Int64)((ImageListBoxItem)lbxGroups.SelectedItem).Tag);
+			int ret = m_onLoadGroupMembership(itm.Description, (Int64)itm.Tag);
 			// The group shown is the one a later change of group saves.
-			m_loadedGroupName = ((ImageListBoxItem)lbxGroups.SelectedItem).Description;
-			m_loadedGroupID = (Int64)((ImageListBoxItem)lbxGroups.SelectedItem).Tag;
+			m_loadedGroupName = itm.Description;
+			m_loadedGroupID = (Int64)itm.Tag;
 
 			if (ret != 0)
 				MessageBox.Show(this, cErrorRes.ErrorCodeString(ret));
