@@ -476,6 +476,8 @@ namespace ClinicOffice
 
                 foreach (DataRow Rec in tempApps.Rows)
                 {
+                    // W's two conditions, checked on each row: changed since the last sync and starting after RangeStart
+                    if ((ASQL.Date(Rec["LastModified"]) <= Globals.Tablet.LastOutlookSync) || (ASQL.Date(Rec["DateTimeStart"]) <= RangeStart)) continue;
                     theyWant.Add(ASQL.Long(Rec["ID"]));
                 }
 
