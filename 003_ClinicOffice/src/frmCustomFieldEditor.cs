@@ -59,6 +59,8 @@ namespace ClinicOffice
             // An empty incoming FieldName means a new field, so the field name follows the display
             // name until the user types a non-letter into it.
             dlg.m_generateFieldName = (FieldName == "");
+            // The lists are loaded before the list id is set, as RefreshLists clears the lookup's text.
+            dlg.RefreshLists();
             dlg.edFormList.EditValue = FormList_ID;
             var res = (dlg.ShowDialog(POSForm.GetParentForm(null)) == DialogResult.OK);
             if (res)
@@ -166,6 +168,7 @@ namespace ClinicOffice
         {
             frmFormLists frmFormList = new frmFormLists();
             frmFormList.ShowForm(0, this);
+            RefreshLists();
         }
 
         private void edDisplayName_EditValueChanged(object sender, EventArgs e)
