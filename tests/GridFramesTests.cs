@@ -413,6 +413,12 @@ namespace Tests
                 Assert.Equal(true, grid.GridTable.Select("invoice_id = " + inv).Single()["par_printed"]);
                 PopupItem(grid, "Mark as Not Printed").PerformClick();
                 Assert.Equal(false, SQL.Scalar("SELECT par_printed FROM invoice WHERE id = {0}", CommandFlags.Parameters, inv));
+
+                // Open Clinical Summary shows the summary of the row's patient.
+                PopupItem(grid, "Open Clinical Summary").PerformClick();
+                Assert.True(frmClinicalSummary.CSFormExists);
+                Assert.Contains("Firstname: Anne", ((RichTextBox)Field(frmClinicalSummary.CSForm, "rtb")).Text);
+                frmClinicalSummary.CSForm.Close();
             }
             finally
             {

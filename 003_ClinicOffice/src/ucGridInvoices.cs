@@ -180,7 +180,7 @@ namespace ClinicOffice
         {
             PracticeMessenger.InvoicesIntegrationMck.Create(GetRowId());
 
-            SharedOfcFunctions.DPSShowApp(PracticeCommon.Common.PatientFlowSettingsTitle, PracticeCommon.Common.PatientFlowSettingsPath, PracticeCommon.Common.operation);
+            parentForm.OpenClinicalSummary();
         }
         //********************************************************************
         [MethodImplAttribute(MethodImplOptions.NoInlining)]
