@@ -102,7 +102,7 @@ namespace Tests
         }
 
         /// <summary>
-        /// The frame's backup (run as the File menu's command; it works in debug mode only) and a restore of it.
+        /// The frame's backup (run as the File menu's command, in debug mode and out of it) and a restore of it.
         /// DoRestore picks its file in an OpenFileDialog, which a test cannot fill in: the restore runs through cPgBackup.
         /// </summary>
         [Fact]
@@ -119,6 +119,10 @@ namespace Tests
                     Assert.Equal(3, AnswerBoxes(() => logon.DoCommand(cMenuFileAdmin.Cmd.Backup), DialogResult.Yes, DialogResult.No, DialogResult.OK).Count);
                 string file = Path.Combine(folder, "v4", cGlobals.DBName + ".backup");
                 Assert.True(File.Exists(file));
+                ZenleVo.cMisc.IsDebugMode = false;
+                using (var logon = new ucLogonFrame_PGSQL())
+                    Assert.Equal(3, AnswerBoxes(() => logon.DoCommand(cMenuFileAdmin.Cmd.Backup), DialogResult.Yes, DialogResult.No, DialogResult.OK).Count);
+                Assert.True(File.Exists(Path.Combine(folder, cGlobals.DBName + ".backup")));
 
                 Scalar("INSERT INTO options (name, value) VALUES ('AfterBackup', 'x')");
                 Assert.True(COLib.CO.GetOptionsID("AfterBackup") > 0);

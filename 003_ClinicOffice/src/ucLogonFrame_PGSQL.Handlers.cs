@@ -784,7 +784,7 @@ namespace ClinicOffice
             }
             else
             {
-                return;
+                f.SelectedPath = Globals.VCBackupFolderPgsql;
             }
 
             DialogResult res = Program_Settings_v4.Defaults.RunDirectoryPicker("Backup to this folder",
