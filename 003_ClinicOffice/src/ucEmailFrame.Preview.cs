@@ -62,9 +62,9 @@ namespace ClinicOffice
             }
         }
 
-        private void DenyWebResourceRequest()
+        private void DenyWebResourceRequest(CoreWebView2WebResourceRequestedEventArgs e)
         {
-            webView2.CoreWebView2.Environment.CreateWebResourceResponse(new System.IO.MemoryStream(), 403, "Access denied", "Content-Type: text/plain");
+            e.Response = webView2.CoreWebView2.Environment.CreateWebResourceResponse(new System.IO.MemoryStream(), 403, "Access denied", "Content-Type: text/plain");
         }
 
         private void HideWebView2()
