@@ -274,6 +274,7 @@ namespace Tests
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent, stock) VALUES ({0}, 'Splint', 100, 20, 1) RETURNING id", CommandFlags.Parameters, "T" + tag));
             long client = PatientWithInvoice(0m)[0];
+            SQL.Execute("INSERT INTO payment (per_id, amount) VALUES ({0}, -30)", CommandFlags.Parameters, client);
             using (frmMain main = AdminToolsTests.LogOn())
             {
                 // Two of an item with one in stock get the form's question; No leaves the form open and nothing stored.
@@ -284,6 +285,12 @@ namespace Tests
                     var view = (GridView)Field(f, "view1");
                     view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
                     view.SetRowCellValue(view.FocusedRowHandle, "quantity", 2);
+                    // The client's 30.00 credit comes off the 240.00 while its box is ticked, once, and goes back when unticked.
+                    var credits = (CheckEdit)Field(f, "cbUnallocCredits");
+                    var nets = new List<decimal>();
+                    for (int i = 0; i < 3; i++) { credits.Checked = !credits.Checked; nets.Add(f.Inv.m_InvDoc.NetTotal); }
+                    Assert.Equal(new[] { 210m, 240m, 210m }, nets);
+                    credits.Checked = false;
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
                     if (f.DialogResult == DialogResult.OK) return;
                     view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);

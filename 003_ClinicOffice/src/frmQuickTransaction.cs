@@ -659,6 +659,10 @@ namespace ClinicOffice
                     // ticked. A checkbox that was already ticked is left as it is.
                     this.cbUnallocPayments.Properties.ReadOnly = (m_acc_unalloc_payments == 0);
                     this.cbUnallocCredits.Properties.ReadOnly = (m_acc_unalloc_credit == 0);
+                    // Start again from the invoice total with nothing applied, so a box ticked is
+                    // applied once and a box unticked gives its amount back.
+                    this.Inv.m_InvDoc.unalloc_credit_amtpaid = this.Inv.m_InvDoc.unalloc_payment_amtpaid = 0;
+                    this.Inv.m_InvDoc.NetTotal = this.Inv.m_InvDoc.InvoiceTotal;
                     if ((this.cbUnallocCredits.Checked) || (this.cbUnallocPayments.Checked))
                     {
                         if (this.cbUnallocCredits.Checked)
