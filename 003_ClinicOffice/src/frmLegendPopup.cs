@@ -498,7 +498,7 @@ namespace ClinicOffice
                                                       MessageBoxButtons.OKCancel, MessageBoxIcon.Question,
                                                       MessageBoxDefaultButton.Button2) == DialogResult.OK)
             {
-                cDBASimpleModel<Personcompany, SimplePersoncompanyWithClsID, Personcompany_FM>.Update_Delete_Batch(DAL.Personcompany_ViewAtt().SimpleFilter("perco_per_id", perIDsToRemove), null);
+                cDBASimpleModel<Personcompany, SimplePersoncompanyWithClsID, Personcompany_FM>.Update_Delete_Batch(DAL.Personcompany_ViewAtt().SimpleFilter("perco_per_id", perIDsToRemove).SimpleFilter("perco_bus_id", cDBConvert.ToLong(m_Company.ID)), null);
 
                 LoadEmployees();
             }
