@@ -107,6 +107,18 @@ namespace Tests
             }
         }
 
+        private class PatientLinkPlugin : CO_Plugin.INoteLinkablePlugin
+        {
+            public string Executed;
+            public string Name => "Open patient";
+            public System.Drawing.Image LinkIcon => null;
+            public int LinkWidth => 32;
+            public int LinkHeight => 32;
+            public object Tag { get; set; }
+            public bool SupportsLink(string TypeName, int ContactType) => TypeName == "Patient";
+            public void ExecuteNoteLink(string Key) { Executed = Key; }
+        }
+
         private static frmMsgEditor WaitForMessageWindow(int Count)
         {
             for (DateTime end = DateTime.Now.AddSeconds(30); cMsgs.MsgEditorForms.Count < Count || !cMsgs.MsgEditorForms.Last().Visible; Application.DoEvents())
@@ -160,6 +172,21 @@ namespace Tests
                     Assert.Equal("Please ring Mrs Smith", frm.MessageText);
                     Assert.True(((CheckBox)Field(frm, "cbUrgent")).Checked, "not urgent");
                     Assert.Equal("R", Sql("SELECT received_state FROM msg WHERE from_staff_id = {0}", mary));
+                    frm.Close();
+
+                    // A message linked to a patient: its link label, filled as BuildLinks fills a slot, runs the plug-in's action when clicked.
+                    var plugin = new PatientLinkPlugin();
+                    cPluginRepository.Register("PatientLink", plugin);
+                    CO_DB.SQL.Execute("INSERT INTO msg (record_type, record_id, text, from_staff_id, to_staff_id) " +
+                        "SELECT 2, 1, 'See the patient', {0}, id FROM staff WHERE username = 'ADM'", CO_DB.CommandFlags.Parameters, mary);
+                    main.FindRibbonItem("bbiCheckMessages").PerformClick();
+                    frm = WaitForMessageWindow(1);
+                    var link = (LinkLabel)Field(frm, "lbLink1");
+                    link.Tag = "PatientLink";
+                    link.Text = plugin.Name;
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                    Assert.Equal("PatientLink", plugin.Executed);
                     frm.Close();
 
                     // My Messages shows the task centre.

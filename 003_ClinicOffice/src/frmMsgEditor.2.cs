@@ -647,9 +647,10 @@ namespace ClinicOffice
 		{
 			if (m_link == null) return;
 
-			// fire action and tags
-			INoteLinkablePlugin plugin = (INoteLinkablePlugin)sender;
-			plugin.ExecuteNoteLink((string)plugin.Tag);
+			// fire action and tags: the label's Tag holds the key of the plug-in BuildLinks gave it
+			string key = (string)((LinkLabel)sender).Tag;
+			INoteLinkablePlugin plugin = cPluginRepository.GetPluginsThatSupportLinks(m_link.TypeName, m_link.ContactType).First(p => p.Key == key).Value;
+			plugin.ExecuteNoteLink(key);
 		}
 
         private void edReminder_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
