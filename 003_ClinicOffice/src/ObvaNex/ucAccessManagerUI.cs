@@ -359,7 +359,9 @@ namespace ObvaNex
 		/// </summary>
 		private static int SwitchMethod( eFrameType x,eFrameType y)
 		{	
-			if( x.Equals(eFrameType.Unknown))
+			if( x.Equals(y))
+				return 0;
+			else if( x.Equals(eFrameType.Unknown))
 				return -1;
 			else if( y.Equals(eFrameType.Unknown))
 				return 1;
@@ -372,7 +374,9 @@ namespace ObvaNex
 		/// </summary>
 		private static int SwitchMethod( eEditorType x,eEditorType y)
 		{	
-			if( x.Equals(eEditorType.CustomEditor))
+			if( x.Equals(y))
+				return 0;
+			else if( x.Equals(eEditorType.CustomEditor))
 				return -1;
 			else if( y.Equals(eEditorType.CustomEditor))
 				return 1;
@@ -385,7 +389,9 @@ namespace ObvaNex
 		/// </summary>
 		private static int SwitchMethod( eExAccess x,eExAccess y)
 		{	
-			if( x.Equals(eExAccess.None))
+			if( x.Equals(y))
+				return 0;
+			else if( x.Equals(eExAccess.None))
 				return -1;
 			else if( y.Equals(eExAccess.None))
 				return 1;
