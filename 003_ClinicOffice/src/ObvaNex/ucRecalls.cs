@@ -979,15 +979,13 @@ namespace ObvaNex
                 Params.Add(new Parameter("per_id", ParameterType.Integer, PerID));
             }
 
-            // A null ClinicID applies no clinic filter. Either branch keeps the given clinic's
-            // rows plus those with clinic_id 0.
+            // A null ClinicID or AllClinics applies no clinic filter. Any other keeps the given
+            // clinic's rows plus those with clinic_id 0.
             if (ClinicID is not null)
             {
                 Parameter p = new Parameter("clinic_id",ParameterType.Integer,ClinicID.Value);
                 if (ClinicID.Value == cClinicSettings.AllClinics)
                 {
-                    sql += " AND (table_recalls.clinic_id=? OR table_recalls.clinic_id=0)";
-                    Params.Add(p);
                 }
                 else
                 {
