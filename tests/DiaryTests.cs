@@ -858,6 +858,33 @@ namespace Tests
             }
         }
 
+        /// <summary>The treatment-plan overlay: Delete on the menu, with two plan cards selected, deletes those two plans; the third stays.</summary>
+        [Fact]
+        public void TreatmentPlanOverlayDeletesTheSelectedPlans()
+        {
+            long[] plans = Enumerable.Range(1, 3).Select(i => Convert.ToInt64(SQL.Scalar("INSERT INTO apps (description) VALUES ({0}) RETURNING id", CommandFlags.Parameters, "Plan " + i))).ToArray();
+            try
+            {
+                using (var form = new Form())
+                {
+                    var overlay = new ucTreatPlanOverlay { Dock = DockStyle.Fill };
+                    form.Controls.Add(overlay);
+                    form.Show();
+                    overlay.RefreshData();
+                    var view = (DevExpress.XtraGrid.Views.Card.CardView)Field(overlay, "cardView1");
+                    view.ClearSelection();
+                    foreach (int h in Enumerable.Range(0, view.DataRowCount).Where(h => Equals(view.GetDataRow(h)["id"], plans[0]) || Equals(view.GetDataRow(h)["id"], plans[1])))
+                        view.SelectRow(h);
+                    AnswerBoxes(((ToolStripItem)Field(overlay, "miDelete")).PerformClick, DialogResult.Yes);
+                }
+                Assert.Equal(plans[2].ToString(), Convert.ToString(SQL.Scalar("SELECT string_agg(id::text, ',') FROM apps WHERE id IN ({0}, {1}, {2})", CommandFlags.Parameters, plans[0], plans[1], plans[2])));
+            }
+            finally
+            {
+                SQL.Execute("DELETE FROM apps WHERE id IN ({0}, {1}, {2})", CommandFlags.Parameters, plans[0], plans[1], plans[2]);
+            }
+        }
+
         [Fact]
         public void RangeControlAboveTheDiaryShowsEachDaysBookingsAndTakesTheDiaryToTheDayClicked()
         {

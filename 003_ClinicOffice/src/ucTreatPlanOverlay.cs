@@ -149,16 +149,16 @@ namespace ClinicOffice
 
         private void miDelete_Click(object sender, EventArgs e)
         {
-            int[] rowHandles = this.cardView1.GetSelectedRows();
+            // The rows, not their handles: a deleted row leaves the view, and the later handles shift.
+            DataRow[] rows = Array.ConvertAll(this.cardView1.GetSelectedRows(), this.cardView1.GetDataRow);
             if (XtraMessageBox.Show(
                 Strings.DeleteRecord,
                 Strings.ConfirmDeletion,
                 System.Windows.Forms.MessageBoxButtons.YesNo,
                 MessageBoxIcon.Warning) == System.Windows.Forms.DialogResult.No)
                 return;
-            foreach (int h in rowHandles)
+            foreach (DataRow dr in rows)
             {
-                DataRow dr = cardView1.GetDataRow(h);
                 long id = PS.Parse.ParseInt64(dr["id"]);
                 MainForm.TheDB.executeNonQuery("delete from treatment_plan_items where treatment_plan_id=" + id);
                 MainForm.TheDB.executeNonQuery("delete from apps where id=" + id);
