@@ -1037,6 +1037,8 @@ namespace ClinicOffice
                         if (cError.ShowQuestion("A conflict occurred saving " + r.PKCaption + ".\r\n\r\nDo you want to overwrite the record?", MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                         {
                             trans.End();
+                            // Not overwriting: the editor takes the other user's version from the database.
+                            LoadRecord(id);
                             return;
                         }
                     }
@@ -1146,11 +1148,10 @@ namespace ClinicOffice
 
             if (m_isMinstrel)
             {
-                // On a rev-edit mismatch the record is reloaded from the database before the
-                // conflict is returned.
+                // On a rev-edit mismatch the conflict is returned with the user's edits still in
+                // the record, so that overwriting saves them; the caller reloads only if the user declines.
                 if (!Rec.IsRevEditEqual())
                 {
-                    LoadRecord(id);
                     return eConflictResolution.conflict;
                 }
                 return eConflictResolution.proceed;
