@@ -255,6 +255,13 @@ namespace Tests
                 Assert.Equal("Crown|2.00|400.00|480.00", string.Join("|", SQL.Table("SELECT description, quantity, net, total FROM quoteline WHERE quote_id = {0}",
                     CommandFlags.Parameters, ed.IDData).Rows[0].ItemArray));
 
+                // A stored line deleted, the staff check (run as the staff cell is left) passes it by; the line is then put back.
+                ((ToolStripMenuItem)Field(ed, "miDeleteLine")).PerformClick();
+                ((MyGridLookupEdit)Field(ed, "edStaff")).EditValue = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                typeof(frmEditorQuote).GetMethod("CheckStaffConsistency", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ed, null);
+                ed.tblLines.RejectChanges();
+                ed.UpdateTotals();
+
                 // The saved quote's lines go on an invoice to the patient, which opens; the quote then reads as accepted.
                 raise.PerformClick();
                 frmEditorInvoice inv = Application.OpenForms.OfType<frmEditorInvoice>().Single(f => f.Visible);

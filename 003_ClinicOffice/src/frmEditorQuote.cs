@@ -756,6 +756,9 @@ namespace ClinicOffice
 
             foreach (DataRow r in m_tblLines.Rows)
             {
+                // Deleted lines cannot be read and are not asked about.
+                if (r.RowState == DataRowState.Deleted) continue;
+
                 var item_id = r.getValueAsNullableType<long>(col_item_id);
                 if (item_id == null) continue;
 
@@ -788,6 +791,8 @@ namespace ClinicOffice
                 ) {
                     foreach (DataRow r in m_tblLines.Rows)
                     {
+                        if (r.RowState == DataRowState.Deleted) continue;
+
                         var item_id = r.getValueAsNullableType<long>(col_item_id);
                         if (item_id == null) continue;
 
