@@ -124,6 +124,26 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void RefundOfACreditNoteSavedAgainStaysOneRefund()
+        {
+            long per = Payment(1m)[0];
+            long credit = Convert.ToInt64(SQL.Scalar("INSERT INTO credit (per_id, clinic_id, number, total) VALUES ({0}, 1, 'C1', -40) RETURNING id", CommandFlags.Parameters, per));
+            using (frmMain main = AdminToolsTests.LogOn())
+            {
+                var note = new cCredit { ID = credit };
+                note.Fetch();
+                var ed = (frmEditorRefund)((cController)main.Controller).ShowEditor(eRecordType.Refund, note);
+                ((MyGridLookupEdit)ClinicOfficeDbTests.Field(ed, "edPayMethod")).EditValue = "7";
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
+                // Saved again from the ribbon, the stored refund and its allocation are written over, not added to.
+                var save = ed.ribbonControl1.Manager.Items.OfType<DevExpress.XtraBars.BarItem>().Single(i => i.Caption == "Save");
+                Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(save.PerformClick)));
+                Assert.Equal("1|40.00", string.Join("|", SQL.Table("SELECT count(*), sum(a.alloc_value) FROM refund r JOIN alloc a ON a.refund_id = r.id WHERE r.per_id = {0}",
+                    CommandFlags.Parameters, per).Rows[0].ItemArray));
+            }
+        }
+
         private static void DataRowOf(string Sql, long ID, Action<System.Data.DataRow> Check)
         {
             Check(SQL.Table(Sql, CommandFlags.Parameters, ID).Rows.Cast<System.Data.DataRow>().Single());

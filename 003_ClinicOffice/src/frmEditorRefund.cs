@@ -346,10 +346,14 @@ namespace ClinicOffice
 
             if (m_Credit != null)
             {
-                // This replaces m_Refund and clears m_Pay as well as m_Credit. Only the fields set
-                // below carry over, and the receipt branch further down is skipped for a
-                // credit-note refund.
+                // This clears m_Pay as well as m_Credit, so the receipt branch further down is
+                // skipped for a credit-note refund. The stored refund and its allocation are kept,
+                // so that a later save writes over them rather than adding another refund.
+                cRefund storedRefund = m_Refund;
+                cAlloc storedAlloc = m_Alloc;
                 ResetInterface();
+                Records[0] = m_Refund = storedRefund;
+                m_Alloc = storedAlloc;
                 DataSet allocDataSet = wwData.GetDataSet("RefundAllocList");
                 // Rows.Find needs a primary key on the table and returns null when no row has that
                 // key.
