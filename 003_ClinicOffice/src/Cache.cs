@@ -597,12 +597,13 @@ namespace ClinicOffice
             DataRow[] rows;
             Color c;
 
-            rows = GetItem(eCacheType.actlogtype).Table.Select("id=" + id.ToString());
+            rows = GetItem(CacheType).Table.Select("id=" + id.ToString());
             if (rows.GetUpperBound(0) < 0)
                 return Color.Empty;
 
             c = Color.Empty;
-            c = ToColor.GetColor(rows[0]["colour_back"].ToString(), System.Drawing.Color.White);
+            // The activity log types keep their colour in colour_back, the other types in color.
+            c = ToColor.GetColor(rows[0][CacheType == eCacheType.actlogtype ? "colour_back" : "color"].ToString(), System.Drawing.Color.White);
             return c;
         }
 
