@@ -484,10 +484,11 @@ namespace Tests
                     });
                     Assert.Equal("Cannot find default dashboard", error);
 
+                    Sql("CREATE VIEW dbo.\"va/r\" AS SELECT id, name FROM staff");
                     Sql("INSERT INTO dashbrd (name, is_default, xml) VALUES ('Clinic', true, {0})",
-                        "<Dashboard><DataSources><DataSource Name=\"Provider\"/></DataSources><Items><Item Name=\"Title\" Type=\"Text\" Text=\"[[Clinic]] staff\"/>" +
+                        "<Dashboard><DataSources><DataSource Name=\"Provider\"/><DataSource Name=\"A/R\"/></DataSources><Items><Item Name=\"Title\" Type=\"Text\" Text=\"[[Clinic]] staff\"/>" +
                         "<Item Name=\"Seen\" Type=\"Text\" Text=\"&lt;cc&gt;Patients&lt;/cc&gt; seen today\"/><Item Name=\"Free\" Type=\"Text\" Text=\"Free &lt;cc&gt;Room&lt;/cc&gt; today\"/>" +
-                        "<Item Name=\"Staff\" Type=\"Grid\" DataSource=\"Provider\"/></Items></Dashboard>");
+                        "<Item Name=\"Staff\" Type=\"Grid\" DataSource=\"Provider\"/><Item Name=\"Owed\" Type=\"Grid\" DataSource=\"A/R\"/></Items></Dashboard>");
                     Sql("INSERT INTO options (name, value) VALUES ('Caption_Patients', 'Clients'), ('Caption_Room', 'Surgery')");
                     string title = null, seen = null, free = null;
                     List<string> staff = null;
@@ -496,6 +497,8 @@ namespace Tests
                         var viewer = ((ucDashboard)Field(frm, "m_dashboard")).DashboardViewer;
                         var grid = (DataGridView)viewer.Layout.FindItemFromName("Staff").Control;
                         RecordsTests.WaitFor(() => grid.Rows.Count > 0, "the staff in the dashboard's grid");
+                        var owed = (DataGridView)viewer.Layout.FindItemFromName("Owed").Control;
+                        RecordsTests.WaitFor(() => owed.Rows.Count > 0, "the rows of the view named with a slash");
                         staff = grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells["name"].Value)).ToList();
                         title = viewer.Layout.FindItemFromName("Title").Control.Text;
                         seen = viewer.Layout.FindItemFromName("Seen").Control.Text;
@@ -511,6 +514,7 @@ namespace Tests
             finally
             {
                 Sql("DELETE FROM dashbrd");
+                Sql("DROP VIEW IF EXISTS dbo.\"va/r\"");
                 Sql("DELETE FROM options WHERE name IN ('Caption_Patients', 'Caption_Room')");
             }
         }

@@ -114,8 +114,9 @@ namespace ClinicOffice
             // Must follow LoadDashboard, because it looks up items in the newly loaded layout.
             LoadImageAndTextItems();
 
-            // Each name maps to a view by replacing spaces with underscores. For example, "Payment
-            // Detail" becomes "select * from dbo.vPayment_Detail".
+            // Each name maps to a view by replacing spaces with underscores, quoted in lower case (the
+            // case PostgreSQL folds unquoted names to). For example, "Payment Detail" becomes
+            // select * from dbo."vpayment_detail".
             List<string> datatables = new List<string>();
 
             datatables.Add("Provider");
@@ -157,7 +158,7 @@ namespace ClinicOffice
             {
                 bool ispropertytable = tablename.StrEqualNC("Payment Details + Codes"); // Only handled this way because of a conflicting data format that does not work with others. 
 
-                string sql = $"select * from dbo.v{tablename.Replace(' ', '_')}";
+                string sql = $"select * from dbo.\"v{tablename.Replace(' ', '_').ToLowerInvariant()}\"";
                 var ds_tbl = new PageInfo();
                 ds_tbl.TableName = tablename;
                 ds_tbl.SQLSource = sql;
