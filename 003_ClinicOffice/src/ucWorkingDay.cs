@@ -375,6 +375,9 @@ namespace ClinicOffice
                 try
                 {
                     m_hours = value;
+                    // Shift times are anchored to 1 Jan 2000, and UpdateControls uses this date to
+                    // decide when a time belongs to the next day.
+                    m_baseDate = new DateTime(2000, 1, 1);
                     // Each shift's room is one of the active rooms of the hours' clinic.
                     foreach (MyGridLookupEdit edRoom in new[] { edRoom1, edRoom2, edRoom3 })
                     {
@@ -384,9 +387,6 @@ namespace ClinicOffice
                     }
                     ReadHoursToControls();
                     UpdateControls();
-                    // Shift times are anchored to 1 Jan 2000, and UpdateControls uses this date to
-                    // decide when a time belongs to the next day.
-                    m_baseDate = new DateTime(2000, 1, 1);
                 }
                 finally
                 {
