@@ -919,6 +919,20 @@ namespace Tests
                     int x = (int)(((day - first).TotalDays + 0.5) * range.Width / days.Count);
                     typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(range, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 30, 0) });
                     Assert.Equal(day, Scheduler(diary).Start);
+
+                    Func<System.Drawing.Bitmap> draw = () =>
+                    {
+                        var strip = new System.Drawing.Bitmap(range.Width, range.Height);
+                        range.DrawToBitmap(strip, new System.Drawing.Rectangle(0, 0, range.Width, range.Height));
+                        return strip;
+                    };
+                    // With the bar of bookings no staff member has shown too, the day still draws the staff bars' bookings.
+                    client.GetType().GetProperty("ShowUnassignedResource", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, true);
+                    using (var bmp = draw())
+                    {
+                        int left = (day - first).Days * range.Width / days.Count, right = ((day - first).Days + 1) * range.Width / days.Count;
+                        Assert.Contains(Enumerable.Range(left, right - left).SelectMany(px => Enumerable.Range(0, range.Height).Select(py => bmp.GetPixel(px, py).ToArgb())), c => c == System.Drawing.Color.RoyalBlue.ToArgb());
+                    }
                 }
             }
             finally

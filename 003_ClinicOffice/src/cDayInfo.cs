@@ -124,9 +124,9 @@ namespace ClinicOffice
         internal void DrawSelf(IGraphicsCache gc, Rectangle r, List<int> VisibleBarIndexes)
 		{
             Int32 visibleBarCount = VisibleBarIndexes.Count();
-            // When no resource bars are chosen but unassigned bookings are shown, one slot is
-            // reserved so the height still has a row to divide into.
-            Int32 resourceCount = visibleBarCount == 0 && m_parent.ShowUnassignedResource ? 1 : visibleBarCount;
+            // When unassigned bookings are shown, they take one slot of their own above the
+            // resource bars.
+            Int32 resourceCount = m_parent.ShowUnassignedResource ? visibleBarCount + 1 : visibleBarCount;
 
             // Each slot gets an equal integer share, e.g. a height of 50 over 3 slots gives 16
             // pixels each, leaving 2 unused.
