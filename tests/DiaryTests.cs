@@ -926,6 +926,11 @@ namespace Tests
                         range.DrawToBitmap(strip, new System.Drawing.Rectangle(0, 0, range.Width, range.Height));
                         return strip;
                     };
+                    // With every staff column cleared from the diary, the strip still draws.
+                    ((ToolStripMenuItem)Field(diary, "miSelectNone")).PerformClick();
+                    draw().Dispose();
+                    ((ToolStripMenuItem)Field(diary, "miSelectAll")).PerformClick();
+
                     // With the bar of bookings no staff member has shown too, the day still draws the staff bars' bookings.
                     client.GetType().GetProperty("ShowUnassignedResource", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, true);
                     using (var bmp = draw())

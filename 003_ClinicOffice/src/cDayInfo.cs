@@ -129,8 +129,8 @@ namespace ClinicOffice
             Int32 resourceCount = m_parent.ShowUnassignedResource ? visibleBarCount + 1 : visibleBarCount;
 
             // Each slot gets an equal integer share, e.g. a height of 50 over 3 slots gives 16
-            // pixels each, leaving 2 unused.
-            int barHeight = r.Height / resourceCount;
+            // pixels each, leaving 2 unused. With no slot (every staff column hidden) no bar is drawn.
+            int barHeight = resourceCount == 0 ? 0 : r.Height / resourceCount;
             int barNumber = 0;
 
             // start by shrinking the dayInfo rectangle by one pixel in the Y direction
