@@ -174,7 +174,7 @@ namespace Tests
                     Assert.Equal("R", Sql("SELECT received_state FROM msg WHERE from_staff_id = {0}", mary));
                     frm.Close();
 
-                    // A message linked to a patient: its link label, filled as BuildLinks fills a slot, runs the plug-in's action when clicked.
+                    // A message linked to a patient shows the plug-in's link, which runs its action when clicked; OK and Cancel stay on the form.
                     var plugin = new PatientLinkPlugin();
                     cPluginRepository.Register("PatientLink", plugin);
                     CO_DB.SQL.Execute("INSERT INTO msg (record_type, record_id, text, from_staff_id, to_staff_id) " +
@@ -182,12 +182,20 @@ namespace Tests
                     main.FindRibbonItem("bbiCheckMessages").PerformClick();
                     frm = WaitForMessageWindow(1);
                     var link = (LinkLabel)Field(frm, "lbLink1");
-                    link.Tag = "PatientLink";
-                    link.Text = plugin.Name;
+                    Assert.Equal(plugin.Name, link.Text);
+                    foreach (var c in new[] { link, (Control)Field(frm, "btOK"), (Control)Field(frm, "btCancel") })
+                    {
+                        // What a click on the middle of its text would land on.
+                        var at = c.PointToScreen(new System.Drawing.Point(c.PreferredSize.Width / 2, c.PreferredSize.Height / 2));
+                        Control hit = frm;
+                        for (Control next; (next = hit.GetChildAtPoint(hit.PointToClient(at))) != null; ) hit = next;
+                        Assert.True(hit == c, c.Name + " not shown");
+                    }
                     typeof(LinkLabel).GetMethod("OnLinkClicked", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                         .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
                     Assert.Equal("PatientLink", plugin.Executed);
-                    frm.Close();
+                    ((Button)Field(frm, "btCancel")).PerformClick();
+                    Assert.True(frm.IsDisposed, "still open");
 
                     // My Messages shows the task centre.
                     main.FindRibbonItem("bbiShowMyMessages").PerformClick();

@@ -57,6 +57,7 @@ namespace ClinicOffice
         private DevExpress.XtraEditors.CheckEdit cbSaveMsg;
         private System.Windows.Forms.Panel pnlReminder;
         private System.Windows.Forms.Panel pnlLinks;
+        private System.Windows.Forms.Panel pnlLinkSpan1;
         private System.Windows.Forms.LinkLabel lbLink1;
         private System.Windows.Forms.PictureBox imgLink1;
         private System.Windows.Forms.ContextMenuStrip menuLinks;
@@ -417,7 +418,8 @@ namespace ClinicOffice
         private void BuildLinks(cLink aLink)
         {
             // The link span panels are copied only once, checked by whether "pnlLinkSpan1" exists.
-            // Each later call reuses the existing copies.
+            // Each later call reuses the existing copies. This form declares its one slot, pnlLinkSpan1,
+            // in pnlLinks, so nothing is copied.
             var Span = pnlLinks.Controls.Find("pnlLinkSpan" + 1, false);
             if (Span.Length == 0)
             {
@@ -452,7 +454,7 @@ namespace ClinicOffice
                         txt.Location = new Point((360 - (txt.Width + 32)) / 2 + 32, (int)(((float)(itm.Value.LinkHeight - txt.Height) / 2) + 6));
                     }
                     Span[0].Size = new System.Drawing.Size(360, itm.Value.LinkHeight + 12);
-                    Span[0].Location = new System.Drawing.Point(0, (idx * (itm.Value.LinkHeight + 13)));
+                    Span[0].Location = new System.Drawing.Point(0, ((idx - 1) * (itm.Value.LinkHeight + 13)));
                     // Each slot adds its height plus 12, plus 3 of spacing, plus a 12 px margin.
                     // For example, with two links of height 32: 2 × 44 + 6 + 12 = 106.
                     pnlLinks.Size = new Size(360, ((idx * (itm.Value.LinkHeight + 12)) + (idx * 3) + 12));
@@ -747,6 +749,7 @@ namespace ClinicOffice
             this.cbSaveMsg = new DevExpress.XtraEditors.CheckEdit();
             this.pnlReminder = new System.Windows.Forms.Panel();
             this.pnlLinks = new System.Windows.Forms.Panel();
+            this.pnlLinkSpan1 = new System.Windows.Forms.Panel();
             this.lbLink1 = new System.Windows.Forms.LinkLabel();
             this.imgLink1 = new System.Windows.Forms.PictureBox();
             this.menuLinks = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -966,6 +969,14 @@ namespace ClinicOffice
             this.lbLink1.Size = new System.Drawing.Size(300, 13);
             this.lbLink1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lbLink1_LinkClicked);
             // 
+            // pnlLinkSpan1
+            // 
+            this.pnlLinkSpan1.Controls.Add(this.imgLink1);
+            this.pnlLinkSpan1.Controls.Add(this.lbLink1);
+            this.pnlLinkSpan1.Name = "pnlLinkSpan1";
+            this.pnlLinkSpan1.Size = new System.Drawing.Size(360, 44);
+            this.pnlLinkSpan1.Visible = false;
+            // 
             // menuLinks
             // 
             this.menuLinks.Name = "menuLinks";
@@ -973,8 +984,7 @@ namespace ClinicOffice
             // pnlLinks
             // 
             this.pnlLinks.ContextMenuStrip = this.menuLinks;
-            this.pnlLinks.Controls.Add(this.imgLink1);
-            this.pnlLinks.Controls.Add(this.lbLink1);
+            this.pnlLinks.Controls.Add(this.pnlLinkSpan1);
             this.pnlLinks.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlLinks.Name = "pnlLinks";
             this.pnlLinks.Size = new System.Drawing.Size(392, 44);
