@@ -981,17 +981,10 @@ namespace ObvaNex
 
             // A null ClinicID or AllClinics applies no clinic filter. Any other keeps the given
             // clinic's rows plus those with clinic_id 0.
-            if (ClinicID is not null)
+            if (ClinicID is not null && ClinicID.Value != cClinicSettings.AllClinics)
             {
-                Parameter p = new Parameter("clinic_id",ParameterType.Integer,ClinicID.Value);
-                if (ClinicID.Value == cClinicSettings.AllClinics)
-                {
-                }
-                else
-                {
-                    sql += " AND (table_recalls.clinic_id=? OR table_recalls.clinic_id=0)";
-                    Params.Add(p);
-                }
+                sql += " AND (table_recalls.clinic_id=? OR table_recalls.clinic_id=0)";
+                Params.Add(new Parameter("clinic_id",ParameterType.Integer,ClinicID.Value));
             }
 
             // Newest created recall first.
