@@ -355,9 +355,9 @@ namespace Tests
                     Assert.Empty(Book(diary, day.AddHours(10), 30, adm));
                     Assert.Equal(room, SQL.Scalar("SELECT room_id FROM appointment WHERE start = {0} AND staff_id = {1}", CommandFlags.Parameters, day.AddHours(10), adm));
 
-                    // A day editor first given an overnight shift (finish before start) puts the finish on 2 Jan 2000.
-                    using (var overnight = new ucWorkingDay { Hours = new cHours(null, 1, (int)day.DayOfWeek) { start = b.AddHours(22), finish = b.AddHours(6) } })
-                        Assert.Equal(b.AddDays(1).AddHours(6), overnight.Hours.finish);
+                    // A day editor first given an overnight shift (finish before start) puts the finish on 2 Jan 2000, and a second shift after it too.
+                    using (var overnight = new ucWorkingDay { Hours = new cHours(null, 1, (int)day.DayOfWeek) { start = b.AddHours(22), finish = b.AddHours(6), start2 = b.AddHours(7), finish2 = b.AddHours(9) } })
+                        Assert.Equal(new DateTime?[] { b.AddDays(1).AddHours(6), b.AddDays(1).AddHours(7), b.AddDays(1).AddHours(9) }, new[] { overnight.Hours.finish, overnight.Hours.start2, overnight.Hours.finish2 });
                 }
             }
             finally

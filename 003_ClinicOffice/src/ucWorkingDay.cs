@@ -652,31 +652,32 @@ namespace ClinicOffice
                     if (d < (edStart1.EditValue as DateTime?))
                         edFinish1.EditValue = m_baseDate.Date.AddDays(((DateTime)edStart1.EditValue).Date == m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
 
-                // A later shift's start earlier than the previous finish is moved the same way. An
-                // empty start clears its finish.
+                // A later shift's value earlier than the one before it is moved the same way, but one
+                // day later also when that one is already past midnight (start2 03:00 after finish1
+                // 2 Jan 2000 02:00 gives 2 Jan 2000 03:00). An empty start clears its finish.
                 d = edStart2.EditValue as DateTime?;
                 if (d == null)
                     edFinish2.EditValue = null;
                 else
                     if (d < (edFinish1.EditValue as DateTime?))
-                        edStart2.EditValue = m_baseDate.Date.AddDays(((DateTime)edFinish1.EditValue).Date == m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
+                        edStart2.EditValue = m_baseDate.Date.AddDays(((DateTime)edFinish1.EditValue).Date >= m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
 
                 d = edFinish2.EditValue as DateTime?;
                 if (d != null)
                     if (d < (edStart2.EditValue as DateTime?))
-                        edFinish2.EditValue = m_baseDate.Date.AddDays(((DateTime)edStart2.EditValue).Date == m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
+                        edFinish2.EditValue = m_baseDate.Date.AddDays(((DateTime)edStart2.EditValue).Date >= m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
 
                 d = edStart3.EditValue as DateTime?;
                 if (d == null)
                     edFinish3.EditValue = null;
                 else
                     if (d < (edFinish2.EditValue as DateTime?))
-                        edStart3.EditValue = m_baseDate.Date.AddDays(((DateTime)edFinish2.EditValue).Date == m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
+                        edStart3.EditValue = m_baseDate.Date.AddDays(((DateTime)edFinish2.EditValue).Date >= m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
 
                 d = edFinish3.EditValue as DateTime?;
                 if (d != null)
                     if (d < (edStart3.EditValue as DateTime?))
-                        edFinish3.EditValue = m_baseDate.Date.AddDays(((DateTime)edStart3.EditValue).Date == m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
+                        edFinish3.EditValue = m_baseDate.Date.AddDays(((DateTime)edStart3.EditValue).Date >= m_baseDate.Date ? 1 : 0).Date.Add(((DateTime)d).TimeOfDay);
             }
             finally
             {
