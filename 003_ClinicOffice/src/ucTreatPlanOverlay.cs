@@ -109,7 +109,7 @@ namespace ClinicOffice
         private void cardView1_CustomCardCaptionImage(object sender, CardCaptionImageEventArgs e)
         {
             int index = cardView1.GetDataSourceRowIndex(e.RowHandle);
-            DataRow row = (index < 0) ? null : ((DataRowView)cardView1.GetRow(index)).Row;
+            DataRow row = (index < 0) ? null : ((DataRowView)cardView1.GetRow(e.RowHandle)).Row;
             if (row == null)
                 return;
 
