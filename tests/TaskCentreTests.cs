@@ -129,8 +129,9 @@ namespace Tests
         [Fact]
         public void SendMessageSendsToTheCheckedStaffMemberAndCheckMessagesShowsTheNewOnes()
         {
-            CO_DB.SQL.Execute("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'MS1', 'Mary Staff')");
+            CO_DB.SQL.Execute("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'MS1', 'Mary Staff'), (1, 'JS1', 'John Staff')");
             long mary = Convert.ToInt64(Sql("SELECT id FROM staff WHERE username = 'MS1'"));
+            long john = Convert.ToInt64(Sql("SELECT id FROM staff WHERE username = 'JS1'"));
             try
             {
                 using (frmMain main = LogOn())
@@ -146,12 +147,22 @@ namespace Tests
                     Assert.Equal(new[] { "Are you sure you want to abandon this message?" }, boxes);
                     Assert.False(frm.IsDisposed);
 
-                    // Mary is checked in the To list; Send stores the message for her and closes.
+                    // Mary and John are checked in the To list; Send stores the message for each of them and closes.
                     var list = ((ucStaffCheckedListBox)Field(frm, "ucStaffCheckedListBox1")).lbxStaffList;
-                    list.SetItemChecked(list.Items.Cast<ListBoxItem>().ToList().FindIndex(i => i.ItemID == mary), true);
+                    foreach (long id in new[] { mary, john })
+                        list.SetItemChecked(list.Items.Cast<ListBoxItem>().ToList().FindIndex(i => i.ItemID == id), true);
                     ((Button)Field(frm, "btOK")).PerformClick();
                     Assert.True(frm.IsDisposed, "still open");
                     Assert.Equal("The lab called back", Sql("SELECT text FROM msg WHERE to_staff_id = {0} AND from_staff_id = (SELECT id FROM staff WHERE username = 'ADM')", mary));
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM msg WHERE to_staff_id = {0} AND text = 'The lab called back'", john));
+
+                    // With no one checked, Send sends nothing and closes.
+                    main.FindRibbonItem("bbiSendMessage").PerformClick();
+                    frm = WaitForMessageWindow(1);
+                    frm.MessageText = "To nobody";
+                    ((Button)Field(frm, "btOK")).PerformClick();
+                    Assert.True(frm.IsDisposed, "still open");
+                    Assert.Equal(2L, Sql("SELECT count(*) FROM msg"));
 
                     // A message to ADM sent on tomorrow is not new yet; a message from Mary then opens, and reads as read.
                     main.FindRibbonItem("bbiSendMessage").PerformClick();
@@ -172,6 +183,7 @@ namespace Tests
                     Assert.Equal("Please ring Mrs Smith", frm.MessageText);
                     Assert.True(((CheckBox)Field(frm, "cbUrgent")).Checked, "not urgent");
                     Assert.Equal("R", Sql("SELECT received_state FROM msg WHERE from_staff_id = {0}", mary));
+
                     frm.Close();
 
                     // A message linked to a patient shows the plug-in's link, which runs its action when clicked; OK and Cancel stay on the form.
@@ -205,7 +217,7 @@ namespace Tests
             finally
             {
                 Sql("DELETE FROM msg");
-                Sql("DELETE FROM staff WHERE username = 'MS1'");
+                Sql("DELETE FROM staff WHERE username IN ('MS1', 'JS1')");
             }
         }
     }

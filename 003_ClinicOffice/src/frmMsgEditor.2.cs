@@ -494,50 +494,53 @@ namespace ClinicOffice
             else
             {
                 // Send Messages to all selected Staff
-                cStaff ToStaff = PDB.GetStaffByID(((cStaffAdminListBoxItem)ucStaffCheckedListBox1.lbxStaffList.CheckedItems[0]).StaffID);
-                if (ToStaff == null)
+                foreach (cStaffAdminListBoxItem itm in ucStaffCheckedListBox1.lbxStaffList.CheckedItems)
                 {
-                    DlgMessage.ShowWarning(this, "Cannot find selected Staff {0}", ((DevExpress.XtraEditors.Controls.CheckedListBoxItem)ucStaffCheckedListBox1.lbxStaffList.CheckedItems[0]).Description);
-                }
-                else
-                {
-                    // The UserID -100 recipient is accepted only when ClinicID is 0; otherwise the
-                    // result is "Clinic not chosen".
-                    if ((ToStaff.UserID != -100) || (cPrefs.CurrentPrefs.ClinicID == 0))
+                    cStaff ToStaff = PDB.GetStaffByID(itm.StaffID);
+                    if (ToStaff == null)
                     {
-                        string LClinicName = "";
-
-                        // This value is always replaced: "Send On" uses the picked date, and every
-                        // other choice uses now.
-                        DateTime sendDate = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
-                        if (rgWhenToSend.SelectedIndex == 1)
-                        {
-                            sendDate = edSendDate.DateTime;
-                        }
-                        else
-                        {
-                            sendDate = System.DateTime.Now;
-                        }
-
-                        string request_receipt = cbRequestReceipt.Checked ? "Y" : "N";
-                        string urgent_flag = cbUrgent.Checked ? "Y" : "N";
-                        cMsgs.Send(
-                            ToStaff, 
-                            this.Text, 
-                            edNotes.Text, 
-                            request_receipt, 
-                            urgent_flag, 
-                            sendDate,
-                            ToStaff.UserID == -100 ? "Y" : "N",
-                            ToStaff.UserID == -100 ? cPrefs.CurrentPrefs.ClinicID : 0,
-                            LClinicName, 
-                            ToStaff.UserID == -100 && LClinicName == "N" ? cPrefs.CurrentPrefs.ClinicName : "",
-                            this.MsgLink);
-                        cResults.Add("OK");
+                        DlgMessage.ShowWarning(this, "Cannot find selected Staff {0}", itm.Description);
                     }
                     else
                     {
-                        cResults.Add("Clinic not chosen");
+                        // The UserID -100 recipient is accepted only when ClinicID is 0; otherwise the
+                        // result is "Clinic not chosen".
+                        if ((ToStaff.UserID != -100) || (cPrefs.CurrentPrefs.ClinicID == 0))
+                        {
+                            string LClinicName = "";
+
+                            // This value is always replaced: "Send On" uses the picked date, and every
+                            // other choice uses now.
+                            DateTime sendDate = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
+                            if (rgWhenToSend.SelectedIndex == 1)
+                            {
+                                sendDate = edSendDate.DateTime;
+                            }
+                            else
+                            {
+                                sendDate = System.DateTime.Now;
+                            }
+
+                            string request_receipt = cbRequestReceipt.Checked ? "Y" : "N";
+                            string urgent_flag = cbUrgent.Checked ? "Y" : "N";
+                            cMsgs.Send(
+                                ToStaff, 
+                                this.Text, 
+                                edNotes.Text, 
+                                request_receipt, 
+                                urgent_flag, 
+                                sendDate,
+                                ToStaff.UserID == -100 ? "Y" : "N",
+                                ToStaff.UserID == -100 ? cPrefs.CurrentPrefs.ClinicID : 0,
+                                LClinicName, 
+                                ToStaff.UserID == -100 && LClinicName == "N" ? cPrefs.CurrentPrefs.ClinicName : "",
+                                this.MsgLink);
+                            cResults.Add("OK");
+                        }
+                        else
+                        {
+                            cResults.Add("Clinic not chosen");
+                        }
                     }
                 }
             }
