@@ -184,7 +184,15 @@ namespace Tests
                     Assert.True(((CheckBox)Field(frm, "cbUrgent")).Checked, "not urgent");
                     Assert.Equal("R", Sql("SELECT received_state FROM msg WHERE from_staff_id = {0}", mary));
 
-                    frm.Close();
+                    // Reply empties the text for typing, from the logged-on staff member to Mary.
+                    ((Button)Field(frm, "btReply")).PerformClick();
+                    Assert.Equal("", frm.MessageText);
+                    Assert.False(((TextBox)Field(frm, "edNotes")).ReadOnly, "read-only");
+                    Assert.Equal("Administrator", ((Control)Field(frm, "edFrom")).Text);
+                    frm.MessageText = "Done";
+                    ((Button)Field(frm, "btOK")).PerformClick();
+                    Assert.True(frm.IsDisposed, "still open");
+                    Assert.Equal(1L, Sql("SELECT count(*) FROM msg WHERE to_staff_id = {0} AND text = 'Done'", mary));
 
                     // A message linked to a patient shows the plug-in's link, which runs its action when clicked; OK and Cancel stay on the form.
                     var plugin = new PatientLinkPlugin();

@@ -642,8 +642,10 @@ namespace ClinicOffice
         private void btReply_Click(object sender, EventArgs e)
         {
             cStaff staff = PDB.GetStaffByID(m_loadedMsg.UserID);
-            // Reuses this window in compose mode, addressed to the original sender.
+            // Reuses this window in compose mode, addressed to the original sender; the show-time
+            // reset runs again, so From is the logged-on staff member and the text is empty and editable.
             SetupForExistingMessage(null);
+            frmMsgEditor_Shown(this, EventArgs.Empty);
             edTo.Text = staff.FullName;
             ucStaffCheckedListBox1.SetStaffChecked(staff.UserID, true);
         }
