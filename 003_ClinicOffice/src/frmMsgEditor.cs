@@ -404,6 +404,8 @@ namespace ClinicOffice
 
             // Index 0 is "Send now". Otherwise the date from edSendDate is used.
             m_loadedMsg.SentDate = (rgWhenToSend.SelectedIndex == 0) ? DateTime.UtcNow.ToLocalTime() : edSendDate.DateTime;
+            // The typed text goes in before the recipients, since adding them saves the message.
+            m_loadedMsg.MsgText = edNotes.Text;
 
             List<long> recipients = new();
             // The recs string uses the ";id;id;" form to skip staff who were already added as
