@@ -627,6 +627,7 @@ namespace ClinicOffice
 
             btReply.Visible = iamrecipient;
             edNotes.ReadOnly = !iamrecipient;
+            edNotes.Text = m_loadedMsg.MsgText;
             btOK.Visible = iamrecipient;
             btOK.Text = "Close";
             edReminder.ReadOnly = !iamrecipient;
