@@ -111,6 +111,8 @@ namespace Tests
             // Added as other screens add staff: the person comes with it.
             long id = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name, firstname, lastname) VALUES (1, NULL, {0}, 'Ola', {1}) RETURNING id",
                 CommandFlags.Parameters, "Ola " + surname, surname));
+            // Her online bookings accepted (null) and preferred length kept through the save.
+            SQL.Execute("UPDATE per SET pref_app_length = 30 WHERE id = (SELECT per_id FROM staff WHERE id = {0})", CommandFlags.Parameters, id);
             try
             {
                 using (frmMain main = AdminToolsTests.LogOn())
@@ -125,10 +127,12 @@ namespace Tests
                     ((TextBox)ClinicOfficeDbTests.Field(ed, "edJobTitle")).Text = "Physiotherapist";
                     ((TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity")).Text = "Bath";
                     Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
-                    DataRow row = SQL.Table("SELECT s.name, s.job_title, p.towncity FROM staff s JOIN per p ON p.id = s.per_id WHERE s.id = {0}", CommandFlags.Parameters, id).Rows[0];
+                    DataRow row = SQL.Table("SELECT s.name, s.job_title, p.towncity, p.online_booking, p.pref_app_length FROM staff s JOIN per p ON p.id = s.per_id WHERE s.id = {0}", CommandFlags.Parameters, id).Rows[0];
                     Assert.Equal("Ola " + surname, row["name"]);
                     Assert.Equal("Physiotherapist", row["job_title"]);
                     Assert.Equal("Bath", row["towncity"]);
+                    Assert.Equal(DBNull.Value, row["online_booking"]);
+                    Assert.Equal(30, row["pref_app_length"]);
                     ed.Close();
                 }
             }

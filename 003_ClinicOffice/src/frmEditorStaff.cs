@@ -265,6 +265,9 @@ public partial class frmEditorStaff : frmEditorBaseRec
 	    memoEdit1.Text	= m_Per.note;
 	    cbIsContact.Checked	= m_Per.IsContact;
 	    cbIsPractitioner.Checked	= m_Per.IsPractitioner;
+	    // A stored false clears the box; null (as a ticked box stores) ticks it.
+	    cbAllowOnlineBooking.Checked	= m_Per.online_booking != false;
+	    PrefAppLength		= m_Per.pref_app_length;
 	    edPrefAppLength.Enabled		= cbIsPractitioner.Checked;
 
 	    // A missing portrait index is looked up as -1.
