@@ -126,6 +126,14 @@ namespace Tests
                     Assert.Equal("Ola", ((TextBox)ClinicOfficeDbTests.Field(ed, "edFirstname")).Text);
                     ((TextBox)ClinicOfficeDbTests.Field(ed, "edJobTitle")).Text = "Physiotherapist";
                     ((TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity")).Text = "Bath";
+                    // The e-mail typed key by key, a slip taken back with Backspace.
+                    var email = (TextBox)ClinicOfficeDbTests.Field(ed, "edEmail");
+                    foreach (char c in "ola.k-22x\bx@bath.example")
+                    {
+                        var m = Message.Create(email.Handle, 0x0102 /* WM_CHAR */, (IntPtr)c, IntPtr.Zero);
+                        typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(email, new object[] { m });
+                    }
+                    Assert.Equal("ola.k-22x@bath.example", email.Text);
                     Assert.Equal("", string.Join("|", ClinicOfficeDbTests.AnswerBoxes(ed.SaveRecord)));
                     DataRow row = SQL.Table("SELECT s.name, s.job_title, p.towncity, p.online_booking, p.pref_app_length FROM staff s JOIN per p ON p.id = s.per_id WHERE s.id = {0}", CommandFlags.Parameters, id).Rows[0];
                     Assert.Equal("Ola " + surname, row["name"]);

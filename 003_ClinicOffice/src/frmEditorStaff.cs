@@ -552,8 +552,8 @@ public partial class frmEditorStaff : frmEditorBaseRec
 	}
 	private void edEmail_KeyPress(object sender, KeyPressEventArgs e)
 	{
-	    // Key presses with codes below 64 or above 256 are blocked, and that includes Backspace.
-	    if (e.KeyChar < 64 || e.KeyChar > 256)
+	    // Spaces and key presses with codes above 256 are blocked.
+	    if (e.KeyChar == ' ' || e.KeyChar > 256)
 		e.Handled	= true;
 	}
 	private void edEmail_DoubleClick(object sender, EventArgs e)
