@@ -445,7 +445,7 @@ namespace Tests
         public void TeamsStoreTheStaffMovedIntoATeam()
         {
             SQL.Execute("DELETE FROM team_member; DELETE FROM team");
-            long team = Convert.ToInt64(SQL.Scalar("INSERT INTO team (name) VALUES ('Surgery') RETURNING id"));
+            SQL.Execute("INSERT INTO team (name) VALUES ('Surgery')");
             bool moved = false;
             using (frmMain main = AdminToolsTests.LogOn())
             {
@@ -457,13 +457,24 @@ namespace Tests
                         return false;
                     ((SimpleButton)Field(membership, "btAddAll")).PerformClick();
                     moved = membership.NonMemberIDs.Count == 0;
-                    ((SimpleButton)Field(membership, "btOK")).PerformClick();
+                    // A new team is picked at once with the staff to move in; from the loop, for its name box.
+                    membership.BeginInvoke((Action)(() =>
+                    {
+                        DiaryTests.WithDialog<frmQuickText>(((SimpleButton)Field(membership, "btNewGroup")).PerformClick, q =>
+                        {
+                            ((TextEdit)Field(q, "edText")).Text = "Physio";
+                            ((SimpleButton)Field(q, "btOK")).PerformClick();
+                        });
+                        ((SimpleButton)Field(membership, "btAddAll")).PerformClick();
+                        ((SimpleButton)Field(membership, "btOK")).PerformClick();
+                    }));
                     return true;
                 });
             }
             Assert.True(moved);
-            Assert.Equal(SQL.Table("SELECT id FROM staff ORDER BY id").Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["id"])),
-                SQL.Table("SELECT staff_id FROM team_member WHERE team_id = {0} ORDER BY staff_id", CommandFlags.Parameters, team).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["staff_id"])));
+            var staff = SQL.Table("SELECT id FROM staff ORDER BY id").Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["id"])).ToList();
+            foreach (string name in new[] { "Surgery", "Physio" })
+                Assert.Equal(staff, SQL.Table("SELECT staff_id FROM team_member m JOIN team t ON t.id = m.team_id WHERE t.name = {0} ORDER BY staff_id", CommandFlags.Parameters, name).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["staff_id"])));
         }
     
         [Fact]

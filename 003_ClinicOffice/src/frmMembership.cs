@@ -36,7 +36,7 @@ public class frmMembership : XtraForm
     /// save, new, delete and rename before the matching action can happen.
     /// </summary>
     public delegate bool del_SaveGroupMembership(long GroupID);
-    public delegate bool del_NewGroup(string Name);
+    public delegate bool del_NewGroup(string Name, out long GroupID);
     public delegate bool del_DeleteGroup(long GroupID);
     public delegate bool del_RenameGroup(long ID, string Name);
     public delegate void del_RadioOptionChanged(int Idx);
@@ -330,11 +330,14 @@ public class frmMembership : XtraForm
             string tx = "";
             if (this.ShowEditName("Please enter a Group Name", "", ValidateNewGroup, ref tx))
             {
-                // The new group is added with ID -1, not an ID from the owner. Selecting it then
-                // runs the -1 branch of the selection handler instead of loading its membership.
-                OnNewGroup(tx);
-                lbxGroups.Items.Add(new cListItem(-1, tx));
-                lbxGroups.SelectedIndex = lbxGroups.Items.Count - 1;
+                // The new group is added with the ID the owner gives it, only when the owner
+                // made it. Selecting it then loads its membership.
+                long id;
+                if (OnNewGroup(tx, out id))
+                {
+                    lbxGroups.Items.Add(new cListItem(id, tx));
+                    lbxGroups.SelectedIndex = lbxGroups.Items.Count - 1;
+                }
             }
         }
         finally
@@ -521,7 +524,7 @@ public class frmMembership : XtraForm
 
             bool readonly1;
 
-            // ID -1 is used for new groups and for the fixed rows the owner adds. These get
+            // ID -1 is used for the fixed rows the owner adds. These get
             // caption changes instead of a membership load, and the captions depend on the
             // group-list title and members caption the owner set.
             if (SelectedGroupID == -1)

@@ -12,9 +12,6 @@ namespace ClinicOffice
     /// </summary>
     public static class cTeamMembership
     {
-        /// <summary>The team made last: the form lists a new group as -1 until it is opened again.</summary>
-        private static long s_newTeamID = -1;
-
         public static void ShowForm(IWin32Window Parent)
         {
             using (frmMembership frm = new frmMembership())
@@ -33,18 +30,17 @@ namespace ClinicOffice
                         "FROM staff s ORDER BY s.name", CommandFlags.Parameters, GroupID).Rows)
                         frm.AddItem(Convert.ToInt64(r["id"]), Convert.ToString(r["name"]), ZenleVo.cImageManager.ImageIndex.Staff, (bool)r["member"]);
                 };
-                frm.OnSaveGroupMembership += GroupID => SaveMembers(GroupID == -1 ? s_newTeamID : GroupID, frm);
-                frm.OnNewGroup += Name =>
+                frm.OnSaveGroupMembership += GroupID => SaveMembers(GroupID, frm);
+                frm.OnNewGroup += (string Name, out long GroupID) =>
                 {
-                    s_newTeamID = Convert.ToInt64(SQL.Scalar("INSERT INTO team (name) VALUES ({0}) RETURNING id", CommandFlags.Parameters, Name));
+                    GroupID = Convert.ToInt64(SQL.Scalar("INSERT INTO team (name) VALUES ({0}) RETURNING id", CommandFlags.Parameters, Name));
                     return true;
                 };
-                frm.OnRenameGroup += (ID, Name) => SQL.Execute("UPDATE team SET name = {0} WHERE id = {1}", CommandFlags.Parameters, Name, ID == -1 ? s_newTeamID : ID) == 1;
+                frm.OnRenameGroup += (ID, Name) => SQL.Execute("UPDATE team SET name = {0} WHERE id = {1}", CommandFlags.Parameters, Name, ID) == 1;
                 frm.OnDeleteGroup += ID =>
                 {
-                    long id = ID == -1 ? s_newTeamID : ID;
-                    SQL.Execute("DELETE FROM team_member WHERE team_id = {0}", CommandFlags.Parameters, id);
-                    return SQL.Execute("DELETE FROM team WHERE id = {0}", CommandFlags.Parameters, id) == 1;
+                    SQL.Execute("DELETE FROM team_member WHERE team_id = {0}", CommandFlags.Parameters, ID);
+                    return SQL.Execute("DELETE FROM team WHERE id = {0}", CommandFlags.Parameters, ID) == 1;
                 };
                 frm.ShowDialog(Parent);
             }
