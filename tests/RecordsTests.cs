@@ -589,6 +589,29 @@ namespace Tests
             }
         }
 
+        private class HookedEditor : frmEditorBase
+        {
+            public string Log = "";
+            protected override void MyOnFormShownFirstTime() { Log += "F"; }
+            protected override void MyOnFormShown() { Log += "S"; }
+        }
+
+        /// <summary>An editor's shown hook runs once a show (after the first-time hook), and not as it hides.</summary>
+        [Fact]
+        public void AnEditorsShownHookRunsOnceEachTimeItIsShownAndNotOnHiding()
+        {
+            using (var ed = new HookedEditor())
+            {
+                ed.Show();
+                WaitFor(() => ed.Log.Contains("S"), "the shown hook");
+                Application.DoEvents();
+                ed.Hide();
+                Assert.Equal("FS", ed.Log);
+                ed.Show();
+                Assert.Equal("FSS", ed.Log);
+            }
+        }
+
         [Fact]
         public void ANewRecordHasNothingToLock()
         {

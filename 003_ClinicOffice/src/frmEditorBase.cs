@@ -149,12 +149,13 @@ namespace ClinicOffice
 
         protected override void SetVisibleCore(bool value)
         {
-            // SetVisibleCore also runs when the form is hidden, and MyOnFormShown runs again from
-            // the Shown event. Overrides of MyOnFormShown must tolerate repeated calls.
+            // SetVisibleCore also runs when the form is hidden. The first show runs MyOnFormShown from
+            // the Shown event; a form shown again after hiding gets no Shown event, so it runs here.
+            bool shownAgain = value && m_isOnScreen;
             if (value && !m_isOnScreen) MyOnFormShownFirstTime();
             base.SetVisibleCore(value);
 
-            MyOnFormShown();
+            if (shownAgain) MyOnFormShown();
         }
 
         private void frmEditorBase_FormClosing(object sender, FormClosingEventArgs e)
