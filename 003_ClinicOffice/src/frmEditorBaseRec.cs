@@ -1117,8 +1117,9 @@ namespace ClinicOffice
             }
             catch (Exception ex)
             {
-                // On any exception the error is shown and the method returns without reloading or
-                // reporting changes.
+                // On any exception the save span is rolled back, the error is shown and the method
+                // returns without reloading or reporting changes.
+                if (trans != null && trans.Active) trans.End(true);
                 cError.ProcessError(ex.Message);
                 return;
             }
