@@ -242,6 +242,10 @@ namespace Tests
                     Assert.Equal(1, pictures);
                     window.Close();
                     Assert.False(frmClinicalSummary.CSFormExists);
+                    // Open Clinical Notes shows the quote's patient's notes, that patient made active.
+                    files.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Open Clinical Notes").PerformClick();
+                    Assert.Equal(per, main.ActivePatientID);
+                    Assert.Contains("Swelling down", Assert.IsType<ucClinicalPatient>(main.CurrentFrame).HTML.Html);
                 }
             }
             finally

@@ -578,9 +578,11 @@ namespace ClinicOffice
 					grid?.SelectRow(ID);
 			}
 
-			/// <summary>Mounts the clinical notes frame (ucClinicalPatient) with the command Code.</summary>
+			/// <summary>Mounts the clinical notes frame (ucClinicalPatient) with the command Code; a patient ID above 0 is made the active patient first, whose notes the frame shows.</summary>
 			public void OpenClinicalNotes(string Code, long ID)
 			{
+				if (ID > 0)
+					cDBBaseRec.SetActivePatient(ID, this);
 				cGlobals.MainForm.MountFrame(eFrameType.Clinical_Notes, Code);
 			}
 

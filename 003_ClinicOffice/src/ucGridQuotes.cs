@@ -109,7 +109,7 @@ namespace ClinicOffice
 
         private void OnOpenClinicalNotes(object Sender, EventArgs e)
         {
-            parentForm.OpenClinicalNotes("NG250", 0);
+            parentForm.OpenClinicalNotes("NG250", FocusedPerID);
         }
 
         private void OnOpenClinicalSummary(object Sender, EventArgs e)
