@@ -581,6 +581,14 @@ namespace Tests
         {
             WithESignManager((manager, server) =>
             {
+                // A completed document opened from elsewhere is the one asked for, not the newest listed; a refresh keeps it focused.
+                lock (server.Jobs) server.Jobs.Add(new global::ESignServer.ESignServerStandIn.Job { JobCode = "J-2", WebCode = "W1", Name = "Later form", StaffID = COLib.Staff.Current.ID });
+                frmESignManager.OpenCompletedESignDoc(manager.Owner, Convert.ToInt32(ReportsTests.Sql("SELECT id FROM esign_doc WHERE jobcode = 'J-1'")), null);
+                Form doc = Application.OpenForms.OfType<frmESign>().Single();
+                Assert.Equal("Consent form", doc.Text);
+                doc.Close();
+                ((Button)Field(manager, "btRefresh")).PerformClick();
+                Assert.Equal("Consent form", ((DevExpress.XtraGrid.Views.Grid.GridView)Field(manager, "gridView1")).GetFocusedRowCellValue("description"));
                 server.Jobs.Clear();
                 var boxes = ReportsTests.WithWindows(() => ((Button)Field(manager, "btRemove")).PerformClick(), box => { }, box => { });
                 Assert.Equal(new[] { "Remove the selected document?", "Failed to remove document job : No job J-1 is held" }, boxes);

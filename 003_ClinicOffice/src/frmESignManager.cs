@@ -56,10 +56,10 @@ namespace ClinicOffice{
                     // Before the first refresh m_tbl is null, so the id is only stored and no row
                     // is focused.
                     if ((string.IsNullOrEmpty(m_selectDocID) == false) && (m_tbl != null)) {
-                        // Matches the id against per_id. With no match, IndexOf(null) gives -1. A
+                        // Matches the document's id. With no match, IndexOf(null) gives -1. A
                         // value that breaks the filter expression throws, and the empty catch
                         // leaves focus as it was.
-                        gridView1.FocusedRowHandle = m_tbl.Rows.IndexOf(m_tbl.Select("per_id = " + m_selectDocID).FirstOrDefault());
+                        gridView1.FocusedRowHandle = m_tbl.Rows.IndexOf(m_tbl.Select("id = " + m_selectDocID).FirstOrDefault());
                         gridView1.SelectRow(gridView1.FocusedRowHandle);
                     }
                 }
@@ -144,7 +144,7 @@ namespace ClinicOffice{
                         gridControl1.DataSource = m_tbl;
                         // Restores focus to the same id after the reload. A row that has gone
                         // gives -1, so the grid keeps its default focus.
-                        var ix = m_tbl.Rows.IndexOf(m_tbl.Select("per_id = " + oldFocused).FirstOrDefault());
+                        var ix = m_tbl.Rows.IndexOf(m_tbl.Select("id = " + oldFocused).FirstOrDefault());
                         if (ix != -1) {
                             gridView1.FocusedRowHandle = ix;
                             gridView1.SelectRow(ix);
@@ -357,9 +357,9 @@ namespace ClinicOffice{
 
         public static void OpenCompletedESignDoc(IWin32Window Owner, int DocID, long? PerID) {
             ShowESignManager(Owner);
-            // A null PerID becomes an empty string, and the setter then selects nothing.
-            m_frm.SelectDocID = PerID.ToString();
+            // Selected once the refresh has loaded the rows, as a refresh keeps only the row focused before it.
             frmESignManager.RefreshIfOnScreen();
+            m_frm.SelectDocID = DocID.ToString();
             m_frm.FocusedRow.OpenESignDoc(Owner as frmPatient);
         }
 
