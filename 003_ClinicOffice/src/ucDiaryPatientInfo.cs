@@ -259,7 +259,7 @@ namespace ClinicOffice
                     Last.RefreshPatientInfo();
                     ActivePieName = Last.Name;
                 }
-                MiteNor piechart = (MiteNor)cApplication.Application.OpenForm(this.m_HTML.BravaLin_id != 0 ? typeof(ucShellPieChart) : typeof(ucPieChart), null, typeof(ucBravaLinPieChart).Equals(typeof(ucShellPieChart))
+                MiteNor piechart = (MiteNor)cApplication.Application.OpenForm(this.m_HTML.BravaLin_id != 0 ? typeof(ucShellPieChart) : typeof(ucPieChart), null, this.m_HTML.BravaLin_id != 0
                     ? typeof(ucPieShell) : typeof(ucPieChart), false, true, false, 0);
                 object tag = piechart.Tag;
                 cUserPatient_DB.save(cUser_DB.CURRENT_USER.User_id, piechart.Pat_id, tag.ToString(), false, false, 0, false);
