@@ -257,9 +257,24 @@ namespace Tests
 
                 // A stored line deleted, the staff check (run as the staff cell is left) passes it by; the line is then put back.
                 ((ToolStripMenuItem)Field(ed, "miDeleteLine")).PerformClick();
-                ((MyGridLookupEdit)Field(ed, "edStaff")).EditValue = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
-                typeof(frmEditorQuote).GetMethod("CheckStaffConsistency", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ed, null);
+                long adm = Convert.ToInt64(SQL.Scalar("SELECT id FROM staff WHERE username = 'ADM'"));
+                ((MyGridLookupEdit)Field(ed, "edStaff")).EditValue = adm;
+                Action check = () => typeof(frmEditorQuote).GetMethod("CheckStaffConsistency", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(ed, null);
+                check();
                 ed.tblLines.RejectChanges();
+
+                // Its item owned by other staff, it is asked about; Yes gives it the quote's staff, and a line of an unowned item keeps its own.
+                RecordsTests.WaitFor(() => !((System.Windows.Forms.Timer)Field(ed, "m_timerStaffConsistency")).Enabled, "the check the form runs once shown");
+                long other = Convert.ToInt64(SQL.Scalar("INSERT INTO staff (clinic_id, username, name) VALUES (1, 'QSO', 'Quote Other') RETURNING id"));
+                SQL.Execute("UPDATE item SET owner_staff_id = {0} WHERE id = {1}", CommandFlags.Parameters, other, item);
+                ((ToolStripMenuItem)Field(ed, "miNewLine")).PerformClick();
+                view.SetRowCellValue(view.FocusedRowHandle, "item_id", Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description) VALUES ({0}, 'Post') RETURNING id", CommandFlags.Parameters, "U" + tag)));
+                view.SetRowCellValue(view.FocusedRowHandle, "staff_id", other);
+                Assert.Equal(new[] { "Do you want to update the staff on the following lines to " + ((MyGridLookupEdit)Field(ed, "edStaff")).Text + ": 1 ? " },
+                    ClinicOfficeDbTests.AnswerBoxes(check, DialogResult.Yes));
+                Assert.Equal(new object[] { adm, other }, ed.tblLines.Rows.Cast<DataRow>().Select(r => r["staff_id"]).ToArray());
+                ed.tblLines.RejectChanges();
+                SQL.Execute("UPDATE item SET owner_staff_id = NULL WHERE id = {0}; DELETE FROM staff WHERE id = {1}", CommandFlags.Parameters, item, other);
                 ed.UpdateTotals();
 
                 // The saved quote's lines go on an invoice to the patient, which opens; the quote then reads as accepted.

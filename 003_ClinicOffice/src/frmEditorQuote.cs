@@ -796,7 +796,11 @@ namespace ClinicOffice
                         var item_id = r.getValueAsNullableType<long>(col_item_id);
                         if (item_id == null) continue;
 
-                        r.trySetColumnValue(col_staff_id.FieldName, GetStaffForItem((long)item_id));
+                        // Only the lines asked about take the chosen staff.
+                        var itemStaffID = GetStaffForItem((long)item_id);
+                        if (itemStaffID == null || itemStaffID == staff_id) continue;
+
+                        r.trySetColumnValue(col_staff_id.FieldName, staff_id);
                     }
                 }
             }
