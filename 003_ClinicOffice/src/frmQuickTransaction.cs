@@ -1295,8 +1295,8 @@ namespace ClinicOffice
                     //if is stock item then get DB stock level and check against quality required
                     if(this.m_invStockItems.ContainsKey((Int64)item_id))
                     {
-                        //if the stock item is counted then need to add the item line quantity to what was initially demanded to see if enough still there
-                        if (StockHelper.CalcItemStock((Int64)item_id) - this.m_invStockItems[(Int64)item_id] + Convert.ToInt32(drLine["quantity"]) < 0)
+                        //if the stock item is counted then what was initially demanded is back in stock before the line quantity is taken, to see if enough still there
+                        if (StockHelper.CalcItemStock((Int64)item_id) + this.m_invStockItems[(Int64)item_id] - Convert.ToInt32(drLine["quantity"]) < 0)
                         {
                             if (MessageBox.Show("Insufficient stock to save. Do you want to use negative stock?", "Clinic Office",
                                     MessageBoxButtons.YesNo) == DialogResult.No)
