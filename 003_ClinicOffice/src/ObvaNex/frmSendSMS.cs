@@ -580,7 +580,8 @@ namespace ObvaNex
                 "per.telephone," +
                 "per.mobile," +
                 "per.work_private_pref," +
-                "user_name staff_name " +
+                "user_name staff_name," +
+                "recalls.recall_date " +
                 "FROM recalls " +
                 "JOIN patient per ON per.id=recalls.patient_id " +
                 "JOIN staff staff_u ON staff_u.user_id=per.policy_owner_id " +
@@ -734,12 +735,12 @@ namespace ObvaNex
                     lst.SetDefaultValue("type", "appointment");
                     break;
                 case eMsgSrcType.Recall:
-                    TimeSpan ts = ((DateTime)row["A"]).Subtract(CDBMisc.Now());
+                    TimeSpan ts = ((DateTime)row["recall_date"]).Subtract(CDBMisc.Now());
                     if (ts.Days < 1)
                         lst.SetDefaultValue("date", "today");
                     else
-                        lst.SetDefaultValue("date", GetDateText((DateTime)row["A"]));
-                    lst.SetDefaultValue("date", GetLongDateText((DateTime)row["A"]));
+                        lst.SetDefaultValue("date", GetDateText((DateTime)row["recall_date"]));
+                    lst.SetDefaultValue("date", GetLongDateText((DateTime)row["recall_date"]));
                     lst.SetDefaultValue("staff", (string)row["staff_name"]);
                     break;
             }
