@@ -311,16 +311,17 @@ namespace ObvaNex
         }
 
         /// <summary>
-        /// Selections are removed from the last one backwards, inside BeginUpdate/EndUpdate, so the
-        /// list is changed while the grid is not redrawing.
+        /// The selected rows' list indices are taken first and removed from the highest one down,
+        /// inside BeginUpdate/EndUpdate, so the list is changed while the grid is not redrawing.
         /// </summary>
         void btRemoveRecipient_Click(object sender, EventArgs e)
         {
             grid1.BeginUpdate();
-            for (int i = view1.SelectedRowsCount-1; i >= 0; i--)
+            int[] indices = Array.ConvertAll(view1.GetSelectedRows(), view1.GetDataSourceRowIndex);
+            Array.Sort(indices);
+            for (int i = indices.Length-1; i >= 0; i--)
             {
-                int row_handle = view1.GetSelectedRows()[i];
-                (grid1.DataSource as BindingList<cTextMessage>).RemoveAt(view1.GetDataSourceRowIndex(row_handle));
+                (grid1.DataSource as BindingList<cTextMessage>).RemoveAt(indices[i]);
             }
             grid1.EndUpdate();
             grid1.RefreshDataSource();
