@@ -702,7 +702,6 @@ namespace ClinicOffice
 
             //If a refund transaction is being recorded...
             long per_id = m_isRefund ? 0 : (long)this.PerID;
-            cbEmailReceipt.Checked = rbOneOff.Checked == true ? false : true;
 
             DataRow data = DBUtil.GetParameterisedSingleDataRow(System.Data.CommandType.Text, "SELECT * FROM pyworldpay_logs WHERE pwld_id=@pwld_id", new MyParameter("@pwld_id", -1), false);
 
