@@ -116,13 +116,14 @@ namespace Tests
             {
                 PelroVo.net.textapp.www.Service.DefaultUrl = gateway.Url + "/";
                 frmSendSMS.SMSService = null;
+                string pick = "Ann Lee";
                 pickerTimer.Tick += (s, e) =>
                 {
                     var picker = Application.OpenForms.OfType<frmSendSMS_AddRecipientsTo>().FirstOrDefault(f => f.Visible);
                     if (picker == null) return;
                     var list = (CheckedListBox)Field(picker, "lstPatients");
                     for (int i = 0; i < list.Items.Count; i++)
-                        if (list.Items[i].ToString().Contains(" Lee")) list.SetItemChecked(i, true);
+                        if (list.Items[i].ToString().StartsWith(pick)) list.SetItemChecked(i, true);
                     picker.btAdd.PerformClick();
                 };
                 pickerTimer.Start();
@@ -132,6 +133,8 @@ namespace Tests
                 Assert.NotNull(centre);
                 try
                 {
+                    ((DevExpress.XtraEditors.SimpleButton)Field(centre, "btAddRecipient")).PerformClick();
+                    pick = "Bob Lee";   // a second Add keeps the recipients added before
                     ((DevExpress.XtraEditors.SimpleButton)Field(centre, "btAddRecipient")).PerformClick();
                     var rows = (BindingList<cTextMessage>)((DevExpress.XtraGrid.GridControl)Field(centre, "grid1")).DataSource;
                     Assert.Equal(new[] { "Ann Lee", "Bob Lee" }, rows.Select(r => r.name).OrderBy(n => n));

@@ -85,9 +85,9 @@ namespace ObvaNex
         }
 
         /// <summary>
-        /// Every call replaces the grid's list with a new one, so recipients added earlier are not
-        /// kept. The SQL leaves out patients with no mobile. The telephone and name columns must be
-        /// non-null, or the string casts throw InvalidCastException.
+        /// Each call adds to the grid's list, so recipients added earlier are kept. The SQL leaves
+        /// out patients with no mobile. The telephone and name columns must be non-null, or the
+        /// string casts throw InvalidCastException.
         /// </summary>
         void AddRecipients(long[] per_ids)
         {
@@ -99,7 +99,7 @@ namespace ObvaNex
                 + "where per.id in(" + StringUtils.GetCSV(per_ids) + ") and mobile is not null";
 
             DataTable tbl = COLib.CDBMisc.ExecSql(Sql);
-            BindingList<cTextMessage> bl = new BindingList<cTextMessage>();
+            BindingList<cTextMessage> bl = grid1.DataSource as BindingList<cTextMessage> ?? new BindingList<cTextMessage>();
             
             foreach(DataRow r in tbl.Rows )
             {
