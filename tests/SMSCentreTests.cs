@@ -148,6 +148,10 @@ namespace Tests
                     Assert.Equal("#204: Insufficient credits", bob.ErrorMsg);
                     Assert.Equal(2, gateway.Requests.Count);
                     Assert.All(gateway.Requests, r => Assert.Contains("<externalLogin>clinic</externalLogin>", r.Body));
+                    // Re-reading the setup gives the gateway the account's user as stored, decrypted.
+                    Assert.True(frmSendSMS.ReadSMSSetup());
+                    frmSendSMS.SMSService.Send("07700900456", "Hi", true, false);
+                    Assert.Contains("<externalLogin>clinic</externalLogin>", gateway.Requests.Last().Body);
                 }
                 finally { centre.Close(); SQL.Execute("delete from configuration"); frmSendSMS.SMSService = null; }
             }

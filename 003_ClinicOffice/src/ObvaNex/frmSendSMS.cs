@@ -485,8 +485,8 @@ namespace ObvaNex
                 return false;
             if (!COLib.StringUtils.Is(tbl.Rows[0]["sms_uid"]))
                 return false;
-            string username = tbl.Rows[0]["sms_uid"] as string;
-            string password = tbl.Rows[0]["sms_pw"] as string;
+            string username = CO_DB.SQL.Decrypt(tbl.Rows[0]["sms_uid"] as string);
+            string password = CO_DB.SQL.Decrypt(tbl.Rows[0]["sms_pw"] as string);
             m_SmsService = new cTextAnywhereSMS();
             m_SmsService.Set_Key( PelroVo.cPhotoServerUtilsStatic.API_KEY);
             m_SmsService.Set_Uid(username);
