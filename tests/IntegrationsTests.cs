@@ -156,6 +156,17 @@ namespace Tests
                 Assert.Equal(new[] { "Outlook sync|" + app }, OutlookCalendar.Items.Select(i => i.Subject + "|" + i.Body).Where(t => t.StartsWith("Outlook sync") || t.StartsWith("Not this")).ToArray());
                 Assert.Contains("NOT imported, because ClinicOffice data takes precedence.", log);
                 Assert.Equal(apps, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM appointment")));
+                // Without a diary frame the sync reads the appointments itself; a patient's appointment picks the period-based query.
+                long per = Convert.ToInt64(SQL.Scalar("INSERT INTO per (firstname, lastname) VALUES ('Pat', 'Sync') RETURNING id"));
+                SQL.Execute("UPDATE appointment SET per_id = {0} WHERE id = {1}", CommandFlags.Parameters, per, app);
+                OutlookCalendar.Items.Clear();
+                using (var alone = new frmCalendarOutlookSync())
+                {
+                    alone.Show();
+                    WaitFor(() => Field(alone, "m_thisLog") is List<string> l && l.Contains("FINISH: OK"), "the sync without a diary frame");
+                }
+                Assert.Contains(OutlookCalendar.Items, i => i.Body == "" + app);
+                SQL.Execute("DELETE FROM appointment WHERE id = {0}; DELETE FROM per WHERE id = {1}", CommandFlags.Parameters, app, per);
                 SQL.Execute("DELETE FROM appointment WHERE staff_id IN (SELECT id FROM staff WHERE username = 'OSY')");
                 SQL.Execute("DELETE FROM team_member WHERE staff_id IN (SELECT id FROM staff WHERE username = 'OSY')");
                 SQL.Execute("DELETE FROM staff WHERE username = 'OSY'");

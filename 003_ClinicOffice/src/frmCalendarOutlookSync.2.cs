@@ -913,7 +913,7 @@ namespace ClinicOffice
                             table += " AS " + alias + " ON " + pk_query + alr.Alias + "." + cApptLinkRecurrance._.Col.PrimaryApptLinkID;
                             string repl = pk_query + "ptype." + cPatientBookingType._.Col.ApptLinkID;
                             alr.FullApptQuery = alr.FullApptQuery.Replace(pk_query + "ptype." + cPatientBookingType._.Col.ApptLinkID, repl);
-                            adapApps.SelectCommand.CommandText = alr.FullApptQuery + "," + table;
+                            adapApps.SelectCommand.CommandText = alr.FullApptQuery + " LEFT JOIN " + table;
                         }
                         else
                         {
