@@ -284,6 +284,7 @@ namespace Tests
                                 ((Control)Field(terminal, "edCardholderName")).Text = "Mr John Smith";
                                 ((Control)Field(terminal, "edCardNum")).Text = "4111 1111 1111 1111";
                                 ((Control)Field(terminal, "edExpiryDate")).Text = "12/30";
+                                ((Control)Field(terminal, "edCV2")).Text = "012";
                                 ((Control)Field(terminal, "edAmount")).Text = Amount;
                                 ((DevExpress.XtraEditors.SimpleButton)Field(terminal, "btSale")).PerformClick();
                                 if (!terminal.IsDisposed) { terminal.Tag = "done"; terminal.Close(); }
@@ -317,7 +318,7 @@ namespace Tests
             {
                 Assert.Equal("", boxes);
                 string request = System.Net.WebUtility.UrlDecode(stand.Requests.Single().Body);
-                foreach (string field in new[] { "CardNumber=4111111111111111", "Amount=1250", "TransactionType=SALE", "ExpiryDateYear=30" })
+                foreach (string field in new[] { "CardNumber=4111111111111111", "Amount=1250", "TransactionType=SALE", "ExpiryDateYear=30", "CV2=012" })
                     Assert.Contains(field, request);
                 var row = SQL.Table("select * from cardsave").Rows.Cast<System.Data.DataRow>().Single();
                 Assert.True((bool)row["paid"]);

@@ -719,19 +719,19 @@ namespace ClinicOffice
             }
         }
 
-        private short CV2
+        private string CV2
         {
             get
             {
                 string cv2 = edCV2.Text.Trim();
-                // A blank CV2 becomes 0. Non-numeric text throws.
+                // A blank CV2 stays empty. The code is kept as typed, so a leading zero is sent.
                 if (cv2.Length == 0)
                 {
-                    return 0;
+                    return "";
                 }
                 else
                 {
-                    return Convert.ToInt16(cv2);
+                    return cv2;
                 }
             }
         }

@@ -37,7 +37,8 @@ namespace PSCardSave
 
         public string MerchantID, MerchantPwd, OrderID, CardholderName, CardNumber;
         public int StartMonth, StartYear, ExpiryMonth, ExpiryYear, CurrencyCode;
-        public short IssueNum, Cv2;
+        public short IssueNum;
+        public string Cv2;
         public string Address1, Address2, Address3, TownCity, County, Postcode, Country;
         public decimal OrderAmount;
 
@@ -59,9 +60,9 @@ namespace PSCardSave
         /// <summary>Clears the request and the last answer.</summary>
         public void ClearXml()
         {
-            MerchantID = MerchantPwd = OrderID = CardholderName = CardNumber = "";
+            MerchantID = MerchantPwd = OrderID = CardholderName = CardNumber = Cv2 = "";
             Address1 = Address2 = Address3 = TownCity = County = Postcode = Country = "";
-            StartMonth = StartYear = ExpiryMonth = ExpiryYear = IssueNum = Cv2 = 0;
+            StartMonth = StartYear = ExpiryMonth = ExpiryYear = IssueNum = 0;
             OrderAmount = 0;
             ITransactionType = 0;
             Prevalidation.Clear();
@@ -88,7 +89,7 @@ namespace PSCardSave
             long minor = (long)Math.Round(OrderAmount * (decimal)Math.Pow(10, CurrencySupport.GetCurrencyFractionalDigits(CurrencyCode)));
             var card = new XElement("CardDetails", new XElement("CardName", CardholderName), new XElement("CardNumber", CardNumber),
                 new XElement("ExpiryDate", new XAttribute("Month", ExpiryMonth.ToString("00")), new XAttribute("Year", (ExpiryYear % 100).ToString("00"))),
-                new XElement("CV2", Cv2 > 0 ? Cv2.ToString() : ""), new XElement("IssueNumber", IssueNum > 0 ? IssueNum.ToString() : ""));
+                new XElement("CV2", Cv2 ?? ""), new XElement("IssueNumber", IssueNum > 0 ? IssueNum.ToString() : ""));
             if (StartMonth > 0)
                 card.Add(new XElement("StartDate", new XAttribute("Month", StartMonth.ToString("00")), new XAttribute("Year", (StartYear % 100).ToString("00"))));
             return new XElement("CardDetailsTransaction",
@@ -132,7 +133,7 @@ namespace PSCardSave
             var gateway = new cIngenium_Cardsave { MerchantID = MerchantID, MerchantPassword = MerchantPwd };
             gateway.SetupCustomer(Address1, Address2, Address3, "", TownCity, County, Postcode, Country, "", "", "");
             gateway.SetupCardDetails(CardholderName, CardNumber, StartMonth, StartYear, ExpiryMonth, ExpiryYear,
-                IssueNum > 0 ? IssueNum.ToString() : "", Cv2 > 0 ? Cv2.ToString() : "");
+                IssueNum > 0 ? IssueNum.ToString() : "", Cv2 ?? "");
             var type = TransactionType == CardSaveTransactionTypes.ECOMMERCE_PREAUTH_CODE ? ThePaymentGateway.Common.TRANSACTION_TYPE.PreAuth :
                 TransactionType == CardSaveTransactionTypes.EREFUND_TRANSACTION_TYPE ? ThePaymentGateway.Common.TRANSACTION_TYPE.Refund : ThePaymentGateway.Common.TRANSACTION_TYPE.Sale;
             gateway.ProcessTransaction(type, OrderAmount, CurrencyCode, OrderID, null);
