@@ -684,8 +684,11 @@ namespace   ClinicOffice
             // Null, DBNull and empty text add no condition.
             if (value==null || value==DBNull.Value || value.ToString().Equals("")) return "";
 
-            // Every value is compared as quoted text with single quotes doubled, so O'Neil becomes
-            // field = 'O''Neil'.
+            // A date, as the period buttons set it, is the start of a period: field >= '2026-01-01'.
+            if (value is DateTime) return row.Properties.FieldName + " >= '" + ((DateTime)value).ToString("yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture) + "'";
+
+            // Every other value is compared as quoted text with single quotes doubled, so O'Neil
+            // becomes field = 'O''Neil'.
             return row.Properties.FieldName + " = '" + value.ToString().Replace("'","''") + "'";
             }
 
@@ -723,10 +726,12 @@ namespace   ClinicOffice
             Caption=row.Properties.Caption;
             sVal=row.Properties.Value.ToString();
 
-            // A check-edit row whose value prints as "1" reads "is Caption". Other rows read
-            // Caption = "value".
+            // A check-edit row whose value prints as "1" reads "is Caption", a date row
+            // Caption from "date". Other rows read Caption = "value".
             if (sVal.Equals("1") && (row.Properties.RowEdit is RepositoryItemCheckEdit))
                 sRes="is " + Caption;
+            else if (row.Properties.Value is DateTime)
+                sRes=Caption + " from \"" + ((DateTime)row.Properties.Value).ToShortDateString() + "\"";
             else
                 sRes=Caption + " = " + "\"" + sVal + "\"";
 
