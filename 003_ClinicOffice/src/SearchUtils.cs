@@ -181,9 +181,8 @@ namespace   ClinicOffice
                 iWeeks=1;
                 dtValue=today.AddDays(-iWeeks*7);
                 // DayOfWeek counts Sunday as 0 and Monday as 1. A Thursday a week back gives diff
-                // 3 and moves back to that week's Monday; a Sunday gives diff -1 and moves forward
-                // one day.
-                int diff = dtValue.DayOfWeek - DayOfWeek.Monday;
+                // 3 and moves back to that week's Monday; a Sunday gives diff 6, its week's Monday.
+                int diff = ((int)dtValue.DayOfWeek + 6) % 7;
                 dtValue=dtValue.AddDays(-diff);
                 dtValue=new DateTime(dtValue.Year,dtValue.Month,dtValue.Day);
                 row.Properties.Value=dtValue;
