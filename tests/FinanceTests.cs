@@ -573,9 +573,10 @@ namespace Tests
                     list.SelectedIndex = 1;
                     Assert.Empty(members(a));
                     Assert.Equal(new[] { bob }, members(b));
-                    // B: Bob is removed (the grid's menu; Remove is off after one use) and the form is closed.
+                    // B: Bob is chosen, Remove is on again, he is removed and the form is closed.
                     grid.Rows[0].Selected = true;
-                    ((ToolStripMenuItem)Field(editor, "miRemove")).PerformClick();
+                    Assert.True(((SimpleButton)Field(editor, "btRemove")).Enabled);
+                    ((SimpleButton)Field(editor, "btRemove")).PerformClick();
                     editor.Close();
                     Assert.Empty(members(b));
                 }

@@ -396,6 +396,11 @@ namespace ClinicOffice
             captionBar1.DisplayMessage.Update("'" + SelectedTemplateName + "' contains " + (gridView1.RowCount == 1 && SelectedPerIDs[0] == -1 ? 0 : gridView1.RowCount) + " People");
         }
 
+        private void gridView1_SelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
+        {
+            btRemove.Enabled = gridView1.SelectedRowsCount > 0;
+        }
+
         private void gridView1_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)
         {
             if (e.Column.FieldName == "PatIsYouth")
@@ -701,6 +706,7 @@ namespace ClinicOffice
             this.gridView1.OptionsSelection.MultiSelect = true;
             this.gridView1.OptionsView.ShowGroupPanel = false;
             this.gridView1.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(this.gridView1_CustomDrawCell);
+            this.gridView1.SelectionChanged += new DevExpress.Data.SelectionChangedEventHandler(this.gridView1_SelectionChanged);
             // 
             // colPerID
             // 
