@@ -557,7 +557,7 @@ namespace Tests
             long bob = Convert.ToInt64(SQL.Scalar("INSERT INTO per (kind, clinic_id, firstname, lastname) VALUES ('P', 1, 'Bob', 'Beta') RETURNING id"));
             long a = Convert.ToInt64(SQL.Scalar("INSERT INTO clmembership (groupdesc) VALUES ('A') RETURNING id"));
             long b = Convert.ToInt64(SQL.Scalar("INSERT INTO clmembership (groupdesc) VALUES ('B') RETURNING id"));
-            SQL.Execute("INSERT INTO permembership (groupid, perid) VALUES ({0}, {1}), ({2}, {3})", CommandFlags.Parameters, a, ann, b, bob);
+            SQL.Execute("INSERT INTO permembership (groupid, perid) VALUES ({0}, {1}), ({0}, {3}), ({2}, {3})", CommandFlags.Parameters, a, ann, b, bob);
             Func<long, long[]> members = t => SQL.Table("SELECT perid FROM permembership WHERE groupid = {0}", CommandFlags.Parameters, t).Rows.Cast<DataRow>().Select(r => Convert.ToInt64(r["perid"])).ToArray();
             try
             {
@@ -567,8 +567,8 @@ namespace Tests
                     editor.Show();
                     var list = (ListBoxControl)Field(editor, "lbxClassTemplates");
                     var grid = (DevExpress.XtraGrid.GridControl)Field(editor, "gridControl1");
-                    // A is shown: Ann is removed, then B is chosen; A loses Ann and B keeps Bob.
-                    grid.Rows[0].Selected = true;
+                    // A is shown: Ann and Bob, both selected, are removed, then B is chosen; A loses both and B keeps Bob.
+                    grid.Rows[0].Selected = grid.Rows[1].Selected = true;
                     ((SimpleButton)Field(editor, "btRemove")).PerformClick();
                     list.SelectedIndex = 1;
                     Assert.Empty(members(a));

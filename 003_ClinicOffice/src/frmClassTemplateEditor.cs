@@ -382,7 +382,7 @@ namespace ClinicOffice
         {
             int[] SelectedRows = gridView1.GetSelectedRows();
             gridView1.BeginDataUpdate(); gridView1.BeginSort();
-            foreach (int Selected in SelectedRows)
+            foreach (int Selected in SelectedRows.OrderByDescending(r => r))
             {
                 DataRow R = gridView1.GetDataRow(Selected);
                 if (R != null)
