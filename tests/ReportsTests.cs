@@ -507,6 +507,11 @@ namespace Tests
                         title = viewer.Layout.FindItemFromName("Title").Control.Text;
                         seen = viewer.Layout.FindItemFromName("Seen").Control.Text;
                         free = viewer.Layout.FindItemFromName("Free").Control.Text;
+                        // Right-clicked twice, the menu still shows the date ranges it added the first time.
+                        var menu = (DevExpress.XtraBars.PopupMenu)Field(viewer, "m_menu");
+                        for (int i = 0; i < 2; i++) { DraraTixTests.Raise((Control)Field(viewer, "m_items"), "OnMouseUp", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0)); menu.HidePopup(); }
+                        var ranges = (DevExpress.XtraBars.BarButtonGroup)menu.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().Single(l => l.Item.Caption == "Date Range").Item;
+                        Assert.All(ranges.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>(), l => Assert.NotEqual(DevExpress.XtraBars.BarItemVisibility.Never, l.Item.Visibility));
                         frm.Close();
                     });
                     Assert.Contains(Convert.ToString(Sql("SELECT name FROM staff WHERE username = 'ADM'")), staff);

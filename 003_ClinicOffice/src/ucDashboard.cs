@@ -539,8 +539,8 @@ namespace ClinicOffice
                     bbg1 = new BarButtonGroup();
                     ((BarButtonGroup)bbg1).Caption = cDashbrd.UIDATERANGE_NAMES;
 
-                    ((BarButtonGroup)bbg1).ItemLinks.Add(GetCachedBBI(cDashbrd.BACK30_DATERANGE_NAMES, string.Empty, 49, OnUIDateRange_Clicked, cAdjustSQL.eUIDateRangeType.DATERANGE_LAST30DAYS));
-                    ((BarButtonGroup)bbg1).ItemLinks.Add(GetCachedBBI("Second Quarter", string.Empty, 49, OnUIDateRange_Clicked, cAdjustSQL.eUIDateRangeType.DATERANGE_SECONDQUARTER));
+                    ((BarButtonGroup)bbg1).ItemLinks.Add(GetCachedBBI(cDashbrd.BACK30_DATERANGE_NAMES, cAdjustSQL.eUIDateRangeType.DATERANGE_LAST30DAYS.ToString(), 49, OnUIDateRange_Clicked, cAdjustSQL.eUIDateRangeType.DATERANGE_LAST30DAYS));
+                    ((BarButtonGroup)bbg1).ItemLinks.Add(GetCachedBBI("Second Quarter", cAdjustSQL.eUIDateRangeType.DATERANGE_SECONDQUARTER.ToString(), 49, OnUIDateRange_Clicked, cAdjustSQL.eUIDateRangeType.DATERANGE_SECONDQUARTER));
 
                     PSControlFactory.AddBarItem(e.Menu, bbg1, nextGroupIDX++, -1, true, true);
                 }
