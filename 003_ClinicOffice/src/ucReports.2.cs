@@ -469,6 +469,9 @@ namespace ClinicOffice
                 string xml = GlobalsCO3.CreateXmlForReportIdList(listView1.SelectedItems);
                 string reportnames = DataLayer.DefaultDatabase.ExecuteValue("EXEC emgGetReportNamesForXmlList " + xml).ToString();
 
+                if (!UIMisc.AskCustomQuestion(strings.q_delete_report + ": " + reportnames, strings.t_delete_report))
+                    return;
+
                 Generic.UIManager_WaitDialog("Deleting " + listView1.SelectedItems.Count + " reports...");
                 DataLayer.DefaultDatabase.ExecuteNonQuery("EXEC emgDeleteReportForXmlList " + xml);
 
