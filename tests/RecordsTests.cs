@@ -124,6 +124,10 @@ namespace Tests
                     typeof(ucGrid2Base).GetMethod("OpenRecord", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(grid, null);
                     frmEditorStaff ed = Application.OpenForms.OfType<frmEditorStaff>().Single(f => f.Visible && f.RecordID == id);
                     Assert.Equal("Ola", ((TextBox)ClinicOfficeDbTests.Field(ed, "edFirstname")).Text);
+                    // Delete answered No: the record stays, and so does the editor's lock on it.
+                    var delete = (DevExpress.XtraBars.BarItem)typeof(frmEditorBaseRec).GetField("bbiDelete", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(ed);
+                    Assert.Equal(new[] { "Are you sure you want to delete this record?" }, ClinicOfficeDbTests.AnswerBoxes(delete.PerformClick, DialogResult.No));
+                    Assert.Equal(1L, Convert.ToInt64(SQL.Scalar("SELECT count(*) FROM rec_lock WHERE record_type = {0} AND record_id = {1}", CommandFlags.Parameters, (int)eRecordType.Staff, id)));
                     ((TextBox)ClinicOfficeDbTests.Field(ed, "edJobTitle")).Text = "Physiotherapist";
                     ((TextBox)ClinicOfficeDbTests.Field(ed, "edTownCity")).Text = "Bath";
                     // The e-mail typed key by key, a slip taken back with Backspace.

@@ -1525,9 +1525,12 @@ namespace ClinicOffice
 
         private void bbiDelete_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // The record lock is released before the delete is attempted.
+            // The record lock is released before the delete is attempted, and taken again when
+            // the record stays (the delete answered No, refused or failed).
             ReleaseRecordLock();
             DeleteRecord();
+            if (!m_recordWasDeleted)
+                GetRecordLock();
         }
 
         private void bbiUndelete_ItemClick(object sender, ItemClickEventArgs e)
