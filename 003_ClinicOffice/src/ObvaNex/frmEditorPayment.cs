@@ -350,16 +350,17 @@ namespace ObvaNex
             m_ignoreControlEvents = false;
         }
 
-        protected override void OnBeforeSaveRecord()
+        protected override bool CanSaveRecord()
         {
-            // Returning here only skips the rest of this method after the dialog is shown.
+            // An invalid receipt number keeps the payment from being stored.
             if (m_invalidPayNum)
             {
                 cError.DisplayExclamationDialog("Cannot Save", "The receipt number is invalid", null, "If you spotted this message when you swiped the receipt into the \"Receipt No.\" field, " +
                                                                 "it is most likely that the swipe has failed. The equality sign for example is sometimes interpretted " +
                                                                 "as the equal sign on the number keypad, and this is not supported. You can still use the equal sign if you choose.");
-                return;
+                return false;
             }
+            return true;
         }
 
         protected override void OnAfterSaveRecord()
