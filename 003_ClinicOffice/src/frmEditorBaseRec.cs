@@ -976,7 +976,9 @@ namespace ClinicOffice
                         rec.LoadRecord(id);
 
                     // The custom record is loaded before OnAfterLoadRecord so that overrides can
-                    // rely on it.
+                    // rely on it; the record is no longer new from here on, so its stored custom
+                    // row is read.
+                    m_isNewRecord = false;
                     LoadCustomRec();
 
                     OnAfterLoadRecord();
@@ -992,7 +994,6 @@ namespace ClinicOffice
                     SetAllCtrlsDisplayOnlyLevel();
                     EnableForm();
                     LayoutHelper.TabStop = true;
-                    m_isNewRecord = false;
 
                     FocusFirstControl();
                     ClearModified();
