@@ -296,7 +296,7 @@ namespace Tests
             string tag = Guid.NewGuid().ToString("N").Substring(0, 8);
             long item = Convert.ToInt64(SQL.Scalar("INSERT INTO item (code, description, unitcost, taxpercent, stock) VALUES ({0}, 'Splint', 100, 20, 1) RETURNING id", CommandFlags.Parameters, "T" + tag));
             long client = PatientWithInvoice(0m)[0];
-            SQL.Execute("INSERT INTO payment (per_id, amount) VALUES ({0}, -30)", CommandFlags.Parameters, client);
+            SQL.Execute("INSERT INTO payment (per_id, amount) VALUES ({0}, -30), ({0}, 10)", CommandFlags.Parameters, client);
             using (frmMain main = AdminToolsTests.LogOn())
             {
                 // Two of an item with one in stock get the form's question; No leaves the form open and nothing stored.
@@ -313,6 +313,11 @@ namespace Tests
                     for (int i = 0; i < 3; i++) { credits.Checked = !credits.Checked; nets.Add(f.Inv.m_InvDoc.NetTotal); }
                     Assert.Equal(new[] { 210m, 240m, 210m }, nets);
                     credits.Checked = false;
+                    // The 10.00 payment alone, against the 30.00 credit, gets the form's message; the form stays open.
+                    var payments = (CheckEdit)Field(f, "cbUnallocPayments");
+                    payments.Checked = true;
+                    ((SimpleButton)Field(f, "btOK")).PerformClick();
+                    payments.Checked = false;
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
                     if (f.DialogResult == DialogResult.OK) return;
                     view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);
@@ -320,8 +325,8 @@ namespace Tests
                     f.edPayAmt.Value = 50m;
                     f.edPayMethod.EditValue = 1L;
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
-                }, DialogResult.No);
-                Assert.Equal(new[] { "Insufficient stock to save. Do you want to use negative stock?" }, boxes);
+                }, DialogResult.OK, DialogResult.No);
+                Assert.Equal(new[] { "Must chose an unallocated credit or leave payment amount at zero.", "Insufficient stock to save. Do you want to use negative stock?" }, boxes);
             }
             DataRow inv = SQL.Row("SELECT id, total, paid, balance FROM invoice WHERE per_id = {0} AND notes = 'Quick transaction'", SQL.Return.No, CommandFlags.Parameters, client);
             Assert.Equal(new object[] { 120.00m, 50.00m, 70.00m }, inv.ItemArray.Skip(1).ToArray());

@@ -1130,8 +1130,8 @@ namespace ClinicOffice
         #region Validate
         /// <summary>
         /// Rejects using only one kind of unallocated amount when the other kind exists and the
-        /// balance points the wrong way. It throws instead of returning a result, so a failure
-        /// leaves the dialog open and unhandled.
+        /// balance points the wrong way. It throws instead of returning a result; btOK_Click shows
+        /// the message and leaves the dialog open.
         /// </summary>
         void DoValidate()
         {         
@@ -1158,7 +1158,8 @@ namespace ClinicOffice
 
         private void btOK_Click(object sender, EventArgs e)
         {
-            DoValidate();
+            try { DoValidate(); }
+            catch (Exception ex) { DevExpress.XtraEditors.XtraMessageBox.Show(ex.Message, "Transaction Processing", MessageBoxButtons.OK); return; }
             // The transaction is recorded: the invoice of the lines to the client, with the payment taken.
             view1.CloseEditor();
             if (!CheckStockBeforeSave())
