@@ -321,12 +321,17 @@ namespace Tests
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
                     if (f.DialogResult == DialogResult.OK) return;
                     view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);
+                    // A line stored before (accepted) and deleted is passed over by the save.
+                    ((ToolStripMenuItem)Field(f, "miNewLine")).PerformClick();
+                    view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
+                    f.tblLines.AcceptChanges();
+                    ((ToolStripMenuItem)Field(f, "miDeleteLine")).PerformClick();
                     f.rgPayOptions.SelectedIndex = 2;
                     f.edPayAmt.Value = 50m;
                     f.edPayMethod.EditValue = 1L;
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
-                }, DialogResult.OK, DialogResult.No);
-                Assert.Equal(new[] { "Must chose an unallocated credit or leave payment amount at zero.", "Insufficient stock to save. Do you want to use negative stock?" }, boxes);
+                }, DialogResult.OK, DialogResult.No, DialogResult.OK);
+                Assert.Equal(new[] { "Must chose an unallocated credit or leave payment amount at zero.", "Insufficient stock to save. Do you want to use negative stock?", "Line item deleted." }, boxes);
             }
             DataRow inv = SQL.Row("SELECT id, total, paid, balance FROM invoice WHERE per_id = {0} AND notes = 'Quick transaction'", SQL.Return.No, CommandFlags.Parameters, client);
             Assert.Equal(new object[] { 120.00m, 50.00m, 70.00m }, inv.ItemArray.Skip(1).ToArray());

@@ -1290,7 +1290,7 @@ namespace ClinicOffice
         {
             foreach (DataRow drLine in m_tblLines.Rows)
             {
-                Int64? item_id = drLine.Field<Int64?>("item_id");
+                Int64? item_id = drLine.RowState == DataRowState.Deleted ? null : drLine.Field<Int64?>("item_id");
                 if (item_id != null)
                 {
                     //if is stock item then get DB stock level and check against quality required
@@ -1336,7 +1336,7 @@ namespace ClinicOffice
 
             foreach (DataRow drLine in m_tblLines.Rows)
             {
-                Int64? item_id = drLine.Field<Int64?>("item_id");
+                Int64? item_id = drLine.RowState == DataRowState.Deleted ? null : drLine.Field<Int64?>("item_id");
                 if (item_id != null)
                 {
                     if (this.m_invStockItems.ContainsKey((Int64)item_id))
