@@ -321,11 +321,13 @@ namespace Tests
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
                     if (f.DialogResult == DialogResult.OK) return;
                     view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);
-                    // A line stored before (accepted) and deleted is passed over by the save.
+                    // A line stored before (accepted) and deleted is passed over by the discount and the save.
                     ((ToolStripMenuItem)Field(f, "miNewLine")).PerformClick();
                     view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
                     f.tblLines.AcceptChanges();
                     ((ToolStripMenuItem)Field(f, "miDeleteLine")).PerformClick();
+                    f.edDiscPerc.Value = 10m;
+                    f.edDiscPerc.Value = 0m;
                     f.rgPayOptions.SelectedIndex = 2;
                     f.edPayAmt.Value = 50m;
                     f.edPayMethod.EditValue = 1L;

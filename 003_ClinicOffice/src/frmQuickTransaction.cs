@@ -944,11 +944,11 @@ namespace ClinicOffice
         /// <summary>
         /// Reprices a line from its item record: unit cost, net, tax and the cost-split fields.
         /// Description, item id and tax rate come from the item only when ForceUpdateItem_ID is
-        /// true. Detached rows and unknown items are left unchanged.
+        /// true. Detached and deleted rows and unknown items are left unchanged.
         /// </summary>
         public void UpdateLineRow(DataRow invline_row, bool ForceUpdateItem_ID)
         {
-            if (invline_row.RowState == DataRowState.Detached)
+            if (invline_row.RowState == DataRowState.Detached || invline_row.RowState == DataRowState.Deleted)
                 return;
 
             // Field<Int64> throws on a DBNull item_id, so a new line must have an item before it
