@@ -321,12 +321,13 @@ namespace Tests
                     ((SimpleButton)Field(f, "btOK")).PerformClick();
                     if (f.DialogResult == DialogResult.OK) return;
                     view.SetRowCellValue(view.FocusedRowHandle, "quantity", 1);
-                    // A line stored before (accepted) and deleted is passed over by the discount and the save.
+                    // A line stored before (accepted) and deleted is passed over by the discount and the save; 10% comes off the line.
                     ((ToolStripMenuItem)Field(f, "miNewLine")).PerformClick();
                     view.SetRowCellValue(view.FocusedRowHandle, "item_id", item);
                     f.tblLines.AcceptChanges();
                     ((ToolStripMenuItem)Field(f, "miDeleteLine")).PerformClick();
                     f.edDiscPerc.Value = 10m;
+                    Assert.Equal(108m, f.Inv.m_InvDoc.InvoiceTotal);
                     f.edDiscPerc.Value = 0m;
                     f.rgPayOptions.SelectedIndex = 2;
                     f.edPayAmt.Value = 50m;

@@ -929,6 +929,7 @@ namespace ClinicOffice
         /// </summary>
         private void edDiscPerc_EditValueChanged(object sender, EventArgs e)
         {
+            this.Inv.m_InvDoc.DiscPerc = this.edDiscPerc.Value;
             foreach(DataRow dr in this.m_tblLines.Rows)
                 UpdateLineRow(dr,false);
             UpdateTotals();
