@@ -1045,9 +1045,7 @@ namespace ClinicOffice
 
         private void view1_InitNewRow(object sender, DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs e)
         {
-            // Defaults are filled in only when the table already has lines, so the very first line
-            // added gets none of them.
-            if (m_tblLines.Rows.Count > 0)
+            // Every new line, the first one too, gets the defaults.
             {              
                 view1.SetRowCellValue(e.RowHandle, "inv_id", Inv.m_InvDoc.geninvdoc_id);
                 // The line number is count + 1. Deleted rows that are still counted in Rows can
